@@ -1,0 +1,30 @@
+public class BuffTypeLayerVariableDealer : VariableDealer
+{
+    public BuffTypeLayerVariableDealer() : base()
+    {
+    }
+
+    #region Property Declarations
+
+    public override EWCGVariableType VariableType
+    {
+        get
+        {
+            return EWCGVariableType.BUF_TYPE_STACK;
+        }
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Same lookup as the per-buff dealer but keyed by buff type id, so stacks are read by type;
+    /// missing target gives 0.
+    /// </summary>
+    public override long VariableValue(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicVariableObj _obj, WCGEffectVariableInfo _variableInfo, long _timeline)
+    {
+        WCGVariableBuffTypeStack var = (WCGVariableBuffTypeStack)_obj;
+        WCGActorLogic ta = WCGBattleCommon.GetTarget(_caster, _target, var.TargetType);
+        if (ta == null) return 0;
+        return ta.GetBuffLayer(var.BuffTypeId);
+    }
+}

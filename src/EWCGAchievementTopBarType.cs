@@ -1,0 +1,9 @@
+/// <summary>
+/// NONE is 0 and selects neither top bar.
+/// </summary>
+public enum EWCGAchievementTopBarType
+{
+    NONE,
+    EXPERIENCE,
+    ACHIEVEMENT
+}

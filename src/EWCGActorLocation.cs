@@ -1,0 +1,9 @@
+/// <summary>
+/// NONE is 0 and is no location.
+/// </summary>
+public enum EWCGActorLocation
+{
+    NONE,
+    DEVELOP,
+    HERO
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// LIFT is 0 and is the default click type.
+/// </summary>
+public enum EWCGBattleClickType
+{
+    LIFT,
+    PRESS
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// ADD_FRIEND is 0.
+/// </summary>
+public enum EWCGBattleSettlementInteractive
+{
+    ADD_FRIEND,
+    REPORT
+}

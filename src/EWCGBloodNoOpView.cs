@@ -1,0 +1,9 @@
+/// <summary>
+/// NONE is 0.
+/// </summary>
+public enum EWCGBloodNoOpView
+{
+    NONE,
+    ALL,
+    BLOOD
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// TEXT is 0 and is the default.
+/// </summary>
+public enum EWCGChatMsgType
+{
+    TEXT,
+    VOICE
+}

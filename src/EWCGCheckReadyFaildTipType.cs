@@ -1,0 +1,10 @@
+/// <summary>
+/// NONE is 0 and shows no tip.
+/// </summary>
+public enum EWCGCheckReadyFaildTipType
+{
+    NONE,
+    SELF,
+    FIREND,
+    ENEMY
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// NORMAL is 0 and means not controlled.
+/// </summary>
+public enum EWCGControlState
+{
+    NORMAL,
+    STUN,
+    FROZEN
+}

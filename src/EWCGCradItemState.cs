@@ -1,0 +1,14 @@
+/// <summary>
+/// NONE is 0.
+/// </summary>
+public enum EWCGCradItemState
+{
+    NONE,
+    CHIP_CAN_NOT_COMPOSITE,
+    CHIP_CAN_COMPOSITE,
+    WHOLE_CARD_NOT_CARD_UP,
+    WHOLE_CARD_CHIP_NOT_ENOUGH,
+    WHOLE_CARD_RES_NOT_ENOUGH,
+    FULL_LEVEL,
+    WHOLE_CARD_ALL_NOT_ENOUGH
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// NONE is 0.
+/// </summary>
+public enum EWCGDifficulty
+{
+    NONE,
+    EASY,
+    NORMAL,
+    CRAZY
+}

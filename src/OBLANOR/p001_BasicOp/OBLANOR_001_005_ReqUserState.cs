@@ -1,0 +1,101 @@
+using System;
+using PelneVia;
+
+namespace OBLANOR.p001_BasicOp
+{
+    /*请求用户状态*/
+    public class OBLANOR_001_005_ReqUserState : _IALProtocolStructure
+    {
+        /*请求用户状态*/
+
+        public OBLANOR_001_005_ReqUserState()
+        {
+
+        }
+
+        public Byte getMainOrder()
+        {   //请求基本信息
+            return 1;
+        }
+        public Byte getSubOrder()
+        {   //请求用户状态
+            return 5;
+        }
+
+        // 取得字节数
+        public int GetBufSize()
+        {
+            int byteCount = 0;
+
+            return byteCount;
+        }
+        /// <summary>
+        /// Header only: an empty message always packs to 2 bytes.
+        /// </summary>
+        public int GetFullPackBufSize()
+        {
+            int byteCount = sizeof(Int16);
+
+            return byteCount;
+        }
+        /// <summary>
+        /// No fields to read or write. The message is identified by its command numbers alone.
+        /// </summary>
+        public void ReadUnzipBuf(ALProtocolBuf _buf)
+        {
+        }
+
+        public void PutUnzipBuf(ALProtocolBuf _buf)
+        {
+        }
+
+        public byte[] makeFullPackage()
+        {
+            int byteCount = GetBufSize() + sizeof(Int16);
+            ALProtocolBuf buf = ALProtocolBuf.allocate(byteCount);
+
+            // Main 1, sub 5, matching getMainOrder and getSubOrder.
+            buf.put((Byte)1); buf.put((Byte)5);
+
+            PutUnzipBuf(buf);
+
+            return buf.getBuf();
+        }
+        /// <summary>
+        /// A null buffer is left alone and nothing is written.
+        /// </summary>
+        public void makeFullPackage(ALProtocolBuf _recBuf)
+        {
+            if (_recBuf == null) { return; }
+
+            _recBuf.put((Byte)1); _recBuf.put((Byte)5);
+
+            PutUnzipBuf(_recBuf);
+        }
+
+        public byte[] makePackage()
+        {
+            int byteCount = GetBufSize();
+            ALProtocolBuf buf = ALProtocolBuf.allocate(byteCount);
+
+            PutUnzipBuf(buf);
+
+            return buf.getBuf();
+        }
+        /// <summary>
+        /// No bytes are read, so the buffer contents are not checked.
+        /// </summary>
+        public void readPackage(byte[] _buf)
+        {
+            ALProtocolBuf buf = new ALProtocolBuf(_buf);
+
+            ReadUnzipBuf(buf);
+        }
+        public void readPackage(ALProtocolBuf _buf)
+        {
+            ReadUnzipBuf(_buf);
+        }
+
+
+    }
+} // namespace OBLANOR.p001_BasicOp

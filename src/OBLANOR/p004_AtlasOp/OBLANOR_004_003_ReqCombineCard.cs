@@ -1,0 +1,118 @@
+namespace OBLANOR.p004_AtlasOp {
+	/**
+	 * 卡牌合成
+	 */
+	public class OBLANOR_004_003_ReqCombineCard : PelneVia._IALProtocolStructure {
+		/// <summary>
+		/// Combine request, command 4/3, carrying one 8-byte card id.
+		/// </summary>
+		private long cardId;
+
+		public OBLANOR_004_003_ReqCombineCard()
+		{
+			this.cardId = 0;
+		}
+
+		public byte getMainOrder()
+		{
+			return 4;
+		}
+
+		public byte getSubOrder()
+		{
+			return 3;
+		}
+
+		/**
+		 * 卡牌id
+		 */ 
+		public long getCardId()
+		{
+			return this.cardId;
+		}
+
+		/**
+		 * 卡牌id
+		 */ 
+		public void setCardId(long _cardId)
+		{
+			this.cardId = _cardId;
+		}
+
+		/// <summary>
+		/// Must match the one long written by PutUnzipBuf.
+		/// </summary>
+		public int GetBufSize()
+		{
+			int i = 8;
+			return i;
+		}
+
+		/// <summary>
+		/// 8 body bytes + 2 header bytes = 10.
+		/// </summary>
+		public int GetFullPackBufSize()
+		{
+			int i = 10;
+			return i;
+		}
+
+		public void ReadUnzipBuf(global::PelneVia.ALProtocolBuf _buf)
+		{
+			this.cardId = _buf.getLong();
+		}
+
+		public void PutUnzipBuf(global::PelneVia.ALProtocolBuf _buf)
+		{
+			_buf.putLong(this.cardId);
+		}
+
+		/// <summary>
+		/// Header bytes 4 then 3 precede the card id.
+		/// </summary>
+		public byte[] makeFullPackage()
+		{
+			int i = this.GetBufSize() + 2;
+			global::PelneVia.ALProtocolBuf localBuf = global::PelneVia.ALProtocolBuf.allocate(i);
+			localBuf.put(4);
+			localBuf.put(3);
+			PutUnzipBuf(localBuf);
+			return localBuf.getBuf();
+		}
+
+		/// <summary>
+		/// A null buffer is ignored without error.
+		/// </summary>
+		public void makeFullPackage(global::PelneVia.ALProtocolBuf _recBuf)
+		{
+			if (_recBuf == null) {
+				return;
+			}
+			_recBuf.put(4);
+			_recBuf.put(3);
+			this.PutUnzipBuf(_recBuf);
+		}
+
+		public byte[] makePackage()
+		{
+			int i = this.GetBufSize();
+			global::PelneVia.ALProtocolBuf localBuf = global::PelneVia.ALProtocolBuf.allocate(i);
+			PutUnzipBuf(localBuf);
+			return localBuf.getBuf();
+		}
+
+		/// <summary>
+		/// Expects the body bytes only, with the header already removed.
+		/// </summary>
+		public void readPackage(byte[] _buf)
+		{
+			global::PelneVia.ALProtocolBuf localBuf = new global::PelneVia.ALProtocolBuf(_buf);
+			ReadUnzipBuf(localBuf);
+		}
+
+		public void readPackage(global::PelneVia.ALProtocolBuf _buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+	}
+}

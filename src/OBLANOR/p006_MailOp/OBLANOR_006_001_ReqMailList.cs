@@ -1,0 +1,98 @@
+namespace OBLANOR.p006_MailOp {
+	/**
+	 * 请求邮件列表
+	 */
+	public class OBLANOR_006_001_ReqMailList : PelneVia._IALProtocolStructure {
+
+		/// <summary>
+		/// This message has no fields; the packet is only the header 6/1.
+		/// </summary>
+		public OBLANOR_006_001_ReqMailList()
+		{
+		}
+
+		public byte getMainOrder()
+		{
+			return 6;
+		}
+
+		public byte getSubOrder()
+		{
+			return 1;
+		}
+
+		/// <summary>
+		/// Zero-length body; only the header is sent.
+		/// </summary>
+		public int GetBufSize()
+		{
+			int i = 0;
+			return i;
+		}
+
+		/// <summary>
+		/// 0 body bytes + 2 header bytes = 2.
+		/// </summary>
+		public int GetFullPackBufSize()
+		{
+			int i = 2;
+			return i;
+		}
+
+		public void ReadUnzipBuf(global::PelneVia.ALProtocolBuf _buf)
+		{
+		}
+
+		public void PutUnzipBuf(global::PelneVia.ALProtocolBuf _buf)
+		{
+		}
+
+		/// <summary>
+		/// Allocates exactly 2 bytes and writes only the command.
+		/// </summary>
+		public byte[] makeFullPackage()
+		{
+			int i = this.GetBufSize() + 2;
+			global::PelneVia.ALProtocolBuf localBuf = global::PelneVia.ALProtocolBuf.allocate(i);
+			localBuf.put(6);
+			localBuf.put(1);
+			PutUnzipBuf(localBuf);
+			return localBuf.getBuf();
+		}
+
+		public void makeFullPackage(global::PelneVia.ALProtocolBuf _recBuf)
+		{
+			if (_recBuf == null) {
+				return;
+			}
+			_recBuf.put(6);
+			_recBuf.put(1);
+			this.PutUnzipBuf(_recBuf);
+		}
+
+		/// <summary>
+		/// Returns an empty array because there are no fields.
+		/// </summary>
+		public byte[] makePackage()
+		{
+			int i = this.GetBufSize();
+			global::PelneVia.ALProtocolBuf localBuf = global::PelneVia.ALProtocolBuf.allocate(i);
+			PutUnzipBuf(localBuf);
+			return localBuf.getBuf();
+		}
+
+		/// <summary>
+		/// Reads nothing, so the array contents are not used.
+		/// </summary>
+		public void readPackage(byte[] _buf)
+		{
+			global::PelneVia.ALProtocolBuf localBuf = new global::PelneVia.ALProtocolBuf(_buf);
+			ReadUnzipBuf(localBuf);
+		}
+
+		public void readPackage(global::PelneVia.ALProtocolBuf _buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+	}
+}

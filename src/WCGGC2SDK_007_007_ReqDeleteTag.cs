@@ -1,0 +1,33 @@
+/// <summary>
+/// 删除推送标签类.
+/// </summary>
+public class WCGGC2SDK_007_007_ReqDeleteTag
+{
+    #region Data member.
+    string _m_sTag;
+    #endregion
+
+    #region Property.
+    public string tag { get { return _m_sTag; } }
+    #endregion
+
+    #region Construct function.
+    public WCGGC2SDK_007_007_ReqDeleteTag()
+    {
+        ;
+    }
+    #endregion
+
+
+
+    /// <summary>
+    /// The tag is stored as given, with no check.
+    /// </summary>
+    public static WCGGC2SDK_007_007_ReqDeleteTag makeData(string _tag)
+    {
+        WCGGC2SDK_007_007_ReqDeleteTag _thisObj = new WCGGC2SDK_007_007_ReqDeleteTag();
+        _thisObj._m_sTag = _tag;
+
+        return _thisObj;
+    }
+}

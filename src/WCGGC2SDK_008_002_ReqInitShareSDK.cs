@@ -1,0 +1,15 @@
+/// <summary>
+/// Raw事件BO类.
+/// 不传值
+/// </summary>
+public class WCGGC2SDK_008_002_ReqInitShareSDK
+{
+    #region Data member.
+    #endregion
+
+    #region Property.
+    #endregion
+
+    #region Construct function.
+    #endregion
+}

@@ -1,0 +1,14 @@
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using GarvaFen;
+using WCGPB;
+
+
+/// <summary>
+/// Human, gold and rough resource readouts for one opponent in spectator view.
+/// </summary>
+public class WCGGGUIMonoAudienceOpponentResItem: _AALBasicUIWndMono {
+    public WCGGGUIMonoCommonBattleResItem monoHumanRes;
+    public WCGGGUIMonoCommonBattleResItem monoGoldRes;
+    public WCGGGUIMonoCommonBattleResItem monoRoughRes;
+}//WCGGGUIMonoAudienceOpponentResItem

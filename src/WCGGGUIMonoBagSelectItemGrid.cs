@@ -1,0 +1,8 @@
+using GarvaFen;
+
+/// <summary>
+/// Container for selectable entries.
+/// </summary>
+public class WCGGGUIMonoBagSelectItemGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoBagSelectItemGridItem>
+{
+}

@@ -1,0 +1,9 @@
+using GarvaFen;
+using super_cards.GameProtocol;
+
+/// <summary>
+/// Container of skin entries; all behaviour comes from the generic base.
+/// </summary>
+public class WCGGGUIMonoCardSkinGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoCardSkinGridItem>
+{
+}

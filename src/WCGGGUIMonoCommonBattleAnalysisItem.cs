@@ -1,0 +1,15 @@
+using GarvaFen;
+using UnityEngine.UI;
+using UnityEngine;
+using super_cards.GameProtocol;
+using System.Collections.Generic;
+
+/// <summary>
+/// Analysis row holding resource, actor and player stats.
+/// </summary>
+public class WCGGGUIMonoCommonBattleAnalysisItem : WCGGGUIMonoCommonAnalysisItem
+{
+    public List<ResourceAnalysisItemData> resourceDataList;
+    public List<ActorDataItem> actorSumDataList;
+    public List<PlayerDataItem> playerDataList;
+}

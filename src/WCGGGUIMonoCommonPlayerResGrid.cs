@@ -1,0 +1,7 @@
+using GarvaFen;
+
+// 玩家一方的资源面板
+public class WCGGGUIMonoCommonPlayerResGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoCommonBattleResItem>
+{
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+using GarvaFen;
+
+public class WCGGGUIMonoCommonQuickChatItem : _TALUGUIMonoGridItem
+{
+
+    public WCGColorTextWithChatType typeText;
+    public WCGColorTextWithChatType chatText;
+}

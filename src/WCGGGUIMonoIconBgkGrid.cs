@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+using GarvaFen;
+
+// 战灵背景图
+public class WCGGGUIMonoIconBgkGrid : _TALUGUIMonoGridWnd<WCGGGUIMonoCommonHeadIconItem> {
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using GarvaFen;
+
+/// <summary>
+/// Container of level icons for one chapter page.
+/// </summary>
+public class WCGGGUIMonoNewPVEChapterPageGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoNewPVEChapterPageLevel> {
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using GarvaFen;
+
+/// <summary>
+/// Container for red packet items; adds nothing to its base.
+/// </summary>
+public class WCGGGUIMonoRedPacketGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoRedPacketItem>
+{
+ 
+}

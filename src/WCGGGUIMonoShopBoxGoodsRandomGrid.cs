@@ -1,0 +1,5 @@
+using GarvaFen;
+public class WCGGGUIMonoShopBoxGoodsRandomGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoShopBoxGoodsRandomGridItem>
+{
+
+}

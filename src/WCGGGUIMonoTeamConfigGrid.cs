@@ -1,0 +1,7 @@
+using GarvaFen;
+
+/// <summary>
+/// Container of team config entries.
+/// </summary>
+public class WCGGGUIMonoTeamConfigGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoTeamConfigItem>{
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using SELSANIX.UI;
+using GarvaFen;

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class WCGGGUIWndCommonRedTip : _ATWCGGGUIWndRedTip<WCGGGUIMonoCommonRedTip> {
+	public WCGGGUIWndCommonRedTip(WCGGGUIMonoCommonRedTip _wnd) : base(_wnd) {
+		
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using GarvaFen;
+using CyveNor.UI;
+using Prj_TEST_NGUI;
+
+public class WCGGTDSceneMain : _ATWCGBasicTDScene<WCGGTDSceneMain>
+{
+    protected override ALResourceCore _resourceCore
+    {
+        get { return WCGGameResCore.instance; }
+    }
+
+    protected override void _onSceneInited()
+    {
+        // 默认使用的相机配置信息
+        WCGCameraController.instance.setCamera(WCGGameCommonInfo.instance.obj.mainCameraSettingInfo);
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class WCGHeadUtility
+{
+    public static void checkIcon(WCGGTextureIndex _icon)
+    {
+        if (_icon == null)
+        {
+            _icon = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.defaultIcon;
+        }
+    }
+
+    public static void checkIconBgk(WCGIconBgk _iconBgk)
+    {
+        if (_iconBgk == null)
+        {
+            _iconBgk = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.defaultIconBgk;
+        }
+    }
+
+    /// <summary>
+    /// Runs both null checks; neither depends on the other, so the order of the two calls does not
+    /// matter.
+    /// </summary>
+    public static void checkIconAndBgk(WCGGTextureIndex _icon, WCGIconBgk _iconBgk)
+    {
+        checkIcon(_icon);
+        checkIconBgk(_iconBgk);
+    }
+}

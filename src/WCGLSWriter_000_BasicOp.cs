@@ -1,0 +1,6 @@
+public class WCGLSWriter_000_BasicOp
+{
+    public WCGLSWriter_000_BasicOp()
+    {
+    }
+}

@@ -1,0 +1,79 @@
+using GarvaFen;
+
+using UnityEngine;
+
+/// <summary>
+/// Dealer for the ranked 1v1 button. A click always queues straight into matching; there is no team
+/// step.
+/// </summary>
+public class WCGMatchBtn_1VS1 : _AWCGBasicMatchBtnObj
+{
+    public override EWCGMatchingType matchType
+    {
+        get
+        {
+            return EWCGMatchingType.LABER_1VS1;
+        }
+    }
+
+    /// <summary>
+    /// Seconds until the mode opens, counted against time since app start. It gives 0 when the mode
+    /// is open or no state is known. The value can be negative once CountDownTime has passed.
+    /// </summary>
+    public override int getCloseDuration()
+    {
+        WCGMatchOpenStateInfo _pkOpenStateInfo = WCGSingleton<WCGAllTpyeMatchBaseInfoMgr>.instance.getOpenStateInfoWithType(matchType);
+        if ( null == _pkOpenStateInfo || true == _pkOpenStateInfo.IsOpen )
+        {
+            return 0;
+        }
+
+        return (int)(_pkOpenStateInfo.CountDownTime - (long)Time.realtimeSinceStartup);
+    }
+
+    /// <summary>
+    /// Seconds left while the mode is open. It gives 0 when the mode is closed or no state is
+    /// known.
+    /// </summary>
+    public override int getOpenDuration()
+    {
+        WCGMatchOpenStateInfo _pkOpenStateInfo = WCGSingleton<WCGAllTpyeMatchBaseInfoMgr>.instance.getOpenStateInfoWithType(matchType);
+        if ( null == _pkOpenStateInfo || false == _pkOpenStateInfo.IsOpen )
+        {
+            return 0;
+        }
+
+        return (int)(_pkOpenStateInfo.CountDownTime - (long)Time.realtimeSinceStartup);
+    }
+
+    /// <summary>
+    /// _directEnterMatch is ignored: the UI is rolled back first, then the start-match request is
+    /// sent.
+    /// </summary>
+    public override void OnBtnClicked(bool _directEnterMatch)
+    {
+        WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
+        WCGGSClientListener.sendMsgByLog(WCGGSWriter_002_MatchOp.make_001_ReqStartNormalMatch(matchType));
+    }
+
+    public override EWCGUnlockType getLockState()
+    {
+        return WCGSingleton<WCGUnlockFuncMgr>.instance.GetFuncLockType(getLockFunc());
+    }
+
+    public override bool isForbidden()
+    {
+        return WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsBeForbid;
+    }
+
+    public override bool isOpen()
+    {
+        WCGMatchOpenStateInfo _pkOpenStateInfo = WCGSingleton<WCGAllTpyeMatchBaseInfoMgr>.instance.getOpenStateInfoWithType(matchType);
+        if ( null == _pkOpenStateInfo || false == _pkOpenStateInfo.IsOpen )
+        {
+            return false;
+        }
+
+        return true;
+    }
+}

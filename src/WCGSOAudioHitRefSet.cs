@@ -1,0 +1,28 @@
+using GarvaFen;
+/// <summary>
+/// Loader for the audio_hit table.
+/// </summary>
+public class WCGSOAudioHitRefSet : _TALSOBasicRefSet<WCGAudioHitRefObj>
+{
+    /**
+     * @brief 定义资源的路径。
+     * */
+    public static string assetPath
+    {
+        get
+        {
+            return "refdata/game_refdata.unity3d";
+        }
+    }
+
+    /**
+     * @brief 定义资源内部对象的名称。
+     * */
+    public static string objName
+    {
+        get
+        {
+            return "audio_hit";
+        }
+    }
+}

@@ -1,0 +1,27 @@
+/// <summary>
+/// Loader for the battle_remark table in the shared refdata bundle.
+/// </summary>
+public class WCGSOBattleRemarkRefSet : GarvaFen._TALSOBasicRefSet<WCGBattleRemarkRefObj>
+{
+    /**
+     * @brief 定义资源的路径。
+     * */
+    public static string assetPath
+    {
+        get
+        {
+            return "refdata/game_refdata.unity3d";
+        }
+    }
+
+    /**
+     * @brief 定义资源内部对象的名称。
+     * */
+    public static string objName
+    {
+        get
+        {
+            return "battle_remark";
+        }
+    }
+}

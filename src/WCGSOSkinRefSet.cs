@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Loader for the card_skin table in the shared refdata bundle.
+/// </summary>
+public class WCGSOSkinRefSet : GarvaFen._TALSOBasicRefSet<WCGSkinRefObj>
+{
+    // 静态成员。
+    /**
+     * @brief 定义资源的路径。
+     * */
+    public static string assetPath
+    {
+        get
+        {
+            return "refdata/game_refdata.unity3d";
+        }
+    }
+
+    /**
+     * @brief 定义资源内部对象的名称。
+     * */
+    public static string objName
+    {
+        get
+        {
+            return "card_skin";
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Loader for the task table in the shared refdata bundle.
+/// </summary>
+public class WCGSOTaskRefSet : GarvaFen._TALSOBasicRefSet<WCGTaskRefObj> 
+{
+    /**
+     * @brief 定义资源的路径。
+     * */
+    public static string assetPath
+    {
+        get
+        {
+            return "refdata/game_refdata.unity3d";
+        }
+    }
+
+    /**
+     * @brief 定义资源内部对象的名称。
+     * */
+    public static string objName
+    {
+        get
+        {
+            return "task";
+        }
+    }
+}

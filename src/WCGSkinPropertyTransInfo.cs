@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// One name/count pair; its meaning is set by the code reading key.
+/// </summary>
+[Serializable]
+public class WCGSkinPropertyTransInfo
+{
+    public string key;
+    public int num;
+}

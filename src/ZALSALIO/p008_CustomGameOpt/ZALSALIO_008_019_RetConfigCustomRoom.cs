@@ -1,0 +1,119 @@
+using PelneVia;
+using Common;
+
+namespace ZALSALIO.p008_CustomGameOpt
+{
+	/// <summary>
+	/// Reply to a room configure request; the body is a single 4-byte errCode.
+	/// </summary>
+	public class ZALSALIO_008_019_RetConfigCustomRoom : _IALProtocolStructure {
+		
+		private 	int 	errCode;
+		
+		public	ZALSALIO_008_019_RetConfigCustomRoom()
+		{
+			errCode	=	0;
+		}
+		
+		public byte	getMainOrder()
+		{
+			return	8;
+		}
+		
+		public byte	getSubOrder()
+		{
+			return	19;
+		}
+	
+		public int getErrCode()
+		{
+			return errCode;
+		}
+		
+		public void setErrCode(int _errCode)
+		{
+			errCode = _errCode;
+		}
+		
+		/// <summary>
+		/// 4 bytes; with the two command bytes a full package is 6.
+		/// </summary>
+		public int	GetBufSize()
+		{
+			int		_retSize	=	0;
+			_retSize	+=	4;	//	errCode
+			
+			return	_retSize;
+		}
+		
+		public int	GetFullPackBufSize()
+		{
+			int		_retSize	=	GetBufSize();
+			
+			_retSize	+=	2;	//	协议头
+						
+			return	_retSize;
+		}
+		
+		public	void			ReadUnzipBuf(ALProtocolBuf _buf)
+		{
+			errCode	=	_buf.getInt();
+		}
+		
+		public	void			PutUnzipBuf(ALProtocolBuf _buf)
+		{
+			_buf.putInt(errCode);
+		}
+		
+		public	byte[]	makeFullPackage()
+		{
+			int		_buf_size	=	GetBufSize()	+	2;	//	协议头
+			ALProtocolBuf	_buf	=	ALProtocolBuf.allocate(_buf_size);
+			// 0x08 and 0x13 equal the main and sub order, 8 and 19; keep them in step.
+			_buf.put( (byte)0x08 );	//大指令
+			_buf.put( (byte)0x13 );	//小指令
+			
+			PutUnzipBuf(_buf);
+			
+			return	_buf.getBuf();
+		}
+		
+		public void		makeFullPackage(ALProtocolBuf	_recBuf)
+		{
+			// A null buffer is silently ignored.
+			if(_recBuf == null)
+			{
+				return;
+			}
+			
+			_recBuf.put( (byte)0x08 );	//大指令
+			_recBuf.put( (byte)0x13 );	//小指令
+			
+			PutUnzipBuf(_recBuf);
+		}
+		
+		/// <summary>
+		/// Body only, without the command bytes.
+		/// </summary>
+		public	byte[]	makePackage()
+		{
+			int		_buf_size	=	GetBufSize();
+			ALProtocolBuf	_buf	=	ALProtocolBuf.allocate(_buf_size);
+			PutUnzipBuf(_buf);
+			return	_buf.getBuf();
+		}
+		
+		public	void	readPackage(byte[]	_buf)
+		{
+			ALProtocolBuf	_recBuf	=	new ALProtocolBuf(_buf);
+			
+			ReadUnzipBuf(_recBuf);
+		}
+		
+		public	void	readPackage(ALProtocolBuf	_buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+		
+	};
+};

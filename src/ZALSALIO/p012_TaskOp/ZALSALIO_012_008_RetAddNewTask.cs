@@ -1,0 +1,108 @@
+using System;
+using PelneVia;
+using Common;
+
+namespace  ZALSALIO.p012_TaskOp
+{
+/// <summary>
+/// Reply to an add-task request that carries only an error code. It is sub order 8.
+/// </summary>
+public class  ZALSALIO_012_008_RetAddNewTask : _IALProtocolStructure
+{
+private int    errCode;
+public ZALSALIO_012_008_RetAddNewTask(){
+	   errCode=0;
+}
+public byte getMainOrder()
+{
+	return 12;
+}
+public byte getSubOrder()
+{
+	return 8;
+}
+public int getErrCode()
+{
+	return errCode;
+}
+public void setErrCode(int _errCode)
+{
+	  errCode=_errCode;
+
+}
+//计算包体大小
+public int     GetBufSize()
+{
+	int len=0;
+	// The body is one 4-byte int.
+	len+=4;
+	return len;
+}
+//计算包带包帽大小
+public int     GetFullPackBufSize()
+{
+	int len=0;
+	// The 4-byte body plus the 2 order bytes give 6.
+	len+=6;
+	return len;
+}
+//读协议体
+public void    ReadUnzipBuf( ALProtocolBuf  _buf)
+{
+ 	
+	{
+		// errCode is the only field read.
+		errCode=_buf.getInt();
+	}
+}
+//写协议体
+public void    PutUnzipBuf(ALProtocolBuf _buf)
+{
+ 	
+	_buf.putInt(this.errCode);
+}
+//创建整个包
+public Byte[] makeFullPackage()
+{
+	// The size includes the 2-byte order header.
+	int len = GetBufSize() + 2;
+	ALProtocolBuf buf=ALProtocolBuf.allocate( len) ;
+	buf.put(getMainOrder());
+	buf.put(getSubOrder());
+	PutUnzipBuf(buf);
+	return buf.getBuf();
+}
+//创建整个包
+public void makeFullPackage(ALProtocolBuf _recBuf)
+{
+	// A null target buffer causes an early return.
+	if (_recBuf == null)
+	{
+		return;
+	}
+	 _recBuf.put(getMainOrder());
+	 _recBuf.put(getSubOrder());
+	PutUnzipBuf(_recBuf);
+}
+//创建协议体
+public Byte[] makePackage()
+{
+	int len = GetBufSize();
+	ALProtocolBuf buf=ALProtocolBuf.allocate( len ) ;
+	PutUnzipBuf(buf);
+	return buf.getBuf();
+}
+//解析协议体
+public void readPackage(Byte[] _buf)
+{
+	ALProtocolBuf buf= new ALProtocolBuf( _buf);
+	ReadUnzipBuf(buf);
+}
+
+//解析协议体
+public void readPackage(ALProtocolBuf _buf)
+{
+	ReadUnzipBuf(_buf);
+}
+}//class
+}
