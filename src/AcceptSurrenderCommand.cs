@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Records one team's yes or no to a pending surrender. The payload is an int team id plus one

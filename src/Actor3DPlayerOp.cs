@@ -14,7 +14,7 @@ public class Actor3DPlayerOp : _AWCGPlayerOperation
 
         // The skin of the actor may swap the sound effect id; with no actor the raw id from the
         // operation is looked up.
-        WCGSfxRefObj lOpSfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sActor == null ? _m_sOperation.local_op_sfx :
+        LANRARIASfxRefObj lOpSfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sActor == null ? _m_sOperation.local_op_sfx :
                                                                                    _m_sActor.getReplaceSfxIDForSkin(_m_sOperation.local_op_sfx));
         if (_m_sActor != null && lOpSfxRef != null)
         {

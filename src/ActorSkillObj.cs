@@ -13,10 +13,10 @@ public class ActorSkillObj
 	private long				_m_fCDTime;			//当前CD总时间
 	private long				_m_fTime;			//CD流逝时间
 	private long				_m_lIntervalTime;	//瞬间时间，主要为Tick光环间隔用的
-    private LANRARIAActorSkillMgr    _m_sSkillMgr;		//技能管理器
-    private List<LANRARIAPlaySfxMgr.LANRARIAPlayerSfxObj> _m_sSfxObj; //挂接的特效
+    private WCGActorSkillMgr    _m_sSkillMgr;		//技能管理器
+    private List<WCGPlaySfxMgr.WCGPlayerSfxObj> _m_sSfxObj; //挂接的特效
 
-    public ActorSkillObj(LANRARIAActorSkillMgr _skillMgr, LANRARIASkillRefObj _skill, LANRARIASkillLevelObj _skillLevel, int _level)
+    public ActorSkillObj(WCGActorSkillMgr _skillMgr, LANRARIASkillRefObj _skill, LANRARIASkillLevelObj _skillLevel, int _level)
     {
         _m_sSkillMgr = _skillMgr;
         _m_sSkillInfo = _skill;
@@ -43,19 +43,19 @@ public class ActorSkillObj
     }
 
     //等级属性
-    public LANRARIAPropertyModifier property
+    public WCGPropertyModifier property
     {
         get { return _m_sSkillLevel.skill_property; }
     }
 
     //客户端测试专用，技能升级属性，正式环境不应该有
-    public LANRARIAPropertyModifier upProperty
+    public WCGPropertyModifier upProperty
     {
         get { return _m_sSkillLevel.skill_property_up; }
     }
 
     //队伍属性
-    public LANRARIATeamPropertyModifier teamProperty
+    public WCGTeamPropertyModifier teamProperty
     {
         get { return _m_sSkillLevel.team_property; }
     }
@@ -114,7 +114,7 @@ public class ActorSkillObj
         if (_m_sSkillLevel == null)
             return;
 
-        LANRARIAPlaySfxMgr.LANRARIAPlayerSfxObj _curPlayObj = null;
+        WCGPlaySfxMgr.WCGPlayerSfxObj _curPlayObj = null;
         List<long> auraSfxIds = _m_sSkillLevel.aura_sfx_id ;
         // Enemy-side actors use the enemy aura list only when it has entries, otherwise they fall
         // back to the normal list. That check reads Count on enemy_aura_sfx_id, so this list must
@@ -132,10 +132,10 @@ public class ActorSkillObj
                 for(int iSfx = 0; iSfx < auraSfxIds.Count; ++iSfx)
                 {
                     if(_m_sSfxObj == null)
-                        _m_sSfxObj = new List<LANRARIAPlaySfxMgr.LANRARIAPlayerSfxObj>();
+                        _m_sSfxObj = new List<WCGPlaySfxMgr.WCGPlayerSfxObj>();
                     // The skin may swap the effect id. Ids with no effect entry are skipped
                     // instead of ending the loop.
-                    tmpSfxRef = LANRARIASingleton<LANRARIARefCoreMgr>.instance.sfxMap.getRef(_m_sSkillMgr.Actor.getReplaceSfxIDForSkin(auraSfxIds[iSfx]));
+                    tmpSfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sSkillMgr.Actor.getReplaceSfxIDForSkin(auraSfxIds[iSfx]));
                     if(tmpSfxRef == null)
                         continue;
                     _curPlayObj = _m_sSkillMgr.Actor.BelongTeam.BattleMgr.SfxMgr.PlaySfx(_m_sSkillMgr.Actor, tmpSfxRef);
@@ -214,7 +214,7 @@ public class ActorSkillObj
     }
 
 	//触发效果
-	public void TriggerEffect(EWCGSkillTriggerType _type, _AWCGAIBasicTarInfo _target, LANRARIAEffectVariableInfo _variableInfo, int _deep, long _timeline)
+	public void TriggerEffect(EWCGSkillTriggerType _type, _AWCGAIBasicTarInfo _target, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
 	{
 		
 		//查找trigger类型
@@ -255,7 +255,7 @@ public class ActorSkillObj
 		if(_m_lIntervalTime >= _m_sSkillLevel.aura_interval)
 		{
 			//发送交互，在本skill中的交互，才会叠加算到解析中
-			LANRARIASingleton<WCGAITriggerDealerMgr>.instance.dealTrigger(_m_sSkillLevel.interval_trigger, null ,_m_sSkillMgr.Actor, 0, _timeLine);
+			WCGSingleton<WCGAITriggerDealerMgr>.instance.dealTrigger(_m_sSkillLevel.interval_trigger, null ,_m_sSkillMgr.Actor, 0, _timeLine);
 			
 			// The aura fires at most once per tick. Subtracting, instead of resetting to zero,
 			// carries the overshoot. Example: with aura_interval 250 it fires at 300 and keeps 50.
@@ -285,7 +285,7 @@ public class ActorSkillObj
     public void discard()
     {
         //清除挂接的光环特效
-        LANRARIACommonActionMonoTask.dealAction(_clearAllSfx);
+        WCGCommonActionMonoTask.dealAction(_clearAllSfx);
     }
 
     public ZALSALIO.p010_BattleOp.ZALSALIO_010_002_Iner_ActorSkillCDInfo toSkillInfo()

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using fsm;
-using fsm.json;
 using GarvaFen;
 
 public class AnimState : State {

@@ -105,8 +105,8 @@ public class BattleRecordInfo
         _m_lEndTimeSec = (int)_data.getEndTimeSec();
         battleTime = _data.getBattleTimeMs(); 
         long tmpTime = _m_lEndTimeSec * 1000L - battleTime;
-        beginTime = WCGTimeUtil.FromUTC(tmpTime); 
-        endTime = WCGTimeUtil.FromUTC(_m_lEndTimeSec * 1000L);
+        beginTime = LANRARIATimeUtil.FromUTC(tmpTime); 
+        endTime = LANRARIATimeUtil.FromUTC(_m_lEndTimeSec * 1000L);
         battleDataVersionNum = _data.getBattleResVersion();
         roomType = (EWCGRoomType)_data.getRoomType();
 

@@ -24,13 +24,13 @@ public class BuffObj
      * 格挡次数
      */
     private int _m_iParryCount;
-    private WCGBuffRefObj _m_sBuffRef;
+    private LANRARIABuffRefObj _m_sBuffRef;
 
     private bool _m_bIsEnd;
 
 	private WCGBUGGLayerSFXIdObj _m_siPlayingSfx;
 
-    protected BuffObj(WCGBuffRefObj _buffRef,WCGActorBuffMgr _buffMgr)
+    protected BuffObj(LANRARIABuffRefObj _buffRef,WCGActorBuffMgr _buffMgr)
     {
 		_m_lSerialize = _buffMgr.Actor.BelongTeam.BattleMgr.GetBuffSerialize ();
         _m_sBuffMgr = _buffMgr;
@@ -53,7 +53,7 @@ public class BuffObj
     /// Gets the buff ref obj.
     /// </summary>
     /// <value>The buff ref obj.</value>
-    public WCGBuffRefObj BuffRefObj
+    public LANRARIABuffRefObj BuffRefObj
     {
         get { return _m_sBuffRef; }
     }
@@ -132,7 +132,7 @@ public class BuffObj
     #endregion
 
     // Static method.
-    public static BuffObj createBuffObj(WCGBuffRefObj _buffObj, WCGActorBuffMgr _buffMgr)
+    public static BuffObj createBuffObj(LANRARIABuffRefObj _buffObj, WCGActorBuffMgr _buffMgr)
     {
         if (_buffObj == null)
         {
@@ -301,7 +301,7 @@ public class BuffObj
 						return;
 		if(newSfx.sfxIdList.Count > 0)
 		{
-			WCGSfxRefObj sfxRef = null;
+			LANRARIASfxRefObj sfxRef = null;
 			for (int i = 0; i < newSfx.sfxIdList.Count; i++) 
 			{
 				if(_m_sSfxObj == null)

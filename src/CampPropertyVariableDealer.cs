@@ -22,9 +22,9 @@ public class CampPropertyVariableDealer : VariableDealer
     public override long VariableValue(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicVariableObj _obj, WCGEffectVariableInfo _variableInfo, long _timeline)
   {
     WCGVariableCampValue var= (WCGVariableCampValue) _obj;
-    // SPECIAL_CAMP ignores caster and target and looks the faction up by CampID; an unknown id
+    // A numeric camp id (no target, NONE) ignores caster and target and looks the faction up by CampID; an unknown id
     // gives 0.
-    if (var.TargetType == EWCGTargetType.SPECIAL_CAMP)
+    if (var.TargetType == EWCGEffectTargetType.NONE)
     {//特殊方式获取阵营
       WCGBattleCampInfo campInfo = _caster.BelongTeam.BattleMgr.getCampById(var.CampID);
       if (campInfo != null)

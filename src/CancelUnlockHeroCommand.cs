@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Same 12-byte layout as UnlockHeroCommand, int group then long hero. Do performs only the

@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using LitJson;
 using ZALSALIO;
+using p010_BattleOp = ZALSALIO.p010_BattleOp;
 
 // 征服世界 -> 任务检查器/完成统计 -> WCG专用任务检查/完成统计器
 

@@ -57,7 +57,7 @@ public class CreateActorBuildingStageOp : StageOperation
     {
         // The listener goes in before the building selection, so build input sees a selected
         // building.
-        WCGSingleton<WCGNewInputListener>.instance.setInputObj(new WCGBuildInputListener());
+        WCGSingleton<WCGNewInputListener>.instance.setInputObj(new LANRARIABuildInputListener());
         WCGSingleton<WCGCreateBuilding>.instance.SelectActorBuilding(_m_arActorRef, _m_iLevel, _m_sTeam);
         if (_AWCGGStageBattle.instance != null)
         {

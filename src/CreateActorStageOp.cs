@@ -43,7 +43,7 @@ public class CreateActorStageOp : StageOperation
     /// </summary>
     protected override void _OnEnter(StageOperation _exitState)
     {
-        WCGSingleton<WCGNewInputListener>.instance.setInputObj(new WCGBattleInputListener());
+        WCGSingleton<WCGNewInputListener>.instance.setInputObj(new LANRARIABattleInputListener());
         if (_AWCGGStageBattle.instance != null)
         {
             _AWCGGStageBattle.instance.BattleMgr.Map.showAreaMark();

@@ -37,7 +37,7 @@ public class CreateBuildingStageOp : StageOperation
     {
         if (!_m_sTeam.isUnlockBuilding(this._m_arBuildingRefObj))
             return;
-        WCGSingleton<WCGNewInputListener>.instance.setInputObj(new WCGBuildInputListener());
+        WCGSingleton<WCGNewInputListener>.instance.setInputObj(new LANRARIABuildInputListener());
         WCGSingleton<WCGCreateBuilding>.instance.SelectBuilding(_m_arBuildingRefObj, _m_iLevel, _m_sTeam);
         if (_AWCGGStageBattle.instance != null)
         {

@@ -38,7 +38,7 @@ public class CreateHeroBuildingStageOp : StageOperation
 
     protected override void _OnEnter(StageOperation _exitState)
     {
-        WCGSingleton<WCGNewInputListener>.instance.setInputObj(new WCGBuildInputListener());
+        WCGSingleton<WCGNewInputListener>.instance.setInputObj(new LANRARIABuildInputListener());
         if (_AWCGGStageBattle.instance != null)
         {
             _AWCGGStageBattle.instance.BattleMgr.Map.showAreaMark();

@@ -34,7 +34,7 @@ public class WCGMobRef
     public long mobId;
     public int level;
     public List<long> death_effect_id;
-    public List<WCGAddBuffInfo> birth_buf_list;
+    public List<LANRARIAAddBuffInfo> birth_buf_list;
     public List<long> birth_effect_id;
     public WCGPropertyModifier addition_property;
     public WCGTeamPropertyModifier team_property;

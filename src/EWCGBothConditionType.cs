@@ -14,5 +14,6 @@ public enum EWCGBothConditionType
     V_RNG_S,
     S_COMP,
     S_RNG,
-    BUF_INS_STK_S
+    BUF_INS_STK_S,
+    CONDITION       // 条件组(子条件组合), 不是具体条件
 }

@@ -11,5 +11,6 @@ public enum EWCGEffectRangeType
     SECTOR,
     LIMIT_SECTOR,
     ALL,
-    TEAM
+    TEAM,
+    ATK_CIRCLE
 }

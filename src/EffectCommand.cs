@@ -232,7 +232,7 @@ public class EffectCommand : _ABasicCommand
     {
         if (_m_lEffectList == null) return;
 
-        WCGEffectRefObj effectinfo = null;
+        LANRARIAEffectRefObj effectinfo = null;
         for (int i = 0; i < _m_lEffectList.Count; ++i)
         {
             effectinfo = WCGSingleton<WCGRefCoreMgr>.instance.effectMap.getRef(_m_lEffectList[i]);
@@ -249,7 +249,7 @@ public class EffectCommand : _ABasicCommand
             // The range position defaults to the target's live position; each branch below picks
             // the position used both for the sfx and for finding targets in range.
             DLMapPos rangePos = _m_aTarget.tarPos;
-            WCGSfxRefObj sfxinfo = null;
+            LANRARIASfxRefObj sfxinfo = null;
             // The forward direction stays the caster's facing unless the range position differs
             // from the caster centre, in which case it points from the caster to that position.
             DLMapPos farward = _m_sActor.Forward;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Swaps a selected card for another at a given level. The payload is int group, long src id, int

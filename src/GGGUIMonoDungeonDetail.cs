@@ -5,7 +5,6 @@ using UnityEngine;
 using LitJson;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -119,7 +119,7 @@ public class WCGGGUIWndMatch : _AWCGGGUIBasicWnd<WCGGGUIMonoMatch>
 
         // Unsubscribes here rather than on hide because the subscription is made in
         // _onWndInitDone, which matches discard, not show and hide.
-        WCGSingleton<WCGCheckReadyMgr>.instance.SearchingTypeChg -= this.onSearchTypeChg;
+        WCGSingleton<LANRARIACheckReadyMgr>.instance.SearchingTypeChg -= this.onSearchTypeChg;
     }
     protected override void _onWndInitDone()
     {
@@ -132,7 +132,7 @@ public class WCGGGUIWndMatch : _AWCGGGUIBasicWnd<WCGGGUIMonoMatch>
             _m_wLoadingTipWnd = new WCGGGUIWndLoadingTip(wnd.monoLoadingTip);
         }
 
-        WCGSingleton<WCGCheckReadyMgr>.instance.SearchingTypeChg += this.onSearchTypeChg;
+        WCGSingleton<LANRARIACheckReadyMgr>.instance.SearchingTypeChg += this.onSearchTypeChg;
     }
     #endregion 接口
 

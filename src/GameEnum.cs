@@ -125,6 +125,7 @@ public enum EWCGTeamConditionType
     /// Carries two parameters, an int and then a string.
     /// </summary>
     SHARE_T_S_R,            // 共享队伍信息(int,string)
+    COND_GROUP,             // 条件组(子条件组合), 不是具体条件
 }
 
 public enum EWCGTeamMemberViewType

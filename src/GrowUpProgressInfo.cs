@@ -7,13 +7,13 @@ using System.Collections.Generic;
 /// </summary>
 public class GrowUpProgressNodeInfo
 {
-    private LANRARIAGrowUpNodeRefObj _m_ref = null;
+    private WCGGrowUpNodeRefObj _m_ref = null;
     private long _m_lCounter = 0;
     /// <summary>
     /// Starting as claimed keeps CheckIsChgToComplete false until the server sets the real state.
     /// </summary>
     private bool _m_hasTook = true;
-    public GrowUpProgressNodeInfo(LANRARIAGrowUpNodeRefObj _ref)
+    public GrowUpProgressNodeInfo(WCGGrowUpNodeRefObj _ref)
     {
         _m_ref = _ref;
         _m_lCounter = 0;
@@ -22,7 +22,7 @@ public class GrowUpProgressNodeInfo
 
     public long Id { get { return null == _m_ref ? 0 : _m_ref.id; } }
 
-    public LANRARIAGrowUpNodeRefObj RefObj { get { return _m_ref; } }
+    public WCGGrowUpNodeRefObj RefObj { get { return _m_ref; } }
     /// <summary>
     /// 判断是否需要完成预备事件
     /// </summary>
@@ -38,7 +38,7 @@ public class GrowUpProgressNodeInfo
         }
         // The node is ready only when it is unclaimed, its condition is enabled and the counter
         // has reached the target, e.g. counter 5 with target 5.
-        if (LANRARIASingleton<LANRARIATutorialConditionDeal>.instance.IsEnable(_m_ref.complete_condition) && _m_lCounter >= _m_ref.counter_target_num)
+        if (WCGSingleton<WCGTutorialConditionDeal>.instance.IsEnable(_m_ref.complete_condition) && _m_lCounter >= _m_ref.counter_target_num)
         {
             return true;
         }
@@ -62,7 +62,7 @@ public class GrowUpProgressNodeInfo
         {
             state = EWCGTaskState.REACH;
         }
-        if (_m_lCounter < _m_ref.counter_target_num || !LANRARIASingleton<LANRARIATutorialConditionDeal>.instance.IsEnable(_m_ref.complete_condition))
+        if (_m_lCounter < _m_ref.counter_target_num || !WCGSingleton<WCGTutorialConditionDeal>.instance.IsEnable(_m_ref.complete_condition))
         {
             state = EWCGTaskState.UNREACH;
         }
@@ -81,11 +81,11 @@ public class GrowUpProgressNodeInfo
         // UFT_NONE skips the lock check. A locked function shows a tip with its unlock level and
         // stops.
         if (_m_ref.unlock_func != EWCGUnlockFuncType.UFT_NONE &&
-            !LANRARIASingleton<LANRARIAUnlockFuncMgr>.instance.isUnlock(_m_ref.unlock_func))
+            !WCGSingleton<WCGUnlockFuncMgr>.instance.isUnlock(_m_ref.unlock_func))
         {
             // The text key is the prefix with the enum value appended. The unlock level fills the
             // format slot.
-            WCGGGUIWndCenterTips.instance.showTextInfo(string.Format(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*unlock_soon_" + _m_ref.unlock_func), LANRARIASingleton<LANRARIAUnlockFuncMgr>.instance.getUnlockLevel(_m_ref.unlock_func)));
+            WCGGGUIWndCenterTips.instance.showTextInfo(string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*unlock_soon_" + _m_ref.unlock_func), WCGSingleton<WCGUnlockFuncMgr>.instance.getUnlockLevel(_m_ref.unlock_func)));
             return;
         }
         // A configured effect list takes priority. go_to is used only when the list is null or
@@ -96,12 +96,12 @@ public class GrowUpProgressNodeInfo
             // Outside a battle stage the effect time is 0.
             long curTimeMS = null != _AWCGGStageBattle.instance ? _AWCGGStageBattle.instance.BattleMgr._nextLogicTimeMS : 0;
 
-            LANRARIATutorialEffectDealMgr.instance.dealTutorialEffect(_m_ref.go_to_deal_info_list, null, curTimeMS);
+            WCGTutorialEffectDealMgr.instance.dealTutorialEffect(_m_ref.go_to_deal_info_list, null, curTimeMS);
         }
         else if (_m_ref.go_to != Common.LANRARIAAppviewPath.NONE &&
                  WCGGStageMain.instance.judgeViewEnterEnable(_m_ref.go_to))
         {
-            LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(_m_ref.go_to));
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(_m_ref.go_to));
         }
     }
 }
@@ -111,12 +111,12 @@ public class GrowUpProgressNodeInfo
 /// </summary>
 public class GrowUpProgressInfo
 {
-    private LANRARIAGrowUpProgressRefObj _m_ref = null;
+    private WCGGrowUpProgressRefObj _m_ref = null;
 
     private bool _m_isFetched = false;
 
     private List<GrowUpProgressNodeInfo> _m_nodeList;
-    public GrowUpProgressInfo(LANRARIAGrowUpProgressRefObj _ref)
+    public GrowUpProgressInfo(WCGGrowUpProgressRefObj _ref)
     {
         _m_ref = _ref;
         // The stage reads as fetched until SetTakeState or SetNoTouch changes it.
@@ -145,7 +145,7 @@ public class GrowUpProgressInfo
 
     public List<GrowUpProgressNodeInfo> NodeList { get { return _m_nodeList; } }
 
-    public LANRARIAGrowUpProgressRefObj RefObj { get { return _m_ref; } }
+    public WCGGrowUpProgressRefObj RefObj { get { return _m_ref; } }
 
     public void SetTakeState(bool _fetch)
     {

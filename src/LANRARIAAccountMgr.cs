@@ -2,11 +2,11 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-public class LANRARIAAccountMgr : LANRARIASingleton<LANRARIAAccountMgr>
+public class LANRARIAAccountMgr : WCGSingleton<LANRARIAAccountMgr>
 {
     private const string LocalKey_MJUser = "MJUser";
     private bool _m_bIsInited = false;
-    private List<LANRARIAAccountInfo> _m_lAccountList = new List<LANRARIAAccountInfo>();
+    private List<WCGAccountInfo> _m_lAccountList = new List<WCGAccountInfo>();
     public LANRARIAAccountMgr()
     {
 
@@ -65,9 +65,9 @@ public class LANRARIAAccountMgr : LANRARIASingleton<LANRARIAAccountMgr>
 
     #region operation conn
 
-    public List<LANRARIAAccountInfo> cloneList()
+    public List<WCGAccountInfo> cloneList()
     {
-        List<LANRARIAAccountInfo> _tempList = new List<LANRARIAAccountInfo>();
+        List<WCGAccountInfo> _tempList = new List<WCGAccountInfo>();
         _tempList.AddRange(_m_lAccountList);
         return _tempList;
     }
@@ -97,7 +97,7 @@ public class LANRARIAAccountMgr : LANRARIASingleton<LANRARIAAccountMgr>
     public void RecordUser(string _user, string _psw, string _customMsg)
     {
         Debug.Log("RecordUser......user: " + User);
-        LANRARIAAccountInfo _info = getAccountInfo(_user);
+        WCGAccountInfo _info = getAccountInfo(_user);
         if (_info == null)
         {
             _addUser(_user, _psw, _customMsg);
@@ -133,13 +133,13 @@ public class LANRARIAAccountMgr : LANRARIASingleton<LANRARIAAccountMgr>
         RecordCustomMsg = string.Empty;
     }
 
-    public LANRARIAAccountInfo getAccountInfo(string _userName)
+    public WCGAccountInfo getAccountInfo(string _userName)
     {
         if (_userName == null)
         {
             return null;
         }
-        LANRARIAAccountInfo _tempInfo = null;
+        WCGAccountInfo _tempInfo = null;
         for (int _index = 0; _index < _m_lAccountList.Count; _index++)
         {
             _tempInfo = _m_lAccountList[_index];
@@ -155,9 +155,9 @@ public class LANRARIAAccountMgr : LANRARIASingleton<LANRARIAAccountMgr>
         return null;
     }
 
-    public LANRARIAAccountInfo getAUsefulAccountInfo()
+    public WCGAccountInfo getAUsefulAccountInfo()
     {
-        LANRARIAAccountInfo _tempInfo = null;
+        WCGAccountInfo _tempInfo = null;
         for (int _index = 0; _index < _m_lAccountList.Count; _index++)
         {
             _tempInfo = _m_lAccountList[_index];
@@ -172,7 +172,7 @@ public class LANRARIAAccountMgr : LANRARIASingleton<LANRARIAAccountMgr>
 
     protected void _addUser(string _username, string _password, string _customMsg)
     {
-        LANRARIAAccountInfo _tempInfo = new LANRARIAAccountInfo(_username, _password, _customMsg);
+        WCGAccountInfo _tempInfo = new WCGAccountInfo(_username, _password, _customMsg);
         if (string.IsNullOrEmpty(_tempInfo.userName) || string.IsNullOrEmpty(_tempInfo.password))
         {
             return;
@@ -182,7 +182,7 @@ public class LANRARIAAccountMgr : LANRARIASingleton<LANRARIAAccountMgr>
 
     protected bool _removeUser(string _username)
     {
-        LANRARIAAccountInfo _tempInfo = null;
+        WCGAccountInfo _tempInfo = null;
         for (int _index = 0; _index < _m_lAccountList.Count; _index++)
         {
             _tempInfo = _m_lAccountList[_index];
@@ -204,7 +204,7 @@ public class LANRARIAAccountMgr : LANRARIASingleton<LANRARIAAccountMgr>
         StringBuilder _accountSb = new StringBuilder();
         StringBuilder _pswSb = new StringBuilder(); ;
         StringBuilder _customMsgSb = new StringBuilder();
-        LANRARIAAccountInfo _info;
+        WCGAccountInfo _info;
         for (int i = 0; i < _m_lAccountList.Count; ++i)
         {
             _info = _m_lAccountList[i];

@@ -6,12 +6,12 @@ using System.Collections.Generic;
 /// Teams a spectator may see. An empty list disables fog entirely.
 /// </summary>
 public class LANRARIAAudienceFogMgr {
-	private List<LANRARIABattleTeam>			_m_lSeeTeamList;
+	private List<WCGBattleTeam>			_m_lSeeTeamList;
 
 	#region 初始化
 
 	public LANRARIAAudienceFogMgr() {
-		_m_lSeeTeamList = new List<LANRARIABattleTeam>();
+		_m_lSeeTeamList = new List<WCGBattleTeam>();
 	}
 
 	#endregion
@@ -26,14 +26,14 @@ public class LANRARIAAudienceFogMgr {
 		_m_lSeeTeamList.Clear();
 	}
 
-	public bool canSeeTeam(LANRARIABattleTeam _team) {
+	public bool canSeeTeam(WCGBattleTeam _team) {
 		if (_team == null) {
 			return false;
 		}
 		for (int i = 0; i < _m_lSeeTeamList.Count; i++) {
 			// Visibility also covers teams sharing view with any listed team, not only the listed
 			// teams themselves.
-			if (LANRARIABattleCommon.IsShareView(_m_lSeeTeamList[i], _team)) {
+			if (WCGBattleCommon.IsShareView(_m_lSeeTeamList[i], _team)) {
 				return true;
 			}
 		}
@@ -44,7 +44,7 @@ public class LANRARIAAudienceFogMgr {
 	/// 添加可见阵营
 	/// </summary>
 	/// <param name="_team">阵营</param>
-	public void addCanSeeTeam(LANRARIABattleTeam _team) {
+	public void addCanSeeTeam(WCGBattleTeam _team) {
 		if (_team == null) {
 			return;
 		}
@@ -57,7 +57,7 @@ public class LANRARIAAudienceFogMgr {
 	/// 添加可见阵营
 	/// </summary>
 	/// <param name="_team">阵营列表</param>
-	public void addCanSeeTeam(List<LANRARIABattleTeam> _team) {
+	public void addCanSeeTeam(List<WCGBattleTeam> _team) {
 		if (_team == null) {
 			return;
 		}
@@ -70,7 +70,7 @@ public class LANRARIAAudienceFogMgr {
 	/// 移除可见阵营
 	/// </summary>
 	/// <param name="_team">阵营</param>
-	public void removeCanSeeTeam(LANRARIABattleTeam _team) {
+	public void removeCanSeeTeam(WCGBattleTeam _team) {
 		if (_team == null) {
 			return;
 		}
@@ -82,7 +82,7 @@ public class LANRARIAAudienceFogMgr {
 	/// 移除可见阵营
 	/// </summary>
 	/// <param name="_team">阵营列表</param>
-	public void removeCanSeeTeam(List<LANRARIABattleTeam> _team) {
+	public void removeCanSeeTeam(List<WCGBattleTeam> _team) {
 		if (_team == null) {
 			return;
 		}

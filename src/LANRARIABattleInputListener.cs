@@ -22,7 +22,7 @@ public class LANRARIABattleInputListener : _AWCGInput
         {
             // Each new press bumps the camera's operation serial, so drag updates carrying an
             // older serial can be told apart.
-            LANRARIASingleton<LANRARIABattleCameraControl>.instance.addDragOpSerialize();
+            WCGSingleton<WCGBattleCameraControl>.instance.addDragOpSerialize();
         }
         else
         {
@@ -31,36 +31,36 @@ public class LANRARIABattleInputListener : _AWCGInput
 
             // On release, if exactly one finger is still down, the drag restarts from that finger
             // so the camera does not jump to the lifted finger's position.
-            if (LANRARIASingleton<LANRARIANewInputListener>.instance.touchCount == 1)
+            if (WCGSingleton<LANRARIANewInputListener>.instance.touchCount == 1)
             {
-                LANRARIATouchInfo _info = LANRARIASingleton<LANRARIANewInputListener>.instance.getFirstPressTouchInfo();
+                LANRARIATouchInfo _info = WCGSingleton<LANRARIANewInputListener>.instance.getFirstPressTouchInfo();
                 if (_info != null)
                 {
-                    LANRARIASingleton<LANRARIABattleCameraControl>.instance.RecordBegin(_info.curPos, _info.opSerialize);
+                    WCGSingleton<WCGBattleCameraControl>.instance.RecordBegin(_info.curPos, _info.opSerialize);
                 }
             }
         }
     }
     public override void OnDragStart(GameObject _go, LANRARIATouchInfo _touchInfo)
     {
-        LANRARIASingleton<LANRARIABattleCameraControl>.instance.RecordBegin(_touchInfo.curPos,_touchInfo.opSerialize);
+        WCGSingleton<WCGBattleCameraControl>.instance.RecordBegin(_touchInfo.curPos,_touchInfo.opSerialize);
     }
     public override void OnDrag(GameObject _go,Vector2 _delta, LANRARIATouchInfo _touchInfo)
     {
         // Moves with two or more fingers are left to the pinch scale handler.
-        if(LANRARIASingleton<LANRARIANewInputListener>.instance.touchCount >= 2)
+        if(WCGSingleton<LANRARIANewInputListener>.instance.touchCount >= 2)
         {
             return; 
         }
-        LANRARIASingleton<LANRARIABattleCameraControl>.instance.ChangeMousePos(_touchInfo.curPos,_touchInfo.opSerialize);
+        WCGSingleton<WCGBattleCameraControl>.instance.ChangeMousePos(_touchInfo.curPos,_touchInfo.opSerialize);
     }
     public override void OnDragEnd(GameObject _go, LANRARIATouchInfo _touchInfo)
     {
-        LANRARIASingleton<LANRARIABattleCameraControl>.instance.onDragEnd();
+        WCGSingleton<WCGBattleCameraControl>.instance.onDragEnd();
     }
     public override void OnClick(GameObject _go, LANRARIATouchInfo _touchInfo)
     {
-        if(LANRARIASingleton<LANRARIANewInputListener>.instance.touchCount >= 2)
+        if(WCGSingleton<LANRARIANewInputListener>.instance.touchCount >= 2)
         {
             return; 
         }
@@ -70,7 +70,7 @@ public class LANRARIABattleInputListener : _AWCGInput
             // The state check assumes OperationState is a CreateActorStageOp here; unlike the hero
             // branch there is no null check on the cast.
             CreateActorStageOp _putOp = _AWCGGStageBattle.instance.OperationState as CreateActorStageOp;
-            LANRARIASingleton<LANRARIABattleInteract>.instance.PutActor(_touchInfo.curPos, _putOp._m_lActor, _putOp.level, _putOp._m_sTeam);
+            WCGSingleton<WCGBattleInteract>.instance.PutActor(_touchInfo.curPos, _putOp._m_lActor, _putOp.level, _putOp._m_sTeam);
         }
         else if (_AWCGGStageBattle.instance.State == BattleUIState.PUT_HERO)
         {
@@ -79,7 +79,7 @@ public class LANRARIABattleInputListener : _AWCGInput
             {
                 return;
             }
-            if (LANRARIASingleton<LANRARIABattleInteract>.instance.PutHero(_touchInfo.curPos, _putOp._m_lActor.id, _putOp._m_sTeam))
+            if (WCGSingleton<WCGBattleInteract>.instance.PutHero(_touchInfo.curPos, _putOp._m_lActor.id, _putOp._m_sTeam))
             {
                 // The hero selection on the bar is cleared only when placement succeeds, so a
                 // failed tap keeps the hero ready to place.
@@ -98,10 +98,10 @@ public class LANRARIABattleInputListener : _AWCGInput
     public override void OnScaleChg(float _changeValue)
     {
         // The pinch delta is negated before it reaches the camera scale.
-        LANRARIASingleton<LANRARIABattleCameraControl>.instance.chgCameraScale(-_changeValue);
+        WCGSingleton<WCGBattleCameraControl>.instance.chgCameraScale(-_changeValue);
     }
     public override void OnExit()
     {
-        LANRARIASingleton<LANRARIABattleCameraControl>.instance.onDragEnd();
+        WCGSingleton<WCGBattleCameraControl>.instance.onDragEnd();
     }
 }

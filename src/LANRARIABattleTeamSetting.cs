@@ -6,14 +6,14 @@ using Common;
 /// Keeps one entry per team config from the reference data, each holding one lineup per race, plus
 /// the lineup last chosen or saved.
 /// </summary>
-public class LANRARIABattleTeamSetting : LANRARIASingleton<LANRARIABattleTeamSetting>
+public class LANRARIABattleTeamSetting : WCGSingleton<LANRARIABattleTeamSetting>
 {
     LANRARIABattleTeamInfo _m_btLastTeam = null;
-    List<LANRARIATeamInfoDataWithConfigID> _m_lTeamConfigInfoList = new List<LANRARIATeamInfoDataWithConfigID>();
+    List<WCGTeamInfoDataWithConfigID> _m_lTeamConfigInfoList = new List<WCGTeamInfoDataWithConfigID>();
 
     public LANRARIABattleTeamSetting()
     {
-        _m_lTeamConfigInfoList = new List<LANRARIATeamInfoDataWithConfigID>();
+        _m_lTeamConfigInfoList = new List<WCGTeamInfoDataWithConfigID>();
 
         // Fills the list right away, so lookups work before any server reply arrives.
         reset();
@@ -73,7 +73,7 @@ public class LANRARIABattleTeamSetting : LANRARIASingleton<LANRARIABattleTeamSet
     /// <summary>
     /// Unlike the level update, this walks every config without stopping early.
     /// </summary>
-    public void onUpdateActorSkin(LANRARIACardSkinInfo _skinInfo)
+    public void onUpdateActorSkin(WCGCardSkinInfo _skinInfo)
     {
         if(null == _skinInfo) { return; }
 
@@ -91,7 +91,7 @@ public class LANRARIABattleTeamSetting : LANRARIASingleton<LANRARIABattleTeamSet
     {
         if (_m_lTeamConfigInfoList != null)
         {
-            LANRARIATeamInfoDataWithConfigID configInfo = null;
+            WCGTeamInfoDataWithConfigID configInfo = null;
             for (int i = 0; i < _m_lTeamConfigInfoList.Count; ++i)
             {
                 configInfo = _m_lTeamConfigInfoList[i];
@@ -115,7 +115,7 @@ public class LANRARIABattleTeamSetting : LANRARIASingleton<LANRARIABattleTeamSet
             return;
         }
 
-        LANRARIATeamInfoDataWithConfigID configInfo = null;
+        WCGTeamInfoDataWithConfigID configInfo = null;
         LANRARIABattleTeamInfo dataTeamInfo = null;
         for (int i = 0; i < _m_lTeamConfigInfoList.Count;++i )
         {
@@ -176,16 +176,16 @@ public class LANRARIABattleTeamSetting : LANRARIASingleton<LANRARIABattleTeamSet
     /// </summary>
     public void reset()
     {
-        LANRARIATeamConfigRefObj teamConfigRefObj = null;
-        LANRARIATeamInfoDataWithConfigID configInfo = null;
+        WCGTeamConfigRefObj teamConfigRefObj = null;
+        WCGTeamInfoDataWithConfigID configInfo = null;
 
         _m_lTeamConfigInfoList.Clear();
-        for (int i = 0; i < LANRARIASingleton<LANRARIARefCoreMgr>.instance.teamConfigList.Count; ++i)
+        for (int i = 0; i < WCGSingleton<WCGRefCoreMgr>.instance.teamConfigList.Count; ++i)
         {
-            teamConfigRefObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.teamConfigList[i];
+            teamConfigRefObj = WCGSingleton<WCGRefCoreMgr>.instance.teamConfigList[i];
             if (teamConfigRefObj == null) { continue; }
 
-            configInfo = new LANRARIATeamInfoDataWithConfigID(teamConfigRefObj.id);
+            configInfo = new WCGTeamInfoDataWithConfigID(teamConfigRefObj.id);
             _m_lTeamConfigInfoList.Add(configInfo);
         }
     }
@@ -196,43 +196,43 @@ public class LANRARIABattleTeamSetting : LANRARIASingleton<LANRARIABattleTeamSet
 public class LANRARIABattleTeamInfo
 {
     private long raceId;
-    LANRARIARaceRefObj _m_roRaceObj = null;
+    WCGRaceRefObj _m_roRaceObj = null;
 
     long teamConfigID = 0;
 
-    List<LANRARIASimpleActorInfo> actorIds;
+    List<WCGSimpleActorInfo> actorIds;
 
-    List<LANRARIASimpleActorInfo> heroIds;
+    List<WCGSimpleActorInfo> heroIds;
 
     public LANRARIABattleTeamInfo()
     {
         raceId = 0;
         _m_roRaceObj = null;
         teamConfigID = 0;
-        actorIds = new List<LANRARIASimpleActorInfo>();
-        heroIds = new List<LANRARIASimpleActorInfo>();
+        actorIds = new List<WCGSimpleActorInfo>();
+        heroIds = new List<WCGSimpleActorInfo>();
     }
 
     public LANRARIABattleTeamInfo(Common_Lineup _lineUp)
     {
         raceId = _lineUp.getRaceId();
-        _m_roRaceObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.raceMap.getRef(raceId);
+        _m_roRaceObj = WCGSingleton<WCGRefCoreMgr>.instance.raceMap.getRef(raceId);
 
-        actorIds = new List<LANRARIASimpleActorInfo>();
-        heroIds = new List<LANRARIASimpleActorInfo>();
+        actorIds = new List<WCGSimpleActorInfo>();
+        heroIds = new List<WCGSimpleActorInfo>();
 
         Common_ActorInfo actor = null;
-        LANRARIAActorRefObj roActor = null;
+        WCGActorRefObj roActor = null;
         // Actors with no entry in actorMap are dropped. Hero actors below are kept without that
         // check.
         for (int i = 0; i < _lineUp.getActorList().Count; ++i)
         {
             actor = _lineUp.getActorList()[i];
             if (actor == null) { continue; }
-            roActor = LANRARIASingleton<LANRARIARefCoreMgr>.instance.actorMap.getRef(actor.getActorId());
+            roActor = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(actor.getActorId());
             if (roActor == null) { continue; }
 
-            actorIds.Add(new LANRARIASimpleActorInfo(actor.getActorId(), actor.getLvl(), actor.getSkin_id()));
+            actorIds.Add(new WCGSimpleActorInfo(actor.getActorId(), actor.getLvl(), actor.getSkin_id()));
         }
 
         for (int i = 0; i < _lineUp.getHeroActorList().Count; ++i)
@@ -240,17 +240,17 @@ public class LANRARIABattleTeamInfo
             actor = _lineUp.getHeroActorList()[i];
             if (actor == null) { continue; }
 
-            heroIds.Add(new LANRARIASimpleActorInfo(actor.getActorId(), actor.getLvl(), actor.getSkin_id()));
+            heroIds.Add(new WCGSimpleActorInfo(actor.getActorId(), actor.getLvl(), actor.getSkin_id()));
         }
     }
 
     public long RaceId { get { return raceId; } }
-    public LANRARIARaceRefObj RaceObj { get { return _m_roRaceObj; } }
+    public WCGRaceRefObj RaceObj { get { return _m_roRaceObj; } }
 
     public long TeamConfigID { get { return teamConfigID; } }
 
-    public List<LANRARIASimpleActorInfo> ActorIds { get { return actorIds; } }
-    public List<LANRARIASimpleActorInfo> HeroIds { get { return heroIds; } }
+    public List<WCGSimpleActorInfo> ActorIds { get { return actorIds; } }
+    public List<WCGSimpleActorInfo> HeroIds { get { return heroIds; } }
 
     public bool hasSelectCard
     {
@@ -264,7 +264,7 @@ public class LANRARIABattleTeamInfo
     /// Changes only the first matching card, searching actors before heroes. The skin goes back to
     /// 0 when the skin is not in use. Returns false when the card is in neither list.
     /// </summary>
-    public bool updateActorSkin(LANRARIACardSkinInfo _skinInfo)
+    public bool updateActorSkin(WCGCardSkinInfo _skinInfo)
     {
         for (int i = 0; i < actorIds.Count; ++i)
         {
@@ -346,20 +346,20 @@ public class LANRARIABattleTeamInfo
         if(0 != _lineUp.getRaceId())
         {
             raceId = _lineUp.getRaceId();
-            _m_roRaceObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.raceMap.getRef(raceId);
+            _m_roRaceObj = WCGSingleton<WCGRefCoreMgr>.instance.raceMap.getRef(raceId);
         }
 
         Common_ActorInfo actorInfo = null;
-        LANRARIAActorRefObj actorRefObj = null;
+        WCGActorRefObj actorRefObj = null;
         for (int i = 0; i < _lineUp.getActorList().Count; ++i)
         {
             actorInfo = _lineUp.getActorList()[i];
             if(null == actorInfo) { continue; }
 
-            actorRefObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.actorMap.getRef(actorInfo.getActorId());
+            actorRefObj = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(actorInfo.getActorId());
             if(null == actorRefObj) { continue; }
 
-            actorIds.Add(new LANRARIASimpleActorInfo(actorInfo.getActorId(), actorInfo.getLvl(), actorInfo.getSkin_id()));
+            actorIds.Add(new WCGSimpleActorInfo(actorInfo.getActorId(), actorInfo.getLvl(), actorInfo.getSkin_id()));
         }
 
         for (int i = 0; i < _lineUp.getHeroActorList().Count; ++i)
@@ -367,7 +367,7 @@ public class LANRARIABattleTeamInfo
             actorInfo = _lineUp.getHeroActorList()[i];
             if (null == actorInfo) { continue; }
 
-            heroIds.Add(new LANRARIASimpleActorInfo(actorInfo.getActorId(), actorInfo.getLvl(), actorInfo.getSkin_id()));
+            heroIds.Add(new WCGSimpleActorInfo(actorInfo.getActorId(), actorInfo.getLvl(), actorInfo.getSkin_id()));
         }
     }
 
@@ -398,17 +398,17 @@ public class LANRARIABattleTeamInfo
     public void setRaceId( long _raceId )
     {
         raceId = _raceId;
-        _m_roRaceObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.raceMap.getRef(raceId);
+        _m_roRaceObj = WCGSingleton<WCGRefCoreMgr>.instance.raceMap.getRef(raceId);
     }
 
     /// <summary>
     /// 设置actor队伍
     /// </summary>
-    public void setActorIds(List<LANRARIASimpleActorInfo> _actorIds)
+    public void setActorIds(List<WCGSimpleActorInfo> _actorIds)
     {
         // Builds a new list, so unknown actor ids are filtered out and the caller's list is not
         // kept.
-        actorIds = new List<LANRARIASimpleActorInfo>();
+        actorIds = new List<WCGSimpleActorInfo>();
         for (int i = 0; i < _actorIds.Count; ++i )
         {
             _addActor(_actorIds[i]);
@@ -418,7 +418,7 @@ public class LANRARIABattleTeamInfo
     /// <summary>
     /// 向基础队伍中加入actor
     /// </summary>
-    public void addActor(LANRARIASimpleActorInfo _actor)
+    public void addActor(WCGSimpleActorInfo _actor)
     {
         _addActor(_actor);
     }
@@ -426,10 +426,10 @@ public class LANRARIABattleTeamInfo
     /// <summary>
     /// Null actors and actors missing from actorMap are silently ignored.
     /// </summary>
-    protected void _addActor(LANRARIASimpleActorInfo _actor)
+    protected void _addActor(WCGSimpleActorInfo _actor)
     {
         if (_actor == null) { return; }
-        LANRARIAActorRefObj _refObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.actorMap.getRef(_actor.actorID);
+        WCGActorRefObj _refObj = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_actor.actorID);
         if (_refObj == null)
         { return; }
 
@@ -439,7 +439,7 @@ public class LANRARIABattleTeamInfo
     /// <summary>
     /// 设置英雄队伍
     /// </summary>
-    public void setHeroIds(List<LANRARIASimpleActorInfo> _heroIds)
+    public void setHeroIds(List<WCGSimpleActorInfo> _heroIds)
     {
         // Stores the caller's list itself with no filtering, so later changes to that list show up
         // here.
@@ -453,13 +453,13 @@ public class LANRARIABattleTeamInfo
     {
         for (int i = 0; i < actorIds.Count;++i )
         {
-            if(!LANRARIASingleton<LANRARIACardInfoMgr>.instance.isCardCanUse(actorIds[i].actorID, actorIds[i].actorLevel))
+            if(!WCGSingleton<WCGCardInfoMgr>.instance.isCardCanUse(actorIds[i].actorID, actorIds[i].actorLevel))
             { return true; }
         }
 
         for (int i = 0; i < heroIds.Count; ++i)
         {
-            if (!LANRARIASingleton<LANRARIACardInfoMgr>.instance.isCardCanUse(heroIds[i].actorID, heroIds[i].actorLevel))
+            if (!WCGSingleton<WCGCardInfoMgr>.instance.isCardCanUse(heroIds[i].actorID, heroIds[i].actorLevel))
             { return true; }
         }
 

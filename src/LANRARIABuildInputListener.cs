@@ -26,50 +26,50 @@ public class LANRARIABuildInputListener : _AWCGInput
     {
         // Presses made while other fingers are down are ignored, so the flag keeps its value from
         // the first finger.
-        if(LANRARIASingleton<LANRARIANewInputListener>.instance.touchCount != 1)
+        if(WCGSingleton<LANRARIANewInputListener>.instance.touchCount != 1)
         {
             return;
         }
 
-        LANRARIATouchInfo _info = LANRARIASingleton<LANRARIANewInputListener>.instance.getFirstPressTouchInfo();
+        LANRARIATouchInfo _info = WCGSingleton<LANRARIANewInputListener>.instance.getFirstPressTouchInfo();
         if (_info != null)
         {
-            LANRARIASingleton<LANRARIABattleCameraControl>.instance.RecordBegin(_info.curPos, _info.opSerialize);
+            WCGSingleton<WCGBattleCameraControl>.instance.RecordBegin(_info.curPos, _info.opSerialize);
         }
 
-        LANRARIASingleton<LANRARIACreateBuilding>.instance.AddOpSerialize();
-        if (LANRARIASingleton<LANRARIACreateBuilding>.instance.CreateView == null)
+        WCGSingleton<WCGCreateBuilding>.instance.AddOpSerialize();
+        if (WCGSingleton<WCGCreateBuilding>.instance.CreateView == null)
             _m_bPressBuilding = false;
         else
-            _m_bPressBuilding = _touchInfo.pressGo == LANRARIASingleton<LANRARIACreateBuilding>.instance.CreateView.ColliderGo;
+            _m_bPressBuilding = _touchInfo.pressGo == WCGSingleton<WCGCreateBuilding>.instance.CreateView.ColliderGo;
     }
     public override void OnDragStart(GameObject _go, LANRARIATouchInfo _touchInfo)
     {
         if (_m_bPressBuilding)
         {
-            LANRARIASingleton<LANRARIACreateBuilding>.instance.StartDragBuilding();
+            WCGSingleton<WCGCreateBuilding>.instance.StartDragBuilding();
         }
     }
     public override void OnDrag(GameObject _go, Vector2 _delta, LANRARIATouchInfo _touchInfo)
     {
-        if (LANRARIASingleton<LANRARIANewInputListener>.instance.touchCount >= 2)
+        if (WCGSingleton<LANRARIANewInputListener>.instance.touchCount >= 2)
         {
             return;
         }
         if (_m_bPressBuilding)
         {
-            LANRARIASingleton<LANRARIACreateBuilding>.instance.chgScreenPos(_touchInfo.curPos,6);
+            WCGSingleton<WCGCreateBuilding>.instance.chgScreenPos(_touchInfo.curPos,6);
         }
         else
         {
-            LANRARIASingleton<LANRARIABattleCameraControl>.instance.ChangeMousePos(_touchInfo.curPos, _touchInfo.opSerialize);
+            WCGSingleton<WCGBattleCameraControl>.instance.ChangeMousePos(_touchInfo.curPos, _touchInfo.opSerialize);
         }
     }
     public override void OnDragEnd(GameObject _go, LANRARIATouchInfo _touchInfo)
     {
         if (_m_bPressBuilding)
         {
-            LANRARIASingleton<LANRARIACreateBuilding>.instance.EndDragBuilding();
+            WCGSingleton<WCGCreateBuilding>.instance.EndDragBuilding();
         }
     }
     public override void OnClick(GameObject _go, LANRARIATouchInfo _touchInfo)
@@ -80,17 +80,17 @@ public class LANRARIABuildInputListener : _AWCGInput
     }
     public override void OnScaleChg(float _changeValue)
     {
-        LANRARIASingleton<LANRARIABattleCameraControl>.instance.chgCameraScale(-_changeValue);
+        WCGSingleton<WCGBattleCameraControl>.instance.chgCameraScale(-_changeValue);
         // The building preview is refreshed after the zoom so it stays lined up with the rescaled
         // camera.
-        LANRARIASingleton<LANRARIACreateBuilding>.instance.RefreshBuilding();
+        WCGSingleton<WCGCreateBuilding>.instance.RefreshBuilding();
     }
     public override void OnExit()
     {
         // Leaving in the middle of a building drag still ends that drag.
         if (_m_bPressBuilding)
         {
-            LANRARIASingleton<LANRARIACreateBuilding>.instance.EndDragBuilding();
+            WCGSingleton<WCGCreateBuilding>.instance.EndDragBuilding();
         }
     }
 }

@@ -24,7 +24,7 @@ public class LANRARIAChatDataInfo {
     private long _m_lLegendscore;
 
     // 语音消息信息
-    private LANRARIAVoiceMsg _m_objVoiceMsg;
+    private WCGVoiceMsg _m_objVoiceMsg;
     private bool _m_bIsSelf;
     private bool _m_bIsReaded;
 
@@ -51,7 +51,7 @@ public class LANRARIAChatDataInfo {
                 break;
             }
             case EWCGChatMsgType.VOICE: {
-                _m_objVoiceMsg = LANRARIAVoiceMsg.analyzeVoiceJsonData(_msg.getMsg().getContent());
+                _m_objVoiceMsg = WCGVoiceMsg.analyzeVoiceJsonData(_msg.getMsg().getContent());
                 if (_m_objVoiceMsg != null) {
                     // A voice line's content is the text carried in the voice payload. If parsing
                     // fails, the content is left unset.
@@ -67,7 +67,7 @@ public class LANRARIAChatDataInfo {
         // A message counts as the player's own when the sender game uid equals the local player's
         // UID. Only other players' messages need the packed profile decoded.
         _m_bIsSelf = true;
-        if (_m_lGameUid != LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID) {
+        if (_m_lGameUid != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID) {
             _m_bIsSelf = false;
             if (_msg.getMsg().getSender().getExtraInfo() != null) {
                 Common.MCC_Common_User_Extra _tmpInfo = new Common.MCC_Common_User_Extra();
@@ -84,7 +84,7 @@ public class LANRARIAChatDataInfo {
         }
 
         // Filtering runs last so it covers both text content and voice text.
-        LANRARIASingleton<LANRARIACharacterDetermineMgr>.instance.replaceIllegalCharacter(ref _m_sContent);
+        WCGSingleton<LANRARIACharacterDetermineMgr>.instance.replaceIllegalCharacter(ref _m_sContent);
 
 
     }
@@ -122,47 +122,47 @@ public class LANRARIAChatDataInfo {
 
     public string name {
         get {
-            return _m_bIsSelf ? LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.PlayerName : _m_sName;
+            return _m_bIsSelf ? WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName : _m_sName;
         }
     }
 
     public long icon {
         get {
-            return _m_bIsSelf ? LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ICON] : _m_lIcon;
+            return _m_bIsSelf ? WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ICON] : _m_lIcon;
         }
     }
 
     public long iconBgk {
         get {
-            return _m_bIsSelf ? LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ICON_BGK] : _m_lIconBgk;
+            return _m_bIsSelf ? WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ICON_BGK] : _m_lIconBgk;
         }
     }
 
     public long level {
         get {
-            return _m_bIsSelf ? LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL] : _m_lLvl;
+            return _m_bIsSelf ? WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL] : _m_lLvl;
         }
     }
 
     public long grade {
         get {
-            return _m_bIsSelf ? LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.GRADES] : _m_lGrade;
+            return _m_bIsSelf ? WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.GRADES] : _m_lGrade;
         }
     }
 
     public int starHoner {
         get {
-            return _m_bIsSelf ? (int)LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.STARHONER] : _m_iStarhoner;
+            return _m_bIsSelf ? (int)WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.STARHONER] : _m_iStarhoner;
         }
     }
 
     public long legendScore {
         get {
-            return _m_bIsSelf ? LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEGENDSCORE] : _m_lLegendscore;
+            return _m_bIsSelf ? WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEGENDSCORE] : _m_lLegendscore;
         }
     }
 
-    public LANRARIAVoiceMsg voiceMsg {
+    public WCGVoiceMsg voiceMsg {
         get {
             return _m_objVoiceMsg;
         }
@@ -193,18 +193,18 @@ public class LANRARIAChatDataInfo {
         // Own clips play from the local recording when its path is known. All others are
         // downloaded by url and id first.
         if(_m_bIsSelf && !String.IsNullOrEmpty(_m_objVoiceMsg.localPath)) {
-            LANRARIASingleton<LANRARIAYouMeIMMgr>.instance.playAudio(_m_objVoiceMsg.localPath,
+            WCGSingleton<WCGYouMeIMMgr>.instance.playAudio(_m_objVoiceMsg.localPath,
                 (bool isSuc) => {
                     _onPlayAudioResult(isSuc);
                 }
             );
         } else {
-            LANRARIASingleton<LANRARIAYouMeIMMgr>.instance.downloadAudio(_m_objVoiceMsg.url, _m_objVoiceMsg.id, (bool isSuc, string savePath) => {
+            WCGSingleton<WCGYouMeIMMgr>.instance.downloadAudio(_m_objVoiceMsg.url, _m_objVoiceMsg.id, (bool isSuc, string savePath) => {
                 if (!isSuc) {
-                    WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*chat_audio_download_fail"));
+                    WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*chat_audio_download_fail"));
                     return;
                 }
-                LANRARIASingleton<LANRARIAYouMeIMMgr>.instance.playAudio(savePath, (bool isPlaySuc) => {
+                WCGSingleton<WCGYouMeIMMgr>.instance.playAudio(savePath, (bool isPlaySuc) => {
                     _onPlayAudioResult(isPlaySuc);
                 });
             });
@@ -213,7 +213,7 @@ public class LANRARIAChatDataInfo {
 
     private void _onPlayAudioResult(bool _isSuc) {
         if(!_isSuc) {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*play_audio_fail"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*play_audio_fail"));
         }
     }
 }
@@ -231,7 +231,7 @@ public class LANRARIAChatDataMgr {
 
     public LANRARIAChatDataMgr() {
         _m_alMsgList = new List<LANRARIAChatDataInfo>();
-        _m_iLimit = LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.max_session_msg_count;
+        _m_iLimit = WCGSingleton<WCGRefCoreMgr>.instance.general.max_session_msg_count;
         _m_iStartIdx = -1;
         _m_iEndIdx = -1;
     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Common;
 using GC2GS.p002_MsgOp;
 using GS2GC.p002_MsgOp;
-using Network.GGUI;
 
 /// <summary>
 /// Process-wide chat state: the current room and the histories for room and big-horn messages. A
@@ -14,14 +13,14 @@ public class LANRARIAChatInfo {
     private int _m_iSessionIdx;
     private long _m_lSessionId;
     private LANRARIAChatDataMgr _m_mgrChatDataMgr;
-    private LANRARIAChatBigHornDataMgr _m_mgrChatBigHornDataMgr;
+    private WCGChatBigHornDataMgr _m_mgrChatBigHornDataMgr;
 
 
     public LANRARIAChatInfo() {
         _m_lSessionId = -1;
         _m_iSessionIdx = -1;
         _m_mgrChatDataMgr = new LANRARIAChatDataMgr();
-        _m_mgrChatBigHornDataMgr = new LANRARIAChatBigHornDataMgr();
+        _m_mgrChatBigHornDataMgr = new WCGChatBigHornDataMgr();
     }
 
     public static LANRARIAChatInfo instance {
@@ -48,7 +47,7 @@ public class LANRARIAChatInfo {
         }
     }
 
-    public LANRARIAChatBigHornDataMgr chatBigHornDataMgr {
+    public WCGChatBigHornDataMgr chatBigHornDataMgr {
         get {
             return _m_mgrChatBigHornDataMgr;
         }
@@ -67,7 +66,7 @@ public class LANRARIAChatInfo {
         _m_lSessionId = _sessionId;
         _m_iSessionIdx = _sessionIdx;
 
-        string _tipStr = String.Format(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*contains_join_session"), _sessionIdx);
+        string _tipStr = String.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*contains_join_session"), _sessionIdx);
         _m_mgrChatDataMgr.addMsg(new LANRARIAChatDataInfo(EWCGChatMsgType.TEXT, EWCGChatMsgFlag.SYS, _tipStr));
         //发送信息
         WinMsg.SendMsg(WinMsgType.ON_CHAT_CONNECTED);
@@ -81,7 +80,7 @@ public class LANRARIAChatInfo {
         _msgReq.setMsg(_setChatMsg(_content, _msgType));
         // Room messages go out through the chat client, while horn broadcasts and room changes go
         // through the game server.
-        LANRARIAChatClientListener.sendMsg(_msgReq);
+        WCGChatClientListener.sendMsg(_msgReq);
     }
 
     public void sendSmallHornMsg(string _content) {
@@ -99,7 +98,7 @@ public class LANRARIAChatInfo {
     }
 
     public void sendNewSessionIdx(int _newSessionIdx) {
-        if(!LANRARIAChatClientListener.instance.isEnable) {
+        if(!WCGChatClientListener.instance.isEnable) {
             return;
         }
 
@@ -153,24 +152,24 @@ public class LANRARIAChatInfo {
 
     public void clear() {
         resetSession();
-        LANRARIAChatClientListener.setQuit();
+        WCGChatClientListener.setQuit();
     }
 
     private Common_User _setChatUser() {
         Common_User _user = new Common_User();
-        _user.setUid(LANRARIAChatClientListener.instance.mccUid);
-        _user.setGameUid(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID);
+        _user.setUid(WCGChatClientListener.instance.mccUid);
+        _user.setGameUid(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID);
 
         // These are the fields LANRARIAChatDataInfo reads back with readPackage on receipt, so
         // both sides must stay in step.
         Common.MCC_Common_User_Extra _tmpInfo = new Common.MCC_Common_User_Extra();
-        _tmpInfo.setName(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.PlayerName);
-        _tmpInfo.setIcon(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ICON]);
-        _tmpInfo.setIconFrame(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ICON_BGK]);
-        _tmpInfo.setLvl(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL]);
-        _tmpInfo.setGrade(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.GRADES]);
-        _tmpInfo.setStarhoner((int)(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.STARHONER]));
-        _tmpInfo.setLegendscore(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEGENDSCORE]);
+        _tmpInfo.setName(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName);
+        _tmpInfo.setIcon(WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ICON]);
+        _tmpInfo.setIconFrame(WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ICON_BGK]);
+        _tmpInfo.setLvl(WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL]);
+        _tmpInfo.setGrade(WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.GRADES]);
+        _tmpInfo.setStarhoner((int)(WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.STARHONER]));
+        _tmpInfo.setLegendscore(WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEGENDSCORE]);
 
         _user.getExtraInfo().AddRange(_tmpInfo.makePackage());
 
@@ -182,7 +181,7 @@ public class LANRARIAChatInfo {
         _msg.setSessionId(_m_lSessionId);
         _msg.setContent(_content);
         // The time tag is serverTimeTag divided by 1000 and truncated, e.g. 12345 becomes 12.
-        _msg.setTimeTag((int)(LANRARIAFpsAndPingMgr.instance.serverTimeTag / 1000));
+        _msg.setTimeTag((int)(WCGFpsAndPingMgr.instance.serverTimeTag / 1000));
         _msg.setSender(_setChatUser());
         _msg.setMsgType((int)_msgType);
 

@@ -12,7 +12,7 @@ public class LANRARIAMatchSearchCampInfo
 	private bool _m_bIsSelfCamp;
 	private List<int> groupIDList = new List<int>();
 
-	public LANRARIAMatchSearchCampInfo(LANRARIACampObj _campInfo)
+	public LANRARIAMatchSearchCampInfo(WCGCampObj _campInfo)
 	{
 		// A null camp leaves the player list null, so addPlayer and setPlayerReady do nothing and
 		// isAllPlayerReady reports false.
@@ -70,7 +70,7 @@ public class LANRARIAMatchSearchCampInfo
 	{
 		if(_m_lMatchSearchPlayerInfoList == null) return;
 		// Marks this camp as the local player's side when any added player has the account UID.
-		if(_playerInfo.PlayerUID == LANRARIASingleton<LANRARIAAccountMgr>.instance.UID)
+		if(_playerInfo.PlayerUID == WCGSingleton<LANRARIAAccountMgr>.instance.UID)
 		{
             _m_bIsSelfCamp = true;
 		}
@@ -131,16 +131,16 @@ public class LANRARIAMatchSearchPlayerInfo
 		_m_sPlayerName = _playerInfo.getName();
 		_m_bIsReady = _playerInfo.getIsReady();
 		_m_aReadyStateChg = null;
-		LANRARIAPlayerIconRefObj _iconRef = LANRARIASingleton<LANRARIARefCoreMgr>.instance.playerIconMap.getRef(_playerInfo.getIcon());
+		WCGPlayerIconRefObj _iconRef = WCGSingleton<WCGRefCoreMgr>.instance.playerIconMap.getRef(_playerInfo.getIcon());
 		if(_iconRef != null)
 		{
             _m_tPlayerIcon = _iconRef.texIcon;
 		}
 		_m_lPlayerUId = _playerInfo.getUid();
-		_m_iIconBgk = LANRARIASingleton<LANRARIAIconBgkMgr>.instance.getIconBgk(_playerInfo.getIconBgk(),true);
+		_m_iIconBgk = WCGSingleton<LANRARIAIconBgkMgr>.instance.getIconBgk(_playerInfo.getIconBgk(),true);
 
 		// Called even when no icon ref was found, so it may receive a default texture index.
-		LANRARIAHeadUtility.checkIcon(_m_tPlayerIcon);
+		WCGHeadUtility.checkIcon(_m_tPlayerIcon);
 	}
 
 	public string PlayerName
@@ -171,7 +171,7 @@ public class LANRARIAMatchSearchPlayerInfo
 	{
 		get
 		{
-            return _m_lPlayerUId == LANRARIASingleton<LANRARIAAccountMgr>.instance.UID;
+            return _m_lPlayerUId == WCGSingleton<LANRARIAAccountMgr>.instance.UID;
 		}
 	}
 	
@@ -200,7 +200,7 @@ public class LANRARIAMatchSearchPlayerInfo
 /// Holds the camps of the current ready check and raises UI callbacks when data, search type or
 /// readiness change.
 /// </summary>
-public class LANRARIACheckReadyMgr : LANRARIASingleton<LANRARIACheckReadyMgr> 
+public class LANRARIACheckReadyMgr : WCGSingleton<LANRARIACheckReadyMgr> 
 {
 	List<LANRARIAMatchSearchCampInfo> _m_lMatchSearchPlayerInfoList;
 
@@ -243,13 +243,13 @@ public class LANRARIACheckReadyMgr : LANRARIASingleton<LANRARIACheckReadyMgr>
 			_m_lMatchSearchPlayerInfoList = new List<LANRARIAMatchSearchCampInfo>();
 		}
 
-		LANRARIADungeonRefObj _dungeonRef = LANRARIASingleton<LANRARIARefCoreMgr>.instance.dungeonMap.getRef(_dungeonID);
+		WCGDungeonRefObj _dungeonRef = WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.getRef(_dungeonID);
 		if (_dungeonRef == null) return; 
 
-		List<LANRARIACampObj> _tmpCampList = _dungeonRef.camp_list;
+		List<WCGCampObj> _tmpCampList = _dungeonRef.camp_list;
 		for (int i = 0; i < _tmpCampList.Count; i++)
 		{
-			LANRARIACampObj _tmpCampInfo = _tmpCampList[i];
+			WCGCampObj _tmpCampInfo = _tmpCampList[i];
 			if (_tmpCampInfo == null)continue;
 
 			_m_lMatchSearchPlayerInfoList.Add(new LANRARIAMatchSearchCampInfo(_tmpCampInfo));
@@ -257,7 +257,7 @@ public class LANRARIACheckReadyMgr : LANRARIASingleton<LANRARIACheckReadyMgr>
 
 		LANRARIAMatchSearchCampInfo _sCampInfo;
 
-		LANRARIAMapRefObj _mapRef = LANRARIASingleton<LANRARIARefCoreMgr>.instance.mapMap.getRef(_dungeonRef.mapId);
+		WCGMapRefObj _mapRef = WCGSingleton<WCGRefCoreMgr>.instance.mapMap.getRef(_dungeonRef.mapId);
 		// The map's group list and the server player list are paired by index: player i goes to
 		// group i, e.g. groups [1,2,2] with 2 players fill only groups 1 and 2.
 		for(int i = 0 ; i < _mapRef.player_group_list.Count ; ++i)
@@ -335,7 +335,7 @@ public class LANRARIACheckReadyMgr : LANRARIASingleton<LANRARIACheckReadyMgr>
 		{
             // The text key is built from the enum name of the search type, so renaming an
             // EWCGRoomType member changes the key looked up.
-            _m_aSearchingTypeChg(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*SearchTpye_" + (EWCGRoomType)_searchType));
+            _m_aSearchingTypeChg(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*SearchTpye_" + (EWCGRoomType)_searchType));
 		}
 	}
 

@@ -23,7 +23,7 @@ public class LANRARIAClientInfo
     {
         get
         {
-            return _buildVersion + LANRARIAGame.instance.mainCamera.platInfo.platAddBuildVersion;
+            return _buildVersion + WCGGame.instance.mainCamera.platInfo.platAddBuildVersion;
         }
     }
 }

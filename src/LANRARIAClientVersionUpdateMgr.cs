@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public class LANRARIAClientVersionUpdateMgr : LANRARIASingleton<LANRARIAClientVersionUpdateMgr> {
+public class LANRARIAClientVersionUpdateMgr : WCGSingleton<LANRARIAClientVersionUpdateMgr> {
 
     bool _m_bIsForcedUpdate = false;        //強制升級flag
     bool _m_bIsPromptUpdateClient = false;  //提示升級flag
@@ -26,10 +26,10 @@ public class LANRARIAClientVersionUpdateMgr : LANRARIASingleton<LANRARIAClientVe
             this._m_dClientVersionUpdateFinish = _updateFinish;
         }
 
-        this._m_bIsForcedUpdate = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.isForcedUpdateClient;
-        this._m_bIsPromptUpdateClient = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.isPromptUpdateClient;
-        this._m_sNewClientVersionNum = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.newClientVersion;
-        this._m_sNewClientUpdateUrl = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.newClientUpdateUrl;
+        this._m_bIsForcedUpdate = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.isForcedUpdateClient;
+        this._m_bIsPromptUpdateClient = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.isPromptUpdateClient;
+        this._m_sNewClientVersionNum = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.newClientVersion;
+        this._m_sNewClientUpdateUrl = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.newClientUpdateUrl;
 
         //如果沒有強制升級和提示升級
         if (!this._m_bIsForcedUpdate && !this._m_bIsPromptUpdateClient) {
@@ -48,7 +48,7 @@ public class LANRARIAClientVersionUpdateMgr : LANRARIASingleton<LANRARIAClientVe
         }
 
         //如果Client版本號和後台設定之版本號一樣
-        string _curClientVer = LANRARIASingleton<WCGSDKDataMgr>.instance.clientVersion;
+        string _curClientVer = WCGSingleton<WCGSDKDataMgr>.instance.clientVersion;
         // Only exact string equality counts as current. Versions are not ordered, so any mismatch
         // leads to a notice.
         if (_curClientVer.Equals(this._m_sNewClientVersionNum)) {
@@ -62,17 +62,17 @@ public class LANRARIAClientVersionUpdateMgr : LANRARIASingleton<LANRARIAClientVe
 
         //強制升級模式
         if (this._m_bIsForcedUpdate) {
-            WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(@"#*forcedupdateclientversiontip", new object[] { _newClientVerStr }), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(@"#*forcedupdate"), () => {
+            WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage(@"#*forcedupdateclientversiontip", new object[] { _newClientVerStr }), WCGSingleton<WCGTextTranslate>.instance.getLanguage(@"#*forcedupdate"), () => {
                 this._OpenNewClientVersionUrl(this._m_sNewClientUpdateUrl);
             });
         }
         else if (this._m_bIsPromptUpdateClient) {
             // Cancel continues startup. OK only opens the URL.
-            WCGPMesMgr.instance.showTwoBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(@"#*promptupdateclientversiontip", new object[] { _newClientVerStr }), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(@"#*promptupdatecancel"), () => {
+            WCGPMesMgr.instance.showTwoBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage(@"#*promptupdateclientversiontip", new object[] { _newClientVerStr }), WCGSingleton<WCGTextTranslate>.instance.getLanguage(@"#*promptupdatecancel"), () => {
                 if (this._m_dClientVersionUpdateFinish != null) {
                     this._m_dClientVersionUpdateFinish();
                 }
-            }, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(@"#*promptupdateok"), () => {
+            }, WCGSingleton<WCGTextTranslate>.instance.getLanguage(@"#*promptupdateok"), () => {
                 this._OpenNewClientVersionUrl(this._m_sNewClientUpdateUrl);
             });
         }
@@ -85,6 +85,6 @@ public class LANRARIAClientVersionUpdateMgr : LANRARIASingleton<LANRARIAClientVe
             return;
         }
 
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.reqOpenURL(_url);
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqOpenURL(_url);
     }
 }

@@ -18,7 +18,7 @@ public class LANRARIACommonShopMgr : _IShopProtoDeal
     bool _m_bIsHaveFlashIcon;
     long _m_lCountdownTime;    // 倒计时时间， 如果0为无倒计时时间
 
-    LANRARIAMonoTaskFrameCall _m_ftFrameTask = null;
+    WCGMonoTaskFrameCall _m_ftFrameTask = null;
 
     bool _m_bIsStopTickCountDownTime;
     long _m_lLeftRemainTime;
@@ -138,7 +138,7 @@ public class LANRARIACommonShopMgr : _IShopProtoDeal
         _discardUpdateTask();
 
         // Runs every frame from construction on.
-        _m_ftFrameTask = LANRARIAMonoTaskFrameCall.makeFrameTask(_onUpdate);
+        _m_ftFrameTask = WCGMonoTaskFrameCall.makeFrameTask(_onUpdate);
     }
 
     private void _discardUpdateTask()

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 /// </summary>
 public class LANRARIACustomBattleCampInfo {
     private int _m_iCampId;
-    private List<LANRARIACustomBattleSlotInfo> _m_lSlotList;
+    private List<WCGCustomBattleSlotInfo> _m_lSlotList;
 
     public LANRARIACustomBattleCampInfo(int _campId) {
         _m_iCampId = _campId;
-        _m_lSlotList = new List<LANRARIACustomBattleSlotInfo>();
+        _m_lSlotList = new List<WCGCustomBattleSlotInfo>();
     }
 
     public int campId {
@@ -18,13 +18,13 @@ public class LANRARIACustomBattleCampInfo {
         }
     }
 
-    public List<LANRARIACustomBattleSlotInfo> SlotList {
+    public List<WCGCustomBattleSlotInfo> SlotList {
         get {
             return _m_lSlotList;
         }
     }
 
-    public LANRARIACustomBattleSlotInfo this[int index] {
+    public WCGCustomBattleSlotInfo this[int index] {
         get { return _m_lSlotList[index]; }
     }
 
@@ -34,7 +34,7 @@ public class LANRARIACustomBattleCampInfo {
         }
     }
 
-    public void addSlotInfo(LANRARIACustomBattleSlotInfo _slot) {
+    public void addSlotInfo(WCGCustomBattleSlotInfo _slot) {
         // Slots from a different camp are dropped silently, and a null slot would throw here.
         if(_m_iCampId != _slot.CampId) {
             return;
@@ -45,8 +45,8 @@ public class LANRARIACustomBattleCampInfo {
     /// <summary>
     /// Returns the first slot with that id, or null if none matches.
     /// </summary>
-    public LANRARIACustomBattleSlotInfo getSlotInfo(int _slotId) {
-        LANRARIACustomBattleSlotInfo _slotInfo = null;
+    public WCGCustomBattleSlotInfo getSlotInfo(int _slotId) {
+        WCGCustomBattleSlotInfo _slotInfo = null;
         for(int i = 0; i < _m_lSlotList.Count; i++) {
             _slotInfo = _m_lSlotList[i];
             if(_slotInfo == null) {
@@ -60,7 +60,7 @@ public class LANRARIACustomBattleCampInfo {
     }
 
     public bool checkCampPlayer(long _uid) {
-        LANRARIACustomBattleSlotInfo _slotInfo = null;
+        WCGCustomBattleSlotInfo _slotInfo = null;
         for(int i = 0; i < _m_lSlotList.Count; i++) {
             _slotInfo = _m_lSlotList[i];
             // Empty slots are skipped, as are null entries, which can get in through the exposed

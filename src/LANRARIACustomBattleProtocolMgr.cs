@@ -1,14 +1,12 @@
 using System.Collections.Generic;
-using WCGGMData;
 using ZALSALIO.p008_CustomGameOpt;
-using ZALSALIO.p026_EndlessBattleOpt;
 
 /// <summary>
 /// Sends custom-room requests to the game server and handles the server's replies and notices,
-/// passing room state on to LANRARIACustomBattleTeamMemberMgr. Most ret* handlers only show an
+/// passing room state on to WCGCustomBattleTeamMemberMgr. Most ret* handlers only show an
 /// error tip; success is reflected through the later on* notices.
 /// </summary>
-public class LANRARIACustomBattleProtocolMgr : LANRARIASingleton<LANRARIACustomBattleProtocolMgr> {
+public class LANRARIACustomBattleProtocolMgr : WCGSingleton<LANRARIACustomBattleProtocolMgr> {
     /// <summary>
     /// True while an invite dialog is open, so a second invite arriving during that time is
     /// auto-rejected instead of stacking dialogs.
@@ -27,19 +25,19 @@ public class LANRARIACustomBattleProtocolMgr : LANRARIASingleton<LANRARIACustomB
         // Refuses to invite a uid that already has an invite pending. The uid joins that list only
         // after the server accepts the invite (retInviteIntoCustomTeam), so two quick clicks can
         // still send twice.
-        if (LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.isExistSendInviteMsgUIDList(_uid)) {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*existjointeamlist"));
+        if (WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.isExistSendInviteMsgUIDList(_uid)) {
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*existjointeamlist"));
             return;
         }
-        if (LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.isTeamFull()) {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*quailfy_team_full"));
+        if (WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.isTeamFull()) {
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*quailfy_team_full"));
             return;
         }
 
         WCGGSClientListener.sendMsgByLog(WCGGSWriter_008_CustomGameOp.make_008_002_ReqInviteIntoCustomTeam(_uid, _slotId));
         // The "invite sent" tip is shown as soon as the request goes out, before the server
         // replies; a failure is reported afterwards by retInviteIntoCustomTeam.
-        WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*custombattlesendinvite", _name));
+        WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*custombattlesendinvite", _name));
     }
 
     public void sendRejectJoinMsg(long _inviteSerialize, long _roomId, bool _isAutoReject) {
@@ -121,7 +119,7 @@ public class LANRARIACustomBattleProtocolMgr : LANRARIASingleton<LANRARIACustomB
 
         // Records the uid only on success, so a failed invite can be sent again. The entry is
         // removed again on a reject or when any member joins.
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.addSendInviteMsgUID(_inviteUID);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.addSendInviteMsgUID(_inviteUID);
     }
 
     public void retRejectJoinCustomTeam(EWCGErrorType _errorCode) {
@@ -136,7 +134,7 @@ public class LANRARIACustomBattleProtocolMgr : LANRARIASingleton<LANRARIACustomB
         if (_errorCode != EWCGErrorType.NONE) {
             // Builds the tip key from the enum name (for example "#*ErrorType_" plus the error
             // name), not through showError, so each error type needs a matching language entry.
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*ErrorType_" + _errorCode));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ErrorType_" + _errorCode));
         }else
             _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterScene(EWCGUIViewType.CUSTON_BATTLE_VIEWTYPE_READY);
     }
@@ -146,14 +144,14 @@ public class LANRARIACustomBattleProtocolMgr : LANRARIASingleton<LANRARIACustomB
         // the player is not left in a room it cannot load.
         if (_msg.getErrorCode() != 0) {
             WCGGSClientListener.sendMsgByLog(WCGGSWriter_008_CustomGameOp.make_008_008_ReqLeaveCustomTeam(0));
-            LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(WCGGUIWndQueueMainNode.instance);
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(WCGGUIWndQueueMainNode.instance);
         }else {
             // Order matters: room info must be stored before the voice bar and voice channels read
             // TeamAmount, HostID and SelfSlotInfo from the member manager.
-            LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueCustomBattleReadyNode());
-            LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.refreshCustomBattleRoomInfo(_msg.getRoomId(), _msg.getDungeonId(), _msg.getPassword(), _msg.getMinGrade(), _msg.getMatchType(), _msg.getIsCanOb(), _msg.getIsEquite(), _msg.getSlotList());
-            _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.refreshVoiceBar(LANRARIASingleton<LANRARIACustomBattleVoiceMgr>.instance.isEnableVoice(), LANRARIASingleton<LANRARIACustomBattleVoiceMgr>.instance.setMicroOn, LANRARIASingleton<LANRARIACustomBattleVoiceMgr>.instance.setSpeakerOn);
-            LANRARIASingleton<LANRARIACustomBattleVoiceMgr>.instance.createCustomBattleTeamSuc();
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueCustomBattleReadyNode());
+            WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshCustomBattleRoomInfo(_msg.getRoomId(), _msg.getDungeonId(), _msg.getPassword(), _msg.getMinGrade(), _msg.getMatchType(), _msg.getIsCanOb(), _msg.getIsEquite(), _msg.getSlotList());
+            _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.refreshVoiceBar(WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.isEnableVoice(), WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.setMicroOn, WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.setSpeakerOn);
+            WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.createCustomBattleTeamSuc();
         }    
     }
 
@@ -170,8 +168,8 @@ public class LANRARIACustomBattleProtocolMgr : LANRARIASingleton<LANRARIACustomB
         else {
             // The UI is rolled back before roomDisbanded fires, and that event also makes the
             // voice manager quit voice.
-            LANRARIASingleton<WCGGUIQueueMgr>.instance.DoUIRollBackAllDisableNode();
-            LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.roomDisbanded();
+            WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackAllDisableNode();
+            WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.roomDisbanded();
         }
     }
 
@@ -230,37 +228,37 @@ public class LANRARIACustomBattleProtocolMgr : LANRARIASingleton<LANRARIACustomB
 
         // Any member joining clears the whole pending-invite list, not just the entry for the uid
         // that joined.
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.clearSendInviteMsgUIDList();
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.addMember(_slot);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.clearSendInviteMsgUIDList();
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.addMember(_slot);
     }
 
     public void onCustomTeamMemberLeaved(int _slotId) {
-            LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.removeMemberBySlotID(_slotId);
+            WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.removeMemberBySlotID(_slotId);
     }
 
     public void onCustomTeamMemberLineupUpdated(long _uid, Common.Common_Lineup _lineup) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.refreshTeamMemberLineUpInfo(_uid, _lineup);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshTeamMemberLineUpInfo(_uid, _lineup);
     }
 
     public void onCustomTeamMemberSetReady(long _uid, bool _isReady) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.refreshTeamMembeReadyState(_uid, _isReady);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshTeamMembeReadyState(_uid, _isReady);
     }
 
     public void OnCustomGameReadyToStart(int _countDown) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.startBattleCountdownTime(_countDown);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.startBattleCountdownTime(_countDown);
     }
 
     public void onLeaveCustomTeam(int _slotId, bool _isKicked) {
         // A leave notice is always treated as the room ending for this client, whether the player
         // left or was kicked; only a kick shows the confirm dialog.
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.roomDisbanded();
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.roomDisbanded();
 
         if (_isKicked)
-            WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*kickcustomteamtip"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*Confirm"), null);
+            WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*kickcustomteamtip"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Confirm"), null);
     }
 
     public void OnCustomTeamHostChanged(long _uid) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.refreshTeamMemberHostState(_uid);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshTeamMemberHostState(_uid);
     }
 
     public void onCustomGameInvited(long _inviteSerialize, long _roomId, string _inviterName, long _dungeonId, int _teamPlayerNum) {
@@ -278,10 +276,10 @@ public class LANRARIACustomBattleProtocolMgr : LANRARIASingleton<LANRARIACustomB
 
         // The format fills {0} with the inviter name, {1} with the room id and {2} with the team
         // player count.
-        WCGPMesMgr.instance.showTwoBtnMes(string.Format(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*jointeamtip"), _inviterName, _roomId, _teamPlayerNum), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*refuse"), delegate() {
+        WCGPMesMgr.instance.showTwoBtnMes(string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*jointeamtip"), _inviterName, _roomId, _teamPlayerNum), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*refuse"), delegate() {
             _m_bInviteState = false;
             sendRejectJoinMsg(_inviteSerialize, _roomId, false);
-        }, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*agree"), delegate() {
+        }, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*agree"), delegate() {
             _m_bInviteState = false;
             // The room id is passed as the team id for the accept.
             sendAcceptJoinMsg(_inviteSerialize, _roomId);
@@ -289,17 +287,17 @@ public class LANRARIACustomBattleProtocolMgr : LANRARIASingleton<LANRARIACustomB
     }
 
     public void onSlotMemberExchanged(int _slotId1, int _slotId2) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.refreshTeamMemberSlot(_slotId1, _slotId2);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshTeamMemberSlot(_slotId1, _slotId2);
     }
 
     
     public void onExchangeSessionBegin(int _timeOutSec, long _srcUId, long _targetUId) {
         // Swap notices between two other players are ignored; the dialog opens only when this
         // player is the source or the target.
-        if (_srcUId != LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID && _targetUId != LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID)
+        if (_srcUId != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID && _targetUId != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
             return;
         
-        LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueCustomBattleBeSwitchedPosNode(_timeOutSec, _srcUId, _targetUId));
+        WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueCustomBattleBeSwitchedPosNode(_timeOutSec, _srcUId, _targetUId));
     }
 
     public void onExchangeSessionEnd(EWCGCusstomGameExchangeClose _reasonType, long _srcUId, long _targetUId) {
@@ -308,40 +306,40 @@ public class LANRARIACustomBattleProtocolMgr : LANRARIASingleton<LANRARIACustomB
             addText = "#*custom_exchange_slot_success";
         else
             addText = "#*custom_exchange_slot_fail";
-        WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(addText));
+        WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage(addText));
 
         // Closes the swap dialog for every end reason, including timeout and cancel, not only
         // agree.
-        LANRARIASingleton<WCGGUIQueueMgr>.instance.forceCloseNodeByType(typeof(WCGGUIAddQueueCustomBattleBeSwitchedPosNode));
+        WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseNodeByType(typeof(WCGGUIAddQueueCustomBattleBeSwitchedPosNode));
     }
 
     public void onRobotSettingChanged(int _slotId, long _raceId, EWCGDifficulty _type, bool _isRandomRace) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.refreshRobotSetting(_slotId, _raceId, _type);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshRobotSetting(_slotId, _raceId, _type);
     }
 
     public void onTeamMemberOnlineStateChg(long _uid, bool _isOnline) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.refreshTeamMemberOnlineState(_uid, _isOnline);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshTeamMemberOnlineState(_uid, _isOnline);
     }
 
     public void receiveRejectJoinTeamMsg(long _uid, string _name, bool _isAutoReject) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.removeSendInviteMsgUID(_uid);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.removeSendInviteMsgUID(_uid);
         if (_isAutoReject)
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*autorejectjointeam"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*autorejectjointeam"));
         else
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*rejectjointeam"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*rejectjointeam"));
     }
 
 
     public void onCustomTeamMemberVoiceChg(long _uid, Common.Common_VoiceSetting _voiceSetting) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.refreshTeamMembeVoiceChg(_uid, _voiceSetting);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshTeamMembeVoiceChg(_uid, _voiceSetting);
     }
 
     public void onCustomRoomSettingUpdated(ZALSALIO_008_045_OnCustomRoomSettingUpdated _msg) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.refreshRoomSettingInfo(_msg.getRoomId(), _msg.getMinGrade(), _msg.getPassword(), _msg.getDungeonId(), _msg.getIsCanOb(), _msg.getIsEquite());
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshRoomSettingInfo(_msg.getRoomId(), _msg.getMinGrade(), _msg.getPassword(), _msg.getDungeonId(), _msg.getIsCanOb(), _msg.getIsEquite());
     }
 
     public void onOtherCustomBattleEditingLineUp(long _uid, bool _isEditing) {
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.otherEditingLineUp(_uid, _isEditing);
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.otherEditingLineUp(_uid, _isEditing);
     }
 
    

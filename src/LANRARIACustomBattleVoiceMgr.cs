@@ -7,7 +7,7 @@ using UnityEngine;
 /// example, camp 1 and host 1002 give "custombattle11002". Each kind has a confirmed id and an
 /// "entering" id for a join still pending.
 /// </summary>
-public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBattleVoiceMgr> {
+public class LANRARIACustomBattleVoiceMgr : WCGSingleton<LANRARIACustomBattleVoiceMgr> {
     private bool _m_bIsInitYouMeSDK;
     private string _m_sHouseId;
     private string _m_sEnteringHouseId;
@@ -48,8 +48,8 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
     public bool isEnableVoice() {
         // Voice needs at least two teams, a nonzero host and voice not disabled in the talk
         // manager.
-        if (LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.TeamAmount < 2 || LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.HostID == 0
-            || LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.isDisableVoice)
+        if (WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.TeamAmount < 2 || WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.HostID == 0
+            || WCGSingleton<LANRARIAYouMeTalkMgr>.instance.isDisableVoice)
             return false;
 
         return true;
@@ -75,16 +75,16 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
         // events are subscribed and the join flag is not set. This stops the handlers from being
         // registered twice.
         if (_m_bIsJoinCustombattle || !isEnableVoice()) {
-            _joinCustomBattleVoice(LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.HostID.ToString(), string.Format("custombattle{0}{1}", LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.SelfSlotInfo.CampId, LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.HostID));
+            _joinCustomBattleVoice(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.HostID.ToString(), string.Format("custombattle{0}{1}", WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo.CampId, WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.HostID));
             return;
         }
 
         _m_bIsJoinCustombattle = true;
 
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onCustomRoomInfoChg += _onCustomRoomInfoChg;
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onMemberLeaderStateChg += _onCustomRoomInfoChg;
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onExchangeSlot += _onCustomRoomInfoChg;
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onRoomDisbanded += quitVoice;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onCustomRoomInfoChg += _onCustomRoomInfoChg;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onMemberLeaderStateChg += _onCustomRoomInfoChg;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onExchangeSlot += _onCustomRoomInfoChg;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onRoomDisbanded += quitVoice;
 
         WCGGGUIWndQuickChat.instance.onChgChatType += chgChatType;
 
@@ -110,12 +110,12 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
         // back at it if the house channel is the active one.
         if (_m_sHouseId.Equals(_houseId) && _m_sEnteringHouseId.Equals(_houseId)) {
             if (_m_bIsRoomSpeaker)
-                LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.SpeakToChannel(_m_sHouseId);
+                WCGSingleton<LANRARIAYouMeTalkMgr>.instance.SpeakToChannel(_m_sHouseId);
             return;
         }
 
         if (!string.IsNullOrEmpty(_m_sHouseId)) {
-            LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sHouseId);
+            WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sHouseId);
             _m_sHouseId = string.Empty;
         }
 
@@ -129,7 +129,7 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
         string tmpTeamId = _houseId;
 
         _m_sEnteringHouseId = _houseId;
-        LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.joinRoom(_m_sEnteringHouseId, delegate(bool _isJoinSuc) {
+        WCGSingleton<LANRARIAYouMeTalkMgr>.instance.joinRoom(_m_sEnteringHouseId, delegate(bool _isJoinSuc) {
             if (!_isJoinSuc) {
                 // A failure for the newest request only clears the pending id. The error path
                 // below runs only for a stale request.
@@ -145,7 +145,7 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
         }else {
                 // A late success for a channel that is no longer wanted is left straight away.
                 if (!tmpTeamId.Equals(_m_sEnteringHouseId)) {
-                    LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(tmpTeamId);
+                    WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(tmpTeamId);
                     return;
                 }
 
@@ -154,8 +154,8 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
                     _m_bIsInitYouMeSDK = true;
                     // The mute state is applied only by the channel the player is speaking to, and
                     // that same channel marks the voice SDK as ready.
-                    LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsSpeakerOn);
-                    LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsMicroOn);
+                    WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+                    WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
                 }
             }
         }, true, false);
@@ -164,12 +164,12 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
     private void _joinTeamVoice(string _teamId) {
         if (_m_sTeamId.Equals(_teamId) && _m_sEnteringTeamId.Equals(_teamId)) {
             if (!_m_bIsRoomSpeaker)
-                LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.SpeakToChannel(_m_sTeamId);
+                WCGSingleton<LANRARIAYouMeTalkMgr>.instance.SpeakToChannel(_m_sTeamId);
             return;
         }
 
         if (!string.IsNullOrEmpty(_m_sTeamId)) {
-            LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sTeamId);
+            WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sTeamId);
             _m_sTeamId = string.Empty;
         }
 
@@ -181,7 +181,7 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
         string tmpTeamId = _teamId;
 
         _m_sEnteringTeamId = _teamId;
-        LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.joinRoom(_m_sEnteringTeamId, delegate(bool _isJoinSuc) {
+        WCGSingleton<LANRARIAYouMeTalkMgr>.instance.joinRoom(_m_sEnteringTeamId, delegate(bool _isJoinSuc) {
             if (!_isJoinSuc) {
                 // Same stale-request handling as in _joinRoomVoice.
                 if (tmpTeamId.Equals(_m_sEnteringTeamId)) {
@@ -195,15 +195,15 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
                     _m_bIsInitYouMeSDK = false;
         }else {
                 if (!tmpTeamId.Equals(_m_sEnteringTeamId)) {
-                    LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(tmpTeamId);
+                    WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(tmpTeamId);
                     return;
                 }
 
                 _m_sTeamId = _m_sEnteringTeamId;
                 if (!_m_bIsRoomSpeaker) {
                     _m_bIsInitYouMeSDK = true;
-                    LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsSpeakerOn);
-                    LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsMicroOn);
+                    WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+                    WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
                 }
             }
         }, true, false);
@@ -236,10 +236,10 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
 
         _m_bIsJoinCustombattle = false;
         _m_bIsInitYouMeSDK = false;
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onCustomRoomInfoChg -= _onCustomRoomInfoChg;
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onMemberLeaderStateChg -= _onCustomRoomInfoChg;
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onExchangeSlot -= _onCustomRoomInfoChg;
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onRoomDisbanded -= quitVoice;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onCustomRoomInfoChg -= _onCustomRoomInfoChg;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onMemberLeaderStateChg -= _onCustomRoomInfoChg;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onExchangeSlot -= _onCustomRoomInfoChg;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onRoomDisbanded -= quitVoice;
 
         WCGGGUIWndQuickChat.instance.onChgChatType -= chgChatType;
 
@@ -249,40 +249,40 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
         
         // Quits the channels named by the current ids; joins still pending are not cancelled here.
         if (!string.IsNullOrEmpty(houseId))
-            LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(houseId);
+            WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(houseId);
 
         if (!string.IsNullOrEmpty(teamId))
-            LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(teamId);
+            WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(teamId);
         
         _clearAll();
     }
 
     private void _onCustomRoomInfoChg() {
-        _joinCustomBattleVoice(LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.HostID.ToString(), string.Format("custombattle{0}{1}", LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.SelfSlotInfo.CampId, LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.HostID));
+        _joinCustomBattleVoice(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.HostID.ToString(), string.Format("custombattle{0}{1}", WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo.CampId, WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.HostID));
     }
     
     private void _onPlayerSpeakerChg(object[] _objs) {
-        LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+        WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
     }
     
     private void _onPlayerMicroChg(object[] _objs) {
-        LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsMicroOn);
+        WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
     }
 
     private void _onPlayerStateChg(object[] _objs) {
         // Voice ends as soon as the player state machine leaves CONFIRMING.
-        if (LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.playerStateMachine.curState.state != EWCGUserClientState.CONFIRMING)
+        if (WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.state != EWCGUserClientState.CONFIRMING)
             quitVoice();
     }
 
     public void setMicroOn(bool isOn) {
-        if (!LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.checkPermession(true))
+        if (!WCGSingleton<LANRARIAYouMeTalkMgr>.instance.checkPermession(true))
             return;
 
         // If the SDK has not finished a successful join, a switch press shows the permission tip
         // and retries the joins instead of changing settings.
         if (!_m_bIsInitYouMeSDK) {
-            LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.setShowPermessionTip();
+            WCGSingleton<WCGYouMeTalkSDKMgr>.instance.setShowPermessionTip();
             _onCustomRoomInfoChg();
             return;
         }
@@ -290,29 +290,29 @@ public class LANRARIACustomBattleVoiceMgr : LANRARIASingleton<LANRARIACustomBatt
         // The microphone cannot be turned on while the speaker is off, and the speaker cannot be
         // turned off while the microphone is on. The change itself goes to the server, and local
         // mute follows through the player change messages.
-        if (isOn && !LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsSpeakerOn) {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIALanguageSqlite.instance.GetLanguage("#*donotopenmicbspeakerisoff"));
+        if (isOn && !WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn) {
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGLanguageSqlite.instance.GetLanguage("#*donotopenmicbspeakerisoff"));
             return;
         }
 
-        WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(isOn, LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsSpeakerOn));
+        WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(isOn, WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn));
     }
 
     public void setSpeakerOn(bool isOn) {
-        if (!LANRARIASingleton<LANRARIAYouMeTalkMgr>.instance.checkPermession(true))
+        if (!WCGSingleton<LANRARIAYouMeTalkMgr>.instance.checkPermession(true))
             return;
 
         if (!_m_bIsInitYouMeSDK) {
-            LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.setShowPermessionTip();
+            WCGSingleton<WCGYouMeTalkSDKMgr>.instance.setShowPermessionTip();
             _onCustomRoomInfoChg();
             return;
         }
         
-        if (!isOn && LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsMicroOn) {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIALanguageSqlite.instance.GetLanguage("#*donotcloseSpeakerbmicison"));
+        if (!isOn && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn) {
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGLanguageSqlite.instance.GetLanguage("#*donotcloseSpeakerbmicison"));
             return;
         }
 
-        WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsMicroOn, isOn));
+        WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn, isOn));
     }
 }

@@ -29,7 +29,7 @@ public class LANRARIADailyShopMgr : LANRARIACommonShopMgr
     /// Passes the absolute countdown point, not the remaining time. It is 0 before shop info
     /// arrives or after clearAll.
     /// </summary>
-    public void FillPushDataByDailyShopRefresh( LANRARIALocalPushObj _pushObj )
+    public void FillPushDataByDailyShopRefresh( WCGLocalPushObj _pushObj )
     {
         if (_pushObj == null) { return; }
 

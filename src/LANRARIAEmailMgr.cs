@@ -13,7 +13,7 @@ public class LANRARIAEmailInfo:IComparable<LANRARIAEmailInfo>
     private string _m_sEmailTitle;
     private string _m_sSenderName;
     private string _m_sEmailInfoKey;
-    private LANRARIAEmailState _m_eEmailState;
+    private WCGEmailState _m_eEmailState;
     private long _m_lEmailSendTime;
     private long _m_lEmailInvalidTime;
     private string[] _m_lKeyFormatInfo;
@@ -27,7 +27,7 @@ public class LANRARIAEmailInfo:IComparable<LANRARIAEmailInfo>
         _m_sEmailTitle = _EmailTitle;
         _m_sSenderName = _senderName;
         // Any nonzero read time counts as read.
-        _m_eEmailState = _emailState == 0 ? LANRARIAEmailState.UNREAD : LANRARIAEmailState.READ;
+        _m_eEmailState = _emailState == 0 ? WCGEmailState.UNREAD : WCGEmailState.READ;
         _m_lEmailSendTime = _emailSendTime;
         // Any nonzero pick-up time means the attachment was already collected.
         _m_bEmailRewardGet = _emailRewardGetTime == 0 ? false :true;
@@ -44,7 +44,7 @@ public class LANRARIAEmailInfo:IComparable<LANRARIAEmailInfo>
         get { return _m_sEmailInfoKey; }
         set { _m_sEmailInfoKey = value; }
     }
-    public LANRARIAEmailState EmailState
+    public WCGEmailState EmailState
     {
         set { _m_eEmailState = value; }
         get { return _m_eEmailState; }
@@ -95,7 +95,7 @@ public class LANRARIAEmailInfo:IComparable<LANRARIAEmailInfo>
 
         for(int i = 0 ; i < _strList.Length; ++i)
         {
-            _m_lKeyFormatInfo[i] = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_strList[i]);
+            _m_lKeyFormatInfo[i] = WCGSingleton<WCGTextTranslate>.instance.getLanguage(_strList[i]);
         }
     }
 
@@ -119,7 +119,7 @@ public class LANRARIAEmailInfo:IComparable<LANRARIAEmailInfo>
         }
         else
         {
-            return EmailState == LANRARIAEmailState.UNREAD ? -1 : 1;
+            return EmailState == WCGEmailState.UNREAD ? -1 : 1;
         }
     }
 }
@@ -128,7 +128,7 @@ public class LANRARIAEmailInfo:IComparable<LANRARIAEmailInfo>
 /// Local mailbox mirror; it also keeps a running unread count that callers must keep in step with
 /// the list.
 /// </summary>
-public class LANRARIAEmailMgr : LANRARIASingleton<LANRARIAEmailMgr>
+public class LANRARIAEmailMgr : WCGSingleton<LANRARIAEmailMgr>
 {
     private List<LANRARIAEmailInfo> _m_lEmailInfoList;
     private Action<long> _m_aRemoveEmailAction;
@@ -201,7 +201,7 @@ public class LANRARIAEmailMgr : LANRARIASingleton<LANRARIAEmailMgr>
         // Sorting happens before the unread check so the update callback receives the mail's final
         // index.
         _sortEmailInfo(_m_eiEmailInfo);
-        if(_m_eiEmailInfo.EmailState == LANRARIAEmailState.UNREAD)
+        if(_m_eiEmailInfo.EmailState == WCGEmailState.UNREAD)
         {
             _m_iNotReadEmailNum++;
             if(_m_aUnReadMailRemindAction != null)_m_aUnReadMailRemindAction(_m_iNotReadEmailNum);
@@ -281,12 +281,12 @@ public class LANRARIAEmailMgr : LANRARIASingleton<LANRARIAEmailMgr>
 
         // Decrements only on the first read, so a repeated detail message does not lower the count
         // twice.
-        if(_emailInfo.EmailState != LANRARIAEmailState.READ)
+        if(_emailInfo.EmailState != WCGEmailState.READ)
         {
             _m_iNotReadEmailNum--;
         }
 
-        _emailInfo.EmailState = LANRARIAEmailState.READ;
+        _emailInfo.EmailState = WCGEmailState.READ;
         _emailInfo.EmailInfoKey = _mailDetailInfo.getContent();
         // Assigning through the property translates each param before storing it.
         _emailInfo.KeyFormatInfo = _mailDetailInfo.getContentParams().ToArray();
@@ -328,7 +328,7 @@ public class LANRARIAEmailMgr : LANRARIASingleton<LANRARIAEmailMgr>
     {
         if(_emailInfo == null) return false;
         // Unread mails and reward mails with uncollected attachments cannot be deleted.
-        if((!_emailInfo.EmailRewardGet && _emailInfo.IsRewardEmail) || _emailInfo.EmailState == LANRARIAEmailState.UNREAD)return false;
+        if((!_emailInfo.EmailRewardGet && _emailInfo.IsRewardEmail) || _emailInfo.EmailState == WCGEmailState.UNREAD)return false;
         return true;
     }
 
@@ -344,7 +344,7 @@ public class LANRARIAEmailMgr : LANRARIASingleton<LANRARIAEmailMgr>
         }
         else
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*Can_not_delete_email"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Can_not_delete_email"));
         }
     }
 
@@ -365,7 +365,7 @@ public class LANRARIAEmailMgr : LANRARIASingleton<LANRARIAEmailMgr>
             }
         }
 
-        WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*have_not_email_to_detail"));
+        WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*have_not_email_to_detail"));
     }
 
     /// <summary>
@@ -391,7 +391,7 @@ public class LANRARIAEmailMgr : LANRARIASingleton<LANRARIAEmailMgr>
     {
         if(_m_lEmailInfoList == null)
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*tip_norewards"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*tip_norewards"));
             return;
         }
 
@@ -402,14 +402,14 @@ public class LANRARIAEmailMgr : LANRARIASingleton<LANRARIAEmailMgr>
             if(!_m_eiEmailInfo.IsRewardEmail)continue;
             // An unread reward mail also triggers the request even if its reward is flagged
             // collected.
-            if(_m_eiEmailInfo.EmailState == LANRARIAEmailState.UNREAD || !_m_eiEmailInfo.EmailRewardGet)
+            if(_m_eiEmailInfo.EmailState == WCGEmailState.UNREAD || !_m_eiEmailInfo.EmailRewardGet)
             {
                 WCGGSClientListener.sendMsgByLog(WCGGSWriter_006_MaiOp.make_004_ReqQuickPickUpMail());
                 return;
             }
         }
 
-        WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*tip_norewards"));
+        WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*tip_norewards"));
     }
 
     public void getAllRewardResult(List<long> _mailRewardIdList)

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 
-public class LANRARIAFriendApp : LANRARIAFriendBaseInfo,System.IComparable<LANRARIAFriendApp>
+public class LANRARIAFriendApp : WCGFriendBaseInfo,System.IComparable<LANRARIAFriendApp>
 {
 	public LANRARIAFriendApp(ZALSALIO.p007_FriendOp.ZALSALIO_007_002_Inner_FriendAppItem _data):base(_data.getInfo())
 	{

@@ -7,20 +7,20 @@ using Common;
 /// Friends order by unread chats, then online state, then ascending uid. Chat history is loaded
 /// only on request and capped by config.
 /// </summary>
-public class LANRARIAFriendInfo : LANRARIAFriendBaseInfo,System.IComparable<LANRARIAFriendInfo>
+public class LANRARIAFriendInfo : WCGFriendBaseInfo,System.IComparable<LANRARIAFriendInfo>
 {
 	protected int _m_iLastLogoutTime = 0;	//最后一次登出时间
 
 	//私信
 	private bool _m_bIsAlreadyReqChat;	//是否请求过聊天记录
 	private int _m_iUnreadChatCnt;		//未读聊天记录数
-	protected List<LANRARIAFriendChatInfo> _m_lChatInfoList = null;
+	protected List<WCGFriendChatInfo> _m_lChatInfoList = null;
 
 	public LANRARIAFriendInfo(ZALSALIO.p007_FriendOp.ZALSALIO_007_001_Inner_FriendListItem _friendItem):
         base(_friendItem.getInfo(), _friendItem.getIsOnline(), _friendItem.getState())
 	{
 		_m_iLastLogoutTime = _friendItem.getLastLogoutTime();
-		_m_lChatInfoList = new List<LANRARIAFriendChatInfo>();
+		_m_lChatInfoList = new List<WCGFriendChatInfo>();
 		_m_bIsAlreadyReqChat = false;
 		// A listed friend takes the server's unread count. A friend built from the add-new message
 		// starts at zero.
@@ -31,7 +31,7 @@ public class LANRARIAFriendInfo : LANRARIAFriendBaseInfo,System.IComparable<LANR
         base(_newFirend.getInfo(), _newFirend.getIsOnline(), _newFirend.getState())
 	{
 		_m_iLastLogoutTime = _newFirend.getLastLogoutTime();
-		_m_lChatInfoList = new List<LANRARIAFriendChatInfo>();
+		_m_lChatInfoList = new List<WCGFriendChatInfo>();
 		_m_bIsAlreadyReqChat = false;
 		_m_iUnreadChatCnt = 0;
 	}
@@ -54,7 +54,7 @@ public class LANRARIAFriendInfo : LANRARIAFriendBaseInfo,System.IComparable<LANR
 
 		//记录
 		Common_FriendChatInfo tmpChatInfo = null;
-		LANRARIAFriendChatInfo chatInfo = null;
+		WCGFriendChatInfo chatInfo = null;
 		for(int i = 0; i < _chatList.Count; i++)
 		{
 			tmpChatInfo = _chatList[i];
@@ -62,7 +62,7 @@ public class LANRARIAFriendInfo : LANRARIAFriendBaseInfo,System.IComparable<LANR
 			{
 				continue;
 			}
-			chatInfo = new LANRARIAFriendChatInfo(tmpChatInfo);
+			chatInfo = new WCGFriendChatInfo(tmpChatInfo);
 			// Entries whose sender type resolves to NONE are dropped instead of shown.
 			if(chatInfo.senderType == EWCGChatSenderType.NONE)
 			{
@@ -83,10 +83,10 @@ public class LANRARIAFriendInfo : LANRARIAFriendBaseInfo,System.IComparable<LANR
 		{
 			return false;
 		}
-		_m_lChatInfoList.Add(new LANRARIAFriendChatInfo(_newChat));
+		_m_lChatInfoList.Add(new WCGFriendChatInfo(_newChat));
 		// Example: with a cap of 50, the 51st message makes the count 51, so index 0 is removed
 		// and 50 remain.
-		if(_m_lChatInfoList.Count > LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.max_friend_chat_num)
+		if(_m_lChatInfoList.Count > WCGSingleton<WCGRefCoreMgr>.instance.general.max_friend_chat_num)
 		{
 			_m_lChatInfoList.RemoveAt(0);
 		}
@@ -122,12 +122,12 @@ public class LANRARIAFriendInfo : LANRARIAFriendBaseInfo,System.IComparable<LANR
 	{
 		if(_platformType == EWCGAppLoginPlatformType.FACEBOOK)
 		{
-			return LANRARIASingleton<LANRARIASocialMgr>.instance.getFBInfo(_m_lUid) != null;
+			return WCGSingleton<WCGSocialMgr>.instance.getFBInfo(_m_lUid) != null;
 		}
 		return false;
 	}
 
-	public LANRARIAFriendChatInfo getFriendChatInfoByIndex(int _idx)
+	public WCGFriendChatInfo getFriendChatInfoByIndex(int _idx)
 	{
 		if(_idx < 0 || _idx >= _m_lChatInfoList.Count)
 			return null;

@@ -6,7 +6,7 @@ using System;
 /// Fetches the pre-game announcement and then runs the success callback; it is skipped when the
 /// login URL is missing or the login config has not downloaded.
 /// </summary>
-public class LANRARIAGameBeforeNoticeMgr : LANRARIASingleton<LANRARIAGameBeforeNoticeMgr>
+public class LANRARIAGameBeforeNoticeMgr : WCGSingleton<LANRARIAGameBeforeNoticeMgr>
 {
     private Action _m_dGameBeforeNoticeSuc;
     private string _m_sGameBeforeNoticeMsg;
@@ -38,7 +38,7 @@ public class LANRARIAGameBeforeNoticeMgr : LANRARIASingleton<LANRARIAGameBeforeN
     {
         _m_dGameBeforeNoticeSuc = _onGameBeforeNoticeSuc;
         //没有配置PHP的URL直接进入游戏
-        if (LANRARIASingleton<WCGPHPConfigMgr>.instance.getPHPURLForLogin() == null)
+        if (WCGSingleton<WCGPHPConfigMgr>.instance.getPHPURLForLogin() == null)
         {
             Debug.Log("PHP URL 没有配置");
             if (_m_dGameBeforeNoticeSuc != null)
@@ -48,7 +48,7 @@ public class LANRARIAGameBeforeNoticeMgr : LANRARIASingleton<LANRARIAGameBeforeN
             return;
         }
         //没有下载PHP配置成功直接进入游戏
-        else if (LANRARIASingleton<WCGPHPConfigMgr>.instance.isDownloadSuc == false)
+        else if (WCGSingleton<WCGPHPConfigMgr>.instance.isDownloadSuc == false)
         {
             Debug.LogError("PHP  配置没有下载成功");
             if (_m_dGameBeforeNoticeSuc != null)
@@ -60,13 +60,13 @@ public class LANRARIAGameBeforeNoticeMgr : LANRARIASingleton<LANRARIAGameBeforeN
         else if (_m_iTryDownloadIndex > 2)
         {
             Debug.LogError("PHP游戏前公告尝试下载：" + _m_iTryDownloadIndex + "次失败,请检查PHP后台游戏前公告配置下载地址和网络后重新启动游戏尝试！");
-            WCGPMesMgr.instance.showTwoBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*phpgamebeforenoticedownloadfail"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*Confirm"),
+            WCGPMesMgr.instance.showTwoBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*phpgamebeforenoticedownloadfail"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Confirm"),
                 delegate ()
                 {
                     //断开网络重启
                     Application.Quit();
                 }
-                , LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*try"),
+                , WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*try"),
                 delegate ()
                 {
                     //继续尝试访问PHP获取PHP配置信息
@@ -78,12 +78,12 @@ public class LANRARIAGameBeforeNoticeMgr : LANRARIASingleton<LANRARIAGameBeforeN
             _m_iTryDownloadIndex++;
             int _wGameBeforeNoticeId = 501;//游戏前公告
             // int.Parse throws if gameId was never set or is not numeric.
-            int _wGameId = int.Parse(LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.gameId);
-            int _wPlatformId = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.platformId;
-            int _wLanguageType = (int)LANRARIAGameSetting.instance.getCurrentLanguage();
-            string _wConnAddress= string.Format("{0}{1}", LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.userSignUrl,
+            int _wGameId = int.Parse(WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.gameId);
+            int _wPlatformId = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.platformId;
+            int _wLanguageType = (int)WCGGameSetting.instance.getCurrentLanguage();
+            string _wConnAddress= string.Format("{0}{1}", WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.userSignUrl,
             "/Source/index/type/501");
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(1, 6,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(1, 6,
                 new WCGSDK2GC_001_006_RetGameBeforeNotice(), WCGGC2SDK_001_006_ReqGameBeforeNotice.makeData(_wConnAddress, _wGameBeforeNoticeId, _wGameId, _wPlatformId, _wLanguageType));
         }
     }

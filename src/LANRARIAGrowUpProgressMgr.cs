@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// Holds only the current growth stage, rebuilt from each server message. Listeners are notified
 /// through optional callbacks.
 /// </summary>
-public class LANRARIAGrowUpProgressMgr : LANRARIASingleton<LANRARIAGrowUpProgressMgr>
+public class LANRARIAGrowUpProgressMgr : WCGSingleton<LANRARIAGrowUpProgressMgr>
 {
     private GrowUpProgressInfo _m_curProgressInfo;
 
@@ -46,7 +46,7 @@ public class LANRARIAGrowUpProgressMgr : LANRARIASingleton<LANRARIAGrowUpProgres
     //返回成长计划信息
     public void RetGrowUpInfo(ZALSALIO.p020_GrowthOp.ZALSALIO_020_001_RetGrowthInfo _msg)
     {
-        long playerLv = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL];
+        long playerLv = WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL];
         // If the server's stage id is above the player level, the stage for the player level is
         // built fully complete. Example: id 12 at level 10 builds stage 10 as complete.
         if (_msg.getGrowThRefId() > playerLv)
@@ -114,7 +114,7 @@ public class LANRARIAGrowUpProgressMgr : LANRARIASingleton<LANRARIAGrowUpProgres
         bool _hasTookReward,
         System.Collections.Generic.List<Common.ZALSALIO_GrowthTaskInfo> subTasks)
     {
-        LANRARIAGrowUpProgressRefObj refObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.growUpProgressMap.getRef(_level);
+        WCGGrowUpProgressRefObj refObj = WCGSingleton<WCGRefCoreMgr>.instance.growUpProgressMap.getRef(_level);
         // When the stage config is missing, the previous _m_curProgressInfo stays unchanged.
         if (null == refObj)
         {
@@ -134,7 +134,7 @@ public class LANRARIAGrowUpProgressMgr : LANRARIASingleton<LANRARIAGrowUpProgres
 
     private void _makeCurPorgressInfoComplete(long _level)
     {
-        LANRARIAGrowUpProgressRefObj refObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.growUpProgressMap.getRef(_level);
+        WCGGrowUpProgressRefObj refObj = WCGSingleton<WCGRefCoreMgr>.instance.growUpProgressMap.getRef(_level);
         if (null == refObj)
         {
             return;

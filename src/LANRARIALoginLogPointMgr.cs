@@ -44,7 +44,7 @@ public class LANRARIALoginLogPointMgr
         {
             return;
         }
-        LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString(), _logPoint, string.Empty,true,false);
+        WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(), _logPoint, string.Empty,true,false);
     }
 
     public void addDetailLog(EWCGMivitoPHPEventIndex _logPoint)
@@ -54,6 +54,6 @@ public class LANRARIALoginLogPointMgr
             return;
         }
         // This is the same call as addMainLog; only the gating flag differs.
-        LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString(), _logPoint, string.Empty, true, false);
+        WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(), _logPoint, string.Empty, true, false);
     }
 }

@@ -36,7 +36,7 @@ public class LANRARIAMesItem_OneBtn : _IWCGMesItem{
 		_m_bIsShow = true;
 		// The window receives _onClick, not the caller's delegate, so isShow is already false when
 		// the caller's code runs.
-		LANRARIASingleton<WCGPGUIWndMes_OneBtn>.instance.loadAndShowWnd(_m_sMes, _m_sBtnTxt, _onClick);
+		WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.loadAndShowWnd(_m_sMes, _m_sBtnTxt, _onClick);
 	}
 	// -------------------------------
 	public void closeMes()
@@ -46,7 +46,7 @@ public class LANRARIAMesItem_OneBtn : _IWCGMesItem{
 		{
 			return;
 		}
-		LANRARIASingleton<WCGPGUIWndMes_OneBtn>.instance.comfirmMes();
+		WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.comfirmMes();
 	}
 	// -------------------------------
 	protected void _onClick()
@@ -65,6 +65,6 @@ public class LANRARIAMesItem_OneBtn : _IWCGMesItem{
 		_m_bIsShow = false;
 		_m_dClickDelegate = null;
 		
-		LANRARIASingleton<WCGPGUIWndMes_OneBtn>.instance.discard();
+		WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.discard();
 	}
 }

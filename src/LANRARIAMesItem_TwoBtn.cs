@@ -39,7 +39,7 @@ public class LANRARIAMesItem_TwoBtn : _IWCGMesItem
 	public void showMes()
 	{
 		_m_bIsShow = true;
-		LANRARIASingleton<WCGPGUIWndMes_TwoBtn>.instance.loadAndShowWnd(_m_sMes, _m_sLeftBtnTxt, _onClickLeft, _m_sRightBtnTxt, _onClickRight);
+		WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.loadAndShowWnd(_m_sMes, _m_sLeftBtnTxt, _onClickLeft, _m_sRightBtnTxt, _onClickRight);
 	}
 	// -------------------------------
 	public void closeMes(System.Action _dealDelegate)
@@ -50,7 +50,7 @@ public class LANRARIAMesItem_TwoBtn : _IWCGMesItem
 		{
 			return;
 		}
-		LANRARIASingleton<WCGPGUIWndMes_TwoBtn>.instance.comfirmMes(_dealDelegate);
+		WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.comfirmMes(_dealDelegate);
 	}
 	// -------------------------------
 	protected void _onClickLeft()
@@ -85,6 +85,6 @@ public class LANRARIAMesItem_TwoBtn : _IWCGMesItem
 		
 		// This also discards the shared window singleton, which closes whatever two-button message
 		// that window currently holds.
-		LANRARIASingleton<WCGPGUIWndMes_TwoBtn>.instance.discard();
+		WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.discard();
 	}
 }

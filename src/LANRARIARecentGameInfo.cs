@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// Entries order online first, then ascending uid. addTime plays no part in the order.
 /// </summary>
-public class LANRARIARecentGameInfo : LANRARIAOtherPlayerInfo, System.IComparable<LANRARIARecentGameInfo>
+public class LANRARIARecentGameInfo : WCGOtherPlayerInfo, System.IComparable<LANRARIARecentGameInfo>
 {
     protected int _m_iAddTime = 0;				//加入时间
     protected int _m_iLastLogoutTime = 0;	//最后一次登出时间

@@ -7,7 +7,7 @@ using Common;
 /// <summary>
 /// 最近游戏
 /// </summary>
-public class LANRARIARecentGameMgr : LANRARIASingleton<LANRARIARecentGameMgr>
+public class LANRARIARecentGameMgr : WCGSingleton<LANRARIARecentGameMgr>
 {
     private List<LANRARIARecentGameInfo> _m_lRecentGameList = new List<LANRARIARecentGameInfo>();
 
@@ -63,7 +63,7 @@ public class LANRARIARecentGameMgr : LANRARIASingleton<LANRARIARecentGameMgr>
 		}
 		// The comparison is strictly greater, so a count equal to max_recent_game_count returns
 		// false. A null list counts as full.
-		return (_m_lRecentGameList.Count > LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.max_recent_game_count);
+		return (_m_lRecentGameList.Count > WCGSingleton<WCGRefCoreMgr>.instance.general.max_recent_game_count);
 	}
 
     /// <summary>

@@ -1,13 +1,13 @@
 using UnityEngine;
 
-public class LANRARIARechargeCDMgr : LANRARIASingleton<LANRARIARechargeCDMgr>
+public class LANRARIARechargeCDMgr : WCGSingleton<LANRARIARechargeCDMgr>
 {
     bool _m_bIsInit = false;
     float _m_fRechargeCDDoneTime;
     float _m_fLeftCDTime;
     bool _m_bIsStopTime;
     float _m_fRechargeCd = 0;   // 充值冷却的时间
-    LANRARIAMonoTaskFrameCall _m_ftFrameTask = null;
+    WCGMonoTaskFrameCall _m_ftFrameTask = null;
 
     public LANRARIARechargeCDMgr()
     {
@@ -20,7 +20,7 @@ public class LANRARIARechargeCDMgr : LANRARIASingleton<LANRARIARechargeCDMgr>
         if (_m_bIsInit) { return; }
         _initUpdateTask();
         _m_bIsInit = true;
-        _m_fRechargeCd = (float)LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.recharge_cd_ms / (float)1000;
+        _m_fRechargeCd = (float)WCGSingleton<WCGRefCoreMgr>.instance.general.recharge_cd_ms / (float)1000;
     }
 
     /// <summary>
@@ -77,7 +77,7 @@ public class LANRARIARechargeCDMgr : LANRARIASingleton<LANRARIARechargeCDMgr>
     {
         _discardUpdateTask();
 
-        _m_ftFrameTask = LANRARIAMonoTaskFrameCall.makeFrameTask(_update);
+        _m_ftFrameTask = WCGMonoTaskFrameCall.makeFrameTask(_update);
     }
 
     private void _update()

@@ -25,7 +25,7 @@ public class LANRARIARechargeGoodsInfo : IComparer<LANRARIARechargeGoodsInfo> {
 	// 剩余可购买次数重置剩余时间
 	private long										_m_lLeftResetRemainTime;
 	// 帧回掉任务
-	private LANRARIAMonoTaskFrameCall						_m_ftFrameTask;
+	private WCGMonoTaskFrameCall						_m_ftFrameTask;
 
 	#endregion
 
@@ -101,7 +101,7 @@ public class LANRARIARechargeGoodsInfo : IComparer<LANRARIARechargeGoodsInfo> {
 		_discardUpdateTask();
 		// The per-frame task is created even while paused. Discarding any old task first keeps
 		// only one task per object.
-		_m_ftFrameTask = LANRARIAMonoTaskFrameCall.makeFrameTask(_update);
+		_m_ftFrameTask = WCGMonoTaskFrameCall.makeFrameTask(_update);
 	}
 
 	private void _update() {
@@ -116,7 +116,7 @@ public class LANRARIARechargeGoodsInfo : IComparer<LANRARIARechargeGoodsInfo> {
 			// 时间已到，服务器重置购买次数，重新查询次数
 			_m_bIsStopResetRemainTime = true;
 			resetBuyTime();
-			LANRARIASingleton<LANRARIARechargeShopMgr>.instance.reqRechargeShopGoodsLimit();
+			WCGSingleton<LANRARIARechargeShopMgr>.instance.reqRechargeShopGoodsLimit();
 		}
 	}
 	#endregion

@@ -5,7 +5,7 @@ using System;
 /// <summary>
 /// Keeps the top-up goods built from the downloaded config, with their purchase-limit info.
 /// </summary>
-public class LANRARIARechargeShopMgr : LANRARIASingleton<LANRARIARechargeShopMgr>
+public class LANRARIARechargeShopMgr : WCGSingleton<LANRARIARechargeShopMgr>
 {
     public Action<LANRARIARechargeGoodsInfo> onGoodsInfoUpdate;
     List<LANRARIARechargeGoodsInfo> _m_lRechargeGoodsList;
@@ -36,13 +36,13 @@ public class LANRARIARechargeShopMgr : LANRARIASingleton<LANRARIARechargeShopMgr
     {
         if (!_m_bIsInit)
         {
-            if (!LANRARIASingleton<WCGPHPGoodsConfigMgr>.instance.isDownloadSuc) { }
+            if (!WCGSingleton<WCGPHPGoodsConfigMgr>.instance.isDownloadSuc) { }
         }
 
         _m_bIsInit = true;
 
         // Adds one entry per non-null config item.
-        List<WCGPHPGameGoodsInfoConfig> cfgList = LANRARIASingleton<WCGPHPGoodsConfigMgr>.instance.goodsInfoCfgList;
+        List<WCGPHPGameGoodsInfoConfig> cfgList = WCGSingleton<WCGPHPGoodsConfigMgr>.instance.goodsInfoCfgList;
         WCGPHPGameGoodsInfoConfig cfgItem = null;
         for (int i = 0; i < cfgList.Count; ++i )
         {

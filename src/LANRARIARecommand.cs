@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 
-public class LANRARIARecommand : LANRARIAFriendBaseInfo,System.IComparable<LANRARIARecommand>
+public class LANRARIARecommand : WCGFriendBaseInfo,System.IComparable<LANRARIARecommand>
 {
 	public LANRARIARecommand(ZALSALIO.p007_FriendOp.ZALSALIO_007_004_Inner_RetReCommandItem _data):base(_data.getInfo())
 	{

@@ -4,13 +4,13 @@ public class LANRARIASettingFunc
     public static string getPlatResUpdateURL()
     {
         string resUrl = string.Empty;
-        if (LANRARIASingleton<WCGPHPConfigMgr>.instance.getGamePlatResUrl() == null || LANRARIASingleton<WCGPHPConfigMgr>.instance.getGamePlatResUrl().Length <= 0)
+        if (WCGSingleton<WCGPHPConfigMgr>.instance.getGamePlatResUrl() == null || WCGSingleton<WCGPHPConfigMgr>.instance.getGamePlatResUrl().Length <= 0)
         {
             resUrl = "http://127.0.0.1/lanraria_plat";
         }
         else
         {
-            resUrl = LANRARIASingleton<WCGPHPConfigMgr>.instance.getGamePlatResUrl();
+            resUrl = WCGSingleton<WCGPHPConfigMgr>.instance.getGamePlatResUrl();
         }
         return resUrl + "/android";
     }
@@ -20,13 +20,13 @@ public class LANRARIASettingFunc
     {
         string resUrl = string.Empty;
         // Same fallback rule as the platform address, with its own local default.
-        if (LANRARIASingleton<WCGPHPConfigMgr>.instance.getGameResUrl() == null || LANRARIASingleton<WCGPHPConfigMgr>.instance.getGameResUrl().Length <= 0)
+        if (WCGSingleton<WCGPHPConfigMgr>.instance.getGameResUrl() == null || WCGSingleton<WCGPHPConfigMgr>.instance.getGameResUrl().Length <= 0)
         {
             resUrl = "http://127.0.0.1/lanraria_asset";
         }
         else
         {
-            resUrl = LANRARIASingleton<WCGPHPConfigMgr>.instance.getGameResUrl();
+            resUrl = WCGSingleton<WCGPHPConfigMgr>.instance.getGameResUrl();
         }
         return resUrl + "/android";
     }

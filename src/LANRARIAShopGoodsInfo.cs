@@ -31,12 +31,12 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 
 	private LANRARIAShopGoodsRefObj					_m_wGoodsRefObj;
 	private WCGSOUniformRefObj					_m_wUniformRefObj;
-	private LANRARIAItemRefObj						_m_wItemRefObj;
-	private LANRARIADrawCardRefObj					_m_wDrawCardRefObj;
-	private LANRARIASummonRefObj						_m_wSummonRefObj;
+	private WCGItemRefObj						_m_wItemRefObj;
+	private WCGDrawCardRefObj					_m_wDrawCardRefObj;
+	private WCGSummonRefObj						_m_wSummonRefObj;
 	private WCGSOUniformRefObj					_m_wDrawCardFixedItemRefObj;
 	private int									_m_iDrawCardFixedItemNum;
-	private LANRARIAActorQualityRefObj				_m_wQualityRefObj;							// 物品品质
+	private WCGActorQualityRefObj				_m_wQualityRefObj;							// 物品品质
 
 
 	// 新货币获取信息
@@ -122,14 +122,14 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 	/// <summary>
 	/// 道具配置
 	/// </summary>
-	public LANRARIAItemRefObj itemRefObj {
+	public WCGItemRefObj itemRefObj {
 		get { return _m_wItemRefObj; }
 	}
 
 	/// <summary>
 	/// 宝箱配置
 	/// </summary>
-	public LANRARIADrawCardRefObj drawCardRefObj {
+	public WCGDrawCardRefObj drawCardRefObj {
 		get { return _m_wDrawCardRefObj; }
 	}
 
@@ -147,14 +147,14 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 	/// <summary>
 	/// 礼包配置
 	/// </summary>
-	public LANRARIASummonRefObj summonRefObj {
+	public WCGSummonRefObj summonRefObj {
 		get { return _m_wSummonRefObj; }
 	}
 
 	/// <summary>
 	/// 品质配置
 	/// </summary>
-	public LANRARIAActorQualityRefObj qualityRefObj {
+	public WCGActorQualityRefObj qualityRefObj {
 		get { return _m_wQualityRefObj; }
 	}
 
@@ -191,7 +191,7 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 		_m_iBuyTimeNum	= _goodsInfo.getBuyTimes();
 		_m_iNeedBuyNum	= _goodsInfo.getAmount();
 
-		_m_wGoodsRefObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.shopGoodsMap.getRef(_goodsInfo.getGoodsId());
+		_m_wGoodsRefObj = WCGSingleton<WCGRefCoreMgr>.instance.shopGoodsMap.getRef(_goodsInfo.getGoodsId());
 
 		_refreshData();
 	}
@@ -203,19 +203,19 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 	/// </summary>
 	private void _refreshData() {
 		if (_m_wGoodsRefObj != null) {
-			_m_wUniformRefObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.uniformMap.getRef(_m_wGoodsRefObj.uniform_item_id);
+			_m_wUniformRefObj = WCGSingleton<WCGRefCoreMgr>.instance.uniformMap.getRef(_m_wGoodsRefObj.uniform_item_id);
 			_m_idItemData = new ItemData(_m_wGoodsRefObj.uniform_item_id, _m_iNeedBuyNum);
 		}
 
 		if (_m_wUniformRefObj != null && _m_wUniformRefObj.type == EWCGItemType.BAG_ITEM) { // 道具
-			_m_wItemRefObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.itemMap.getRef(_m_wUniformRefObj.sub_id);
+			_m_wItemRefObj = WCGSingleton<WCGRefCoreMgr>.instance.itemMap.getRef(_m_wUniformRefObj.sub_id);
 		}
 		else if (_m_wUniformRefObj != null && _m_wUniformRefObj.type == EWCGItemType.SUMMON) {	// 礼包
-			_m_wSummonRefObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.summonInfoMap.getRef(_m_wUniformRefObj.sub_id);
+			_m_wSummonRefObj = WCGSingleton<WCGRefCoreMgr>.instance.summonInfoMap.getRef(_m_wUniformRefObj.sub_id);
 			// Summon goods chain summon to draw card to fixed item. Each ref is dereferenced
 			// without a null check, so every step must exist in config.
-			_m_wDrawCardRefObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.drawCardMap.getRef(_m_wSummonRefObj.draw_card_id);
-			_m_wDrawCardFixedItemRefObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.uniformMap.getRef(_m_wDrawCardRefObj.fixed_item.id);
+			_m_wDrawCardRefObj = WCGSingleton<WCGRefCoreMgr>.instance.drawCardMap.getRef(_m_wSummonRefObj.draw_card_id);
+			_m_wDrawCardFixedItemRefObj = WCGSingleton<WCGRefCoreMgr>.instance.uniformMap.getRef(_m_wDrawCardRefObj.fixed_item.id);
 			_m_iDrawCardFixedItemNum = _m_wDrawCardRefObj.fixed_item.num;
 		}
 		else if (_m_wUniformRefObj != null && (_m_wUniformRefObj.type == EWCGItemType.CARD_CHIP || _m_wUniformRefObj.type == EWCGItemType.RUNE_CHIP)) {		// 宝石/符文碎片
@@ -223,10 +223,10 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 		}
 
 		if (_m_wUniformRefObj != null) {
-			_m_wQualityRefObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.actorQualityMap.getRef((int)_m_wUniformRefObj.quality);
+			_m_wQualityRefObj = WCGSingleton<WCGRefCoreMgr>.instance.actorQualityMap.getRef((int)_m_wUniformRefObj.quality);
 			// 服务器处理商品
 			if (_m_wUniformRefObj.type == EWCGItemType.SERVER_GOODS) {
-				_m_sgrServerGoodsRef = LANRARIASingleton<LANRARIARefCoreMgr>.instance.serverGoodsMap.getRef(_m_wUniformRefObj.sub_id);
+				_m_sgrServerGoodsRef = WCGSingleton<WCGRefCoreMgr>.instance.serverGoodsMap.getRef(_m_wUniformRefObj.sub_id);
 			}
 		}
 
@@ -252,13 +252,13 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 		// Server goods take priority, then shop config name, then uniform item name. Empty if none
 		// has one.
 		if (_m_sgrServerGoodsRef != null) {
-			sName = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_m_sgrServerGoodsRef.goods_name);
+			sName = WCGSingleton<WCGTextTranslate>.instance.getLanguage(_m_sgrServerGoodsRef.goods_name);
 		}
 		else if (_m_wGoodsRefObj != null && !string.IsNullOrEmpty(_m_wGoodsRefObj.name)) {
-			sName = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_m_wGoodsRefObj.name);
+			sName = WCGSingleton<WCGTextTranslate>.instance.getLanguage(_m_wGoodsRefObj.name);
 		}
 		else if (_m_wUniformRefObj != null && !string.IsNullOrEmpty(_m_wUniformRefObj.name)) {
-			sName = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_m_wUniformRefObj.name);
+			sName = WCGSingleton<WCGTextTranslate>.instance.getLanguage(_m_wUniformRefObj.name);
 		}
 		return sName;
 	}
@@ -267,10 +267,10 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 	public string getDesc() {
 		string sDesc = string.Empty;
 		if (_m_sgrServerGoodsRef != null) {
-			sDesc = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_m_sgrServerGoodsRef.goods_desc);
+			sDesc = WCGSingleton<WCGTextTranslate>.instance.getLanguage(_m_sgrServerGoodsRef.goods_desc);
 		}
 		else if (_m_wGoodsRefObj != null && !string.IsNullOrEmpty(_m_wGoodsRefObj.goods_des)) {
-			sDesc = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_m_wGoodsRefObj.goods_des);
+			sDesc = WCGSingleton<WCGTextTranslate>.instance.getLanguage(_m_wGoodsRefObj.goods_des);
 		}
 		else if (_m_wUniformRefObj != null && !string.IsNullOrEmpty(_m_wUniformRefObj.des)) {
 			sDesc = _m_wUniformRefObj.getDesc();
@@ -350,7 +350,7 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 		if (_m_sgrServerGoodsRef != null) {
 			// Recharge price text comes from the recharge manager. If it has no entry, this falls
 			// back to the currency price.
-			LANRARIARechargeGoodsInfo rgiGoodsInfo = LANRARIASingleton<LANRARIARechargeShopMgr>.instance.getRechargeGoodsInfo(_m_sgrServerGoodsRef.game_goods_id);
+			LANRARIARechargeGoodsInfo rgiGoodsInfo = WCGSingleton<LANRARIARechargeShopMgr>.instance.getRechargeGoodsInfo(_m_sgrServerGoodsRef.game_goods_id);
 			if (rgiGoodsInfo != null) {
 				return rgiGoodsInfo.goodsInfoCfg.getShowPrice();
 			}
@@ -368,7 +368,7 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 			return;
 		}
 
-		_IShopProtoDeal shopDeal = LANRARIASingleton<LANRARIAShopProtocolMgr>.instance.getShopProtoDeal(_m_eShopType);
+		_IShopProtoDeal shopDeal = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopProtoDeal(_m_eShopType);
 		if (shopDeal == null) {
 			return;
 		}
@@ -376,10 +376,10 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 		// Server goods are gated by a recharge cooldown. The cooldown starts before the callback
 		// and request, so repeated taps within it send nothing.
 		if (_m_wUniformRefObj.type == EWCGItemType.SERVER_GOODS) {
-			if (LANRARIASingleton<LANRARIARechargeCDMgr>.instance.isStillRechargeCD()) {
+			if (WCGSingleton<LANRARIARechargeCDMgr>.instance.isStillRechargeCD()) {
 				return;
 			}
-			LANRARIASingleton<LANRARIARechargeCDMgr>.instance.startRechargeCD();
+			WCGSingleton<LANRARIARechargeCDMgr>.instance.startRechargeCD();
 			if (_action != null) {
 				_action();
 			}
@@ -393,7 +393,7 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 			}
 			LANRARIAShopGoodsPriceInfo priceInfo = getGoodsPriceInfo();
 			// priceInfo is dereferenced here. A goods entry without a price list makes it null.
-			if (LANRARIASingleton<LANRARIAPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)priceInfo.subId, priceInfo.num, true)) {
+			if (WCGSingleton<WCGPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)priceInfo.subId, priceInfo.num, true)) {
 				shopDeal.sendReqBuyGoods(_m_lSId, 1);
 			}
 		}
@@ -408,7 +408,7 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 			_action();
 		}
 		LANRARIAShopGoodsPriceInfo priceInfo = getGoodsPriceInfo();
-		if (LANRARIASingleton<LANRARIAPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)priceInfo.subId, priceInfo.num, true)) {
+		if (WCGSingleton<WCGPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)priceInfo.subId, priceInfo.num, true)) {
 			// Always buys one unit, using the shop config id instead of sId.
 			LANRARIACommShopMgr.instance.sendReqBuyCommGoods(_serial, _m_wGoodsRefObj.id, 1);
 		}
@@ -447,7 +447,7 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 		int priceAll = 0;
 
 		// Currency type comes from the first tier.
-		priceInfo = LANRARIASingleton<LANRARIAPlayerResourceMgr>.instance.transfromUnifromInfo(priceList[0]);
+		priceInfo = WCGSingleton<WCGPlayerResourceMgr>.instance.transfromUnifromInfo(priceList[0]);
 
 		for (int i = _m_iBuyTimeNum; i < buyTimesFrom; i++) {
 			if (i < priceList.Count) {

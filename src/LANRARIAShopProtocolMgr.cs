@@ -1,4 +1,4 @@
-public class LANRARIAShopProtocolMgr : LANRARIASingleton<LANRARIAShopProtocolMgr> {
+public class LANRARIAShopProtocolMgr : WCGSingleton<LANRARIAShopProtocolMgr> {
 	public LANRARIAShopProtocolMgr() {
 	}
 

@@ -35,47 +35,47 @@ public class LANRARIAShowFpsMono : MonoBehaviour {
 		}
 
 		if (GUI.Button(new Rect(200, 170, 100, 100), "level 15")) {
-			LANRARIASingleton<LANRARIACheatMgr>.instance.reqGmCommand("player level 15");
-			LANRARIASingleton<LANRARIACheatMgr>.instance.reqGmCommand("player addgem 1000000");
+			WCGSingleton<LANRARIACheatMgr>.instance.reqGmCommand("player level 15");
+			WCGSingleton<LANRARIACheatMgr>.instance.reqGmCommand("player addgem 1000000");
 		}
 
 		if (GUI.Button(new Rect(200, 280, 100, 100), "立即获胜")) {
-			LANRARIASingleton<LANRARIACheatMgr>.instance.reqGmCommand("player battle 0");
+			WCGSingleton<LANRARIACheatMgr>.instance.reqGmCommand("player battle 0");
 		}
 
 		if (GUI.Button(new Rect(200, 390, 100, 100), "获取游戏订单号")) {
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.reqGameOrderId(LANRARIASingleton<WCGSDKDataMgr>.instance.sdkPayPlatformList[0], "10", "0.99", "100", "100001", "100钻石", "sdk1001", "66666666",
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.reqGameOrderId(WCGSingleton<WCGSDKDataMgr>.instance.sdkPayPlatformList[0], "10", "0.99", "100", "100001", "100钻石", "sdk1001", "66666666",
 			(bool _isSuc, string _gameOrderId, string _sdkValue, string _gameExtinfo) => {
 					Debug.Log(" isSuc="+_isSuc+" _gameOrderId="+_gameOrderId+" _sdkValue="+_sdkValue+" _gameExitinfo="+_gameExtinfo);
 				});
 		}
 
 		if (GUI.Button(new Rect(200, 500, 100, 100), "初始化AIHelpSDK")) {
- 			LANRARIASingleton<WCGSDKMainId010ProtocolMgr>.instance.reqInitAIHelpSDK(null);
+ 			WCGSingleton<WCGSDKMainId010ProtocolMgr>.instance.reqInitAIHelpSDK(null);
 		}
 
 		if (GUI.Button(new Rect(200, 610, 100, 100), "AIHelp-客服")) {
- 			LANRARIASingleton<WCGSDKMainId010ProtocolMgr>.instance.reqShowElva("testName", "1", "1", "1", null);
+ 			WCGSingleton<WCGSDKMainId010ProtocolMgr>.instance.reqShowElva("testName", "1", "1", "1", null);
 		}
 
 		if (GUI.Button(new Rect(350, 10, 100, 100), "AIHelp-运营模块")) {
- 			LANRARIASingleton<WCGSDKMainId010ProtocolMgr>.instance.reqShowElvaOP("testName", "1", "1", "1", null);
+ 			WCGSingleton<WCGSDKMainId010ProtocolMgr>.instance.reqShowElvaOP("testName", "1", "1", "1", null);
 		}
 
 		if (GUI.Button(new Rect(350, 110, 100, 100), "AIHelp-FAQs")) {
- 			LANRARIASingleton<WCGSDKMainId010ProtocolMgr>.instance.reqShowFAQs(null);
+ 			WCGSingleton<WCGSDKMainId010ProtocolMgr>.instance.reqShowFAQs(null);
 		}
 
 		if (GUI.Button(new Rect(350, 220, 100, 100), "下载录音")) {
-			LANRARIASingleton<LANRARIAYouMeIMMgr>.instance.downloadAudio(_m_sDownloadAudioUrl, _m_ulMessageId, (bool _isSuc, string savePath) => {
+			WCGSingleton<WCGYouMeIMMgr>.instance.downloadAudio(_m_sDownloadAudioUrl, _m_ulMessageId, (bool _isSuc, string savePath) => {
 				if (_isSuc) {
-					LANRARIASingleton<LANRARIAYouMeIMMgr>.instance.playAudio(savePath, null);
+					WCGSingleton<WCGYouMeIMMgr>.instance.playAudio(savePath, null);
 				}
 			});
 		}
 
 		if (GUI.Button(new Rect(350, 330, 100, 100), "清除语音缓存")) {
-			LANRARIASingleton<LANRARIAYouMeIMMgr>.instance.clearAudioCache();
+			WCGSingleton<WCGYouMeIMMgr>.instance.clearAudioCache();
 		}
 
         // The histogram is hidden until at least one frame has been counted, but the buttons above
@@ -85,7 +85,7 @@ public class LANRARIAShowFpsMono : MonoBehaviour {
         }
 
         _m_sbStrBuilder.Remove(0, _m_sbStrBuilder.Length);
-        _m_sbStrBuilder.Append("avg fps: ").Append(LANRARIAFpsAndPingMgr.instance.fpsValue.ToString("f2"));
+        _m_sbStrBuilder.Append("avg fps: ").Append(WCGFpsAndPingMgr.instance.fpsValue.ToString("f2"));
         for (int i = _m_arrFpsArr.Length - 1; i >= 0; i--) {
             if (i == 6) {
                 _m_sbStrBuilder.Append("\n\n60 - ").Append(_m_arrFpsArr[i]);

@@ -26,14 +26,14 @@ public class LANRARIAShowVersionInfo : MonoBehaviour {
 
 	public void refreshVersionInfo() {
 		clientVersion = string.Format("{0} V{1}.{2}.{3}.{4}",
-			LANRARIASingleton<LANRARIAGame>.instance.mainCamera.curPlatName,
-			LANRARIASingleton<LANRARIAGame>.instance.mainCamera.ClientVersionInfo.majorVersion,
-			LANRARIASingleton<LANRARIAGame>.instance.mainCamera.ClientVersionInfo.minorVersion,
-			LANRARIASingleton<LANRARIAGame>.instance.mainCamera.ClientVersionInfo.revisionVersion,
-			LANRARIASingleton<LANRARIAGame>.instance.mainCamera.ClientVersionInfo.buildVersion
+			WCGSingleton<WCGGame>.instance.mainCamera.curPlatName,
+			WCGSingleton<WCGGame>.instance.mainCamera.ClientVersionInfo.majorVersion,
+			WCGSingleton<WCGGame>.instance.mainCamera.ClientVersionInfo.minorVersion,
+			WCGSingleton<WCGGame>.instance.mainCamera.ClientVersionInfo.revisionVersion,
+			WCGSingleton<WCGGame>.instance.mainCamera.ClientVersionInfo.buildVersion
 			);
 
-		resVersion = string.Format("Res V{0}", LANRARIAGameResCore.instance.remoteVersionNum);
-		serverVersion = string.Format("Ser V{0}", LANRARIAGameResCore.instance.serverResVersion);
+		resVersion = string.Format("Res V{0}", WCGGameResCore.instance.remoteVersionNum);
+		serverVersion = string.Format("Ser V{0}", WCGGameResCore.instance.serverResVersion);
 	}
 }

@@ -99,7 +99,7 @@ public static class LANRARIATimeUtil
         {
             if (timeLessOneMin == null)
             {
-                timeLessOneMin = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*Time_Less_one_Min");
+                timeLessOneMin = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Time_Less_one_Min");
             }
             return string.IsNullOrEmpty(timeLessOneMin) ? string.Empty : string.Format(timeLessOneMin, second);
         }
@@ -109,7 +109,7 @@ public static class LANRARIATimeUtil
             {
                 if (timeMin == null)
                 {
-                    timeMin = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*TimeMinute");
+                    timeMin = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeMinute");
                 }
                 return string.IsNullOrEmpty(timeMin) ? string.Empty : string.Format(timeMin, miniute);
             }
@@ -117,7 +117,7 @@ public static class LANRARIATimeUtil
             {
                 if (timeMinsec == null)
                 {
-                    timeMinsec = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*Time_min_sec");
+                    timeMinsec = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Time_min_sec");
                 }
                 return string.IsNullOrEmpty(timeMinsec) ? string.Empty : string.Format(timeMinsec, miniute, second);
             }
@@ -129,7 +129,7 @@ public static class LANRARIATimeUtil
 
                 if (timeTimeHour == null)
                 {
-                    timeTimeHour = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*TimeHour");
+                    timeTimeHour = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeHour");
                 }
                 return string.IsNullOrEmpty(timeTimeHour) ? string.Empty : string.Format(timeTimeHour, hour);
             }
@@ -137,7 +137,7 @@ public static class LANRARIATimeUtil
             {
                 if (timeLessOneDay == null)
                 {
-                    timeLessOneDay = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*TimeLessoneday");
+                    timeLessOneDay = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeLessoneday");
                 }
                 // Leftover seconds show as 1 minute only when the minute part is 0. So 3605 s
                 // reads as 1 hour 1 minute, and 3665 s also reads as 1 hour 1 minute.
@@ -148,7 +148,7 @@ public static class LANRARIATimeUtil
         {
             if (timeMoreOneDay == null)
             {
-                timeMoreOneDay = LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*TimeMoreoneday");
+                timeMoreOneDay = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeMoreoneday");
             }
             // Minutes are dropped here. Hour shows as 1 only when it is 0 and minutes remain, so
             // 86460 s reads as 1 day 1 hour.
@@ -215,19 +215,19 @@ public static class LANRARIATimeUtil
         minute %= 60;
         if (minute > 0)
         {
-            timeList.Insert(0, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*TimeMinute", minute));
+            timeList.Insert(0, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeMinute", minute));
         }
         day = hour / 24;
         hour %= 24;
         if (hour > 0)
         {
-            timeList.Insert(0, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*TimeHour", hour));
+            timeList.Insert(0, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeHour", hour));
         }
         // Days wrap at 30, so 31 days shows as 1 day.
         day %= 30;
         if (day > 0)
         {
-            timeList.Insert(0, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*TimeDay", day));
+            timeList.Insert(0, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeDay", day));
         }
 
         StringBuilder res = new StringBuilder();

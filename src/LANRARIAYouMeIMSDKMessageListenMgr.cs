@@ -9,7 +9,7 @@ using UnityEngine;
 /// are forwarded to the IM manager; the other handlers are intentionally empty, so those events are
 /// ignored.
 /// </summary>
-public class LANRARIAYouMeIMSDKMessageListenMgr : LANRARIASingleton<LANRARIAYouMeIMSDKMessageListenMgr>
+public class LANRARIAYouMeIMSDKMessageListenMgr : WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>
 {
 	/**
      * 发送消息状态返回
@@ -111,7 +111,7 @@ public class LANRARIAYouMeIMSDKMessageListenMgr : LANRARIASingleton<LANRARIAYouM
         // Collapses the SDK error code to a bool, so the manager cannot tell one failure kind from
         // another. On failure the manager discards the other fields and hands its callback a null
         // info.
-        LANRARIASingleton<LANRARIAYouMeIMSDKMgr>.instance.retStartAudioSpeech (errorcode == YIMEngine.ErrorCode.Success, iRequestID, strDownloadURL, iDuration, iFileSize, strLocalPath, strText);
+        WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.retStartAudioSpeech (errorcode == YIMEngine.ErrorCode.Success, iRequestID, strDownloadURL, iDuration, iFileSize, strLocalPath, strText);
     }
 
     /**
@@ -195,6 +195,6 @@ public class LANRARIAYouMeIMSDKMessageListenMgr : LANRARIASingleton<LANRARIAYouM
     {
 		// Passes the volume through unchanged. By the SDK contract above, 0 means recording
 		// stopped (timeout or StopAudioMessage) and 16 is the loudest.
-		LANRARIASingleton<LANRARIAYouMeIMSDKMgr>.instance.retSetOnRecordVolumeDelegate (volume);
+		WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.retSetOnRecordVolumeDelegate (volume);
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Wraps the IM SDK in a request/response style. Each req* method stores its caller's callback in a
 /// field, and the matching ret* method, called from the listeners, invokes it and then clears it.
 /// </summary>
-public class LANRARIAYouMeIMSDKMgr : LANRARIASingleton<LANRARIAYouMeIMSDKMgr>
+public class LANRARIAYouMeIMSDKMgr : WCGSingleton<LANRARIAYouMeIMSDKMgr>
 {
 	public bool isEnableYouMeIMSDK 
     { 
@@ -65,7 +65,7 @@ public class LANRARIAYouMeIMSDKMgr : LANRARIASingleton<LANRARIAYouMeIMSDKMgr>
 		_m_sLoginSucYouMeIMUserId 				= string.Empty;
 	}
 
-	public void SetCallback(LANRARIAUnitySDKAccess _gameObject)
+	public void SetCallback(WCGUnitySDKAccess _gameObject)
 	{
         if (!_m_bIsEnableYouMeIMSDK) return;
 		YIMEngine.IMAPI.Instance().SetLoginListen(_gameObject); 
@@ -477,7 +477,7 @@ public class LANRARIAYouMeIMSDKMgr : LANRARIASingleton<LANRARIAYouMeIMSDKMgr>
 						if (_m_bIsShowPermessionTipForAudioSpeech)
 						{
 							_m_bIsShowPermessionTipForAudioSpeech = false;
-							WCGPMesMgr.instance.showOneBtnMes (LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*youmeimpermessiontip"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*confirm"), null);
+							WCGPMesMgr.instance.showOneBtnMes (WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*youmeimpermessiontip"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*confirm"), null);
 						}
 					}
 				});
@@ -560,7 +560,7 @@ public class LANRARIAYouMeIMSDKMgr : LANRARIASingleton<LANRARIAYouMeIMSDKMgr>
 		{
 			// Asks for the Android record-audio permission. The result comes back through
 			// _retCheckPermession.
-			LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.reqPermessions ("android.permission.RECORD_AUDIO", _retCheckPermession);
+			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqPermessions ("android.permission.RECORD_AUDIO", _retCheckPermession);
 		}
 	}
 
@@ -574,7 +574,7 @@ public class LANRARIAYouMeIMSDKMgr : LANRARIASingleton<LANRARIAYouMeIMSDKMgr>
 			_m_bIsPermessionRecardAudio = true;
             // The SDK is initialised only after permission is granted, and always with the China
             // server zone.
-            YIMEngine.ErrorCode code = YIMEngine.IMAPI.Instance().Init(LANRARIAYouMeIMSDKConfig.YouMeIMSDK_AppKey, LANRARIAYouMeIMSDKConfig.YouMeIMSDK_AppSecret, YIMEngine.ServerZone.China);
+            YIMEngine.ErrorCode code = YIMEngine.IMAPI.Instance().Init(WCGYouMeIMSDKConfig.YouMeIMSDK_AppKey, WCGYouMeIMSDKConfig.YouMeIMSDK_AppSecret, YIMEngine.ServerZone.China);
 			if (code != YIMEngine.ErrorCode.Success)
 			{
 				retInitSDK(false);
@@ -588,7 +588,7 @@ public class LANRARIAYouMeIMSDKMgr : LANRARIASingleton<LANRARIAYouMeIMSDKMgr>
 			if (_m_bIsShowPermessionTip)
 			{
 				_m_bIsShowPermessionTip = false;
-				WCGPMesMgr.instance.showOneBtnMes (LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*youmeimpermessiontip"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*confirm"), null);
+				WCGPMesMgr.instance.showOneBtnMes (WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*youmeimpermessiontip"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*confirm"), null);
 			}
 		}
 	}

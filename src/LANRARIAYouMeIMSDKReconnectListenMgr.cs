@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Reconnect listener. Both events are received and ignored.
 /// </summary>
-public class LANRARIAYouMeIMSDKReconnectListenMgr : LANRARIASingleton<LANRARIAYouMeIMSDKReconnectListenMgr>
+public class LANRARIAYouMeIMSDKReconnectListenMgr : WCGSingleton<LANRARIAYouMeIMSDKReconnectListenMgr>
 {
 	/**
       * 开始重连回调

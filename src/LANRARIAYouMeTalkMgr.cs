@@ -8,7 +8,7 @@ using UnityEngine;
 /// microphone is on. When voice is disabled by config, every call returns at once, and some of them
 /// never invoke their callback.
 /// </summary>
-public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
+public class LANRARIAYouMeTalkMgr : WCGSingleton<LANRARIAYouMeTalkMgr>
 {
 	public bool isDisableVoice 
     { 
@@ -34,7 +34,7 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 		_m_lRoomIdList 																																								= new List<string>();
 		// Read once when the object is constructed. A later config change does not affect this
 		// instance.
-		_m_bIsDisableVoice																																							= LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.disableVoice;
+		_m_bIsDisableVoice																																							= WCGSingleton<WCGRefCoreMgr>.instance.general.disableVoice;
 	}
 
 	public void clear()
@@ -75,26 +75,26 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 		// overrides it before an earlier join's callback runs.
 		_m_bIsSingleRoom = _isSingleRoom;
 
-		LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqInitSDK ((bool _isSuc) => 
+		WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqInitSDK ((bool _isSuc) => 
 		{
 			if (_isSuc)
 			{
-				LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqJoinChannelMultiMode(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString(), tmpRoomId, (bool _subIsSuc)=>
+				WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqJoinChannelMultiMode(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(), tmpRoomId, (bool _subIsSuc)=>
 				{
 					if (_subIsSuc)
 					{
 						// The volume is lowered only if it is above mic_on_volume. This stops a
 						// second lowering from saving the already reduced value as the original.
-						if (AudioListener.volume > LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.mic_on_volume)
+						if (AudioListener.volume > WCGSingleton<WCGRefCoreMgr>.instance.general.mic_on_volume)
 						{
-							if (LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsSpeakerOn || LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsMicroOn)
+							if (WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn || WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn)
 							{
 								_m_fMicOffVolume = AudioListener.volume;
-								AudioListener.volume = LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.mic_on_volume;
+								AudioListener.volume = WCGSingleton<WCGRefCoreMgr>.instance.general.mic_on_volume;
 							}
 						}
 
-						LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqSetVadCallbackEnable(true);
+						WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqSetVadCallbackEnable(true);
 						// Checked again because another join for the same room may have completed
 						// while this one was pending.
 						if (!_m_lRoomIdList.Contains(tmpRoomId))
@@ -142,7 +142,7 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 
 		// On success, clears every room, restores the volume and uninitialises the talk SDK.
 		// Callbacks queue through += and all receive the same result.
-		LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqLeaveChannelAll (_quitRoomForLeaveChannelAll);
+		WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqLeaveChannelAll (_quitRoomForLeaveChannelAll);
 	}
 
 	public void SpeakToChannel(string _roomId)
@@ -154,7 +154,7 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 		{
 			return;
 		}
-		LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqSpeakToChannel (_roomId, this.onSpeakToChannelCallBack);
+		WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqSpeakToChannel (_roomId, this.onSpeakToChannelCallBack);
 	}	
 	void onSpeakToChannelCallBack(bool _isSuc)
 	{
@@ -162,12 +162,12 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 		{
 			// Applies the player's saved speaker and microphone preferences once the channel
 			// switch succeeds.
-			this.setSpeakerMute(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsSpeakerOn);
-			this.setMicrophoneMute(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsMicroOn);
+			this.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+			this.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
 		}
 	}
 
-	public void quitRoomForRoomId(string _roomId, Action<bool> _quitRoomForRoomIdCallBack)
+	public void quitRoomForRoomId(string _roomId, Action<bool> _quitRoomForRoomIdCallBack = null)
 	{
 		if (_m_bIsDisableVoice) return;
 		if (string.IsNullOrEmpty(_roomId)) return;
@@ -175,7 +175,7 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 		string tmpRoomId = _roomId;
 		Action<bool> tmpCallback = _quitRoomForRoomIdCallBack;
 		
-		LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqLeaveChannelMultiMode(tmpRoomId, (bool _isSuc)=>
+		WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqLeaveChannelMultiMode(tmpRoomId, (bool _isSuc)=>
 		{
 			if (tmpCallback != null)
 			{
@@ -211,12 +211,12 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 	public void setSpeakerMute(bool _isOpen)
 	{
 		if (_m_bIsDisableVoice) return;
-		if (LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsSpeakerOn || LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsMicroOn)
+		if (WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn || WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn)
 		{
-			if (AudioListener.volume > LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.mic_on_volume)
+			if (AudioListener.volume > WCGSingleton<WCGRefCoreMgr>.instance.general.mic_on_volume)
 			{
 				_m_fMicOffVolume = AudioListener.volume;
-				AudioListener.volume = LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.mic_on_volume;
+				AudioListener.volume = WCGSingleton<WCGRefCoreMgr>.instance.general.mic_on_volume;
 			}
 		}
 		else
@@ -227,18 +227,18 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 			}
 			_m_fMicOffVolume = -1;
 		}
-		LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqSetSpeakerMute (!_isOpen);
+		WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqSetSpeakerMute (!_isOpen);
 	}
 
 	public void setMicrophoneMute(bool _isOpen)
 	{
 		if (_m_bIsDisableVoice) return;
-		if (LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsSpeakerOn || LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.IsMicroOn)
+		if (WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn || WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn)
 		{
-			if (AudioListener.volume > LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.mic_on_volume)
+			if (AudioListener.volume > WCGSingleton<WCGRefCoreMgr>.instance.general.mic_on_volume)
 			{
 				_m_fMicOffVolume = AudioListener.volume;
-				AudioListener.volume = LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.mic_on_volume;
+				AudioListener.volume = WCGSingleton<WCGRefCoreMgr>.instance.general.mic_on_volume;
 			}
 		}
 		else
@@ -249,31 +249,31 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 			}
 			_m_fMicOffVolume = -1;
 		}
-		LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqSetMicrophoneMute(!_isOpen);
+		WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqSetMicrophoneMute(!_isOpen);
 	}
 
 	public bool getSpeakerMute()
 	{
 		if (_m_bIsDisableVoice) return false;
-		return LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqGetSpeakerMute ();
+		return WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqGetSpeakerMute ();
 	}
 
 	public bool getMicrophoneMute()
 	{
 		if (_m_bIsDisableVoice) return false;
-		return LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqGetMicrophoneMute ();
+		return WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqGetMicrophoneMute ();
 	}
 
 	public void setVolume(uint volume)
 	{
 		if (_m_bIsDisableVoice) return;
-		LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqSetVolume (volume);
+		WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqSetVolume (volume);
 	}
 
 	public int getVolume()
 	{
 		if (_m_bIsDisableVoice) return 0;
-		return LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqGetVolume ();
+		return WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqGetVolume ();
 	}
 	
 	private void _quitRoomForLeaveChannelAll(bool _isSuc)
@@ -287,7 +287,7 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 			_m_fMicOffVolume = -1;
 
 			_m_lRoomIdList.Clear ();
-			LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.reqUnInit (null);
+			WCGSingleton<WCGYouMeTalkSDKMgr>.instance.reqUnInit (null);
 			if (_m_dQuitRoomCallBack != null)
 			{
 				_m_dQuitRoomCallBack(true);
@@ -308,11 +308,11 @@ public class LANRARIAYouMeTalkMgr : LANRARIASingleton<LANRARIAYouMeTalkMgr>
 	{
 		// Recording counts as permitted if either the Talk SDK or the IM SDK has been granted
 		// permission.
-		if (!LANRARIASingleton<LANRARIAYouMeTalkSDKMgr>.instance.isPermessionRecardAudio && !LANRARIASingleton<LANRARIAYouMeIMSDKMgr>.instance.isPermessionRecardAudio)
+		if (!WCGSingleton<WCGYouMeTalkSDKMgr>.instance.isPermessionRecardAudio && !WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.isPermessionRecardAudio)
 		{
 			if (_isShowTip)
 			{
-				WCGPMesMgr.instance.showOneBtnMes (LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage ("#*youmepermessiontip"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage ("#*ok"), null);
+				WCGPMesMgr.instance.showOneBtnMes (WCGSingleton<WCGTextTranslate>.instance.getLanguage ("#*youmepermessiontip"), WCGSingleton<WCGTextTranslate>.instance.getLanguage ("#*ok"), null);
 			}
 			return false;
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Puts a team mark on the minimap. The payload is four ints, group, x, z and mark type, 16 bytes.

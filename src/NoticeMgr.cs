@@ -117,7 +117,7 @@ public class NoticeMgr : WCGSingleton<NoticeMgr>
     private void analysisGameBeforeNotice()
     {
         _m_bInitBeforeNotice = true;
-        var _message = WCGSingleton<WCGGameBeforeNoticeMgr>.instance.gameBeforeNoticeMsg;
+        var _message = WCGSingleton<LANRARIAGameBeforeNoticeMgr>.instance.gameBeforeNoticeMsg;
 
         if(string.IsNullOrEmpty(_message))
         {

@@ -162,14 +162,14 @@ public class PosEffectCommand : _ABasicCommand
     {
         if (_m_lPosEffectList == null || _m_lPosEffectList.Count <= 0) return;
 
-        WCGPosEffectRefObj effectinfo = null;
+        LANRARIAPosEffectRefObj effectinfo = null;
         for (int i = 0; i < _m_lPosEffectList.Count; ++i)
         {
             effectinfo = WCGSingleton<WCGRefCoreMgr>.instance.posEffectMap.getRef(_m_lPosEffectList[i]);
             if (null == effectinfo) continue;
 
             //开始播放Sfx特效
-            WCGSfxRefObj sfxinfo = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sActor.getReplaceSfxIDForSkin(effectinfo.sfx_id));
+            LANRARIASfxRefObj sfxinfo = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sActor.getReplaceSfxIDForSkin(effectinfo.sfx_id));
             if (null != sfxinfo)
             {
                 if (sfxinfo.sfx_type == EWCGModelType.MODEL_3D)

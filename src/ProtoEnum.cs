@@ -1816,6 +1816,8 @@ public enum EWCGSingleConditionType
 	/// the same.
 	/// </summary>
 	BUF_STK_S,
+	// 条件组(子条件组合), 不是具体条件
+	GROUP_NONE,
 }
 
 public enum EWCGSkillRollingTimeType

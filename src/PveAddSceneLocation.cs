@@ -1,4 +1,3 @@
-using WCGPackage;
 
 /// 单机定位 
 

@@ -2,7 +2,7 @@
 /// Remembers the story-mode position in two slots: one for the main view and one for a battle
 /// entered from a chapter. The enter and exit methods empty the other slot.
 /// </summary>
-public class PveAddSceneLocationMgr: LANRARIASingleton<PveAddSceneLocationMgr>
+public class PveAddSceneLocationMgr: WCGSingleton<PveAddSceneLocationMgr>
 {
     PveAddSceneLocation _m_lLocationForMain;
     PveAddSceneLocation _m_lLocationForBattle;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Revives a hero at once if its team can pay the ReliveNowCost. The payload is int group plus long

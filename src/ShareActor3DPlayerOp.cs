@@ -13,7 +13,7 @@ public class ShareActor3DPlayerOp : _AWCGPlayerOperation
         _m_sTeam = _team;
         _m_sOperation = _operation;
 
-        WCGSfxRefObj lOpSfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sActor == null ? _m_sOperation.local_op_sfx :
+        LANRARIASfxRefObj lOpSfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sActor == null ? _m_sOperation.local_op_sfx :
                                                                    _m_sActor.getReplaceSfxIDForSkin(_m_sOperation.local_op_sfx));
         // A zero sound effect id is skipped; unlike the plain variant, a null lookup result is not
         // checked here.

@@ -5,9 +5,6 @@ using System.Xml.Serialization;
 using Common;
 using ZALSALIO.p018_SummonOp;
 using OBLANOR.p018_SummonOp;
-using WCGGS.p002_UserOpMsg;
-using OBLANOR.p002_UserOpMsg;
-using Message;
 
 /// <summary>
 /// 召唤石管理器

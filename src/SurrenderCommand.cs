@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Starts a surrender vote for the team. The payload is one int, 4 bytes.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Ends the battle as a loss for the given camp. There is no team lookup, so the id goes straight

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Fires one AI timer on one actor. The wire layout is two longs, actor sid then timer id, 16 bytes

@@ -17,7 +17,7 @@ public class TutorialCanBuyGiftDealer : _AWCGBasicTutorialConditionDealer
     {
         WCGTutorialConditionCanBuyGift _cBuyGift = (_condition as WCGTutorialConditionCanBuyGift);
 
-        WCGRechargeGoodsInfo _gift = WCGSingleton<WCGRechargeShopMgr>.instance.getRechargeGoodsInfo(_cBuyGift.GiftID);
+        LANRARIARechargeGoodsInfo _gift = WCGSingleton<LANRARIARechargeShopMgr>.instance.getRechargeGoodsInfo(_cBuyGift.GiftID);
         if (_gift == null)
         {
             return false;

@@ -14,7 +14,7 @@ public class TutorialEffClientBuyGift : WCGTutorialEffectDealer {
         long _timeline) {
         WCGTutorialEffectClientBuyGift effectInfo = _effectInfo as WCGTutorialEffectClientBuyGift;
 
-        WCGRechargeGoodsInfo rGoodsInfo = WCGSingleton<WCGRechargeShopMgr>.instance.getRechargeGoodsInfo(effectInfo.GiftID);
+        LANRARIARechargeGoodsInfo rGoodsInfo = WCGSingleton<LANRARIARechargeShopMgr>.instance.getRechargeGoodsInfo(effectInfo.GiftID);
         // The pay call gets every field from the gift's goods config; gem count and game goods ID
         // are sent as strings.
         if (rGoodsInfo != null) {
@@ -26,7 +26,7 @@ public class TutorialEffClientBuyGift : WCGTutorialEffectDealer {
                 rGoodsInfo.goodsInfoCfg.goods_name, 
                 rGoodsInfo.goodsInfoCfg.sdkGoodsId,
                 string.Empty,
-                WCGSingleton<WCGRechargeShopMgr>.instance.onBuyCallBack);
+                WCGSingleton<LANRARIARechargeShopMgr>.instance.onBuyCallBack);
         } else {
             // An unknown gift is only logged; nothing is bought and the step does not fail.
             Debug.LogError("Can not find good: " + effectInfo.GiftID);

@@ -10,7 +10,7 @@ public class TutorialEffConfirmBuyGoods : WCGTutorialEffectDealer {
         _AWCGTutorialEffectInfo _effectInfo, WCGPlayerVariableVarInfo _varVariableInfo, long _timeline) {
         WCGTutorialEffectTutorialConfirmBuyGoods effectInfo = _effectInfo as WCGTutorialEffectTutorialConfirmBuyGoods;
 
-        WCGShopGoodsInfo goodsInfo = WCGSummonShopMgr.instance.getShopGoodsInfoByGoodsId(effectInfo.shopGoodsRefId);
+        LANRARIAShopGoodsInfo goodsInfo = LANRARIASummonShopMgr.instance.getShopGoodsInfoByGoodsId(effectInfo.shopGoodsRefId);
         // The purchase runs only if the goods exist, but both windows below are closed either way.
         if (goodsInfo != null) { goodsInfo.confirmBuy(null); }
 

@@ -13,7 +13,7 @@ public class TutorialEffOpenSummonGoodsBuyWnd : WCGTutorialEffectDealer {
         WCGTutorialEffectTutorialOpenSummonGoodsBuy effectInfo = _effectInfo as WCGTutorialEffectTutorialOpenSummonGoodsBuy;
 
         // An unknown goods ID ends the step quietly, with no confirm window queued.
-        WCGShopGoodsInfo goodsInfo = WCGSummonShopMgr.instance.getShopGoodsInfoByGoodsId(effectInfo.shopGoodsRefId);
+        LANRARIAShopGoodsInfo goodsInfo = LANRARIASummonShopMgr.instance.getShopGoodsInfoByGoodsId(effectInfo.shopGoodsRefId);
         if (goodsInfo == null) { return; }
 
         // Queued through the GUI queue manager, so it shows in order with other queued windows.

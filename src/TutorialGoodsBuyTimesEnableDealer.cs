@@ -16,13 +16,13 @@ public class TutorialGoodsBuyTimesEnableDealer  : _AWCGBasicTutorialConditionDea
     {
         WCGTutorialConditionGoodsBuyTimes _conditionGoodsBuyTimes = (_condition as WCGTutorialConditionGoodsBuyTimes);
 
-        WCGCommonShopMgr _curShop = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr(_conditionGoodsBuyTimes.shopType);
+        LANRARIACommonShopMgr _curShop = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr(_conditionGoodsBuyTimes.shopType);
         if (_curShop == null)
         {
             return false;
         }
 
-        WCGShopGoodsInfo _goodsInfo = _curShop.getShopGoodsInfoByGoodsId(_conditionGoodsBuyTimes.goodsId);
+        LANRARIAShopGoodsInfo _goodsInfo = _curShop.getShopGoodsInfoByGoodsId(_conditionGoodsBuyTimes.goodsId);
         if (_goodsInfo == null)
         {
             return false;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Payload is int group id then long hero id, 12 bytes. Do only looks the hero up and stops;

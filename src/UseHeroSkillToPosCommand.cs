@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Casts a hero skill at a point. The payload is int group, long skill, long actor sid, int x, int

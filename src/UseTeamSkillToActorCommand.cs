@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Casts a team skill at a live unit. The payload is int group, long target sid, long skill id, 20

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataLibrary;
 
 /// <summary>
 /// Casts a team skill at a map point. The payload is int group, int x, int z, long skill id, 20

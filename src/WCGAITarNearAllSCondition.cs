@@ -13,7 +13,7 @@ public class WCGAITarNearAllSCondition : _AWCGBasicAITar
 {
     private int _m_iRange = 0;
     private int _m_eRelationType = 0;
-    private LANRARIASingleConditionGroupObj _m_lConditionList = null;
+    private WCGSingleConditionGroupObj _m_lConditionList = null;
 
 
     public WCGAITarNearAllSCondition() {}
@@ -25,12 +25,12 @@ public class WCGAITarNearAllSCondition : _AWCGBasicAITar
     }
 
 
-    public override _AWCGAIBasicTarInfo selectTar(LANRARIAActorAI _ai, long _timeline)
+    public override _AWCGAIBasicTarInfo selectTar(WCGActorAI _ai, long _timeline)
     {
-        LANRARIAActorLogic nearestActor = null;
-        LANRARIAActorLogic enableActor = null;
+        WCGActorLogic nearestActor = null;
+        WCGActorLogic enableActor = null;
 
-        LANRARIAActorLogic searchActor = getSearchTarActor(_ai);
+        WCGActorLogic searchActor = getSearchTarActor(_ai);
         DLMapPos searchActorPos = searchActor.CenterPos;
 
         // LOCK_RANGE from the searcher widens the configured range. Effect selection below uses
@@ -49,7 +49,7 @@ public class WCGAITarNearAllSCondition : _AWCGBasicAITar
 
         // The list is borrowed from the battle pool. The finally block must return it on every
         // exit, including the early returns and exceptions.
-        List<LANRARIAActorLogic> actorList = searchActor.BelongTeam.BattleMgr.popNewActorList();
+        List<WCGActorLogic> actorList = searchActor.BelongTeam.BattleMgr.popNewActorList();
         try
         {
             searchActor.BelongTeam.BattleMgr.areaMgr.getActorList(searchActorPos, (int)realRange, actorList);
@@ -84,7 +84,7 @@ public class WCGAITarNearAllSCondition : _AWCGBasicAITar
     /// Uses a fresh seed, so this only asks whether the target passes the filters and lies within
     /// range. It does not compare the target against other actors.
     /// </summary>
-    public override bool judgeTarEnable(LANRARIAActorLogic _tarActor, LANRARIAActorAI _ai, long _timeline)
+    public override bool judgeTarEnable(WCGActorLogic _tarActor, WCGActorAI _ai, long _timeline)
     {
         long realRange = _m_iRange + _ai.actor.GetProperty(EWCGPropertyType.LOCK_RANGE);
         long nearestSqrDis = (_m_iRange > 0) ? (realRange * realRange) : (long.MaxValue); // 此处用距离的平方进行距离比较
@@ -96,18 +96,18 @@ public class WCGAITarNearAllSCondition : _AWCGBasicAITar
     /// Adds at most one target whatever _count is. The ignored actor is skipped before judging so
     /// it cannot lower the running minimum.
     /// </summary>
-    public override void selectEffectTar(LANRARIAActorLogic _caster, LANRARIAActorLogic _searchActor, int _count, long _timeline, List<_AWCGAIBasicTarInfo> _recList, LANRARIAActorLogic _ignoreActor)
+    public override void selectEffectTar(WCGActorLogic _caster, WCGActorLogic _searchActor, int _count, long _timeline, List<_AWCGAIBasicTarInfo> _recList, WCGActorLogic _ignoreActor)
     {
         if (_recList == null) return;
-        LANRARIAActorLogic nearestActor = null;
-        LANRARIAActorLogic enableActor = null;
+        WCGActorLogic nearestActor = null;
+        WCGActorLogic enableActor = null;
 
         DLMapPos searchActorPos = _searchActor.CenterPos;
 
         long realRange = _m_iRange;
         long nearestSqrDis = (_m_iRange > 0) ? (realRange * realRange) : (long.MaxValue); // 此处用距离的平方进行距离比较
 
-        List<LANRARIAActorLogic> actorList = _caster.BelongTeam.BattleMgr.popNewActorList();
+        List<WCGActorLogic> actorList = _caster.BelongTeam.BattleMgr.popNewActorList();
         try
         {
             _caster.BelongTeam.BattleMgr.areaMgr.getActorList(searchActorPos, (int)realRange, actorList);
@@ -143,17 +143,17 @@ public class WCGAITarNearAllSCondition : _AWCGBasicAITar
     /// Returns true only when _actor passes all filters and is strictly closer than _nearestSqrDis.
     /// On success it updates that minimum.
     /// </summary>
-    protected bool _judgeActor(LANRARIAActorLogic _searchActor,
+    protected bool _judgeActor(WCGActorLogic _searchActor,
                                DLMapPos _searchActorPos,
                                long _distance,
                                ref long _nearestSqrDis,
-                               LANRARIAActorLogic _actor, long _timeline)
+                               WCGActorLogic _actor, long _timeline)
     {
         if (_actor == null) return false;
 
         if (_actor.IsDeath()
-            || !LANRARIABattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType)
-            || !LANRARIASingleton<LANRARIASingleConditionDealerMgr>.instance.IsEnable(_m_lConditionList, _actor, null, _timeline))
+            || !WCGBattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType)
+            || !WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_m_lConditionList, _actor, null, _timeline))
         {
             return false;
         }
@@ -198,11 +198,11 @@ public class WCGAITarNearAllSCondition : _AWCGBasicAITar
         try
         {
             tar._m_iRange = int.Parse(infoArr[0]);
-            tar._m_eRelationType = LANRARIAResCommon.readRelationBitValue(infoArr[1]);
+            tar._m_eRelationType = WCGResCommon.readRelationBitValue(infoArr[1]);
             if (infoArr.Length > 2)
             {
                 string errMessage = "选择最近目标条件错误:" + infoArr[2];
-                tar._m_lConditionList = LANRARIASingleConditionGroupObj.readConditionGroupList(infoArr[2], errMessage);
+                tar._m_lConditionList = WCGSingleConditionGroupObj.readConditionGroupList(infoArr[2], errMessage);
             }
             return tar;
         }

@@ -27,12 +27,12 @@ public class WCGAITarNearest:_AWCGBasicAITar
     }
 
 
-    public override _AWCGAIBasicTarInfo selectTar(LANRARIAActorAI _ai, long _timeline)
+    public override _AWCGAIBasicTarInfo selectTar(WCGActorAI _ai, long _timeline)
     {
-        LANRARIAActorLogic nearestActor = null;
-        LANRARIAActorLogic enableActor = null;
+        WCGActorLogic nearestActor = null;
+        WCGActorLogic enableActor = null;
 
-        LANRARIAActorLogic searchActor = getSearchTarActor(_ai);
+        WCGActorLogic searchActor = getSearchTarActor(_ai);
         DLMapPos searchActorPos = searchActor.CenterPos;
 
         // LOCK_RANGE from the searcher extends the configured range for AI selection only.
@@ -50,7 +50,7 @@ public class WCGAITarNearest:_AWCGBasicAITar
 
         // The pooled list must go back through pushBackActorList in finally, or the pool leaks on
         // early returns.
-        List<LANRARIAActorLogic> actorList = searchActor.BelongTeam.BattleMgr.popNewActorList();
+        List<WCGActorLogic> actorList = searchActor.BelongTeam.BattleMgr.popNewActorList();
         try
         {
             searchActor.BelongTeam.BattleMgr.areaMgr.getActorList(searchActorPos, (int)realRange, actorList);
@@ -82,7 +82,7 @@ public class WCGAITarNearest:_AWCGBasicAITar
     /// <summary>
     /// A fresh seed makes this a pure eligibility and range test for one target.
     /// </summary>
-    public override bool judgeTarEnable(LANRARIAActorLogic _tarActor, LANRARIAActorAI _ai, long _timeline)
+    public override bool judgeTarEnable(WCGActorLogic _tarActor, WCGActorAI _ai, long _timeline)
     {
         long realRange = _m_iRange + _ai.actor.GetProperty(EWCGPropertyType.LOCK_RANGE);
         long nearestSqrDis = (_m_iRange > 0) ? (realRange * realRange) : (long.MaxValue); // 此处用距离的平方进行距离比较
@@ -92,18 +92,18 @@ public class WCGAITarNearest:_AWCGBasicAITar
     /// <summary>
     /// Uses the configured range without LOCK_RANGE. Adds at most one target regardless of _count.
     /// </summary>
-    public override void selectEffectTar(LANRARIAActorLogic _caster, LANRARIAActorLogic _searchActor, int _count, long _timeline, List<_AWCGAIBasicTarInfo> _recList, LANRARIAActorLogic _ignoreActor)
+    public override void selectEffectTar(WCGActorLogic _caster, WCGActorLogic _searchActor, int _count, long _timeline, List<_AWCGAIBasicTarInfo> _recList, WCGActorLogic _ignoreActor)
     {
         if (_recList == null) return;
-        LANRARIAActorLogic nearestActor = null;
-        LANRARIAActorLogic enableActor = null;
+        WCGActorLogic nearestActor = null;
+        WCGActorLogic enableActor = null;
 
         DLMapPos searchActorPos = _searchActor.CenterPos;
 
         long realRange = _m_iRange;
         long nearestSqrDis = (_m_iRange > 0) ? (realRange * realRange) : (long.MaxValue); // 此处用距离的平方进行距离比较
 
-        List<LANRARIAActorLogic> actorList = _caster.BelongTeam.BattleMgr.popNewActorList();
+        List<WCGActorLogic> actorList = _caster.BelongTeam.BattleMgr.popNewActorList();
         try
         {
             _caster.BelongTeam.BattleMgr.areaMgr.getActorList(searchActorPos, (int)realRange, actorList);
@@ -134,18 +134,18 @@ public class WCGAITarNearest:_AWCGBasicAITar
         }
     }
 
-    protected bool _judgeActor(LANRARIAActorLogic _searchActor,
+    protected bool _judgeActor(WCGActorLogic _searchActor,
                                DLMapPos _searchActorPos,
                                long _distance,
                                ref long _nearestSqrDis,
-                               LANRARIAActorLogic _actor)
+                               WCGActorLogic _actor)
     {
         if (_actor == null) return false;
         // Each move type maps to one bit. For example, move_type 2 gives mask 4, and the
         // configured mask must contain that bit.
         int moveType = 1 << (int)(_actor.ActorRef.move_type);
         if ((_m_iMoveType & moveType) == 0 || _actor.CannotSelect() || _actor.IsDeath()
-            || !LANRARIABattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType))
+            || !WCGBattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType))
         {
             return false;
         }
@@ -179,15 +179,15 @@ public class WCGAITarNearest:_AWCGBasicAITar
     /// <summary>
     /// This overload checks the filters and the box range only, with no nearest-distance tracking.
     /// </summary>
-    protected bool _judgeActor(LANRARIAActorLogic _searchActor,
+    protected bool _judgeActor(WCGActorLogic _searchActor,
                                DLMapPos _searchActorPos,
                                long _distance,
-                               LANRARIAActorLogic _actor)
+                               WCGActorLogic _actor)
     {
         if (_actor == null) return false;
         int moveType = 1 << (int)(_actor.ActorRef.move_type);
 
-        if (((_m_iMoveType & moveType) == 0) || _actor.CannotSelect() || _actor.IsDeath() || !LANRARIABattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType))
+        if (((_m_iMoveType & moveType) == 0) || _actor.CannotSelect() || _actor.IsDeath() || !WCGBattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType))
         {
             return false;
         }
@@ -221,8 +221,8 @@ public class WCGAITarNearest:_AWCGBasicAITar
         try
         {
             tar._m_iRange = int.Parse(infoArr[0]);
-            tar._m_eRelationType = LANRARIAResCommon.readRelationBitValue(infoArr[1]);
-            tar._m_iMoveType = LANRARIAResCommon.readMoveTypeBitValue(infoArr, 2);
+            tar._m_eRelationType = WCGResCommon.readRelationBitValue(infoArr[1]);
+            tar._m_iMoveType = WCGResCommon.readMoveTypeBitValue(infoArr, 2);
             return tar;
         }
         catch (Exception)

@@ -6,13 +6,13 @@ using UnityEngine;
 
 /// <summary>
 /// Picks the nearest actor whose conditions are judged on both the searcher and the target, through
-/// LANRARIABothConditionDealerMgr.
+/// WCGBothConditionDealerMgr.
 /// </summary>
 public class WCGAITarNearestCondition : _AWCGBasicAITar
 {
     private int _m_iRange = 0;
     private int _m_eRelationType = 0;
-    private LANRARIABothConditionGroupObj _m_lConditionList = null;
+    private WCGBothConditionGroupObj _m_lConditionList = null;
 
 
     public WCGAITarNearestCondition() {}
@@ -24,12 +24,12 @@ public class WCGAITarNearestCondition : _AWCGBasicAITar
     }
 
 
-    public override _AWCGAIBasicTarInfo selectTar(LANRARIAActorAI _ai, long _timeline)
+    public override _AWCGAIBasicTarInfo selectTar(WCGActorAI _ai, long _timeline)
     {
-        LANRARIAActorLogic nearestActor = null;
-        LANRARIAActorLogic enableActor = null;
+        WCGActorLogic nearestActor = null;
+        WCGActorLogic enableActor = null;
 
-        LANRARIAActorLogic searchActor = getSearchTarActor(_ai);
+        WCGActorLogic searchActor = getSearchTarActor(_ai);
         DLMapPos searchActorPos = searchActor.CenterPos;
 
         // LOCK_RANGE from the searcher widens the range used for AI selection.
@@ -45,7 +45,7 @@ public class WCGAITarNearestCondition : _AWCGBasicAITar
         }
 
         // This is a pooled list. It is released in finally so every path returns it.
-        List<LANRARIAActorLogic> actorList = searchActor.BelongTeam.BattleMgr.popNewActorList();
+        List<WCGActorLogic> actorList = searchActor.BelongTeam.BattleMgr.popNewActorList();
         try
         {
             searchActor.BelongTeam.BattleMgr.areaMgr.getActorList(searchActorPos, (int)realRange, actorList);
@@ -78,7 +78,7 @@ public class WCGAITarNearestCondition : _AWCGBasicAITar
     /// <summary>
     /// The seed is fresh, so the target is tested alone against the filters and range.
     /// </summary>
-    public override bool judgeTarEnable(LANRARIAActorLogic _tarActor, LANRARIAActorAI _ai, long _timeline)
+    public override bool judgeTarEnable(WCGActorLogic _tarActor, WCGActorAI _ai, long _timeline)
     {
         long realRange = _m_iRange + _ai.actor.GetProperty(EWCGPropertyType.LOCK_RANGE);
         long nearestSqrDis = (_m_iRange > 0) ? (realRange * realRange) : (long.MaxValue); // 此处用距离的平方进行距离比较
@@ -90,18 +90,18 @@ public class WCGAITarNearestCondition : _AWCGBasicAITar
     /// Effect search ignores LOCK_RANGE and yields one target at most. The ignored actor never
     /// takes part in the distance comparison.
     /// </summary>
-    public override void selectEffectTar(LANRARIAActorLogic _caster, LANRARIAActorLogic _searchActor, int _count, long _timeline, List<_AWCGAIBasicTarInfo> _recList, LANRARIAActorLogic _ignoreActor)
+    public override void selectEffectTar(WCGActorLogic _caster, WCGActorLogic _searchActor, int _count, long _timeline, List<_AWCGAIBasicTarInfo> _recList, WCGActorLogic _ignoreActor)
     {
         if (_recList == null) return;
-        LANRARIAActorLogic nearestActor = null;
-        LANRARIAActorLogic enableActor = null;
+        WCGActorLogic nearestActor = null;
+        WCGActorLogic enableActor = null;
 
         DLMapPos searchActorPos = _searchActor.CenterPos;
 
         long realRange = _m_iRange;
         long nearestSqrDis = (_m_iRange > 0) ? (realRange * realRange) : (long.MaxValue); // 此处用距离的平方进行距离比较
 
-        List<LANRARIAActorLogic> actorList = _caster.BelongTeam.BattleMgr.popNewActorList();
+        List<WCGActorLogic> actorList = _caster.BelongTeam.BattleMgr.popNewActorList();
         try
         {
             _caster.BelongTeam.BattleMgr.areaMgr.getActorList(searchActorPos, (int)realRange, actorList);
@@ -133,18 +133,18 @@ public class WCGAITarNearestCondition : _AWCGBasicAITar
     }
 
 
-    protected bool _judgeActor(LANRARIAActorLogic _searchActor,
+    protected bool _judgeActor(WCGActorLogic _searchActor,
                                DLMapPos _searchActorPos,
                                long _distance,
                                ref long _nearestSqrDis,
-                               LANRARIAActorLogic _actor, long _timeline)
+                               WCGActorLogic _actor, long _timeline)
     {
         if (_actor == null) return false;
 
         if (_actor.IsDeath()
             || _actor.CannotSelect()
-            || !LANRARIABattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType)
-            || !LANRARIASingleton<LANRARIABothConditionDealerMgr>.instance.IsEnable(_searchActor, _actor, _m_lConditionList, _timeline))
+            || !WCGBattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType)
+            || !WCGSingleton<WCGBothConditionDealerMgr>.instance.IsEnable(_searchActor, _actor, _m_lConditionList, _timeline))
         {
             return false;
         }
@@ -186,10 +186,10 @@ public class WCGAITarNearestCondition : _AWCGBasicAITar
         try
         {
             tar._m_iRange = int.Parse(infoArr[0]);
-            tar._m_eRelationType = LANRARIAResCommon.readRelationBitValue(infoArr[1]);
+            tar._m_eRelationType = WCGResCommon.readRelationBitValue(infoArr[1]);
             if (infoArr.Length > 2)
             {
-                tar._m_lConditionList = LANRARIABothConditionGroupObj.readConditionGroupList(infoArr[2]);
+                tar._m_lConditionList = WCGBothConditionGroupObj.readConditionGroupList(infoArr[2]);
             }
             return tar;
         }

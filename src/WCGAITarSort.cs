@@ -24,9 +24,9 @@ public class WCGAITarSort : _AWCGBasicAITar
     }
 
 
-    public override _AWCGAIBasicTarInfo selectTar(LANRARIAActorAI _ai, long _timeline)
+    public override _AWCGAIBasicTarInfo selectTar(WCGActorAI _ai, long _timeline)
     {
-        LANRARIAActorLogic searchActor = getSearchTarActor(_ai);
+        WCGActorLogic searchActor = getSearchTarActor(_ai);
         DLMapPos searchActorPos = searchActor.CenterPos;
 
         // LOCK_RANGE extends the configured range for AI selection. A total of 0 or less means no
@@ -41,13 +41,13 @@ public class WCGAITarSort : _AWCGBasicAITar
         }
 
         // The pooled list is filtered in place and must be returned in finally.
-        List<LANRARIAActorLogic> actorList = searchActor.BelongTeam.BattleMgr.popNewActorList();
+        List<WCGActorLogic> actorList = searchActor.BelongTeam.BattleMgr.popNewActorList();
         try
         {
             searchActor.BelongTeam.BattleMgr.areaMgr.getActorList(searchActorPos, (int)realRange, actorList);
 
             // 判断目标是否可选
-            LANRARIAActorLogic a_oActor = null;
+            WCGActorLogic a_oActor = null;
             // The index only advances when the actor is kept, because RemoveAt shifts the next
             // actor into slot i.
             for (int i = 0; i < actorList.Count; )
@@ -67,12 +67,12 @@ public class WCGAITarSort : _AWCGBasicAITar
             }
 
             // 排序 - 默认只选一个对象
-            LANRARIACommon.sortAscList(actorList, LANRARIASingleton<LANRARIASortConditionDealMgr>.instance.GetComparison(_m_eSortCondition, searchActorPos), 1);
+            WCGCommon.sortAscList(actorList, WCGSingleton<WCGSortConditionDealMgr>.instance.GetComparison(_m_eSortCondition, searchActorPos), 1);
 
             // 随机处理 - 随机的时候不能依赖排序结果
             if (_m_eSortCondition == EWCGSortCondition.RND)
             {
-                LANRARIABattleCommon.RndActorList(searchActor.BelongTeam.BattleMgr, actorList, 1, _timeline);
+                WCGBattleCommon.RndActorList(searchActor.BelongTeam.BattleMgr, actorList, 1, _timeline);
             }
 
             return new WCGAITarInfoInstance(actorList[0]);
@@ -83,7 +83,7 @@ public class WCGAITarSort : _AWCGBasicAITar
         }
     }
 
-    public override bool judgeTarEnable(LANRARIAActorLogic _tarActor, LANRARIAActorAI _ai, long _timeline)
+    public override bool judgeTarEnable(WCGActorLogic _tarActor, WCGActorAI _ai, long _timeline)
     {
         long realRange = _m_iRange + _ai.actor.GetProperty(EWCGPropertyType.LOCK_RANGE);
         return _judgeActor(_ai.actor, _ai.actor.CenterPos, realRange, _tarActor);
@@ -93,7 +93,7 @@ public class WCGAITarSort : _AWCGBasicAITar
     /// Uses the configured range without LOCK_RANGE. Adds at most _count targets, fewer if fewer
     /// pass.
     /// </summary>
-    public override void selectEffectTar(LANRARIAActorLogic _caster, LANRARIAActorLogic _searchActor, int _count, long _timeline, List<_AWCGAIBasicTarInfo> _recList, LANRARIAActorLogic _ignoreActor)
+    public override void selectEffectTar(WCGActorLogic _caster, WCGActorLogic _searchActor, int _count, long _timeline, List<_AWCGAIBasicTarInfo> _recList, WCGActorLogic _ignoreActor)
     {
         if (_recList == null) return;
 
@@ -101,13 +101,13 @@ public class WCGAITarSort : _AWCGBasicAITar
 
         long realRange = _m_iRange;
 
-        List<LANRARIAActorLogic> actorList = _caster.BelongTeam.BattleMgr.popNewActorList();
+        List<WCGActorLogic> actorList = _caster.BelongTeam.BattleMgr.popNewActorList();
         try
         {
             _caster.BelongTeam.BattleMgr.areaMgr.getActorList(searchActorPos, (int)realRange, actorList);
 
             // 判断目标是否可选
-            LANRARIAActorLogic a_oActor = null;
+            WCGActorLogic a_oActor = null;
             for (int i = 0; i < actorList.Count; )
             {
                 a_oActor = actorList[i];
@@ -127,10 +127,10 @@ public class WCGAITarSort : _AWCGBasicAITar
             }
 
             // 排序
-            LANRARIACommon.sortAscList(actorList, LANRARIASingleton<LANRARIASortConditionDealMgr>.instance.GetComparison(_m_eSortCondition, searchActorPos), _count);
+            WCGCommon.sortAscList(actorList, WCGSingleton<WCGSortConditionDealMgr>.instance.GetComparison(_m_eSortCondition, searchActorPos), _count);
             if (_m_eSortCondition == EWCGSortCondition.RND)
             {
-                LANRARIABattleCommon.RndActorList(_caster.BelongTeam.BattleMgr, actorList, _count, _timeline);
+                WCGBattleCommon.RndActorList(_caster.BelongTeam.BattleMgr, actorList, _count, _timeline);
             }
 
             // Both bounds are needed because the list may hold fewer than _count actors.
@@ -148,12 +148,12 @@ public class WCGAITarSort : _AWCGBasicAITar
     /// <summary>
     /// Unlike the nearest rules, range here is inclusive and circular. It is not a running minimum.
     /// </summary>
-    private bool _judgeActor(LANRARIAActorLogic _searchActor, DLMapPos _searchActorPos, long _distance, LANRARIAActorLogic _actor)
+    private bool _judgeActor(WCGActorLogic _searchActor, DLMapPos _searchActorPos, long _distance, WCGActorLogic _actor)
     {
         if (_actor == null) return false;
         int moveType = 1 << (int)(_actor.ActorRef.move_type);
         if (_actor.IsDeath() || (_m_iMoveType & moveType) == 0 || _actor.CannotSelect() ||
-            !LANRARIABattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType))
+            !WCGBattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType))
         {
             return false;
         }
@@ -193,8 +193,8 @@ public class WCGAITarSort : _AWCGBasicAITar
         {
             tar._m_iRange = int.Parse(infoArr[0]);
             tar._m_eSortCondition = (EWCGSortCondition)Enum.Parse(typeof(EWCGSortCondition), infoArr[1], true);
-            tar._m_eRelationType = LANRARIAResCommon.readRelationBitValue(infoArr[2]);
-            tar._m_iMoveType = LANRARIAResCommon.readMoveTypeBitValue(infoArr, 3);
+            tar._m_eRelationType = WCGResCommon.readRelationBitValue(infoArr[2]);
+            tar._m_iMoveType = WCGResCommon.readMoveTypeBitValue(infoArr, 3);
             return tar;
         }
         catch (Exception)

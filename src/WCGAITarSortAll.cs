@@ -24,9 +24,9 @@ public class WCGAITarSortAll : _AWCGBasicAITar
     }
 
 
-    public override _AWCGAIBasicTarInfo selectTar(LANRARIAActorAI _ai, long _timeline)
+    public override _AWCGAIBasicTarInfo selectTar(WCGActorAI _ai, long _timeline)
     {
-        LANRARIAActorLogic searchActor = getSearchTarActor(_ai);
+        WCGActorLogic searchActor = getSearchTarActor(_ai);
         DLMapPos searchActorPos = searchActor.CenterPos;
 
         // LOCK_RANGE from the searcher is added. A total of 0 or less removes the distance limit.
@@ -40,13 +40,13 @@ public class WCGAITarSortAll : _AWCGBasicAITar
         }
 
         // The pooled list is filtered in place and released in finally on every path.
-        List<LANRARIAActorLogic> actorList = searchActor.BelongTeam.BattleMgr.popNewActorList();
+        List<WCGActorLogic> actorList = searchActor.BelongTeam.BattleMgr.popNewActorList();
         try
         {
             searchActor.BelongTeam.BattleMgr.areaMgr.getActorList(searchActorPos, (int)realRange, actorList);
 
             // 判断目标是否可选
-            LANRARIAActorLogic a_oActor = null;
+            WCGActorLogic a_oActor = null;
             // RemoveAt shifts the following actor into i, so i advances only on a keep.
             for (int i = 0; i < actorList.Count; )
             {
@@ -65,12 +65,12 @@ public class WCGAITarSortAll : _AWCGBasicAITar
             }
 
             // 排序 - 默认只选一个对象
-            LANRARIACommon.sortAscList(actorList, LANRARIASingleton<LANRARIASortConditionDealMgr>.instance.GetComparison(_m_eSortCondition, searchActorPos), 1);
+            WCGCommon.sortAscList(actorList, WCGSingleton<WCGSortConditionDealMgr>.instance.GetComparison(_m_eSortCondition, searchActorPos), 1);
 
             // 随机处理 - 随机的时候不能依赖排序结果
             if (_m_eSortCondition == EWCGSortCondition.RND)
             {
-                LANRARIABattleCommon.RndActorList(searchActor.BelongTeam.BattleMgr, actorList, 1, _timeline);
+                WCGBattleCommon.RndActorList(searchActor.BelongTeam.BattleMgr, actorList, 1, _timeline);
             }
 
             return new WCGAITarAllInfoInstance(actorList[0]);
@@ -81,7 +81,7 @@ public class WCGAITarSortAll : _AWCGBasicAITar
         }
     }
 
-    public override bool judgeTarEnable(LANRARIAActorLogic _tarActor, LANRARIAActorAI _ai, long _timeline)
+    public override bool judgeTarEnable(WCGActorLogic _tarActor, WCGActorAI _ai, long _timeline)
     {
         long realRange = _m_iRange + _ai.actor.GetProperty(EWCGPropertyType.LOCK_RANGE);
         return _judgeActor(_ai.actor, _ai.actor.CenterPos, realRange, _tarActor);
@@ -91,7 +91,7 @@ public class WCGAITarSortAll : _AWCGBasicAITar
     /// Effects use the configured range alone and take up to _count targets, wrapped in
     /// WCGAITarInfoInstance.
     /// </summary>
-    public override void selectEffectTar(LANRARIAActorLogic _caster, LANRARIAActorLogic _searchActor, int _count, long _timeline, List<_AWCGAIBasicTarInfo> _recList, LANRARIAActorLogic _ignoreActor)
+    public override void selectEffectTar(WCGActorLogic _caster, WCGActorLogic _searchActor, int _count, long _timeline, List<_AWCGAIBasicTarInfo> _recList, WCGActorLogic _ignoreActor)
     {
         if (_recList == null) return;
 
@@ -99,13 +99,13 @@ public class WCGAITarSortAll : _AWCGBasicAITar
 
         long realRange = _m_iRange;
 
-        List<LANRARIAActorLogic> actorList = _caster.BelongTeam.BattleMgr.popNewActorList();
+        List<WCGActorLogic> actorList = _caster.BelongTeam.BattleMgr.popNewActorList();
         try
         {
             _caster.BelongTeam.BattleMgr.areaMgr.getActorList(searchActorPos, (int)realRange, actorList);
 
             // 判断目标是否可选
-            LANRARIAActorLogic a_oActor = null;
+            WCGActorLogic a_oActor = null;
             for (int i = 0; i < actorList.Count; )
             {
                 a_oActor = actorList[i];
@@ -125,10 +125,10 @@ public class WCGAITarSortAll : _AWCGBasicAITar
             }
 
             // 排序
-            LANRARIACommon.sortAscList(actorList, LANRARIASingleton<LANRARIASortConditionDealMgr>.instance.GetComparison(_m_eSortCondition, searchActorPos), _count);
+            WCGCommon.sortAscList(actorList, WCGSingleton<WCGSortConditionDealMgr>.instance.GetComparison(_m_eSortCondition, searchActorPos), _count);
             if (_m_eSortCondition == EWCGSortCondition.RND)
             {
-                LANRARIABattleCommon.RndActorList(_caster.BelongTeam.BattleMgr, actorList, _count, _timeline);
+                WCGBattleCommon.RndActorList(_caster.BelongTeam.BattleMgr, actorList, _count, _timeline);
             }
 
             // Stops at whichever is smaller: the survivors or _count.
@@ -146,12 +146,12 @@ public class WCGAITarSortAll : _AWCGBasicAITar
     /// <summary>
     /// The range is inclusive and circular. Move type and relationship must both match.
     /// </summary>
-    private bool _judgeActor(LANRARIAActorLogic _searchActor, DLMapPos _searchActorPos, long _distance, LANRARIAActorLogic _actor)
+    private bool _judgeActor(WCGActorLogic _searchActor, DLMapPos _searchActorPos, long _distance, WCGActorLogic _actor)
     {
         if (_actor == null) return false;
         int moveType = 1 << (int)(_actor.ActorRef.move_type);
         if (_actor.IsDeath() || (_m_iMoveType & moveType) == 0 ||
-            !LANRARIABattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType))
+            !WCGBattleCommon.IsRelationship(_searchActor, _actor, _m_eRelationType))
         {
             return false;
         }
@@ -190,8 +190,8 @@ public class WCGAITarSortAll : _AWCGBasicAITar
         {
             tar._m_iRange = int.Parse(infoArr[0]);
             tar._m_eSortCondition = (EWCGSortCondition)Enum.Parse(typeof(EWCGSortCondition), infoArr[1], true);
-            tar._m_eRelationType = LANRARIAResCommon.readRelationBitValue(infoArr[2]);
-            tar._m_iMoveType = LANRARIAResCommon.readMoveTypeBitValue(infoArr, 3);
+            tar._m_eRelationType = WCGResCommon.readRelationBitValue(infoArr[2]);
+            tar._m_iMoveType = WCGResCommon.readMoveTypeBitValue(infoArr, 3);
             return tar;
         }
         catch (Exception)

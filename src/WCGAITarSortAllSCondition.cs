@@ -1,4 +1,4 @@
-using UnityEngine;using System;using System.Collections;using System.Collections.Generic;using DataLibrary;
+using UnityEngine;using System;using System.Collections;using System.Collections.Generic;
 using WCGEffectType = System.Int32;
 using WCGActorType = System.Int32;
 using WCGActorSubType = System.Int32;

@@ -309,7 +309,7 @@ public class AttackState : AWCGActionState
     /// <summary>
     /// 技能信息
     /// </summary>
-    private WCGSkillRefObj _m_soSkillRefObj;
+    private LANRARIASkillRefObj _m_soSkillRefObj;
     /// <summary>
     /// 技能等级
     /// </summary>
@@ -317,7 +317,7 @@ public class AttackState : AWCGActionState
     /// <summary>
     /// 技能等级信息
     /// </summary>
-    private WCGSkillLevelObj _m_soSkillLevelObj;
+    private LANRARIASkillLevelObj _m_soSkillLevelObj;
     /// <summary>
     /// 声音指数
     /// </summary>
@@ -357,7 +357,7 @@ public class AttackState : AWCGActionState
     /// <summary>
     /// 创建信息
     /// </summary>
-    public void createInfo(WCGActorLogic _actor, WCGSkillRefObj _skillRef, int _level, long _beginTime, long _actionTime, long _breakTime)
+    public void createInfo(WCGActorLogic _actor, LANRARIASkillRefObj _skillRef, int _level, long _beginTime, long _actionTime, long _breakTime)
     {
         createInfo(_actor, _beginTime);
         _m_lActionTime = _actionTime;

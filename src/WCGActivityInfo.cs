@@ -88,7 +88,7 @@ public class WCGActivityInfo {
 
     /// <summary>计算结束时间点毫秒(WebSvr)</summary>
     private long _calcuEndTime(long _startTime, int _day) {
-		DateTime tStartTime = WCGTimeUtil.FromUTC(_startTime);
+		DateTime tStartTime = LANRARIATimeUtil.FromUTC(_startTime);
 		System.DateTime tTransferTime = new DateTime(tStartTime.Year, tStartTime.Month, tStartTime.Day, 12, 0, 0);
 		// DateTime is immutable and this result is discarded, so the next day is never added.
 		tTransferTime.AddDays(1);
@@ -158,8 +158,8 @@ public class WCGActivityInfo {
                 _m_lStartJoinTimeTag = tCreateTimeSec;
                 _m_lEndJoinTimeTag = _calcuEndTime(_m_lStartJoinTimeTag, int.Parse(_m_rActivityRef.join_time_end));
 
-                _m_dtStartJoin = WCGTimeUtil.FromUTC(tCreateTimeSec);
-                _m_dtEndJoin = WCGTimeUtil.FromUTC(_m_lEndJoinTimeTag);
+                _m_dtStartJoin = LANRARIATimeUtil.FromUTC(tCreateTimeSec);
+                _m_dtEndJoin = LANRARIATimeUtil.FromUTC(_m_lEndJoinTimeTag);
             }else {
                 // 活动开始时间
                 _m_dtStartJoin = Convert.ToDateTime(_m_rActivityRef.join_time_start);

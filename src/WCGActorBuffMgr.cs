@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using WCGCSV;
-using WCGEnums;
 using LitJson;
 
 public class WCGActorBuffMgr
@@ -103,13 +101,13 @@ public class WCGActorBuffMgr
         return _buffObj;
     }
 
-    public void AddBuff(WCGActorLogic _caster, List<WCGAddBuffInfo> _bufList, int _deep, long _timeline)
+    public void AddBuff(WCGActorLogic _caster, List<LANRARIAAddBuffInfo> _bufList, int _deep, long _timeline)
     {
         if (_bufList == null || _bufList.Count <= 0)
         {
             return;
         }
-        WCGAddBuffInfo _info = null;
+        LANRARIAAddBuffInfo _info = null;
         for (int _i = 0; _i < _bufList.Count; _i++)
         {
             _info = _bufList[_i];
@@ -127,7 +125,7 @@ public class WCGActorBuffMgr
         {
             return;
         }
-        WCGBuffRefObj _bufRef = WCGSingleton<WCGRefCoreMgr>.instance.buffMap.getRef(_buffId);
+        LANRARIABuffRefObj _bufRef = WCGSingleton<WCGRefCoreMgr>.instance.buffMap.getRef(_buffId);
         if (_bufRef == null)
         {
             Debug.LogError("没有取到对应的buff数据:" + _buffId);
@@ -281,7 +279,7 @@ public class WCGActorBuffMgr
 
     public void SetBuff(WCGActorLogic _caster, long _buffId, int _timeMS, int _layer, int _deep, long _timeline)
     {
-        WCGBuffRefObj _bufRef = WCGSingleton<WCGRefCoreMgr>.instance.buffMap.getRef(_buffId);
+        LANRARIABuffRefObj _bufRef = WCGSingleton<WCGRefCoreMgr>.instance.buffMap.getRef(_buffId);
         if (_bufRef == null)
         {
             Debug.LogError("没有取到对应的buff数据:" + _buffId);
@@ -484,7 +482,7 @@ public class WCGActorBuffMgr
     /// 添加Buff
     /// </summary>
     /// <param name="_layer"></param>
-    protected void _addBuff(WCGActorLogic _caster, WCGBuffRefObj _bufRef, int _timeMS, int _layer, int _deep, long _timeline)
+    protected void _addBuff(WCGActorLogic _caster, LANRARIABuffRefObj _bufRef, int _timeMS, int _layer, int _deep, long _timeline)
     {
         BuffObj _buffObj = BuffObj.createBuffObj(_bufRef, this);
         if (_buffObj == null)
@@ -968,7 +966,7 @@ public class WCGActorBuffMgr
                 continue;
             }
 
-            WCGBuffTriggerTypeAndEffectInfo skillEffectInfo;
+            LANRARIABuffTriggerTypeAndEffectInfo skillEffectInfo;
 			WCGActorLogic _caster = _buffObj.getEffectCaster();
 
 			if(_buffObj.BuffRefObj == null || _buffObj.BuffRefObj.trigger_effect_list == null)

@@ -391,7 +391,7 @@ public class ActiveSkillCommand : _ABasicCommand
     /**
      * 技能索引
      */
-    private WCGSkillRefObj _m_srSkillRef;
+    private LANRARIASkillRefObj _m_srSkillRef;
 
     /**
      * 技能等级
@@ -401,12 +401,12 @@ public class ActiveSkillCommand : _ABasicCommand
     /**
      * 技能等级信息
      */
-    private WCGSkillLevelObj _m_sSkillLevel;
+    private LANRARIASkillLevelObj _m_sSkillLevel;
 
     /**
      * 技能效果组信息
      */
-    private WCGSkillActiveEffectGroup _m_egGroupInfo;
+    private LANRARIASkillActiveEffectGroup _m_egGroupInfo;
 
     /**
      * 目标信息
@@ -421,8 +421,8 @@ public class ActiveSkillCommand : _ABasicCommand
     /**
      * 构造函数
      */
-    public ActiveSkillCommand(long _actorSid, _AWCGAIBasicTarInfo _target, WCGSkillRefObj _skillRef, int _level, 
-        WCGSkillActiveEffectGroup _effectGroup, long _serialize, long _startTimeMS)
+    public ActiveSkillCommand(long _actorSid, _AWCGAIBasicTarInfo _target, LANRARIASkillRefObj _skillRef, int _level, 
+        LANRARIASkillActiveEffectGroup _effectGroup, long _serialize, long _startTimeMS)
         : base(_startTimeMS)
     {
         _m_sActorSid = _actorSid;
@@ -501,7 +501,7 @@ public class ActiveSkillCommand : _ABasicCommand
 
         if (_m_egGroupInfo == null) return;
         //直接获取随机好的技能效果
-        WCGSkillActiveEffect tmpEffect = _m_egGroupInfo.getRndItem(_mgr, _timeLineMS);
+        LANRARIASkillActiveEffect tmpEffect = _m_egGroupInfo.getRndItem(_mgr, _timeLineMS);
         if(tmpEffect == null) return;
 
         // Skin-specific sfx ids replace the base ones for both caster and target effects.

@@ -82,7 +82,7 @@ public class WCGActorLogic
     WCGMobRef _m_mbMobRef;
 
     //需要显示的额外信息
-    WCGActorTipInfo _m_tiTipInfo;
+    LANRARIAActorTipInfo _m_tiTipInfo;
 
     //缩放变化控制器
     WCGActorScaleController _m_scScaleController;
@@ -541,7 +541,7 @@ public class WCGActorLogic
     /// <summary>
     /// 提示信息数据
     /// </summary>
-    public WCGActorTipInfo tipInfo { get { return _m_tiTipInfo; } }
+    public LANRARIAActorTipInfo tipInfo { get { return _m_tiTipInfo; } }
 
     /// <summary> 
     /// 皮肤数据
@@ -724,7 +724,7 @@ public class WCGActorLogic
         _m_mbMobRef = _mobRef;
 
         //添加显示变量属性
-        _m_tiTipInfo = new WCGActorTipInfo();
+        _m_tiTipInfo = new LANRARIAActorTipInfo();
 
         _m_vmAIValueMgr = new WCGAIValueMgr();
 
@@ -756,7 +756,7 @@ public class WCGActorLogic
         _m_sModelIndex = _m_dSkinPropertyInfo == null ? _m_sActorLevel.getModelIdx(WCGGameSetting.instance.usingLowActorClarity) : _m_dSkinPropertyInfo.getModelIdx(WCGGameSetting.instance.usingLowActorClarity);
 
         //添加显示变量属性
-        _m_tiTipInfo = new WCGActorTipInfo();
+        _m_tiTipInfo = new LANRARIAActorTipInfo();
         _m_vmAIValueMgr = new WCGAIValueMgr();
 
         checkAndLoadAI(_team, _m_sActorLevel);

@@ -53,13 +53,13 @@ public class WCGActorSkillMgr
         {
             _skillLv = Actor.level;
         }
-        WCGSkillRefObj refObj = WCGSingleton<WCGRefCoreMgr>.instance.skillMap.getRef(_skillId);
+        LANRARIASkillRefObj refObj = WCGSingleton<WCGRefCoreMgr>.instance.skillMap.getRef(_skillId);
         if (refObj == null)
         {
             UnityEngine.Debug.LogError("没有找到技能数据 id:" + _skillId);
             return;
         }
-        WCGSkillLevelObj levelObj = refObj.getLevelInfo(_skillLv);
+        LANRARIASkillLevelObj levelObj = refObj.getLevelInfo(_skillLv);
         // A missing level entry is skipped without any log.
         if (levelObj != null)
         {
@@ -92,13 +92,13 @@ public class WCGActorSkillMgr
         {
             _skillLv = Actor.level;
         }
-        WCGSkillRefObj refObj = WCGSingleton<WCGRefCoreMgr>.instance.skillMap.getRef(_skillId);
+        LANRARIASkillRefObj refObj = WCGSingleton<WCGRefCoreMgr>.instance.skillMap.getRef(_skillId);
         if(refObj == null)
         {
             UnityEngine.Debug.LogError("没有找到技能数据 id:" + _skillId);
             return;
         }
-        WCGSkillLevelObj levelObj = refObj.getLevelInfo(_skillLv);
+        LANRARIASkillLevelObj levelObj = refObj.getLevelInfo(_skillLv);
 		if (levelObj != null)
 		{
 			ActorSkillObj skillObj = new ActorSkillObj(this, refObj, levelObj, _skillLv);

@@ -22,7 +22,7 @@ public class WCGActorUseSkillInfo
     /// AI信息
     /// </summary>
     private _AWCGBasicAITar _m_atTarInfoObj;
-    private WCGSkillRefObj _m_rSkillObj;
+    private LANRARIASkillRefObj _m_rSkillObj;
     /// <summary>
     /// 技能信息对象
     /// </summary>
@@ -66,7 +66,7 @@ public class WCGActorUseSkillInfo
         get{return _m_hsHeroSkill;}
     }
 
-    public WCGSkillRefObj skillRef
+    public LANRARIASkillRefObj skillRef
     {
         get
         {

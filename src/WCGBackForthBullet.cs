@@ -292,7 +292,7 @@ public class WCGBackForthBullet : WCGBasicBullet
         initCal();
     }
 
-    public static WCGBackForthBullet CreateBackForthBullet(WCGBulletRefObj bulletRef, WCGActorLogic _caster, _AWCGAIBasicTarInfo _target, DLMapPos _bulletCreatePos, WCGActorLogic _sender, long _timeline)
+    public static WCGBackForthBullet CreateBackForthBullet(LANRARIABulletRefObj bulletRef, WCGActorLogic _caster, _AWCGAIBasicTarInfo _target, DLMapPos _bulletCreatePos, WCGActorLogic _sender, long _timeline)
     {
         WCGBackForthBullet _parabola = new WCGBackForthBullet();
         _parabola._m_sCaster = _caster;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Common;
-using MyGUISpace;
 using UnityEngine;
-using WCG.GameBusninessStep;
 
 /// <summary>
 /// Singleton bag store. Keeps every item sorted by type, then quality, then id, all descending, and
@@ -465,7 +463,7 @@ public class WCGBagMgr : WCGSingleton<WCGBagMgr>
             return;
         }
 
-        WCGGoodsPriceInfoObj obj = null;
+        LANRARIAGoodsPriceInfoObj obj = null;
         for (var i = 0; i < _item.itemRefObj.costItemList.Count; i++)
         {
             obj = _item.itemRefObj.costItemList[i];

@@ -9,7 +9,7 @@ public abstract class WCGBasicBullet
 {
     protected GameObject _m_gBulletRootObj = null;
 
-    protected WCGBulletRefObj _m_sBulletRef = null;
+    protected LANRARIABulletRefObj _m_sBulletRef = null;
     protected WCGActorLogic _m_sCaster = null;
     protected _AWCGAIBasicTarInfo _m_sTarget = null;
 
@@ -34,7 +34,7 @@ public abstract class WCGBasicBullet
         }
     }
 
-    public WCGBulletRefObj bulletRef
+    public LANRARIABulletRefObj bulletRef
     {
         get
         {
@@ -63,7 +63,7 @@ public abstract class WCGBasicBullet
             return;
         }
         WCGBulletSfxInfo _sfxInfo = null;
-        WCGSfxRefObj _sfxRef = null;
+        LANRARIASfxRefObj _sfxRef = null;
         List<long> _actionIDList = new List<long>();
         for (int i = 0; i < _m_srSfxRef.Count; i++)
         {
@@ -208,7 +208,7 @@ public abstract class WCGBasicBullet
         }
     }
 
-    public void addSfx(WCGSfxRefObj _sfxRef, WCGSfxMono _sfxGo)
+    public void addSfx(LANRARIASfxRefObj _sfxRef, WCGSfxMono _sfxGo)
     {
         if (null == _sfxGo)
         {
@@ -225,9 +225,9 @@ public abstract class WCGBasicBullet
 
     public class WCGBulletSfxInfo
     {
-        public WCGSfxRefObj sfxRef;
+        public LANRARIASfxRefObj sfxRef;
         public WCGSfxMono sfxGo;
-        public WCGBulletSfxInfo(WCGSfxRefObj _ref, WCGSfxMono _go)
+        public WCGBulletSfxInfo(LANRARIASfxRefObj _ref, WCGSfxMono _go)
         {
             sfxRef = _ref;
             sfxGo = _go;
@@ -271,7 +271,7 @@ public abstract class WCGBasicBullet
     }
     public static WCGBasicBullet CreateBullet(long _bulletId, WCGActorLogic _caster, _AWCGAIBasicTarInfo _target, DLMapPos _createBulletPos, WCGActorLogic _sender, long _timeline)
     {
-        WCGBulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_bulletId);
+        LANRARIABulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_bulletId);
         if (_bulletRef == null)
         {
             Debug.LogError("子弹数据没有找到 id:" + _bulletId);
@@ -280,7 +280,7 @@ public abstract class WCGBasicBullet
         return CreateBullet(_bulletRef, _caster, _target, _createBulletPos, _sender, _timeline);
     }
 
-    public static WCGBasicBullet CreateBullet(WCGBulletRefObj _bulletRef, WCGActorLogic _caster, _AWCGAIBasicTarInfo _target, DLMapPos _createBulletPos, WCGActorLogic _sender, long _timeline)
+    public static WCGBasicBullet CreateBullet(LANRARIABulletRefObj _bulletRef, WCGActorLogic _caster, _AWCGAIBasicTarInfo _target, DLMapPos _createBulletPos, WCGActorLogic _sender, long _timeline)
     {
         WCGBasicBullet _basic = null;
         if (_bulletRef == null)
@@ -329,7 +329,7 @@ public abstract class WCGBasicBullet
         setBulletPos(_m_vViewBeginPos, _m_sTarget.tarViewPos);
         _m_gBulletRootObj.name = "bullet";
 
-        WCGSfxRefObj _sfxRef = null;
+        LANRARIASfxRefObj _sfxRef = null;
         WCGSfxMono _sfxGo = null;
         for (int i = 0; i < _m_sBulletRef.sfx_id.Count; i++)
         {
@@ -345,7 +345,7 @@ public abstract class WCGBasicBullet
             }
             else
             {
-                WCGSfxRefObj _loadSfxRef = _sfxRef;
+                LANRARIASfxRefObj _loadSfxRef = _sfxRef;
                 _m_sCaster.BelongTeam.BattleMgr.SfxMgr.tryLoadCacheGo(_loadSfxRef, (WCGSfxMono _go) => 
                 {
                     if (null == _go)
@@ -382,7 +382,7 @@ public abstract class WCGBasicBullet
         // enabled.
         if (_m_bVisiable && targetInfo.enable())
         {
-            WCGSfxRefObj _ref = _m_sCaster == null ? WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sBulletRef.hit_sfx_id) : WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sCaster.getReplaceSfxIDForSkin(_m_sBulletRef.hit_sfx_id));
+            LANRARIASfxRefObj _ref = _m_sCaster == null ? WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sBulletRef.hit_sfx_id) : WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_sCaster.getReplaceSfxIDForSkin(_m_sBulletRef.hit_sfx_id));
             if (_ref != null)
             {
                 _AWCGGStageBattle.instance.BattleMgr.SfxMgr.PlayTimerSfx(_m_gBulletRootObj.transform.position, _ref, null);
@@ -414,7 +414,7 @@ public abstract class WCGBasicBullet
 
     public static WCGBasicBullet fromBulletInfo(WCGBattleMgr _mgr, ZALSALIO.p010_BattleOp.ZALSALIO_010_002_Iner_Bullet _info)
     {
-        WCGBulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_info.getBulletId());
+        LANRARIABulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_info.getBulletId());
         if (_bulletRef == null)
         {
             Debug.LogError("Can not find bullet: " + _info.getBulletId());

@@ -296,7 +296,7 @@ public void PutActor(Vector2 _pos, WCGActorRefObj _actor, int _level, WCGBattleT
     }
 
     //////////////////////////////////////////////////////////////////////////
-    public void ConfirmSelect(EWCGMatchingType _matchType, WCGBattleTeamInfo _info)
+    public void ConfirmSelect(EWCGMatchingType _matchType, LANRARIABattleTeamInfo _info)
     {
         // With no team info, the match is requested with default, last-saved settings.
         if (null == _info)
@@ -309,7 +309,7 @@ public void PutActor(Vector2 _pos, WCGActorRefObj _actor, int _level, WCGBattleT
         }
     }
 
-    public void ConfirmSelect(WCGDungeonRefObj _dungeonRef, WCGBattleTeamInfo _info)
+    public void ConfirmSelect(WCGDungeonRefObj _dungeonRef, LANRARIABattleTeamInfo _info)
     {
         if (null == _info)
         {
@@ -495,7 +495,7 @@ public void PutActor(Vector2 _pos, WCGActorRefObj _actor, int _level, WCGBattleT
             return EWCGSingleConditionType.NONE;
         }
 
-        if (EWCGLogicConditionType.NONE != _condition.conditionObj.conditionType)
+        if (EWCGSingleConditionType.GROUP_NONE != _condition.conditionObj.conditionType)
         {
             // A leaf fails when the dealer's result differs from trueEnable, so trueEnable=false
             // inverts the check.

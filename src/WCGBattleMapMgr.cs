@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using AlnerenActor;
-using AlnerenLogic;
 using UnityEngine;
-using WCGEnumDefine;
 
 
 public class WCGBattleMapMgr : _IDLBasicMapData

@@ -2,23 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Threading;
 using System;
-using MeshAOI;
-using ZALSALIO.p003_DirectBattleOp;
 using ZALSALIO.p010_BattleOp;
-using WCGGameProtocol.p001;
-using OBLANOR.p001_User;
-using vectrosity;
-using TinyJSON;
 using LitJson;
-using ZALSALIO.p001_User;
-using UnityEngine.SceneManagement;
-using ZALSALIO.p002_Battle;
-using OBLANOR.p003_DirectBattleOp;
-using ZALSALIO.p100_ActiveBattle;
 using OBLANOR.p010_BattleOp;
-using WCGWork;
 using GarvaFen;
-using OBLANOR.p001_CheatOp;
 
 /// <summary>
 ///    战斗代理类
@@ -1899,7 +1886,7 @@ public class WCGBattleMgr : _IWCGRndMaker
 		}
 	}
 
-	public void GetRangeActorList(WCGActorLogic _caster, WCGActorLogic _target, WCGEffectRefObj _effectObj, DLMapPos _checkPos, DLMapPos _forward, List<WCGActorLogic> actorListOut)
+	public void GetRangeActorList(WCGActorLogic _caster, WCGActorLogic _target, LANRARIAEffectRefObj _effectObj, DLMapPos _checkPos, DLMapPos _forward, List<WCGActorLogic> actorListOut)
 	{
 		List<WCGActorLogic> _tempList = popNewActorList();
 
@@ -2019,7 +2006,7 @@ public class WCGBattleMgr : _IWCGRndMaker
 		}
 	}
 
-	public void GetRangeActorList(WCGBattleTeam _relationTeam, WCGEffectRefObj _effectObj, DLMapPos _targetPos, WCGVector _forward, List<WCGActorLogic> _actorList)
+	public void GetRangeActorList(WCGBattleTeam _relationTeam, LANRARIAEffectRefObj _effectObj, DLMapPos _targetPos, WCGVector _forward, List<WCGActorLogic> _actorList)
 	{
 		List<WCGActorLogic> _tempList = null;
 		if (_effectObj.range_type == EWCGEffectRangeType.CIRCLE)
@@ -2779,7 +2766,7 @@ public class WCGBattleMgr : _IWCGRndMaker
 		return bullet;
 	}
 
-	public WCGBasicBullet CreateBullet(WCGBulletRefObj _bulletRef, WCGActorLogic _caster, _AWCGAIBasicTarInfo _target, DLMapPos _createBulletPos, WCGActorLogic _sender, long _timeline)
+	public WCGBasicBullet CreateBullet(LANRARIABulletRefObj _bulletRef, WCGActorLogic _caster, _AWCGAIBasicTarInfo _target, DLMapPos _createBulletPos, WCGActorLogic _sender, long _timeline)
 	{
 		WCGBasicBullet bullet = WCGBasicBullet.CreateBullet(_bulletRef, _caster, _target, _createBulletPos, _sender, _timeline);
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using ZALSALIO.p000_SythOp;
-using ZALSALIO.p002_ChatOp;
 using ZALSALIO;
 using Common;
 using System;
@@ -27,7 +25,7 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
     {
 
         if (WCGSingleton<WCGGGUIAddSceneBattlePreparation>.instance.selfCamp.playerList.Count < 2 ||
-            WCGSingleton<WCGYouMeTalkMgr>.instance.isDisableVoice)
+            WCGSingleton<LANRARIAYouMeTalkMgr>.instance.isDisableVoice)
             return false;
         return true;
     }
@@ -71,7 +69,7 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
         WinMsg.UnregisterMsg(WinMsgType.ON_PLAYER_STATE_CHANGE, _onPlayerStateChg);
         if (!string.IsNullOrEmpty(_m_sTeamId))
         {
-            WCGSingleton<WCGYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sTeamId, null);
+            WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sTeamId, null);
             _m_sTeamId = string.Empty;
         }
         //退出战斗清空整个 对象
@@ -84,13 +82,13 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
         // Already in this team's room: only the talk channel is switched, with no rejoin.
         if (_m_sTeamId.Equals(_teamId) && _m_sEnteringTeamId.Equals(_teamId))
         {
-            WCGSingleton<WCGYouMeTalkMgr>.instance.SpeakToChannel(_m_sTeamId);
+            WCGSingleton<LANRARIAYouMeTalkMgr>.instance.SpeakToChannel(_m_sTeamId);
             return;
         }
 
         if (!string.IsNullOrEmpty(_m_sTeamId))
         {
-            WCGSingleton<WCGYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sTeamId, null);
+            WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sTeamId, null);
             _m_sTeamId = string.Empty;
         }
 
@@ -99,7 +97,7 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
             return;
         string tmpTeamId = _teamId;
         _m_sEnteringTeamId = _teamId;
-        WCGSingleton<WCGYouMeTalkMgr>.instance.joinRoom(tmpTeamId, (_isJoinSuc) =>
+        WCGSingleton<LANRARIAYouMeTalkMgr>.instance.joinRoom(tmpTeamId, (_isJoinSuc) =>
         {
             if (!_isJoinSuc)
             {
@@ -121,15 +119,15 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
                 // left at once.
                 if (!tmpTeamId.Equals(_m_sEnteringTeamId))
                 {
-                    WCGSingleton<WCGYouMeTalkMgr>.instance.quitRoomForRoomId(tmpTeamId, null);
+                    WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(tmpTeamId, null);
                     return;
                 }
                 _m_sTeamId = _m_sEnteringTeamId;
                 _m_bIsInitYouMeSDK = true;
                 // Once in the room, the speaker and microphone states are reapplied from the
                 // player's saved settings.
-                WCGSingleton<WCGYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
-                WCGSingleton<WCGYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
+                WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+                WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
             }
         }, true, false);
     }
@@ -140,11 +138,11 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
     }
     private void _onPlayerSpeakerChg(object[] _objs)
     {
-        WCGSingleton<WCGYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+        WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
     }
     private void _onPlayerMicroChg(object[] _objs)
     {
-        WCGSingleton<WCGYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
+        WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
     }
 
     private void _onPlayerStateChg(object[] _objs)
@@ -161,7 +159,7 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
     /// </summary>
     public void setMicroOn(bool isOn)
     {
-        if (!WCGSingleton<WCGYouMeTalkMgr>.instance.checkPermession(true))
+        if (!WCGSingleton<LANRARIAYouMeTalkMgr>.instance.checkPermession(true))
             return;
         //设置的时候才查
         if (!_m_bIsInitYouMeSDK)
@@ -185,7 +183,7 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
     /// </summary>
     public void setSpeakerOn(bool isOn)
     {
-        if (!WCGSingleton<WCGYouMeTalkMgr>.instance.checkPermession(true))
+        if (!WCGSingleton<LANRARIAYouMeTalkMgr>.instance.checkPermession(true))
             return;
         //设置的时候才查
         if (!_m_bIsInitYouMeSDK)

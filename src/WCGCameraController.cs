@@ -1,4 +1,5 @@
 using UnityEngine;
+using GarvaFen;
 
 /// <summary>
 /// Camera singleton for the battle view. It drives the orthographic size through swappable size

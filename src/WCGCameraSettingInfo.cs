@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using fsm.json;
 
 /// <summary>
 /// Plain settings record; [Serializable] lets Unity store these public fields.

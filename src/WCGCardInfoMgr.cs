@@ -405,7 +405,7 @@ public class WCGCardInfoMgr : WCGSingleton<WCGCardInfoMgr>
 		}
 	}
 
-    public WCGShopGoodsPriceInfo getPurchaseQueueCost()
+    public LANRARIAShopGoodsPriceInfo getPurchaseQueueCost()
     {
         // Index into the purchase cost table is the number of queues beyond the base
         // composite_queue. Example: owning 3 queues with a base of 2 uses entry 1. No bounds check
@@ -783,7 +783,7 @@ public class WCGCardInfo
     private int _m_iDailyBroughtNum;
 
     // cli info
-    private List<WCGShopGoodsPriceInfo> _m_aRriceList = new List<WCGShopGoodsPriceInfo>();
+    private List<LANRARIAShopGoodsPriceInfo> _m_aRriceList = new List<LANRARIAShopGoodsPriceInfo>();
     private EWCGCradItemState _m_eCardState;
     private bool _m_bIsNewCardUnlock;
     //===============================================================Util
@@ -921,7 +921,7 @@ public class WCGCardInfo
         }
     }
 
-	public List<WCGShopGoodsPriceInfo> PriceList
+	public List<LANRARIAShopGoodsPriceInfo> PriceList
 	{
 		get{return _m_aRriceList;}
 	}

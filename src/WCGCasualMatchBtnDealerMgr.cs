@@ -208,12 +208,12 @@ public class WCGCasualMatchBtnDealerMgr : _IALBaseMonoTask
 	
 	protected string _getOpenDurationTxt( WCGCasualRef _casualRef, int _duration )
 	{
-		return WCGTextTranslate.instance.getLanguage( "casual open duration {0}" , WCGTimeUtil.SecondsToTime_hms(_duration));
+		return WCGTextTranslate.instance.getLanguage( "casual open duration {0}" , LANRARIATimeUtil.SecondsToTime_hms(_duration));
 	}
 	
 	protected string _getCloseDurationTxt( WCGCasualRef _casualRef, int _duration )
 	{
-		return WCGTextTranslate.instance.getLanguage( "casual close duration {0}" , WCGTimeUtil.SecondsToTime_hms(_duration) );
+		return WCGTextTranslate.instance.getLanguage( "casual close duration {0}" , LANRARIATimeUtil.SecondsToTime_hms(_duration) );
 	}
 
 	//=================================================================================

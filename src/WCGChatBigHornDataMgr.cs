@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ZALSALIO.p011_ChatOp;
-using ZALSALIO.p011_ChatOp.Structs;
 
 using GarvaFen;
 
@@ -10,24 +8,24 @@ using GarvaFen;
 /// </summary>
 public class WCGChatBigHornDataMgr
 {
-	private List< WCGChatDataInfo > _m_alMsgList;
+	private List< LANRARIAChatDataInfo > _m_alMsgList;
 	
 	public WCGChatBigHornDataMgr ()
 	{
-		_m_alMsgList = new List< WCGChatDataInfo >();
+		_m_alMsgList = new List< LANRARIAChatDataInfo >();
 	}
 	
-	public void addMsg( WCGChatDataInfo _msgInfo )
+	public void addMsg( LANRARIAChatDataInfo _msgInfo )
 	{
 		_m_alMsgList.Add( _msgInfo );
 	}
 	
-	public WCGChatDataInfo popMsg()
+	public LANRARIAChatDataInfo popMsg()
 	{
 		// Null entries are removed and skipped, so a null return means the queue is empty.
 		while ( _m_alMsgList.Count > 0 )
 		{
-			WCGChatDataInfo msg = _m_alMsgList[0];
+			LANRARIAChatDataInfo msg = _m_alMsgList[0];
 			_m_alMsgList.RemoveAt( 0 );
 			
 			if ( null == msg )

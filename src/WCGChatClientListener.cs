@@ -83,31 +83,31 @@ public class WCGChatClientListener : _AALBasicClient {
         
         // 重连
         ALMonoTaskMgr.instance.addMonoTask
-            (ALCommonActionMonoTask.createCommonActionTask(WCGChatInfo.instance.reqConnect), 10f);
+            (ALCommonActionMonoTask.createCommonActionTask(LANRARIAChatInfo.instance.reqConnect), 10f);
     }
 	public override void Disconnect(DisconnectReason _reason) {
         // Clear the flag and the session before scheduling a reconnect. Incoming messages are then
         // dropped, and rejoining waits for the next login success.
         _m_bIsEnable = false;
 
-        WCGChatInfo.instance.unsetSession();
+        LANRARIAChatInfo.instance.unsetSession();
 
         // 重连
         GarvaFen.ALMonoTaskMgr.instance.addMonoTask
-            (ALCommonActionMonoTask.createCommonActionTask(WCGChatInfo.instance.reqConnect), 10f);
+            (ALCommonActionMonoTask.createCommonActionTask(LANRARIAChatInfo.instance.reqConnect), 10f);
 
     }
 
     public override void InitFail() {
         // 重连
         GarvaFen.ALMonoTaskMgr.instance.addMonoTask
-            (ALCommonActionMonoTask.createCommonActionTask(WCGChatInfo.instance.reqConnect), 10f);
+            (ALCommonActionMonoTask.createCommonActionTask(LANRARIAChatInfo.instance.reqConnect), 10f);
     }
 
     public override void LoginFail() {
         // 重连
         GarvaFen.ALMonoTaskMgr.instance.addMonoTask
-            (ALCommonActionMonoTask.createCommonActionTask(WCGChatInfo.instance.reqConnect), 10f);
+            (ALCommonActionMonoTask.createCommonActionTask(LANRARIAChatInfo.instance.reqConnect), 10f);
     }
 
     public override void LoginSuc(string _customRetMsg) {
@@ -120,7 +120,7 @@ public class WCGChatClientListener : _AALBasicClient {
             (ALCommonActionMonoTask.createCommonActionTask(heart), 10f);
 
         // 请求加入聊天室
-        WCGChatInfo.instance.reqJoinSession();
+        LANRARIAChatInfo.instance.reqJoinSession();
     }
 
 

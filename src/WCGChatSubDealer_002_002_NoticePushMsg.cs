@@ -12,8 +12,8 @@ public class WCGChatSubDealer_002_002_NoticePushMsg : WCGSubDealer<MCCGS2GC_002_
 
   protected override void _dealProtocolByLog(PelneVia._IALProtocolDealer _dealer,MCCGS2GC_002_002_NoticePushMsg _msg) {
 
-    // Every pushed message goes to WCGChatInfo unfiltered.
-    WCGChatInfo.instance.recSessionMsg(_msg);
+    // Every pushed message goes to LANRARIAChatInfo unfiltered.
+    LANRARIAChatInfo.instance.recSessionMsg(_msg);
     }
 
 }

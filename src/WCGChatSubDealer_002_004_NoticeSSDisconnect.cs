@@ -13,8 +13,8 @@ public class WCGChatSubDealer_002_004_NoticeSSDisconnect : WCGSubDealer<MCCGS2GC
   protected override void _dealProtocolByLog(PelneVia._IALProtocolDealer _dealer,MCCGS2GC_002_004_NoticeSSDisconnect _msg) {
 
     // Drop the old session before rejoining, so the join starts with no session set.
-    WCGChatInfo.instance.unsetSession();
-    WCGChatInfo.instance.reqJoinSession();
+    LANRARIAChatInfo.instance.unsetSession();
+    LANRARIAChatInfo.instance.reqJoinSession();
   }
 
 }

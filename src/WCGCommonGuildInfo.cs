@@ -28,7 +28,7 @@ public class WCGCommonGuildInfo : WCGuildBaseInfo
         // The server time is in seconds, and the multiplication by 1000L turns it into
         // milliseconds in long arithmetic so it cannot overflow int. For example, 1700000000
         // becomes 1700000000000.
-        _m_dtCreateTime     = WCGTimeUtil.FromUTC(_info.getCreateTime() * 1000L);
+        _m_dtCreateTime     = LANRARIATimeUtil.FromUTC(_info.getCreateTime() * 1000L);
         _m_glGuildLevel     = WCGSingleton<WCGRefCoreMgr>.instance.guildLevelMap.getRef(_m_iLevel);
         // If the level has no config entry, the member cap keeps its previous value: 0 on
         // construction, or the old cap after a refresh.
@@ -70,7 +70,7 @@ public class WCGCommonGuildInfo : WCGuildBaseInfo
         _m_iMemberCount     = _info.getMemberCnt();
         _m_iLevel           = _info.getLevel();
         _m_iExp             = _info.getExp();
-        _m_dtCreateTime     = WCGTimeUtil.FromUTC(_info.getCreateTime() * 1000L);
+        _m_dtCreateTime     = LANRARIATimeUtil.FromUTC(_info.getCreateTime() * 1000L);
         _m_glGuildLevel     = WCGSingleton<WCGRefCoreMgr>.instance.guildLevelMap.getRef(_m_iLevel);
         if (_m_glGuildLevel != null)
         {
@@ -85,7 +85,7 @@ public class WCGCommonGuildInfo : WCGuildBaseInfo
         _m_iMemberCount     = 0;
         _m_iLevel           = 0;
         _m_iExp             = 0;
-        _m_dtCreateTime     = WCGTimeUtil.FromUTC(0);
+        _m_dtCreateTime     = LANRARIATimeUtil.FromUTC(0);
         _m_glGuildLevel     = null;
         _m_iMaxCount        = 0;
     }

@@ -40,8 +40,8 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
     private int _m_iAudienceAmount;//旁观玩家数量
     private long _m_lStartBattleCountdownTime;//倒计时
     private WCGCustomBattleSlotInfo _m_wSelfSlotInfo;
-    private List<WCGCustomBattleCampInfo> _m_lCampList;//阵营数组
-    private WCGCustomBattleCampInfo _m_dAudienceCamp;//旁观组
+    private List<LANRARIACustomBattleCampInfo> _m_lCampList;//阵营数组
+    private LANRARIACustomBattleCampInfo _m_dAudienceCamp;//旁观组
     private List<long> _m_lSendInviteMsgUIDList;//已发送过邀请卡组
     
     private WCGGradesRefObj _m_grMinGradeRef;//最小段位
@@ -52,7 +52,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
     public WCGCustomBattleTeamMemberMgr()
     {
         _m_lSendInviteMsgUIDList = new List<long>();
-        _m_lCampList = new List<WCGCustomBattleCampInfo>();
+        _m_lCampList = new List<LANRARIACustomBattleCampInfo>();
     }
 
     public long HostID
@@ -130,7 +130,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
         get { return _m_lStartBattleCountdownTime; }
     }
 
-    public List<WCGCustomBattleCampInfo> campList
+    public List<LANRARIACustomBattleCampInfo> campList
     {
         get { return _m_lCampList; }
     }
@@ -153,7 +153,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
     /// <summary>
     /// 旁观队列
     /// </summary>
-    public WCGCustomBattleCampInfo AudienceGroup
+    public LANRARIACustomBattleCampInfo AudienceGroup
     {
         get { return _m_dAudienceCamp; }
     }
@@ -202,7 +202,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
         {
             return true;
         }
-        foreach (WCGCustomBattleCampInfo campInfo in _m_lCampList)
+        foreach (LANRARIACustomBattleCampInfo campInfo in _m_lCampList)
         {
             if (campInfo == null) continue;
             if (campInfo.checkCampPlayer(_m_wSelfSlotInfo.TeamMemberInfo.UID))
@@ -353,7 +353,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
         // Camps are keyed by CampId, so slots of one camp may arrive in any order and are merged.
         // All observer slots go into one audience camp whose id is taken from the first observer
         // slot seen.
-        Dictionary<int, WCGCustomBattleCampInfo> campDic = new Dictionary<int, WCGCustomBattleCampInfo>();
+        Dictionary<int, LANRARIACustomBattleCampInfo> campDic = new Dictionary<int, LANRARIACustomBattleCampInfo>();
         ZALSALIO_CustomRoomSlot CustomRoomSlot = null;
         WCGCustomBattleSlotInfo slotInfo = null;
         for (int i = 0; i < _groups.Count; i++)
@@ -377,7 +377,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
             {
                 if (_m_dAudienceCamp == null)
                 {
-                    _m_dAudienceCamp = new WCGCustomBattleCampInfo(slotInfo.CampId);
+                    _m_dAudienceCamp = new LANRARIACustomBattleCampInfo(slotInfo.CampId);
                 }
                 _m_dAudienceCamp.addSlotInfo(slotInfo);
             }
@@ -385,14 +385,14 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
             {
                 if (!campDic.ContainsKey(slotInfo.CampId))
                 {
-                    campDic[slotInfo.CampId] = new WCGCustomBattleCampInfo(slotInfo.CampId);
+                    campDic[slotInfo.CampId] = new LANRARIACustomBattleCampInfo(slotInfo.CampId);
                 }
                 campDic[slotInfo.CampId].addSlotInfo(slotInfo);
             }
         }
         // Camp order follows the dictionary's enumeration, not CampId order. Code that indexes
         // campList by position should not assume camp ids ascend.
-        _m_lCampList = new List<WCGCustomBattleCampInfo>(campDic.Values);
+        _m_lCampList = new List<LANRARIACustomBattleCampInfo>(campDic.Values);
         if (_m_lCampList.Count > 0 && _m_lCampList[0] != null)
         {
             // Team size is read from the first camp only, on the rule that every camp has the same
@@ -451,7 +451,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
         // duplicate audience entries. Host and self are only overwritten when a matching slot is
         // found, never cleared.
         if (_groups == null) return;
-        Dictionary<int, WCGCustomBattleCampInfo> campDic = new Dictionary<int, WCGCustomBattleCampInfo>();
+        Dictionary<int, LANRARIACustomBattleCampInfo> campDic = new Dictionary<int, LANRARIACustomBattleCampInfo>();
         
         ZALSALIO_CustomRoomSlot CustomRoomSlot = null;
         WCGCustomBattleSlotInfo slotInfo = null;
@@ -476,7 +476,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
             {
                 if (_m_dAudienceCamp == null)
                 {
-                    _m_dAudienceCamp = new WCGCustomBattleCampInfo(slotInfo.CampId);
+                    _m_dAudienceCamp = new LANRARIACustomBattleCampInfo(slotInfo.CampId);
                 }
                 _m_dAudienceCamp.addSlotInfo(slotInfo);
             }
@@ -484,12 +484,12 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
             {
                 if (!campDic.ContainsKey(slotInfo.CampId))
                 {
-                    campDic[slotInfo.CampId] = new WCGCustomBattleCampInfo(slotInfo.CampId);
+                    campDic[slotInfo.CampId] = new LANRARIACustomBattleCampInfo(slotInfo.CampId);
                 }
                 campDic[slotInfo.CampId].addSlotInfo(slotInfo);
             }
         }
-        _m_lCampList = new List<WCGCustomBattleCampInfo>(campDic.Values);
+        _m_lCampList = new List<LANRARIACustomBattleCampInfo>(campDic.Values);
         if (_m_lCampList.Count > 0 && _m_lCampList[0] != null)
         {
             _m_iTeamAmount = _m_lCampList[0].teamAmount;
@@ -560,9 +560,9 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
     /// </summary>
     /// <param name="_campId"></param>
     /// <returns></returns>
-    public WCGCustomBattleCampInfo getCampInfo(int _campId)
+    public LANRARIACustomBattleCampInfo getCampInfo(int _campId)
     {
-        WCGCustomBattleCampInfo wTempCampInfo = null;
+        LANRARIACustomBattleCampInfo wTempCampInfo = null;
         for (int i = 0; i < _m_lCampList.Count; i++)
         {
             wTempCampInfo = _m_lCampList[i];
@@ -884,7 +884,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
     /// <returns></returns>
     private WCGCustomBattleSlotInfo _getSlotInfoBySlotID(int _slotID)
     {
-        WCGCustomBattleCampInfo wTempCampInfo = null;
+        LANRARIACustomBattleCampInfo wTempCampInfo = null;
         WCGCustomBattleSlotInfo _slotInfo = null;
         for (int i = 0; i < _m_lCampList.Count; i++)
         {
@@ -962,7 +962,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
     public WCGCustomBattleSlotInfo getSlotInfoByUID(long _uid)                      
     {
         WCGCustomBattleSlotInfo _slotInfo = null;
-        WCGCustomBattleCampInfo wTempCampInfo = null;
+        LANRARIACustomBattleCampInfo wTempCampInfo = null;
         List<WCGCustomBattleSlotInfo> _wSlotInfoList = null;
         WCGCustomBattleSlotInfo _wSlotInfo = null;
         for (int i = 0; i < _m_lCampList.Count; i++)
@@ -1005,7 +1005,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
         // is missing, the list is empty.
         List<WCGTeamMemberInfo> _list = new List<WCGTeamMemberInfo>();
         if (_m_wSelfSlotInfo == null) return _list;
-        WCGCustomBattleCampInfo _campInfo = getCampInfo(_m_wSelfSlotInfo.CampId);
+        LANRARIACustomBattleCampInfo _campInfo = getCampInfo(_m_wSelfSlotInfo.CampId);
         if (_campInfo == null) return _list;
         WCGCustomBattleSlotInfo _slotInfo = null;
         WCGTeamMemberInfo _member = null;

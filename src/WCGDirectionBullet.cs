@@ -232,7 +232,7 @@ public class WCGDirectionBullet : WCGBasicBullet
         _m_lSenderRadius = _m_lActorSender == null ? 0 : _m_lActorSender.radius;
     }
 
-    public static WCGDirectionBullet CreateDirectionBullet(WCGBulletRefObj bulletRef, 
+    public static WCGDirectionBullet CreateDirectionBullet(LANRARIABulletRefObj bulletRef, 
                                                            WCGActorLogic _caster, 
                                                            _AWCGAIBasicTarInfo _target,
                                                            DLMapPos _bulletCreatePos,

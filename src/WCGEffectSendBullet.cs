@@ -10,7 +10,7 @@ using System.Security.Cryptography;
 public class WCGEffectSendBullet : _AWCGEffectInfo
 {
 	public EWCGEffectTargetType bulletSrcTarType {  get { return _m_eBulletSrcTarType; } }
-	public WCGBulletRefObj bulletRef { get { return _m_lBulletRef; } }
+	public LANRARIABulletRefObj bulletRef { get { return _m_lBulletRef; } }
   public EWCGEffectTargetType searchTarType {  get { return _m_eSearchTarType; } }
   public EWCGEffectTargetType searchRangeTarType {  get { return _m_eSearchRangeTarType; } }
   public int tarCount {  get { return _m_iTarCount; } }
@@ -26,7 +26,7 @@ public class WCGEffectSendBullet : _AWCGEffectInfo
   /// <summary>
   //发射的子弹资源引用
   /// </summary>
-  private WCGBulletRefObj _m_lBulletRef;
+  private LANRARIABulletRefObj _m_lBulletRef;
 
   /// <summary>
   //方向索引目标

@@ -49,7 +49,7 @@ public enum EWCGTipType
 
 public enum EWCGTutorialConPVRngType
 {
-    DAILY_T_C,         // 今日已领任务数量
+    C_T_R_C_T,         // 今日已领任务数量
     DAILY_T_RESET_T,    // 上次任务重置时间 
     SUMMON_C,           // 今日已召唤次数
     ACHIEVE_P,          // 成就进度(EM_Achievement_Index)
@@ -520,7 +520,7 @@ public enum EWCGValueType
     /// <summary>
     /// Comment numbers here are off by one from the actual values: NONE is 0, LVL is 1 and HP is 2.
     /// </summary>
-    LVL,            // 0级    
+    LEVEL,          // 0级    
     HP,             // 1生命
     SP,             // 法力	
     HP_PER,         // 生命百分比
@@ -545,23 +545,23 @@ public enum EWCGValueType
 
     WEIGHT,         // 重量
 
-    DISTANCE2OWNER,    // 距离拥有者（召唤单位为主人，建筑单位无主人则为主城）
+    DISTANCE_WITH_OWNER,    // 距离拥有者（召唤单位为主人，建筑单位无主人则为主城）
 
     /// <summary>
     /// Runs from 0 to 100, so 50 means half produced.
     /// </summary>
-    PRO_TIME,       // 生产进度条从0~100
+    PRODUCE_TIME,   // 生产进度条从0~100
 
     PATROL_RADIUS,	// 巡逻半径（保持在此半径内）
 
-    DISTANCE2BIRTH_POS,  // 距离出生地（用于巡逻做折返判断）
+    DISTANCE_WITH_BIRTH,  // 距离出生地（用于巡逻做折返判断）
 
-    ATK_RNG, // 攻击范围
+    ATTACK_DISTANCE, // 攻击范围
 
-    PC_CITY_LVL, //  主城等级
+    RECOMMEND_CONDITION, //  主城等级
 
-    SID,        //服务器序号
-    COST_POPU,  //消耗人口
+    ACTOR_ID,   //服务器序号
+    COST_POPULATION,  //消耗人口
 }
 
 public enum EWCGVariableCalType
@@ -705,13 +705,6 @@ public enum EWCGVoiceInputChannel
     FRIEND,     //好友
     GUILD,      //公会
     WORLD,      //国际
-}
-
-public enum EWCGVoiceInputUIView
-{
-    NONE,           //无
-    COUNTDOWN,      //倒计时UI
-    CANCEL_TIP,     //撤销提示UI
 }
 
 public enum WCGEFadeAnimType

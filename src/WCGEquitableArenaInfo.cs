@@ -15,14 +15,14 @@ public class WCGEquitableArenaInfo
     private EWCGEquitableArenaType _m_eEquitableArenaType;    //天梯竞技场记录信息
 
     //当前竞技场价格
-    WCGShopGoodsPriceInfo _m_lPriceInfo;
+    LANRARIAShopGoodsPriceInfo _m_lPriceInfo;
     //天梯竞技场额外奖励信息
     private List<ItemShowData> _m_lMaxRewardList = new List<ItemShowData>(), _m_lMinRewardList = new List<ItemShowData>();
     private List<ItemShowData> _m_lMaxRewardDetailList = new List<ItemShowData>(), _m_lMinRewardDetailList = new List<ItemShowData>();
 
     //记录链表
-    private List<WCGEquitableArenaRewardData> winRewardWithWinNum;
-    private List<WCGEquitableArenaRewardData> cumulativeVictoryRewardWithWinNum;
+    private List<LANRARIAEquitableArenaRewardData> winRewardWithWinNum;
+    private List<LANRARIAEquitableArenaRewardData> cumulativeVictoryRewardWithWinNum;
 
     private List<ItemShowData> _m_lAlreadyGetRewardList;
 
@@ -90,7 +90,7 @@ public class WCGEquitableArenaInfo
     public bool IsChanllengeCompelete { get { return _m_iCurLoseNum == TargetLoseNum || _m_iCurWinNum == TargetWinNum; } }
 
     //价格
-    public WCGShopGoodsPriceInfo PriceInfo { get { return _m_lPriceInfo; } }
+    public LANRARIAShopGoodsPriceInfo PriceInfo { get { return _m_lPriceInfo; } }
 
     //得到显示参数
     public EWCGEquitableArenaItemShowType InitShowType { get { return _m_eInitShowType; } } 
@@ -103,7 +103,7 @@ public class WCGEquitableArenaInfo
         // when no entry matches.
         if (cumulativeVictoryRewardWithWinNum == null) return null;
 
-        WCGEquitableArenaRewardData _lRD;
+        LANRARIAEquitableArenaRewardData _lRD;
         for (int i = 0; i < cumulativeVictoryRewardWithWinNum.Count; ++i)
         {
             _lRD = cumulativeVictoryRewardWithWinNum[i];
@@ -122,8 +122,8 @@ public class WCGEquitableArenaInfo
         if (_equitableArenaRef == null) return;
         _m_dEARefInfo = _equitableArenaRef;
 
-        winRewardWithWinNum = new List<WCGEquitableArenaRewardData>();
-        cumulativeVictoryRewardWithWinNum = new List<WCGEquitableArenaRewardData>();
+        winRewardWithWinNum = new List<LANRARIAEquitableArenaRewardData>();
+        cumulativeVictoryRewardWithWinNum = new List<LANRARIAEquitableArenaRewardData>();
 
         List<ItemShowData> _lRewardList;
         //奖励列表初始化
@@ -135,7 +135,7 @@ public class WCGEquitableArenaInfo
                 ItemShowData.findItemList(_m_dEARefInfo.win_reward_accumulate_list[i], _lRewardList);
                 // The list index becomes the win count, so entry i is the reward for i wins and
                 // TargetWinNum equals the number of entries.
-                winRewardWithWinNum.Add(new WCGEquitableArenaRewardData(i, _lRewardList));
+                winRewardWithWinNum.Add(new LANRARIAEquitableArenaRewardData(i, _lRewardList));
             }
         }
         if (_m_dEARefInfo.cumulative_victory_reward_list != null)
@@ -145,7 +145,7 @@ public class WCGEquitableArenaInfo
                 _lRewardList = new List<ItemShowData>();
 
                 ItemShowData.findItemList(_m_dEARefInfo.cumulative_victory_reward_list[i], _lRewardList);
-                cumulativeVictoryRewardWithWinNum.Add(new WCGEquitableArenaRewardData(i, _lRewardList));
+                cumulativeVictoryRewardWithWinNum.Add(new LANRARIAEquitableArenaRewardData(i, _lRewardList));
             }
         }
 
@@ -202,7 +202,7 @@ public class WCGEquitableArenaInfo
     }
     //======================附加接口=================================================================
     //得到价格和去购买的状态
-    public WCGShopGoodsPriceInfo getPriceAndEnoughState(ref bool _isEnough)
+    public LANRARIAShopGoodsPriceInfo getPriceAndEnoughState(ref bool _isEnough)
     {
         // A missing price counts as not enough; the final false is passed to the resource
         // manager's check unchanged.

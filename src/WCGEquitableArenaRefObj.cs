@@ -21,7 +21,7 @@ public class WCGEquitableArenaRefObj : GarvaFen._IALBasicRefObj
     public long							 reward_low_show;                   // 低保奖励
     public long							 reward_high_show_detail;	        // 获得高额奖励详情
     public long							 reward_low_show_detail;	        // 获得低保奖励详情
-    public WCGGoodsPriceInfoObj          challenge_cost;                    // 挑战消耗
+    public LANRARIAGoodsPriceInfoObj          challenge_cost;                    // 挑战消耗
     /// <summary>
     /// 0 turns free challenges off; otherwise seconds between them.
     /// </summary>

@@ -2,13 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using GarvaFen;
 
-public enum EWCGPingState
-{
-    Low,
-    Mid,
-    Hight
-}
-
 public class WCGFpsAndPingMgr
 {
     #region 构造函数

@@ -73,7 +73,7 @@ public class WCGFriendChatInfo : IComparable<WCGFriendChatInfo>
         else
         {
             _m_lUId = _chatInfo.getFuid();
-            WCGFriendInfo friend = WCGSingleton<WCGFriendMgr>.instance.getFriend(_m_lUId);
+            LANRARIAFriendInfo friend = WCGSingleton<WCGFriendMgr>.instance.getFriend(_m_lUId);
             // If the sender is not in the friend list, name, icon and frame stay null or default.
             if (friend != null)
             {
@@ -86,7 +86,7 @@ public class WCGFriendChatInfo : IComparable<WCGFriendChatInfo>
 
         _m_iChatTime = _chatInfo.getChatTime();
         // The chat time is in seconds; FromUTC takes milliseconds, hence the multiply by 1000L.
-        _m_dtChatTime = WCGTimeUtil.FromUTC(_chatInfo.getChatTime() * 1000L);
+        _m_dtChatTime = LANRARIATimeUtil.FromUTC(_chatInfo.getChatTime() * 1000L);
 
         _m_eMsgType = (EWCGChatMsgType)_chatInfo.getMsgType();
         // Any type other than TEXT is read as voice JSON; content becomes the recognized text, or

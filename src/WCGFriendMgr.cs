@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Common;
 using ZALSALIO;
 using ZALSALIO.p007_FriendOp;
-using WCGGCBattleReady;
 using OBLANOR;
 public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
 {
@@ -13,15 +12,15 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     public Action<long, bool> queryIsApplyingDelegate;
 
     /** 已经有的好友列表 */
-    private List<WCGFriendInfo> _m_lFirendList = new List<WCGFriendInfo>();
+    private List<LANRARIAFriendInfo> _m_lFirendList = new List<LANRARIAFriendInfo>();
     /** 好友请求列表 */
-    private List<WCGFriendApp> _m_lAppList = new List<WCGFriendApp>();
+    private List<LANRARIAFriendApp> _m_lAppList = new List<LANRARIAFriendApp>();
     /** 推荐好友列表 */
-    private List<WCGRecommand> _m_lRecommandList = new List<WCGRecommand>();
+    private List<LANRARIARecommand> _m_lRecommandList = new List<LANRARIARecommand>();
 
-    WCGFriendInfo tempFriend = null;
-    WCGFriendApp tempApp = null;
-    WCGRecommand tempRecommand = null;
+    LANRARIAFriendInfo tempFriend = null;
+    LANRARIAFriendApp tempApp = null;
+    LANRARIARecommand tempRecommand = null;
     /** 聊天发送 cd 结束时间 */
     private float _m_fDoneChatCDTime;
     public WCGFriendMgr() { }
@@ -72,16 +71,16 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     }
 
     /** 好友列表 */
-    public List<WCGFriendInfo> friendList { get { return _m_lFirendList; } }
+    public List<LANRARIAFriendInfo> friendList { get { return _m_lFirendList; } }
     /** 好友申请列表 */
-    public List<WCGFriendApp> appList { get { return _m_lAppList; } }
+    public List<LANRARIAFriendApp> appList { get { return _m_lAppList; } }
     /** 推荐好友列表 */
-    public List<WCGRecommand> recommandList { get { return _m_lRecommandList; } }
+    public List<LANRARIARecommand> recommandList { get { return _m_lRecommandList; } }
 
     /** 根据 uid 获取一个好友信息 */
-    public WCGFriendInfo getFriend(long _uid)
+    public LANRARIAFriendInfo getFriend(long _uid)
     {
-        return _m_lFirendList.Find((WCGFriendInfo friend) => { return friend.uId == _uid; });
+        return _m_lFirendList.Find((LANRARIAFriendInfo friend) => { return friend.uId == _uid; });
     }
 
     /** 判断该玩家是否已经是好友 */
@@ -96,9 +95,9 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     }
 
     /** 根据 uid 获取一个好友申请 */
-    public WCGFriendApp getFriendApp(long _uid)
+    public LANRARIAFriendApp getFriendApp(long _uid)
     {
-        return _m_lAppList.Find((WCGFriendApp app) => { return app.uId == _uid; });
+        return _m_lAppList.Find((LANRARIAFriendApp app) => { return app.uId == _uid; });
     }
 
     /** 断当前好友数量是否达到上限 */
@@ -115,7 +114,7 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
         // 好友申请
         count += appList.Count;
 
-        WCGFriendInfo friend = null;
+        LANRARIAFriendInfo friend = null;
         // 是否有未读消息
         for (int i = 0; i < _m_lFirendList.Count; ++i)
         {
@@ -212,12 +211,12 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     /** 返回好友列表 */
     public void onGetFriendList(List<ZALSALIO_007_001_Inner_FriendListItem> _friendList)
     {
-        // Replaces the whole list; existing WCGFriendInfo objects, and their per-frame tasks, are
+        // Replaces the whole list; existing LANRARIAFriendInfo objects, and their per-frame tasks, are
         // not discarded here.
         _m_lFirendList.Clear();
         for (int i = 0; i < _friendList.Count; ++i)
         {
-            _m_lFirendList.Add(new WCGFriendInfo(_friendList[i]));
+            _m_lFirendList.Add(new LANRARIAFriendInfo(_friendList[i]));
         }
     }
 
@@ -227,11 +226,11 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
         _m_lAppList.Clear();
         for (int i = 0; i < _friendApps.Count; ++i)
         {
-            _m_lAppList.Add(new WCGFriendApp(_friendApps[i]));
+            _m_lAppList.Add(new LANRARIAFriendApp(_friendApps[i]));
         }
         // Asks for social info on the current friend list, not on the applicants just received.
         WCGSingleton<WCGSocialMgr>.instance.reqFBInfoByUidList(WCGSingleton<WCGFriendMgr>.instance.friendList.ConvertAll<long>(
-        (WCGFriendInfo friend) => { return friend.uId; })
+        (LANRARIAFriendInfo friend) => { return friend.uId; })
         );
     }
 
@@ -241,7 +240,7 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
         _m_lRecommandList.Clear();
         for (int i = 0; i < _recommendList.Count; ++i)
         {
-            _m_lRecommandList.Add(new WCGRecommand(_recommendList[i]));
+            _m_lRecommandList.Add(new LANRARIARecommand(_recommendList[i]));
         }
     }
 
@@ -249,14 +248,14 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     public void onAddNewFriend(ZALSALIO_007_030_OnAddNewFriend _msg)
     {
         // Duplicate uids are rejected, so the list holds at most one entry per uid.
-        if (_m_lFirendList.Find((WCGFriendInfo app) => { return app.uId == _msg.getInfo().getUid(); }) != null)
+        if (_m_lFirendList.Find((LANRARIAFriendInfo app) => { return app.uId == _msg.getInfo().getUid(); }) != null)
         {
             Debug.LogError("reduplicate app, uid:  " + _msg.getInfo().getUid());
             return;
         }
 
         // The temp fields only hold the latest object created; they are cleared in clear.
-        tempFriend = new WCGFriendInfo(_msg);
+        tempFriend = new LANRARIAFriendInfo(_msg);
         _m_lFirendList.Add(tempFriend);
         WinMsg.SendMsg(WinMsgType.ON_ADD_FRIEND, tempFriend);
 
@@ -268,7 +267,7 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     public void onRemoveOneFriend(long _uId)
     {
         // The removal notice is sent only if something was actually removed.
-        if (_m_lFirendList.RemoveAll( (WCGFriendInfo friend) => { return friend.uId == _uId; }) > 0)
+        if (_m_lFirendList.RemoveAll( (LANRARIAFriendInfo friend) => { return friend.uId == _uId; }) > 0)
         {
             WinMsg.SendMsg(WinMsgType.ON_REMOVE_FRIEND, _uId);
         }
@@ -277,13 +276,13 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     public void onAddNewApp(ZALSALIO_007_031_OnAddNewApp _msg)
     {
         // 记录
-        if (_m_lAppList.Find((WCGFriendApp app) => { return app.uId == _msg.getInfo().getUid(); }) != null)
+        if (_m_lAppList.Find((LANRARIAFriendApp app) => { return app.uId == _msg.getInfo().getUid(); }) != null)
         {
             Debug.LogError("reduplicate app, uid:  " + _msg.getInfo().getUid());
             return;
         }
 
-        tempApp = new WCGFriendApp(_msg);
+        tempApp = new LANRARIAFriendApp(_msg);
         _m_lAppList.Add(tempApp);
         WinMsg.SendMsg(WinMsgType.ON_ADD_APP, tempApp);
     }
@@ -305,13 +304,13 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     /** 添加了一个推荐好友 */
     public void onAddNewRecommand(ZALSALIO_007_032_OnAddNewRecommend _msg)
     {
-        if (_m_lRecommandList.Find((WCGRecommand app) => { return app.uId == _msg.getInfo().getUid(); }) != null)
+        if (_m_lRecommandList.Find((LANRARIARecommand app) => { return app.uId == _msg.getInfo().getUid(); }) != null)
         {
             Debug.LogError("reduplicate recommand, uid:  " + _msg.getInfo().getUid());
             return;
         }
 
-        tempRecommand = new WCGRecommand(_msg);
+        tempRecommand = new LANRARIARecommand(_msg);
         _m_lRecommandList.Add(tempRecommand);
         WinMsg.SendMsg(WinMsgType.ON_ADD_RECOMMAND, tempRecommand);
     }
@@ -319,7 +318,7 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     /** 一个好友的在线状态变化 */
     public void onFriendOnlineStateChange(long _fuId, bool _isOnline)
     {
-        WCGFriendInfo friend = getFriend(_fuId);
+        LANRARIAFriendInfo friend = getFriend(_fuId);
         if (friend != null)
         {
             // The UI is notified only when the value really changes.
@@ -333,7 +332,7 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     /** 某个好友的状态发生了 变化 */
     public void onFriendPlayerStateChanged(long _fuId, int _newState)
     {
-        WCGFriendInfo friend = getFriend(_fuId);
+        LANRARIAFriendInfo friend = getFriend(_fuId);
         if (friend != null)
         {
             if (friend.setNewState((EWCGUserState)_newState))
@@ -350,7 +349,7 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
         {
             return;
         }
-        WCGFriendInfo friend = getFriend(_info.getUid());
+        LANRARIAFriendInfo friend = getFriend(_info.getUid());
         if (friend != null)
         {
             // The uid from the message is written back, and the change notice is sent even when no
@@ -363,7 +362,7 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     /** 删除了一个推荐好友 */
     public void onRemoveOneRecommand(long _uId)
     {
-        WCGRecommand recommand = _m_lRecommandList.Find((WCGRecommand item) => { return item.uId == _uId; });
+        LANRARIARecommand recommand = _m_lRecommandList.Find((LANRARIARecommand item) => { return item.uId == _uId; });
         if (recommand != null)
         {
             if (_m_lRecommandList.Remove(recommand))
@@ -380,7 +379,7 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
         {
             return;
         }
-        WCGFriendInfo friend = getFriend(_msg.getFuid());
+        LANRARIAFriendInfo friend = getFriend(_msg.getFuid());
         if (friend == null)
         {
             return;
@@ -406,7 +405,7 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
         {
             return;
         }
-        WCGFriendInfo friend = getFriend(chatMsg.getFuid());
+        LANRARIAFriendInfo friend = getFriend(chatMsg.getFuid());
         if (friend == null)
         {
             return;

@@ -20,7 +20,7 @@ public class WCGGC2SDK_002_006_ReqUserCenterAmount
     {
         return new WCGGC2SDK_002_006_ReqUserCenterAmount()
         {
-            _m_iLoginType = (int)LANRARIASingleton<WCGSDKDataMgr>.instance.nowLoginType
+            _m_iLoginType = (int)WCGSingleton<WCGSDKDataMgr>.instance.nowLoginType
         };
     }
 }

@@ -27,7 +27,7 @@ public class WCGGC2SDK_002_007_ReqUserCenterMsgByIndex
         return new WCGGC2SDK_002_007_ReqUserCenterMsgByIndex()
         {
             _m_iIndex = _index,
-            _m_iLoginType = (int)LANRARIASingleton<WCGSDKDataMgr>.instance.nowLoginType
+            _m_iLoginType = (int)WCGSingleton<WCGSDKDataMgr>.instance.nowLoginType
         };
     }
 }

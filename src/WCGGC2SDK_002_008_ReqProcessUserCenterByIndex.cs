@@ -27,7 +27,7 @@ public class WCGGC2SDK_002_008_ReqProcessUserCenterByIndex
         return new WCGGC2SDK_002_008_ReqProcessUserCenterByIndex()
         {
             _m_iIndex = _index,
-            _m_iLoginType = (int)LANRARIASingleton<WCGSDKDataMgr>.instance.nowLoginType
+            _m_iLoginType = (int)WCGSingleton<WCGSDKDataMgr>.instance.nowLoginType
         };
     }
 }

@@ -72,13 +72,13 @@ public class WCGGC2SDK_002_010_ReqIsGuestBind
         return new WCGGC2SDK_002_010_ReqIsGuestBind()
         {
             _m_iLoginType = (int)_loginInfo.loginType,
-            _m_sLoginSignKey = LANRARIASingleton<WCGSDKDataMgr>.instance.loginSignKey,
-            _m_sRsaprivatekey = LANRARIASingleton<WCGSDKDataMgr>.instance.rsaPublickey,
+            _m_sLoginSignKey = WCGSingleton<WCGSDKDataMgr>.instance.loginSignKey,
+            _m_sRsaprivatekey = WCGSingleton<WCGSDKDataMgr>.instance.rsaPublickey,
             _m_sloginSignURL = _loginInfo.chechBindSignUrl,
-            _m_iPlatformID = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.platformId,
-            _m_iGameID = LANRARIASingleton<WCGSDKDataMgr>.instance.gameId,
-            _m_sCarrier = LANRARIASingleton<WCGSDKDataMgr>.instance.carrier,
-            _m_sChannal = LANRARIASingleton<WCGSDKDataMgr>.instance.channel,
+            _m_iPlatformID = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.platformId,
+            _m_iGameID = WCGSingleton<WCGSDKDataMgr>.instance.gameId,
+            _m_sCarrier = WCGSingleton<WCGSDKDataMgr>.instance.carrier,
+            _m_sChannal = WCGSingleton<WCGSDKDataMgr>.instance.channel,
             _m_sADFrom1 = _loginInfo.adfrom1,
             _m_sADFrom2 = _loginInfo.adfrom2
         };

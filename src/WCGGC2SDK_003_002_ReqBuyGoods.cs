@@ -185,14 +185,14 @@ public class WCGGC2SDK_003_002_ReqBuyGoods
 
         // Without a guild the part name is an empty string rather than null.
         string guildName = string.Empty;
-        if (LANRARIASingleton<LANRARIAGuildMgr>.instance.HasGuild())
+        if (WCGSingleton<WCGGuildMgr>.instance.HasGuild())
         {
-            guildName = LANRARIASingleton<LANRARIAGuildMgr>.instance.guild.name;
+            guildName = WCGSingleton<WCGGuildMgr>.instance.guild.name;
         }
 
         // adfrom1 and adfrom2 come from the login info of the current login type, not from the pay
         // info.
-        WCGSDKLoginPlatformInfo loginInfo = LANRARIASingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(LANRARIASingleton<WCGSDKDataMgr>.instance.nowLoginType);
+        WCGSDKLoginPlatformInfo loginInfo = WCGSingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(WCGSingleton<WCGSDKDataMgr>.instance.nowLoginType);
         if (null == loginInfo)
         {
             return null;
@@ -205,16 +205,16 @@ public class WCGGC2SDK_003_002_ReqBuyGoods
         return new WCGGC2SDK_003_002_ReqBuyGoods()
         {
             _m_sGameOrderId = _gameOrderId,
-            _m_sAccountId = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString(),
-            _m_sPlayerId = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString(),
-            _m_sPlayerName = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.PlayerName,
-            _m_sPlayerLevel = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL].ToString(),
-            _m_sServerId = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.serverId,
-            _m_sServerName = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.serverId,
+            _m_sAccountId = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(),
+            _m_sPlayerId = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(),
+            _m_sPlayerName = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName,
+            _m_sPlayerLevel = WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL].ToString(),
+            _m_sServerId = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.serverId,
+            _m_sServerName = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.serverId,
             _m_sPartName = guildName,
-            _m_sVipLevel = LANRARIASingleton<WCGSDKAPIPayMgr>.instance.getVipLevel().ToString(),
-            _m_sGemNum = LANRARIASingleton<WCGSDKAPIPayMgr>.instance.getGemNum().ToString(),
-            _m_sSilverNum = LANRARIASingleton<WCGSDKAPIPayMgr>.instance.getSilverNum().ToString(),
+            _m_sVipLevel = WCGSingleton<WCGSDKAPIPayMgr>.instance.getVipLevel().ToString(),
+            _m_sGemNum = WCGSingleton<WCGSDKAPIPayMgr>.instance.getGemNum().ToString(),
+            _m_sSilverNum = WCGSingleton<WCGSDKAPIPayMgr>.instance.getSilverNum().ToString(),
             _m_sRMBMoney = _rmbMoney,
             _m_sUSMoney = _usMoney,
             _m_sCurrency = _currency,
@@ -223,15 +223,15 @@ public class WCGGC2SDK_003_002_ReqBuyGoods
             _m_sGameProductName = _gameProductName,
             _m_sRechargeCallBackUrl = _payPlatformInfo.gamePayCallBackUrl,
             _m_sSDKValue = _sdkValue,
-            _m_iPlatformID = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.platformId,
-            _m_iGameID = LANRARIASingleton<WCGSDKDataMgr>.instance.gameId,
-            _m_sCarrier = LANRARIASingleton<WCGSDKDataMgr>.instance.carrier,
-            _m_sChannal = LANRARIASingleton<WCGSDKDataMgr>.instance.channel,
+            _m_iPlatformID = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.platformId,
+            _m_iGameID = WCGSingleton<WCGSDKDataMgr>.instance.gameId,
+            _m_sCarrier = WCGSingleton<WCGSDKDataMgr>.instance.carrier,
+            _m_sChannal = WCGSingleton<WCGSDKDataMgr>.instance.channel,
             _m_sADFrom1 = loginInfo.adfrom1,
             _m_sADFrom2 = loginInfo.adfrom2,
-            _m_sRsaprivatekey = LANRARIASingleton<WCGSDKDataMgr>.instance.rsaPublickey,
+            _m_sRsaprivatekey = WCGSingleton<WCGSDKDataMgr>.instance.rsaPublickey,
             _m_sRechargeSignUrl = _payPlatformInfo.gameOrderIdUrl,
-            _m_sRechargeSignKey = LANRARIASingleton<WCGSDKDataMgr>.instance.rechargeOrderSignKey,
+            _m_sRechargeSignKey = WCGSingleton<WCGSDKDataMgr>.instance.rechargeOrderSignKey,
             _m_sGameExtinfo = _gameExtInfo
         };
     }

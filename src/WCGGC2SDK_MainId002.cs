@@ -7,22 +7,6 @@ using UnityEngine;
 
 // --------------------------- 请求处理指令 Begin ---------------------------
 /**
-* GC --> SDK.第二类:各平台登录操作以及登录相关操作.第一个操作：客户端请求登录平台帐号(检查上次是否登录成功等待平台登录回调). 请求处理指令
-*/
-public class WCGGC2SDK_002_001_ReqAutoLogin{
-	public WCGGC2SDK_002_001_ReqAutoLogin(){}
-}
-
-
-/**
-* GC --> SDK.第二类:各平台登录操作以及登录相关操作.第二个操作：客户端请求登录SDK平台帐号. 请求处理指令
-*/
-public class WCGGC2SDK_002_002_ReqLogin{
-	public WCGGC2SDK_002_002_ReqLogin(){}
-}
-
-
-/**
 * GC --> SDK.第二类:各平台登录操作以及登录相关操作.第三个操作：客户端请求移动设备登录游戏支付通道游戏角色. 请求处理指令
 */
 public class WCGGC2SDK_002_003_ReqLoginGameChannel{
@@ -35,14 +19,6 @@ public class WCGGC2SDK_002_003_ReqLoginGameChannel{
 */
 public class WCGGC2SDK_002_005_ReqLoginGame{
 	public WCGGC2SDK_002_005_ReqLoginGame(){}
-}
-
-
-/**
-* GC --> SDK.第二类:各平台登录操作以及登录相关操作.第六个操作：客户端请求查询游戏帐号余额. 请求处理指令
-*/
-public class WCGGC2SDK_002_006_ReqUserCenterAmount{
-	public WCGGC2SDK_002_006_ReqUserCenterAmount(){}
 }
 
 

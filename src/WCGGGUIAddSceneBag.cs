@@ -1,8 +1,6 @@
 using System;
 using GarvaFen;
-using MyGUISpace;
 using UnityEngine;
-using WCG.ScriptInsance;
 
 public class WCGGGUIAddSceneBag : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBag>
 {

@@ -47,7 +47,7 @@ public class WCGGGUIAddSceneBagSelectItem : _ATWCGBasicAdditionUIScene<WCGGGUIAd
 		}
 	}
 
-	public void showScene(List<WCGGoodsPriceInfoObj> _uniformIdToNumList, int _needSelectNum, Action<List<int>> _acConfirm, Action _acCancel, bool _allowClickClose, Action _quitAC)
+	public void showScene(List<LANRARIAGoodsPriceInfoObj> _uniformIdToNumList, int _needSelectNum, Action<List<int>> _acConfirm, Action _acCancel, bool _allowClickClose, Action _quitAC)
 	{
 		// On first entry the window must finish loading before it can be shown, so the show is
 		// queued until init; once entered it is shown at once.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using GarvaFen;
 using ZALSALIO.p002_MatchOp;
 
 /// <summary>

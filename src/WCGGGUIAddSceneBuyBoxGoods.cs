@@ -22,7 +22,7 @@ public class WCGGGUIAddSceneBuyBoxGoods : _ATWCGBasicAdditionUIScene<WCGGGUIAddS
 	/// <summary>
 	/// A null goods info opens nothing. The buy bar opens through the enter delegate.
 	/// </summary>
-	public void EnterScene(WCGShopGoodsInfo _goodsInfo)
+	public void EnterScene(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		if(_goodsInfo == null)
 		{

@@ -21,7 +21,7 @@ public class WCGGGUIAddSceneBuyBoxGoodsForHorn : _ATWCGBasicAdditionUIScene<WCGG
 	/// <summary>
 	/// A null goods info opens nothing. The flag is passed to the buy window unchanged.
 	/// </summary>
-	public void EnterScene(EWCGChatMsgFlag _msgFlag, WCGShopGoodsInfo _goodsInfo)
+	public void EnterScene(EWCGChatMsgFlag _msgFlag, LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		if (_goodsInfo == null)
 		{

@@ -25,17 +25,17 @@ public class WCGGGUIAddSceneBuyGoods : _ATWCGBasicAdditionUIScene<WCGGGUIAddScen
 		WCGSingleton<WCGPUIAddSceneTransparentBk>.instance.setClickOp(quitScene);
 	}
 
-	private void _shopGoodsBuyWnd(WCGShopGoodsInfo _goodsInfo)
+	private void _shopGoodsBuyWnd(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		WCGGGUIWndShopGoodsBuyBar.instance.OpenGoodsBuyWnd(_goodsInfo);
 	}
 
-	private void _shopGoodsConfirmBuyWnd(WCGShopGoodsInfo _goodsInfo)
+	private void _shopGoodsConfirmBuyWnd(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		WCGGGUIWndShopGoodsConfirmBuyBar.instance.OpenGoodsBuyWnd(_goodsInfo);
 	}
 
-	public void EnterScene(WCGShopGoodsInfo _goodsInfo)
+	public void EnterScene(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		if (_goodsInfo == null)
 		{

@@ -82,7 +82,7 @@ public class WCGGGUIAddSceneCardFirstUnlock : _ATWCGBasicAdditionUIScene<WCGGGUI
         regQuitDelegate(_onQuitDelegate);
     }
 
-    public void showCardSkillDetail(long _cardId, int _cardLevel, WCGSkillRefObj _skillRef, Vector2 _showPos)
+    public void showCardSkillDetail(long _cardId, int _cardLevel, LANRARIASkillRefObj _skillRef, Vector2 _showPos)
     {
         // The skill detail window is not part of the scene's initial load, so it is loaded lazily
         // on first request.

@@ -83,7 +83,7 @@ public class WCGGGUIAddSceneCardInfo : _ATWCGBasicAdditionUIScene<WCGGGUIAddScen
         WCGGGUIWndCardInfo.instance.refreshCard(_cardInfo);
     }
 
-    public void showCardSkillDetail(long _cardId, int _cardLevel, WCGSkillRefObj _skillRef, Vector2 _showPos)
+    public void showCardSkillDetail(long _cardId, int _cardLevel, LANRARIASkillRefObj _skillRef, Vector2 _showPos)
     {
         // The skill detail window is loaded on entry, so unlike the property and SP details it is
         // shown without a load check; call this only after the scene is initialised.

@@ -79,7 +79,7 @@ public class WCGGGUIAddSceneCardInfoSimple : _ATWCGBasicAdditionUIScene<WCGGGUIA
         WCGGGUIWndCardInfoSkillSimple.instance.refreshCard(_cardInfo);
     }
 
-    public void showCardSkillDetail(long _cardId, int _cardLevel, WCGSkillRefObj _skillRef, Vector2 _showPos)
+    public void showCardSkillDetail(long _cardId, int _cardLevel, LANRARIASkillRefObj _skillRef, Vector2 _showPos)
     {
         // This relies on the skill detail window loaded during entry, so it must not be called
         // before initialisation.

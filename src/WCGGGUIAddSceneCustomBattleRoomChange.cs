@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using WCG;
 
 // 自定义对战房间换人场景
 public class WCGGGUIAddSceneCustomBattleRoomChange : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCustomBattleRoomChange>

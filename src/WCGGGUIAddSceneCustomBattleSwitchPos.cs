@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCG;
 using GarvaFen;
 using Common;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCG;
 
 public partial class WCGGGUIAddSceneDailyFirstVictory : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneDailyFirstVictory>
 {

@@ -1,6 +1,5 @@
 using GarvaFen;
 using UnityEngine;
-using WCG;
 
 public partial class WCGGGUIAddSceneDailyGradeReward : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneDailyGradeReward>
 {

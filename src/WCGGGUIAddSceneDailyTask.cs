@@ -1,7 +1,6 @@
 using GarvaFen;
 using System;
 using UnityEngine;
-using WCG;
 
 public partial class WCGGGUIAddSceneDailyTask : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneDailyTask>
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCG;
 public partial class WCGGGUIAddSceneDataAnalysis : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneDataAnalysis>
 {
     // Self Properties & Methods (本类属性和方法)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCG;
 
 public partial class WCGGGUIAddSceneDummyMatch : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneDummyMatch>
 {

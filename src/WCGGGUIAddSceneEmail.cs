@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using WCG;
 
 public partial class WCGGGUIAddSceneEmail : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneEmail>
 {

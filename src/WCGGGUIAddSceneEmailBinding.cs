@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCG;
 
 /// <summary>
 /// 绑定邮箱UI场景

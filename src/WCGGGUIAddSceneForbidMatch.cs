@@ -1,4 +1,3 @@
-using WCG;
 
 public partial class WCGGGUIAddSceneForbidMatch : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneForbidMatch>
 {

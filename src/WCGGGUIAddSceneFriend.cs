@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using WCG;
 
 public partial class WCGGGUIAddSceneFriend : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneFriend>
 {

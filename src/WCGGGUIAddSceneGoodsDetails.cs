@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCG;
 using GarvaFen;
 
 public class WCGGGUIAddSceneGoodsDetails : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneGoodsDetails>
@@ -36,7 +35,7 @@ public class WCGGGUIAddSceneGoodsDetails : _ATWCGBasicAdditionUIScene<WCGGGUIAdd
 		WCGSingleton<WCGPUIAddSceneTransparentBk>.instance.setClickOp(quitScene);
 	}
 
-	public void EnterScene(WCGShopGoodsInfo _goodsInfo)
+	public void EnterScene(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		// A null goods info is ignored and the scene is never entered.
 		if(_goodsInfo == null)

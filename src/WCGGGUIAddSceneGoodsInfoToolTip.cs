@@ -1,6 +1,5 @@
 using GarvaFen;
 using UnityEngine;
-using WCG;
 
 public class WCGGGUIAddSceneGoodsInfoToolTip : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneGoodsInfoToolTip>
 {
@@ -35,7 +34,7 @@ public class WCGGGUIAddSceneGoodsInfoToolTip : _ATWCGBasicAdditionUIScene<WCGGGU
 		WCGSingleton<WCGPUIAddSceneTransparentBk>.instance.setClickOp(quitScene);
 	}
 
-	public void showGoodsInfo(WCGShopGoodsInfo _goodsInfo)
+	public void showGoodsInfo(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		if(_goodsInfo == null)
 		{

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using WCGPackage;
 
 public class WCGGGUIAddSceneNotice : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneNotice>
 {

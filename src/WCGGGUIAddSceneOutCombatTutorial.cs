@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using WCGPackage;
 
 public class WCGGGUIAddSceneOutCombatTutorial : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>
 {

@@ -1,4 +1,3 @@
-using WCGPackage;
 
 public class WCGGGUIAddScenePlayerDetails : _ATWCGBasicAdditionUIScene<WCGGGUIAddScenePlayerDetails>
 {

@@ -1,4 +1,3 @@
-using WCGPackage;
 
 public class WCGGGUIAddSceneQQGameRecharge : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQQGameRecharge>
 {

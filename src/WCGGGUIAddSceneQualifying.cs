@@ -1,5 +1,4 @@
 using System;
-using WCGPackage;
 
 public class WCGGGUIAddSceneQualifying : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQualifying>
 {

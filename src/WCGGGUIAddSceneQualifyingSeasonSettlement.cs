@@ -1,4 +1,3 @@
-using WCGPackage;
 
 public class WCGGGUIAddSceneQualifyingSeasonSettlement : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQualifyingSeasonSettlement>
 {

@@ -1,4 +1,3 @@
-using WCGPackage;
 
 public class WCGGGUIAddSceneRanking : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneRanking>
 {

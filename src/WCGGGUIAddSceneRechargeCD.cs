@@ -1,4 +1,3 @@
-using WCGPackage;
 
 public class WCGGGUIAddSceneRechargeCD : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneRechargeCD>
 {

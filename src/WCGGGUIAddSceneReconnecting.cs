@@ -1,4 +1,3 @@
-using WCGPackage;
 
 public class WCGGGUIAddSceneReconnecting : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneReconnecting>
 {

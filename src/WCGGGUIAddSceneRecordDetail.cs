@@ -1,5 +1,4 @@
 using System;
-using WCGPackage;
 
 public class WCGGGUIAddSceneRecordDetail : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneRecordDetail>
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using WCGPackage;
 using UnityEngine;
 using GarvaFen;
 

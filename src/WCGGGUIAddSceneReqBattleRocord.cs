@@ -1,4 +1,3 @@
-using WCGPackage;
 
 public class WCGGGUIAddSceneReqBattleRocord : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneReqBattleRocord>
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCGPackage;
 using GarvaFen;
 
 public class WCGGGUIAddSceneSDK : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneSDK>

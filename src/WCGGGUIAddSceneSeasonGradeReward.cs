@@ -1,4 +1,3 @@
-using WCGPackage;
 
 public class WCGGGUIAddSceneSeasonGradeReward : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneSeasonGradeReward>
 {

@@ -66,14 +66,14 @@ public class WCGGUISceneTeamInfoDefaultSettingRef : _IWCGGUISceneTeamInfoData
 public class WCGGGUIAddSceneTeamEditor : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>
 {
     #region 成功提交部署返回接口
-    public System.Action<WCGBattleTeamInfo> onDoneAction;
+    public System.Action<LANRARIABattleTeamInfo> onDoneAction;
     #endregion
 
     #region 内部使用属性
     private System.Action m_dOnBackAction;
     private _IWCGGUISceneTeamInfoData m_tiTeamInfoData;
     private WCGTeamConfigRefObj m_dTeamConfigRef;
-    private WCGBattleTeamInfo m_btiPreTeamInfo;
+    private LANRARIABattleTeamInfo m_btiPreTeamInfo;
     private long m_lViewRaceId;
     private bool m_bIsFight;
     private long m_iCountdownTime;
@@ -128,7 +128,7 @@ public class WCGGGUIAddSceneTeamEditor : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
         get { return m_iCountdownTime; }
     }
     /// <summary>预定义队伍信息</summary>
-    public WCGBattleTeamInfo preTeamInfo
+    public LANRARIABattleTeamInfo preTeamInfo
     {
         get { return m_btiPreTeamInfo; }
     }
@@ -172,7 +172,7 @@ public class WCGGGUIAddSceneTeamEditor : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
     #region 公共场景管理接口
     /// <summary>进入场景通过副本ID方式</summary>
     /// <param name="_dungeonID">副本ID</param>
-    public void EnterScene(System.Action _onBackAction, long _dungeonID, System.Action<WCGBattleTeamInfo> _onDoneAction, bool _isFight = true, long _countdown = 0, bool _isLevelDependWithQuality = false)
+    public void EnterScene(System.Action _onBackAction, long _dungeonID, System.Action<LANRARIABattleTeamInfo> _onDoneAction, bool _isFight = true, long _countdown = 0, bool _isLevelDependWithQuality = false)
     {
         WCGDungeonRefObj tmpDungeonRef = WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.getRef(_dungeonID);
 
@@ -185,7 +185,7 @@ public class WCGGGUIAddSceneTeamEditor : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
     }
     /// <summary>进入场景通过副本信息配制方式</summary>
     /// <param name="_dungeonRef">副本配置</param>
-    public void EnterScene(WCGDungeonRefObj _dungeonRef, System.Action _onBackAction, System.Action<WCGBattleTeamInfo> _onDoneAction, bool _isFight = true, long _countdown = 0, bool _isLevelDependWithQuality = false)
+    public void EnterScene(WCGDungeonRefObj _dungeonRef, System.Action _onBackAction, System.Action<LANRARIABattleTeamInfo> _onDoneAction, bool _isFight = true, long _countdown = 0, bool _isLevelDependWithQuality = false)
     {
         m_tiTeamInfoData = new WCGGUISceneTeamInfoDungeonRef(_dungeonRef);
         this._initData(_onBackAction, _onDoneAction, _isFight, _countdown,_isLevelDependWithQuality);
@@ -193,7 +193,7 @@ public class WCGGGUIAddSceneTeamEditor : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
     /// <summary>进入场景通过通用配置方式</summary>
     /// <param name="_teamConfigID">队伍配置ID</param>
     /// <param name="_viewRaceId">需要显示指定种族队伍</param>
-    public void EnterScene(long _teamConfigID, System.Action _onBackAction, System.Action<WCGBattleTeamInfo> _onDoneAction, bool _isFight = true, long _countdown = 0, bool _isLevelDependWithQuality = false, long _viewRaceId = 0)
+    public void EnterScene(long _teamConfigID, System.Action _onBackAction, System.Action<LANRARIABattleTeamInfo> _onDoneAction, bool _isFight = true, long _countdown = 0, bool _isLevelDependWithQuality = false, long _viewRaceId = 0)
     {
         m_tiTeamInfoData = new WCGGUISceneTeamInfoDefaultSettingRef(_teamConfigID);
         // The view race is only set here, so the dungeon overloads keep whatever race the previous
@@ -202,7 +202,7 @@ public class WCGGGUIAddSceneTeamEditor : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
         this._initData(_onBackAction, _onDoneAction, _isFight, _countdown, _isLevelDependWithQuality);
     }
     /// <summary>初始化界面数据</summary>
-    protected void _initData(System.Action _onBackAction, System.Action<WCGBattleTeamInfo> _onDoneAction, bool _isFight = true, long _countdown = 0,bool _isLevelDependWithQuality = false)
+    protected void _initData(System.Action _onBackAction, System.Action<LANRARIABattleTeamInfo> _onDoneAction, bool _isFight = true, long _countdown = 0,bool _isLevelDependWithQuality = false)
     {
         // A config ID missing from the map leaves TeamConfigRef null and preTeamInfo null, yet the
         // scene still opens.
@@ -214,15 +214,15 @@ public class WCGGGUIAddSceneTeamEditor : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
             // Both READ_AND_SAVE and READ_SAVE reuse the saved team, but only when it already has
             // a card chosen; otherwise nothing is preset.
             if ((m_tiTeamInfoData.TeamSaveType == EWCGBattleTeamSaveType.READ_AND_SAVE || m_tiTeamInfoData.TeamSaveType == EWCGBattleTeamSaveType.READ_SAVE)
-                && WCGSingleton<WCGBattleTeamSetting>.instance.LastRaceTeam.hasSelectCard)
+                && WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam.hasSelectCard)
             {
-                m_btiPreTeamInfo = WCGSingleton<WCGBattleTeamSetting>.instance.LastRaceTeam;
+                m_btiPreTeamInfo = WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam;
             }
             else if (m_tiTeamInfoData.TeamSaveType == EWCGBattleTeamSaveType.CONFIG_ONLY)
             {
                 // CONFIG_ONLY always builds a new team from the data object and never reads the
                 // saved team.
-                m_btiPreTeamInfo = new WCGBattleTeamInfo();
+                m_btiPreTeamInfo = new LANRARIABattleTeamInfo();
                 m_btiPreTeamInfo.setRaceId(m_tiTeamInfoData.SelectRace);
                 m_btiPreTeamInfo.setTeamConfigID(m_tiTeamInfoData.TeamConfigId);
                 m_btiPreTeamInfo.setActorIds(m_tiTeamInfoData.SelectedActor);

@@ -39,7 +39,7 @@ public class WCGGGUICustomRechargeGoodsWndMgr : _IALBaseMonoTask
             return;
         }
 
-		WCGRechargeGoodsInfo goodsInfo = WCGSingleton<WCGRechargeShopMgr>.instance.getRechargeGoodsInfo(_wnd.gameGoodsId);
+		LANRARIARechargeGoodsInfo goodsInfo = WCGSingleton<LANRARIARechargeShopMgr>.instance.getRechargeGoodsInfo(_wnd.gameGoodsId);
 		if(goodsInfo == null)
 		{
             Debug.LogError("ERROR!找不到gameGoodsId: " + _wnd.gameGoodsId + "对应的重置商品。");
@@ -81,7 +81,7 @@ public class WCGGGUICustomRechargeGoodsWndMgr : _IALBaseMonoTask
     /// Sold-out goods never reach the payment SDK. The gem count and game goods id are passed to it
     /// as strings.
     /// </summary>
-    private void _onClickGoodsItem(WCGRechargeGoodsInfo _goodsInfo)
+    private void _onClickGoodsItem(LANRARIARechargeGoodsInfo _goodsInfo)
     {
 		if(_goodsInfo == null || _goodsInfo.isSoldOut)
 		{
@@ -92,6 +92,6 @@ public class WCGGGUICustomRechargeGoodsWndMgr : _IALBaseMonoTask
 			_goodsInfo.goodsInfoCfg.goods_name,
 			_goodsInfo.goodsInfoCfg.sdkGoodsId,
 			string.Empty,
-			WCGSingleton<WCGRechargeShopMgr>.instance.onBuyCallBack);
+			WCGSingleton<LANRARIARechargeShopMgr>.instance.onBuyCallBack);
     }
 }

@@ -168,7 +168,7 @@ public class WCGGGUIWndCustomSeasonRemainTime : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
             return;
         }
         ALUGUICommon.setGameObjEnable(wnd.timeGo, true);
-        ALUGUICommon.setLabelTxt(wnd.txtTime, WCGTimeUtil.SecondsToTime_Two((float)_time));
+        ALUGUICommon.setLabelTxt(wnd.txtTime, LANRARIATimeUtil.SecondsToTime_Two((float)_time));
     }
 
     private void _onGetSeasonInfo(params object[] objs)

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using GarvaFen;
-using WCGPB;
 
 /// <summary>
 /// Serializable pair mapping a kill-count threshold to the key of the stage shown for it.

@@ -1,7 +1,6 @@
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using GarvaFen;
-using WCGPB;
 
 
 /// <summary>

@@ -1,5 +1,4 @@
 using GarvaFen;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 

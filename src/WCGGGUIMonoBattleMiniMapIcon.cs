@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using GarvaFen;
-using WCGPB;
 
 //不同战斗关系的缓存数量
 [System.Serializable]

@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using WCGPB;
 using UnityEngine.EventSystems;
 using System;
-using GuideModelPB;
 
 //组颜色信息基类
 [System.Serializable]

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using GuideModelPB;
 
 /// <summary>
 /// Shared opponent view: player icon, grade and race icon.

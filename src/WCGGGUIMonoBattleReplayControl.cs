@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using WCGPB;
 using UnityEngine.EventSystems;
 
 /// <summary>

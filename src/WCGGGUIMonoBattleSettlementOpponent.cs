@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using com.solnoRia.crossgate;
 
 /// <summary>
 /// 玩家信息grid

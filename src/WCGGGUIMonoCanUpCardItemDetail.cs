@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GarvaFen;
-using AL.EditorUtils;
 using UnityEngine;
 using UnityEngine.UI;
 

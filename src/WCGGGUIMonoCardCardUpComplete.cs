@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
 using System.Collections.Generic;
-using WCCSGCamp;
 
 /// <summary>
 /// Dialog shown after a card upgrade completes. The actor model is placed at actorBodyPos using the

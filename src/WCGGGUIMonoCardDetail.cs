@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using WCCSGCamp;
 
 /// <summary>
 /// Card detail dialog with properties and resource grid; btnCloseOnBlur closes the dialog from

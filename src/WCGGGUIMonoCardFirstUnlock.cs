@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using GarvaFen;
-using AL.ASDK;
 using UnityEngine;
 using UnityEngine.UI;
-using super_cards.GameProtocol;
 
 /// <summary>
 /// Window for a card's first unlock. Its prefab is loaded by assetPath and objName below; the

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using AL.Utils;
 using UnityEngine.UI;
 
 /// <summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
 using System.Collections.Generic;
-using WCCSGCamp;
 
 /// <summary>
 /// For one card item state, lists the objects to enable and the graphics to grey.

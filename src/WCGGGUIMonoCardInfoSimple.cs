@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
 using System.Collections.Generic;
-using WCCSGCamp;
 
 /// <summary>
 /// Simplified card info dialog; needShowProList selects which property types are displayed.

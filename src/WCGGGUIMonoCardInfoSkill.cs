@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using WCCSGCamp;
 
 /// <summary>
 /// Card skill dialog with a talent grid and an active skill that only troop cards have.

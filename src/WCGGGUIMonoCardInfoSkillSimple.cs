@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using WCCSGCamp;
 
 /// <summary>
 /// Simplified variant of the card skill dialog with the same fields.

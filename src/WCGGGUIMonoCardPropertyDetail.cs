@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using WCCSGCamp;
 
 // 每一项装备加成,atk,defe, HP
 [Serializable]

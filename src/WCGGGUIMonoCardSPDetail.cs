@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using WCCSGCamp;
 
 /// <summary>
 /// Card special detail dialog with a description text.

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
 using System.Collections.Generic;
-using WCCSGCamp;
 
 /// <summary>
 /// Skill detail dialog. whenIsCardShow and whenIsHeroShow hold the objects switched for card skills

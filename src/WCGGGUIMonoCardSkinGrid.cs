@@ -1,5 +1,4 @@
 using GarvaFen;
-using super_cards.GameProtocol;
 
 /// <summary>
 /// Container of skin entries; all behaviour comes from the generic base.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using WCCSGCamp;
 
 /// <summary>
 /// Container of card talent rows.

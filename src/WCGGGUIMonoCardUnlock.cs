@@ -1,5 +1,4 @@
 using GarvaFen;
-using super_cards.GameProtocol;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using AL.ASDK;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using Protocols;
-using AppDto;
 
 public class WCGGGUIMonoChangePlayerName : _AALBasicUIWndMono
 {

@@ -1,7 +1,6 @@
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using L_CSV;
 
 /// <summary>
 /// Container of console input items.

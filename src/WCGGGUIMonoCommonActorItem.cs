@@ -1,7 +1,6 @@
 using GarvaFen;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using super_cards.GameProtocol;
 using UnityEngine;
 
 

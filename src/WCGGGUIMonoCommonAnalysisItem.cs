@@ -2,7 +2,6 @@ using GarvaFen;
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using super_cards.GameProtocol;
 
 /// <summary>
 /// Analysis row for an actor, with a list of stat entries.

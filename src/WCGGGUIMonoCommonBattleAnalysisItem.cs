@@ -1,7 +1,6 @@
 using GarvaFen;
 using UnityEngine.UI;
 using UnityEngine;
-using super_cards.GameProtocol;
 using System.Collections.Generic;
 
 /// <summary>

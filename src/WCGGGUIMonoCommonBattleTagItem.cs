@@ -1,6 +1,4 @@
 using GarvaFen;
-using BehaviorDesigner.Runtime.Tasks.Basic.UnityImage;
-using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -16,21 +16,3 @@ public class WCGGGUIMonoCommonBattleTechnologyTabItem : _AALBasicUIWndMono
 }
 
 
-/// <summary>
-/// None and Max bound the real values, so loops over the tabs can run from Self up to but not
-/// including Max.
-/// </summary>
-public enum EWCGTechnologyTabType
-{
-    None,
-
-    Self,                           // 自己的驻地
-
-    Left,                           // 左侧驻地
-
-    Middle,                         // 中间驻地
-
-    Right,                          // 右侧驻地    
-
-    Max,
-}

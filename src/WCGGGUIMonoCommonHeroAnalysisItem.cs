@@ -1,7 +1,6 @@
 using GarvaFen;
 using UnityEngine;
 using System.Collections.Generic;
-using super_cards.GameProtocol;
 
 /// <summary>
 /// Analysis row for a hero, with a list of stat entries.

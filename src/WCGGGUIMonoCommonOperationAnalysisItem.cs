@@ -2,7 +2,6 @@ using GarvaFen;
 using UnityEngine.UI;
 using UnityEngine;
 using System.Collections.Generic;
-using super_cards.GameProtocol;
 using System;
 
 [System.Serializable]

@@ -41,7 +41,7 @@ public class WCGGGUIMonoCustomShopGoodsWnd : MonoBehaviour
 
         if (gameObject.activeInHierarchy)
         {
-            WCGCommonShopMgr tMgr = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr(shopType);
+            LANRARIACommonShopMgr tMgr = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr(shopType);
 
             // If the shop manager or the goods entry is missing, no grid is built. The check only
             // runs again on the next enable or disable.

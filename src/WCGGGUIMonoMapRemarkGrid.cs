@@ -1,8 +1,6 @@
 using UnityEngine;
 using GarvaFen;
-using WCGPB;
 using UnityEngine.EventSystems;
-using GuideModelPB;
 
 /// <summary>
 /// Has no behaviour; the Unity callbacks are empty.

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using GarvaFen;
-using L_CSV;
-using L_csv.Operation;
 
 /// <summary>
 /// Match ready-check window, with a countdown and a grid for each side.

@@ -1,8 +1,6 @@
 using UnityEngine;
-using WCGPB;
 using GarvaFen;
 using System.Collections.Generic;
-using GuideModelPB;
 
 //战报条目界面
 public class WCGGGUIMonoOneToOneOpponens: _TALUGUIMonoGridItem {

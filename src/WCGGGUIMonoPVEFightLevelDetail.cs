@@ -1,8 +1,6 @@
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
-using WCGGGPlayerLogic;
 
 /// <summary>
 /// Inspector references for the campaign level detail panel; rewards are shown through the shared

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using W2Single;
 
 /// <summary>
 /// Container of level reward items.

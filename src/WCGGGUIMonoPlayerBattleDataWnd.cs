@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using WCGPB;
 using UnityEngine.EventSystems;
-using GuideModelPB;
 
 //英雄界面条目
 public class WCGGGUIMonoPlayerHeroDataWnd : _AALBasicUIWndMono {

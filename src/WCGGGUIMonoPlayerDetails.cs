@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Protocols;
 using GarvaFen;
-using AppDto;
 
 
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using GarvaFen;
-using AppDto;
 using UnityEngine.UI;
 
 

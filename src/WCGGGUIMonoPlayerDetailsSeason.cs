@@ -2,10 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine.UI;
-using AppDto;
-using DG.Tweening;
-using Protocols;
-using ResEnum;
 
 /// <summary>
 /// Ranked record row, chosen by battle statistic type.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using AppDto;
 
 /// <summary>
 /// Top bar of player details; the visibility lists cover self, friend, guild master and guild

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using Protocols;
-using AppDto;
 
 /// <summary>
 /// 兵种选择

@@ -2,14 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using Protocols;
-using AppDto;
-using Google.ProtocolBuffers;
-using DG.Tweening;
-using Spine;
-using Spine.Unity;
-using ResCfg;
-using ALLibEngine;
 
 
 /// <summary>

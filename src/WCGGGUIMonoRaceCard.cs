@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using super_cards.GameProtocol;
 
 /// <summary>
 /// Inspector-set pairing of an actor type with the grid and recommend condition used for it.

@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using WCGPB;
 using GarvaFen;
 using System.Collections.Generic;
 using System;
-using GuideModelPB;
 
 //房间类型对应的显示
 [System.Serializable]

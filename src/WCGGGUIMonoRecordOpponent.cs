@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCGPB;
 using GarvaFen;
 
 //回放战绩界面

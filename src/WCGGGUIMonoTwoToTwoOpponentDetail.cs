@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCGPB;
 using GarvaFen;
 using System.Collections.Generic;
 

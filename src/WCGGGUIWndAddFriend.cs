@@ -140,7 +140,7 @@ public class WCGGGUIWndAddFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoAddFriend>
         {
             // The first message argument is expected to be the added request; any other type
             // reaches the grid as null.
-            _m_wAppSubWnd.onAddNewApp(_objs[0] as WCGFriendApp);
+            _m_wAppSubWnd.onAddNewApp(_objs[0] as LANRARIAFriendApp);
         }
 
         // Each list change rechecks both counts, since either list can bring the window to or from
@@ -153,7 +153,7 @@ public class WCGGGUIWndAddFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoAddFriend>
     {
         if (_m_wAppSubWnd != null)
         {
-            _m_wAppSubWnd.onRemoveApp(_objs[0] as WCGFriendApp);
+            _m_wAppSubWnd.onRemoveApp(_objs[0] as LANRARIAFriendApp);
         }
 
         ALUGUICommon.setGameObjEnable(wnd.goNoItemTip,
@@ -164,7 +164,7 @@ public class WCGGGUIWndAddFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoAddFriend>
     {
         if (_m_wRecommandSubWnd != null)
         {
-            _m_wRecommandSubWnd.onAddRecommand(_objs[0] as WCGRecommand);
+            _m_wRecommandSubWnd.onAddRecommand(_objs[0] as LANRARIARecommand);
         }
 
         ALUGUICommon.setGameObjEnable(wnd.goNoItemTip,
@@ -175,7 +175,7 @@ public class WCGGGUIWndAddFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoAddFriend>
     {
         if (_m_wRecommandSubWnd != null)
         {
-            _m_wRecommandSubWnd.onRemoveRecommand(_objs[0] as WCGRecommand);
+            _m_wRecommandSubWnd.onRemoveRecommand(_objs[0] as LANRARIARecommand);
         }
 
         ALUGUICommon.setGameObjEnable(wnd.goNoItemTip,

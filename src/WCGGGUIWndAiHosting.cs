@@ -33,7 +33,7 @@ public class WCGGGUIWndAiHosting : _AWCGGGUIBasicWnd<WCGGGUIMonoAiHosting>
     }
     protected override ALResourceCore _resourceCore
     {
-        get { return LANRARIAGameResCore.instance; }
+        get { return WCGGameResCore.instance; }
     }
     #endregion
 

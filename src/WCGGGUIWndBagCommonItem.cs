@@ -1,5 +1,4 @@
 using Common;
-using MyGUISpace;
 using UnityEngine;
 
 public class WCGGGUIWndBagCommonItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBagCommonItem>

@@ -1,6 +1,5 @@
 using GarvaFen;
 using UnityEngine;
-using ProtoCsharp;
 
 /// <summary>
 /// Detail panel for the selected bag item: icon, description, sale prices or a no-sale marker, and

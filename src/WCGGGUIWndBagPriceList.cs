@@ -97,7 +97,7 @@ public class WCGGGUIWndBagPriceList : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBagPriceL
     /// Reuses existing data objects in place and trims the tail, so the list ends with exactly the
     /// source count. For example, 3 cached entries and 2 prices reuse 2 entries and remove 1.
     /// </summary>
-    void _copyDataList(List<WCGGoodsPriceInfoObj> _priceRefData)
+    void _copyDataList(List<LANRARIAGoodsPriceInfoObj> _priceRefData)
     {
         if (null == _m_lPriceDataList)
         {

@@ -92,7 +92,7 @@ public class WCGGGUIWndBagSelectItem : _AWCGGGUIBasicWnd<WCGGGUIMonoBagSelectIte
     /// Each call replaces all callbacks, so only the latest caller's confirm, cancel and quit
     /// actions run. The counter starts at 0 of the required count.
     /// </summary>
-    public void showWnd(List<WCGGoodsPriceInfoObj> _uniformIdToNumList, int _needSelectNum, Action<List<int>> _acConfirm, Action _acCancel,bool _allowClickClose, Action _quitAC)
+    public void showWnd(List<LANRARIAGoodsPriceInfoObj> _uniformIdToNumList, int _needSelectNum, Action<List<int>> _acConfirm, Action _acCancel,bool _allowClickClose, Action _quitAC)
     {
         base.showWnd();
         _m_acQuite = _quitAC;

@@ -81,7 +81,7 @@ public class WCGGGUIWndBagSelectItemGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
         ALUGUICommon.setGameObjEnable(wnd.goSelected, _isSelect);
     }
 
-    public void setItem(WCGGoodsPriceInfoObj _info)
+    public void setItem(LANRARIAGoodsPriceInfoObj _info)
     {
         if (null != _m_wItem)
         {

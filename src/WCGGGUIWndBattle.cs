@@ -66,7 +66,7 @@ public class WCGGGUIWndBattle : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle>
     }
     protected override ALResourceCore _resourceCore
     {
-        get { return LANRARIAGameResCore.instance;}
+        get { return WCGGameResCore.instance;}
     }
     #endregion
     #region 回调函数
@@ -197,7 +197,7 @@ public class WCGGGUIWndBattle : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle>
         resetScale(); 
 
 		// The beacon area appears only for a player in this battle, and never in a replay.
-		ALUGUICommon.setGameObjEnable(wnd.allRemarkGo , _AWCGGStageBattle.instance.BattleMgr.BattleInfo.isSelfBattlePlayer(LANRARIASingleton<LANRARIAAccountMgr>.instance.UID) && !_AWCGGStageBattle.instance.IsReplay);
+		ALUGUICommon.setGameObjEnable(wnd.allRemarkGo , _AWCGGStageBattle.instance.BattleMgr.BattleInfo.isSelfBattlePlayer(WCGSingleton<LANRARIAAccountMgr>.instance.UID) && !_AWCGGStageBattle.instance.IsReplay);
     }
     #endregion
 
@@ -371,7 +371,7 @@ public class WCGGGUIWndBattle : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle>
         }
         if (this.IsReadyMiniMapRemark)
         {
-            LANRARIASingleton<LANRARIAPlayerOperationMgr>.instance.AddOperation(
+            WCGSingleton<WCGPlayerOperationMgr>.instance.AddOperation(
                 new MiniMapRemarkPlayerOp(_AWCGGStageBattle.instance.BattleMgr.SelfTeam, (int)_worldPos.x, (int)_worldPos.z, this._m_wSelectBattleRemark.wnd.remarkType));
         }
     }
@@ -404,7 +404,7 @@ public class WCGGGUIWndBattle : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle>
 
             this.resetScale();
 
-            LANRARIASingleton<LANRARIAPlayerOperationMgr>.instance.AddOperation(
+            WCGSingleton<WCGPlayerOperationMgr>.instance.AddOperation(
                 new MiniMapRemarkPlayerOp(_AWCGGStageBattle.instance.BattleMgr.SelfTeam, (int)_worldPos.x, (int)_worldPos.z, this._m_wSelectBattleRemark.wnd.remarkType));
         }
         else
@@ -470,7 +470,7 @@ public class WCGGGUIWndBattle : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle>
     public void dragInMap(bool _isDragIn)
     {
         // The range tag and the op bar are shown only while the drag is outside the map.
-        LANRARIASingleton<LANRARIAUseMark>.instance.rangTagShowDeal(!_isDragIn);
+        WCGSingleton<WCGUseMark>.instance.rangTagShowDeal(!_isDragIn);
         if (_isDragIn)
         {
             WCGGGUIWndUseMarkOpBar.instance.hideOp();

@@ -1,4 +1,5 @@
 using UnityEngine;
+using GarvaFen;
 
 public abstract class WCGGGUIWndBattleContinueShowBaseItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBattleContinueShowBaseItem>
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using ALProtoBuf;
 using GarvaFen;
-using ALUnityTools;
 
 /// <summary>
 /// Floating copy of a building card that follows the finger while the card is dragged; it is shown

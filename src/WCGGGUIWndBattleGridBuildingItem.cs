@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ALUnityTools;
 using System;
 using UnityEngine.EventSystems;
-using ALProtoBuf;
 using GarvaFen;
 
 /// <summary>

@@ -194,7 +194,7 @@ public class WCGGGUIWndBattleGridHeroDragItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
 
 		if( _m_wtTexHero != null ) {
 			// A skin icon takes priority over the base actor icon.
-			WCGRefTexture _tex = ( _heroInfo.SkinRefInfo != null ? _heroInfo.SkinRefInfo.texIcon : _heroInfo.actorRef.icon );
+			WCGGTextureIndex _tex = ( _heroInfo.SkinRefInfo != null ? _heroInfo.SkinRefInfo.texIcon : _heroInfo.actorRef.icon );
 			_m_wtTexHero.setTexture( _tex );
 			_m_wtTexHero.showWnd();
 		}
@@ -219,7 +219,7 @@ public class WCGGGUIWndBattleGridHeroDragItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
 		}
 
 		if( _m_lSkillInfo != null ) {
-			WCGSkillRefObj _skillInfo = WCGSingleton<WCGRefCoreMgr>.instance.skillMap.getRef( _m_lSkillInfo.skill_id );
+			LANRARIASkillRefObj _skillInfo = WCGSingleton<WCGRefCoreMgr>.instance.skillMap.getRef( _m_lSkillInfo.skill_id );
 			if( _skillInfo != null && _m_wtIconSKill != null ) {
 				_m_wtIconSKill.showWnd();
 				_m_wtIconSKill.setTexture( _skillInfo.icon );

@@ -1018,7 +1018,7 @@ public class WCGGGUIWndBattleGridHeroItem:_AWCCGGGUIBasicSubWnd<WCGGGUIMonoBattl
 		if(_m_lSkillInfo != null)
 		{
 			//技能
-			WCGSkillRefObj skillRef = WCGSingleton<WCGRefCoreMgr>.instance.skillMap.getRef(_m_lSkillInfo.skill_id);
+			LANRARIASkillRefObj skillRef = WCGSingleton<WCGRefCoreMgr>.instance.skillMap.getRef(_m_lSkillInfo.skill_id);
 			
 			if(skillRef != null )
 			{

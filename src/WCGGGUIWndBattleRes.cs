@@ -227,7 +227,7 @@ public class WCGGGUIWndBattleRes : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleRes>
 
     private void onTeamValueTypeChg(EWCGTeamValueType _teamValueType, long _value)
     {
-        if (_teamValueType == EWCGTeamValueType.MAX_POPULATION)
+        if (_teamValueType == EWCGTeamValueType.POPULATION_MAX)
         {
             // A new population cap changes slider scales and the red-text threshold, so the whole
             // window is redrawn.

@@ -292,7 +292,7 @@ public class WCGGGUIWndBattleTopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleTopBar>
         // Any state other than Low and High is drawn with the middle colour.
         if(_ping_type == EWCGPingState.Low) {
             ALUGUICommon.setUIObjColor(wnd.chgColorList, wnd.lowPing);
-        }else if(_ping_type == EWCGPingState.High) {
+        }else if(_ping_type == EWCGPingState.Hight) {
             ALUGUICommon.setUIObjColor(wnd.chgColorList, wnd.hightPing);
         }else {
             ALUGUICommon.setUIObjColor(wnd.chgColorList, wnd.midPing);

@@ -77,7 +77,7 @@ public class WCGGGUIWndBattleVoiceBar : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleVoice
         // Voice is enabled only in a normal battle where our camp has more than one group, and
         // only when voice is not disabled in the talk manager.
         if (_AWCGGStageBattle.instance is WCGGStageBattleNormal && _AWCGGStageBattle.instance.BattleMgr.SelfTeam.campInfo.campObj.group_list.Count>1) {
-            setEnable(!WCGSingleton<WCGYouMeTalkMgr>.instance.isDisableVoice);
+            setEnable(!WCGSingleton<LANRARIAYouMeTalkMgr>.instance.isDisableVoice);
         }else {
             setEnable(false);
         }

@@ -2,11 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using GarvaFen;
 
-public enum EWCGBloodNoOpView
-{
-    MUCH,
-    ALL,
-}
 /// <summary>
 /// 业务类WCGGGUIWndBloodNoOp
 /// </summary>

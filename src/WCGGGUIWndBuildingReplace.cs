@@ -130,7 +130,7 @@ public class WCGGGUIWndBuildingReplace : _AWCGGGUIBasicWnd<WCGGGUIMonoBuildingRe
         /// </summary>
         protected void _onTeamValueTypeChg(EWCGTeamValueType _teamValueType, long _chgValue)
         {
-            if (_teamValueType == EWCGTeamValueType.MAIN_CITY_LVL)
+            if (_teamValueType == EWCGTeamValueType.MAIN_CITY_LV)
             {
                 refreshLockState();
             } 

@@ -2,6 +2,7 @@ using UnityEngine;
 using Common;
 using System.Collections.Generic;
 using System;
+using GarvaFen;
 
 /// <summary>
 /// Grid listing every card whose state is WHOLE_CARD_NOT_CARD_UP, sorted by recommend condition and

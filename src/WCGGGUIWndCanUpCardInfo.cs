@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using GarvaFen;
 
 /// <summary>
 /// 能升级卡牌的数据信息

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using WCG.GG;
 
 /// <summary>
 /// Singleton screen that owns a faction card panel and a team line-up button grid; both child

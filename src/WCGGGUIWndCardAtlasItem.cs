@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using WCG.GG;
 
 /// <summary>
 /// One card cell: portrait with skin, level, fragment or upgrade progress per state, and a lazily

@@ -55,7 +55,7 @@ public class WCGGGUIWndCardDetailResGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUI
         _m_wTechnologResItemList = new List<WCGGGUIWndCardDetailResItem>();
     }
 
-    public void initAllResItem(List<WCGShopGoodsPriceInfo> _costList) {
+    public void initAllResItem(List<LANRARIAShopGoodsPriceInfo> _costList) {
         // Existing rows are cleared first, so repeated calls replace the rows rather than add to
         // them. A null list leaves the grid empty.
         clearAll();

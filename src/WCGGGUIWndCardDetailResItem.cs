@@ -13,7 +13,7 @@ public class WCGGGUIWndCardDetailResItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCard
 
 
     #region     ----------[Data]
-    private WCGShopGoodsPriceInfo _m_aCostCondition = new WCGShopGoodsPriceInfo();
+    private LANRARIAShopGoodsPriceInfo _m_aCostCondition = new LANRARIAShopGoodsPriceInfo();
 
     #endregion
 
@@ -57,7 +57,7 @@ public class WCGGGUIWndCardDetailResItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCard
         }
     }
 
-    public void initItem(WCGShopGoodsPriceInfo _costCondition) {
+    public void initItem(LANRARIAShopGoodsPriceInfo _costCondition) {
         if(_costCondition == null) {
             Debug.LogError("WCGShopGoodsPriceInfo is null");
             return;

@@ -96,14 +96,14 @@ public class WCGGGUIWndCardFirstUnlockSkillDetail : _AWCGGGUIBasicWnd<WCGGGUIMon
     /// Fills the content before positioning and showing, so the popup never appears with the
     /// previous skill's text.
     /// </summary>
-    public void showWnd(long _cardId, int _cardLevel, WCGSkillRefObj _skillRef, Vector2 _showPos)
+    public void showWnd(long _cardId, int _cardLevel, LANRARIASkillRefObj _skillRef, Vector2 _showPos)
     {
         _setSkillDetail(_cardId, _cardLevel, _skillRef);
         _setWndPos(_showPos);
         showWnd();
     }
 
-    private void _setSkillDetail(long _cardId, int _cardLevel, WCGSkillRefObj _skillRef)
+    private void _setSkillDetail(long _cardId, int _cardLevel, LANRARIASkillRefObj _skillRef)
     {
         if (null == _skillRef)
         {

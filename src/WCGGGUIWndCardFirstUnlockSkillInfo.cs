@@ -12,8 +12,8 @@ public class WCGGGUIWndCardFirstUnlockSkillInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoC
     private WCGGuiWndSprite _m_wActiveSkillIcon;
 
     private WCGCardInfo _m_ciCardInfo;
-    private WCGSkillRefObj _m_srActiveSkillRef;
-    private WCGSkillRefObj _m_srSelectSkillRef;
+    private LANRARIASkillRefObj _m_srActiveSkillRef;
+    private LANRARIASkillRefObj _m_srSelectSkillRef;
 
     #region 单例
 
@@ -39,7 +39,7 @@ public class WCGGGUIWndCardFirstUnlockSkillInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoC
 
     #endregion
 
-    public WCGSkillRefObj activeSkill
+    public LANRARIASkillRefObj activeSkill
     {
         get
         {
@@ -269,7 +269,7 @@ public class WCGGGUIWndCardFirstUnlockSkillInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoC
         // type throws an InvalidCastException.
         long cardId = (long)_objs[0];
         int cardLevel = (int)_objs[1];
-        WCGSkillRefObj skillRef = (WCGSkillRefObj)_objs[2];
+        LANRARIASkillRefObj skillRef = (LANRARIASkillRefObj)_objs[2];
         Vector2 showPos = (Vector2)_objs[3];
 
         // Clicking the same skill again toggles its popup. A different skill closes any open popup

@@ -848,7 +848,7 @@ public class WCGGGUIWndCardInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoCardInfo>
         }
         else if (this._m_ciCardInfo.CardState == EWCGCradItemState.WHOLE_CARD_RES_NOT_ENOUGH)
         {
-            WCGShopGoodsPriceInfo price = null;
+            LANRARIAShopGoodsPriceInfo price = null;
             for (int i = 0; i < this._m_ciCardInfo.PriceList.Count; i++)
             {
                 price = this._m_ciCardInfo.PriceList[i];

@@ -15,9 +15,9 @@ public class WCGGGUIWndCardInfoSkill : _AWCGGGUIBasicWnd<WCGGGUIMonoCardInfoSkil
     // 卡牌信息
     private WCGCardInfo _m_ciCardInfo = null;
     // 当前展示的主动技能Ref
-    private WCGSkillRefObj _m_srActiveSkillRef = null;
+    private LANRARIASkillRefObj _m_srActiveSkillRef = null;
     // 当前选中的技能
-    private WCGSkillRefObj _m_srSelectSkillRef = null;
+    private LANRARIASkillRefObj _m_srSelectSkillRef = null;
 
     //---------------------------------------------------------
 
@@ -38,7 +38,7 @@ public class WCGGGUIWndCardInfoSkill : _AWCGGGUIBasicWnd<WCGGGUIMonoCardInfoSkil
     private static WCGGGUIWndCardInfoSkill _g_instance = new WCGGGUIWndCardInfoSkill();
 
     // 当前展示的主动技能
-    public WCGSkillRefObj activeSkill
+    public LANRARIASkillRefObj activeSkill
     {
         get
         {
@@ -248,7 +248,7 @@ public class WCGGGUIWndCardInfoSkill : _AWCGGGUIBasicWnd<WCGGGUIMonoCardInfoSkil
         // Unboxing casts need the exact boxed types: cardId as long and cardLevel as int.
         long _cardId = (long)_objs[0];
         int _cardLevel = (int)_objs[1];
-        WCGSkillRefObj _skillRef = (WCGSkillRefObj)_objs[2];
+        LANRARIASkillRefObj _skillRef = (LANRARIASkillRefObj)_objs[2];
         Vector2 _pos = (Vector2)_objs[3];
 
         // 如果点击当前同一个被选中的SKill

@@ -78,7 +78,7 @@ public class WCGGGUIWndCardSkillDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoCardSkillD
 	/// <summary>
 	/// 显示窗口。
 	/// </summary>
-	public void showWnd(long _cardId, int _cardLevel, WCGSkillRefObj _skillRef, Vector2 _showPo) {
+	public void showWnd(long _cardId, int _cardLevel, LANRARIASkillRefObj _skillRef, Vector2 _showPo) {
 		// 初始化
 		_setSkillDetail(_cardId, _cardLevel, _skillRef);
 		// Placement runs after the content is set, so the measured width and height rects reflect
@@ -138,7 +138,7 @@ public class WCGGGUIWndCardSkillDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoCardSkillD
 	/// <summary>
 	/// 设置技能详情。
 	/// </summary>
-	private void _setSkillDetail(long _cardId, int _cardLevel, WCGSkillRefObj _skillRef) {
+	private void _setSkillDetail(long _cardId, int _cardLevel, LANRARIASkillRefObj _skillRef) {
 		if(_skillRef == null) {
 			return;
 		}

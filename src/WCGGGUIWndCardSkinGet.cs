@@ -132,7 +132,7 @@ public class WCGGGUIWndCardSkinGet : _AWCGGGUIBasicWnd<WCGGGUIMonoCardSkinGet>
                 {
                     GarvaFen.ALUGUICommon.setLabelTxt(
                         wnd.timeText,
-                        WCGTimeUtil.SecondsToTime_Two(_m_aCurShowCardInfo.SkinInfo.default_use_time));
+                        LANRARIATimeUtil.SecondsToTime_Two(_m_aCurShowCardInfo.SkinInfo.default_use_time));
                 }
             }
             // The quality animation and the removal from the queue run in the show callback, after

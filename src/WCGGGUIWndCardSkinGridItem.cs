@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCGCommonFunction;
 using GarvaFen;
 using System;
 
@@ -65,7 +64,7 @@ public class WCGGGUIWndCardSkinGridItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoC
             {
                 ALUGUICommon.setGameObjEnable(wnd.txtRemainTime);
                 ALUGUICommon.setGameObjEnable(wnd.goRemainTime);
-                ALUGUICommon.setLabelTxt(wnd.txtRemainTime, WCGTimeUtil.SecondsToTime_Two(remainningTime));
+                ALUGUICommon.setLabelTxt(wnd.txtRemainTime, LANRARIATimeUtil.SecondsToTime_Two(remainningTime));
             }
             else
             {
@@ -300,7 +299,7 @@ public class WCGGGUIWndCardSkinGridItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoC
             if (remainningTime > 0f)
             {
                 _initUpdateTask();
-                ALUGUICommon.setLabelTxt(wnd.txtRemainTime, WCGTimeUtil.SecondsToTime_hms(remainningTime));
+                ALUGUICommon.setLabelTxt(wnd.txtRemainTime, LANRARIATimeUtil.SecondsToTime_hms(remainningTime));
             }
             var isUsing = WCGSingleton<WCGCardSkinMgr>.instance.IsUsing(_m_skinRef.id);
             if (isUsing)

@@ -18,8 +18,8 @@ public class WCGGGUIWndCardTalentItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardTal
 	/// <summary>
 	/// 窗口显示的技能静态类。
 	/// </summary>
-	private WCGSkillRefObj _m_srSkillRef;
-	public WCGSkillRefObj skillRef {
+	private LANRARIASkillRefObj _m_srSkillRef;
+	public LANRARIASkillRefObj skillRef {
 		get {
 			return _m_srSkillRef;
 		}

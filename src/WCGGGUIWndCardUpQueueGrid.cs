@@ -14,7 +14,7 @@ public class WCGGGUIWndCardUpQueueGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMo
 
     private WCGGGUIWndCardUpQueueItem _m_wTempCardUpQueue;
 
-    private WCGShopGoodsPriceInfo _m_dPrice;
+    private LANRARIAShopGoodsPriceInfo _m_dPrice;
 
     public WCGGGUIWndCardUpQueueGrid(WCGGGUIMonoCardUpQueueGrid _containerMono) : base(_containerMono) { }
 

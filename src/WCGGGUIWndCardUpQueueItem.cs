@@ -8,17 +8,17 @@ using GarvaFen;
 /// </summary>
 public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUpQueueItem>
 {
-    private LANRARIACardInfo _m_dCardInfo;
+    private WCGCardInfo _m_dCardInfo;
 
     private LANRARIAGuiWndSprite _m_wCardItemWnd;
 
     private bool _m_bIsUnlock;
 
-    private System.Action<LANRARIACardInfo> _m_eSpeedUp;
+    private System.Action<WCGCardInfo> _m_eSpeedUp;
 
     private System.Action _m_ePurchaseQueue;
 
-    private LANRARIACardItemState _m_eItemState;
+    private WCGCardItemState _m_eItemState;
 
     private LANRARIAGuiWndSprite _m_wResIcon;
 
@@ -30,7 +30,7 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
         _m_ePurchaseQueue = null;
     }
 
-    public System.Action<LANRARIACardInfo> SpeedUp
+    public System.Action<WCGCardInfo> SpeedUp
     {
         get
         {
@@ -73,7 +73,7 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
         }
     }
 
-    public LANRARIACardItemState ItemState
+    public WCGCardItemState ItemState
     {
         get
         {
@@ -136,8 +136,8 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
         }
         // Price label and resource icon are filled once at init, not on state changes. If the cost
         // cannot be converted, both stay as the prefab left them.
-        _m_dPurchaseCost = LANRARIASingleton<LANRARIAPlayerResourceMgr>.instance.transfromUnifromInfo(
-                               LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.rename_cost);
+        _m_dPurchaseCost = WCGSingleton<WCGPlayerResourceMgr>.instance.transfromUnifromInfo(
+                               WCGSingleton<WCGRefCoreMgr>.instance.general.rename_cost);
         if (_m_dPurchaseCost != null) {
             ALUGUICommon.setLabelTxt(wnd.priceText, _m_dPurchaseCost.num);
             if (_m_wResIcon != null) {
@@ -151,7 +151,7 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
     /// A null card leaves the display untouched. The labels show the current UI level and the one
     /// after it, e.g. 3 and 4.
     /// </summary>
-    private void _setOnCardUpShowDeal(LANRARIACardInfo _cardInfo)
+    private void _setOnCardUpShowDeal(WCGCardInfo _cardInfo)
     {
         if (_cardInfo == null) {
             return;
@@ -162,10 +162,10 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
         for (int i = 0; i < wnd.onCardUpShouList.Count; ++i) {
             ALUGUICommon.setGameObjEnable(wnd.onCardUpShouList[i]);
         }
-        ALUGUICommon.setLabelTxt(wnd.levelText, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(
+        ALUGUICommon.setLabelTxt(wnd.levelText, WCGSingleton<WCGTextTranslate>.instance.getLanguage(
                                      "#*Level", _cardInfo.cardLevelUIShow));
         ALUGUICommon.setLabelTxt(wnd.nextLevelText,
-                                 LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*Level", _cardInfo.cardLevelUIShow + 1));
+                                 WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Level", _cardInfo.cardLevelUIShow + 1));
         _m_dCardInfo = _cardInfo;
         if (_m_wCardItemWnd != null) {
             _m_wCardItemWnd.setTexture(_cardInfo.actorRef.small_icon);
@@ -206,18 +206,18 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
     /// <summary>
     /// Both branches mark the slot unlocked. A null card means unlocked but empty.
     /// </summary>
-    public void initItemInfo(LANRARIACardInfo _cardInfo)
+    public void initItemInfo(WCGCardInfo _cardInfo)
     {
         _m_bIsUnlock = true;
         _m_dCardInfo = _cardInfo;
         if (_cardInfo == null) {
-            _m_eItemState = LANRARIACardItemState.UNLOCK_NOT_CARD_UP;
+            _m_eItemState = WCGCardItemState.UNLOCK_NOT_CARD_UP;
             _setOnCardUpShow(false);
             _setPendingPurchaseShow(false);
             _setNotCardUpShow(true);
             return;
         }
-        _m_eItemState = LANRARIACardItemState.ON_CARD_UP;
+        _m_eItemState = WCGCardItemState.ON_CARD_UP;
         _setOnCardUpShowDeal(_cardInfo);
         _setNotCardUpShow(false);
         _setPendingPurchaseShow(false);
@@ -229,7 +229,7 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
     /// </summary>
     public void initItemInfo()
     {
-        _m_eItemState = LANRARIACardItemState.NOT_UNLOCK;
+        _m_eItemState = WCGCardItemState.NOT_UNLOCK;
         _setNotCardUpShow(false);
         _setOnCardUpShow(false);
         _setPendingPurchaseShow(true);
@@ -238,9 +238,9 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
 
     private void _onCardStateChg(params object[] objs)
     {
-        // objs[0] must be a LANRARIACardInfo. Broadcasts for another card id, or arriving while
+        // objs[0] must be a WCGCardInfo. Broadcasts for another card id, or arriving while
         // this slot holds no card, are ignored.
-        LANRARIACardInfo _tempCardInfo = (LANRARIACardInfo)objs[0];
+        WCGCardInfo _tempCardInfo = (WCGCardInfo)objs[0];
         if (_m_dCardInfo == null || _tempCardInfo == null || _m_dCardInfo.cardId != _tempCardInfo.cardId) {
             return;
         }
@@ -265,18 +265,18 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
     {
         // Button position in screen space, taken through the full canvas camera so the speed-up
         // pop-up can open at the button.
-        Vector2 _ls_pos = RectTransformUtility.WorldToScreenPoint(LANRARIASingleton<LANRARIAGame>.instance.mainCamera.fullCanvas.worldCamera,
+        Vector2 _ls_pos = RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera,
                           wnd.detailBtn.transform.position);
-        if (_m_eItemState == LANRARIACardItemState.ON_CARD_UP) {
+        if (_m_eItemState == WCGCardItemState.ON_CARD_UP) {
             WCGGGUIWndCanUpCardSpeedUp.instance.init(_m_dCardInfo, _ls_pos);
-        } else if (_m_eItemState == LANRARIACardItemState.UNLOCK_NOT_CARD_UP) {
+        } else if (_m_eItemState == WCGCardItemState.UNLOCK_NOT_CARD_UP) {
             // Scrolling stays off while the list opens and is switched back on in the show
             // callback.
             WCGGGUIWndCanUpCardList.instance.enableScrollRect(false);
             WCGGGUIWndCanUpCardList.instance.showWnd(() => {
                 WCGGGUIWndCanUpCardList.instance.enableScrollRect(true);
             });
-        } else if (_m_eItemState == LANRARIACardItemState.NOT_UNLOCK && _m_ePurchaseQueue != null) {
+        } else if (_m_eItemState == WCGCardItemState.NOT_UNLOCK && _m_ePurchaseQueue != null) {
             _m_ePurchaseQueue();
         }
     }

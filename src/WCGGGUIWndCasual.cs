@@ -40,7 +40,7 @@ public class WCGGGUIWndCasual : _AWCGGGUIBasicWnd<WCGGGUIMonoCasual>
     protected override GarvaFen.ALResourceCore _resourceCore
     {
         get {
-            return LANRARIAGameResCore.instance;
+            return WCGGameResCore.instance;
         }
     }
 
@@ -75,7 +75,7 @@ public class WCGGGUIWndCasual : _AWCGGGUIBasicWnd<WCGGGUIMonoCasual>
     {
         // The window is rolled back first. The join request is then handed to the main scene's
         // init delegate instead of being sent at once.
-        LANRARIASingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
+        WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
         _ATWCGBasicUIScene<WCGGUISceneMain>.instance.regInitDelegate(() => {
             //发送到 服务器
             WCGGSClientListener.sendMsgByLog
@@ -85,6 +85,6 @@ public class WCGGGUIWndCasual : _AWCGGGUIBasicWnd<WCGGGUIMonoCasual>
 
     private void _onClickClose(UnityEngine.GameObject _go)
     {
-        LANRARIASingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
+        WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
     }
 }

@@ -42,7 +42,7 @@ public class WCGGGUIWndCenterTips : _AWCGGGUIBasicWnd<WCGGGUIMonoCenterTips>
     protected override GarvaFen.ALResourceCore _resourceCore
     {
         get {
-            return LANRARIAGameResCore.instance;
+            return WCGGameResCore.instance;
         }
     }
 
@@ -104,6 +104,6 @@ public class WCGGGUIWndCenterTips : _AWCGGGUIBasicWnd<WCGGGUIMonoCenterTips>
     /// </summary>
     public void showErrorInfo(EWCGErrorType _type)
     {
-        showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*ErrorType_" + _type.ToString()));
+        showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ErrorType_" + _type.ToString()));
     }
 }

@@ -10,7 +10,7 @@ public class WCGGGUIWndChangePlayerName : _AWCGGGUIBasicWnd<WCGGGUIMonoChangePla
 {
     private static WCGGGUIWndChangePlayerName _g_wInstance;
 
-    private WCGShopGoodsPriceInfo _m_dRenameCost;               //改名花费货币
+    private LANRARIAShopGoodsPriceInfo _m_dRenameCost;               //改名花费货币
 
     private WCGGuiWndSprite _m_wCurrencyIcon;                   //货币icon(SP/Coin/Gold)
 

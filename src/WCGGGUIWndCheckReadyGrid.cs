@@ -49,7 +49,7 @@ public class WCGGGUIWndCheckReadyGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
     /// updates add no duplicate rows. Later ready changes reach each row through its own
     /// subscription. Null player entries are skipped.
     /// </summary>
-    public void setPlayer(WCGMatchSearchCampInfo _campInfo)
+    public void setPlayer(LANRARIAMatchSearchCampInfo _campInfo)
     {
         if(_campInfo == null || _m_lItemList.Count != 0)
         {
@@ -59,7 +59,7 @@ public class WCGGGUIWndCheckReadyGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
         {
             wnd.setCmapShow(_campInfo.IsSelfCamp);
         }
-        WCGMatchSearchPlayerInfo _playerInfo = null;
+        LANRARIAMatchSearchPlayerInfo _playerInfo = null;
         WCGGGUIWndCheckReadyItem _item = null;
         for(int i = 0; i < _campInfo.PlayerInfoCount; ++i)
         {

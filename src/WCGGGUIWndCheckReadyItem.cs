@@ -9,11 +9,11 @@ public class WCGGGUIWndCheckReadyItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCheckRe
 {
     private WCGGGUIWndPlayerIcon _m_wPlayerIcon;
 
-    private WCGMatchSearchPlayerInfo _m_dPlayerInfo;
+    private LANRARIAMatchSearchPlayerInfo _m_dPlayerInfo;
 
     public WCGGGUIWndCheckReadyItem(WCGGGUIMonoCheckReadyItem _wnd) : base(_wnd) { }
 
-    public WCGMatchSearchPlayerInfo PlayerInfo
+    public LANRARIAMatchSearchPlayerInfo PlayerInfo
     {
         get{return _m_dPlayerInfo;}
     }
@@ -55,7 +55,7 @@ public class WCGGGUIWndCheckReadyItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCheckRe
         }
     }
 
-    public void setPlayer(WCGMatchSearchPlayerInfo _playerInfo, bool _selfCamp)
+    public void setPlayer(LANRARIAMatchSearchPlayerInfo _playerInfo, bool _selfCamp)
     {
         if(_playerInfo == null)
         {

@@ -17,7 +17,7 @@ public class WCGGGUIWndCommmonShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMono
 	private long _m_lCurLeftTime = 0; // 当前时间
 	private long _m_lWinShowTime = 0; // 上一次窗口更新时间
 
-	private WCGCommonShopMgr shopMgr = null;
+	private LANRARIACommonShopMgr shopMgr = null;
 	private WCGMonoTaskFrameCall _m_ftFrameTask = null;
 
 	public WCGGGUIWndCommmonShopBar
@@ -151,7 +151,7 @@ public class WCGGGUIWndCommmonShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMono
 			return;
 
 		// Without a shop manager the grid is never created, so every later refresh returns early.
-		shopMgr = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr(_m_eShopType);
+		shopMgr = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr(_m_eShopType);
 
 		if (shopMgr == null)
 		{
@@ -247,7 +247,7 @@ public class WCGGGUIWndCommmonShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMono
 
 		// The card id is read from the message's third argument as a boxed long; the cast throws
 		// if a sender passes another type.
-		WCGShopGoodsInfo goods = shopMgr.getShopGoodsInfoByCardId((long)objs[2]);
+		LANRARIAShopGoodsInfo goods = shopMgr.getShopGoodsInfoByCardId((long)objs[2]);
 		if (goods == null)
 		{
 			return;
@@ -277,7 +277,7 @@ public class WCGGGUIWndCommmonShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMono
 		ALUGUICommon.setLabelTxt(wnd.countdownTxt, string.Format("{0:D2}:{1:D2}:{2:D2}", _time / 3600, _time % 3600 / 60, _time % 60));
 	}
 
-	void _onShopGoodsListChanged(List<WCGShopGoodsInfo> _goodsList)
+	void _onShopGoodsListChanged(List<LANRARIAShopGoodsInfo> _goodsList)
 	{
 		if (_m_wShopGoodsGrid == null || !isShow)
 		{
@@ -297,7 +297,7 @@ public class WCGGGUIWndCommmonShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMono
 		_m_wShopGoodsGrid.refreshGoodsList(_goodsList);
 	}
 
-	void _onShopGoodsInfoUpdate(WCGShopGoodsInfo _goodsInfo)
+	void _onShopGoodsInfoUpdate(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		if (null == wnd || (!isShow) || _m_wShopGoodsGrid == null || _goodsInfo == null)
 		{

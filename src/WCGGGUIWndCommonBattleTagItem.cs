@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using GarvaFen;
 
 
 /// <summary>
@@ -121,14 +122,13 @@ public class WCGGGUIWndCommonBattleTagItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCo
     }
 
     /// <summary>
-    /// The level is refreshed only on STARPOINT changes, which this handler takes to be what moves
-    /// the main city level.
+    /// The level is refreshed only on MAIN_CITY_LV changes.
     /// </summary>
     void onTeamValueTypeChg(EWCGTeamValueType _teamValueType, Int64 _value) {
         if (null == wnd || _m_actorLogic == null || _m_actorLogic.BelongTeam == null)
             return;
 
-        if (_teamValueType == EWCGTeamValueType.STARPOINT) {
+        if (_teamValueType == EWCGTeamValueType.MAIN_CITY_LV) {
             ALUGUICommon.setLabelTxt(wnd.txtLv, _m_actorLogic.BelongTeam.mainCityLvl);
         }
     }

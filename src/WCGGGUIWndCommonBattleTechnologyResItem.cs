@@ -3,7 +3,6 @@ using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using AILib;
 
 /// <summary>
 /// 配置卡牌组界面,卡牌资源显示组件

@@ -67,7 +67,7 @@ public class WCGGGUIWndCommonPlayerResGrid : _AWCGGGUIBasicSubPrefabWndContainer
     /// <summary>
     /// Rebuilds the grid from scratch, one item per non-null cost entry.
     /// </summary>
-    public void refreshWidnow(List<WCGShopGoodsPriceInfo> _costList)
+    public void refreshWidnow(List<LANRARIAShopGoodsPriceInfo> _costList)
     {
         // Cleared first so a null list leaves an empty grid and not stale prices.
         clearAll();
@@ -79,7 +79,7 @@ public class WCGGGUIWndCommonPlayerResGrid : _AWCGGGUIBasicSubPrefabWndContainer
         }
 
         WCGGGUIWndCommonPlayerResItem o;
-        WCGShopGoodsPriceInfo priceInfo;
+        LANRARIAShopGoodsPriceInfo priceInfo;
         for (int i = 0; i < _costList.Count; i++)
         {
             priceInfo = _costList[i];

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Object = System.Object;
-using AILib;
 
 /// <summary>
 /// UI部分的奖励条目

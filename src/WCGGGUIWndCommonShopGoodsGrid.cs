@@ -9,8 +9,8 @@ using System.Collections.Generic;
 public class _ATWCGGGUIWndCommmonShopGoods<T> : _AWCCGGGUIBasicSubWnd<T>
 	where T : WCGGGUIMonoCommonShopGoods
 {
-	protected WCGShopGoodsInfo _m_wGoodsInfo;
-	protected WCGShopGoodsPriceInfo _m_wGoodsPriceInfo;
+	protected LANRARIAShopGoodsInfo _m_wGoodsInfo;
+	protected LANRARIAShopGoodsPriceInfo _m_wGoodsPriceInfo;
 	private bool _m_bEnough = true;
 	/// <summary>
 	/// Always reset to 1 by setGoodsInfo, so a new goods never keeps an earlier quantity.
@@ -25,7 +25,7 @@ public class _ATWCGGGUIWndCommmonShopGoods<T> : _AWCCGGGUIBasicSubWnd<T>
 	private bool _m_bIsUnlock = true;
 
 	// 点击商品回调
-	public System.Action<WCGShopGoodsInfo> onClickGoodsDelegate;
+	public System.Action<LANRARIAShopGoodsInfo> onClickGoodsDelegate;
 
 	public _ATWCGGGUIWndCommmonShopGoods(T _wnd,bool _isUsePrefab)
 		: base(_wnd)
@@ -144,7 +144,7 @@ public class _ATWCGGGUIWndCommmonShopGoods<T> : _AWCCGGGUIBasicSubWnd<T>
 		#endregion
 	}
 
-	public virtual void setGoodsInfo(WCGShopGoodsInfo _goodsInfo)
+	public virtual void setGoodsInfo(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		// Goods missing either reference record are skipped and the slot keeps showing the
 		// previous goods.
@@ -494,7 +494,7 @@ public abstract class _ATWCGGGUIWndCommonShopGoodsGrid<T, M, I> : _AWCGGGUIBasic
 	}
 
 	// 点击商品
-	protected virtual void _onClickGoods(WCGShopGoodsInfo _goodsInfo)
+	protected virtual void _onClickGoods(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 
 	}
@@ -504,14 +504,14 @@ public abstract class _ATWCGGGUIWndCommonShopGoodsGrid<T, M, I> : _AWCGGGUIBasic
 	*/
 	int _getGridUnlockNum(int _level)
 	{
-		WCGShopGridRefObj gridRefObj = WCGSingleton<WCGRefCoreMgr>.instance.shopGridMap.getRef((int)_m_eShopType);
+		LANRARIAShopGridRefObj gridRefObj = WCGSingleton<WCGRefCoreMgr>.instance.shopGridMap.getRef((int)_m_eShopType);
 
 		if (gridRefObj == null)
 		{
 			return -1;
 		}
 
-		WCGShopGridUnlockNum unlock = null;
+		LANRARIAShopGridUnlockNum unlock = null;
 
 		if (_m_eShopType == EWCGShopType.GUILD)
 		{
@@ -557,14 +557,14 @@ public abstract class _ATWCGGGUIWndCommonShopGoodsGrid<T, M, I> : _AWCGGGUIBasic
 	/// </summary>
 	int _getGridUnlockLevel(int _num)
 	{
-		WCGShopGridRefObj gridRefObj = WCGSingleton<WCGRefCoreMgr>.instance.shopGridMap.getRef((int)_m_eShopType);
+		LANRARIAShopGridRefObj gridRefObj = WCGSingleton<WCGRefCoreMgr>.instance.shopGridMap.getRef((int)_m_eShopType);
 
 		if (gridRefObj == null)
 		{
 			return 0;
 		}
 
-		WCGShopGridUnlockNum unlock = null;
+		LANRARIAShopGridUnlockNum unlock = null;
 
 		if (_m_eShopType == EWCGShopType.GUILD)
 		{
@@ -603,9 +603,9 @@ public abstract class _ATWCGGGUIWndCommonShopGoodsGrid<T, M, I> : _AWCGGGUIBasic
 	/**
 		刷新商品列表
 	*/
-	public void refreshGoodsList(List<WCGShopGoodsInfo> _goodsList)
+	public void refreshGoodsList(List<LANRARIAShopGoodsInfo> _goodsList)
 	{
-		WCGShopGoodsInfo goodsInfo = null;
+		LANRARIAShopGoodsInfo goodsInfo = null;
 		I wnd = null;
 		int k = 0;
 
@@ -648,7 +648,7 @@ public abstract class _ATWCGGGUIWndCommonShopGoodsGrid<T, M, I> : _AWCGGGUIBasic
 		refreshShopGridInfo();
 	}
 
-	public void onShopGoodsInfoUpdate(WCGShopGoodsInfo _goodsInfo)
+	public void onShopGoodsInfoUpdate(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		if (_goodsInfo == null)
 		{

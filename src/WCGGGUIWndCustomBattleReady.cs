@@ -176,9 +176,9 @@ public class WCGGGUIWndCustomBattleReady :
         // again.
         if (_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.isEntered == false)
         {
-            _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.EnterScene(WCGSingleton<WCGCustomBattleVoiceMgr>.instance.isEnableVoice(), 
-                                                                                     WCGSingleton<WCGCustomBattleVoiceMgr>.instance.setMicroOn,
-                                                                                     WCGSingleton<WCGCustomBattleVoiceMgr>.instance.setSpeakerOn,
+            _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.EnterScene(WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.isEnableVoice(), 
+                                                                                     WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.setMicroOn,
+                                                                                     WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.setSpeakerOn,
                                                                                      quickChatDeal);
             _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.regInitDelegate(() => 
             {
@@ -193,7 +193,7 @@ public class WCGGGUIWndCustomBattleReady :
 
     private void _onClickInviteByID(long _id, int _slotID) 
     {
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendInviteMsg(_id, string.Empty, _slotID);
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendInviteMsg(_id, string.Empty, _slotID);
     }
 
 
@@ -274,7 +274,7 @@ public class WCGGGUIWndCustomBattleReady :
     private void _onClickBackBtn(GameObject _go)
     {
         if (WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo != null)
-            WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendLeaveCustomBattleTeamMsg(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo.SlotId);
+            WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendLeaveCustomBattleTeamMsg(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo.SlotId);
     }
 
     /// <summary>
@@ -327,7 +327,7 @@ public class WCGGGUIWndCustomBattleReady :
             }
         }
 
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendStartCustamBattle();
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendStartCustamBattle();
     }
 
     /// <summary>
@@ -362,12 +362,12 @@ public class WCGGGUIWndCustomBattleReady :
                 }
             }
         }
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendReadyState(true);
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendReadyState(true);
     }
 
     private void _onClickCancelReadyBtn(GameObject _go)
     {
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendReadyState(false);
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendReadyState(false);
     }
 
     //邀请好友
@@ -379,7 +379,7 @@ public class WCGGGUIWndCustomBattleReady :
         if (_m_wFriendInviteListBar != null)
             _m_wFriendInviteListBar.refreshView(EWcgFriendInviteViewType.FriendInviteView_Close, false, -1);
 
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendInviteMsg(_friendInfo.uId, _friendInfo.name, _slotId);
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendInviteMsg(_friendInfo.uId, _friendInfo.name, _slotId);
     }
 
     private void _onClickPlatformFriendInviteBtn(WCGOtherPlayerInfo _friendInfo, EWCGAppLoginPlatformType _platformType, int _slotId)
@@ -394,10 +394,10 @@ public class WCGGGUIWndCustomBattleReady :
     private void _onClickInviteRobotBtn(int _slotId)
     {
         if(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo.TeamMemberInfo.IsReady)
-            WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendReadyState(false);
+            WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendReadyState(false);
         if (_m_wFriendInviteListBar != null)
             _m_wFriendInviteListBar.refreshView(EWcgFriendInviteViewType.FriendInviteView_Close, false, -1);
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendAddRobotMsg(_slotId);
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendAddRobotMsg(_slotId);
     }
 
     #endregion
@@ -616,12 +616,12 @@ public class WCGGGUIWndCustomBattleReady :
     #region 语音控制
     private void _onClickMicroBtn(bool _isOn)
     {
-        WCGSingleton<WCGCustomBattleVoiceMgr>.instance.setMicroOn(_isOn);
+        WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.setMicroOn(_isOn);
     }
 
     private void _onClickSpeakerBtn(bool _isOn)
     {
-        WCGSingleton<WCGCustomBattleVoiceMgr>.instance.setSpeakerOn(_isOn);
+        WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.setSpeakerOn(_isOn);
     }    
 
     #endregion

@@ -93,7 +93,7 @@ public class WCGGGUIWndCustomBattleSelect : _AWCGGGUIBasicWnd<WCGGGUIMonoCustomB
         // 如果是在准备中点击了返回按钮，则需要发协议给服务器让slot离开房间
         WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
         if(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.state == EWCGUserClientState.CONFIRMING && WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo != null)
-            WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendLeaveCustomBattleTeamMsg(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo.SlotId);
+            WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendLeaveCustomBattleTeamMsg(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo.SlotId);
     }
 
     private void _onClickCustomBattle(WCGGUIDungeonInfo _dungeonInfo, WCGMapRefObj _mapRefObj, WCGDungeonRefObj _dungeonRefObj)

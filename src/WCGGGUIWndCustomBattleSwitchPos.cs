@@ -107,7 +107,7 @@ public class WCGGGUIWndCustomBattleSwitchPos : _AWCGGGUIBasicWnd<WCGGGUIMonoCust
     {
         // The dialog hides as soon as the message is sent, without waiting for the server to
         // confirm.
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendCancelExchangeWithSlot();
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendCancelExchangeWithSlot();
 
         // 隐藏界面
         hideWnd();
@@ -115,13 +115,13 @@ public class WCGGGUIWndCustomBattleSwitchPos : _AWCGGGUIBasicWnd<WCGGGUIMonoCust
 
     private void _onClickAgreeBtn(GameObject _go)
     {
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendAgreeExchangeWithSlot();
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendAgreeExchangeWithSlot();
         hideWnd();
     }
 
     private void _onClickRefuseBtn(GameObject _go)
     {
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendRejectWithSlot();
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendRejectWithSlot();
         hideWnd();
     }
     

@@ -74,13 +74,13 @@ public class WCGGGUIWndCustomBattleTeamGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
         {
             ////跳转布阵系统 但这个时候还在服务器上 所以这个时候 取消自己的准备状态
             WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*enterlineupcancelready"));
-            WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendReadyState(false);
+            WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendReadyState(false);
         }
         // The queue node is added before entering the line-up scene, and the server is told
         // line-up editing has started after that.
         WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUISceneQueueTeamNodeByCustomBattleTeamGridItem(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.TeamConfigId));
         _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLineupInfo>.instance.EnterSceneForCustomBattle();
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendChangeLineUp(true);
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendChangeLineUp(true);
     }
 
     ///// <summary>
@@ -96,7 +96,7 @@ public class WCGGGUIWndCustomBattleTeamGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
         // refresh in between changes which slot is kicked.
         WCGPMesMgr.instance.showTwoBtnMes(string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*teamKicktip"), _info.Name), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*cancel"), null, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*agree"), () =>
             {
-                WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendKickMsg(_m_wSlotInfo.SlotId);
+                WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendKickMsg(_m_wSlotInfo.SlotId);
             });
     }
 
@@ -109,7 +109,7 @@ public class WCGGGUIWndCustomBattleTeamGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
         {
             return;
         }
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendExchangeWithSlot(_m_wSlotInfo.SlotId);
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendExchangeWithSlot(_m_wSlotInfo.SlotId);
     }
 
     ///// <summary>
@@ -124,9 +124,9 @@ public class WCGGGUIWndCustomBattleTeamGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
         // A ready player is set to not ready before a robot is added to the slot.
         if (WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo.TeamMemberInfo.IsReady)
         {
-            WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendReadyState(false);
+            WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendReadyState(false);
         }
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendAddRobotMsg(_m_wSlotInfo.SlotId);
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendAddRobotMsg(_m_wSlotInfo.SlotId);
     }
     void _onClickInviteBtn()
     {
@@ -163,7 +163,7 @@ public class WCGGGUIWndCustomBattleTeamGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
         {
             return;
         }
-        WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendChangeRobotSetting(_m_wSlotInfo.SlotId, _raceID, _difficulty);
+        WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendChangeRobotSetting(_m_wSlotInfo.SlotId, _raceID, _difficulty);
     }
 
     public void refreshTeamMemberInfo(WCGCustomBattleSlotInfo _info, bool _isEquite)

@@ -9,10 +9,10 @@ using UnityEngine;
 /// </summary>
 public class WCGGGUIWndCustomRechargeGoodsItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomRechargeGoodsItem>
 {
-    public Action<WCGRechargeGoodsInfo> onClickGoodsItem = null;
+    public Action<LANRARIARechargeGoodsInfo> onClickGoodsItem = null;
     private WCGGuiWndTexture _m_wGoodsIconWnd = null;
     private WCGGuiWndSprite _m_wResIconSubWnd = null;
-    private WCGRechargeGoodsInfo _m_giGoodsInfo = null;
+    private LANRARIARechargeGoodsInfo _m_giGoodsInfo = null;
     private List<WCGGGUIGoodsStateSubPrefab> _m_wGoodsStateSubPrefab = new List<WCGGGUIGoodsStateSubPrefab>();
     public WCGGGUIWndCustomRechargeGoodsItem(WCGGGUIMonoCustomRechargeGoodsItem _wnd) : base(_wnd)
     {
@@ -122,7 +122,7 @@ public class WCGGGUIWndCustomRechargeGoodsItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMo
         refreshAllState();
     }
 
-    public void setGoodsInfo(WCGRechargeGoodsInfo _goodsInfo)
+    public void setGoodsInfo(LANRARIARechargeGoodsInfo _goodsInfo)
     {
         // Stored before the null check, so passing null also clears what a later buy click would
         // send.

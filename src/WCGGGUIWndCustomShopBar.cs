@@ -1,8 +1,6 @@
 using UnityEngine;
-using WCGMsg;
 using GarvaFen;
 using System.Collections.Generic;
-using ALTools;
 
 #region design pattern
 // 设计模式：类似组合模式
@@ -19,7 +17,7 @@ public class WCGGGUIWndCustomShopBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomSh
     /// Resolved once in _onWndInitDone from the mono's shopType; when it stays null the bar shows
     /// no goods and never requests stock.
     /// </summary>
-    WCGCommonShopMgr shopMgr = null;
+    LANRARIACommonShopMgr shopMgr = null;
     WCGGGUIWndShopGoodsGrid _m_wShopGoodsGrid;
     private long _m_lCountdownTime;
     private long _m_lCurLeftTime;
@@ -114,7 +112,7 @@ public class WCGGGUIWndCustomShopBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomSh
         }
         // Returns the manager for this bar's shopType; the goods grid is only built when the
         // manager exists, so every other member guards both for null.
-        shopMgr = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr(this.wnd.shopType);
+        shopMgr = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr(this.wnd.shopType);
         if (null == shopMgr)
         {
             Debug.LogError("自定义商店配置错误，检查WCGGGUIMonoCustomShopBar脚本的配置");
@@ -202,7 +200,7 @@ public class WCGGGUIWndCustomShopBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomSh
         }
         // Reads the card id from the third message argument; an event with fewer than three
         // arguments, or whose third one is not a boxed long, throws here.
-        WCGShopGoodsInfo gInfo = this.shopMgr.getShopGoodsInfoByCardId((long)objs[2]);
+        LANRARIAShopGoodsInfo gInfo = this.shopMgr.getShopGoodsInfoByCardId((long)objs[2]);
         if (gInfo == null)
         {
             return;
@@ -229,7 +227,7 @@ public class WCGGGUIWndCustomShopBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomSh
         ALUGUICommon.setLabelTxt(this.wnd.countdownTxt, string.Format("{0:D2}:{1:D2}:{2:D2}", _time / 3600, (_time % 3600) / 60, _time % 60));
     }
 
-    private void _onShopGoodsListChanged(List<WCGShopGoodsInfo> _goodsList)
+    private void _onShopGoodsListChanged(List<LANRARIAShopGoodsInfo> _goodsList)
     {
         if (this._m_wShopGoodsGrid == null || !this.isShow)
         {
@@ -248,7 +246,7 @@ public class WCGGGUIWndCustomShopBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomSh
         this._m_wShopGoodsGrid.refreshGoodsList(_goodsList);
     }
 
-    private void _onShopGoodsInfoUpdate(WCGShopGoodsInfo _goodsInfo)
+    private void _onShopGoodsInfoUpdate(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (null == this.wnd || !this.isShow || this._m_wShopGoodsGrid == null || _goodsInfo == null)
         {

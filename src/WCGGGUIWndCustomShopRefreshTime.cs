@@ -1,8 +1,6 @@
 using UnityEngine;
-using WCGMsg;
 using GarvaFen;
 using System.Collections.Generic;
-using ALTools;
 
 /// <summary>
 /// 通用商店刷新倒计时
@@ -13,7 +11,7 @@ public class WCGGGUIWndCustomShopRefreshTime : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
     /// Countdown-only twin of WCGGGUIWndCustomShopBar: same timer and refresh requests, but it
     /// draws no goods.
     /// </summary>
-    WCGCommonShopMgr shopMgr = null;
+    LANRARIACommonShopMgr shopMgr = null;
     private long _m_lCountdownTime;
     private long _m_lCurLeftTime;
     private long _m_lWinShowTime;
@@ -71,7 +69,7 @@ public class WCGGGUIWndCustomShopRefreshTime : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
         {
             return;
         }
-        shopMgr = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr(this.wnd.shopType);
+        shopMgr = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr(this.wnd.shopType);
         if (null == shopMgr)
         {
             // The message names WCGGGUIMonoCustomShopBar even though this window's mono is
@@ -136,7 +134,7 @@ public class WCGGGUIWndCustomShopRefreshTime : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
         ALUGUICommon.setLabelTxt(this.wnd.txtTime, string.Format("{0:D2}:{1:D2}:{2:D2}", _time / 3600, (_time % 3600) / 60, _time % 60));
     }
 
-    private void _onShopGoodsListChanged(List<WCGShopGoodsInfo> _goodsList)
+    private void _onShopGoodsListChanged(List<LANRARIAShopGoodsInfo> _goodsList)
     {
         if (!this.isShow)
         {

@@ -1,7 +1,4 @@
 using GarvaFen;
-using GarvaFen.ALUGUI;
-using GarvaFen.ALUWidget;
-using GarvaFen.ALUWidget.ALUIKeepFromLeftEvent;
 using System.Collections.Generic;
 using System.Linq;
 

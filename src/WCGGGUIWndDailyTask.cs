@@ -534,7 +534,7 @@ public class WCGGGUIWndDailyTask : _AWCGGGUIBasicWnd<WCGGGUIMonoDailyTask>
             // Scale is restored to 1 on redraw so the countdown reappears after having been
             // hidden.
             ALUGUICommon.setUIObjScale(wnd.rectFreeTimeResetRemain, 1);
-            ALUGUICommon.setLabelTxt(wnd.txtFreeTimeResetRemain, string.Format(_m_sFreeChangeTimesResetTimeLang, WCGTimeUtil.SecondsToTime_Two(_leftTime)));
+            ALUGUICommon.setLabelTxt(wnd.txtFreeTimeResetRemain, string.Format(_m_sFreeChangeTimesResetTimeLang, LANRARIATimeUtil.SecondsToTime_Two(_leftTime)));
         }            
     }
 

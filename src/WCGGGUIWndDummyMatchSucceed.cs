@@ -278,7 +278,7 @@ public class WCGGGUIWndDummyMatchSucceed : _AWCGGGUIBasicWnd<WCGGGUIMonoMatchToB
         // The local player's lineup comes from the dungeon's preset race, actors and heroes, not
         // from the player's own selection, and it starts not ready.
         _m_tmiSelfPlayer = new WCGTeamMemberInfo(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.makeSelfPlayer());
-        WCGBattleTeamInfo battleTeam = new WCGBattleTeamInfo();
+        LANRARIABattleTeamInfo battleTeam = new LANRARIABattleTeamInfo();
         battleTeam.setRaceId(_m_drDungeonRef.select_race);
         battleTeam.setTeamConfigID(_m_drDungeonRef.team_config_id);
         battleTeam.setActorIds(_m_drDungeonRef.select_actor);

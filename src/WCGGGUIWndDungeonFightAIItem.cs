@@ -57,7 +57,7 @@ public class WCGGGUIWndDungeonFightAIItem : _ATWCGGGUIWndDungeonItem<WCGGGUIMono
 
 			_m_lAiPlayerInfoList.Add(
 				new PVEAiPlayerInfo(
-					WCGSingleton<WCGAccountMgr>.instance.UID + (_m_iCurUid += 1),
+					WCGSingleton<LANRARIAAccountMgr>.instance.UID + (_m_iCurUid += 1),
 					_info.raceID,
 					_info.groupID,
 					_OS.difficulty,

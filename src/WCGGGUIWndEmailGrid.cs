@@ -78,15 +78,15 @@ public class WCGGGUIWndEmailGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoEmai
 
 		// Unsubscribes the same handlers added in _onWndInitDone. This keeps the singleton manager
 		// from calling into a discarded grid.
-		WCGSingleton<WCGEmailMgr>.instance.RemoveEmailAction -=deleteEmailItem;
-		WCGSingleton<WCGEmailMgr>.instance.EmailReadAction -=changeEmailItemState;
+		WCGSingleton<LANRARIAEmailMgr>.instance.RemoveEmailAction -=deleteEmailItem;
+		WCGSingleton<LANRARIAEmailMgr>.instance.EmailReadAction -=changeEmailItemState;
 	}
 	protected override void _onWndInitDone()
 	{
 		_m_wEmailItemList = new List<WCGGGUIWndEmailItem>();
 
-		WCGSingleton<WCGEmailMgr>.instance.RemoveEmailAction +=deleteEmailItem;
-		WCGSingleton<WCGEmailMgr>.instance.EmailReadAction +=changeEmailItemState;
+		WCGSingleton<LANRARIAEmailMgr>.instance.RemoveEmailAction +=deleteEmailItem;
+		WCGSingleton<LANRARIAEmailMgr>.instance.EmailReadAction +=changeEmailItemState;
 	}
 	/// <summary>
 	/// Handler for the manager's read event. It updates only the read marker of matching rows; the
@@ -139,7 +139,7 @@ public class WCGGGUIWndEmailGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoEmai
     /// Moves an existing row to _index, or creates the row first and then moves it. Refreshes the
     /// empty-state views only when a row was added.
     /// </summary>
-    private void _UpadateEmail(int _index,WCGEmailInfo _info )
+    private void _UpadateEmail(int _index,LANRARIAEmailInfo _info )
     {
 
         if (_m_wEmailItemList == null)
@@ -178,7 +178,7 @@ public class WCGGGUIWndEmailGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoEmai
 	/// Returns null for null info. The caller subscribes the grid's selection handler to each new
 	/// row.
 	/// </summary>
-	public WCGGGUIWndEmailItem addEmailItem(WCGEmailInfo _emailInfo)
+	public WCGGGUIWndEmailItem addEmailItem(LANRARIAEmailInfo _emailInfo)
 	{
 		if (_emailInfo == null)
 		{
@@ -200,7 +200,7 @@ public class WCGGGUIWndEmailGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoEmai
 		// Full rebuild: existing rows are cleared before the manager's list is replayed in order.
 		clearAll ();
 
-		List<WCGEmailInfo> _emailInfoList=WCGSingleton<WCGEmailMgr>.instance.EmailInfo;
+		List<LANRARIAEmailInfo> _emailInfoList=WCGSingleton<LANRARIAEmailMgr>.instance.EmailInfo;
 		if(_emailInfoList==null)
 		{return;}
 		for(int i=0;i<_emailInfoList.Count;i++)

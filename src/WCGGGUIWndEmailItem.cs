@@ -58,7 +58,7 @@ public class WCGGGUIWndEmailItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEmailItem>
 		ALUGUICommon.combineBtnClick(wnd.readEmailBtn, setEmailRead);
 		_m_aSelectShowAction=null;
 	}
-	public void initItem(WCGEmailInfo _emailInfo)
+	public void initItem(LANRARIAEmailInfo _emailInfo)
 	{
 		if (wnd == null ||_emailInfo == null)
 		{
@@ -69,9 +69,9 @@ public class WCGGGUIWndEmailItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEmailItem>
 		// Despite the parameter name, _chgReadView(true) turns the unread markers on.
 		_chgReadView(_m_eEmailStaet==WCGEmailState.UNREAD);
         // Send and expiry times are in seconds; they are multiplied by 1000 to get milliseconds
-        // for WCGTimeUtil.FromUTC, e.g. 1700000000 → 1700000000000.
-        ALUGUICommon.setLabelTxt(wnd.emailSendTimeText, WCGTimeUtil.FromUTC(_emailInfo.EmailSendTime * 1000L).ToString());
-        ALUGUICommon.setLabelTxt(wnd.emailInvalidTimeText, WCGTimeUtil.FromUTC(_emailInfo.EmailInvalidTime * 1000L).ToString());
+        // for LANRARIATimeUtil.FromUTC, e.g. 1700000000 → 1700000000000.
+        ALUGUICommon.setLabelTxt(wnd.emailSendTimeText, LANRARIATimeUtil.FromUTC(_emailInfo.EmailSendTime * 1000L).ToString());
+        ALUGUICommon.setLabelTxt(wnd.emailInvalidTimeText, LANRARIATimeUtil.FromUTC(_emailInfo.EmailInvalidTime * 1000L).ToString());
 		ALUGUICommon.setLabelTxt(wnd.emailTitleText,WCGSingleton<WCGCharacterDetermineMgr>.instance.needTranslation(_emailInfo.EmailTitle) ? WCGSingleton<WCGTextTranslate>.instance.getLanguage(_emailInfo.EmailTitle) : _emailInfo.EmailTitle );
 		showWnd ();
 	}
@@ -82,7 +82,7 @@ public class WCGGGUIWndEmailItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEmailItem>
 	public void setEmailRead(GameObject go)
 	{
 		_m_eEmailStaet = WCGEmailState.READ;
-		WCGSingleton<WCGEmailMgr>.instance.readEmail (_m_lEmailID);
+		WCGSingleton<LANRARIAEmailMgr>.instance.readEmail (_m_lEmailID);
 		if (_m_aSelectShowAction != null)
 		{
 			_m_aSelectShowAction (_m_lEmailID);

@@ -69,7 +69,7 @@ public class WCGGGUIWndQuickAccessAllRewardWnd : _AWCGGGUIBasicSubWndContainer<W
     /// Adds sections to whatever already exists; nothing is cleared first. Null or empty input
     /// leaves the window hidden.
     /// </summary>
-    public void initAllEmailItem(List<WCGEmailInfo> _emailInfo)
+    public void initAllEmailItem(List<LANRARIAEmailInfo> _emailInfo)
 	{
 		if (_emailInfo == null || _emailInfo.Count == 0)
 		{
@@ -133,7 +133,7 @@ public class WCGGGUIWndQuickAccessItemRewardWnd : _AWCCGGGUIBasicSubWnd<WCGGGUIM
 		}
 	}
 
-    public void initItem(WCGEmailInfo _emailInfo )
+    public void initItem(LANRARIAEmailInfo _emailInfo )
 	{
         if (_m_wEmailRewardGrid == null)
 		{

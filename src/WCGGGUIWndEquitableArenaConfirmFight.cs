@@ -431,7 +431,7 @@ public class WCGGGUIWndEquitableArenaConfirmFight : _AWCCGGGUIBasicSubWnd<WCGGGU
         }
 
         // Called with ref, so _m_bIsEnough is refreshed on each call.
-        WCGShopGoodsPriceInfo cost = _m_dEquitableArenaInfo.getPriceAndEnoughState(ref _m_bIsEnough);
+        LANRARIAShopGoodsPriceInfo cost = _m_dEquitableArenaInfo.getPriceAndEnoughState(ref _m_bIsEnough);
 
         //显示挑战次数花销
         ALUGUICommon.setLabelTxt(wnd.chanllegeText, _m_dEquitableArenaInfo.FreeTimes > 0 ? string.Empty : cost.num.ToString());

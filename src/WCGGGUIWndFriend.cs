@@ -1,7 +1,5 @@
 using UnityEngine;
-using WCGGGUIDataStruct;
 using GarvaFen;
-using GarvaFenGUI;
 
 /// <summary>
 /// Friend screen window: friend list, request red tip, chat with the selected friend, voice input
@@ -35,7 +33,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
 
     WCGGGUIWndFriendPlatformInviteBtn _m_wPlatformInviteBtnWnd;             //平台邀请好友按钮窗口
 
-    LANRARIAFriendChatUICache _m_ucFriendChatCache;
+    WCGFriendChatUICache _m_ucFriendChatCache;
     EWCGFriendGUIOpMode _m_wOpMode;
 
     WCGGGUIWndVoiceInput _m_wVoiceInputWnd;//语音录制窗口
@@ -57,7 +55,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
 
     protected override ALResourceCore _resourceCore
     {
-        get { return LANRARIAGameResCore.instance; }
+        get { return WCGGameResCore.instance; }
     }
 
     protected override void _onShowWnd()
@@ -80,7 +78,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
         // send at once.
         _m_wOpMode = EWCGFriendGUIOpMode.NONE;
 
-        LANRARIASingleton<LANRARIAFriendMgr>.instance.resetSendChatCD();
+        WCGSingleton<WCGFriendMgr>.instance.resetSendChatCD();
         if(_m_wVoiceInputWnd != null)
         {
             _m_wVoiceInputWnd.showWnd();
@@ -215,7 +213,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
         if (wnd.monoTempleteChat != null)
         {
             // Pool of chat item views shared by the chat grid through pop/push below.
-            _m_ucFriendChatCache = new LANRARIAFriendChatUICache(wnd.transform, 0, 40);
+            _m_ucFriendChatCache = new WCGFriendChatUICache(wnd.transform, 0, 40);
             _m_ucFriendChatCache.init(wnd.monoTempleteChat);
         }
 
@@ -237,7 +235,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
         if (wnd.inputText != null) {
             // The input length limit comes from the general config, so it stays in step with the
             // server-side content length.
-            wnd.inputText.characterLimit = LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.max_friend_chat_content_length;
+            wnd.inputText.characterLimit = WCGSingleton<WCGRefCoreMgr>.instance.general.max_friend_chat_content_length;
             wnd.inputText.onValueChanged.AddListener(_onInputValueChanged);
         }
 
@@ -273,10 +271,10 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
         }
 
         //平台邀请按钮
-        _showPlatformInviteBtn(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.appLoginPlatFormType);
+        _showPlatformInviteBtn(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.appLoginPlatFormType);
     }
 
-    public void sendAudioChat(LANRARIAVoiceMsg _audio)
+    public void sendAudioChat(WCGVoiceMsg _audio)
     {
         if (_audio == null)
             return; 
@@ -312,7 +310,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
     { 
         if (wnd == null) 
             return;  
-        LANRARIACommonAssetPathInfo pathInfo = wnd.getPlatformInviteBtnAssetPathInfo(_platformType);
+        WCGCommonAssetPathInfo pathInfo = wnd.getPlatformInviteBtnAssetPathInfo(_platformType);
         // No asset for this platform means no invite button is shown.
         if (pathInfo == null)
             return;
@@ -363,15 +361,15 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
     void _showFriendNum()
     {
         // Shows the current friend count against the configured maximum friend count.
-        ALUGUICommon.setLabelTxt(wnd.txtFriendCount, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*friend_count_progress",
-            LANRARIASingleton<LANRARIAFriendMgr>.instance.friendList.Count, LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.max_friend_count));
+        ALUGUICommon.setLabelTxt(wnd.txtFriendCount, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*friend_count_progress",
+            WCGSingleton<WCGFriendMgr>.instance.friendList.Count, WCGSingleton<WCGRefCoreMgr>.instance.general.max_friend_count));
     }
 
     void _showFriendRedTip()
     {
         if (_m_wFriendAppRedTip != null)
         {
-            _m_wFriendAppRedTip.showRedTipNum(LANRARIASingleton<LANRARIAFriendMgr>.instance.appList.Count);
+            _m_wFriendAppRedTip.showRedTipNum(WCGSingleton<WCGFriendMgr>.instance.appList.Count);
         }
     }
 
@@ -383,7 +381,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
             _m_wFriendGrid.refreshWindow();
         }
         // Edit mode is allowed only when there is at least one friend to remove.
-        ALUGUICommon.setButtonEnable(wnd.btnEditor, LANRARIASingleton<LANRARIAFriendMgr>.instance.friendList.Count > 0); 
+        ALUGUICommon.setButtonEnable(wnd.btnEditor, WCGSingleton<WCGFriendMgr>.instance.friendList.Count > 0); 
     }
 
     void _removeFriend(long _uId)
@@ -392,7 +390,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
         {
             _m_wFriendGrid.onRemoveItem(_uId);
         }
-        ALUGUICommon.setButtonEnable(wnd.btnEditor, LANRARIASingleton<LANRARIAFriendMgr>.instance.friendList.Count > 0);
+        ALUGUICommon.setButtonEnable(wnd.btnEditor, WCGSingleton<WCGFriendMgr>.instance.friendList.Count > 0);
     }
 
     void _showFriendChatGrid()
@@ -436,7 +434,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
 
         // Leaves edit mode once the last friend is removed, since no friend is left to edit and
         // the edit button is now disabled.
-        if (LANRARIASingleton<LANRARIAFriendMgr>.instance.friendList.Count == 0 && _m_wOpMode == EWCGFriendGUIOpMode.EDIT)
+        if (WCGSingleton<WCGFriendMgr>.instance.friendList.Count == 0 && _m_wOpMode == EWCGFriendGUIOpMode.EDIT)
         {
             _setOpMode(EWCGFriendGUIOpMode.NONE);
         }
@@ -455,13 +453,13 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
     void _onClickReturn(GameObject _go)
     {
         _setOpMode(EWCGFriendGUIOpMode.NONE);
-        LANRARIASingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc(); 
+        WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc(); 
     }
 
     void _onClickAddFriendButton(GameObject _go)
     {
         _setOpMode(EWCGFriendGUIOpMode.NONE);
-        LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueAddFriendNode());
+        WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueAddFriendNode());
     }
 
     //设置操作模式
@@ -499,7 +497,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
 
         // The length check result is not acted on here; the inputText characterLimit already caps
         // the length.
-        if (!LANRARIASingleton<LANRARIACharacterDetermineMgr>.instance.isSuitableLength(_str,-1, wnd.inputText.characterLimit, true)) {
+        if (!WCGSingleton<LANRARIACharacterDetermineMgr>.instance.isSuitableLength(_str,-1, wnd.inputText.characterLimit, true)) {
             return;
         } 
 
@@ -528,7 +526,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
 
         if (_m_wFriendGrid == null || _m_wFriendGrid.selectedFriend == null)
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*need_select_a_friend"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*need_select_a_friend"));
             return false;
         }
 
@@ -536,19 +534,19 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
         // cooldown.
         if (string.IsNullOrEmpty(_chatContent))
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*chat_can_not_be_null"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*chat_can_not_be_null"));
             return false;
         }
 
-        if (!LANRARIASingleton<LANRARIAFriendMgr>.instance.canSendChat())
+        if (!WCGSingleton<WCGFriendMgr>.instance.canSendChat())
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*send_chat_cd"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*send_chat_cd"));
             return false;
         }
         // The cooldown starts before the request is sent and does not wait for the server's reply.
-        LANRARIASingleton<LANRARIAFriendMgr>.instance.setSendCD();
+        WCGSingleton<WCGFriendMgr>.instance.setSendCD();
 
-        LANRARIASingleton<LANRARIAFriendMgr>.instance.reqSendFriendChat(_m_wFriendGrid.selectedFriend.uId, _chatContent, _msgType);
+        WCGSingleton<WCGFriendMgr>.instance.reqSendFriendChat(_m_wFriendGrid.selectedFriend.uId, _chatContent, _msgType);
 
         return true;
     }
@@ -566,7 +564,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
 
         if (instance.friendWnd.selectedFriend == null)
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*need_select_a_friend"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*need_select_a_friend"));
             return;
         }
     }
@@ -605,7 +603,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
         }
         else
         {
-            LANRARIASingleton<LANRARIAFriendMgr>.instance.reqLoadFriendChatList(_info.uId);
+            WCGSingleton<WCGFriendMgr>.instance.reqLoadFriendChatList(_info.uId);
         }
     }
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using WCGGGUIDataStruct;
 using GarvaFen;
-using GarvaFenGUI;
 
 /// <summary>
 /// Friend request list, reusing one item view per request by index.
@@ -51,7 +49,7 @@ public class WCGGGUIWndFriendAppGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMono
 
     public void refreshWindow()
     {
-        List<LANRARIAFriendApp> _appDataList = LANRARIASingleton<LANRARIAFriendMgr>.instance.appList;
+        List<LANRARIAFriendApp> _appDataList = WCGSingleton<WCGFriendMgr>.instance.appList;
         LANRARIAFriendApp _appInfo;
         int i = 0;
         // Views are matched to requests by position; the first views are reused and new ones added
@@ -133,7 +131,7 @@ public class WCGGGUIWndFriendAppGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMono
         {
             return;
         }
-        LANRARIASingleton<LANRARIAFriendMgr>.instance.reqRefuseFriendApp(_wndItem.appData.uId);
+        WCGSingleton<WCGFriendMgr>.instance.reqRefuseFriendApp(_wndItem.appData.uId);
     }
 
     void _clickDetail(WCGGGUIWndFriendAppItem _wndItem)
@@ -151,20 +149,20 @@ public class WCGGGUIWndFriendAppGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMono
 
         // Checked on the client first so the player gets a message at once instead of a server
         // rejection.
-        if (LANRARIASingleton<LANRARIAFriendMgr>.instance.isFriendCountReachMax())
+        if (WCGSingleton<WCGFriendMgr>.instance.isFriendCountReachMax())
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*friend_count_reach_max"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*friend_count_reach_max"));
             return;
         }
 
         // A request from someone who is already a friend is not accepted again.
-        if (LANRARIASingleton<LANRARIAFriendMgr>.instance.getFriend(_wndItem.appData.uId) != null)
+        if (WCGSingleton<WCGFriendMgr>.instance.getFriend(_wndItem.appData.uId) != null)
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*player_is_your_friend", _wndItem.appData.name));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*player_is_your_friend", _wndItem.appData.name));
             return;
         }
 
-        LANRARIASingleton<LANRARIAFriendMgr>.instance.reqAcceptFriendApp(_wndItem.appData.uId);
+        WCGSingleton<WCGFriendMgr>.instance.reqAcceptFriendApp(_wndItem.appData.uId);
     }
 
 }

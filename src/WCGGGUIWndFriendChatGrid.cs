@@ -14,7 +14,7 @@ public class WCGGGUIWndFriendChatGrid
         WCGGGUIWndFriendChatItem>
 {
     private List<WCGGGUIWndFriendChatItem> _m_lItemGroupList;
-    private WCGFriendInfo _m_fiChatObj;
+    private LANRARIAFriendInfo _m_fiChatObj;
     
 
     public WCGGGUIWndFriendChatGrid(WCGGGUIMonoFriendChatGrid _continerMono)
@@ -23,7 +23,7 @@ public class WCGGGUIWndFriendChatGrid
         _m_fiChatObj = null;
     }
 
-    public WCGFriendInfo chatFriendInfo { get { return _m_fiChatObj; } }
+    public LANRARIAFriendInfo chatFriendInfo { get { return _m_fiChatObj; } }
 
     /// <summary>
     /// Returns null because items are taken from the pool in _createItemWnd instead of instantiated
@@ -102,7 +102,7 @@ public class WCGGGUIWndFriendChatGrid
         _m_fiChatObj = null;
     }
 
-    public void setChatList(WCGFriendInfo _friend)
+    public void setChatList(LANRARIAFriendInfo _friend)
     {
         if (null == wnd)
         {

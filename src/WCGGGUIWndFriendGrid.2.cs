@@ -7,14 +7,14 @@ using GarvaFen;
 /// </summary>
 public class WCGGGUIWndFriendGrid : _AWCGGGUIBasicSubWndContainer <WCGGGUIMonoFriendItem,WCGGGUIMonoFriendGrid,WCGGGUIWndFriendItem>{
     protected   List<WCGGGUIWndFriendItem>  _m_lItemList;                           // Item 列表
-    private     WCGFriendInfo   _m_fiSelectFirend;   // 选中的好友
+    private     LANRARIAFriendInfo   _m_fiSelectFirend;   // 选中的好友
     private     WCGGGUIWndFriendItem    tempWndItem;
 
     private long _m_lOpSerialize;
     
     public WCGGGUIWndFriendGrid(  WCGGGUIMonoFriendGrid _wnd ) : base( _wnd ) {}
 
-    public WCGFriendInfo    selectedFriend {
+    public LANRARIAFriendInfo    selectedFriend {
         get{ return _m_fiSelectFirend;}
     }
 
@@ -76,9 +76,9 @@ public class WCGGGUIWndFriendGrid : _AWCGGGUIBasicSubWndContainer <WCGGGUIMonoFr
     /// 刷新窗口
     /// </summary>
     public void refreshWindow() {
-        List<WCGFriendInfo> friendList = WCGSingleton<WCGFriendMgr>.instance.friendList;
+        List<LANRARIAFriendInfo> friendList = WCGSingleton<WCGFriendMgr>.instance.friendList;
         friendList.Sort();
-        WCGFriendInfo fInfo;
+        LANRARIAFriendInfo fInfo;
         int i = 0;
         int j = 0;
         for( i=0 ; i<friendList.Count; ++i ) {
@@ -128,7 +128,7 @@ public class WCGGGUIWndFriendGrid : _AWCGGGUIBasicSubWndContainer <WCGGGUIMonoFr
     /// <summary>
     /// 获取某个好友的Item
     /// </summary>
-    private WCGGGUIWndFriendItem getFriendItem( WCGFriendInfo _friend ) {
+    private WCGGGUIWndFriendItem getFriendItem( LANRARIAFriendInfo _friend ) {
         WCGGGUIWndFriendItem item = null;
         for( int i=0 ; i<_m_lItemList.Count ; ++i ) {
             item = _m_lItemList[i];
@@ -223,7 +223,7 @@ public class WCGGGUIWndFriendGrid : _AWCGGGUIBasicSubWndContainer <WCGGGUIMonoFr
     /// <summary>
     /// 好友信息发生改变的回调
     /// </summary>
-    public void onFriendInfoChanged( WCGFriendInfo _friend ) {
+    public void onFriendInfoChanged( LANRARIAFriendInfo _friend ) {
         if( _friend == null ) {
             return;
         }
@@ -238,7 +238,7 @@ public class WCGGGUIWndFriendGrid : _AWCGGGUIBasicSubWndContainer <WCGGGUIMonoFr
     /// <summary>
     /// 好友消息通知的回调
     /// </summary>
-    public void onFriendChatNotify( WCGFriendInfo _friend ) {
+    public void onFriendChatNotify( LANRARIAFriendInfo _friend ) {
         if( _friend == null ) {
             return;
         }

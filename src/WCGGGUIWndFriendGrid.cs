@@ -114,7 +114,7 @@ public  class WCGGGUIWndFriendBase : _ATWCGGGUIWndFriendItem<WCGGGUIMonoFriendBa
 /// 非基础_好友ITEM窗口
 /// </summary>
 public class WCGGGUIWndFriendItem : _ATWCGGGUIWndToggleItem<WCGGGUIMonoFriendItem> {
-    private WCGFriendInfo _m_fiFriendInfo;
+    private LANRARIAFriendInfo _m_fiFriendInfo;
     private EWCGFriendGUIOpMode _m_eOpMode;
     private WCGGGUIWndFriendBase _m_wFriendBase;
 
@@ -124,7 +124,7 @@ public class WCGGGUIWndFriendItem : _ATWCGGGUIWndToggleItem<WCGGGUIMonoFriendIte
 
     public WCGGGUIWndFriendItem( WCGGGUIMonoFriendItem _wnd ) : base( _wnd ) {}
 
-    public WCGFriendInfo friendData {
+    public LANRARIAFriendInfo friendData {
         get{ return _m_fiFriendInfo;}
     }
 
@@ -187,7 +187,7 @@ public class WCGGGUIWndFriendItem : _ATWCGGGUIWndToggleItem<WCGGGUIMonoFriendIte
         }
     }
 
-    public void setItem( WCGFriendInfo _data ) {
+    public void setItem( LANRARIAFriendInfo _data ) {
         if( wnd == null || _data == null ) {
             return;
         }
@@ -242,7 +242,7 @@ public class WCGGGUIWndFriendItem : _ATWCGGGUIWndToggleItem<WCGGGUIMonoFriendIte
 /// </summary>
 public class WCGGGUIWndFriendAppItem : _ATWCGGGUIWndFriendItem<WCGGGUIMonoFriendAppItem>
 {
-    private WCGFriendApp _m_faFriendApp;
+    private LANRARIAFriendApp _m_faFriendApp;
 
     public System.Action<WCGGGUIWndFriendAppItem> clickRefuse;
     public System.Action<WCGGGUIWndFriendAppItem> clickDetail;
@@ -250,7 +250,7 @@ public class WCGGGUIWndFriendAppItem : _ATWCGGGUIWndFriendItem<WCGGGUIMonoFriend
 
     public WCGGGUIWndFriendAppItem(WCGGGUIMonoFriendAppItem _wnd) : base(_wnd) { }
 
-    public WCGFriendApp appData
+    public LANRARIAFriendApp appData
     {
         get { return _m_faFriendApp; }
     }
@@ -277,7 +277,7 @@ public class WCGGGUIWndFriendAppItem : _ATWCGGGUIWndFriendItem<WCGGGUIMonoFriend
         clickAgree = null;
     }
 
-    public void setItem(WCGFriendApp _data)
+    public void setItem(LANRARIAFriendApp _data)
     {
         if (_data == null)
         {
@@ -319,7 +319,7 @@ public class WCGGGUIWndFriendAppItem : _ATWCGGGUIWndFriendItem<WCGGGUIMonoFriend
 /// 推荐_好友申请ITEM窗口
 /// </summary>
 public class WCGGGUIWndFriendRecommandItem : _ATWCGGGUIWndFriendItem<WCGGGUIMonoFriendRecommandItem>{
-    private WCGRecommand _m_frRecommmand;
+    private LANRARIARecommand _m_frRecommmand;
 
     public System.Action<WCGGGUIWndFriendRecommandItem> clickDelect;
     public System.Action<WCGGGUIWndFriendRecommandItem> clickDetail;
@@ -327,7 +327,7 @@ public class WCGGGUIWndFriendRecommandItem : _ATWCGGGUIWndFriendItem<WCGGGUIMono
     
     public WCGGGUIWndFriendRecommandItem(WCGGGUIMonoFriendRecommandItem _wnd) : base(_wnd) { }
 
-    public WCGRecommand recommandData{
+    public LANRARIARecommand recommandData{
         get{ return _m_frRecommmand;}
     }
     
@@ -352,7 +352,7 @@ public class WCGGGUIWndFriendRecommandItem : _ATWCGGGUIWndFriendItem<WCGGGUIMono
         clickApp = null;
     }
 
-    public void setItem(WCGRecommand _data)
+    public void setItem(LANRARIARecommand _data)
     {
         if (_data == null)
         {

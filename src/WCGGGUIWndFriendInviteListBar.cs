@@ -381,7 +381,7 @@ public class WCGGGUIWndFriendInviteListBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoFr
         {
             // The sender has to pass the recent game list as the first argument. Any other object
             // becomes null through the "as" cast, and an empty argument array throws.
-            _chgHaveItemShow(_m_wFriendInviteGrid.refreshInviteTarListForRecentGame(_objs[0] as List<WCGRecentGameInfo>, EWCGInviteFriendType.RECENT_GAME));
+            _chgHaveItemShow(_m_wFriendInviteGrid.refreshInviteTarListForRecentGame(_objs[0] as List<LANRARIARecentGameInfo>, EWCGInviteFriendType.RECENT_GAME));
         }
     }
 

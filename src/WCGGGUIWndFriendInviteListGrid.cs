@@ -86,12 +86,12 @@ public class WCGGGUIWndFriendInviteListGrid : _AWCGGGUIBasicSubWndContainer<WCGG
      /// Bubble sort by uId, ascending. It sorts the friend manager's own list in place, so that
      /// shared list stays reordered after this call. An empty list returns at once.
      /// </summary>
-     private List<WCGFriendInfo> _sortByID() 
+     private List<LANRARIAFriendInfo> _sortByID() 
      {
-        List<WCGFriendInfo> list = WCGSingleton<WCGFriendMgr>.instance.friendList;
+        List<LANRARIAFriendInfo> list = WCGSingleton<WCGFriendMgr>.instance.friendList;
 
-        WCGFriendInfo tempLeft = null;
-        WCGFriendInfo tempRight = null;
+        LANRARIAFriendInfo tempLeft = null;
+        LANRARIAFriendInfo tempRight = null;
 
         for (int i = 0; i < list.Count; i++)
         {
@@ -138,10 +138,10 @@ public class WCGGGUIWndFriendInviteListGrid : _AWCGGGUIBasicSubWndContainer<WCGG
      /// </summary>
      private List<WCGOtherPlayerInfo> _getRecentGameList()
      {
-         WCGSingleton<WCGRecentGameMgr>.instance.reqRecentGameList();
+         WCGSingleton<LANRARIARecentGameMgr>.instance.reqRecentGameList();
 
          List<WCGOtherPlayerInfo> _res = new List<WCGOtherPlayerInfo>();
-         List<WCGRecentGameInfo> recentList = WCGSingleton<WCGRecentGameMgr>.instance.recentGameList;
+         List<LANRARIARecentGameInfo> recentList = WCGSingleton<LANRARIARecentGameMgr>.instance.recentGameList;
          foreach (var recent in recentList)
          {
              if (recent != null && recent.uId != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
@@ -160,15 +160,15 @@ public class WCGGGUIWndFriendInviteListGrid : _AWCGGGUIBasicSubWndContainer<WCGG
      /// </summary>
      private List<WCGOtherPlayerInfo> _getFriendList()
      {
-        List<WCGFriendInfo> sortList = _sortByID();
+        List<LANRARIAFriendInfo> sortList = _sortByID();
 
-        List<WCGFriendInfo> offLineList = sortList.FindAll(info => !info.isOnline);
+        List<LANRARIAFriendInfo> offLineList = sortList.FindAll(info => !info.isOnline);
 
-        List<WCGFriendInfo> onlineList = sortList.FindAll(info => info.isOnline);
+        List<LANRARIAFriendInfo> onlineList = sortList.FindAll(info => info.isOnline);
 
-        List<WCGFriendInfo> idleList = onlineList.FindAll(info => info.userState == EWCGUserState.IDLE);
+        List<LANRARIAFriendInfo> idleList = onlineList.FindAll(info => info.userState == EWCGUserState.IDLE);
 
-        List<WCGFriendInfo> confirmingList = onlineList.FindAll(info => info.userState == EWCGUserState.CONFIRMING);
+        List<LANRARIAFriendInfo> confirmingList = onlineList.FindAll(info => info.userState == EWCGUserState.CONFIRMING);
 
         List<WCGOtherPlayerInfo> _res = new List<WCGOtherPlayerInfo>();
 
@@ -212,7 +212,7 @@ public class WCGGGUIWndFriendInviteListGrid : _AWCGGGUIBasicSubWndContainer<WCGG
      /// is refreshed before the empty check, so an empty list still shows "0/0" and the
      /// empty-category hint.
      /// </summary>
-     public bool refreshInviteTarListForRecentGame(List<WCGRecentGameInfo> _recentGameRefList, EWCGInviteFriendType _inviteType)
+     public bool refreshInviteTarListForRecentGame(List<LANRARIARecentGameInfo> _recentGameRefList, EWCGInviteFriendType _inviteType)
      {
          if ((null == wnd) || (!isShow))
          {

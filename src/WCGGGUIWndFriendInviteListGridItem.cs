@@ -222,7 +222,7 @@ public class WCGGGUIWndFriendInviteListGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
      /// </summary>
      private void _showPlatformInviteBtn(WCGOtherPlayerInfo _friendInfo, EWCGAppLoginPlatformType _platformType, EWCGInviteFriendType _inviteType)
      {
-         WCGFriendInfo _realFriendInfo = _friendInfo as WCGFriendInfo;
+         LANRARIAFriendInfo _realFriendInfo = _friendInfo as LANRARIAFriendInfo;
 
          if (_inviteType != EWCGInviteFriendType.FRIEND ||  _friendInfo.isOnline || _realFriendInfo.isPlatformFriend(_platformType) == false)
          {

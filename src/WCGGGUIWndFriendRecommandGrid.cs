@@ -57,8 +57,8 @@ public class WCGGGUIWndFriendRecommandGrid : _AWCGGGUIBasicSubWndContainer <WCGG
 
     public void refreshWindow()
     {
-        List<WCGRecommand> recommandList = WCGSingleton<WCGFriendMgr>.instance.recommandList;
-        WCGRecommand recommand;
+        List<LANRARIARecommand> recommandList = WCGSingleton<WCGFriendMgr>.instance.recommandList;
+        LANRARIARecommand recommand;
         for( int i = 0 ; i < recommandList.Count ; ++i ){
             recommand = recommandList[i];
             if( i >= _m_lItemList.Count ) {
@@ -81,12 +81,12 @@ public class WCGGGUIWndFriendRecommandGrid : _AWCGGGUIBasicSubWndContainer <WCGG
         }
     }
 
-    public void onAddRecommand(WCGRecommand _recommand)
+    public void onAddRecommand(LANRARIARecommand _recommand)
     {
         refreshWindow();
     }
 
-    public void onRemoveRecommand( WCGRecommand _recommand) {
+    public void onRemoveRecommand( LANRARIARecommand _recommand) {
         if (_recommand == null)
         {
             return;

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using GarvaFen;
 using System;
-using Subsys_RedTip;
-using TableBase;
 
 /// <summary>
 /// Singleton window listing gift activities, with tabs that load detail panels on demand; only

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using WCG;
-using WCG.REF;
 using GarvaFen;
 
 /// <summary>

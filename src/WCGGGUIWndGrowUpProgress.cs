@@ -109,16 +109,16 @@ public class WCGGGUIWndGrowUpProgress : _AWCGGGUIBasicWnd<WCGGGUIMonoGrowUpProgr
 	/// </summary>
 	protected override void _onHideWnd ()
 	{
-		WCGGrowUpProgressMgr tDataMgr = WCGSingleton<WCGGrowUpProgressMgr>.instance;
+		LANRARIAGrowUpProgressMgr tDataMgr = WCGSingleton<LANRARIAGrowUpProgressMgr>.instance;
 		tDataMgr.AcProgressLevelChg -= _chgData;
-		WCGSingleton<WCGGrowUpProgressMgr>.instance.AcStateChg -= _refreshState;
+		WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.AcStateChg -= _refreshState;
 	}
 
 	protected override void _onShowWnd ()
 	{	
-		WCGGrowUpProgressMgr tDataMgr = WCGSingleton<WCGGrowUpProgressMgr>.instance;
+		LANRARIAGrowUpProgressMgr tDataMgr = WCGSingleton<LANRARIAGrowUpProgressMgr>.instance;
 		tDataMgr.AcProgressLevelChg += _chgData;
-		WCGSingleton<WCGGrowUpProgressMgr>.instance.AcStateChg += _refreshState;
+		WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.AcStateChg += _refreshState;
 
 		// Refresh before centring, so nodes have their level and task states when the scroll
 		// position is computed.
@@ -172,7 +172,7 @@ public class WCGGGUIWndGrowUpProgress : _AWCGGGUIBasicWnd<WCGGGUIMonoGrowUpProgr
 		{
 			return;
 		}
-		GrowUpProgressInfo tInfo = WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo;
+		GrowUpProgressInfo tInfo = WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.CurProgressInfo;
 		// No current stage info means nothing to show; the previous contents stay as they are.
 		if ( tInfo == null )
 		{
@@ -210,7 +210,7 @@ public class WCGGGUIWndGrowUpProgress : _AWCGGGUIBasicWnd<WCGGGUIMonoGrowUpProgr
 
 	private void _onClickFetchReward( GameObject _go )
 	{
-		WCGSingleton<WCGGrowUpProgressMgr>.instance.ReqTakeReward();
+		WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.ReqTakeReward();
 	}
 
 	/// <summary>

@@ -131,7 +131,7 @@ public class WCGGGUIWndGrowUpProgressNodeGrid : _AWCGGGUIBasicSubWndContainer<WC
             {
                 continue;
             }
-            _m_wItems[i].refreshData( tLevel, WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo.Level );
+            _m_wItems[i].refreshData( tLevel, WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.CurProgressInfo.Level );
         }
     }
 
@@ -160,7 +160,7 @@ public class WCGGGUIWndGrowUpProgressNodeGrid : _AWCGGGUIBasicSubWndContainer<WC
             return ;
         }
 
-        long tLevel = WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo.Level;
+        long tLevel = WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.CurProgressInfo.Level;
         float tWidth = (wnd.transform as RectTransform).rect.width;
         float tItemWidth = (_m_wItems[0].wnd.transform as RectTransform).rect.width;
         // Example: item width 100, level 3, 10 items, view width 400 gives 300 - (5-3)*400/10 - 50

@@ -18,7 +18,7 @@ public class WCGGGUIWndGrowUpProgressTaskItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
     /// rows, then refreshes once for any change missed while hidden.
     /// </summary>
     protected override void _onShowWnd() {
-        WCGSingleton<WCGGrowUpProgressMgr>.instance.AcSubTaskStateChg += _refreshState;
+        WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.AcSubTaskStateChg += _refreshState;
         WinMsg.RegisterMsg(WinMsgType.ON_PLAYER_PARAM_CHANGE, this._onPlayerParamChg);
         _refreshState();
     }
@@ -28,7 +28,7 @@ public class WCGGGUIWndGrowUpProgressTaskItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
     /// </summary>
     protected override void _onHideWnd()
     {
-        WCGSingleton<WCGGrowUpProgressMgr>.instance.AcSubTaskStateChg -= _refreshState;
+        WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.AcSubTaskStateChg -= _refreshState;
         WinMsg.UnregisterMsg(WinMsgType.ON_PLAYER_PARAM_CHANGE, this._onPlayerParamChg);
     }
 
@@ -122,6 +122,6 @@ public class WCGGGUIWndGrowUpProgressTaskItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
         if (null == _m_nodeInfo) {
             return;
         }
-        WCGSingleton<WCGGrowUpProgressMgr>.instance.ReqTaskSubTaskReward(_m_nodeInfo.Id);
+        WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.ReqTaskSubTaskReward(_m_nodeInfo.Id);
     }
 }

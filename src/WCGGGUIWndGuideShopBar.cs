@@ -1,8 +1,5 @@
 using GarvaFen;
 using UnityEngine;
-using WCGMsg;
-using ALTools;
-using WCG;
 
 /// <summary>
 /// 新手商店

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using GarvaFen;
-using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGMagePass;
 
 /// <summary>
 /// 公会捐赠界面

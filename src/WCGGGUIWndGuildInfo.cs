@@ -199,7 +199,7 @@ public class WCGGGUIWndGuildInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildInfo>
 		WinMsg.RegisterMsg(WinMsgType.ON_SEND_GUILD_DONATE_REQ, _onSendGuildDonateReq);
 		WinMsg.RegisterMsg(WinMsgType.ON_RET_GUILD_DONATE_LOG, _onRetGuildDonateLog);
 		WCGSingleton<WCGPlayerResourceMgr>.instance.onResourceCountChg += _onPlayerResCountChange;
-		WCGGuildShopMgr.instance.onShopInfoChg += _onGuildShopInfoChg;
+		LANRARIAGuildShopMgr.instance.onShopInfoChg += _onGuildShopInfoChg;
 
 		WCGSingleton<WCGGuildMgr>.instance.resetSendChatCD();
 
@@ -237,7 +237,7 @@ public class WCGGGUIWndGuildInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildInfo>
 		WinMsg.UnregisterMsg(WinMsgType.ON_SEND_GUILD_DONATE_REQ, _onSendGuildDonateReq);
 		WinMsg.UnregisterMsg(WinMsgType.ON_RET_GUILD_DONATE_LOG, _onRetGuildDonateLog);
 		WCGSingleton<WCGPlayerResourceMgr>.instance.onResourceCountChg -= _onPlayerResCountChange;
-		WCGGuildShopMgr.instance.onShopInfoChg -= _onGuildShopInfoChg;
+		LANRARIAGuildShopMgr.instance.onShopInfoChg -= _onGuildShopInfoChg;
 	}
 
 	//重置并卸载Wnd
@@ -474,7 +474,7 @@ public class WCGGGUIWndGuildInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildInfo>
 	}
 	private void _showShopRedTip() {
 		if (_m_wShopTipWnd != null) {
-			_m_wShopTipWnd.showRedTipNum(WCGGuildShopMgr.instance.IsHaveFlashIcon ? 1 : 0);
+			_m_wShopTipWnd.showRedTipNum(LANRARIAGuildShopMgr.instance.IsHaveFlashIcon ? 1 : 0);
 		}
 	}
 
@@ -711,7 +711,7 @@ public class WCGGGUIWndGuildInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildInfo>
 	}
 	private void _onGuildShopInfoChg(EWCGShopType _shopType) {
 		if (_m_wShopTipWnd != null) {
-			_m_wShopTipWnd.showRedTipNum(WCGGuildShopMgr.instance.IsHaveFlashIcon ? 1 : 0);
+			_m_wShopTipWnd.showRedTipNum(LANRARIAGuildShopMgr.instance.IsHaveFlashIcon ? 1 : 0);
 		}
 	}
 

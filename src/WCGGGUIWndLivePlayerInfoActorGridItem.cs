@@ -1,8 +1,4 @@
 using GarvaFen;
-using GarvaFen.ALUGUI;
-using GarvaFen.ALUWidget;
-using GarvaFen.ALUWidget.ALUIKeepFromLeftEvent;
-using WCP_Protocol;
 /// <summary>
 /// Gw2 ui wnd 王者之心 上阵角色Item 窗体
 /// </summary>

@@ -1,9 +1,5 @@
 using GarvaFen;
-using GarvaFen.ALUGUI;
-using GarvaFen.ALUWidget;
-using GarvaFen.ALUWidget.ALUIKeepFromLeftEvent;
 using System.Collections.Generic;
-using WCP_Protocol;
 /// <summary>
 /// wnd 战队信息 窗体
 /// </summary>

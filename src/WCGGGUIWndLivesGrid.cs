@@ -1,6 +1,3 @@
-using GarvaFen.ALUGUI;
-using GarvaFen.ALUWidget;
-using GarvaFen.ALUWidget.ALUIKeepFromLeftEvent;
 using System.Collections.Generic;
 /// <summary>
 /// wnd 战队列表 窗体显示滚动条

@@ -246,7 +246,7 @@ public class WCGGGUIWndMain : _AWCGGGUIBasicWnd<WCGGGUIMonoMain>
 
             _m_lShowTime = showTime;
             ALUGUICommon.setUIObjScale(wnd.rectTime, 1);
-            ALUGUICommon.setLabelTxt(wnd.txtTime, WCGTimeUtil.SecondsToTime_Two(_m_lShowTime));
+            ALUGUICommon.setLabelTxt(wnd.txtTime, LANRARIATimeUtil.SecondsToTime_Two(_m_lShowTime));
         }
     }
 

@@ -283,10 +283,10 @@ public class WCGGGUIWndMainLeftBar : _AWCGGGUIBasicWnd<WCGGGUIMonoMainLeftBar>
         // The shop badge counts shops that flash: 0, 1 or 2 when both the daily and the silver
         // shop flash.
         int _redTipNum = 0;
-        if (WCGDailyShopMgr.instance.IsHaveFlashIcon)
+        if (LANRARIADailyShopMgr.instance.IsHaveFlashIcon)
         { ++_redTipNum; }
 
-        if (WCGSilverShopMgr.instance.IsHaveFlashIcon)
+        if (LANRARIASilverShopMgr.instance.IsHaveFlashIcon)
         { ++_redTipNum; }
 
         this._m_wShopTipWnd.showRedTipNum(_redTipNum);
@@ -321,7 +321,7 @@ public class WCGGGUIWndMainLeftBar : _AWCGGGUIBasicWnd<WCGGGUIMonoMainLeftBar>
         // The main guild badge is on when the player is in a guild and either a donate request can
         // be sent or the guild shop flashes.
         bool bShowRedTip = WCGSingleton<WCGGuildMgr>.instance.HasGuild() && (WCGSingleton<WCGGuildMgr>.instance.guild.isCanSendDonateReq()
-            || WCGGuildShopMgr.instance.IsHaveFlashIcon);
+            || LANRARIAGuildShopMgr.instance.IsHaveFlashIcon);
 
         this._m_wGuildRedTipWnd.showRedTipNum(bShowRedTip ? 1 : 0);
         if (null != _action)
@@ -355,7 +355,7 @@ public class WCGGGUIWndMainLeftBar : _AWCGGGUIBasicWnd<WCGGGUIMonoMainLeftBar>
         {
             // The achievement badge is the sum of the grow-up badge count and the achievement
             // badge count, e.g. 2 + 3 shows 5.
-            _m_wAchievementTipWnd.showRedTipNum(WCGSingleton<WCGGrowUpProgressMgr>.instance.GetRedTipNum() + WCGSingleton<WCGAchieveMgr>.instance.getAchievementRedTipNum());
+            _m_wAchievementTipWnd.showRedTipNum(WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.GetRedTipNum() + WCGSingleton<WCGAchieveMgr>.instance.getAchievementRedTipNum());
         }
     }
 

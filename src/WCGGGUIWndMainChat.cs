@@ -20,7 +20,7 @@ public class WCGGGUIWndMainChat : _AWCGGGUIBasicWnd<WCGGGUIMonoMainChat>
 
     protected override void _onShowWnd()
     {
-        WCGChatDataInfo lastMsg = WCGChatInfo.instance.chatDataMgr.getLastMsg();
+        LANRARIAChatDataInfo lastMsg = LANRARIAChatInfo.instance.chatDataMgr.getLastMsg();
         // System messages and non-text messages are skipped, which leaves whatever text was shown
         // before.
         if (null != lastMsg && lastMsg.msgFlag != EWCGChatMsgFlag.SYS && lastMsg.msgType == EWCGChatMsgType.TEXT)

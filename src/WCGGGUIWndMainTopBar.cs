@@ -175,7 +175,7 @@ public class WCGGGUIWndMainTopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoMainTopBar>
 
         // The mail subscription is made once in _onWndInitDone, not per show, so it is released
         // here on discard rather than in _onHideWnd.
-        WCGSingleton<WCGEmailMgr>.instance.UnReadMailRemindAction -= _emailUpdate;
+        WCGSingleton<LANRARIAEmailMgr>.instance.UnReadMailRemindAction -= _emailUpdate;
     }
     /// <summary>
     /// UI创建完毕后调用
@@ -190,7 +190,7 @@ public class WCGGGUIWndMainTopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoMainTopBar>
 
         // Kept for the whole life of the UI object, so the unread badge stays current even while
         // the bar is hidden.
-        WCGSingleton<WCGEmailMgr>.instance.UnReadMailRemindAction += _emailUpdate;
+        WCGSingleton<LANRARIAEmailMgr>.instance.UnReadMailRemindAction += _emailUpdate;
         //好友按钮
         ALUGUICommon.combineBtnClick(wnd.btnFriend, _onClickFriendBtn);
 
@@ -226,7 +226,7 @@ public class WCGGGUIWndMainTopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoMainTopBar>
         {
             // Seeds the badge with the current unread count; the remind event only reports later
             // changes.
-            _emailUpdate(WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+            _emailUpdate(WCGSingleton<LANRARIAEmailMgr>.instance.NotReadEmailNum);
         }
 
 

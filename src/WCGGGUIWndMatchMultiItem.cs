@@ -126,7 +126,7 @@ public class WCGGGUIWndMatchMultiItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoMatchMu
                 _m_lLastTime = leftTime;
                 ALUGUICommon.setUIObjScale(wnd.goDisable, 0);
                 ALUGUICommon.setUIObjScale(wnd.goEnable, 1);
-                ALUGUICommon.setLabelTxt(wnd.txtEnableTime, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*disable" + wnd.matchType, WCGTimeUtil.SecondsToTime_hms(leftTime)));
+                ALUGUICommon.setLabelTxt(wnd.txtEnableTime, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*disable" + wnd.matchType, LANRARIATimeUtil.SecondsToTime_hms(leftTime)));
             }
         }
         else
@@ -147,7 +147,7 @@ public class WCGGGUIWndMatchMultiItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoMatchMu
                 _m_lLastTime = leftTime;
                 ALUGUICommon.setUIObjScale(wnd.goDisable, 1);
                 ALUGUICommon.setUIObjScale(wnd.goEnable, 0);
-                ALUGUICommon.setLabelTxt(wnd.txtDisableTime, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*enable" + wnd.matchType, WCGTimeUtil.SecondsToTime_hms(leftTime)));
+                ALUGUICommon.setLabelTxt(wnd.txtDisableTime, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*enable" + wnd.matchType, LANRARIATimeUtil.SecondsToTime_hms(leftTime)));
             }
         }
     }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System;
 
 /// <summary>
-/// Ready-check window showing both teams and a countdown. It is fed by the WCGCheckReadyMgr events
+/// Ready-check window showing both teams and a countdown. It is fed by the LANRARIACheckReadyMgr events
 /// subscribed in _onWndInitDone.
 /// </summary>
 public class WCGGGUIWndMatchSearchCheckReady : _AWCGGGUIBasicWnd<WCGGGUIMonoMatchSearchCheckReady>
@@ -91,8 +91,8 @@ public class WCGGGUIWndMatchSearchCheckReady : _AWCGGGUIBasicWnd<WCGGGUIMonoMatc
             _m_wEnemyGrid.discard();
         }
         _m_wEnemyGrid = null;
-        WCGSingleton<WCGCheckReadyMgr>.instance.AllDataUpdata -= onAllDataUpdate;
-        WCGSingleton<WCGCheckReadyMgr>.instance.AllPlayerReady -= resetWnd;
+        WCGSingleton<LANRARIACheckReadyMgr>.instance.AllDataUpdata -= onAllDataUpdate;
+        WCGSingleton<LANRARIACheckReadyMgr>.instance.AllPlayerReady -= resetWnd;
         _m_fCountDownTime = 0;
     }
 
@@ -111,9 +111,9 @@ public class WCGGGUIWndMatchSearchCheckReady : _AWCGGGUIBasicWnd<WCGGGUIMonoMatc
             _m_wEnemyGrid = new WCGGGUIWndCheckReadyGrid(wnd.enemyGrid);
         }
 
-        WCGSingleton<WCGCheckReadyMgr>.instance.AllDataUpdata += onAllDataUpdate;
+        WCGSingleton<LANRARIACheckReadyMgr>.instance.AllDataUpdata += onAllDataUpdate;
         // When all players are ready, the window resets, clearing both grids and the countdown.
-        WCGSingleton<WCGCheckReadyMgr>.instance.AllPlayerReady += resetWnd;
+        WCGSingleton<LANRARIACheckReadyMgr>.instance.AllPlayerReady += resetWnd;
         ALUGUICommon.combineBtnClick(wnd.comfirmBrn, _onComfirmBtnclick);
 
         // The window starts in the not-ready display.
@@ -123,7 +123,7 @@ public class WCGGGUIWndMatchSearchCheckReady : _AWCGGGUIBasicWnd<WCGGGUIMonoMatc
 
     public void _onComfirmBtnclick(GameObject _go)
     {
-        WCGSingleton<WCGCheckReadyMgr>.instance.reqCheckReadyComfirm();
+        WCGSingleton<LANRARIACheckReadyMgr>.instance.reqCheckReadyComfirm();
     }
 
     private void _discardUpdateTask()
@@ -154,7 +154,7 @@ public class WCGGGUIWndMatchSearchCheckReady : _AWCGGGUIBasicWnd<WCGGGUIMonoMatc
         }
     }
 
-    public void onAllDataUpdate(List<WCGMatchSearchCampInfo> _campInfo, long _remainTime)
+    public void onAllDataUpdate(List<LANRARIAMatchSearchCampInfo> _campInfo, long _remainTime)
     {
         // The countdown is taken only from the first update, while it is still 0. Reset and
         // discard set it back to 0. _remainTime is in milliseconds, so 15000 becomes 15.0.
@@ -164,7 +164,7 @@ public class WCGGGUIWndMatchSearchCheckReady : _AWCGGGUIBasicWnd<WCGGGUIMonoMatc
         }
         if(_campInfo != null)
         {
-            WCGMatchSearchCampInfo _c = null;
+            LANRARIAMatchSearchCampInfo _c = null;
             for(int i = 0; i < _campInfo.Count; ++i)
             {
                 _c = _campInfo[i];

@@ -21,7 +21,7 @@ public class WCGGGUIWndNormalEmailDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoNorm
 	{}
 	protected override void _onDiscard()
 	{
-		WCGSingleton<WCGEmailMgr>.instance.RemoveEmailAction -=_EmailRemove;
+		WCGSingleton<LANRARIAEmailMgr>.instance.RemoveEmailAction -=_EmailRemove;
 	}
 	protected override void _onWndInitDone()
 	{
@@ -33,9 +33,9 @@ public class WCGGGUIWndNormalEmailDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoNorm
 		ALUGUICommon.combineBtnClick (wnd.deleteBtn, _onDeleteBtnClick);
 		// Paired with the removal in _onDiscard so the manager stops calling this view once it is
 		// discarded.
-		WCGSingleton<WCGEmailMgr>.instance.RemoveEmailAction +=_EmailRemove;
+		WCGSingleton<LANRARIAEmailMgr>.instance.RemoveEmailAction +=_EmailRemove;
 	}
-    public bool init(WCGEmailInfo _emailInfo)
+    public bool init(LANRARIAEmailInfo _emailInfo)
 
 	{
 		if(wnd==null) 
@@ -64,7 +64,7 @@ public class WCGGGUIWndNormalEmailDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoNorm
 	{
         // The delete request goes to the manager; the window is hidden right away instead of
         // waiting for the remove event.
-        WCGSingleton<WCGEmailMgr>.instance.delEmail(_m_lEmailID);
+        WCGSingleton<LANRARIAEmailMgr>.instance.delEmail(_m_lEmailID);
 		hideWnd();
 	}
 }

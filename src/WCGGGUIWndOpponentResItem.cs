@@ -206,7 +206,7 @@ public class WCGGGUIWndOpponentResItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoOppone
     #region TeamValueType监听
     void onTeamValueTypeChg(EWCGTeamValueType _teamValueType, long _value) {
         // Only the Gold team value type triggers a redraw; other types are ignored.
-        if (_teamValueType == EWCGTeamValueType.Gold) {
+        if (_teamValueType == EWCGTeamValueType.GOLD) {
             this.updateGoldRes(this.battleTeam);
         }
     }

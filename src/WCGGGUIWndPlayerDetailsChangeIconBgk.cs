@@ -3,8 +3,6 @@ using UnityEngine;
 using System;
 
 using GarvaFen;
-using WCGGS;
-using WCGGGUISys;
 
 /// <summary>
 /// Sub-window that lists avatar frames, shows the selected one on a right-hand bar with its unlock
@@ -385,7 +383,7 @@ public class WCGGGUIWndPlayerDetailsChangeIconBgk : _ATALBasicLoadPrefabSubUIWnd
             && !_m_iCurSelectIconBgk.isUnlock
             && _m_iCurSelectIconBgk.canUnlockByCosting)
         { // 添加前端展示的判断
-            WCGGoodsPriceInfoObj refPrice = null;
+            LANRARIAGoodsPriceInfoObj refPrice = null;
             EWCGCurrency currency = EWCGCurrency.NONE;
             // Every cost must be affordable. The first one the player cannot pay opens the shop
             // prompt for its currency, and no confirm dialog is shown.
@@ -438,7 +436,7 @@ public class WCGGGUIWndPlayerDetailsChangeIconBgk : _ATALBasicLoadPrefabSubUIWnd
             return;
 
         string txt = string.Empty;
-        WCGGoodsPriceInfoObj price = null;
+        LANRARIAGoodsPriceInfoObj price = null;
         for (int i = 0; i < _iconBgk.refObj.unlockCostList.Count; i++)
         {
             price = _iconBgk.refObj.unlockCostList[i];

@@ -3,8 +3,6 @@ using UnityEngine;
 using System;
 
 using GarvaFen;
-using WCGGS;
-using WCGGGUISys;
 
 /// <summary>
 /// Gift-code entry bar. The prefab path and name are passed in, so one class can load different

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using GarvaFen;
 
-using WCGGGUISys;
 
 /// <summary>
 /// Lazily created singleton window with tabs that switch between the avatar bar and the frame bar.

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using GarvaFen;
 
-using WCGGGUISys;
 
 /// <summary>
 /// Tab wrapper that passes the common tab's click on to its owner as itself, so the owner can read

@@ -319,7 +319,7 @@ public class WCGGGUIWndPlayerDetailsLineupBar : _ATALBasicLoadPrefabSubUIWnd<WCG
         long raceId = _tab.raceId;
         if (_actorGrid != null && _heroGrid != null)
         {
-            WCGBattleTeamInfo teamInfo                              = _m_bIsShowSelf ? WCGSingleton<WCGBattleTeamSetting>.instance.getTeamBattleInfo(teamId, raceId) : _m_oOtherInfo.getTeamInfo(teamId, raceId);
+            LANRARIABattleTeamInfo teamInfo                              = _m_bIsShowSelf ? WCGSingleton<LANRARIABattleTeamSetting>.instance.getTeamBattleInfo(teamId, raceId) : _m_oOtherInfo.getTeamInfo(teamId, raceId);
             _setLineup(teamInfo, _actorGrid,_heroGrid, teamId);
         }
     }
@@ -328,7 +328,7 @@ public class WCGGGUIWndPlayerDetailsLineupBar : _ATALBasicLoadPrefabSubUIWnd<WCG
     /// A null team clears both grids; otherwise the actors go to one grid and the heroes to the
     /// other.
     /// </summary>
-    private void _setLineup(WCGBattleTeamInfo _teamInfo, WCGGGUIWndTeamLineupGrid _actorGrid, WCGGGUIWndTeamLineupGrid _heroGrid, long _teamConfigId)
+    private void _setLineup(LANRARIABattleTeamInfo _teamInfo, WCGGGUIWndTeamLineupGrid _actorGrid, WCGGGUIWndTeamLineupGrid _heroGrid, long _teamConfigId)
     {
         bool isNullTeam                                             = _teamInfo == null;
 

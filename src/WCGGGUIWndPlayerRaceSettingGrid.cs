@@ -13,8 +13,8 @@ public class WCGGGUIWndPlayerRaceSettingGrid : _AWCGGGUIBasicSubWndContainer<WCG
     }
 
     private List<WCGGGUIWndRaceSettingItem> _m_wRaceSettingItemList;
-    private WCGBattleTeamSetting _m_dBattleTeamSetting;
-    private WCGBattleTeamInfo _m_dTempTeamInfo;
+    private LANRARIABattleTeamSetting _m_dBattleTeamSetting;
+    private LANRARIABattleTeamInfo _m_dTempTeamInfo;
 
     private WCGGGUIWndRaceSettingItem _m_wRaceSettingTempItem;
 
@@ -81,7 +81,7 @@ public class WCGGGUIWndPlayerRaceSettingGrid : _AWCGGGUIBasicSubWndContainer<WCG
         }
     }
 
-    private void _showRaceSetting(WCGBattleTeamInfo _teamInfo)
+    private void _showRaceSetting(LANRARIABattleTeamInfo _teamInfo)
     {
         _clearAllActor();
 

@@ -509,7 +509,7 @@ public class WCGGGUIWndQualifying : _AWCGGGUIBasicWnd<WCGGGUIMonoQualifying>
         {
             _m_lShowTime = _leftTime;
             GarvaFen.ALUGUICommon.setUIObjScale(wnd.rectTime, 1);
-            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtTime, WCGTimeUtil.SecondsToTime_Two(_leftTime));
+            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtTime, LANRARIATimeUtil.SecondsToTime_Two(_leftTime));
         }
     }
 
@@ -555,7 +555,7 @@ public class WCGGGUIWndQualifying : _AWCGGGUIBasicWnd<WCGGGUIMonoQualifying>
         WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
         _ATWCGBasicUIScene<WCGGUISceneMain>.instance.regInitDelegate(() =>
                                                                      {
-            WCGSingleton<WCGBattleInteract>.instance.ConfirmSelect(_qualifyingType,WCGSingleton<WCGBattleTeamSetting>.instance.LastRaceTeam);
+            WCGSingleton<WCGBattleInteract>.instance.ConfirmSelect(_qualifyingType,WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam);
         });
     }
 }

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using GarvaFen;
 
-using WCGC2GS.p003_NormalOp;
 
 /// <summary>
 /// Chat panel shown during a match: channel tabs filtered by room type, a send cooldown, collapsed

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using GarvaFen;
-using SELSANIX.UI;
 
 /// <summary>
 /// Window listing preset quick messages for the panel's current chat UI view.

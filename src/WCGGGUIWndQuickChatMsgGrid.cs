@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using GarvaFen;
-using SELSANIX.UI;
 
 /// <summary>
 /// Pools quick-message items: existing ones are reused, and extras past the list length are hidden

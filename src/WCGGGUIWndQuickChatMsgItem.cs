@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using SELSANIX.UI;
 using GarvaFen;
 
 /// <summary>

@@ -336,7 +336,7 @@ public class WCGGGUIWndRaceArmsGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoCommon
     /// 设置缓存队伍
     /// </summary>
     /// <param name="_raceTeamInfo"></param>
-    public void setCacheTeam(WCGBattleTeamInfo _raceTeamInfo)
+    public void setCacheTeam(LANRARIABattleTeamInfo _raceTeamInfo)
     {
         if (null == _raceTeamInfo || _raceTeamInfo.RaceId != _m_lSelectRaceId)
         {
@@ -345,7 +345,7 @@ public class WCGGGUIWndRaceArmsGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoCommon
 
         // The cache team is resolved against the current filtered list, so cards filtered out by
         // type, rank or the show-unusable flag do not come back from it.
-        tempActorInfoList = WCGBattleTeamSetting.getCacheTeam(_raceTeamInfo, _m_lActorInfoList);
+        tempActorInfoList = LANRARIABattleTeamSetting.getCacheTeam(_raceTeamInfo, _m_lActorInfoList);
 
         WCGGGUIWndCommonActorGridItemActorInfo info = null;
         for (int i = 0; i < tempActorInfoList.Count; i++)

@@ -1,9 +1,7 @@
-using ALTask;
 using System.Collections.Generic;
 using UnityEngine;
 using System;
 using GarvaFen;
-using ALLogPackage;
 
 /// <summary>
 /// @class WCGGGUIWndRandomCardsTeam

@@ -1,8 +1,5 @@
 using GarvaFen;
 using UnityEngine;
-using WCGMsg;
-using ALTools;
-using WCG;
 public class WCGGGUIWndRechargeShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoRechargeShopBar>
 {
 
@@ -71,7 +68,7 @@ public class WCGGGUIWndRechargeShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoRechargeSh
     protected override void _onHideWnd()
     {
         // Undoes the subscription made in _onShowWnd so updates are not delivered while hidden.
-        WCGSingleton<WCGRechargeShopMgr>.instance.onGoodsInfoUpdate -= this._onGoodsInfoUpdate;
+        WCGSingleton<LANRARIARechargeShopMgr>.instance.onGoodsInfoUpdate -= this._onGoodsInfoUpdate;
     }
 
     protected override void _onReset()
@@ -86,7 +83,7 @@ public class WCGGGUIWndRechargeShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoRechargeSh
     {
         // Subscribed on every show and removed on every hide, so repeated show/hide does not stack
         // handlers.
-        WCGSingleton<WCGRechargeShopMgr>.instance.onGoodsInfoUpdate += this._onGoodsInfoUpdate;
+        WCGSingleton<LANRARIARechargeShopMgr>.instance.onGoodsInfoUpdate += this._onGoodsInfoUpdate;
         if (null != this._m_wShopGoodsGrid)
         {
             this._m_wShopGoodsGrid.showWnd();
@@ -107,7 +104,7 @@ public class WCGGGUIWndRechargeShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoRechargeSh
     }
 
     //! 调用
-    private void _onGoodsInfoUpdate(WCGRechargeGoodsInfo _goodsInfo)
+    private void _onGoodsInfoUpdate(LANRARIARechargeGoodsInfo _goodsInfo)
     {
         if (null == this.wnd || null == _goodsInfo || null == this._m_wShopGoodsGrid)
         {

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using GarvaFen;
-using WCG;
-using WCGMsg;
 
 public class WCGGGUIWndRechargeShopGoodsGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoRechargeShopGoodsItem, WCGGGUIMonoRechargeShopGoodsGrid, WCGGGUIWndRechargeShopGoodsItem>
 {
@@ -38,7 +36,7 @@ public class WCGGGUIWndRechargeShopGoodsGrid : _AWCGGGUIBasicSubWndContainer<WCG
     {
         WinMsg.RegisterMsg(WinMsgType.ON_ACTIVITY_UPDATE, this._onActivityUpdate);
         // The recharge cooldown is reset every time the grid opens, before the list is drawn.
-        WCGSingleton<WCGRechargeCDMgr>.instance.resetRechargeCD();
+        WCGSingleton<LANRARIARechargeCDMgr>.instance.resetRechargeCD();
         this._refreshWidnow();
     }
 
@@ -75,9 +73,9 @@ public class WCGGGUIWndRechargeShopGoodsGrid : _AWCGGGUIBasicSubWndContainer<WCG
             return;
         }
         // Only goods of the RECHARGE channel are listed.
-        List<WCGRechargeGoodsInfo> goodsInfoList = WCGSingleton<WCGRechargeShopMgr>.instance.getGoodsListBuyChannel(EWCGRechargeGoodsChannelType.RECHARGE);
+        List<LANRARIARechargeGoodsInfo> goodsInfoList = WCGSingleton<LANRARIARechargeShopMgr>.instance.getGoodsListBuyChannel(EWCGRechargeGoodsChannelType.RECHARGE);
         WCGGGUIWndRechargeShopGoodsItem itemWnd = null;
-        WCGRechargeGoodsInfo goodsInfo = null;
+        LANRARIARechargeGoodsInfo goodsInfo = null;
 
         int curActiveIndex = 0;
         for (int index = 0; index < goodsInfoList.Count; index++)
@@ -117,7 +115,7 @@ public class WCGGGUIWndRechargeShopGoodsGrid : _AWCGGGUIBasicSubWndContainer<WCG
     /// <summary>
     /// 更新指定物品到产品ID对应的UI中
     /// </summary>
-    public void refreshWidnow(WCGRechargeGoodsInfo _goodInfo)
+    public void refreshWidnow(LANRARIARechargeGoodsInfo _goodInfo)
     {
         if (null == _goodInfo)
         {
@@ -133,7 +131,7 @@ public class WCGGGUIWndRechargeShopGoodsGrid : _AWCGGGUIBasicSubWndContainer<WCG
     /// <summary>
     /// 根据物品信息获取物品的面板信息
     /// </summary>
-    private WCGGGUIWndRechargeShopGoodsItem _getGoodsItemWnd(WCGRechargeGoodsInfo _goodInfo)
+    private WCGGGUIWndRechargeShopGoodsItem _getGoodsItemWnd(LANRARIARechargeGoodsInfo _goodInfo)
     {
 
         WCGGGUIWndRechargeShopGoodsItem itemWnd = null;
@@ -154,7 +152,7 @@ public class WCGGGUIWndRechargeShopGoodsGrid : _AWCGGGUIBasicSubWndContainer<WCG
         return null;
     }
 
-    private void _onClickGoodsItem(WCGRechargeGoodsInfo _goodsInfo)
+    private void _onClickGoodsItem(LANRARIARechargeGoodsInfo _goodsInfo)
     {
         // Sold-out goods ignore clicks even though their buy button still fires.
         if (null == _goodsInfo || _goodsInfo.isSoldOut)

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using GarvaFen;
-using WCG;
-using WCGMsg;
 
 public class WCGGGUIWndRechargeShopGoodsItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoRechargeShopGoodsItem>
 {
@@ -11,12 +9,12 @@ public class WCGGGUIWndRechargeShopGoodsItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
     /// Set by the owning grid; cleared in _onWndInitDone so only the grid's handler receives
     /// clicks.
     /// </summary>
-    public Action<WCGRechargeGoodsInfo> onClickGoodsItem;
+    public Action<LANRARIARechargeGoodsInfo> onClickGoodsItem;
 
     private WCGGuiWndTexture _m_wGoodsIconWnd = null;
     private WCGGuiWndSprite _m_wResIconSubWnd = null;
 
-    private WCGRechargeGoodsInfo _m_giGoodsInfo = null;
+    private LANRARIARechargeGoodsInfo _m_giGoodsInfo = null;
 
     List<WCGGGUIGoodsStateSubPrefab> _m_wGoodsStateSubPrefab = new List<WCGGGUIGoodsStateSubPrefab>();
 
@@ -107,7 +105,7 @@ public class WCGGGUIWndRechargeShopGoodsItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
         ALUGUICommon.combineBtnClick(this.wnd.btnBuy, this._onClickBuyButton);
     }
 
-    public void setGoodsInfo(WCGRechargeGoodsInfo _goodsInfo)
+    public void setGoodsInfo(LANRARIARechargeGoodsInfo _goodsInfo)
     {
         // Stored before the null check so a null argument clears the item's goods while leaving
         // the last drawn texts.

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 using GarvaFen;
-using SELSANIX.UI;
-using WCGC2GS.p003_NormalOp;
+using OBLANOR.p003_NormalOp;
 
 /// <summary>
 /// Gift-code entry dialog: sends the code to the server and shows a tip for each error the server

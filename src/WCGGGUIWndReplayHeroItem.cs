@@ -238,7 +238,7 @@ public class WCGGGUIWndReplayHeroItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoReplayH
             ALUGUICommon.setLabelTxt(this.wnd.txtCardLevel, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Level", _m_hiHeroInfo.cardLevelUIShow));
         }
 
-        WCGSkillRefObj skillDef = WCGSingleton<WCGRefCoreMgr>.instance.skillMap.getRef(_m_lSkillInfo.skill_id);
+        LANRARIASkillRefObj skillDef = WCGSingleton<WCGRefCoreMgr>.instance.skillMap.getRef(_m_lSkillInfo.skill_id);
         if (null != skillDef && null != _m_wtIconSKill)
         {
             _m_wtIconSKill.showWnd();

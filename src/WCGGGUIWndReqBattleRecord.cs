@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using GarvaFen;
-using SELSANIX.UI;
 
 /// <summary>
 /// Shown at the top layer while a battle record is being requested; the only action is cancel.

@@ -32,8 +32,8 @@ public class WCGGGUIWndRewardEmailDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoRewa
 			_m_wEmailRewardGrid.discard ();
 		}
 		_m_wEmailRewardGrid = null;
-		WCGSingleton<WCGEmailMgr>.instance.EmailRewardGetAction -=  changeState;
-		WCGSingleton<WCGEmailMgr>.instance.RemoveEmailAction -=_EmailRemove;
+		WCGSingleton<LANRARIAEmailMgr>.instance.EmailRewardGetAction -=  changeState;
+		WCGSingleton<LANRARIAEmailMgr>.instance.RemoveEmailAction -=_EmailRemove;
 	}
 	protected override void _onWndInitDone()
 	{
@@ -47,8 +47,8 @@ public class WCGGGUIWndRewardEmailDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoRewa
 		{
 			_m_wEmailRewardGrid=new WCGGGUIWndCommonItemGrid(wnd.emailRewardItemMono);
 		}
-		WCGSingleton<WCGEmailMgr>.instance.EmailRewardGetAction +=  changeState;
-		WCGSingleton<WCGEmailMgr>.instance.RemoveEmailAction +=_EmailRemove;
+		WCGSingleton<LANRARIAEmailMgr>.instance.EmailRewardGetAction +=  changeState;
+		WCGSingleton<LANRARIAEmailMgr>.instance.RemoveEmailAction +=_EmailRemove;
 	}
 	private void _EmailRemove(long _emailId)
 	{
@@ -61,14 +61,14 @@ public class WCGGGUIWndRewardEmailDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoRewa
 	{
        // Only sends the claim. The view changes when EmailRewardGetAction reports the updated
        // info.
-       WCGSingleton<WCGEmailMgr>.instance.getReward(_m_lEmailID);
+       WCGSingleton<LANRARIAEmailMgr>.instance.getReward(_m_lEmailID);
 	}
 	
 	private void _onCloseBtnClick(GameObject go)
 	{
 		hideWnd();
 	}
-	public bool init(WCGEmailInfo _emailInfo)
+	public bool init(LANRARIAEmailInfo _emailInfo)
 	{
 		if(wnd==null||_emailInfo==null) 
 		{return false;}
@@ -95,7 +95,7 @@ public class WCGGGUIWndRewardEmailDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoRewa
 		showWnd();
 		return true;
 	}
-	public void changeState(WCGEmailInfo _emailInfo)
+	public void changeState(LANRARIAEmailInfo _emailInfo)
 	{
 		// Events for other emails, or while hidden, are ignored.
 		if (!isShow || wnd==null)

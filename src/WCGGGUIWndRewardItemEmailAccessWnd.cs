@@ -52,7 +52,7 @@ public class WCGGGUIWndRewardItemEmailAccessWnd : _AWCCGGGUIBasicSubWnd<WCGGGUIM
 	/// <summary>
 	/// Private and not called in this class, so the grid stays empty unless filled elsewhere.
 	/// </summary>
-	private void initItem(WCGEmailInfo _emailInfo)
+	private void initItem(LANRARIAEmailInfo _emailInfo)
 	{
 		if(_emailInfo==null)
 		{

@@ -82,10 +82,10 @@ public class WCGGGUIWndShop : _AWCGGGUIBasicWnd<WCGGGUIMonoShop>
     {
         WCGSingleton<WCGSDKAPIPayMgr>.instance.checkPay();
 
-        WCGDailyShopMgr.instance.onShopInfoChg += _onShowhopRedTip;
-        WCGSilverShopMgr.instance.onShopInfoChg += _onShowhopRedTip;
-        WCGGiftShopMgr.instance.onShopInfoChg += _onShowhopRedTip;
-        WCGSummonShopMgr.instance.onShopInfoChg += _onShowhopRedTip;
+        LANRARIADailyShopMgr.instance.onShopInfoChg += _onShowhopRedTip;
+        LANRARIASilverShopMgr.instance.onShopInfoChg += _onShowhopRedTip;
+        LANRARIAGiftShopMgr.instance.onShopInfoChg += _onShowhopRedTip;
+        LANRARIASummonShopMgr.instance.onShopInfoChg += _onShowhopRedTip;
         // Red tips are refreshed once on show because changes that happened while hidden were not
         // received.
         _showShopTabRedTip();
@@ -96,10 +96,10 @@ public class WCGGGUIWndShop : _AWCGGGUIBasicWnd<WCGGGUIMonoShop>
 
     protected override void _onHideWnd()
     {
-        WCGDailyShopMgr.instance.onShopInfoChg -= _onShowhopRedTip;
-        WCGSilverShopMgr.instance.onShopInfoChg -= _onShowhopRedTip;
-        WCGGiftShopMgr.instance.onShopInfoChg -= _onShowhopRedTip;
-        WCGSummonShopMgr.instance.onShopInfoChg -= _onShowhopRedTip;
+        LANRARIADailyShopMgr.instance.onShopInfoChg -= _onShowhopRedTip;
+        LANRARIASilverShopMgr.instance.onShopInfoChg -= _onShowhopRedTip;
+        LANRARIAGiftShopMgr.instance.onShopInfoChg -= _onShowhopRedTip;
+        LANRARIASummonShopMgr.instance.onShopInfoChg -= _onShowhopRedTip;
     }
 
     protected override void _onReset()
@@ -258,7 +258,7 @@ public class WCGGGUIWndShop : _AWCGGGUIBasicWnd<WCGGGUIMonoShop>
     private void _showShopTabRedTip()
     {
         WCGGGUIWndShopTypeTab tab = null;
-        WCGCommonShopMgr csm = null;
+        LANRARIACommonShopMgr csm = null;
         for (int i = 0; i < _m_lShopTabList.Count; i++)
         {
             tab = _m_lShopTabList[i];
@@ -267,7 +267,7 @@ public class WCGGGUIWndShop : _AWCGGGUIBasicWnd<WCGGGUIMonoShop>
                 continue;
             }
 
-            csm = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr(tab.tabType);
+            csm = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr(tab.tabType);
             if (csm == null)
             {
                 continue;
@@ -336,7 +336,7 @@ public class WCGGGUIWndShop : _AWCGGGUIBasicWnd<WCGGGUIMonoShop>
             return;
         }
 
-        WCGCommonShopMgr csm = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr(_shopType);
+        LANRARIACommonShopMgr csm = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr(_shopType);
         if (csm == null)
         {
             return;

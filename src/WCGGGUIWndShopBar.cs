@@ -11,7 +11,7 @@ public class WCGGGUIWndShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMonoShopBar
     private string _m_sAssetPath;
     private string _m_sObjName;
     private EWCGShopType _m_eShopType;
-    private WCGCommonShopMgr shopMgr;
+    private LANRARIACommonShopMgr shopMgr;
 
     private WCGGGUIWndShopGoodsGrid _m_wShopGoodsGrid;
     /// <summary>
@@ -149,7 +149,7 @@ public class WCGGGUIWndShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMonoShopBar
             return;
         }
 
-        shopMgr = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr(_m_eShopType);
+        shopMgr = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr(_m_eShopType);
         if (shopMgr == null)
         {
             // A null manager leaves the grid unbuilt, so every later handler returns early on the
@@ -240,7 +240,7 @@ public class WCGGGUIWndShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMonoShopBar
         }
         // The card id is read from index 2 of the message arguments as a long; a different payload
         // shape would throw here.
-        WCGShopGoodsInfo goods = shopMgr.getShopGoodsInfoByCardId((long)objs[2]);
+        LANRARIAShopGoodsInfo goods = shopMgr.getShopGoodsInfoByCardId((long)objs[2]);
         if (goods == null)
         {
             return;
@@ -270,7 +270,7 @@ public class WCGGGUIWndShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMonoShopBar
             _time / 3600, (_time % 3600) / 60, _time % 60));
     }
 
-    private void _onShopGoodsListChanged(System.Collections.Generic.List<WCGShopGoodsInfo> _goodsList)
+    private void _onShopGoodsListChanged(System.Collections.Generic.List<LANRARIAShopGoodsInfo> _goodsList)
     {
         if (_m_wShopGoodsGrid == null || !isShow)
         {
@@ -290,7 +290,7 @@ public class WCGGGUIWndShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMonoShopBar
         _m_wShopGoodsGrid.refreshGoodsList(_goodsList);
     }
 
-    private void _onShopGoodsInfoUpdate(WCGShopGoodsInfo _goodsInfo)
+    private void _onShopGoodsInfoUpdate(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (null == wnd || !isShow || _m_wShopGoodsGrid == null || _goodsInfo == null)
         {

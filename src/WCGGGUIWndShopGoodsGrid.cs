@@ -16,7 +16,7 @@ public class WCGGGUIWndShopGoodsGrid : _ATWCGGGUIWndCommonShopGoodsGrid<WCGGGUIM
     /// confirmBuy; other goods with a price of 0 for one unit are bought at once, and everything
     /// else goes through the buy queue node.
     /// </summary>
-    protected override void _onClickGoods(WCGShopGoodsInfo _goodsInfo)
+    protected override void _onClickGoods(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (_goodsInfo == null)
         {
@@ -38,12 +38,12 @@ public class WCGGGUIWndShopGoodsGrid : _ATWCGGGUIWndCommonShopGoodsGrid<WCGGGUIM
         }
         else
         {
-            WCGShopGoodsPriceInfo priceInfo = _goodsInfo.getGoodsPriceInfo(1);
+            LANRARIAShopGoodsPriceInfo priceInfo = _goodsInfo.getGoodsPriceInfo(1);
             // A null price info is not treated as free, so it falls through to the confirmation
             // node rather than sending a request.
             if (priceInfo != null && priceInfo.num == 0)
             {
-                _IShopProtoDeal ipd = WCGSingleton<WCGShopProtocolMgr>.instance.getShopProtoDeal(_goodsInfo.shopType);
+                _IShopProtoDeal ipd = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopProtoDeal(_goodsInfo.shopType);
                 if (ipd == null)
                 {
                     // With no protocol handler for this shop type the click is silently dropped;

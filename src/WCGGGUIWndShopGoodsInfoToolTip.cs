@@ -108,7 +108,7 @@ public class WCGGGUIWndShopGoodsInfoToolTip : _AWCGGGUIBasicWnd<WCGGGUIMonoShopG
 	/// Ignored until the window has finished init, because the slot is only created in
 	/// _onWndInitDone.
 	/// </summary>
-	public void initGoodsInfo(WCGShopGoodsInfo _goodsInfo)
+	public void initGoodsInfo(LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		if (_m_wGoods != null && _goodsInfo != null)
 		{

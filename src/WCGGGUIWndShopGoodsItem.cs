@@ -20,7 +20,7 @@ public class WCGGGUIWndShopGoodsItem : _ATWCGGGUIWndCommmonShopGoods<WCGGGUIMono
     /// Keeps the server id of the last goods shown; it is not set when the window or the goods is
     /// null, so it keeps its previous value.
     /// </summary>
-    public override void setGoodsInfo(WCGShopGoodsInfo _goodsInfo)
+    public override void setGoodsInfo(LANRARIAShopGoodsInfo _goodsInfo)
     {
         base.setGoodsInfo(_goodsInfo);
 

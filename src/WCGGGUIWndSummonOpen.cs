@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using GarvaFen;
-using ALMsg;
 
 /// <summary>
 /// Window that opens a summoned reward pack: loads the book and one card per item, plays the book

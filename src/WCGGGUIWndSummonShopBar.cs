@@ -57,18 +57,18 @@ public class WCGGGUIWndSummonShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSummonShopBa
 
         WCGSingleton<WCGPlayerResourceMgr>.instance.onResourceCountChg += _refreshResourcesChg;
 
-        WCGSummonShopMgr.instance.onShopGoodsListChanged += _onShopGoodsListChanged;
-        WCGSummonShopMgr.instance.onShopGoodsInfoUpdate += _onShopGoodsInfoUpdate;
+        LANRARIASummonShopMgr.instance.onShopGoodsListChanged += _onShopGoodsListChanged;
+        LANRARIASummonShopMgr.instance.onShopGoodsInfoUpdate += _onShopGoodsInfoUpdate;
 
         // Once the manager's countdown has passed, the cached list is treated as stale and a new
         // one is requested. Otherwise the cached list is drawn at once.
-        if (WCGSummonShopMgr.instance.CountdownTime <= Time.realtimeSinceStartup)
+        if (LANRARIASummonShopMgr.instance.CountdownTime <= Time.realtimeSinceStartup)
         {
-            WCGSummonShopMgr.instance.sendReqShopGoodsListInfo();
+            LANRARIASummonShopMgr.instance.sendReqShopGoodsListInfo();
         }
         else
         {
-            _onShopGoodsListChanged(WCGSummonShopMgr.instance.shopGoodsList);
+            _onShopGoodsListChanged(LANRARIASummonShopMgr.instance.shopGoodsList);
         }
     }
 
@@ -79,8 +79,8 @@ public class WCGGGUIWndSummonShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSummonShopBa
 
         WCGSingleton<WCGPlayerResourceMgr>.instance.onResourceCountChg -= _refreshResourcesChg;
 
-        WCGSummonShopMgr.instance.onShopGoodsListChanged -= _onShopGoodsListChanged;
-        WCGSummonShopMgr.instance.onShopGoodsInfoUpdate -= _onShopGoodsInfoUpdate;
+        LANRARIASummonShopMgr.instance.onShopGoodsListChanged -= _onShopGoodsListChanged;
+        LANRARIASummonShopMgr.instance.onShopGoodsInfoUpdate -= _onShopGoodsInfoUpdate;
     }
 
     protected override void _onReset()
@@ -110,7 +110,7 @@ public class WCGGGUIWndSummonShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSummonShopBa
         _m_wShopGoodsGrid = new WCGGGUIWndSummonShopGoodsGrid(wnd.monoShopGrid, EWCGShopType.SUMMON);
     }
 
-    protected void _onShopGoodsInfoUpdate(WCGShopGoodsInfo _goodsInfo)
+    protected void _onShopGoodsInfoUpdate(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (_m_wShopGoodsGrid == null || _goodsInfo == null)
         {
@@ -132,7 +132,7 @@ public class WCGGGUIWndSummonShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSummonShopBa
     {
         // Index 2 of the chip-change message is read as a long card id. The cast throws if that
         // message sends a different type or fewer arguments.
-        WCGShopGoodsInfo goodsInfo = WCGSummonShopMgr.instance.getShopGoodsInfoByCardId((long)objs[2]);
+        LANRARIAShopGoodsInfo goodsInfo = LANRARIASummonShopMgr.instance.getShopGoodsInfoByCardId((long)objs[2]);
         if (goodsInfo == null)
         {
             return;
@@ -140,7 +140,7 @@ public class WCGGGUIWndSummonShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSummonShopBa
         _onShopGoodsInfoUpdate(goodsInfo);
     }
 
-    protected void _onShopGoodsListChanged(List<WCGShopGoodsInfo> _goodsList)
+    protected void _onShopGoodsListChanged(List<LANRARIAShopGoodsInfo> _goodsList)
     {
         if(_m_wShopGoodsGrid == null)
         {
@@ -151,7 +151,7 @@ public class WCGGGUIWndSummonShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSummonShopBa
         // server keeps sending an empty list, each reply asks again.
         if (_goodsList == null || _goodsList.Count == 0)
         {
-            WCGSummonShopMgr.instance.sendReqShopGoodsListInfo();
+            LANRARIASummonShopMgr.instance.sendReqShopGoodsListInfo();
             return;
         }
 

@@ -22,7 +22,7 @@ public class WCGGGUIWndSummonShopGoodsGrid : _ATWCGGGUIWndCommonShopGoodsGrid<WC
     /// Unlike the plain goods grid, server goods are not bought directly here: they always take the
     /// summon confirm node.
     /// </summary>
-    protected override void _onClickGoods(WCGShopGoodsInfo _goodsInfo)
+    protected override void _onClickGoods(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (_goodsInfo == null)
         {
@@ -36,12 +36,12 @@ public class WCGGGUIWndSummonShopGoodsGrid : _ATWCGGGUIWndCommonShopGoodsGrid<WC
             return;
         }
 
-        WCGShopGoodsPriceInfo priceInfo = _goodsInfo.getGoodsPriceInfo(1);
+        LANRARIAShopGoodsPriceInfo priceInfo = _goodsInfo.getGoodsPriceInfo(1);
         // The price is fetched before the type test, so it is read even for server goods, but only
         // the free non-server case skips confirmation.
         if (_goodsInfo.uniformRefObj.type != EWCGItemType.SERVER_GOODS && priceInfo != null && priceInfo.num == 0)
         {
-            _IShopProtoDeal ipd = WCGSingleton<WCGShopProtocolMgr>.instance.getShopProtoDeal(_goodsInfo.shopType);
+            _IShopProtoDeal ipd = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopProtoDeal(_goodsInfo.shopType);
             if (ipd == null)
             {
                 return;

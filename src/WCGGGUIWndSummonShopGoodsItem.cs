@@ -22,7 +22,7 @@ public class WCGGGUIWndSummonShopGoodsItem : _ATWCGGGUIWndCommmonShopGoods<WCGGG
     /// The box preview is refreshed after the name. The buy count always returns to 1 whenever the
     /// goods change.
     /// </summary>
-    public override void setGoodsInfo(WCGShopGoodsInfo _goodsInfo)
+    public override void setGoodsInfo(LANRARIAShopGoodsInfo _goodsInfo)
     {
         base.setGoodsInfo(_goodsInfo);
 
@@ -38,7 +38,7 @@ public class WCGGGUIWndSummonShopGoodsItem : _ATWCGGGUIWndCommmonShopGoods<WCGGG
         setBuyNum(1);
     }
 
-    private void _showBoxItem(WCGShopGoodsInfo _goodsInfo)
+    private void _showBoxItem(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (_goodsInfo == null)
         {
@@ -70,7 +70,7 @@ public class WCGGGUIWndSummonShopGoodsItem : _ATWCGGGUIWndCommmonShopGoods<WCGGG
     /// Those two must agree, or the box reloads every time. A missing or disabled asset info leaves
     /// the box null.
     /// </summary>
-    private void _loadBoxItem(WCGShopGoodsInfo _goodsInfo)
+    private void _loadBoxItem(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (_goodsInfo == null || _goodsInfo.uniformRefObj == null)
         {

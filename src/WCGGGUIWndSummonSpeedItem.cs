@@ -63,7 +63,7 @@ public class WCGGGUIWndSummonSpeedItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoSummon
                 // formatted duration.
                 if(secondNum>0)
                 {
-                    string address = WCGTimeUtil.SecondsToTime_Two(secondNum);
+                    string address = LANRARIATimeUtil.SecondsToTime_Two(secondNum);
                     ALUGUICommon.setLabelTxt(wnd.txtSpeedTime, string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_speed"), address));
                 }
                 else
@@ -130,7 +130,7 @@ public class WCGGGUIWndSummonSpeedItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoSummon
         if(WCGGGUIWndSummonStoneDetail.instance.IsSpeedSecEnough(_m_itemData.itemRefObj.summon_speedupsec))
         {
             string txt = string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_speed_confirm_enough"),
-                string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_speed"), WCGTimeUtil.SecondsToTime_Two(_m_itemRef.summon_speedupsec)),
+                string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_speed"), LANRARIATimeUtil.SecondsToTime_Two(_m_itemRef.summon_speedupsec)),
                 WCGSingleton<WCGTextTranslate>.instance.getLanguage(_m_itemData.itemRefObj.name));
             WCGPMesMgr.instance.showTwoBtnMes(txt,
                 WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*cancel"),null,

@@ -237,12 +237,12 @@ public class WCGGGUIWndSummonStoneItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoSummon
                 if (_m_remainSecond / 60 != _m_remainMinute)
                 {
                     _m_remainMinute = _m_remainSecond / 60;
-                    ALUGUICommon.setLabelTxt(wnd.txtUnlockingCD, WCGTimeUtil.SecondsToTime_Two(_m_remainSecond));
+                    ALUGUICommon.setLabelTxt(wnd.txtUnlockingCD, LANRARIATimeUtil.SecondsToTime_Two(_m_remainSecond));
                 }
             }
             else
             {
-                ALUGUICommon.setLabelTxt(wnd.txtUnlockingCD, WCGTimeUtil.SecondsToTime_Two(_m_remainSecond));
+                ALUGUICommon.setLabelTxt(wnd.txtUnlockingCD, LANRARIATimeUtil.SecondsToTime_Two(_m_remainSecond));
             }
         }
 

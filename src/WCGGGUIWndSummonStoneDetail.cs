@@ -364,12 +364,12 @@ public class WCGGGUIWndSummonStoneDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoSumm
                 if (_m_remainSecond / 60 != _m_remainMinute)
                 {
                     _m_remainMinute = _m_remainSecond / 60;
-                    ALUGUICommon.setLabelTxt(wnd.txtUnlockingCD, WCGTimeUtil.SecondsToTime_Two(_m_remainSecond));
+                    ALUGUICommon.setLabelTxt(wnd.txtUnlockingCD, LANRARIATimeUtil.SecondsToTime_Two(_m_remainSecond));
                 }
             }
             else
             {
-                ALUGUICommon.setLabelTxt(wnd.txtUnlockingCD, WCGTimeUtil.SecondsToTime_Two(_m_remainSecond));
+                ALUGUICommon.setLabelTxt(wnd.txtUnlockingCD, LANRARIATimeUtil.SecondsToTime_Two(_m_remainSecond));
             }
            
             _setProgressSlider(_m_remainSecond, _m_trStateInfo.summonRef.unlock_times);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using GarvaFen.Math;
 
 /// <summary>
 /// 

@@ -107,7 +107,7 @@ public class WCGGGUIWndTeamSkillItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoTeam
         if (_m_tTeamSkillObj != null && _m_tTeamSkillObj.SkillRef != null)
         {
             setTeamSkillIcon(_m_tTeamSkillObj.SkillRef.skill_icon);
-            setTeamSkillName(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_m_tTeamSkillObj.SkillRef.name));
+            setTeamSkillName(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_m_tTeamSkillObj.SkillRef.name));
             if (_m_tTeamSkillObj.SkillRef.reset_cost != null)
             {
                 // CDIndex is treated as 1-based and clamped into the cost list, so an index of 0

@@ -42,11 +42,11 @@ public class WCGGGUIWndTeam : _AWCGGGUIBasicWnd<WCGGGUIMonoTeam>
     /// <summary>
     /// 默认好的阵容缓存
     /// </summary>
-    private WCGBattleTeamInfo _m_raceCacheTeamInfo = null;
+    private LANRARIABattleTeamInfo _m_raceCacheTeamInfo = null;
     /// <summary>
     /// 当前阵容信息
     /// </summary>
-    private WCGBattleTeamInfo _m_btCurrentTeamInfo;
+    private LANRARIABattleTeamInfo _m_btCurrentTeamInfo;
     /// <summary>
     /// 查看的种族id
     /// </summary>
@@ -71,7 +71,7 @@ public class WCGGGUIWndTeam : _AWCGGGUIBasicWnd<WCGGGUIMonoTeam>
     /// 是否停止
     /// </summary>
     private bool _m_bIsStop = true;
-    protected WCGGGUIWndTeam() : base(GarvaFen.EALUIWndLayer.NORMAL) { _m_raceCacheTeamInfo = null; _m_btCurrentTeamInfo = new WCGBattleTeamInfo(); }
+    protected WCGGGUIWndTeam() : base(GarvaFen.EALUIWndLayer.NORMAL) { _m_raceCacheTeamInfo = null; _m_btCurrentTeamInfo = new LANRARIABattleTeamInfo(); }
     public static WCGGGUIWndTeam instance { get { if (_g_instance == null) { _g_instance = new WCGGGUIWndTeam(); } return _g_instance; } }
     public WCGGGUIWndCommonRaceTabItem selectRaceTab { get { return _m_wSelectRaceItem; } }
     #region override
@@ -405,7 +405,7 @@ public class WCGGGUIWndTeam : _AWCGGGUIBasicWnd<WCGGGUIMonoTeam>
             _updateSelectTips();
             return;
         }
-        _m_raceCacheTeamInfo = WCGSingleton<WCGBattleTeamSetting>.instance.getTeamBattleInfo(WCGGGUIAddSceneTeamEditor.instance.TeamConfigRef.id, _m_wSelectRaceItem.RaceID);
+        _m_raceCacheTeamInfo = WCGSingleton<LANRARIABattleTeamSetting>.instance.getTeamBattleInfo(WCGGGUIAddSceneTeamEditor.instance.TeamConfigRef.id, _m_wSelectRaceItem.RaceID);
         // With no saved lineup, or a saved one with no cards, only the tier hints are refreshed.
         if (_m_raceCacheTeamInfo == null || !_m_raceCacheTeamInfo.hasSelectCard)
         {
@@ -833,7 +833,7 @@ public class WCGGGUIWndTeam : _AWCGGGUIBasicWnd<WCGGGUIMonoTeam>
     }
 
     /// <summary> 刷新队伍阵容 </summary>
-    public WCGBattleTeamInfo refreshTeamIds()
+    public LANRARIABattleTeamInfo refreshTeamIds()
     {
         if (_m_wSelectRaceItem == null)
         {
@@ -841,7 +841,7 @@ public class WCGGGUIWndTeam : _AWCGGGUIBasicWnd<WCGGGUIMonoTeam>
         }
         if (_m_btCurrentTeamInfo == null)
         {
-            _m_btCurrentTeamInfo = new WCGBattleTeamInfo();
+            _m_btCurrentTeamInfo = new LANRARIABattleTeamInfo();
         }
         _m_btCurrentTeamInfo.setRaceId(_m_wSelectRaceItem.wnd.raceId);
         _m_btCurrentTeamInfo.setTeamConfigID(WCGGGUIAddSceneTeamEditor.instance.TeamConfigRef.id);
@@ -957,7 +957,7 @@ public class WCGGGUIWndTeam : _AWCGGGUIBasicWnd<WCGGGUIMonoTeam>
         // Saving needs both lineup grids and a selected race; without them nothing is stored.
         if ((_m_wTeamArmsSubWnd == null) || (_m_wTeamHeroSubWnd == null) || (_m_wSelectRaceItem == null))
             return;
-        WCGSingleton<WCGBattleTeamSetting>.instance.saveBattleTeam(_m_btCurrentTeamInfo);
+        WCGSingleton<LANRARIABattleTeamSetting>.instance.saveBattleTeam(_m_btCurrentTeamInfo);
     }
 
     /// <summary> 清楚选中 </summary>

@@ -252,7 +252,7 @@ public class WCGGGUIWndTeamMemberItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTeamMem
         // The temp flag keeps the speaking animation from replaying while the same member is
         // already marked as speaking. Nothing plays when the local speaker is off or voice is
         // disabled.
-        if (_m_bTempIsSpeaking || null == wnd || null == wnd.aniOtherSpeakerOn || _m_wTeamMemberInfo == null || !WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn || WCGSingleton<WCGYouMeTalkMgr>.instance.isDisableVoice)
+        if (_m_bTempIsSpeaking || null == wnd || null == wnd.aniOtherSpeakerOn || _m_wTeamMemberInfo == null || !WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn || WCGSingleton<LANRARIAYouMeTalkMgr>.instance.isDisableVoice)
         {
             return;
         }

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using GarvaFen;
-using WCGBasic;
-using ALFrame;
 
 
 /// <summary>

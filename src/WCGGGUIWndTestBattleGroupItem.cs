@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using GarvaFen;
 using UnityEngine;
-using WCGBasic;
 
 /// <summary>
 /// Panel for one side: its chosen card, the option toggles and a grid of spawned unit info.

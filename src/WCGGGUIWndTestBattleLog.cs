@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using GarvaFen;
-using GarvaFen.Math;
 
 /// <summary>
 /// 

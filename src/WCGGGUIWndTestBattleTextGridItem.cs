@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using GarvaFen;
-using WCGBasic;
 
 using EWCGUIWndLayer = GarvaFen.EALUIWndLayer;
 

@@ -1,9 +1,6 @@
 using GarvaFen;
 using System;
 using System.Collections.Generic;
-using GarvaFen.ALUGUI;
-using GarvaFen.ALUWidget;
-using GarvaFen.ALUWidget.ALUIKeepFromLeftEvent;
 /// <summary>
 /// 精彩内容 窗体
 /// </summary>

@@ -14,7 +14,7 @@ public class WCGGGUIwndCustomBattleTeamGrid : _AWCGGGUIBasicSubWndContainer<WCGG
     }
 
     private List<WCGGGUIWndCustomBattleTeamGridItem> _m_lItemList;
-    private WCGCustomBattleCampInfo _m_ciCampInfo;
+    private LANRARIACustomBattleCampInfo _m_ciCampInfo;
 
     public int campId
     {
@@ -51,7 +51,7 @@ public class WCGGGUIwndCustomBattleTeamGrid : _AWCGGGUIBasicSubWndContainer<WCGG
         }
         _m_lItemList = new List<WCGGGUIWndCustomBattleTeamGridItem>();
     }
-    public void refreshCustomBattleTeam(WCGCustomBattleCampInfo _groupInfo,bool _isEquite)
+    public void refreshCustomBattleTeam(LANRARIACustomBattleCampInfo _groupInfo,bool _isEquite)
     {
         if (null == _groupInfo)
         {

@@ -34,6 +34,30 @@ public abstract class WCGBasicResIndexInfo : ALBasicResIndexInfo
     #endregion
 
     /// <summary>
+    /// Reads the index from its text form "mainId:subId". A value that does not read leaves the
+    /// index as it was and logs a warning naming the column.
+    /// </summary>
+    public void readIndex(string _str, string _columnName = "")
+    {
+        if (string.IsNullOrEmpty(_str))
+        {
+            return;
+        }
+
+        string[] ids = _str.Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
+        int main = 0;
+        int sub = 0;
+        if (ids.Length != 2 || !int.TryParse(ids[0].Trim(), out main) || !int.TryParse(ids[1].Trim(), out sub))
+        {
+            Debug.LogWarning("资源索引配置错误(mainId:subId)! columnName: " + _columnName + "  配置内容:" + _str);
+            return;
+        }
+
+        this.mainId = main;
+        this.subId = sub;
+    }
+
+    /// <summary>
     /// 判断两个对象是否相同( 静态方法 )
     /// 先引用判断，再判断 mainId 与 subId
     /// </summary>
@@ -1047,7 +1071,7 @@ public class WCGCardUpRefObj : _IALBasicRefObj
     /// <summary>
     /// 花费
     /// </summary>
-    public List<WCGGoodsPriceInfoObj> card_up_cost_list;
+    public List<LANRARIAGoodsPriceInfoObj> card_up_cost_list;
     /// <summary>
     /// 增加属性值
     /// </summary>
@@ -1577,7 +1601,7 @@ public class WCGSOIconBgkRefObj:_IALBasicRefObj
     /// <summary>
     /// 解锁需要的钻石
     /// </summary>
-    public List<WCGGoodsPriceInfoObj> unlockCostList;
+    public List<LANRARIAGoodsPriceInfoObj> unlockCostList;
     /// <summary>
     /// 排序id
     /// </summary>
@@ -1661,7 +1685,7 @@ public class WCGItemRefObj:_IALBasicRefObj
     /// <summary>
     /// 出售价格
     /// </summary>
-    public List<WCGGoodsPriceInfoObj> sellPrice;
+    public List<LANRARIAGoodsPriceInfoObj> sellPrice;
     /// <summary>
     /// 是否能使用
     /// </summary>
@@ -1689,7 +1713,7 @@ public class WCGItemRefObj:_IALBasicRefObj
     /// <summary>
     /// 使用消耗
     /// </summary>
-    public List<WCGGoodsPriceInfoObj> costItemList;
+    public List<LANRARIAGoodsPriceInfoObj> costItemList;
     /// <summary>
     /// 该消耗不足时的提示
     /// </summary>
@@ -1701,7 +1725,7 @@ public class WCGItemRefObj:_IALBasicRefObj
     /// <summary>
     /// 自选道具类型
     /// </summary>
-    public List<WCGGoodsPriceInfoObj> optionUniformList;
+    public List<LANRARIAGoodsPriceInfoObj> optionUniformList;
     /// <summary>
     /// 是否自动进行使用处理
     /// </summary>

@@ -1,11 +1,8 @@
 using PelneVia;
 using ZALSALIO.p001_BasicOp;
 using ZALSALIO.p001_NormalOp;
-using GameFramework.Network;
 using System.Collections.Generic;
 using ZALSALIO;
-using Wcg.msg;
-using Wcg.deploy;
 
 
 //////////////////////////////////////////////////////////////////////////
@@ -199,7 +196,7 @@ public class WCGGSSubDealer_001_022_RetChatConnectInfo : WCGSubDealer<ZALSALIO_0
         // for as long as the server keeps refusing.
         if (!_msg.getRes())
         {
-            GarvaFen.ALMonoTaskMgr.instance.addMonoTask(GarvaFen.ALCommonActionMonoTask.createCommonActionTask(WCGChatInfo.instance.reqConnect), 5.0f);
+            GarvaFen.ALMonoTaskMgr.instance.addMonoTask(GarvaFen.ALCommonActionMonoTask.createCommonActionTask(LANRARIAChatInfo.instance.reqConnect), 5.0f);
             return;
         }
         WCGChatClientListener.login(_msg.getConnectIp(), _msg.getConnectPort(), _msg.getMccUid(), _msg.getCheckCode());
@@ -218,10 +215,10 @@ public class WCGGSSubDealer_001_023_RetChatInfo : WCGSubDealer<ZALSALIO_001_023_
         // On failure, joining the session is retried after 5 seconds, with no retry cap.
         if (!_msg.getRes())
         {
-            GarvaFen.ALMonoTaskMgr.instance.addMonoTask(GarvaFen.ALCommonActionMonoTask.createCommonActionTask(WCGChatInfo.instance.reqJoinSession), 5.0f);
+            GarvaFen.ALMonoTaskMgr.instance.addMonoTask(GarvaFen.ALCommonActionMonoTask.createCommonActionTask(LANRARIAChatInfo.instance.reqJoinSession), 5.0f);
             return;
         }
-        WCGChatInfo.instance.joinSession(_msg.getSessionId(), _msg.getSessionIdx());
+        LANRARIAChatInfo.instance.joinSession(_msg.getSessionId(), _msg.getSessionIdx());
     }
 }
 

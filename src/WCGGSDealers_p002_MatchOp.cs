@@ -1,9 +1,6 @@
 using PelneVia;
 using ZALSALIO.p002_MatchOp;
-using GameFramework.Network;
 using ZALSALIO;
-using Wcg.msg;
-using Wcg.deploy;
 
 
 //////////////////////////////////////////////////////////////////////////

@@ -18,7 +18,7 @@ public class WCGGSSubDealer_003_006_ReqQueryLineups
             return;
         }
 
-        WCGSingleton<WCGBattleTeamSetting>.instance.onGetRaceTeamList(_msg);
+        WCGSingleton<LANRARIABattleTeamSetting>.instance.onGetRaceTeamList(_msg);
 
         // Only reached for a non-null reply, so a null reply never advances the step counter.
         WCGGSClientListener.reqBeforePlayerInfoStepCounter.addDoneStepCount();

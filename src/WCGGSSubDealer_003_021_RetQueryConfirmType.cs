@@ -34,15 +34,15 @@ public class WCGGSSubDealer_003_021_RetQueryConfirmType
             {
                 WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueCustomBattleReadyNode());
                 _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.refreshVoiceBar(
-                    WCGSingleton<WCGCustomBattleVoiceMgr>.instance.isEnableVoice(),
-                    WCGSingleton<WCGCustomBattleVoiceMgr>.instance.setMicroOn,
-                    WCGSingleton<WCGCustomBattleVoiceMgr>.instance.setSpeakerOn);
+                    WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.isEnableVoice(),
+                    WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.setMicroOn,
+                    WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.setSpeakerOn);
 
-                WCGSingleton<WCGCustomBattleVoiceMgr>.instance.createCustomBattleTeamSuc();
+                WCGSingleton<LANRARIACustomBattleVoiceMgr>.instance.createCustomBattleTeamSuc();
             }
             else
             {
-                WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendQueryRoomInfoMsg();
+                WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendQueryRoomInfoMsg();
             }
         }
     }

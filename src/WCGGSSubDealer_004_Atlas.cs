@@ -29,7 +29,7 @@ public class WCGGSSubDealer_004_002_OnCardInfoUpdate : WCGSubDealer<ZALSALIO.p00
 		//获得单个卡片信息
 		WCGSingleton<WCGCardInfoMgr>.instance.onPlayerCardInfoUpdate(_msg.getCard());
 		//战队设置界面的卡片信息更新
-		WCGSingleton<WCGBattleTeamSetting>.instance.onActorUpdate(_msg.getCard());	
+		WCGSingleton<LANRARIABattleTeamSetting>.instance.onActorUpdate(_msg.getCard());	
 	}
 }
 //pt004 合成卡守护成功

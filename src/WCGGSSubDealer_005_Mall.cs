@@ -17,7 +17,7 @@ public class WCGGSSubDealer_005_001_RetShopInfo : WCGSubDealer<ZALSALIO.p005_Sho
 
 		// The shop type decides which shop manager gets the data; an unknown type yields null and
 		// the message is ignored.
-		WCGCommonShopMgr _shopMgr = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr((EWCGShopType)_msg.getShopType());
+		LANRARIACommonShopMgr _shopMgr = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr((EWCGShopType)_msg.getShopType());
 		if(_shopMgr != null)
 		{
 			// A flash icon value of 1 means show; any other value is treated as false.
@@ -71,13 +71,13 @@ public class WCGGSSubDealer_005_003_RetBuyServerGoods : WCGSubDealer<ZALSALIO.p0
 
 		// A server goods id with no reference row, or no recharge entry, ends the purchase
 		// quietly.
-		WCGServerGoodsRefObj _tmpSRef = WCGSingleton<WCGRefCoreMgr>.instance.serverGoodsMap.getRef(_msg.getServerGoodsId());
+		LANRARIAServerGoodsRefObj _tmpSRef = WCGSingleton<WCGRefCoreMgr>.instance.serverGoodsMap.getRef(_msg.getServerGoodsId());
 		if(_tmpSRef == null)
 		{
 			return;
 		}
 
-		WCGRechargeGoodsInfo _tmpGoodsInfo = WCGSingleton<WCGRechargeShopMgr>.instance.getRechargeGoodsInfo(_tmpSRef.game_goods_id);
+		LANRARIARechargeGoodsInfo _tmpGoodsInfo = WCGSingleton<LANRARIARechargeShopMgr>.instance.getRechargeGoodsInfo(_tmpSRef.game_goods_id);
 		if(_tmpGoodsInfo == null)
 		{
 			return;
@@ -87,7 +87,7 @@ public class WCGGSSubDealer_005_003_RetBuyServerGoods : WCGSubDealer<ZALSALIO.p0
 		WCGSingleton<WCGSDKAPIPayMgr>.instance.buy(_tmpGoodsInfo.goodsInfoCfg.rmbMoney, _tmpGoodsInfo.goodsInfoCfg.usMoney, _tmpGoodsInfo.goodsInfoCfg.gem_count.ToString(),
 		                                           _tmpGoodsInfo.goodsInfoCfg.game_goods_id.ToString(), _tmpGoodsInfo.goodsInfoCfg.goods_name, 
 		                                           _tmpGoodsInfo.goodsInfoCfg.sdkGoodsId, _msg.getServerExInfo(), 
-		                                           WCGSingleton<WCGRechargeShopMgr>.instance.onBuyCallBack);
+		                                           WCGSingleton<LANRARIARechargeShopMgr>.instance.onBuyCallBack);
 	}
 }
 
@@ -127,7 +127,7 @@ public class WCGGSSubDealer_005_020_OnUpdateGoodsInfo : WCGSubDealer<ZALSALIO.p0
 		}
 
 		// The shop type comes from the goods record, so getGoods must be non-null here.
-		WCGCommonShopMgr _shopMgr = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr((EWCGShopType)_msg.getGoods().getShopType());
+		LANRARIACommonShopMgr _shopMgr = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr((EWCGShopType)_msg.getGoods().getShopType());
 		if(_shopMgr != null)
 		{
 			_shopMgr.retUpdateGoodsInfo(_msg.getGoods());
@@ -150,7 +150,7 @@ public class WCGGSSubDealer_005_021_OnShopRefreshIconChged : WCGSubDealer<ZALSAL
 			return;
 		}
 
-		WCGCommonShopMgr _shopMgr = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr((EWCGShopType)_msg.getShopId());
+		LANRARIACommonShopMgr _shopMgr = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr((EWCGShopType)_msg.getShopId());
 		if(_shopMgr != null)
 		{
 			// The shop id field is cast to the shop type enum, so ids and enum values must line

@@ -19,7 +19,7 @@ public class WCGGSSubDealer_006_001_ReqMailList : WCGSubDealer<ZALSALIO.p006_Mai
 		//mail list     
 		for (int i = 0; i < _msg.getMailList().Count; i++)
 		{
-			WCGSingleton<WCGEmailMgr>.instance.addNewEmail(_msg.getMailList()[i]);			
+			WCGSingleton<LANRARIAEmailMgr>.instance.addNewEmail(_msg.getMailList()[i]);			
 		}
 
 		// Mail list arrival completes a step of the pre-player-info counter, not the player info
@@ -52,7 +52,7 @@ public class WCGGSSubDealer_006_002_ReqReadMail : WCGSubDealer<ZALSALIO.p006_Mai
 			return;
 		}			
 
-		WCGSingleton<WCGEmailMgr>.instance.setEmailRead(_msg.getMailInfo());
+		WCGSingleton<LANRARIAEmailMgr>.instance.setEmailRead(_msg.getMailInfo());
 	}
 }
 
@@ -78,7 +78,7 @@ public class WCGGSSubDealer_006_003_ReqPickUpMail : WCGSubDealer<ZALSALIO.p006_M
 			return;
 		}
 
-		WCGSingleton<WCGEmailMgr>.instance.getRewardResult(_msg.getMailId());
+		WCGSingleton<LANRARIAEmailMgr>.instance.getRewardResult(_msg.getMailId());
 	}
 }
 
@@ -106,7 +106,7 @@ public class WCGGSSubDealer_006_004_ReqQuickPickUpMail : WCGSubDealer<ZALSALIO.p
 		}
 		else
 		{
-			WCGSingleton<WCGEmailMgr>.instance.getAllRewardResult(_msg.getMailIds());
+			WCGSingleton<LANRARIAEmailMgr>.instance.getAllRewardResult(_msg.getMailIds());
 		}
 	}
 }
@@ -134,7 +134,7 @@ public class WCGGSSubDealer_006_005_ReqDelmail : WCGSubDealer<ZALSALIO.p006_Mail
 			return;
 		}		
 
-		WCGSingleton<WCGEmailMgr>.instance.removeEmail(_msg.getMailId());
+		WCGSingleton<LANRARIAEmailMgr>.instance.removeEmail(_msg.getMailId());
 	}
 }
 //trc044 快速删除邮件
@@ -154,7 +154,7 @@ public class WCGGSSubDealer_006_006_ReqQuickDelMail : WCGSubDealer<ZALSALIO.p006
 		}		
 
 		// Bulk delete has no error check; whatever ids come back are removed locally.
-		WCGSingleton<WCGEmailMgr>.instance.removeEmailWithList(_msg.getMailIds());
+		WCGSingleton<LANRARIAEmailMgr>.instance.removeEmailWithList(_msg.getMailIds());
 	}
 }
 
@@ -175,6 +175,6 @@ public class WCGGSSubDealer_006_020_OnAddMail : WCGSubDealer<ZALSALIO.p006_MailO
 			return;
 		}
 
-		WCGSingleton<WCGEmailMgr>.instance.addNewEmail(_msg.getMailInfo());
+		WCGSingleton<LANRARIAEmailMgr>.instance.addNewEmail(_msg.getMailInfo());
 	}
 }

@@ -12,6 +12,6 @@ public class WCGGSSubDealer_007_014_RetRecentGamelist : WCGSubDealer<ZALSALIO.p0
             return;
         }
 
-        WCGSingleton<WCGRecentGameMgr>.instance.onGetRecentGameList(_msg.getFriendList());
+        WCGSingleton<LANRARIARecentGameMgr>.instance.onGetRecentGameList(_msg.getFriendList());
     }
 }

@@ -13,6 +13,6 @@ public class WCGGSSubDealer_007_041_OnRecentGameOnlineStateChanged : WCGSubDeale
             return;
         }
 
-        WCGSingleton<WCGRecentGameMgr>.instance.onRecentGameOnlineStateChange(_msg.getFuid(), _msg.getIsOnline());
+        WCGSingleton<LANRARIARecentGameMgr>.instance.onRecentGameOnlineStateChange(_msg.getFuid(), _msg.getIsOnline());
     }
 }

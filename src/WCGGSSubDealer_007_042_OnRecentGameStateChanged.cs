@@ -13,6 +13,6 @@ public class WCGGSSubDealer_007_042_OnRecentGameStateChanged : WCGSubDealer<ZALS
             return;
         }
 
-        WCGSingleton<WCGRecentGameMgr>.instance.onRecentGamePlayerStateChanged(_msg.getFuid(), _msg.getNewState());
+        WCGSingleton<LANRARIARecentGameMgr>.instance.onRecentGamePlayerStateChanged(_msg.getFuid(), _msg.getNewState());
     }
 }

@@ -13,6 +13,6 @@ public class WCGGSSubDealer_007_043_OnRecentGameInfoChanged : WCGSubDealer<ZALSA
             return;
         }
 
-        WCGSingleton<WCGRecentGameMgr>.instance.onRecentGameInfoChanged(_msg.getInfo());
+        WCGSingleton<LANRARIARecentGameMgr>.instance.onRecentGameInfoChanged(_msg.getInfo());
     }
 }

@@ -12,6 +12,6 @@ public class WCGGSSubDealer_007_044_OnRemoveOneRecentGame : WCGSubDealer<ZALSALI
             return;
         }
 
-        WCGSingleton<WCGRecentGameMgr>.instance.onRemoveOneRecentGame(_msg.getUid());
+        WCGSingleton<LANRARIARecentGameMgr>.instance.onRemoveOneRecentGame(_msg.getUid());
     }
 }

@@ -13,6 +13,6 @@ public class WCGGSSubDealer_007_045_OnAddNewRecentGame : WCGSubDealer<ZALSALIO.p
             return;
         }
 
-        WCGSingleton<WCGRecentGameMgr>.instance.onAddNewRecentGame(_msg);
+        WCGSingleton<LANRARIARecentGameMgr>.instance.onAddNewRecentGame(_msg);
     }
 }

@@ -10,7 +10,7 @@ public class WCGGSSubDealer_008_001_RetSetupCustomTeam : WCGSubDealer<ZALSALIO.p
 	{
 		// This reply is not null-checked before use; the raw error code is cast to EWCGErrorType
 		// for the manager.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retSetupCustomTeam(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retSetupCustomTeam(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

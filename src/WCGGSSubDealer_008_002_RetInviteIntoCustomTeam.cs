@@ -10,7 +10,7 @@ public class WCGGSSubDealer_008_002_RetInviteIntoCustomTeam : WCGSubDealer<ZALSA
 	{
 		// The target uid is passed along with the error code so the manager knows which invite
 		// this reply answers.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retInviteIntoCustomTeam(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retInviteIntoCustomTeam(
 			(EWCGErrorType)_msg.getErrorCode(),
 			_msg.getTargetUid()
 		);

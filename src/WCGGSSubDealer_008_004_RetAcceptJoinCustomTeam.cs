@@ -9,7 +9,7 @@ public class WCGGSSubDealer_008_004_RetAcceptJoinCustomTeam : WCGSubDealer<ZALSA
 	protected override void _dealProtocolByLog (PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_004_RetAcceptJoinCustomTeam _msg)
 	{
 		// The raw error code is cast to EWCGErrorType; the manager decides what to show for it.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retAcceptJoinCustomTeam(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retAcceptJoinCustomTeam(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

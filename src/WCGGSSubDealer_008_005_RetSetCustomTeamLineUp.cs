@@ -9,7 +9,7 @@ public class WCGGSSubDealer_008_005_RetSetCustomTeamLineUp : WCGSubDealer<ZALSAL
 	protected override void _dealProtocolByLog (PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_005_RetSetCustomTeamLineUp _msg)
 	{
 		// The raw error code is cast to EWCGErrorType; the manager decides what to show for it.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retSetCustomTeamLineUp(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retSetCustomTeamLineUp(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

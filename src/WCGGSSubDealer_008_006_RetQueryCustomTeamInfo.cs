@@ -14,6 +14,6 @@ public class WCGGSSubDealer_008_006_RetQueryCustomTeamInfo : WCGSubDealer<ZALSAL
 		}
 
 		// The full message is forwarded because team info carries more than an error code.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retQueryCustomTeamInfo(_msg);
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retQueryCustomTeamInfo(_msg);
 	}
 }

@@ -9,7 +9,7 @@ public class WCGGSSubDealer_008_007_RetAddCustomTeamRobot : WCGSubDealer<ZALSALI
 	protected override void _dealProtocolByLog (PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_007_RetAddCustomTeamRobot _msg)
 	{
 		// The raw error code is cast to EWCGErrorType; the manager decides what to show for it.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retAddCustomTeamRobot(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retAddCustomTeamRobot(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

@@ -9,7 +9,7 @@ public class WCGGSSubDealer_008_008_RetLeaveCustomTeam : WCGSubDealer<ZALSALIO.p
 	protected override void _dealProtocolByLog (PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_008_RetLeaveCustomTeam _msg)
 	{
 		// The raw error code is cast to EWCGErrorType; the manager decides what to show for it.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retLeaveCustomTeam(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retLeaveCustomTeam(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

@@ -9,7 +9,7 @@ public class WCGGSSubDealer_008_009_RetStartCustomGame : WCGSubDealer<ZALSALIO.p
 	protected override void _dealProtocolByLog (PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_009_RetStartCustomGame _msg)
 	{
 		// The raw error code is cast to EWCGErrorType; the manager decides what to show for it.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retStartcustomGame(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retStartcustomGame(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

@@ -9,7 +9,7 @@ public class WCGGSSubDealer_008_010_RetCustomTeamSetReady : WCGSubDealer<ZALSALI
 	protected override void _dealProtocolByLog (PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_010_RetCustomTeamSetReady _msg)
 	{
 		// The raw error code is cast to EWCGErrorType; the manager decides what to show for it.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retCustomTeamSetReady(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retCustomTeamSetReady(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

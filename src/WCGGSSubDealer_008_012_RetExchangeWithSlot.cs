@@ -9,7 +9,7 @@ public class WCGGSSubDealer_008_012_RetExchangeWithSlot : WCGSubDealer<ZALSALIO.
 	protected override void _dealProtocolByLog (PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_012_RetExchangeWithSlot _msg)
 	{
 		// The raw error code is cast to EWCGErrorType; the manager decides what to show for it.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retExchangeWithSlot(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retExchangeWithSlot(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

@@ -9,7 +9,7 @@ public class WCGGSSubDealer_008_013_RetCancelExchangeWithSlot : WCGSubDealer<ZAL
 	protected override void _dealProtocolByLog (PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_013_RetCancelExchangeWithSlot _msg)
 	{
 		// The raw error code is cast to EWCGErrorType; the manager decides what to show for it.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retCancelExchangeWithSlot(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retCancelExchangeWithSlot(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

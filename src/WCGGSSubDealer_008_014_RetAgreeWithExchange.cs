@@ -9,7 +9,7 @@ public class WCGGSSubDealer_008_014_RetAgreeWithExchange : WCGSubDealer<ZALSALIO
 	protected override void _dealProtocolByLog (PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_014_RetAgreeWithExchange _msg)
 	{
 		// The raw error code is cast to EWCGErrorType; the manager decides what to show for it.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retAgreeExchangeWithSlot(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retAgreeExchangeWithSlot(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

@@ -9,7 +9,7 @@ public class WCGGSSubDealer_008_015_RetRejectExchange : WCGSubDealer<ZALSALIO.p0
 	protected override void _dealProtocolByLog (PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_015_RetRejectExchange _msg)
 	{
 		// The raw error code is cast to EWCGErrorType; the manager decides what to show for it.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.retRejectExchangeWithSlot(
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.retRejectExchangeWithSlot(
 			(EWCGErrorType)_msg.getErrorCode()
 		);
 	}

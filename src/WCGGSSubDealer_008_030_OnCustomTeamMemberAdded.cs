@@ -9,6 +9,6 @@ public class WCGGSSubDealer_008_030_OnCustomTeamMemberAdded : WCGSubDealer<ZALSA
 	{
 		// Only the slot number is passed on. The manager owns the room member state and any UI
 		// refresh.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onCustomTeammemberAdd(_msg.getSlot());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onCustomTeammemberAdd(_msg.getSlot());
 	}
 }

@@ -11,6 +11,6 @@ public class WCGGSSubDealer_008_031_OnCustomTeamMemberLeaved : WCGSubDealer<ZALS
 	{
 		// A leave is reported by slot id, not uid. The manager works out which member held that
 		// slot.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onCustomTeamMemberLeaved(_msg.getSlotId());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onCustomTeamMemberLeaved(_msg.getSlotId());
 	}
 }

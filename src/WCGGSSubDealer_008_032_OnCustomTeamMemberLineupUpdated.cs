@@ -11,6 +11,6 @@ public class WCGGSSubDealer_008_032_OnCustomTeamMemberLineupUpdated : WCGSubDeal
 	{
 		// Lineup updates are keyed by uid, and the lineup value is passed to the manager
 		// unchanged.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onCustomTeamMemberLineupUpdated(_msg.getUid(),_msg.getLineup());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onCustomTeamMemberLineupUpdated(_msg.getUid(),_msg.getLineup());
 	}
 }

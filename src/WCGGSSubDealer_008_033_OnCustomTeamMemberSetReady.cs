@@ -11,6 +11,6 @@ public class WCGGSSubDealer_008_033_OnCustomTeamMemberSetReady : WCGSubDealer<ZA
 	{
 		// Ready state is keyed by uid and applied by the manager. This dealer keeps no state of
 		// its own.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onCustomTeamMemberSetReady(_msg.getUid(),_msg.getIsReady());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onCustomTeamMemberSetReady(_msg.getUid(),_msg.getIsReady());
 	}
 }

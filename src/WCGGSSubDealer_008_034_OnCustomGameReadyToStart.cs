@@ -11,6 +11,6 @@ public class WCGGSSubDealer_008_034_OnCustomGameReadyToStart : WCGSubDealer<ZALS
 	{
 		// The server countdown is passed exactly as received. This dealer does no unit conversion
 		// or clamping.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.OnCustomGameReadyToStart(_msg.getCountDown());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.OnCustomGameReadyToStart(_msg.getCountDown());
 	}
 }

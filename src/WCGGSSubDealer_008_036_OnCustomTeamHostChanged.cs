@@ -10,6 +10,6 @@ public class WCGGSSubDealer_008_036_OnCustomTeamHostChanged : WCGSubDealer<ZALSA
 	protected sealed override void _dealProtocolByLog(PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_036_OnCustomTeamHostChanged _msg)
 	{
 		// Only the new host uid is sent. The manager updates host rights and the display.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.OnCustomTeamHostChanged(_msg.getNewHostUid());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.OnCustomTeamHostChanged(_msg.getNewHostUid());
 	}
 }

@@ -11,7 +11,7 @@ public class WCGGSSubDealer_008_037_OnCustomGameInvited : WCGSubDealer<ZALSALIO.
 	{
 		// All the invite fields go to the manager in one call: the invite serial, room id, inviter
 		// name, dungeon id and maximum player count.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onCustomGameInvited(_msg.getInviteSerialize(), _msg.getRoomId(),
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onCustomGameInvited(_msg.getInviteSerialize(), _msg.getRoomId(),
 		                                                                      _msg.getInviterName (),
 		                                                                      _msg.getDungeonId (),
 		                                                                      _msg.getMaxPlayerNum ());

@@ -9,6 +9,6 @@ public class WCGGSSubDealer_008_038_OnSlotMemberExchanged : WCGSubDealer<ZALSALI
 	{
 		// Both slot ids come in one message, so the swap is applied as one update rather than as
 		// two separate moves.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onSlotMemberExchanged(_msg.getSlotId1(), _msg.getSlotId2());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onSlotMemberExchanged(_msg.getSlotId1(), _msg.getSlotId2());
 	}
 }

@@ -11,6 +11,6 @@ public class WCGGSSubDealer_008_039_OnExchangeSessionBegin : WCGSubDealer<ZALSAL
 	{
 		// The timeout is in seconds, as the getter name says. The source and target uids identify
 		// the two sides of the swap request.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onExchangeSessionBegin(_msg.getTimeOutSec(),_msg.getSrcUid(),_msg.getTargetUid());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onExchangeSessionBegin(_msg.getTimeOutSec(),_msg.getSrcUid(),_msg.getTargetUid());
 	}
 }

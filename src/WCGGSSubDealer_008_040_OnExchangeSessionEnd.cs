@@ -11,6 +11,6 @@ public class WCGGSSubDealer_008_040_OnExchangeSessionEnd : WCGSubDealer<ZALSALIO
 	{
 		// The raw reason is cast to EWCGCusstomGameExchangeClose. In C#, a value outside that enum
 		// still casts without error.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onExchangeSessionEnd((EWCGCusstomGameExchangeClose) _msg.getReason(),_msg.getSrcUid(),_msg.getTargetUid());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onExchangeSessionEnd((EWCGCusstomGameExchangeClose) _msg.getReason(),_msg.getSrcUid(),_msg.getTargetUid());
 	}
 }

@@ -11,6 +11,6 @@ public class WCGGSSubDealer_008_041_OnRobotSettingChanged : WCGSubDealer<ZALSALI
 	{
 		// The level is cast to EWCGDifficulty. Race and the random-race flag are passed
 		// separately, so both arrive together.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onRobotSettingChanged(_msg.getSlotId(), _msg.getRace(), (EWCGDifficulty) _msg.getLevel(),_msg.getIsRandomRace ());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onRobotSettingChanged(_msg.getSlotId(), _msg.getRace(), (EWCGDifficulty) _msg.getLevel(),_msg.getIsRandomRace ());
 	}
 }

@@ -7,7 +7,7 @@ public class WCGGSSubDealer_008_043_OnOtherRejectJoinTeam : WCGSubDealer<ZALSALI
 
 	protected sealed override void _dealProtocolByLog(PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_043_OnOtherRejectJoinTeam _msg)
 	{
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.receiveRejectJoinTeamMsg(_msg.getUid(), 
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.receiveRejectJoinTeamMsg(_msg.getUid(), 
 		                          _msg.getPlayerName(),
 		                          _msg.getRejectType() == 1);
 	}

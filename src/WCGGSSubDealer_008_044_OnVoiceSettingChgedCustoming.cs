@@ -10,6 +10,6 @@ public class WCGGSSubDealer_008_044_OnVoiceSettingChgedCustoming : WCGSubDealer<
 	protected sealed override void _dealProtocolByLog(PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_044_OnVoiceSettingChgedCustoming _msg)
 	{
 		// The voice setting is keyed by uid and passed through without any checks here.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onCustomTeamMemberVoiceChg(_msg.getUid(), _msg.getVoiceSetting());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onCustomTeamMemberVoiceChg(_msg.getUid(), _msg.getVoiceSetting());
 	}
 }

@@ -11,6 +11,6 @@ public class WCGGSSubDealer_008_045_OnCustomRoomSettingUpdated : WCGSubDealer<ZA
 	{
 		// The whole message is handed over, so the manager reads whichever setting fields it
 		// needs.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onCustomRoomSettingUpdated(_msg);
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onCustomRoomSettingUpdated(_msg);
 	}
 }

@@ -10,6 +10,6 @@ public class WCGGSSubDealer_008_046_OnOtherCustomMemberEditStateChged : WCGSubDe
 	protected sealed override void _dealProtocolByLog(PelneVia._IALProtocolDealer _dealer, ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_046_OnOtherCustomMemberEditStateChged _msg)
 	{
 		// This carries another member's lineup-editing flag, keyed by uid, for the room display.
-		WCGSingleton<WCGCustomBattleProtocolMgr>.instance.onOtherCustomBattleEditingLineUp(_msg.getUid(),_msg.getIsEditing());
+		WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.onOtherCustomBattleEditingLineUp(_msg.getUid(),_msg.getIsEditing());
 	}
 }

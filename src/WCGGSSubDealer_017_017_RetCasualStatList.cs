@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using OBLANOR.p017_CasualOp;
 
 /// <summary>

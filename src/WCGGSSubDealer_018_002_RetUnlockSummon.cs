@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p018_SummonOp;
 /// <summary>
 /// 018_002召唤石返回解锁栏位处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p018_SummonOp;
 /// <summary>
 /// 018_004打开召唤栏位返回处理

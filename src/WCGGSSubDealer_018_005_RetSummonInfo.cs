@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p018_SummonOp;
 /// <summary>
 /// 018_005查看召唤栏位详细信息返回处理

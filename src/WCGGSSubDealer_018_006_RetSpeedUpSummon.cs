@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p018_SummonOp;
 /// <summary>
 /// 018_006召唤石加速到瞬间返回处理

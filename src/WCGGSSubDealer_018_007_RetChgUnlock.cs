@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p018_SummonOp;
 /// <summary>
 /// 018_007召唤石改变处理处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p019_BagItemOp;
 /// <summary>
 /// 019_001 道具栏位物品列表返回处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p019_BagItemOp;
 /// <summary>
 /// 019_002 道具栏位出售物品返回处理

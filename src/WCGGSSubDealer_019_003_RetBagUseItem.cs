@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p019_BagItemOp;
 /// <summary>
 /// 019_003 道具栏位使用道具返回处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p019_BagItemOp;
 /// <summary>
 /// 019_004 道具栏位刷新道具返回处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p019_BagItemOp;
 /// <summary>
 /// 019_005 删除道具处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p020_GrowthOp;
 /// <summary>
 /// 020_001成长之路返回
@@ -13,7 +12,7 @@ public class WCGGSSubDealer_020_001_RetGrowUpInfo : WCGSubDealer<ZALSALIO_020_00
 		// A null reply skips the growth data.
 		if(_msg != null)
 		{
-			WCGSingleton<WCGGrowUpProgressMgr>.instance.RetGrowUpInfo(_msg);
+			WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.RetGrowUpInfo(_msg);
 		}
 
 		// Always counted, so a missing reply cannot stall loading. This uses the player-info

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p020_GrowthOp;
 /// <summary>
 /// 020_002领取成长之路返回
@@ -13,7 +12,7 @@ public class WCGGSSubDealer_020_002_RetTakeReward : WCGSubDealer<ZALSALIO_020_00
 		// Only a zero code reaches the manager. Failures are dropped with no tip shown.
 		if(_msg.getErrorCode() == 0)
 		{
-			WCGSingleton<WCGGrowUpProgressMgr>.instance.RetTakeReward(_msg);
+			WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.RetTakeReward(_msg);
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p020_GrowthOp;
 /// <summary>
 /// 020_003成长子任务领取返回
@@ -13,7 +12,7 @@ public class WCGGSSubDealer_020_003_RetTakeSubReward : WCGSubDealer<ZALSALIO_020
 		// Only a zero code is forwarded. Nonzero codes are ignored here and show no tip.
 		if(_msg.getErrorCode() == 0)
 		{
-			WCGSingleton<WCGGrowUpProgressMgr>.instance.RetTaskSubTaskReward(_msg);
+			WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.RetTaskSubTaskReward(_msg);
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p020_GrowthOp;
 /// <summary>
 /// 020_050子任务状态发生改变 当成长之路开启 通知客户端
@@ -11,7 +10,7 @@ public class WCGGSSubDealer_020_050_OnSubTaskUpdated : WCGSubDealer<ZALSALIO_020
 		ZALSALIO_020_050_OnSubTaskUpdated _msg)
 	{
 		// Forwards the sub-task change notice unchanged to the growth manager.
-		WCGSingleton<WCGGrowUpProgressMgr>.instance.OnSubTaskUpdated(_msg);
+		WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.OnSubTaskUpdated(_msg);
 
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p020_GrowthOp;
 /// <summary>
 /// 020_051成长之任务达到新的阶段 
@@ -11,6 +10,6 @@ public class WCGGSSubDealer_020_051_OnEnterNextLevel : WCGSubDealer<ZALSALIO_020
 		ZALSALIO_020_051_OnGrouthNextStep _msg)
 	{
 		// Forwards the next-stage notice to the growth manager.
-		WCGSingleton<WCGGrowUpProgressMgr>.instance.OnGoToNextLevel(_msg);
+		WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.OnGoToNextLevel(_msg);
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p021_RechargeOp;
 /// <summary>
 /// 021_001限时商品返回
@@ -16,6 +15,6 @@ public class WCGGSSubDealer_021_001_RetLimitedGoods : WCGSubDealer<ZALSALIO_021_
 		}
         // Passes the goods list on to the recharge shop manager. A null reply returns before this
         // call.
-        WCGSingleton<WCGRechargeShopMgr>.instance.onRetLimitedGoods(_msg.getGoods());
+        WCGSingleton<LANRARIARechargeShopMgr>.instance.onRetLimitedGoods(_msg.getGoods());
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p021_RechargeOp;
 /// <summary>
 /// 021_002查询未成功充值订单返回处理

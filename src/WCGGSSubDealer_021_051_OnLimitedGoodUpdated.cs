@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p021_RechargeOp;
 /// <summary>
 /// 021_051限时商品通知
@@ -17,6 +16,6 @@ public class WCGGSSubDealer_021_051_OnLimitedGoodUpdated : WCGSubDealer<ZALSALIO
 
         // Updates the purchase limit for the one good named in this notice. A null notice is
         // dropped first.
-        WCGSingleton<WCGRechargeShopMgr>.instance.onRetUpdateGoodsRechargeLimit(_msg.getGoodInfo());
+        WCGSingleton<LANRARIARechargeShopMgr>.instance.onRetUpdateGoodsRechargeLimit(_msg.getGoodInfo());
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p022_BuffOp;
 /// <summary>
 /// 022_002获取单个BUFF信息返回处理

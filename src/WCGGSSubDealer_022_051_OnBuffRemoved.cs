@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p022_BuffOp;
 /// <summary>
 /// 022_051BUFF通知客户端buff失效

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p022_BuffOp;
 /// <summary>
 /// 022_052BUFF通知客户端buff生效

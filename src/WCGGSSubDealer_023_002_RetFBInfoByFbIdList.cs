@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p023_SocialOp;
 /// <summary>
 /// 023_002根据FBID获取FB信息返回处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p024_PveOp;
 /// <summary>
 /// 024_002PVE章节领取状态列表返回处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p024_PveOp;
 /// <summary>
 /// 024_003提交关卡结算返回处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p024_PveOp;
 /// <summary>
 /// 024_004领取章节奖励返回处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p024_PveOp;
 /// <summary>
 /// 024_006离开关卡返回处理

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p024_PveOp;
 /// <summary>
 /// 024_051章节奖励信息更新

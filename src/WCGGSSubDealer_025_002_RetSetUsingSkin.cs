@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p025_SkinOp;
 /// <summary>
 /// 025_002使用皮肤返回

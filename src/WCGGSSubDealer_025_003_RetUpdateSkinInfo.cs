@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p025_SkinOp;
 /// <summary>
 /// 025_003皮肤状态通知
@@ -21,7 +20,7 @@ public class WCGGSSubDealer_025_003_RetUpdateSkinInfo : WCGSubDealer<ZALSALIO_02
 
 		// Runs for every update, so team actor skins follow the change even when no popup is
 		// shown.
-		WCGSingleton<WCGBattleTeamSetting>.instance.onUpdateActorSkin(skinInfo);
+		WCGSingleton<LANRARIABattleTeamSetting>.instance.onUpdateActorSkin(skinInfo);
 
 		// A popup needs both a new skin and non-null info.
 		if(isGet && skinInfo != null)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p025_SkinOp;
 /// <summary>
 /// 025_004购买皮肤返回

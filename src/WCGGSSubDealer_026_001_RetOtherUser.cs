@@ -1,5 +1,4 @@
 using UnityEngine;
-using GS2WCG;
 using ZALSALIO.p026_ChatOp;
 /// <summary>
 /// 026_001查看他人资料请求

@@ -19,10 +19,10 @@ public class WCGGSSubDealer_026_006_RetChgSession : WCGSubDealer<ZALSALIO_026_00
         if (_msg.getErrCode() > 0)
         {
             WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*chat_chg_session_fail"));
-            ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(WCGChatInfo.instance.reqJoinSession), 5);
+            ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(LANRARIAChatInfo.instance.reqJoinSession), 5);
             return;
         }
         // Only a successful reply switches the local chat state to the new session id and index.
-        WCGChatInfo.instance.joinSession(_msg.getNewSessionId(), _msg.getNewSessionIdx());
+        LANRARIAChatInfo.instance.joinSession(_msg.getNewSessionId(), _msg.getNewSessionIdx());
     }
 }

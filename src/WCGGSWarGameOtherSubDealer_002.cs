@@ -369,7 +369,7 @@ public class WCGGSSubDealer_002_047_OnPlayerCheckReady
         , ZALSALIO.p002_MatchOp.ZALSALIO_002_047_OnPlayerCheckReady _msg
         )
     {
-        WCGSingleton<WCGCheckReadyMgr>.instance.setPlayerReady(_msg.getUid());
+        WCGSingleton<LANRARIACheckReadyMgr>.instance.setPlayerReady(_msg.getUid());
     }
 }
 
@@ -438,7 +438,7 @@ public class WCGGSSubDealer_002_080_ReqSearchStateInfo
         }
         else
         {
-            WCGSingleton<WCGCheckReadyMgr>.instance.retQuertSearchState(_msg.getSearchType());
+            WCGSingleton<LANRARIACheckReadyMgr>.instance.retQuertSearchState(_msg.getSearchType());
         }
     }
 }
@@ -459,7 +459,7 @@ public class WCGGSSubDealer_002_081_ReqQueryCheckReadyState
         }
         else
         {
-            WCGSingleton<WCGCheckReadyMgr>.instance.updataPlayerInfo(_msg.getDungeonId(), _msg.getPlayerList(), _msg.getRemainTimeMs());
+            WCGSingleton<LANRARIACheckReadyMgr>.instance.updataPlayerInfo(_msg.getDungeonId(), _msg.getPlayerList(), _msg.getRemainTimeMs());
         }
     }
 }

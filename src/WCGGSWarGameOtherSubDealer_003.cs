@@ -188,17 +188,17 @@ public class WCGGSSubDealer_003_003_RetPlayerInfo
         WCGSingleton<WCGBattleCommunicationMgr>.instance.reqBattleQuickMessageList();
 
 
-        WCGDailyShopMgr.instance.sendReqShopInfo();
-        WCGSilverShopMgr.instance.sendReqShopInfo();
-        WCGGuildShopMgr.instance.sendReqShopInfo();
-        WCGGiftShopMgr.instance.sendReqShopInfo();
-        WCGSummonShopMgr.instance.sendReqShopInfo();
+        LANRARIADailyShopMgr.instance.sendReqShopInfo();
+        LANRARIASilverShopMgr.instance.sendReqShopInfo();
+        LANRARIAGuildShopMgr.instance.sendReqShopInfo();
+        LANRARIAGiftShopMgr.instance.sendReqShopInfo();
+        LANRARIASummonShopMgr.instance.sendReqShopInfo();
 
         WCGSingleton<WCGBagMgr>.instance.reqItemList();
 
-        WCGSingleton<WCGRechargeShopMgr>.instance.init();
-        WCGSingleton<WCGRechargeShopMgr>.instance.reqRechargeShopGoodsLimit();
-        WCGSingleton<WCGRechargeCDMgr>.instance.init();
+        WCGSingleton<LANRARIARechargeShopMgr>.instance.init();
+        WCGSingleton<LANRARIARechargeShopMgr>.instance.reqRechargeShopGoodsLimit();
+        WCGSingleton<LANRARIARechargeCDMgr>.instance.init();
 
         WCGSingleton<WCGPVEInfoMgr>.instance.reqPVELevelList();
         WCGSingleton<WCGPVEInfoMgr>.instance.reqChapterRewardTakenList();
@@ -207,7 +207,7 @@ public class WCGGSSubDealer_003_003_RetPlayerInfo
         WCGSingleton<WCGPlayerRecordMgr>.instance.reqPlayerRecordData();
         WCGSingleton<WCGPlayerRecordMgr>.instance.reqCasualRecordData();
 
-        WCGSingleton<WCGRechargeShopMgr>.instance.reqQueryUnRechargedOrder();
+        WCGSingleton<LANRARIARechargeShopMgr>.instance.reqQueryUnRechargedOrder();
 
         WCGGSClientListener.sendMsgByLog(WCGGSWriter_020_GrowUpOp.make_001_ReqGrowthInfo());
 
@@ -222,7 +222,7 @@ public class WCGGSSubDealer_003_003_RetPlayerInfo
 
         WCGSingleton<WCGPVEInfoMgr>.instance.init();
 
-        WCGChatInfo.instance.reqConnect();
+        LANRARIAChatInfo.instance.reqConnect();
 
         WCGSingleton<WCGVoiceInputOpMgr>.instance.init();//初始化语音
     }

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 
-using LegendaryTales.Atlas;
 using PelneVia;
 using OBLANOR.p004_AtlasOp;
 using Common;
-using LegendaryTales.Main;
 using OBLANOR.p002_MatchOp;
 using UnityEngine;
 

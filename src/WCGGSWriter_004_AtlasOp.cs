@@ -1,5 +1,4 @@
 using OBLANOR.p004_AtlasOp;
-using LegendaryTales.Atlas;
 
 
 public static class WCGGSWriter_004_AtlasOp

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DragonSharp;
-using DragonSharp.Buffer;
 using Common;
 using OBLANOR;
 using OBLANOR.p008_CustomGameOpt;

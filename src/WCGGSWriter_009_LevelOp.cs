@@ -1,6 +1,4 @@
 using UnityEngine;
-using DragonSharp;
-using DragonSharp.Buffer;
 using Common;
 using OBLANOR;
 using OBLANOR.p009_LevelOp;

@@ -13,7 +13,7 @@ public class WCGGStageBattleAudience : WCGGStageBattleFight
     {
         // Must exist before any fog query; isFogDisable and judgeTeamCanSee read it without a null
         // check.
-        _m_fmFogMgr = new WCGAudienceFogMgr();
+        _m_fmFogMgr = new LANRARIAAudienceFogMgr();
     }
 
     /// <summary>
@@ -372,7 +372,7 @@ public class WCGGStageBattleAudience : WCGGStageBattleFight
 
     public override _AWCGInput getDefaultInputListener()
     {
-        return new WCGBattleInputListener();
+        return new LANRARIABattleInputListener();
     }
     /// <summary>
     /// Fog disabled means every team is visible; otherwise the fog manager decides.
@@ -412,5 +412,5 @@ public class WCGGStageBattleAudience : WCGGStageBattleFight
     protected override void _onShowTimerCheck()
     {
     }
-    private WCGAudienceFogMgr _m_fmFogMgr;
+    private LANRARIAAudienceFogMgr _m_fmFogMgr;
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using GarvaFen;
 using ZALSALIO.p010_BattleOp;
 using ZALSALIO.p002_MatchOp;
 
@@ -651,7 +652,7 @@ public class WCGGStageBattleNormal : WCGGStageBattleFight {
 
     public override _AWCGInput getDefaultInputListener()
     {
-        return new WCGBattleInputListener();
+        return new LANRARIABattleInputListener();
     }
 
     /// <summary>

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ZALSALIO;
-using ZALSALIO.p004_FightOp;
-using ZALSALIO.p011_GeneralOp;
-using UnityEngine.Profiling;
 using Common;
 using GarvaFen;
 
@@ -103,7 +100,7 @@ public class WCGGStageBattlePVE : _AWCGGStageBattle
         return false;
     }
 
-    public static WCGGStageBattlePVE enterBattleStage(WCGBattleTeamInfo _teamInfo, WCGDungeonRefObj _dungeon, int _groupID = 0, List<PVEAiPlayerInfo> _pveAIPlayerInfoList = null) 
+    public static WCGGStageBattlePVE enterBattleStage(LANRARIABattleTeamInfo _teamInfo, WCGDungeonRefObj _dungeon, int _groupID = 0, List<PVEAiPlayerInfo> _pveAIPlayerInfoList = null) 
     {
         if(judgePveInDungeon(_dungeon.id))
         {
@@ -679,7 +676,7 @@ public class WCGGStageBattlePVE : _AWCGGStageBattle
 
     public override _AWCGInput getDefaultInputListener()
     {
-        return new WCGBattleInputListener();
+        return new LANRARIABattleInputListener();
     }
     #endregion
 

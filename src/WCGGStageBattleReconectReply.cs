@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using GarvaFen;
 using ZALSALIO.p010_BattleOp;
 using ZALSALIO.p002_MatchOp;
 
@@ -361,7 +362,7 @@ public class WCGGStageBattleReconectReply : _AWCGGStageBattle
 
     public override _AWCGInput getDefaultInputListener()
     {
-        return new WCGBattleInputListener();
+        return new LANRARIABattleInputListener();
     }
 		
 	/// <summary>

@@ -7,12 +7,12 @@ using UnityEngine;
 /// </summary>
 public class WCGGStageBattleReplay : _AWCGGStageBattle {
     private EWCGReplayType _m_eReplayType;
-    private WCGAudienceFogMgr _m_fmFogMgr;
+    private LANRARIAAudienceFogMgr _m_fmFogMgr;
 
     public WCGGStageBattleReplay(WCGDungeonRefObj _dungeonRef, long _battleId, int _battleStageLevel, float _timeScale, EWCGReplayType _replayType, EWCGRoomType _roomType) 
         : base(_dungeonRef, _battleId, _battleStageLevel, _timeScale, _roomType) {
         _m_eReplayType = _replayType;
-        _m_fmFogMgr = new WCGAudienceFogMgr();
+        _m_fmFogMgr = new LANRARIAAudienceFogMgr();
     }
 
     public static WCGGStageBattleReplay enterReplayStage(long _battleId, global::ZALSALIO.p002_MatchOp.ZALSALIO_002_010_RetNormalRoomInfo roomInfo, float _timeScale, EWCGReplayType _replayType) {
@@ -410,7 +410,7 @@ public class WCGGStageBattleReplay : _AWCGGStageBattle {
     }
 
     public override _AWCGInput getDefaultInputListener() {
-        return new WCGBattleInputListener();
+        return new LANRARIABattleInputListener();
     }
 
     /// <summary>

@@ -113,7 +113,7 @@ public class WCGGStageBattleSingle : _AWCGGStageBattle {
     /// <summary>
     /// Uses the dungeon's own time scale rather than taking one as a parameter.
     /// </summary>
-    public static WCGGStageBattleSingle enterBattleStage(WCGBattleTeamInfo _teamInfo, WCGDungeonRefObj _dungeon ,int _battleStageLeve, int _groupID = 0, List<PVEAiPlayerInfo> _pveAIPlayerInfoList = null) {
+    public static WCGGStageBattleSingle enterBattleStage(LANRARIABattleTeamInfo _teamInfo, WCGDungeonRefObj _dungeon ,int _battleStageLeve, int _groupID = 0, List<PVEAiPlayerInfo> _pveAIPlayerInfoList = null) {
         return enterBattleStage(_dungeon, _teamInfo.RaceId, _teamInfo.ActorIds, _teamInfo.HeroIds, _battleStageLeve, _dungeon.time_scale, _groupID, _pveAIPlayerInfoList);
 	}
 
@@ -476,7 +476,7 @@ public class WCGGStageBattleSingle : _AWCGGStageBattle {
     }
 
 	public override _AWCGInput getDefaultInputListener() {
-		return new WCGBattleInputListener();
+		return new LANRARIABattleInputListener();
 	}
 
     /// <summary>

@@ -24,12 +24,12 @@ public class WCGGStageBattleTest : _AWCGGStageBattle {
 
 		// Both opponents use the local account, with UID and UID+1, so the two sides have distinct
 		// ids in groups 1 and 2.
-		_AWCGOpponent _firstOP = new WCGTestOpponent(_stage, WCGSingleton<WCGAccountMgr>.instance.UID, 1);
+		_AWCGOpponent _firstOP = new WCGTestOpponent(_stage, WCGSingleton<LANRARIAAccountMgr>.instance.UID, 1);
 		// Players are registered after construction but before enterStage, so loading sees both of
 		// them.
 		_stage._m_sBattleMgr.BattleInfo.RegPlayer(_firstOP);
 
-		_AWCGOpponent _secondOP = new WCGTestOpponent(_stage, WCGSingleton<WCGAccountMgr>.instance.UID + 1, 2);
+		_AWCGOpponent _secondOP = new WCGTestOpponent(_stage, WCGSingleton<LANRARIAAccountMgr>.instance.UID + 1, 2);
 		_stage._m_sBattleMgr.BattleInfo.RegPlayer(_secondOP);
 
 		_stage.enterStage();

@@ -102,11 +102,11 @@ public class WCGGStageMain : _ATWCGBasicGameStage
         } else if(EWCGUserClientState.CHECK_READY == _playState) { //检查准备状态,
 
             WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueCheckReadyNode());
-            WCGSingleton<WCGCheckReadyMgr>.instance.queryCheckState();
+            WCGSingleton<LANRARIACheckReadyMgr>.instance.queryCheckState();
         } else if(EWCGUserClientState.SEARCHING == _playState) { //搜索战局状态
             _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneMatch>.instance.enterScene(EWCGSceneQualifyingViewType.MATCHING);
 
-            WCGSingleton<WCGCheckReadyMgr>.instance.querySearchState();
+            WCGSingleton<LANRARIACheckReadyMgr>.instance.querySearchState();
             WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackAllDisableNode();
         } else if(EWCGUserTeamState.MATCHING_TEAM == _teamState) { //匹配组队状态
             // The team window and voice are opened only when the local player is already in the

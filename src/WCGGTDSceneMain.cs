@@ -1,7 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using CyveNor.UI;
-using Prj_TEST_NGUI;
 
 public class WCGGTDSceneMain : _ATWCGBasicTDScene<WCGGTDSceneMain>
 {

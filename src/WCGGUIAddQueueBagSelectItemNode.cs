@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public class WCGGUIAddQueueBagSelectItemNode : WCGUIQueueBaseNode
 {
-	public WCGGUIAddQueueBagSelectItemNode(List<WCGGoodsPriceInfoObj> _uniformIdToNumList, int _needSelectNum, Action<List<int>> _acConfirm, Action _acCancel, bool _allowClickClose, Action _quitAC)
+	public WCGGUIAddQueueBagSelectItemNode(List<LANRARIAGoodsPriceInfoObj> _uniformIdToNumList, int _needSelectNum, Action<List<int>> _acConfirm, Action _acCancel, bool _allowClickClose, Action _quitAC)
 		: base(EWCGUIQueueStageType.NONE, EWCGUIQueueNodeType.ADDITION)
 	{
 		this._m_uniformIdToNumList = _uniformIdToNumList;
@@ -84,7 +84,7 @@ public class WCGGUIAddQueueBagSelectItemNode : WCGUIQueueBaseNode
 		WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*select_reward_firstly", new string[0]));
 	}
 
-	private List<WCGGoodsPriceInfoObj> _m_uniformIdToNumList;
+	private List<LANRARIAGoodsPriceInfoObj> _m_uniformIdToNumList;
 
 	private int _m_iNeedSelectNum;
 

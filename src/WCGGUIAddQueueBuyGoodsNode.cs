@@ -3,7 +3,7 @@
 /// </summary>
 public class WCGGUIAddQueueBuyGoodsNode : WCGUIQueueBaseNode
 {
-	public WCGGUIAddQueueBuyGoodsNode(WCGShopGoodsInfo _goodsInfo)
+	public WCGGUIAddQueueBuyGoodsNode(LANRARIAShopGoodsInfo _goodsInfo)
 		: base(EWCGUIQueueStageType.NONE, EWCGUIQueueNodeType.ADDITION)
 	{
 		this._m_goodsInfo = _goodsInfo;
@@ -73,5 +73,5 @@ public class WCGGUIAddQueueBuyGoodsNode : WCGUIQueueBaseNode
 		WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNode(this);
 	}
 
-	private WCGShopGoodsInfo _m_goodsInfo;
+	private LANRARIAShopGoodsInfo _m_goodsInfo;
 }

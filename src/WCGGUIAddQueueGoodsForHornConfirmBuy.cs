@@ -15,10 +15,10 @@ public class WCGGUIAddQueueGoodsForHornConfirmBuy : WCGUIQueueBaseNode
 {
 	// Member:
 	private EWCGChatMsgFlag _m_eMsgFlag;
-	private WCGShopGoodsInfo _m_sgdGoodsInfo;
+	private LANRARIAShopGoodsInfo _m_sgdGoodsInfo;
 
 	// Interface:
-	public WCGGUIAddQueueGoodsForHornConfirmBuy(EWCGChatMsgFlag _msgFlag,WCGShopGoodsInfo _goodsInfo)
+	public WCGGUIAddQueueGoodsForHornConfirmBuy(EWCGChatMsgFlag _msgFlag,LANRARIAShopGoodsInfo _goodsInfo)
 		:base(EWCGUIQueueStageType.MAIN,EWCGUIQueueNodeType.ADDITION)
 	{
 		// Both values are kept as given and passed to the scene only when the node is entered, so

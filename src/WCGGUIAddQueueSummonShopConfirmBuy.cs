@@ -13,10 +13,10 @@ using UnityEngine;
 public class WCGGUIAddQueueSummonShopConfirmBuy : WCGUIQueueBaseNode
 {
 	// Member:
-	private WCGShopGoodsInfo _m_sgdGoodsInfo;
+	private LANRARIAShopGoodsInfo _m_sgdGoodsInfo;
 
 	// Interface:
-	public WCGGUIAddQueueSummonShopConfirmBuy(WCGShopGoodsInfo _goodsInfo)
+	public WCGGUIAddQueueSummonShopConfirmBuy(LANRARIAShopGoodsInfo _goodsInfo)
 		:base(EWCGUIQueueStageType.MAIN,EWCGUIQueueNodeType.ADDITION)
 	{
 		// Held by reference and passed to the scene on every entry.

@@ -16,7 +16,7 @@ public class WCGGUIAddQueueWndMes_OneBtnNode : WCGUIQueueBaseNode
 	private string _m_sMes;
 	private string _m_sBtnTxt;
 	private System.Action _m_dClickDelegate;
-	private WCGMesItem_OneBtn _m_MesObj;
+	private LANRARIAMesItem_OneBtn _m_MesObj;
 	private bool _m_bIsDone;
 
 	// Interface:
@@ -28,7 +28,7 @@ public class WCGGUIAddQueueWndMes_OneBtnNode : WCGUIQueueBaseNode
 		_m_dClickDelegate = _clickDelegate;
 		_m_bIsDone = false;
 		// The message item is built once and shown on entry, calling back into this node on click.
-		_m_MesObj = new WCGMesItem_OneBtn(_m_sMes,_m_sBtnTxt, _onClickDelegate);
+		_m_MesObj = new LANRARIAMesItem_OneBtn(_m_sMes,_m_sBtnTxt, _onClickDelegate);
 	}
 	
 	// Override:

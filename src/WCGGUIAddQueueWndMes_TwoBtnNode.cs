@@ -19,7 +19,7 @@ public class WCGGUIAddQueueWndMes_TwoBtnNode : WCGUIQueueBaseNode
 	private System.Action _m_dClickLeftBtnDelegate;
 	private System.Action _m_dClickRightBtnDelegate;
 	private System.Action _m_dCancelDelegate;
-	private WCGMesItem_TwoBtn _m_MesObj;
+	private LANRARIAMesItem_TwoBtn _m_MesObj;
 	private bool _m_bIsDone;
 
 	// Interface:
@@ -35,7 +35,7 @@ public class WCGGUIAddQueueWndMes_TwoBtnNode : WCGUIQueueBaseNode
 		// callback.
 		_m_dCancelDelegate = null;
 		_m_bIsDone = false;
-		_m_MesObj = new WCGMesItem_TwoBtn(_m_sMes, _m_sleftBtnTxt, _leftclickDelegate,_m_srightBtnTxt, _rightclickDelegate);
+		_m_MesObj = new LANRARIAMesItem_TwoBtn(_m_sMes, _m_sleftBtnTxt, _leftclickDelegate,_m_srightBtnTxt, _rightclickDelegate);
 	}
 	public WCGGUIAddQueueWndMes_TwoBtnNode(string _mes, string _leftBtnTxt,System.Action _clickLeftBtnDelegate,string _rightBtnTxt, System.Action _clickRightBtnDelegate,System.Action _cancelDelegate)
 		:base(EWCGUIQueueStageType.NONE,EWCGUIQueueNodeType.ADDITION)
@@ -48,7 +48,7 @@ public class WCGGUIAddQueueWndMes_TwoBtnNode : WCGUIQueueBaseNode
 		_m_dCancelDelegate = _cancelDelegate;
 		_m_bIsDone = false;
 		// Both constructors build the same item; they differ only in the cancel action stored.
-		_m_MesObj = new WCGMesItem_TwoBtn(_m_sMes, _m_sleftBtnTxt, _leftclickDelegate,_m_srightBtnTxt, _rightclickDelegate);
+		_m_MesObj = new LANRARIAMesItem_TwoBtn(_m_sMes, _m_sleftBtnTxt, _leftclickDelegate,_m_srightBtnTxt, _rightclickDelegate);
 	}
 	
 	// Override:

@@ -521,7 +521,7 @@ public static class WCGGUICommon
 		List<PVEAiPlayerInfo> aiInfos = new List<PVEAiPlayerInfo>();
 		// The AI player's id is the local UID plus one, e.g. UID 10000 gives 10001. Its unit and
 		// hero counts come from the dungeon ref.
-		aiInfos.Add(new PVEAiPlayerInfo(WCGSingleton<WCGAccountMgr>.instance.UID + 1, _raceId, _groupId, _dungeonRef.ai_fight_actor_count
+		aiInfos.Add(new PVEAiPlayerInfo(WCGSingleton<LANRARIAAccountMgr>.instance.UID + 1, _raceId, _groupId, _dungeonRef.ai_fight_actor_count
 		                                ,_dungeonRef.ai_fight_hero_count, aiRef));
 		onPVETestFight(_dungeonRef, _mapRef, _groupId, aiInfos);
 	}
@@ -559,7 +559,7 @@ public static class WCGGUICommon
 
 		if(_dungeonRef.hasBattleTeamConfig())
 		{
-			WCGBattleTeamInfo _teamInfo = new WCGBattleTeamInfo();
+			LANRARIABattleTeamInfo _teamInfo = new LANRARIABattleTeamInfo();
 			_teamInfo.setRaceId(_dungeonRef.select_race);
 			_teamInfo.setTeamConfigID(_dungeonRef.team_config_id);
 			_teamInfo.setActorIds(_dungeonRef.select_actor);
@@ -583,7 +583,7 @@ public static class WCGGUICommon
 				// team and starts the battle behind the loading mist.
 				WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(WCGGUIWndQueueMainStateNode.instance);
 			}
-			, (WCGBattleTeamInfo _teamInfo) =>
+			, (LANRARIABattleTeamInfo _teamInfo) =>
 			{
 				_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.enterScene();
 				_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.regInitDelegate(() =>

@@ -44,7 +44,7 @@ public class WCGGUISceneQueueTeamEditorNode : WCGUIQueueBaseNode
                     _m_wRaceCard.setSelectRace(viewRaceId);
             });
         }
-        , (WCGBattleTeamInfo _info) =>
+        , (LANRARIABattleTeamInfo _info) =>
         {
             // The lineup is sent to the server before the node is force-closed, so the save
             // request goes out even though closing tears down the editor.

@@ -26,7 +26,7 @@ public class WCGGUISceneQueueTeamNodeByCheat : WCGUIQueueBaseNode
         // Back simply force-closes this node; confirming the team goes through a loading screen
         // before the battle.
         _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>.instance.EnterScene(_m_dDungeonRef, () => WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNode(this),
-        (WCGBattleTeamInfo _teamInfo) =>
+        (LANRARIABattleTeamInfo _teamInfo) =>
         {
             _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.enterScene();
             _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.regInitDelegate(() =>

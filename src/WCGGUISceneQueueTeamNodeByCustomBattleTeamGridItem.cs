@@ -31,14 +31,14 @@ public class WCGGUISceneQueueTeamNodeByCustomBattleTeamGridItem : WCGUIQueueBase
 
             _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterScene(EWCGUIViewType.CUSTON_BATTLE_VIEWTYPE_READY);
             // On back the server is told the lineup is unchanged.
-            WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendChangeLineUp(false);
+            WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendChangeLineUp(false);
         }
-        , (WCGBattleTeamInfo _lineupInfo) => 
+        , (LANRARIABattleTeamInfo _lineupInfo) => 
         {
             // The node is closed before the lineup is sent, the reverse of the order used in the
             // team editor node.
             WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNode(this);
-            WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendLineupInfoMsg(_lineupInfo);
+            WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendLineupInfoMsg(_lineupInfo);
         });
     }
 

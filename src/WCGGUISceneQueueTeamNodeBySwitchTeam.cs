@@ -22,7 +22,7 @@ public class WCGGUISceneQueueTeamNodeBySwitchTeam : WCGUIQueueBaseNode
     {
         // A null back action and no closing callback, so back goes only through the queue, and
         // QuitNode quits the editor without running any back action.
-        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>.instance.EnterScene(_m_lTeamConfigID, null, (WCGBattleTeamInfo _lineupInfo) =>
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>.instance.EnterScene(_m_lTeamConfigID, null, (LANRARIABattleTeamInfo _lineupInfo) =>
         {
             WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNode(this);
 

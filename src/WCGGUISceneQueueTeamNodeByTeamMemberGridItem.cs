@@ -35,7 +35,7 @@ public class WCGGUISceneQueueTeamNodeByTeamMemberGridItem : WCGUIQueueBaseNode
             
             WCGGSClientListener.sendMsgByLog(WCGGSWriter_002_MatchOp.make_002_050_NotifyEditStateChangedOnConfirming(false));
         }, 
-        (WCGBattleTeamInfo _lineupInfo) => 
+        (LANRARIABattleTeamInfo _lineupInfo) => 
         {
             // Editing ends before the lineup change request, keeping the same start and stop
             // pairing as the back path.

@@ -38,8 +38,8 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
     
     private WCGHornInfo _m_infoSmallHorn;
     private WCGHornInfo _m_infoBigHorn;
-    private WCGShopGoodsInfo _m_infoShopGoodsForSmallHorn;
-    private WCGShopGoodsInfo _m_infoShopGoodsForBigHorn;
+    private LANRARIAShopGoodsInfo _m_infoShopGoodsForSmallHorn;
+    private LANRARIAShopGoodsInfo _m_infoShopGoodsForBigHorn;
 
     protected WCGGUIWndChat(): base(EALUIWndLayer.NORMAL)
     {
@@ -136,7 +136,7 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
         // Until chat is initialised, only the connecting overlay is shown and no messages are
         // registered; _onChatConnected never fires for a hidden window, so the window has to be
         // shown again to fill in.
-        if (!WCGChatInfo.instance.isInited())
+        if (!LANRARIAChatInfo.instance.isInited())
         {
             ALUGUICommon.setGameObjEnable(wnd.chatConnecting);
             return;
@@ -233,30 +233,30 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
         if (_m_infoShopGoodsForBigHorn == null)
         {
             long bigHorn_goodsId = WCGSingleton<WCGRefCoreMgr>.instance.general.chat_big_horn_goods_id;
-            WCGShopGoodsRefObj goodsForBigHorn = _getHornGoodsRefObj(bigHorn_goodsId);
+            LANRARIAShopGoodsRefObj goodsForBigHorn = _getHornGoodsRefObj(bigHorn_goodsId);
             if (goodsForBigHorn != null)
             {
                 // _getHornGoodsRefObj guarantees that amount has exactly one entry, so index 0 is
                 // always valid here.
-                _m_infoShopGoodsForBigHorn = new WCGShopGoodsInfo(goodsForBigHorn, EWCGShopType.COMM, goodsForBigHorn.amount[0]);
+                _m_infoShopGoodsForBigHorn = new LANRARIAShopGoodsInfo(goodsForBigHorn, EWCGShopType.COMM, goodsForBigHorn.amount[0]);
             }
         }
 
         if (_m_infoShopGoodsForSmallHorn == null)
         {
             long smallHorn_goodsId = WCGSingleton<WCGRefCoreMgr>.instance.general.chat_small_horn_goods_id;
-            WCGShopGoodsRefObj goodsForSmallHorn = _getHornGoodsRefObj(smallHorn_goodsId);
+            LANRARIAShopGoodsRefObj goodsForSmallHorn = _getHornGoodsRefObj(smallHorn_goodsId);
             if (goodsForSmallHorn != null)
             {
-                _m_infoShopGoodsForSmallHorn = new WCGShopGoodsInfo(goodsForSmallHorn, EWCGShopType.COMM, goodsForSmallHorn.amount[0]);
+                _m_infoShopGoodsForSmallHorn = new LANRARIAShopGoodsInfo(goodsForSmallHorn, EWCGShopType.COMM, goodsForSmallHorn.amount[0]);
             }
         }
 
         // The session title is set only if chat is already initialised; otherwise _onChatConnected
         // fills it in later.
-        if (null != wnd.txtSessionIdx && WCGChatInfo.instance.isInited()) //show session idx after wnd is done
+        if (null != wnd.txtSessionIdx && LANRARIAChatInfo.instance.isInited()) //show session idx after wnd is done
         {
-            ALUGUICommon.setLabelTxt(wnd.txtSessionIdx, string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*contains_session_title"), WCGChatInfo.instance.sessionIdx));
+            ALUGUICommon.setLabelTxt(wnd.txtSessionIdx, string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*contains_session_title"), LANRARIAChatInfo.instance.sessionIdx));
         }
 
         ALUGUICommon.combineBtnClick(wnd.btnClose, _onClickCloseButton);
@@ -274,9 +274,9 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
         WCGSingleton<WCGBagMgr>.instance.removeItemEvent += removeBagItem;
     }
 
-    private WCGShopGoodsRefObj _getHornGoodsRefObj(long _goodsId)
+    private LANRARIAShopGoodsRefObj _getHornGoodsRefObj(long _goodsId)
     {
-        WCGShopGoodsRefObj goodsRef = WCGSingleton<WCGRefCoreMgr>.instance.shopGoodsMap.getRef(_goodsId);
+        LANRARIAShopGoodsRefObj goodsRef = WCGSingleton<WCGRefCoreMgr>.instance.shopGoodsMap.getRef(_goodsId);
         if (goodsRef == null)
         {
             return null;
@@ -335,7 +335,7 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
         // the send fails.
         _setSendChatCD();
 
-        WCGChatInfo.instance.sendSessionMsg(_chatContent, _msgType);
+        LANRARIAChatInfo.instance.sendSessionMsg(_chatContent, _msgType);
 
         return true;
     }
@@ -355,7 +355,7 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
         // The first argument is assumed to be the pushed notice message; any other type throws an
         // invalid cast.
         GS2GC.p002_MsgOp.MCCGS2GC_002_002_NoticePushMsg _msg = (GS2GC.p002_MsgOp.MCCGS2GC_002_002_NoticePushMsg)_objs[0];
-        WCGChatDataInfo _msgInfo = new WCGChatDataInfo(_msg);
+        LANRARIAChatDataInfo _msgInfo = new LANRARIAChatDataInfo(_msg);
 
         int _curTime = (int)(WCGFpsAndPingMgr.instance.serverTimeTag / 1000L);
 
@@ -371,7 +371,7 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
         }
         else
         {
-            WCGChatInfo.instance.chatBigHornDataMgr.addMsg(_msgInfo);
+            LANRARIAChatInfo.instance.chatBigHornDataMgr.addMsg(_msgInfo);
             // A queued banner is still previewed in the main chat right away.
             WCGGGUIWndMainChat.instance.setShowMsg(_msgInfo.name, _msgInfo.msgContent);
         }
@@ -484,7 +484,7 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
             return;
         }
 
-        ALUGUICommon.setLabelTxt(wnd.txtSessionIdx, string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*contains_session_title"), WCGChatInfo.instance.sessionIdx));
+        ALUGUICommon.setLabelTxt(wnd.txtSessionIdx, string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*contains_session_title"), LANRARIAChatInfo.instance.sessionIdx));
         ALUGUICommon.setGameObjDisable(wnd.chatConnecting);
 
         _onShowChatMsg();
@@ -586,7 +586,7 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
         // below runs only when nothing was popped, and it uses a strict greater-than.
         if (_curTime >= _m_iNextBigHornStartTime)
         {
-            WCGChatDataInfo _msgInfo = WCGChatInfo.instance.chatBigHornDataMgr.popMsg();
+            LANRARIAChatDataInfo _msgInfo = LANRARIAChatInfo.instance.chatBigHornDataMgr.popMsg();
             if (_msgInfo != null)
             {
                 _m_wChatBigHorn.setChatItem(_msgInfo);
@@ -605,7 +605,7 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
 
     private void _showNewestBigHorn()
     {
-        WCGChatDataInfo _msgInfo = WCGChatInfo.instance.chatBigHornDataMgr.popMsg();
+        LANRARIAChatDataInfo _msgInfo = LANRARIAChatInfo.instance.chatBigHornDataMgr.popMsg();
         if(_msgInfo == null)
         {
             return;

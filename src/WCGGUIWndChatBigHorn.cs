@@ -46,7 +46,7 @@ public class WCGGUIWndChatBigHorn : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoChatBigHorn
     /// <summary>
     /// Replaces the content shown; showing and hiding are left to the caller.
     /// </summary>
-    public void setChatItem(WCGChatDataInfo _msgInfo)
+    public void setChatItem(LANRARIAChatDataInfo _msgInfo)
     {
         if (_m_wChatItemInfo == null)
         {

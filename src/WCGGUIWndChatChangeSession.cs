@@ -57,7 +57,7 @@ public class WCGGUIWndChatChangeSession : _AWCGGGUIBasicWnd<WCGGGUIMonoChatChang
     {
         if (null != wnd.txtSessionIdx)
         {
-            int _sessionIdx = WCGChatInfo.instance.sessionIdx;
+            int _sessionIdx = LANRARIAChatInfo.instance.sessionIdx;
             // A session index of 0 or less leaves the label as it was.
             if (_sessionIdx > 0)
             {
@@ -74,7 +74,7 @@ public class WCGGUIWndChatChangeSession : _AWCGGGUIBasicWnd<WCGGGUIMonoChatChang
 
     private void _onClickConfirm(GameObject _go)
     {
-        if(!WCGChatInfo.instance.isInited())
+        if(!LANRARIAChatInfo.instance.isInited())
         {
             return;
         }
@@ -89,7 +89,7 @@ public class WCGGUIWndChatChangeSession : _AWCGGGUIBasicWnd<WCGGGUIMonoChatChang
             WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*chat_session_error"));
             return;
         }
-        if (_newSession == WCGChatInfo.instance.sessionIdx)
+        if (_newSession == LANRARIAChatInfo.instance.sessionIdx)
         {
             WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*chat_session_same_error"));
             return;
@@ -97,7 +97,7 @@ public class WCGGUIWndChatChangeSession : _AWCGGGUIBasicWnd<WCGGGUIMonoChatChang
         
         // The input is cleared and the window closed right after the request is sent, without
         // waiting for the server's reply.
-        WCGChatInfo.instance.sendNewSessionIdx(_newSession);
+        LANRARIAChatInfo.instance.sendNewSessionIdx(_newSession);
 
         wnd.inputText.text = string.Empty;
         

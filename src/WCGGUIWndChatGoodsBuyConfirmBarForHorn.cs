@@ -10,7 +10,7 @@ public class WCGGUIWndChatGoodsBuyConfirmBarForHorn : _AWCGGGUIBasicWnd<WCGGGUIM
 	int _m_iBuySerialize;
 	long _m_lCurSerial;
 	EWCGChatMsgFlag _m_eMsgFlag;
-	WCGShopGoodsInfo _m_infoGoods;
+	LANRARIAShopGoodsInfo _m_infoGoods;
 	WCGGGUIWndShopGoodsItem _m_wGoodsItemWnd;
 	static WCGGUIWndChatGoodsBuyConfirmBarForHorn _g_instance = new WCGGUIWndChatGoodsBuyConfirmBarForHorn();
 	public static WCGGUIWndChatGoodsBuyConfirmBarForHorn instance { get { return _g_instance; } }
@@ -67,7 +67,7 @@ public class WCGGUIWndChatGoodsBuyConfirmBarForHorn : _AWCGGGUIBasicWnd<WCGGGUIM
 	/// Opens only for BIG_HORN or SMALL_HORN with a goods entry whose price resolves to a uniform
 	/// ref; otherwise returns silently without showing.
 	/// </summary>
-	public void OpenGoodsBuyWnd(EWCGChatMsgFlag _msgFlag, WCGShopGoodsInfo _goodsInfo)
+	public void OpenGoodsBuyWnd(EWCGChatMsgFlag _msgFlag, LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		if (_goodsInfo == null) { return; }
 		if (_m_wGoodsItemWnd == null) { return; }

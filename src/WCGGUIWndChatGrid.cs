@@ -21,7 +21,7 @@ public class WCGGUIWndChatGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoChatItem, W
 	/// </summary>
 	protected override void _refreshItemwnd(WCGGUIWndChatItem _itemWnd, int _itemIdx)
 	{
-        WCGChatDataInfo _msgInfo = WCGChatInfo.instance.chatDataMgr.msgContent(_itemIdx);
+        LANRARIAChatDataInfo _msgInfo = LANRARIAChatInfo.instance.chatDataMgr.msgContent(_itemIdx);
 		if (_msgInfo == null) { return; }
         _itemWnd.setChatItem(_msgInfo);
 	}
@@ -32,7 +32,7 @@ public class WCGGUIWndChatGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoChatItem, W
     /// </summary>
     public void setItemList()
 	{
-        setItemCount(WCGChatInfo.instance.chatDataMgr.msgCount());
+        setItemCount(LANRARIAChatInfo.instance.chatDataMgr.msgCount());
         ALMonoTaskMgr.instance.addNextFrameTask(ALCommonActionMonoTask.createCommonActionTask(moveToBottom));
     }
 

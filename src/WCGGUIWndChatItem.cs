@@ -67,7 +67,7 @@ public class WCGGUIWndChatItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoChatItem>
         }
     }
 
-	public void setChatItem(WCGChatDataInfo _msgInfo)
+	public void setChatItem(LANRARIAChatDataInfo _msgInfo)
 	{
 		if (_msgInfo == null) { return; }
 
@@ -120,7 +120,7 @@ public class WCGGUIWndChatItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoChatItem>
 /// </summary>
 public class WCGGUIWndChatItemInfo : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoChatItemInfo>
 {
-	WCGChatDataInfo _m_diDataInfo;
+	LANRARIAChatDataInfo _m_diDataInfo;
 	WCGGuiWndTexture _m_wtIconWnd;
 	WCGGuiWndTexture _m_wIconBgkWnd;
     WCGGGUIWndGradeIcon _m_wGradeWnd;
@@ -169,7 +169,7 @@ public class WCGGUIWndChatItemInfo : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoChatIt
         ALUGUICommon.combineBtnClick(wnd.btnPlayAudio, _onClickPlayerAudioButton);
     }
 
-    public void setChatContent(WCGChatDataInfo _msgInfo)
+    public void setChatContent(LANRARIAChatDataInfo _msgInfo)
     {
         if (_msgInfo == null) { return; }
         _m_diDataInfo = _msgInfo;

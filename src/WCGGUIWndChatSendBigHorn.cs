@@ -89,7 +89,7 @@ public class WCGGUIWndChatSendBigHorn : _AWCGGGUIBasicWnd<WCGGGUIMonoChatSendBig
     /// </summary>
     private void _onClickSend(GameObject _go)
     {
-        if (!WCGChatInfo.instance.isInited())
+        if (!LANRARIAChatInfo.instance.isInited())
         {
             return;
         }
@@ -115,7 +115,7 @@ public class WCGGUIWndChatSendBigHorn : _AWCGGGUIBasicWnd<WCGGGUIMonoChatSendBig
         // Illegal characters are replaced, not rejected, so the replaced text is what gets sent.
         WCGSingleton<WCGCharacterDetermineMgr>.instance.replaceIllegalCharacter(ref msg);
 
-        WCGChatInfo.instance.sendBigHornMsg(msg);
+        LANRARIAChatInfo.instance.sendBigHornMsg(msg);
 
         // The input is cleared only after a send, so a rejected message stays in the box for
         // editing.

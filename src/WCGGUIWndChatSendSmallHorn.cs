@@ -87,7 +87,7 @@ public class WCGGUIWndChatSendSmallHorn : _AWCGGGUIBasicWnd<WCGGGUIMonoChatSendS
     /// </summary>
     private void _onClickSend(GameObject _go)
     {
-        if (!WCGChatInfo.instance.isInited())
+        if (!LANRARIAChatInfo.instance.isInited())
         {
             return;
         }
@@ -112,7 +112,7 @@ public class WCGGUIWndChatSendSmallHorn : _AWCGGGUIBasicWnd<WCGGGUIMonoChatSendS
         // Replacement works on a local copy, and the copy is what sendSmallHornMsg receives.
         WCGSingleton<WCGCharacterDetermineMgr>.instance.replaceIllegalCharacter(ref msg);
 
-        WCGChatInfo.instance.sendSmallHornMsg(msg);
+        LANRARIAChatInfo.instance.sendSmallHornMsg(msg);
 
         // Clearing happens only on this path, so rejected input is kept.
         wnd.inputText.text = string.Empty;

@@ -419,7 +419,7 @@ public class WCGGame : WCGSingleton<WCGGame>
 		tmpCore.init( null );
 		// The two 3 values and true are passed straight to the remote loader. They match the
 		// values used in initAreaPlatRes, so keep the two calls in step.
-		tmpCore.initRemoteResLoadMgr( WCGSettingFunc.getGameResUpdateURL(), 
+		tmpCore.initRemoteResLoadMgr( LANRARIASettingFunc.getGameResUpdateURL(), 
 			3,
 			3,
 			true,
@@ -448,11 +448,11 @@ public class WCGGame : WCGSingleton<WCGGame>
         tmpCounter.chgTotalStepCount(2);
         tmpCounter.regAllDoneDelegate(this.onAllResCoreInited);
 
-        WCGLoginLogPointMgr.instance.addMainLog(EWCGMivitoPHPEventIndex.UPDATE_GAMERES_AREAPLATRES_BEGIN);
+        LANRARIALoginLogPointMgr.instance.addMainLog(EWCGMivitoPHPEventIndex.UPDATE_GAMERES_AREAPLATRES_BEGIN);
 
-        WCGAreaResCore.instance.initRemoteResLoadMgr(WCGSettingFunc.getPlatResUpdateURL(), 3, 
+        WCGAreaResCore.instance.initRemoteResLoadMgr(LANRARIASettingFunc.getPlatResUpdateURL(), 3, 
             3, true, tmpCounter.addDoneStepCount);
-        WCGGameResCore.instance.initRemoteResLoadMgr(WCGSettingFunc.getGameResUpdateURL(), 3, 
+        WCGGameResCore.instance.initRemoteResLoadMgr(LANRARIASettingFunc.getGameResUpdateURL(), 3, 
             3, true, tmpCounter.addDoneStepCount);
     }
 
@@ -537,7 +537,7 @@ public class WCGGame : WCGSingleton<WCGGame>
     }
     public void onAllResCoreInited()
     {
-        WCGLoginLogPointMgr.instance.addMainLog(EWCGMivitoPHPEventIndex.UPDATE_GAMERES_ALLRESCORE_BEGIN);
+        LANRARIALoginLogPointMgr.instance.addMainLog(EWCGMivitoPHPEventIndex.UPDATE_GAMERES_ALLRESCORE_BEGIN);
 
         // The container holds what runs once all downloads are done. _onGameResInited is always
         // first; the loading scene's quitScene is appended only after the player confirms a
@@ -826,18 +826,18 @@ public class WCGGame : WCGSingleton<WCGGame>
         WCGSingleton<WCGPlayerMgr>.instance.discard();
 
         // 清除邮件列表
-        WCGSingleton<WCGEmailMgr>.instance.clear();
+        WCGSingleton<LANRARIAEmailMgr>.instance.clear();
         // 清除游戏中商店物品
-        WCGDailyShopMgr.instance.clearAll();
-        WCGSilverShopMgr.instance.clearAll();
-        WCGSummonShopMgr.instance.clearAll();
-        WCGGuildShopMgr.instance.clearAll();
-        WCGSingleton<WCGRechargeShopMgr>.instance.clearAll();
-        WCGGuideShopMgr.instance.clearAll();
-        WCGGiftShopMgr.instance.clearAll();
-        WCGArenaShopMgr.instance.clearAll();
+        LANRARIADailyShopMgr.instance.clearAll();
+        LANRARIASilverShopMgr.instance.clearAll();
+        LANRARIASummonShopMgr.instance.clearAll();
+        LANRARIAGuildShopMgr.instance.clearAll();
+        WCGSingleton<LANRARIARechargeShopMgr>.instance.clearAll();
+        LANRARIAGuideShopMgr.instance.clearAll();
+        LANRARIAGiftShopMgr.instance.clearAll();
+        LANRARIAArenaShopMgr.instance.clearAll();
         // 清除充值CD管理器
-        WCGSingleton<WCGRechargeCDMgr>.instance.clearAll();
+        WCGSingleton<LANRARIARechargeCDMgr>.instance.clearAll();
         // 清除PVE信息
         WCGSingleton<WCGPVEInfoMgr>.instance.clear();
         // 清除英雄信息
@@ -864,7 +864,7 @@ public class WCGGame : WCGSingleton<WCGGame>
         // 任务管理
         WCGSingleton<WCGTaskMgr>.instance.clear();
         // 设置角色战场等级
-        WCGSingleton<WCGBattleTeamSetting>.instance.reset();
+        WCGSingleton<LANRARIABattleTeamSetting>.instance.reset();
         WCGSingleton<WCGSeasonMgr>.instance.clear();
         WCGSingleton<WCGEquitableArenaMgr>.instance.reset();
 
@@ -888,7 +888,7 @@ public class WCGGame : WCGSingleton<WCGGame>
         // 玩家对局记录管理
         WCGSingleton<WCGPlayerRecordMgr>.instance.clear();
         // 清空时间转换用户的id
-        WCGTimeUtil.clear();
+        LANRARIATimeUtil.clear();
         // 卡牌buffer
         WCGSingleton<WCGPlayerBuffMgr>.instance.reset();
         // 备注
@@ -903,11 +903,11 @@ public class WCGGame : WCGSingleton<WCGGame>
         // 好友
         WCGSingleton<WCGFriendMgr>.instance.clear();
         // 最近玩家
-        WCGSingleton<WCGRecentGameMgr>.instance.clear();
+        WCGSingleton<LANRARIARecentGameMgr>.instance.clear();
         // 对局
         WCGSingleton<WCGBattleRecordMgr>.instance.clear();
         WCGSingleton<WCGPlayerResourceMgr>.instance.clear();
-        WCGChatInfo.instance.clear();
+        LANRARIAChatInfo.instance.clear();
         WCGSingleton<WCGVoiceInputOpMgr>.instance.clear();
         WCGSingleton<WCGSelectRaceMgr>.instance.clear();
         // The UI queue is cleared near the end, after the managers whose windows it may hold.

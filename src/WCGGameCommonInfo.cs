@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
+using GarvaFen;
 
 /// <summary>
 /// Holds the shared interface asset (gray material and prompt and indicator prefabs) and the pools

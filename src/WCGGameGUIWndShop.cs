@@ -6,7 +6,6 @@ using System.Xml.Schema;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using ALGCoreLibrary;
 
 /// <summary>
 /// Grid of reward-preview cells for a draw card, one cell per previewed uniform item.
@@ -42,7 +41,7 @@ public class WCGGGUIWndShopBoxGoodsRandomGrid : _AWCGGGUIBasicSubPrefabWndContai
     {
     }
 
-    public void refreshBoxRandomGridItem(WCGShopGoodsInfo _goodsInfo)
+    public void refreshBoxRandomGridItem(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if(_goodsInfo==null)
         {
@@ -241,7 +240,7 @@ public class WCGGGUIWndShopGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShopGoodsB
     }
 
     private WCGGGUIWndShopGoodsItem _m_wGoods;
-    private WCGShopGoodsInfo _m_wGoodsInfo;
+    private LANRARIAShopGoodsInfo _m_wGoodsInfo;
 
     private int _m_iBuyNum = 1;
     private int _m_iCanBuyNumMax;
@@ -395,7 +394,7 @@ public class WCGGGUIWndShopGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShopGoodsB
         }
     }
 
-    private void _setGoodsInfo(WCGShopGoodsInfo _goodsInfo) {
+    private void _setGoodsInfo(LANRARIAShopGoodsInfo _goodsInfo) {
         // A call before the window object exists is ignored, so showWnd must run first.
         // OpenGoodsBuyWnd keeps this order.
         if(null == wnd || _goodsInfo == null) {
@@ -471,7 +470,7 @@ public class WCGGGUIWndShopGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShopGoodsB
         }
     }
 
-    public void OpenGoodsBuyWnd(WCGShopGoodsInfo _goodsInfo)
+    public void OpenGoodsBuyWnd(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (_goodsInfo == null)
         {
@@ -531,7 +530,7 @@ public class WCGGGUIWndShopGoodsConfirmBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSho
         }
     }
     private WCGGGUIWndShopGoodsItem _m_wGoodsItemWnd;
-    private WCGShopGoodsInfo _m_sgiGoodsInfo;
+    private LANRARIAShopGoodsInfo _m_sgiGoodsInfo;
     private WCGGGUIWndShopBoxGoodsRandomGrid _m_wItemGrid;
 
     protected override void _onDiscard()
@@ -603,7 +602,7 @@ public class WCGGGUIWndShopGoodsConfirmBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSho
 
     }
 
-    private void _setGoodsInfo(WCGShopGoodsInfo _goodsInfo)
+    private void _setGoodsInfo(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (null == wnd || _goodsInfo == null)
         {
@@ -656,7 +655,7 @@ public class WCGGGUIWndShopGoodsConfirmBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSho
 
     }
 
-    public void OpenGoodsBuyWnd(WCGShopGoodsInfo _goodsInfo)
+    public void OpenGoodsBuyWnd(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if(_goodsInfo==null)
         {
@@ -723,8 +722,8 @@ public class WCGGGUIWndShopSummonGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShop
     private WCGGGUIBoxSubPrefab _m_dBoxItem;
     private WCGGGUIGoodsStateSubPrefab _m_wGoodsStateSubPrefab;
     private WCGGGUIWndCommonPlayerResItem _m_wResPriceWnd;
-    private WCGShopGoodsInfo _m_sgiGoodsInfo;
-    private WCGShopGoodsPriceInfo _m_wGoodsPriceInfo;
+    private LANRARIAShopGoodsInfo _m_sgiGoodsInfo;
+    private LANRARIAShopGoodsPriceInfo _m_wGoodsPriceInfo;
     private WCGGGUIWndShopBoxGoodsRandomGrid _m_wRandomGrid;
     private bool _m_bIsEnough;
 
@@ -805,7 +804,7 @@ public class WCGGGUIWndShopSummonGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShop
         WCGGUIQueueMgr.instance.ForceDoUIRollBackByEscByType(typeof(WCGGUIAddQueueSummonShopConfirmBuy));
     }
 
-    private void _setGoodsInfo(WCGShopGoodsInfo _goodsInfo)
+    private void _setGoodsInfo(LANRARIAShopGoodsInfo _goodsInfo)
     {
         
         if (null == wnd || _goodsInfo == null || _goodsInfo.goodsRefObj==null)
@@ -825,7 +824,7 @@ public class WCGGGUIWndShopSummonGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShop
         setBuyNum(1);
     }
 
-    private void _showBoxItem(WCGShopGoodsInfo _goodsInfo)
+    private void _showBoxItem(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (_goodsInfo == null)
         {
@@ -851,7 +850,7 @@ public class WCGGGUIWndShopSummonGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShop
         _m_dBoxItem.setBoxItem(new ItemData(_goodsInfo.drawCardFixedItemRefObj, _goodsInfo.drawCardFixedItemNum));
     }
 
-    private void _loadBoxItem(WCGShopGoodsInfo _goodsInfo)
+    private void _loadBoxItem(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (null == wnd||_goodsInfo==null||_goodsInfo.uniformRefObj==null||_goodsInfo.goodsRefObj==null)
         {
@@ -862,7 +861,7 @@ public class WCGGGUIWndShopSummonGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShop
 
         // A per-goods box entry takes priority. Only when none is configured does the window fall
         // back to a default asset chosen by item quality.
-        WCGShopBoxRefObj tBoxRefObj = WCGRefCoreMgr.instance.shopBoxMap.getRef(_goodsInfo.goodsRefObj.id);
+        LANRARIAShopBoxRefObj tBoxRefObj = WCGRefCoreMgr.instance.shopBoxMap.getRef(_goodsInfo.goodsRefObj.id);
         if(tBoxRefObj!=null)
         {
             tAssetPathInfo = tBoxRefObj.box_asset_path;
@@ -961,7 +960,7 @@ public class WCGGGUIWndShopSummonGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShop
         _m_wResPriceWnd.refreshTextColor(_m_bIsEnough);
     }
 
-    public void OpenBoxGoodsBuyWnd(WCGShopGoodsInfo _goodsInfo)
+    public void OpenBoxGoodsBuyWnd(LANRARIAShopGoodsInfo _goodsInfo)
     {
         if (_goodsInfo == null)
         {
@@ -1026,7 +1025,7 @@ public class WCGGGUIWndShopGoodsDetailsBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShopGo
     }
 
     private WCGGGUIWndShopGoodsItem _m_wGoods;
-    private WCGShopGoodsInfo _m_wGoodsInfo;
+    private LANRARIAShopGoodsInfo _m_wGoodsInfo;
 
     protected override void _onDiscard() {
         if(_m_wGoods != null) {
@@ -1079,7 +1078,7 @@ public class WCGGGUIWndShopGoodsDetailsBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShopGo
     }
 
 
-    private void _setGoodsInfo(WCGShopGoodsInfo _goodsInfo) {
+    private void _setGoodsInfo(LANRARIAShopGoodsInfo _goodsInfo) {
         if(null == wnd ||  _m_wGoods == null ||_goodsInfo == null) {
             return;
         }
@@ -1093,7 +1092,7 @@ public class WCGGGUIWndShopGoodsDetailsBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShopGo
 
     }
 
-    public void OpenGoodsDetailsWnd(WCGShopGoodsInfo _goodsInfo) {
+    public void OpenGoodsDetailsWnd(LANRARIAShopGoodsInfo _goodsInfo) {
         if(_goodsInfo == null) {
             return;
         }

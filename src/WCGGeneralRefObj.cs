@@ -20,15 +20,15 @@ public class WCGGeneralRefObj : GarvaFen._IALBasicRefObj
     public long surrender_show_time;            //-- 投降申请过期时间显示阈值[单位：秒]
 
     public long max_free_change_name_num;       //-- 玩家最大可重命名次数
-    public WCGGoodsPriceInfoObj rename_cost;              //-- 重命名收费
+    public LANRARIAGoodsPriceInfoObj rename_cost;              //-- 重命名收费
     public int max_name_length;
     public int min_name_length;
 
     public int composite_queue;                 //-- 初始合成队列
     public int max_composite_queue;             //-- 最大合成队列
-    public WCGGoodsPriceInfoObj card_up_cost;             //-- 升级卡牌开销
+    public LANRARIAGoodsPriceInfoObj card_up_cost;             //-- 升级卡牌开销
     public float per_coin_acce_time;            //-- 每个大搜元加速时间
-    public List<WCGGoodsPriceInfoObj> add_card_queue_cost; //-- 添加队列开销列表
+    public List<LANRARIAGoodsPriceInfoObj> add_card_queue_cost; //-- 添加队列开销列表
 
     public short injury_dodge_height;           //-- 地形差大于该值检查可否闪避
     public int injury_height_dodge_chance;      //-- 受伤高度陷阱时规避几率
@@ -183,8 +183,8 @@ public class WCGGeneralRefObj : GarvaFen._IALBasicRefObj
     public long chat_small_horn_show_uniform; //-- 小喇叭显示时间
     public long chat_big_horn_show_uniform;     //-- 大喇叭显示时间
     //道具价格 以后可以重构为每个道具定价
-    public List<WCGGoodsPriceInfoObj> chat_small_horn_cost_item_list;     //-- 小喇叭道具价格
-    public List<WCGGoodsPriceInfoObj> chat_big_horn_cost_item_list;  //-- 大喇叭道具目标价格
+    public List<LANRARIAGoodsPriceInfoObj> chat_small_horn_cost_item_list;     //-- 小喇叭道具价格
+    public List<LANRARIAGoodsPriceInfoObj> chat_big_horn_cost_item_list;  //-- 大喇叭道具目标价格
     public int chat_big_horn_min_stay_sec;   //-- 大喇叭保底显示时间
     public int chat_big_horn_max_stay_sec;   //-- 大喇叭最大可选显示时间
     public int session_join_player_count;   //-- 最大加入的房间人数

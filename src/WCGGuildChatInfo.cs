@@ -22,7 +22,7 @@ public class WCGGuildChatInfo : WCGPlayerBase, IComparable<WCGGuildChatInfo>
     (int)_data.getLegendscore(), _data.getPlayerIconBgk())
     {
         _m_iChatTime    = _data.getChatTime();
-        _m_dtChatTime   = WCGTimeUtil.FromUTC(_data.getChatTime() * 1000L);
+        _m_dtChatTime   = LANRARIATimeUtil.FromUTC(_data.getChatTime() * 1000L);
         _m_eGuildPost   = (EWCGGuildPost)_data.getGuildPost();
         _m_bIsSelf      = WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf(_m_lUid);
         _m_eMsgType     = (EWCGChatMsgType)_data.getMsgType();

@@ -93,7 +93,7 @@ public class WCGGuildDonateReqInfo
         _m_lReqCardId               = _data.getCardId();
         _m_icount                   = _data.getDonateCount();
         _m_iReqTime                 = _data.getReqTimeTag();
-        _m_dtReqTime                = WCGTimeUtil.FromUTC(_data.getReqTimeTag() * 1000L);
+        _m_dtReqTime                = LANRARIATimeUtil.FromUTC(_data.getReqTimeTag() * 1000L);
         // The per-donor totals are rebuilt fully from the server on each refresh.
         reqDonateCountInfoList      = new List<WCGGuildReqDonateCountInfo>();
         for (int i = 0; i < _data.getGuildReqDonateCountInfoList().Count; ++i)
@@ -357,7 +357,7 @@ public class WCGGuildDonateLog
         _m_lReqCardId = _data.getCardId();
         _m_icount = _data.getDonateCount();
         _m_iTimeTag = _data.getTimeTag();
-        _m_dtTimeTag = WCGTimeUtil.FromUTC(_data.getTimeTag() * 1000L);
+        _m_dtTimeTag = LANRARIATimeUtil.FromUTC(_data.getTimeTag() * 1000L);
         _m_bIsPlayerSelf     = WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf(_m_gmiDonatePlayer.uId);
     }
 }

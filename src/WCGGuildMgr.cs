@@ -614,7 +614,7 @@ public class WCGGuildMgr : WCGSingleton<WCGGuildMgr> {
         tempNum += _m_giGuild.applyList.Count;
         tempNum += _m_giGuild.getDonateRedTipNum();
         
-        if( WCGGuildShopMgr.instance.IsHaveFlashIcon )
+        if( LANRARIAGuildShopMgr.instance.IsHaveFlashIcon )
         {
             tempNum += 1;
         }

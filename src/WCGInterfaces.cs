@@ -175,40 +175,7 @@ public interface _IWCGAutoAudioPlayInterface
     void setStopAudio(long _insAudioID);
 }
 
-public interface _IWCGGUISceneTeamInfoData
-{
-    bool CanUseHouse
-    {
-        get;
-    }
-
-    long SelectRace
-    {
-        get;
-    }
-
-    long TeamConfigId
-    {
-        get;
-    }
-
-    List<WCGSimpleActorInfo> SelectedActor
-    {
-        get;
-    }
-
-    List<WCGSimpleActorInfo> SelectedHero
-    {
-        get;
-    }
-
-    EWCGBattleTeamSaveType TeamSaveType
-    {
-        get;
-    }
-}
-
-internal interface _IWCGInitRefObj
+public interface _IWCGInitRefObj
 {
     /// <summary>
     /// Signals success through _call, or reports the Type that failed through _onFail.

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using BasicFrame.NetConnect;
 using GarvaFen;
 using System.Timers;
 
@@ -51,7 +50,7 @@ public class WCGLSClientListener : GarvaFen._AALBasicClient
 
     public override void receiveMes(byte[] _mes)
     {
-        LANRARIASingleton<WCGLSProtocolDispather>.instance.DealProtocol(this, _mes);
+        WCGSingleton<WCGLSProtocolDispather>.instance.DealProtocol(this, _mes);
     }
 
     public override void InitFail()
@@ -66,7 +65,7 @@ public class WCGLSClientListener : GarvaFen._AALBasicClient
             return;
         }
         _m_iReconnectTime = 0;
-        WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*initializefail_tip"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("$*confirm"),
+        WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*initializefail_tip"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("$*confirm"),
             delegate() { ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(delegate() { login(getConnectIP(), getConnectPort(), getClientType(),
                 getUserName(), getUserPassword(), getCustomMsg()); }), 1.0f); });
     }
@@ -83,24 +82,24 @@ public class WCGLSClientListener : GarvaFen._AALBasicClient
             return;
         }
         _m_iReconnectTime = 0;
-        WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*connectfail_tip"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("$*confirm"),
+        WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*connectfail_tip"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("$*confirm"),
             delegate() { _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene(); _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.regInitDelegate(delegate() { endLoginWait();
                                                                                                                                                                  _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterView(UEWCGUISceneLoginViewEnum.INPUT_ACCOUNT); }); });
     }
 
     public override void LoginFail()
     {
-        LANRARIALoginTokenSetting.instance.ClearSettinInfo();
+        WCGLoginTokenSetting.instance.ClearSettinInfo();
         _g_instance = null;
         if (getClientType() == 5 || getClientType() == 6)
         {
-            WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*sever_still_close"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("$*confirm"),
+            WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*sever_still_close"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("$*confirm"),
             delegate() { _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene(); _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.regInitDelegate(delegate() { endLoginWait();
                                                                                                                                                           _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterView(UEWCGUISceneLoginViewEnum.INPUT_ACCOUNT); }); });
         }
         else
         {
-            WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*wrongusername_tip"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("$*confirm"),
+            WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*wrongusername_tip"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("$*confirm"),
             delegate() { _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene(); _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.regInitDelegate(delegate() { endLoginWait();
                                                                                                                                                           _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterView(UEWCGUISceneLoginViewEnum.INPUT_ACCOUNT); }); });
         }
@@ -109,17 +108,17 @@ public class WCGLSClientListener : GarvaFen._AALBasicClient
     public override void Disconnect(DisconnectReason _reason)
     {
         _g_instance = null;
-        WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*disconnect_tip"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("$*confirm"), delegate() { ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(delegate() { login(getConnectIP(), getConnectPort(), getClientType(),
+        WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*disconnect_tip"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("$*confirm"), delegate() { ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(delegate() { login(getConnectIP(), getConnectPort(), getClientType(),
                 getUserName(), getUserPassword(), getCustomMsg()); }), 1.0f); });
     }
 
     public override void LoginSuc(string _customRetMsg)
     {
-        setLoginWaitText(0.8f, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*signin_success_tip"));
+        setLoginWaitText(0.8f, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*signin_success_tip"));
         Debug.Log("LS Server Login Suc! code: " + _customRetMsg);
-        LANRARIASingleton<LANRARIAAccountMgr>.instance.RecordUser(getUserName(), getUserPassword(), getCustomMsg());
-        LANRARIASingleton<LANRARIAAccountMgr>.instance.setCurUseUser(getUserName());
-        LANRARIALoginTokenSetting.instance.SaveLoginToken(getUserName(), _customRetMsg);
+        WCGSingleton<LANRARIAAccountMgr>.instance.RecordUser(getUserName(), getUserPassword(), getCustomMsg());
+        WCGSingleton<LANRARIAAccountMgr>.instance.setCurUseUser(getUserName());
+        WCGLoginTokenSetting.instance.SaveLoginToken(getUserName(), _customRetMsg);
 
         //发起基础信息拉取协议
         sendMesByLog(WCGLSWriter_001_LoginOp.make_001_001_ReqBasicInfo());
@@ -127,9 +126,9 @@ public class WCGLSClientListener : GarvaFen._AALBasicClient
 
     public void sendMesByLog(PelneVia._IALProtocolStructure _mes)
     {
-        if (LANRARIASingleton<LANRARIAGame>.instance.mainCamera.lanrariaGameSetting.printProtocol)
+        if (WCGSingleton<WCGGame>.instance.mainCamera.wcgGameSetting.printProtocol)
         {
-            LANRARIACommon.NetSend(string.Format("<color=red>S -> C: {0} ; </color> {1}", _mes.GetType().Name, LANRARIACommon.GetInfoPropertys(_mes)));
+            WCGCommon.NetSend(string.Format("<color=red>S -> C: {0} ; </color> {1}", _mes.GetType().Name, WCGCommon.GetInfoPropertys(_mes)));
         }
 
         this.sendMes(_mes);

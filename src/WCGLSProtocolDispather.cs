@@ -1,4 +1,3 @@
-using ProtoBuf;
 using PelneVia;
 
 public class WCGLSProtocolDispather : ALBasicProtocolDispather

@@ -16,7 +16,7 @@ public class WCGLSSubDealer_001_001_RetBasicInfo : WCGSubDealer<WCGLS2GC_001_001
         Debug.Log("user id: " + _msg.getUid());
         // The UID must be stored before EnterGame is sent, because the EnterGameRes handler reads
         // it to log in to the gateway.
-        WCGSingleton<WCGAccountMgr>.instance.UID = _msg.getUid();
+        WCGSingleton<LANRARIAAccountMgr>.instance.UID = _msg.getUid();
 
         //进入游戏
         WCGLSClientListener.sendMsgByLog(WCGLSWriter_001_LoginOp.make_001_002_EnterGame());

@@ -23,7 +23,7 @@ public class WCGLSSubDealer_001_002_EnterGameRes : WCGSubDealer<WCGLS2GC_001_002
             return;
         }
 
-        Debug.Log("Get Uid: " + WCGSingleton<WCGAccountMgr>.instance.UID +
+        Debug.Log("Get Uid: " + WCGSingleton<LANRARIAAccountMgr>.instance.UID +
             " ServerIp: " + _msg.getGateServerIp() + " ServerPort: " + _msg.getGateServerPort());
                 
         //收集错误log信息 用于渠道收集
@@ -43,7 +43,7 @@ public class WCGLSSubDealer_001_002_EnterGameRes : WCGSubDealer<WCGLS2GC_001_002
 
         //连接到网关
         WCGGSClientListener.login(_msg.getGateServerIp(), _msg.getGateServerPort(),
-            WCGSingleton<WCGAccountMgr>.instance.UID, _msg.getCheckCode());
+            WCGSingleton<LANRARIAAccountMgr>.instance.UID, _msg.getCheckCode());
 
         WCGSingleton<WCGStartUpAdMgr>.instance.init();
         

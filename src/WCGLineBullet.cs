@@ -214,7 +214,7 @@ public class WCGLineBullet : WCGBasicBullet
         _m_lSenderRadius = _m_lActorSender == null ? 0 : _m_lActorSender.radius;
     }
 
-    public static WCGLineBullet CreateLineBullet(WCGBulletRefObj bulletRef,
+    public static WCGLineBullet CreateLineBullet(LANRARIABulletRefObj bulletRef,
                                                     WCGActorLogic _caster,
                                                     _AWCGAIBasicTarInfo _target,
                                                     DLMapPos _bulletCreatePos,

@@ -33,7 +33,7 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
 		if (WCGSingleton<WCGMatchMgr>.instance.selfCamp == null
 		    || WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList == null
 		    || WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList.Count < 2
-		    || WCGSingleton<WCGYouMeTalkMgr>.instance.isDisableVoice) {
+		    || WCGSingleton<LANRARIAYouMeTalkMgr>.instance.isDisableVoice) {
 			return false;
 		}
 		return true;
@@ -75,7 +75,7 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
 		// The room is left before _clearAll wipes _m_sTeamId, otherwise the room id would be lost
 		// while still joined.
 		if (!string.IsNullOrEmpty(_m_sTeamId)) {
-			WCGSingleton<WCGYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sTeamId, null);
+			WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sTeamId, null);
 			_m_sTeamId = string.Empty;
 		}
 		_clearAll();
@@ -90,21 +90,21 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
 			_m_sTeamId = _m_sEnteringTeamId;
 			_m_bIsInitYouMeSDK = true;
 			// The IsSpeakerOn and IsMicroOn flags are passed straight into the mute setters.
-			WCGSingleton<WCGYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
-			WCGSingleton<WCGYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
+			WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+			WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
 		}
 	}
 	private void _joinVoice(string _teamId) {
 		// Already joined to this team: only the talk channel is re-selected, with no leave or
 		// rejoin.
 		if (_m_sTeamId.Equals(_teamId) && _m_sEnteringTeamId.Equals(_teamId)) {
-			WCGSingleton<WCGYouMeTalkMgr>.instance.SpeakToChannel(_m_sTeamId);
+			WCGSingleton<LANRARIAYouMeTalkMgr>.instance.SpeakToChannel(_m_sTeamId);
 			return;
 		}
         // Any previous room is left before joining a new one, so at most one room is held.
         if (!string.IsNullOrEmpty(_m_sTeamId))
         {
-            WCGSingleton<WCGYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sTeamId, null);
+            WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(_m_sTeamId, null);
             _m_sTeamId = string.Empty;
         }
 		// A join for this team is still in flight; starting a second would race the first
@@ -114,7 +114,7 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
 		// arrives.
 		string tmpTeamId = _teamId;
 		_m_sEnteringTeamId = _teamId;
-		WCGSingleton<WCGYouMeTalkMgr>.instance.joinRoom(tmpTeamId, (bool _isJoinSuc) => {
+		WCGSingleton<LANRARIAYouMeTalkMgr>.instance.joinRoom(tmpTeamId, (bool _isJoinSuc) => {
 			if (!_isJoinSuc) {
 				// A failure for the room still awaited only clears the pending id so a later call
 				// can retry; the server-side voice reset below runs only for failures of
@@ -131,13 +131,13 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
 				// A newer join replaced this one, so the room this callback opened is left at
 				// once.
 				if (!tmpTeamId.Equals(_m_sEnteringTeamId)) {
-					WCGSingleton<WCGYouMeTalkMgr>.instance.quitRoomForRoomId(tmpTeamId, null);
+					WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(tmpTeamId, null);
 					return;
 				}
 				_m_bIsInitYouMeSDK = true;
 				_m_sTeamId = _m_sEnteringTeamId;
-				WCGSingleton<WCGYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
-				WCGSingleton<WCGYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
+				WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+				WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
 			}
 		}, true, false);
 	}
@@ -147,11 +147,11 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
 	}
 
 	private void _onPlayerSpeakerChg(object[] _objs) {
-		WCGSingleton<WCGYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+		WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
 	}
 
 	private void _onPlayerMicroChg(object[] _objs) {
-		WCGSingleton<WCGYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
+		WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
 	}
 
 	private void _onPlayerStateChg(object[] _objs) {
@@ -168,7 +168,7 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
 	public void setMicroOn(bool isOn) {
 		// Setters never touch the SDK directly; they send the request to the server, and local
 		// mute follows the ON_PLAYER_*_CHANGE messages.
-		if (!WCGSingleton<WCGYouMeTalkMgr>.instance.checkPermession(true)) return;
+		if (!WCGSingleton<LANRARIAYouMeTalkMgr>.instance.checkPermession(true)) return;
 		if (!_m_bIsInitYouMeSDK) {
 			WCGSingleton<WCGYouMeTalkSDKMgr>.instance.setShowPermessionTip();
 			_initVoice();
@@ -187,7 +187,7 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
 	/// </summary>
 	/// <param name="isOn">If set to <c>true</c> is on.</param>
 	public void setSpeakerOn(bool isOn) {
-		if (!WCGSingleton<WCGYouMeTalkMgr>.instance.checkPermession(true)) return;
+		if (!WCGSingleton<LANRARIAYouMeTalkMgr>.instance.checkPermession(true)) return;
 		if (!_m_bIsInitYouMeSDK) {
 			WCGSingleton<WCGYouMeTalkSDKMgr>.instance.setShowPermessionTip();
 			_initVoice();

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using WCGGame;
 
 /// <summary>
 /// Plays a clip repeatedly while a caller-supplied check stays true, re-queuing itself one frame at

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Audio;
 
 /// <summary>
 /// Pooled task that plays every listed clip at a position, each replaced through the skin property

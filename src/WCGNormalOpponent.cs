@@ -75,7 +75,7 @@ public class WCGNormalOpponent : _AWCGOpponent
     public override bool isCurPlayer
     {
         // True only for the opponent whose uid matches the logged-in account.
-        get { return WCGSingleton<WCGAccountMgr>.instance.UID == _m_lUid; }
+        get { return WCGSingleton<LANRARIAAccountMgr>.instance.UID == _m_lUid; }
     }
 
     // 头像ID.

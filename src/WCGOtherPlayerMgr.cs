@@ -363,7 +363,7 @@ public class OtherPlayerInfo : PlayerBaseInfo
     /// 获取阵容详细信息
     /// </summary>
     /// <param name="_teamConfigID">配置ID</param>
-    public WCGBattleTeamInfo getTeamInfo(long _teamConfigID, long _raceId)
+    public LANRARIABattleTeamInfo getTeamInfo(long _teamConfigID, long _raceId)
     {
         if (this._m_lTeamConfigList != null)
         {

@@ -29,7 +29,7 @@ public class WCGPGUIWndLogin : _AWCGPGUIBasicWnd<WCGPGUIMonoLogin>
 	
 	protected override string _monoAssetPath{get{return WCGPGUIMonoLogin.assetPath;}}
 	protected override string _monoObjName{get{return WCGPGUIMonoLogin.objName;}}
-	protected override ALResourceCore _resourceCore{ get{ return LANRARIAPlatResCore.instance;} }
+	protected override ALResourceCore _resourceCore{ get{ return WCGPlatResCore.instance;} }
 	
 	protected override void _onShowWnd(){}
 	protected override void _onHideWnd(){}

@@ -29,7 +29,7 @@ public class WCGPGUIWndLoginWay : _AWCGPGUIBasicWnd<WCGPGUIMonoLoginWay>
 	
 	protected override string _monoAssetPath{get{return WCGPGUIMonoLoginWay.assetPath;}}
 	protected override string _monoObjName{get{return WCGPGUIMonoLoginWay.objName;}}
-	protected override ALResourceCore _resourceCore{ get{ return LANRARIAPlatResCore.instance;} }
+	protected override ALResourceCore _resourceCore{ get{ return WCGPlatResCore.instance;} }
 	
 	protected override void _onShowWnd(){}
 	protected override void _onHideWnd(){}

@@ -29,7 +29,7 @@ public class WCGPGUIWndLoginedSelect : _AWCGPGUIBasicWnd<WCGPGUIMonoLoginedSelec
 	
 	protected override string _monoAssetPath{get{return WCGPGUIMonoLoginedSelect.assetPath;}}
 	protected override string _monoObjName{get{return WCGPGUIMonoLoginedSelect.objName;}}
-	protected override ALResourceCore _resourceCore{ get{ return LANRARIAPlatResCore.instance;} }
+	protected override ALResourceCore _resourceCore{ get{ return WCGPlatResCore.instance;} }
 
     // ------------------------
     private void OnAcountChanged(string newName)
@@ -48,7 +48,7 @@ public class WCGPGUIWndLoginedSelect : _AWCGPGUIBasicWnd<WCGPGUIMonoLoginedSelec
         WCGPGUIWndAcountGrid.instance.onSelectAccount += OnAcountChanged;
         // The label starts from the account manager's current user, and a later pick in the grid
         // overwrites it.
-        ALUGUICommon.setLabelTxt(wnd.txtSelectAcount, LANRARIASingleton<LANRARIAAccountMgr>.instance.User);
+        ALUGUICommon.setLabelTxt(wnd.txtSelectAcount, WCGSingleton<LANRARIAAccountMgr>.instance.User);
     }
 	
 	protected override void _onHideWnd()
@@ -70,7 +70,7 @@ public class WCGPGUIWndLoginedSelect : _AWCGPGUIBasicWnd<WCGPGUIMonoLoginedSelec
     {
         // Opens the account grid as an added scene, and the pick comes back through
         // onSelectAccount.
-        LANRARIASingleton<WCGPUIAddSceneAccountGrid>.instance.enterScene();
+        WCGSingleton<WCGPUIAddSceneAccountGrid>.instance.enterScene();
     }
     private void _onClickLoginBtn(GameObject _go)
     {
@@ -81,7 +81,7 @@ public class WCGPGUIWndLoginedSelect : _AWCGPGUIBasicWnd<WCGPGUIMonoLoginedSelec
 
         // The lookup uses whatever the label shows. A null result shows a prompt and sends no
         // login.
-        LANRARIAAccountInfo _binfo = LANRARIASingleton<LANRARIAAccountMgr>.instance.getAccountInfo(wnd.txtSelectAcount.text);
+        WCGAccountInfo _binfo = WCGSingleton<LANRARIAAccountMgr>.instance.getAccountInfo(wnd.txtSelectAcount.text);
         if(null == _binfo)
         {
             WCGPMesMgr.instance.showOneBtnMes("User data invalid", "Confirm", null);

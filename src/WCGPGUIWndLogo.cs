@@ -26,7 +26,7 @@ public class WCGPGUIWndLogo : _AWCGPGUIBasicWnd<WCGPGUIMonoLogo>
 	
 	protected override string _monoAssetPath{get{return WCGPGUIMonoLogo.assetPath;}}
 	protected override string _monoObjName{get{return WCGPGUIMonoLogo.objName;}}
-	protected override ALResourceCore _resourceCore{ get{ return LANRARIAAreaResCore.instance;} }
+	protected override ALResourceCore _resourceCore{ get{ return WCGAreaResCore.instance;} }
 	
 	WCGAGUIWndAutoLoadTexture _m_atAutoLogo;
 	

@@ -35,7 +35,7 @@ public class WCGPGUIWndMes_OneBtn : _AWCGPGUIBasicWnd<WCGPGUIMonoMesItem_OneBtn>
 	
 	protected override string _monoAssetPath{get{return WCGPGUIMonoMesItem_OneBtn.assetPath;}}
 	protected override string _monoObjName{get{return WCGPGUIMonoMesItem_OneBtn.objName;}}
-	protected override ALResourceCore _resourceCore{ get{ return LANRARIAPlatResCore.instance;} }
+	protected override ALResourceCore _resourceCore{ get{ return WCGPlatResCore.instance;} }
 	
 	protected override void _onShowWnd()
 	{

@@ -36,7 +36,7 @@ public class WCGPGUIWndMes_TwoBtn : _AWCGPGUIBasicWnd<WCGPGUIMonoMesItem_TwoBtn>
 	
 	protected override string _monoAssetPath{get{return WCGPGUIMonoMesItem_TwoBtn.assetPath;}}
 	protected override string _monoObjName{get{return WCGPGUIMonoMesItem_TwoBtn.objName;}}
-	protected override ALResourceCore _resourceCore{ get{ return LANRARIAPlatResCore.instance;} }
+	protected override ALResourceCore _resourceCore{ get{ return WCGPlatResCore.instance;} }
 	
 	protected override void _onShowWnd()
 	{

@@ -38,7 +38,7 @@ public class WCGPGUIWndNotice : _AWCGPGUIBasicWnd<WCGPGUIMonoNotice>
 	
 	protected override string _monoAssetPath{get{return WCGPGUIMonoNotice.assetPath;}}
 	protected override string _monoObjName{get{return WCGPGUIMonoNotice.objName;}}
-	protected override ALResourceCore _resourceCore{ get{ return LANRARIAPlatResCore.instance;} }
+	protected override ALResourceCore _resourceCore{ get{ return WCGPlatResCore.instance;} }
 	
 	/// <summary>
 	/// The inner info window exists only if the mono has monoNoticeInfo. When it exists, it is

@@ -1,5 +1,4 @@
 using GarvaFen;
-using DG.Tweening;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

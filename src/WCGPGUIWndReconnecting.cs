@@ -29,7 +29,7 @@ public class WCGPGUIWndReconnecting : _AWCGPGUIBasicWnd<WCGPGUIMonoReconnecting>
 	
 	protected override string _monoAssetPath{get{return WCGPGUIMonoReconnecting.assetPath;}}
 	protected override string _monoObjName{get{return WCGPGUIMonoReconnecting.objName;}}
-	protected override ALResourceCore _resourceCore{ get{ return LANRARIAPlatResCore.instance;} }
+	protected override ALResourceCore _resourceCore{ get{ return WCGPlatResCore.instance;} }
 	
 	protected override void _onShowWnd(){}
 	protected override void _onHideWnd(){}

@@ -1,7 +1,6 @@
 using UnityEngine;
 using GarvaFen;
 using UnityEngine.UI;
-using LitJson.Extension;
 
 public class WCGPGUIWndSDKLogining : _AWCGPGUIBasicWnd<WCGPGUIMonoSDKLogining>
 {

@@ -25,7 +25,7 @@ public class WCGPGUIWndVersion : _AWCGPGUIBasicWnd<WCGPGUIMonoVersion>
 	
 	protected override string _monoAssetPath{get{return WCGPGUIMonoVersion.assetPath;}}
 	protected override string _monoObjName{get{return WCGPGUIMonoVersion.objName;}}
-	protected override ALResourceCore _resourceCore{ get{ return LANRARIAPlatResCore.instance;} }
+	protected override ALResourceCore _resourceCore{ get{ return WCGPlatResCore.instance;} }
 	
 	protected override void _onShowWnd(){}
 	protected override void _onHideWnd(){}

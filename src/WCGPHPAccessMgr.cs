@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// PHP服务器接入管理
 /// </summary>
-public class WCGPHPAccessMgr : LANRARIASingleton<WCGPHPAccessMgr>
+public class WCGPHPAccessMgr : WCGSingleton<WCGPHPAccessMgr>
 {
     /// <summary>
     /// Holds no state; each request method hands its arguments unchanged to the matching handler
@@ -27,7 +27,7 @@ public class WCGPHPAccessMgr : LANRARIASingleton<WCGPHPAccessMgr>
     {
         // Token login and guest login take the same arguments and differ only in which handler
         // singleton receives them.
-        LANRARIASingleton<WCGPHPLoginVerifyBySDKTokenLogin>.instance.login(_loginType, _operationType, _sdkAppId, _loginPostData, _gamePleyerInfo, _sdkLoginJsonstr, _callback);
+        WCGSingleton<WCGPHPLoginVerifyBySDKTokenLogin>.instance.login(_loginType, _operationType, _sdkAppId, _loginPostData, _gamePleyerInfo, _sdkLoginJsonstr, _callback);
     }
     
     /// <summary>
@@ -44,7 +44,7 @@ public class WCGPHPAccessMgr : LANRARIASingleton<WCGPHPAccessMgr>
     {
         // Goes to WCGPHPLoginVerifyBySDKGuestLogin instead of the token handler, with every
         // argument passed as given.
-        LANRARIASingleton<WCGPHPLoginVerifyBySDKGuestLogin>.instance.login(_loginType, _operationType, _sdkAppId, _loginPostData, _gamePleyerInfo, _sdkLoginJsonstr, _callback);
+        WCGSingleton<WCGPHPLoginVerifyBySDKGuestLogin>.instance.login(_loginType, _operationType, _sdkAppId, _loginPostData, _gamePleyerInfo, _sdkLoginJsonstr, _callback);
     }
 
     /// <summary>
@@ -57,6 +57,6 @@ public class WCGPHPAccessMgr : LANRARIASingleton<WCGPHPAccessMgr>
     {
         // The order id request is passed on as is; this class never calls _callback itself, it
         // only hands it to WCGPHPGetGameOrderId.
-        LANRARIASingleton<WCGPHPGetGameOrderId>.instance.getGameOrderId(_sdkAppId, _orderPostData, _sdkExtData, _callback);
+        WCGSingleton<WCGPHPGetGameOrderId>.instance.getGameOrderId(_sdkAppId, _orderPostData, _sdkExtData, _callback);
     }
 }

@@ -63,7 +63,7 @@ public class WCGPHPUrlForLoginConfig
 /// Downloads the login config from the configured URL list, retrying each URL and then moving to
 /// the next before giving up.
 /// </summary>
-public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
+public class WCGPHPConfigMgr : WCGSingleton<WCGPHPConfigMgr>
 {
     private WCGPHPUrlForLoginConfig _m_wPHPUrlForLoginConfig;
     private Action _m_dDownloadPHPUrlForLoginSuc;
@@ -98,25 +98,25 @@ public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
     public string getPHPURLForLogin()
     {
         //没有配置PHPURL url长度小于6个字符串（该URL没有意义）
-        if (LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.phpUrlForLoginList==null|| LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.phpUrlForLoginList.Count==0)
+        if (WCGSingleton<WCGGame>.instance.mainCamera.platInfo.phpUrlForLoginList==null|| WCGSingleton<WCGGame>.instance.mainCamera.platInfo.phpUrlForLoginList.Count==0)
         {
             return null;
         }
         // Once the index has passed the end of the list, every later call returns null, so the
         // manager acts as if no URL were configured.
-        if (_m_iPHPURLForLoginIndex >= LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.phpUrlForLoginList.Count)
+        if (_m_iPHPURLForLoginIndex >= WCGSingleton<WCGGame>.instance.mainCamera.platInfo.phpUrlForLoginList.Count)
         {
             return null;
         }
-        string url= LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.phpUrlForLoginList[_m_iPHPURLForLoginIndex];
+        string url= WCGSingleton<WCGGame>.instance.mainCamera.platInfo.phpUrlForLoginList[_m_iPHPURLForLoginIndex];
         // Entries shorter than 6 characters are skipped, and the index is left on the first usable
         // entry, so later calls return the same URL without scanning again.
         if (url==null|| url.Length<6)
         {
             _m_iPHPURLForLoginIndex++;
-            for (int i = _m_iPHPURLForLoginIndex; i < LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.phpUrlForLoginList.Count; i++, _m_iPHPURLForLoginIndex++)
+            for (int i = _m_iPHPURLForLoginIndex; i < WCGSingleton<WCGGame>.instance.mainCamera.platInfo.phpUrlForLoginList.Count; i++, _m_iPHPURLForLoginIndex++)
             {
-                url = LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.phpUrlForLoginList[_m_iPHPURLForLoginIndex];
+                url = WCGSingleton<WCGGame>.instance.mainCamera.platInfo.phpUrlForLoginList[_m_iPHPURLForLoginIndex];
                 if (url == null || url.Length<6)
                 {
                     continue;
@@ -155,10 +155,10 @@ public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
         else if (_m_iTryDownloadIndex > 3)
         {
             //如果PHP默认URL 尝试访问了_m_iTryDownloadIndex 次没有下载成功则使用PPP的配置平台《PHP1~PHPN》
-            if (_m_iPHPURLForLoginIndex+1>= LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.phpUrlForLoginList.Count)
+            if (_m_iPHPURLForLoginIndex+1>= WCGSingleton<WCGGame>.instance.mainCamera.platInfo.phpUrlForLoginList.Count)
             {
                 Debug.LogError("PHP配置尝试下载：" + _m_iTryDownloadIndex + "次失败,请检查PHP配置下载地址和网络后重新启动游戏尝试！");
-                WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*phpconfigdownloadfail"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*Confirm"),
+                WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*phpconfigdownloadfail"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Confirm"),
                     delegate ()
                     {
                         //断开网络重启
@@ -183,9 +183,9 @@ public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
             // currently points at.
             _m_iTryDownloadIndex++;
             //发送C#与 android 交换信息
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(1, 5,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(1, 5,
                 new WCGSDK2GC_001_005_RetDownloadPHPUrlForLogin(), WCGGC2SDK_001_005_ReqDownloadPHPUrlForLogin.makeData(
-                    getPHPURLForLogin(), LANRARIASingleton<WCGSDKDataMgr>.instance.clientVersion));
+                    getPHPURLForLogin(), WCGSingleton<WCGSDKDataMgr>.instance.clientVersion));
         }
     }
     public void retryDownloadPHPUrlForLoginConfig()
@@ -206,12 +206,12 @@ public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
             // values while those requests are pending.
             _m_bIsDownloadSuc = true;
             //好了  你的版本信息匹配成功  下载PHP商品信息  下载成功后 下载PHP游戏功能配置
-            LANRARIASingleton<WCGPHPGoodsConfigMgr>.instance.reqGameGoodsInfo(_onDownloadPHPGameGoodsInfoCallBack);
+            WCGSingleton<WCGPHPGoodsConfigMgr>.instance.reqGameGoodsInfo(_onDownloadPHPGameGoodsInfoCallBack);
         }
         else
         {
             Debug.LogError("下载PHP配置失败,解析失败 _phpUrlForLoginConfig=" + _phpUrlForLoginConfig);
-            WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*sever_still_close"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*comfirm"),
+            WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*sever_still_close"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*comfirm"),
                 delegate ()
                 {
                     //断开网络重启
@@ -228,12 +228,12 @@ public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
     {
         if (_isSuc)
         {
-            LANRARIASingleton<WCGPHPGameFunctionConfigMgr>.instance.reqDownloadPHPGameFunctionConfig(_m_dDownloadPHPUrlForLoginSuc);
+            WCGSingleton<WCGPHPGameFunctionConfigMgr>.instance.reqDownloadPHPGameFunctionConfig(_m_dDownloadPHPUrlForLoginSuc);
         }
         else
         {
             Debug.LogError("下载PHP游戏商品数据失败,解析失败 ");
-            WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*sever_still_close"), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*comfirm"),
+            WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*sever_still_close"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*comfirm"),
                 delegate ()
                 {
                     //断开网络重启
@@ -248,7 +248,7 @@ public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
     /// <returns></returns>
     public string getConnectServerIp()
     {
-        string serverIp = LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.connectIp;
+        string serverIp = WCGSingleton<WCGGame>.instance.mainCamera.platInfo.connectIp;
         //使用PHP的配置
         if (getPHPURLForLogin() != null)
         {
@@ -263,7 +263,7 @@ public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
     /// <returns></returns>
     public int getConnectServerPort()
     {
-        int serverPort = LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.port;
+        int serverPort = WCGSingleton<WCGGame>.instance.mainCamera.platInfo.port;
         //使用PHP的配置
         if (getPHPURLForLogin() != null)
         {
@@ -278,7 +278,7 @@ public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
     /// <returns></returns>
     public string getGamePlatResUrl()
     {
-        string serverPlatResUrl = LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.platResURL;
+        string serverPlatResUrl = WCGSingleton<WCGGame>.instance.mainCamera.platInfo.platResURL;
 
         //使用PHP的配置
         if (getPHPURLForLogin() != null&&
@@ -295,7 +295,7 @@ public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
     /// <returns></returns>
     public string getGameResUrl()
     {
-        string serverGameResUrl = LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.gameResURL;
+        string serverGameResUrl = WCGSingleton<WCGGame>.instance.mainCamera.platInfo.gameResURL;
         //使用PHP的配置
         if (getPHPURLForLogin() != null &&
             _m_wPHPUrlForLoginConfig.gameResCDNUrlList != null && _m_wPHPUrlForLoginConfig.gameResCDNUrlList.Count > 0)
@@ -314,9 +314,9 @@ public class WCGPHPConfigMgr : LANRARIASingleton<WCGPHPConfigMgr>
 		string _L_sPhpADUrl=string.Empty;
         if (_m_bIsDownloadSuc)
             _L_sPhpADUrl =string.Format("{0}/Wguide/index", _m_wPHPUrlForLoginConfig.userSignUrl);//加载广告页面
-        else if (!string.IsNullOrEmpty(LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.phpADDefaultURL))
+        else if (!string.IsNullOrEmpty(WCGSingleton<WCGGame>.instance.mainCamera.platInfo.phpADDefaultURL))
         {
-            _L_sPhpADUrl = string.Format("{0}/Wguide/index", LANRARIASingleton<LANRARIAGame>.instance.mainCamera.platInfo.phpADDefaultURL);
+            _L_sPhpADUrl = string.Format("{0}/Wguide/index", WCGSingleton<WCGGame>.instance.mainCamera.platInfo.phpADDefaultURL);
         }
 		return _L_sPhpADUrl;
 	}

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// 商店里的商品，服务器下发的数据解析语句
 /// 需要同时继续_IGoodsInfo接口和WCGServerGoodsRefObj的子类
 /// </summary>
-public class WCGPHPGameGoodsInfoConfig : WCGServerGoodsRefObj , _IGoodsInfo {
+public class WCGPHPGameGoodsInfoConfig : LANRARIAServerGoodsRefObj , _IGoodsInfo {
 
     /// <summary>
     /// SDK需要用到的物品ID
@@ -101,14 +101,14 @@ public class WCGPHPGameGoodsInfoConfig : WCGServerGoodsRefObj , _IGoodsInfo {
     {
         // While the recharge cooldown runs, the call returns without invoking the caller's action
         // or starting a purchase.
-        if (WCGSingleton<WCGRechargeCDMgr>.instance.isStillRechargeCD())
+        if (WCGSingleton<LANRARIARechargeCDMgr>.instance.isStillRechargeCD())
         {
             return;
         }
 
         // The cooldown starts before the caller's action and the SDK buy call, so a second tap is
         // blocked at once, even if the purchase later fails.
-        WCGSingleton<WCGRechargeCDMgr>.instance.startRechargeCD();
+        WCGSingleton<LANRARIARechargeCDMgr>.instance.startRechargeCD();
         
         if (null != _action)
         {
@@ -119,7 +119,7 @@ public class WCGPHPGameGoodsInfoConfig : WCGServerGoodsRefObj , _IGoodsInfo {
         // manager's onBuyCallBack.
         WCGSingleton<WCGSDKAPIPayMgr>.instance.buy(rmbMoney, usMoney, gem_count.ToString(),
                         game_goods_id.ToString(), goods_name, sdkGoodsId, string.Empty,
-                        WCGSingleton<WCGRechargeShopMgr>.instance.onBuyCallBack);
+                        WCGSingleton<LANRARIARechargeShopMgr>.instance.onBuyCallBack);
 
     }
 

@@ -6,7 +6,7 @@ using System.Security.Cryptography;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class WCGPHPGetGameOrderId : LANRARIASingleton<WCGPHPGetGameOrderId>
+public class WCGPHPGetGameOrderId : WCGSingleton<WCGPHPGetGameOrderId>
 {
     private bool _m_bIsGeting;
     private Action<EWCGGetGameOrderIdCallBackType,string,string> _m_dOnGetGameOrderIdCallBack;
@@ -140,7 +140,7 @@ public class WCGPHPGetGameOrderId : LANRARIASingleton<WCGPHPGetGameOrderId>
 		Debug.Log("lumo-----pcaccess-请求游戏订单号 URL：" + _orderPostData.rechargeSignUrl);
 
 		//发送请求并获取返回值
-		HttpWebResponse _response = LANRARIASingleton<WCGPHPAccessToolByHttpPost>.instance.CreatePostHttpResponse(_orderPostData.rechargeSignUrl, postData);
+		HttpWebResponse _response = WCGSingleton<WCGPHPAccessToolByHttpPost>.instance.CreatePostHttpResponse(_orderPostData.rechargeSignUrl, postData);
 		
 		//读取返回信息
 		Stream myResponseStream=_response.GetResponseStream();

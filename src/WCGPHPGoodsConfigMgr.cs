@@ -750,7 +750,7 @@ public class WCGPHPGoodsConfigMgr : WCGSingleton<WCGPHPGoodsConfigMgr>
                 {
                     // The reward list is only set when the text is non-empty. Otherwise it keeps
                     // its default.
-                    info.reward_list = WCGCommonItemData.getItemDataList(itemList);
+                    info.reward_list = LANRARIACommonItemData.getItemDataList(itemList);
                 }
             }
             else

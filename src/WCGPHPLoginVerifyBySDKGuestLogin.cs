@@ -10,7 +10,7 @@ using UnityEngine;
 /// E玩家的渠道到S玩家的渠道游客账号登录
 /// 注                     释：E玩家的渠道到S玩家的渠道游客账号登录
 /// </summary>
-public class WCGPHPLoginVerifyBySDKGuestLogin : LANRARIASingleton<WCGPHPLoginVerifyBySDKGuestLogin>
+public class WCGPHPLoginVerifyBySDKGuestLogin : WCGSingleton<WCGPHPLoginVerifyBySDKGuestLogin>
 {
     private bool _m_bIsLogining;
     private EWCGAppLoginPlatformType _m_eLoginType;
@@ -108,7 +108,7 @@ public class WCGPHPLoginVerifyBySDKGuestLogin : LANRARIASingleton<WCGPHPLoginVer
 		Debug.Log("lumo-----pcaccess- postData:" + LitJson.JsonMapper.ToJson(postData));
 
 		//发送请求并获取返回值
-		HttpWebResponse _response = LANRARIASingleton<WCGPHPAccessToolByHttpPost>.instance.CreatePostHttpResponse(_loginPostData.loginSignUrl, postData);
+		HttpWebResponse _response = WCGSingleton<WCGPHPAccessToolByHttpPost>.instance.CreatePostHttpResponse(_loginPostData.loginSignUrl, postData);
 		
 		//读取返回信息
 		Stream myResponseStream=_response.GetResponseStream();

@@ -11,7 +11,7 @@ using UnityEngine;
 /// Token                    登录
 /// 注                     释：E玩家的渠道到S玩家的渠道Token登录
 /// </summary>
-public class WCGPHPLoginVerifyBySDKTokenLogin : LANRARIASingleton<WCGPHPLoginVerifyBySDKTokenLogin>
+public class WCGPHPLoginVerifyBySDKTokenLogin : WCGSingleton<WCGPHPLoginVerifyBySDKTokenLogin>
 {
     private bool _m_bIsLogining;
     private EWCGAppLoginPlatformType _m_eLoginType;
@@ -103,7 +103,7 @@ public class WCGPHPLoginVerifyBySDKTokenLogin : LANRARIASingleton<WCGPHPLoginVer
 		Debug.Log("lumo-----pcaccess- postData:" + LitJson.JsonMapper.ToJson(postData));
 
 		//发送请求并获取返回值
-		HttpWebResponse _response = LANRARIASingleton<WCGPHPAccessToolByHttpPost>.instance.CreatePostHttpResponse(_loginPostData.loginSignUrl, postData);
+		HttpWebResponse _response = WCGSingleton<WCGPHPAccessToolByHttpPost>.instance.CreatePostHttpResponse(_loginPostData.loginSignUrl, postData);
 		
 		//读取返回信息
 		Stream myResponseStream=_response.GetResponseStream();

@@ -52,16 +52,16 @@ public class WCGPMesMgr
 	{
 		// These helpers do not touch the local list; they add nodes to WCGGUIQueueMgr. Only
 		// showMes feeds _m_lMesItemList.
-		LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(_mes, _btnTxt, _clickDelegate));
+		WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(_mes, _btnTxt, _clickDelegate));
 	}
 	public void showTwoBtnMes(string _mes, string _leftBtnTxt, System.Action _clickLeftBtnDelegate, string _rightBtnTxt, System.Action _clickRightBtnDelegate)
 	{
-		LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_TwoBtnNode(_mes, _leftBtnTxt, _clickLeftBtnDelegate, _rightBtnTxt, _clickRightBtnDelegate));
+		WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_TwoBtnNode(_mes, _leftBtnTxt, _clickLeftBtnDelegate, _rightBtnTxt, _clickRightBtnDelegate));
 	}
 
 	public void showTwoBtnMes(string _mes, string _leftBtnTxt, System.Action _clickLeftBtnDelegate, string _rightBtnTxt, System.Action _clickRightBtnDelegate, System.Action _cancelDelegate)
 	{
-		LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_TwoBtnNode(_mes, _leftBtnTxt, _clickLeftBtnDelegate, _rightBtnTxt, _clickRightBtnDelegate));
+		WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_TwoBtnNode(_mes, _leftBtnTxt, _clickLeftBtnDelegate, _rightBtnTxt, _clickRightBtnDelegate));
 	}
 	// ----------------------------------------------------
 	public void setMesShowDone()

@@ -8,7 +8,7 @@ using GarvaFen;
 /// </summary>
 public class WCGPRefCoreMgr : WCGSingleton<WCGPRefCoreMgr> {
     public WCGBaseMapRefCore<WCGAppLoginPlatformRefObj> appLoginPlatformMap = new WCGBaseMapRefCore<WCGAppLoginPlatformRefObj> (WCGPlatResCore.instance, WCGSOAppLoginPlatformRefSet.assetPath, WCGSOAppLoginPlatformRefSet.objName);
-    public WCGBaseMapRefCore<WCGAppPayPlatformRefObj> appPayPlatformMap = new WCGBaseMapRefCore<WCGAppPayPlatformRefObj> (WCGPlatResCore.instance, WCGSOAppPayPlatformRefSet.assetPath, WCGSOAppPayPlatformRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIAAppPayPlatformRefObj> appPayPlatformMap = new WCGBaseMapRefCore<LANRARIAAppPayPlatformRefObj> (WCGPlatResCore.instance, WCGSOAppPayPlatformRefSet.assetPath, WCGSOAppPayPlatformRefSet.objName);
     public WCGBaseMapRefCore<WCGIOSCountryLoginRefObj> iosCountryLoginMap = new WCGBaseMapRefCore<WCGIOSCountryLoginRefObj> (WCGPlatResCore.instance, WCGSOIOSCountryLoginRefSet.assetPath, WCGSOIOSCountryLoginRefSet.objName);
 
     protected List<WCGAppLoginPlatformRefObj> _m_lAppLoginPlatformRefList;

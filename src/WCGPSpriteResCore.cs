@@ -1,3 +1,4 @@
+using GarvaFen;
 /// <summary>
 /// Sprite资源核心
 /// </summary>

@@ -62,7 +62,7 @@ public class WCGPStageLogin : GarvaFen._AALBasicGameStage
         setLaunchGameProcess(0.95f, "95%", "#*downloadgamebeforenotice");
 
         WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.GETDATA_START_GAME_BEFORE_NOTICE, string.Empty, true);
-        WCGSingleton<WCGGameBeforeNoticeMgr>.instance.reqGameBeforeNotice(() =>
+        WCGSingleton<LANRARIAGameBeforeNoticeMgr>.instance.reqGameBeforeNotice(() =>
         {
             WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.GETDATA_END_GAME_BEFORE_NOTICE, string.Empty, true);
             _judgeAndShowNotice();
@@ -123,12 +123,12 @@ public class WCGPStageLogin : GarvaFen._AALBasicGameStage
     {
         WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.GAME_LOGIN, string.Empty, true);
         //通知可以进入登录界面
-        WCGSingleton<WCGAccountMgr>.instance.LoadUsers();
+        WCGSingleton<LANRARIAAccountMgr>.instance.LoadUsers();
         // Account select is shown only when a last user name exists and its stored account info is
         // found.
-        bool _isHasLastAccount = !string.IsNullOrEmpty(WCGSingleton<WCGAccountMgr>.instance.User);
+        bool _isHasLastAccount = !string.IsNullOrEmpty(WCGSingleton<LANRARIAAccountMgr>.instance.User);
         WCGAccountInfo _lastAccountInfo = null;
-        if (_isHasLastAccount) _lastAccountInfo = WCGSingleton<WCGAccountMgr>.instance.getAccountInfo(WCGSingleton<WCGAccountMgr>.instance.User);
+        if (_isHasLastAccount) _lastAccountInfo = WCGSingleton<LANRARIAAccountMgr>.instance.getAccountInfo(WCGSingleton<LANRARIAAccountMgr>.instance.User);
 
         if (_isHasLastAccount && null != _lastAccountInfo)
         {//账户界面的类型
@@ -170,7 +170,7 @@ public class WCGPStageLogin : GarvaFen._AALBasicGameStage
     }
     public void loginLS(string _account, string _password, string _customMsg)
     {
-        WCGPlatLoginInfo _platInfo = WCGSingleton<WCGGame>.instance.mainCamera.platInfo;
+        LANRARIAPlatLoginInfo _platInfo = WCGSingleton<WCGGame>.instance.mainCamera.platInfo;
         // Without platform data login is refused with a message and no request is sent.
         if (null == _platInfo)
         {

@@ -14,8 +14,8 @@ public class WCGPUIAddSceneAccountGrid : _AWCGBasicAdditionUIScene
         // setSceneInited fires only after both.
         scStepCounter.chgTotalStepCount(2);
         scStepCounter.regAllDoneDelegate(setSceneInited);
-        LANRARIASingleton<WCGPUIAddSceneTransparentBk>.instance.enterScene();
-        LANRARIASingleton<WCGPUIAddSceneTransparentBk>.instance.regInitDelegate(scStepCounter.addDoneStepCount);
+        WCGSingleton<WCGPUIAddSceneTransparentBk>.instance.enterScene();
+        WCGSingleton<WCGPUIAddSceneTransparentBk>.instance.regInitDelegate(scStepCounter.addDoneStepCount);
         WCGPGUIWndAcountGrid.instance.load(scStepCounter.addDoneStepCount);
     }
 
@@ -25,7 +25,7 @@ public class WCGPUIAddSceneAccountGrid : _AWCGBasicAdditionUIScene
         // Unsubscribes the handler added in _onSceneInited so that repeated entries do not stack
         // quitScene calls.
         _instance.onAccountOp -= quitScene;
-        LANRARIASingleton<WCGPUIAddSceneTransparentBk>.instance.quitScene();
+        WCGSingleton<WCGPUIAddSceneTransparentBk>.instance.quitScene();
         WCGPGUIWndAcountGrid.instance.discard();
     }
 
@@ -37,6 +37,6 @@ public class WCGPUIAddSceneAccountGrid : _AWCGBasicAdditionUIScene
         // Any account operation closes the picker.
         _instance.onAccountOp += quitScene;
         // A click on the background also closes the picker.
-        LANRARIASingleton<WCGPUIAddSceneTransparentBk>.instance.setClickOp(quitScene);
+        WCGSingleton<WCGPUIAddSceneTransparentBk>.instance.setClickOp(quitScene);
     }
 }

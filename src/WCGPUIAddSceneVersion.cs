@@ -25,7 +25,7 @@ public class WCGPUIAddSceneVersion : _ATWCGBasicAdditionUIScene<WCGPUIAddSceneVe
         string res = string.Empty;
         if (_clientVersionInfo != null)
         {
-            res = string.Format("{0} V{1}.{2}.{3}.{4}", LANRARIAGame.instance.mainCamera.curPlatName, _clientVersionInfo.majorVersion, _clientVersionInfo.minorVersion, _clientVersionInfo.revisionVersion, _clientVersionInfo.buildVersion);
+            res = string.Format("{0} V{1}.{2}.{3}.{4}", WCGGame.instance.mainCamera.curPlatName, _clientVersionInfo.majorVersion, _clientVersionInfo.minorVersion, _clientVersionInfo.revisionVersion, _clientVersionInfo.buildVersion);
         }
         WCGPGUIWndVersion.instance.setClientVersion(res);
     }
@@ -76,20 +76,20 @@ public class WCGPUIAddSceneVersion : _ATWCGBasicAdditionUIScene<WCGPUIAddSceneVe
     private void _initShow()
     {
         WCGPGUIWndVersion.instance.showWnd();
-        setClientVersion(LANRARIAGame.instance.mainCamera.ClientVersionInfo);
+        setClientVersion(WCGGame.instance.mainCamera.ClientVersionInfo);
 
         // With no server version, the server and assets text are cleared, and the area version
         // keeps its previous text.
-        if (string.IsNullOrEmpty(LANRARIAGameResCore.instance.serverResVersion))
+        if (string.IsNullOrEmpty(WCGGameResCore.instance.serverResVersion))
         {
             WCGPGUIWndVersion.instance.setServerVersion(string.Empty);
             WCGPGUIWndVersion.instance.setAssetsVersion(string.Empty);
         }
         else
         {
-            setServerVersion(LANRARIAGameResCore.instance.serverResVersion);
-            setAssetsVersion(LANRARIAGameResCore.instance.remoteVersionNum);
-            setAreaPlatVersion(LANRARIAAreaResCore.instance.remoteVersionNum);
+            setServerVersion(WCGGameResCore.instance.serverResVersion);
+            setAssetsVersion(WCGGameResCore.instance.remoteVersionNum);
+            setAreaPlatVersion(WCGAreaResCore.instance.remoteVersionNum);
         }
     }
 }

@@ -237,7 +237,7 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
 
                 // The AI id is the account UID plus a counter that is never reset. Each AI created
                 // in this session therefore gets a different id, even across battles.
-                retAiInfoList.Add(new PVEAiPlayerInfo(WCGSingleton<WCGAccountMgr>.instance.UID + (++ _m_iCurUid), tAiInfo.raceID, tAiInfo.groupID, tAiInfo.difficulty, tAiInfo.auto_battle_id, _dungeonRef.ai_fight_actor_count, _dungeonRef.ai_fight_hero_count, WCGAiPlayer.transformDateList(tAiInfo.normal_actor_info), WCGAiPlayer.transformDateList(tAiInfo.hero_actor_info)));
+                retAiInfoList.Add(new PVEAiPlayerInfo(WCGSingleton<LANRARIAAccountMgr>.instance.UID + (++ _m_iCurUid), tAiInfo.raceID, tAiInfo.groupID, tAiInfo.difficulty, tAiInfo.auto_battle_id, _dungeonRef.ai_fight_actor_count, _dungeonRef.ai_fight_hero_count, WCGAiPlayer.transformDateList(tAiInfo.normal_actor_info), WCGAiPlayer.transformDateList(tAiInfo.hero_actor_info)));
                 
             }
         }
@@ -323,7 +323,7 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
 
             // PVE配置
             if (dungeonRef.team_save_type == EWCGBattleTeamSaveType.CONFIG_ONLY) {
-                WCGBattleTeamInfo _teamInfo = new WCGBattleTeamInfo();
+                LANRARIABattleTeamInfo _teamInfo = new LANRARIABattleTeamInfo();
                 _teamInfo.setRaceId(dungeonRef.select_race);
                 _teamInfo.setTeamConfigID(dungeonRef.team_config_id);
                 _teamInfo.setActorIds(dungeonRef.select_actor);
@@ -348,14 +348,14 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
             else {
 
                 // 用户之前保存的队伍配置
-                if (WCGSingleton<WCGBattleTeamSetting>.instance.LastRaceTeam.hasSelectCard
+                if (WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam.hasSelectCard
                    && (dungeonRef.team_save_type == EWCGBattleTeamSaveType.AutoUseLastLieup
                        || dungeonRef.team_save_type == EWCGBattleTeamSaveType.READ_SAVE)) {
                     
                     // The team window's current selection wins over the stored lineup.
-                    WCGBattleTeamInfo _teamInfo = WCGGGUIWndTeam.instance.refreshTeamIds();
+                    LANRARIABattleTeamInfo _teamInfo = WCGGGUIWndTeam.instance.refreshTeamIds();
                     if (_teamInfo == null) {
-                        _teamInfo = WCGSingleton<WCGBattleTeamSetting>.instance.LastRaceTeam;
+                        _teamInfo = WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam;
                     }
 
                     // The team editor is closed before the loading screen opens.
@@ -379,16 +379,16 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
                         // saving.
                         if (dungeonRef.team_save_type == EWCGBattleTeamSaveType.READ_SAVE) {
                             WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_003_020_ReqSaveLineup(dungeonRef.team_config_id, _teamInfo.toData()));
-                            WCGSingleton<WCGBattleTeamSetting>.instance.saveBattleTeam(_teamInfo);
+                            WCGSingleton<LANRARIABattleTeamSetting>.instance.saveBattleTeam(_teamInfo);
                         }
                     });
                 }
                 else if (dungeonRef.team_save_type == EWCGBattleTeamSaveType.CONFIG_SAVE) {
                     // Uses the player's selection if there is one, else the preset from the
                     // dungeon row. Either way the team is saved after the stage is created.
-                    WCGBattleTeamInfo _teamInfo = WCGGGUIWndTeam.instance.refreshTeamIds();
+                    LANRARIABattleTeamInfo _teamInfo = WCGGGUIWndTeam.instance.refreshTeamIds();
                     if (_teamInfo == null) {
-                        _teamInfo = new WCGBattleTeamInfo();
+                        _teamInfo = new LANRARIABattleTeamInfo();
                         _teamInfo.setRaceId(dungeonRef.select_race);
                         _teamInfo.setTeamConfigID(dungeonRef.team_config_id);
                         _teamInfo.setActorIds(dungeonRef.select_actor);
@@ -412,7 +412,7 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
                         });
                         
                         WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_003_020_ReqSaveLineup(dungeonRef.team_config_id, _teamInfo.toData()));
-                        WCGSingleton<WCGBattleTeamSetting>.instance.saveBattleTeam(_teamInfo);
+                        WCGSingleton<LANRARIABattleTeamSetting>.instance.saveBattleTeam(_teamInfo);
                     });
                 }
                 else {
@@ -435,7 +435,7 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
                             
                             if (dungeonRef.team_save_type == EWCGBattleTeamSaveType.READ_SAVE) {
                                 WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_003_020_ReqSaveLineup(dungeonRef.team_config_id, _teamInfo.toData()));
-                                WCGSingleton<WCGBattleTeamSetting>.instance.saveBattleTeam(_teamInfo);
+                                WCGSingleton<LANRARIABattleTeamSetting>.instance.saveBattleTeam(_teamInfo);
                             }
                         });
                     }, true);

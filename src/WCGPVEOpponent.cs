@@ -40,7 +40,7 @@ public class WCGPVEOpponent : _AWCGOpponent {
         // A uid of zero means "the local account", so isCurPlayer below compares equal and the
         // player's own icon and name are used.
         if (_uid == 0L) {
-            _m_lUid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            _m_lUid = WCGSingleton<LANRARIAAccountMgr>.instance.UID;
         }
 
         // isCurPlayer depends on _m_lUid, so it must be read only after the uid has been filled in
@@ -76,7 +76,7 @@ public class WCGPVEOpponent : _AWCGOpponent {
     /// </summary>
     public override bool isCurPlayer {
         get {
-            return _m_lUid == WCGSingleton<WCGAccountMgr>.instance.UID;
+            return _m_lUid == WCGSingleton<LANRARIAAccountMgr>.instance.UID;
         }
     }
 

@@ -107,7 +107,7 @@ public class WCGParabolaBullet : WCGBasicBullet
         _m_lSenderRadius = _m_lActorSender == null ? 0 : _m_lActorSender.radius;
     }
 
-    public static WCGParabolaBullet CreateParabolaBullet(WCGBulletRefObj bulletRef,
+    public static WCGParabolaBullet CreateParabolaBullet(LANRARIABulletRefObj bulletRef,
                                                          WCGActorLogic _caster,
                                                          _AWCGAIBasicTarInfo _target,
                                                          DLMapPos _bulletCreatePos,

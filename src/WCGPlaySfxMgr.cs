@@ -25,7 +25,7 @@ public class WCGPlaySfxMgr
         /// <summary>
         /// 特效ref对象
         /// </summary>
-        private WCGSfxRefObj _m_srSfxRef = null;
+        private LANRARIASfxRefObj _m_srSfxRef = null;
         /// <summary>
         /// mono对象
         /// </summary>
@@ -40,7 +40,7 @@ public class WCGPlaySfxMgr
         private WCGActorView _m_avSrcActorView = null;
         private WCGSfxConnectMonitorTask _m_mtConnectMonitorTask = null;
         /// <param name="_refObj">这个会放入内存缓存中，请勿缓存已经释放的特效对象</param>
-        public WCGPlayerSfxObj(WCGPlaySfxMgr _mgr, WCGSfxRefObj _refObj, WCGSfxMono _go)
+        public WCGPlayerSfxObj(WCGPlaySfxMgr _mgr, LANRARIASfxRefObj _refObj, WCGSfxMono _go)
         {
             _m_sSfxMgr = _mgr;
             // Serials come from one static counter shared by all managers and start at 1, so each
@@ -70,7 +70,7 @@ public class WCGPlaySfxMgr
             get { return _m_lSfxSerialize; }
         }
 
-        public WCGSfxRefObj sfxRef
+        public LANRARIASfxRefObj sfxRef
         {
             get { return _m_srSfxRef; }
         }
@@ -285,7 +285,7 @@ public class WCGPlaySfxMgr
         GameObject.DontDestroyOnLoad(_m_goRootGo);
     }
 
-    public WCGSfxMono popCacheGo(WCGSfxRefObj _ref)
+    public WCGSfxMono popCacheGo(LANRARIASfxRefObj _ref)
     {
         if(null == _ref || null == _ref.sfx_index)
         {
@@ -333,7 +333,7 @@ public class WCGPlaySfxMgr
     /// <summary>
     /// 异步尝试加载go
     /// </summary>
-    public void tryLoadCacheGo(WCGSfxRefObj _ref, Action<WCGSfxMono> _delegate)
+    public void tryLoadCacheGo(LANRARIASfxRefObj _ref, Action<WCGSfxMono> _delegate)
     {
         if (null == _ref || null == _ref.sfx_index)
         {
@@ -408,7 +408,7 @@ public class WCGPlaySfxMgr
         _m_dicSfxCache[_mergeIndex].pushBackCacheItem(_sfxGo);
     }
 
-    public WCGPlayerSfxObj PlaySfx(WCGActorLogic _target, WCGSfxRefObj _sfxRef)
+    public WCGPlayerSfxObj PlaySfx(WCGActorLogic _target, LANRARIASfxRefObj _sfxRef)
     {
         return PlaySfx(null, _target, _sfxRef);
     }
@@ -416,7 +416,7 @@ public class WCGPlaySfxMgr
     /// <summary>
     /// 播放一个常规特效，这个特效可由角色移动刷新位置
     /// </summary>
-    public WCGPlayerSfxObj PlaySfx(WCGActorLogic _src, WCGActorLogic _target, WCGSfxRefObj _sfxRef)
+    public WCGPlayerSfxObj PlaySfx(WCGActorLogic _src, WCGActorLogic _target, LANRARIASfxRefObj _sfxRef)
     {
         if (null == _sfxRef)
         {
@@ -605,7 +605,7 @@ public class WCGPlaySfxMgr
     /// <summary>
     /// 播放持续性特效
     /// </summary>
-    public WCGPlayerSfxObj PlayTimerSfx(Vector3 _pos, WCGSfxRefObj _sfxRef, WCGBattleTeam _playTeam)
+    public WCGPlayerSfxObj PlayTimerSfx(Vector3 _pos, LANRARIASfxRefObj _sfxRef, WCGBattleTeam _playTeam)
     {
         if (null == _sfxRef)
         {
@@ -621,7 +621,7 @@ public class WCGPlaySfxMgr
         return _playTimerSfx(_pos, _sfxRef, _playTeam);
     }
 
-    protected WCGPlayerSfxObj _playTimerSfx(Vector3 _pos, WCGSfxRefObj _sfxRef, WCGBattleTeam _playTeam)
+    protected WCGPlayerSfxObj _playTimerSfx(Vector3 _pos, LANRARIASfxRefObj _sfxRef, WCGBattleTeam _playTeam)
     {
         if(null == _sfxRef || null == _sfxRef.sfx_index)
         {

@@ -18,7 +18,7 @@ public class WCGPlayActorSfxMonoTask : _AWCGBasicTickMonoTask
 	
     private WCGActorLogic   _m_vTarget = null;
 	
-	private WCGSfxRefObj	_m_lSfxRef = null;
+	private LANRARIASfxRefObj	_m_lSfxRef = null;
 
     private bool            _m_bNeedSetDirection = false;
     private Vector3         _m_vDirection = Vector3.forward;
@@ -38,7 +38,7 @@ public class WCGPlayActorSfxMonoTask : _AWCGBasicTickMonoTask
     /// </summary>
     public static void dealAction(WCGActorLogic _target, Int64 _sfxId)
     {
-        WCGSfxRefObj sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
+        LANRARIASfxRefObj sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
         dealAction(null, _target, sfxRef);
     }
 	
@@ -64,7 +64,7 @@ public class WCGPlayActorSfxMonoTask : _AWCGBasicTickMonoTask
     /// </summary>
     public static void dealAction(WCGActorLogic _src, WCGActorLogic _target, Int64 _sfxId)
     {
-        WCGSfxRefObj sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
+        LANRARIASfxRefObj sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
         if (null == sfxRef)
 		{
 			Debug.LogError("Can not find sfx: " + _sfxId);
@@ -74,12 +74,12 @@ public class WCGPlayActorSfxMonoTask : _AWCGBasicTickMonoTask
 		dealAction(_src, _target, sfxRef);
     }
 
-    public static void dealAction(WCGActorLogic _target, WCGSfxRefObj _sfxRef)
+    public static void dealAction(WCGActorLogic _target, LANRARIASfxRefObj _sfxRef)
     {
         dealAction(null, _target, _sfxRef);
     }
 
-    public static void dealAction(WCGActorLogic _target, WCGSfxRefObj _sfxRef, Vector3 _direction)
+    public static void dealAction(WCGActorLogic _target, LANRARIASfxRefObj _sfxRef, Vector3 _direction)
     {
         dealAction(null, _target, _sfxRef, _direction);
     }
@@ -87,7 +87,7 @@ public class WCGPlayActorSfxMonoTask : _AWCGBasicTickMonoTask
     /// <summary>
     /// A null effect ref is ignored silently; only a failed pool pop is logged.
     /// </summary>
-    public static void dealAction(WCGActorLogic _src, WCGActorLogic _target, WCGSfxRefObj _sfxRef)
+    public static void dealAction(WCGActorLogic _src, WCGActorLogic _target, LANRARIASfxRefObj _sfxRef)
     {
         if (null == _sfxRef)
         {
@@ -109,7 +109,7 @@ public class WCGPlayActorSfxMonoTask : _AWCGBasicTickMonoTask
     /// <summary>
     /// Same as above but the effect is turned to _direction after it is created.
     /// </summary>
-    public static void dealAction(WCGActorLogic _src, WCGActorLogic _target, WCGSfxRefObj _sfxRef, Vector3 _direction)
+    public static void dealAction(WCGActorLogic _src, WCGActorLogic _target, LANRARIASfxRefObj _sfxRef, Vector3 _direction)
     {
         if (null == _sfxRef)
         {
@@ -131,7 +131,7 @@ public class WCGPlayActorSfxMonoTask : _AWCGBasicTickMonoTask
     /// <summary>
     /// Clears the direction flag so a reused task never keeps a rotation from a previous use.
     /// </summary>
-    public void setInfo(WCGActorLogic _src, WCGActorLogic _target, WCGSfxRefObj _sfxRef)
+    public void setInfo(WCGActorLogic _src, WCGActorLogic _target, LANRARIASfxRefObj _sfxRef)
     {
         _m_vSrc = _src;
         _m_vTarget = _target;
@@ -140,7 +140,7 @@ public class WCGPlayActorSfxMonoTask : _AWCGBasicTickMonoTask
         _m_vDirection = Vector3.forward;
     }
 
-    public void setInfo(WCGActorLogic _src, WCGActorLogic _target, WCGSfxRefObj _sfxRef, Vector3 _direction)
+    public void setInfo(WCGActorLogic _src, WCGActorLogic _target, LANRARIASfxRefObj _sfxRef, Vector3 _direction)
     {
         _m_vSrc = _src;
         _m_vTarget = _target;
@@ -191,7 +191,7 @@ public class WCGPlayTimerSfxMonoTask : _AWCGBasicTickMonoTask
 {
     private Vector3     _m_vPos = Vector3.zero;
 
-    private WCGSfxRefObj _m_lSfxRef = null;
+    private LANRARIASfxRefObj _m_lSfxRef = null;
 
     private WCGBattleTeam _m_tPlayTeam = null;
 
@@ -213,17 +213,17 @@ public class WCGPlayTimerSfxMonoTask : _AWCGBasicTickMonoTask
     /// </summary>
     public static void dealAction(Vector3 _pos, Int64 _sfxId, WCGBattleTeam _playTeam)
     {
-        WCGSfxRefObj sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
+        LANRARIASfxRefObj sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
         dealAction(_pos, sfxRef, _playTeam);
     }
 
     public static void dealAction(Vector3 _pos, Int64 _sfxId, Vector3 _direction, WCGBattleTeam _playTeam)
     {
-        WCGSfxRefObj sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
+        LANRARIASfxRefObj sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
         dealAction(_pos, sfxRef, _direction, _playTeam);
     }
 
-    public static void dealAction(Vector3 _pos, WCGSfxRefObj _sfxRef, WCGBattleTeam _playTeam)
+    public static void dealAction(Vector3 _pos, LANRARIASfxRefObj _sfxRef, WCGBattleTeam _playTeam)
     {
         if (null == _sfxRef)
         {
@@ -242,7 +242,7 @@ public class WCGPlayTimerSfxMonoTask : _AWCGBasicTickMonoTask
         _AWCGGStageBattle.instance.BattleMgr.addTickTask(actor);
     }
 
-    public static void dealAction(Vector3 _pos, WCGSfxRefObj _sfxRef, Vector3 _direction, WCGBattleTeam _playTeam)
+    public static void dealAction(Vector3 _pos, LANRARIASfxRefObj _sfxRef, Vector3 _direction, WCGBattleTeam _playTeam)
     {
         if (null == _sfxRef)
         {
@@ -265,14 +265,14 @@ public class WCGPlayTimerSfxMonoTask : _AWCGBasicTickMonoTask
     /// The direction flag is not cleared here; this form relies on reset having run when the task
     /// came back to the pool.
     /// </summary>
-    public void setInfo(Vector3 _pos, WCGSfxRefObj _sfxRef, WCGBattleTeam _playTeam)
+    public void setInfo(Vector3 _pos, LANRARIASfxRefObj _sfxRef, WCGBattleTeam _playTeam)
     {
         _m_vPos = _pos;
         _m_lSfxRef = _sfxRef;
         _m_tPlayTeam = _playTeam;
     }
 
-    public void setInfo(Vector3 _pos, WCGSfxRefObj _sfxRef, Vector3 _direction, WCGBattleTeam _playTeam)
+    public void setInfo(Vector3 _pos, LANRARIASfxRefObj _sfxRef, Vector3 _direction, WCGBattleTeam _playTeam)
     {
         _m_vPos = _pos;
         _m_lSfxRef = _sfxRef;

@@ -103,7 +103,7 @@ public class WCGPlayerBuffMgr : WCGSingleton<WCGPlayerBuffMgr>, _IWCGPlayerBuffI
             if (_buffInfo == null) continue;
             if (_buffInfo.BuffID == _buffID)
             {
-                return WCGTimeUtil.SecondsToTime_Two(_buffInfo.curLeftTime);
+                return LANRARIATimeUtil.SecondsToTime_Two(_buffInfo.curLeftTime);
             }
         }
         return null;

@@ -1,5 +1,4 @@
 using Common;
-using ResData;
 using ZALSALIO;
 using ZALSALIO.p003_NormalOp;
 

@@ -5,9 +5,9 @@ using Common;
 
 public class priceInfo
 {
-	public WCGShopGoodsPriceInfo priceInfoObj;
+	public LANRARIAShopGoodsPriceInfo priceInfoObj;
 	public int num;
-    public priceInfo(WCGShopGoodsPriceInfo _priceInfo, int _num) 
+    public priceInfo(LANRARIAShopGoodsPriceInfo _priceInfo, int _num) 
     {
         priceInfoObj = _priceInfo;
         num = _num;
@@ -129,13 +129,13 @@ public class WCGPlayerResourceMgr : WCGSingleton<WCGPlayerResourceMgr>
     /// <summary>
     /// Returns null when the price info or its uniform ref is missing.
     /// </summary>
-    public WCGShopGoodsPriceInfo transfromUnifromInfo(WCGGoodsPriceInfoObj _priceInfo)
+    public LANRARIAShopGoodsPriceInfo transfromUnifromInfo(LANRARIAGoodsPriceInfoObj _priceInfo)
     {
         if (_priceInfo == null) return null;
         WCGSOUniformRefObj _refObj = WCGSingleton<WCGRefCoreMgr>.instance.uniformMap.getRef(_priceInfo.uniform_item_id);
         if (_refObj == null) return null;
 
-        return new WCGShopGoodsPriceInfo()
+        return new LANRARIAShopGoodsPriceInfo()
         {
             uniformId = _refObj.uniform_id,
             subId = _refObj.sub_id,

@@ -370,9 +370,9 @@ public class WCGPreLoadMgr
         //加载所有特效
         List<long> _sfxIdList = new List<long>();
         WCGActorSkill _actorSkill = null;
-        WCGSkillRefObj _skillRef = null;
-        WCGSkillLevelObj _skillLevelRef = null;
-        WCGSkillActiveEffect _actEffectRef = null;
+        LANRARIASkillRefObj _skillRef = null;
+        LANRARIASkillLevelObj _skillLevelRef = null;
+        LANRARIASkillActiveEffect _actEffectRef = null;
         // Ids may repeat or be 0 or negative. Each entry still costs one step, and invalid ids are
         // completed without loading.
         _sfxIdList.AddRange(_actorLevel.link_effect_list);
@@ -396,7 +396,7 @@ public class WCGPreLoadMgr
 
             for (int j = 0; j < _skillLevelRef.active_effect_list_groups.Count; ++j)
             {
-                WCGSkillActiveEffectGroup _aeGroup = _skillLevelRef.active_effect_list_groups[j];
+                LANRARIASkillActiveEffectGroup _aeGroup = _skillLevelRef.active_effect_list_groups[j];
                 for (int iChance = 0; iChance < _aeGroup.chanceList.Count; ++iChance)
                 {
                     _actEffectRef = _aeGroup.chanceList[iChance];
@@ -410,7 +410,7 @@ public class WCGPreLoadMgr
                     }
                     if (_actEffectRef.bullet_id > 0)
                     {
-                        WCGBulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_actEffectRef.bullet_id);
+                        LANRARIABulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_actEffectRef.bullet_id);
                         if (_bulletRef == null)
                         {
                             // A missing bullet skips only its own effects; the self and target
@@ -434,7 +434,7 @@ public class WCGPreLoadMgr
                     }
                     if (_actEffectRef.bullet_id > 0)
                     {
-                        WCGBulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_actEffectRef.bullet_id);
+                        LANRARIABulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_actEffectRef.bullet_id);
                         if (_bulletRef == null)
                         {
                             continue;
@@ -493,7 +493,7 @@ public class WCGPreLoadMgr
                 _sfxId = _propertyRef.getReplaceSfxID(_sfxId);
             }
 
-            WCGSfxRefObj _sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
+            LANRARIASfxRefObj _sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
             if (_sfxRef == null)
             {
                 stepCounter.addDoneStepCount();
@@ -657,9 +657,9 @@ public class WCGPreLoadMgr
         //加载所有特效
         List<long> _sfxIdList = new List<long>();
         WCGActorSkill _actorSkill = null;
-        WCGSkillRefObj _skillRef = null;
-        WCGSkillLevelObj _skillLevelRef = null;
-        WCGSkillActiveEffect _actEffectRef = null;
+        LANRARIASkillRefObj _skillRef = null;
+        LANRARIASkillLevelObj _skillLevelRef = null;
+        LANRARIASkillActiveEffect _actEffectRef = null;
         _sfxIdList.AddRange(_actorLevel.link_effect_list);
         _sfxIdList.Add(_actorRef.birth_sfx_id);
         _sfxIdList.Add(_actorRef.death_sfx_id);
@@ -681,7 +681,7 @@ public class WCGPreLoadMgr
 
             for (int j = 0; j < _skillLevelRef.active_effect_list_groups.Count; ++j)
             {
-                WCGSkillActiveEffectGroup _aeGroup = _skillLevelRef.active_effect_list_groups[j];
+                LANRARIASkillActiveEffectGroup _aeGroup = _skillLevelRef.active_effect_list_groups[j];
                 for (int iChance=0;iChance<_aeGroup.chanceList.Count;++iChance)
                 {
                     _actEffectRef = _aeGroup.chanceList[iChance];
@@ -695,7 +695,7 @@ public class WCGPreLoadMgr
                     }
                     if (_actEffectRef.bullet_id > 0)
                     {
-                        WCGBulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_actEffectRef.bullet_id);
+                        LANRARIABulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_actEffectRef.bullet_id);
                         if (_bulletRef == null)
                         {
                             continue;
@@ -717,7 +717,7 @@ public class WCGPreLoadMgr
                     }
                     if (_actEffectRef.bullet_id > 0)
                     {
-                        WCGBulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_actEffectRef.bullet_id);
+                        LANRARIABulletRefObj _bulletRef = WCGSingleton<WCGRefCoreMgr>.instance.bulletMap.getRef(_actEffectRef.bullet_id);
                         if (_bulletRef == null)
                         {
                             continue;
@@ -765,7 +765,7 @@ public class WCGPreLoadMgr
                 _sfxId = _propertyRef.getReplaceSfxID(_sfxId);
             }
 
-            WCGSfxRefObj _sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
+            LANRARIASfxRefObj _sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_sfxId);
             if (_sfxRef == null)
             {
                 stepCounter.addDoneStepCount();

@@ -214,12 +214,12 @@ public class WCGQualifyingMatchBtnDealerMgr : _IALBaseMonoTask
     /// </summary>
     protected string                    _getOpenDurationTxt(EWCGMatchingType _matchType, int _duration)
     {
-        return WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*enable" + _matchType, WCGTimeUtil.SecondsToTime_hms(_duration));
+        return WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*enable" + _matchType, LANRARIATimeUtil.SecondsToTime_hms(_duration));
     }
 
     protected string                    _getCloseDurationTxt(EWCGMatchingType _matchType, int _duration)
     {
-        return WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*disable" + _matchType, WCGTimeUtil.SecondsToTime_hms(_duration));
+        return WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*disable" + _matchType, LANRARIATimeUtil.SecondsToTime_hms(_duration));
     }
 
     protected virtual void              _showForbiddenTips()

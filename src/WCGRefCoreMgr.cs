@@ -39,23 +39,23 @@ public class WCGRefCoreMgr : WCGSingleton<WCGRefCoreMgr>
     public WCGBaseMapRefCore<WCGRaceRefObj> raceMap = new WCGBaseMapRefCore<WCGRaceRefObj>(WCGGameResCore.instance, WCGSORaceRefSet.assetPath, WCGSORaceRefSet.objName);
 
     //---------------------->技能
-    public WCGBaseMapRefCore<WCGSkillRefObj> skillMap = new WCGBaseMapRefCore<WCGSkillRefObj>(WCGGameResCore.instance, WCGSOSkillRefSet.assetPath, WCGSOSkillRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIASkillRefObj> skillMap = new WCGBaseMapRefCore<LANRARIASkillRefObj>(WCGGameResCore.instance, WCGSOSkillRefSet.assetPath, WCGSOSkillRefSet.objName);
 
     //---------------------->buff
-    public WCGBaseMapRefCore<WCGBuffRefObj> buffMap = new WCGBaseMapRefCore<WCGBuffRefObj>(WCGGameResCore.instance, WCGSOBuffRefSet.assetPath, WCGSOBuffRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIABuffRefObj> buffMap = new WCGBaseMapRefCore<LANRARIABuffRefObj>(WCGGameResCore.instance, WCGSOBuffRefSet.assetPath, WCGSOBuffRefSet.objName);
 
     //---------------------->effect
-    public WCGBaseMapRefCore<WCGEffectRefObj> effectMap = new WCGBaseMapRefCore<WCGEffectRefObj>(WCGGameResCore.instance, WCGSOEffectRefSet.assetPath, WCGSOEffectRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIAEffectRefObj> effectMap = new WCGBaseMapRefCore<LANRARIAEffectRefObj>(WCGGameResCore.instance, WCGSOEffectRefSet.assetPath, WCGSOEffectRefSet.objName);
     //---------------------->positive effect
-    public WCGBaseMapRefCore<WCGPosEffectRefObj> posEffectMap = new WCGBaseMapRefCore<WCGPosEffectRefObj>(WCGGameResCore.instance, WCGSOPosEffectRefSet.assetPath, WCGSOPosEffectRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIAPosEffectRefObj> posEffectMap = new WCGBaseMapRefCore<LANRARIAPosEffectRefObj>(WCGGameResCore.instance, WCGSOPosEffectRefSet.assetPath, WCGSOPosEffectRefSet.objName);
     //---------------------->12.26---------------------->场景
     public WCGBaseMapRefCore<WCGMapRefObj> mapMap = new WCGBaseMapRefCore<WCGMapRefObj>(WCGGameResCore.instance, WCGSOMapRefSet.assetPath, WCGSOMapRefSet.objName);
 
     //---------------------->子弹
-    public WCGBaseMapRefCore<WCGBulletRefObj> bulletMap = new WCGBaseMapRefCore<WCGBulletRefObj>(WCGGameResCore.instance, WCGSOBulletRefSet.assetPath, WCGSOBulletRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIABulletRefObj> bulletMap = new WCGBaseMapRefCore<LANRARIABulletRefObj>(WCGGameResCore.instance, WCGSOBulletRefSet.assetPath, WCGSOBulletRefSet.objName);
 
     //---------------------->音效
-    public WCGBaseMapRefCore<WCGSfxRefObj> sfxMap = new WCGBaseMapRefCore<WCGSfxRefObj>(WCGGameResCore.instance, WCGSOSfxRefSet.assetPath, WCGSOSfxRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIASfxRefObj> sfxMap = new WCGBaseMapRefCore<LANRARIASfxRefObj>(WCGGameResCore.instance, WCGSOSfxRefSet.assetPath, WCGSOSfxRefSet.objName);
 
     //---------------------->全游戏公共信息
     public WCGBaseMapRefCore<WCGGeneralRefObj> generalMap = new WCGBaseMapRefCore<WCGGeneralRefObj>(WCGGameResCore.instance, WCGSOGeneralRefSet.assetPath, WCGSOGeneralRefSet.objName);
@@ -95,12 +95,12 @@ public class WCGRefCoreMgr : WCGSingleton<WCGRefCoreMgr>
     //---------------------->角色品质
     public WCGBaseMapRefCore<WCGActorQualityRefObj> actorQualityMap = new WCGBaseMapRefCore<WCGActorQualityRefObj>(WCGGameResCore.instance, WCGSOActorQualityRefSet.assetPath, WCGSOActorQualityRefSet.objName);
     //---------------------->商店
-    public WCGBaseMapRefCore<WCGShopRefObj> shopMap = new WCGBaseMapRefCore<WCGShopRefObj>(WCGGameResCore.instance, WCGSOShopRefSet.assetPath, WCGSOShopRefSet.objName);
-    public WCGBaseMapRefCore<WCGShopRandomRefObj> shopRandomMap = new WCGBaseMapRefCore<WCGShopRandomRefObj>(WCGGameResCore.instance, WCGSOShopRandomRefSet.assetPath, WCGSOShopRandomRefSet.objName);
-    public WCGBaseMapRefCore<WCGShopStoreRefObj> shopStoreMap = new WCGBaseMapRefCore<WCGShopStoreRefObj>(WCGGameResCore.instance, WCGSOShopStoreRefSet.assetPath, WCGSOShopStoreRefSet.objName);
-    public WCGBaseMapRefCore<WCGShopGoodsRefObj> shopGoodsMap = new WCGBaseMapRefCore<WCGShopGoodsRefObj>(WCGGameResCore.instance, WCGSOShopGoodsRefSet.assetPath, WCGSOShopGoodsRefSet.objName);
-    public WCGBaseMapRefCore<WCGShopGridRefObj> shopGridMap = new WCGBaseMapRefCore<WCGShopGridRefObj>(WCGGameResCore.instance, WCGSOShopGridRefSet.assetPath, WCGSOShopGridRefSet.objName);
-    public WCGBaseMapRefCore<WCGShopBoxRefObj> shopBoxMap = new WCGBaseMapRefCore<WCGShopBoxRefObj>(WCGGameResCore.instance, WCGSOShopBoxRefSet.assetPath, WCGSOShopBoxRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIAShopRefObj> shopMap = new WCGBaseMapRefCore<LANRARIAShopRefObj>(WCGGameResCore.instance, WCGSOShopRefSet.assetPath, WCGSOShopRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIAShopRandomRefObj> shopRandomMap = new WCGBaseMapRefCore<LANRARIAShopRandomRefObj>(WCGGameResCore.instance, WCGSOShopRandomRefSet.assetPath, WCGSOShopRandomRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIAShopStoreRefObj> shopStoreMap = new WCGBaseMapRefCore<LANRARIAShopStoreRefObj>(WCGGameResCore.instance, WCGSOShopStoreRefSet.assetPath, WCGSOShopStoreRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIAShopGoodsRefObj> shopGoodsMap = new WCGBaseMapRefCore<LANRARIAShopGoodsRefObj>(WCGGameResCore.instance, WCGSOShopGoodsRefSet.assetPath, WCGSOShopGoodsRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIAShopGridRefObj> shopGridMap = new WCGBaseMapRefCore<LANRARIAShopGridRefObj>(WCGGameResCore.instance, WCGSOShopGridRefSet.assetPath, WCGSOShopGridRefSet.objName);
+    public WCGBaseMapRefCore<LANRARIAShopBoxRefObj> shopBoxMap = new WCGBaseMapRefCore<LANRARIAShopBoxRefObj>(WCGGameResCore.instance, WCGSOShopBoxRefSet.assetPath, WCGSOShopBoxRefSet.objName);
 
     public WCGBaseMapRefCore<WCGSOUniformRefObj> uniformMap = new WCGBaseMapRefCore<WCGSOUniformRefObj>(WCGGameResCore.instance, WCGSOUniformRefSet.assetPath, WCGSOUniformRefSet.objName);
     
@@ -210,7 +210,7 @@ public class WCGRefCoreMgr : WCGSingleton<WCGRefCoreMgr>
     //0513
     public WCGBaseListRefCore<WCGStartUpAdRefObj> startUpAdMap = new WCGBaseListRefCore<WCGStartUpAdRefObj>(WCGGameResCore.instance, WCGSOStartUpAdRefSet.assetPath, WCGSOStartUpAdRefSet.objName);
 
-    public WCGBaseListRefCore<WCGServerGoodsRefObj> serverGoodsMap = new WCGBaseListRefCore<WCGServerGoodsRefObj>(WCGGameResCore.instance, WCGSOServerGoodsRefSet.assetPath, WCGSOServerGoodsRefSet.objName);
+    public WCGBaseListRefCore<LANRARIAServerGoodsRefObj> serverGoodsMap = new WCGBaseListRefCore<LANRARIAServerGoodsRefObj>(WCGGameResCore.instance, WCGSOServerGoodsRefSet.assetPath, WCGSOServerGoodsRefSet.objName);
 
     //0620 玩家版本信息
     public WCGBaseMapRefCore<WCGVersionUpRewardRefObj> versionUpRewardMap = new WCGBaseMapRefCore<WCGVersionUpRewardRefObj>(WCGGameResCore.instance, WCGSOVersionUpRewardRefSet.assetPath, WCGSOVersionUpRewardRefSet.objName);

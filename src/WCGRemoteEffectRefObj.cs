@@ -11,7 +11,7 @@ public class WCGRemoteEffectRefObj : _IALBasicRefObj
 {
     public long id;                             //-- ID
     public WCGTutorialConditionGroupObj condition;                    //-- 条件，执行远程指令的条件
-    public List<WCGGoodsPriceInfoObj> cost_item_list;                 //-- 消耗道具先总列表
+    public List<LANRARIAGoodsPriceInfoObj> cost_item_list;                 //-- 消耗道具先总列表
     public List<WCGTutorialEffectSerializeInfo> trans_effect;         //-- 转化列表，用于告诉执行程序某个物理对象的某个指令对应的教程效果列表有何更变
     public List<WCGTutorialEffectSerializeInfo> remote_effect;        //-- 远程指令列表，执行的指令
     #region _IALBasicRefObj implementation

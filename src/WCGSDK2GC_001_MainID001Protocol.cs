@@ -22,7 +22,7 @@ public class WCGSDK2GC_001_001_RetPermessions:_IWCGSDKCallbackDealer{
 	public void onFail(int _errCode, string _res){
 		// On failure the manager gets null permission data, so it must not read fields on the fail
 		// path.
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retPermessions(false, null);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retPermessions(false, null);
 	}
 	
 	///<summary>
@@ -34,7 +34,7 @@ public class WCGSDK2GC_001_001_RetPermessions:_IWCGSDKCallbackDealer{
 		// The reply is parsed with no null check; a bad or empty reply passes null, or throws,
 		// before the manager is called.
 		WCGSDKReturn_SDKPermessions data =  JsonMapper.ToObject<WCGSDKReturn_SDKPermessions>(_res);
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retPermessions(true, data);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retPermessions(true, data);
 	}
 }
 
@@ -81,7 +81,7 @@ public class WCGSDK2GC_001_002_RetInitSDK : _IWCGSDKCallbackDealer{
 	///<param name="_res">Res.</param>
 	public void onFail(int _errCode, string _res){
 		// Only success or failure is reported; the reply text is ignored on both paths.
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retInitSDK(false);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retInitSDK(false);
 	}
 	
 	///<summary>
@@ -90,7 +90,7 @@ public class WCGSDK2GC_001_002_RetInitSDK : _IWCGSDKCallbackDealer{
 	///<returns>The suc.</returns>
 	///<param name="_res">Res.</param>
 	public void onSuc(string _res){
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retInitSDK(true);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retInitSDK(true);
 	}
 }
 
@@ -109,7 +109,7 @@ public class WCGSDK2GC_001_003_RetUpdateSDK:_IWCGSDKCallbackDealer{
 	///<param name="_res">Res.</param>
 	public void onFail(int _errCode, string _res){
 		// The reply text and the error code are ignored; only the outcome is passed on.
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retUpdateSDK(false);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retUpdateSDK(false);
 	}
 	
 	///<summary>
@@ -118,7 +118,7 @@ public class WCGSDK2GC_001_003_RetUpdateSDK:_IWCGSDKCallbackDealer{
 	///<returns>The suc.</returns>
 	///<param name="_res">Res.</param>
 	public void onSuc(string _res){
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retUpdateSDK(true);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retUpdateSDK(true);
 	}
 }
 
@@ -137,7 +137,7 @@ public class WCGSDK2GC_001_004_RetSDKConfig : _IWCGSDKCallbackDealer{
 	///<param name="_res">Res.</param>
 	public void onFail(int _errCode, string _res){
 		// Config data is null on failure, so the manager must check the flag before reading it.
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKConfig(false, null);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKConfig(false, null);
 	}
 	
 	///<summary>
@@ -149,7 +149,7 @@ public class WCGSDK2GC_001_004_RetSDKConfig : _IWCGSDKCallbackDealer{
 		// The parse result is passed as it is, without a null check, unlike the file handlers
 		// below.
 		WCGSDKReturn_SDKConfig data =  JsonMapper.ToObject<WCGSDKReturn_SDKConfig>(_res);
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKConfig(true, data);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKConfig(true, data);
 	}
 }
 
@@ -263,7 +263,7 @@ public class WCGSDK2GC_001_005_RetDownloadPHPUrlForLogin: _IWCGSDKCallbackDealer
 		// reporting an error. If the platform keeps failing, this retries forever, once per
 		// second.
 		ALMonoTaskMgr.instance.addMonoTask (ALCommonActionMonoTask.createCommonActionTask(delegate {
-			LANRARIASingleton<WCGPHPConfigMgr>.instance.retryDownloadPHPUrlForLoginConfig();
+			WCGSingleton<WCGPHPConfigMgr>.instance.retryDownloadPHPUrlForLoginConfig();
 		}), 1f);
 	}
 	
@@ -276,7 +276,7 @@ public class WCGSDK2GC_001_005_RetDownloadPHPUrlForLogin: _IWCGSDKCallbackDealer
 		// A null parse result would throw on data.phpUrlForLoginConfig, because there is no null
 		// check.
 		WCGSDKReturn_PHPUrlForLoginConfig data =  JsonMapper.ToObject<WCGSDKReturn_PHPUrlForLoginConfig>(_res);
-		LANRARIASingleton<WCGPHPConfigMgr>.instance.setPHPUrlForLoginConfig(data.phpUrlForLoginConfig);
+		WCGSingleton<WCGPHPConfigMgr>.instance.setPHPUrlForLoginConfig(data.phpUrlForLoginConfig);
 	}
 }
 
@@ -306,7 +306,7 @@ public class WCGSDK2GC_001_006_RetGameBeforeNotice: _IWCGSDKCallbackDealer{
 		// Failure schedules another download of the notice after 1 second; the false argument is
 		// passed to the retry.
 		ALMonoTaskMgr.instance.addMonoTask (ALCommonActionMonoTask.createCommonActionTask(delegate {
-			LANRARIASingleton<LANRARIAGameBeforeNoticeMgr>.instance.retryDownloadGameBeforeNotice(false);
+			WCGSingleton<LANRARIAGameBeforeNoticeMgr>.instance.retryDownloadGameBeforeNotice(false);
 		}), 1f);
 	}
 	
@@ -318,7 +318,7 @@ public class WCGSDK2GC_001_006_RetGameBeforeNotice: _IWCGSDKCallbackDealer{
 	public void onSuc(string _res){
 		// There is no null check; an empty reply makes the field access below throw.
 		WCGSDKReturn_GameBeforeNotice data =  JsonMapper.ToObject<WCGSDKReturn_GameBeforeNotice>(_res);
-		LANRARIASingleton<LANRARIAGameBeforeNoticeMgr>.instance.setGameBeforeNoticeMsg(data.gameBeforeNotice);
+		WCGSingleton<LANRARIAGameBeforeNoticeMgr>.instance.setGameBeforeNoticeMsg(data.gameBeforeNotice);
 	}
 }
 
@@ -350,12 +350,12 @@ public class WCGSDK2GC_001_007_RetReadyStreammingAssetFile:_IWCGSDKCallbackDeale
 		// parsing gives null, callback id 0 is sent.
 		WCGSDKReturn_ReadyStreammingAssetFil data =  JsonMapper.ToObject<WCGSDKReturn_ReadyStreammingAssetFil>(_res);
 		if(data != null){
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyStreammingAssetFile(
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyStreammingAssetFile(
 				false, data.srcFilePath, data.targetFilePath, data.callbackId);
 		} else {
 			// With no parsed data, callback id 0 is reported, so 0 should not be used as a real
 			// callback id.
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyStreammingAssetFile(
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyStreammingAssetFile(
 				false, null, null, 0);
 		}
 	}
@@ -370,10 +370,10 @@ public class WCGSDK2GC_001_007_RetReadyStreammingAssetFile:_IWCGSDKCallbackDeale
 		if(data != null){
 			// Success is reported even when the parsed data is null; in that case the paths are
 			// null and the callback id is 0.
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyStreammingAssetFile(
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyStreammingAssetFile(
 				true, data.srcFilePath, data.targetFilePath, data.callbackId);
 		} else {
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyStreammingAssetFile(
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyStreammingAssetFile(
 				true, null, null, 0);
 		}
 	}
@@ -409,7 +409,7 @@ public class WCGSDK2GC_001_008_RetDeleteFile:_IWCGSDKCallbackDealer{
 	public void onFail(int _errCode, string _res){
 		// On failure the reply is not parsed, so the callback id is always 0 here and the caller
 		// can't tell which delete failed.
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(false, null, 0);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(false, null, 0);
 	}
 	
 	///<summary>
@@ -420,10 +420,10 @@ public class WCGSDK2GC_001_008_RetDeleteFile:_IWCGSDKCallbackDealer{
 	public void onSuc(string _res){
 		WCGSDKReturn_DeleteFile data =  JsonMapper.ToObject<WCGSDKReturn_DeleteFile>(_res);
 		if(data != null){
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(true, data.filePath, data.callbackId);
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(true, data.filePath, data.callbackId);
 		} else {
 			// Unlike the copy handlers, a null parse result on success is reported as failure.
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(false, null, 0);
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(false, null, 0);
 		}
 	}
 }
@@ -457,10 +457,10 @@ public class WCGSDK2GC_001_009_RetReadyOBBFile:_IWCGSDKCallbackDealer{
 		// callback id, with 0 when parsing gives null.
 		WCGSDKReturn_ReadyOBBFil data =  JsonMapper.ToObject<WCGSDKReturn_ReadyOBBFil>(_res);
 		if(data != null){
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyOBBFile(
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyOBBFile(
 				false, data.srcFilePath, data.targetFilePath, data.callbackId);
 		} else {
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyOBBFile(
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyOBBFile(
 				false, null, null, 0);
 		}
 	}
@@ -473,10 +473,10 @@ public class WCGSDK2GC_001_009_RetReadyOBBFile:_IWCGSDKCallbackDealer{
 	public void onSuc(string _res){
 		WCGSDKReturn_ReadyOBBFil data =  JsonMapper.ToObject<WCGSDKReturn_ReadyOBBFil>(_res);
 		if(data != null){
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyOBBFile(
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyOBBFile(
 				true, data.srcFilePath, data.targetFilePath, data.callbackId);
 		} else {
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyOBBFile(
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retReadyOBBFile(
 				true, null, null, 0);
 		}
 	}
@@ -524,7 +524,7 @@ public class WCGSDK2GC_001_011_RetSDKIsHaveExitGameTipBox:_IWCGSDKCallbackDealer
 	///<param name="_errCode">Error Code.</param>
 	///<param name="_res">Res.</param>
 	public void onFail(int _errCode, string _res){
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsHaveExitGameTipBox(false, false);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsHaveExitGameTipBox(false, false);
 	}
 	
 	///<summary>
@@ -536,10 +536,10 @@ public class WCGSDK2GC_001_011_RetSDKIsHaveExitGameTipBox:_IWCGSDKCallbackDealer
 		WCGSDKReturn_SDKIsHaveExitGameTipBox data =  JsonMapper.ToObject<WCGSDKReturn_SDKIsHaveExitGameTipBox>(_res);
 		if(data != null){
 			// Only the value 1 counts as true; any other number counts as no tip box.
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsHaveExitGameTipBox(true, data.isHave == 1);
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsHaveExitGameTipBox(true, data.isHave == 1);
 		} else {
 			// A null parse result is still reported as a successful call, with the answer false.
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsHaveExitGameTipBox(true, false);
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsHaveExitGameTipBox(true, false);
 		}
 	}
 }
@@ -567,7 +567,7 @@ public class WCGSDK2GC_001_012_RetGameGoods: _IWCGSDKCallbackDealer{
 	///<param name="_res">Res.</param>
 	public void onFail(int _errCode, string _res){
 		// Failure is reported without the error code or the reply text.
-		LANRARIASingleton<WCGPHPGoodsConfigMgr>.instance.onDownloadFailCallBack();
+		WCGSingleton<WCGPHPGoodsConfigMgr>.instance.onDownloadFailCallBack();
 	}
 	
 	///<summary>
@@ -578,7 +578,7 @@ public class WCGSDK2GC_001_012_RetGameGoods: _IWCGSDKCallbackDealer{
 	public void onSuc(string _res){
 		WCGSDKReturn_GameGoodsConfig data =  JsonMapper.ToObject<WCGSDKReturn_GameGoodsConfig>(_res);
 		// There is no null check; a null parse result throws when the field is read.
-		LANRARIASingleton<WCGPHPGoodsConfigMgr>.instance.onDownloadSucCallBack(data.gameGoodsConfig);
+		WCGSingleton<WCGPHPGoodsConfigMgr>.instance.onDownloadSucCallBack(data.gameGoodsConfig);
 	}
 }
 
@@ -606,7 +606,7 @@ public class WCGSDK2GC_001_013_RetSDKIsShowExitTipBoxForInGame:_IWCGSDKCallbackD
 	///<param name="_errCode">Error Code.</param>
 	///<param name="_res">Res.</param>
 	public void onFail(int _errCode, string _res){
-		LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsShowExitTipBoxForInGame(false, false);
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsShowExitTipBoxForInGame(false, false);
 	}
 	
 	///<summary>
@@ -618,9 +618,9 @@ public class WCGSDK2GC_001_013_RetSDKIsShowExitTipBoxForInGame:_IWCGSDKCallbackD
 		WCGSDKReturn_SDKIsShowExitTipBoxForInGame data =  JsonMapper.ToObject<WCGSDKReturn_SDKIsShowExitTipBoxForInGame>(_res);
 		if(data != null){
 			// Only isShow == 1 counts as true.
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsShowExitTipBoxForInGame(true, data.isShow == 1);
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsShowExitTipBoxForInGame(true, data.isShow == 1);
 		} else {
-			LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsShowExitTipBoxForInGame(true, false);
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retSDKIsShowExitTipBoxForInGame(true, false);
 		}
 	}
 }

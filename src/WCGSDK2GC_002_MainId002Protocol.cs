@@ -30,9 +30,9 @@ public class WCGSDK2GC_002_001_RetAutoLogin:_IWCGSDKCallbackDealer{
 			tempData.loginType = (EWCGAppLoginPlatformType)data.loginType;
 			// The failed auto login still passes the parsed login data, for example the state
 			// code, to the manager.
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retAutoLogin(false, tempData);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retAutoLogin(false, tempData);
 		} else {
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retAutoLogin(false, null);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retAutoLogin(false, null);
 		}
 	}
 	
@@ -46,10 +46,10 @@ public class WCGSDK2GC_002_001_RetAutoLogin:_IWCGSDKCallbackDealer{
 		if(data != null){
 			PHPLoginCallBackData tempData =  JsonMapper.ToObject<PHPLoginCallBackData>(data.loginResult);
 			tempData.loginType = (EWCGAppLoginPlatformType)data.loginType;
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retAutoLogin(true, tempData);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retAutoLogin(true, tempData);
 		} else {
 			// On success, a null parse result is reported as failure.
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retAutoLogin(false, null);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retAutoLogin(false, null);
 		}
 	}
 }
@@ -113,9 +113,9 @@ public class WCGSDK2GC_002_002_RetLogin:_IWCGSDKCallbackDealer{
 			// A cancelled login exits the game, and skips the login failure report, only when the
 			// SDK has its own exit tip box. Otherwise the cancel is handled as an ordinary
 			// failure.
-			if(data.isCancelLogin == 1 && LANRARIASingleton<WCGSDKDataMgr>.instance.isHaveSDKExitTipBox) {
+			if(data.isCancelLogin == 1 && WCGSingleton<WCGSDKDataMgr>.instance.isHaveSDKExitTipBox) {
 				// 玩家取消登录取消。且各平台的SDK界面有退出游戏的提示框（背景： 在点击Twitter的时候，如果没有Twitter客户端的时候会有提示界面。这个界面支持取消操作，如果取消后会打开登录界面。这个是失败回调。需要特殊处理）
-				LANRARIASingleton<WCGSDKMainId001ProtocolMgr>.instance.reqExitGame();
+				WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.reqExitGame();
 				// Return here so retLogin is not called after the exit request.
 				return;
 			}
@@ -123,9 +123,9 @@ public class WCGSDK2GC_002_002_RetLogin:_IWCGSDKCallbackDealer{
 			// platform failed, with state 0 and a null token.
 			PHPLoginCallBackData tempData =  new PHPLoginCallBackData();
 			tempData.loginType = (EWCGAppLoginPlatformType)data.loginType;
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retLogin(false, tempData);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retLogin(false, tempData);
 		} else {
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retLogin(false, null);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retLogin(false, null);
 		}
 	}
 	
@@ -141,9 +141,9 @@ public class WCGSDK2GC_002_002_RetLogin:_IWCGSDKCallbackDealer{
 			// on the next line.
 			PHPLoginCallBackData tempData =  JsonMapper.ToObject<PHPLoginCallBackData>(data.loginResult);
 			tempData.loginType = (EWCGAppLoginPlatformType)data.loginType;
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retLogin(true, tempData);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retLogin(true, tempData);
 		} else {
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retLogin(false, null);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retLogin(false, null);
 		}
 	}
 }
@@ -186,7 +186,7 @@ public class WCGSDK2GC_002_006_RetUserCenterAmount:_IWCGSDKCallbackDealer{
 	public void onFail(int _errCode, string _res){
 		// The amount is 0 on failure, so a failed query can't be told from a zero balance except
 		// by the flag.
-		LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterAmount(false, 0);
+		WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterAmount(false, 0);
 	}
 	
 	///<summary>
@@ -199,9 +199,9 @@ public class WCGSDK2GC_002_006_RetUserCenterAmount:_IWCGSDKCallbackDealer{
 		if(data != null){
 			// The amount is an int; any fractional part sent by the platform side can't be held
 			// here.
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterAmount(true, data.amount);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterAmount(true, data.amount);
 		} else {
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterAmount(false, 0);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterAmount(false, 0);
 		}
 	}
 }

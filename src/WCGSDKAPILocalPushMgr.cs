@@ -158,7 +158,7 @@ public class WCGSDKAPILocalPushMgr : WCGSingleton<WCGSDKAPILocalPushMgr> {
                 }
                 break;
             case EWCGLocalPushContentType.DAILY_SHOP_REFRESH: {
-                    WCGDailyShopMgr.instance.FillPushDataByDailyShopRefresh(_obj);
+                    LANRARIADailyShopMgr.instance.FillPushDataByDailyShopRefresh(_obj);
                 }
                 break;
             case EWCGLocalPushContentType.GUILD_DONATE: {

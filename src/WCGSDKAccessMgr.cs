@@ -19,7 +19,7 @@ public class WCGSDKAccessMgr : WCGSingleton<WCGSDKAccessMgr>
         _m_wSDKAccessInterface = new WCGAndroidSDKAccess();
     }
 
-    public void connectUnityToSDK(byte _mainId, byte _subId, _IWCGSDKCallbackDealer _callback, object _obj)
+    public void connectUnityToSDK(byte _mainId, byte _subId, _IWCGSDKCallbackDealer _callback, object _obj = null)
     {
         if (_m_wSDKAccessInterface != null)
         {

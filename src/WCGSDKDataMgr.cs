@@ -67,7 +67,7 @@ public class WCGSDKDataMgr : WCGSingleton<WCGSDKDataMgr>
 
 
         // Requires WCGGame and its mainCamera to exist before this singleton is first created.
-        WCGClientInfo _info = WCGSingleton<WCGGame>.instance.mainCamera.ClientVersionInfo;
+        LANRARIAClientInfo _info = WCGSingleton<WCGGame>.instance.mainCamera.ClientVersionInfo;
         if (_info != null)
         {
             // Example: version 1.2.3 build 45 gives "1_2_3_45". If the info is null the client
@@ -719,7 +719,7 @@ public class WCGSDKDataMgr : WCGSingleton<WCGSDKDataMgr>
         WCGSingleton<WCGGame>.instance.relogin();
 
         //退出语聊房间        
-        WCGSingleton<WCGYouMeTalkMgr>.instance.quitAllRoom(null);
+        WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitAllRoom(null);
 
         //清除缓存文件
         WCGSingleton<WCGYouMeIMMgr>.instance.clearAudioCache();

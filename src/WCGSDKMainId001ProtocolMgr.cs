@@ -86,7 +86,7 @@ public class WCGSDKMainId001ProtocolMgr : WCGSingleton<WCGSDKMainId001ProtocolMg
 
             //显示调试文件提示
             if(WCGSingleton<WCGSDKDataMgr>.instance.isUseSDKDebugConfig){
-                WCGSingleton<WCGGame>.instance.mainCamera.gameObject.AddComponent<WCGShowDebugTipMono>();
+                WCGSingleton<WCGGame>.instance.mainCamera.gameObject.AddComponent<LANRARIAShowDebugTipMono>();
             }
         }
     }

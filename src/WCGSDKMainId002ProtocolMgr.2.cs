@@ -20,7 +20,7 @@ public class WCGSDK2GC_002_007_RetUserCenterMsgByIndex : _IWCGSDKCallbackDealer
 		
 		// A failure reports index -1, the same value the reply uses to mean failure, so callers
 		// can test index alone.
-		LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterMsgByIndex(false,-1, null);
+		WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterMsgByIndex(false,-1, null);
 		
 	}
 	
@@ -35,12 +35,12 @@ public class WCGSDK2GC_002_007_RetUserCenterMsgByIndex : _IWCGSDKCallbackDealer
 		if (_ret != null) {
 			
 			
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterMsgByIndex(true ,_ret.index,_ret.msg);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterMsgByIndex(true ,_ret.index,_ret.msg);
 		} 
 		else 
 		{
 			// A null parse result is treated the same as an SDK failure.
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterMsgByIndex(false, -1, null);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retUserCenterMsgByIndex(false, -1, null);
 		}
 		
 		
@@ -75,14 +75,14 @@ public class WCGSDK2GC_002_008_RetProcessUserCenterByIndex : _IWCGSDKCallbackDea
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retProcessUserCenterByIndex(false);
+		WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retProcessUserCenterByIndex(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{        		
 		// The reply carries no data, so the payload is ignored.
-		LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retProcessUserCenterByIndex(true);
+		WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retProcessUserCenterByIndex(true);
 	}
 }
 
@@ -96,7 +96,7 @@ public class WCGSDK2GC_002_010_RetIsGuestBind : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retGuestBindState(false,false);
+		WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retGuestBindState(false,false);
 		
 	}
 	
@@ -110,11 +110,11 @@ public class WCGSDK2GC_002_010_RetIsGuestBind : _IWCGSDKCallbackDealer
 			
 			// Only bindState 1 counts as bound; any other value, including a missing key that
 			// leaves it 0, reads as unbound.
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retGuestBindState(true,_ret.bindState == 1);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retGuestBindState(true,_ret.bindState == 1);
 		} 
 		else 
 		{
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retGuestBindState(false,false);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retGuestBindState(false,false);
 		}
 		
 		
@@ -142,7 +142,7 @@ public class WCGSDK2GC_002_011_RetBindGuest : _IWCGSDKCallbackDealer
 	{
 		
 		// Failure passes bind state 0 and NONE so callers get a defined login type.
-		LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retBindGuest(false,0,EWCGAppLoginPlatformType.NONE);
+		WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retBindGuest(false,0,EWCGAppLoginPlatformType.NONE);
 		
 	}
 	
@@ -156,11 +156,11 @@ public class WCGSDK2GC_002_011_RetBindGuest : _IWCGSDKCallbackDealer
 			
 			// The integer is cast straight to the enum with no range check, so an unknown
 			// loginType yields an undefined enum value.
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retBindGuest(true ,_ret.bindstate,(EWCGAppLoginPlatformType)_ret.loginType);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retBindGuest(true ,_ret.bindstate,(EWCGAppLoginPlatformType)_ret.loginType);
 		} 
 		else 
 		{
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retBindGuest(false,0,EWCGAppLoginPlatformType.NONE);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retBindGuest(false,0,EWCGAppLoginPlatformType.NONE);
 		}
 		
 		
@@ -187,7 +187,7 @@ public class WCGSDK2GC_002_012_RetForcedBindGuest : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retForcedBindGuest(false,0,EWCGAppLoginPlatformType.NONE);
+		WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retForcedBindGuest(false,0,EWCGAppLoginPlatformType.NONE);
 		
 	}
 	
@@ -201,11 +201,11 @@ public class WCGSDK2GC_002_012_RetForcedBindGuest : _IWCGSDKCallbackDealer
 			
 			// Same mapping as the plain bind reply: the raw loginType is cast to the enum
 			// unchecked.
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retForcedBindGuest(true ,_ret.bindstate,(EWCGAppLoginPlatformType)_ret.loginType);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retForcedBindGuest(true ,_ret.bindstate,(EWCGAppLoginPlatformType)_ret.loginType);
 		} 
 		else 
 		{
-			LANRARIASingleton<WCGSDKMainId002ProtocolMgr>.instance.retForcedBindGuest(false,0,EWCGAppLoginPlatformType.NONE);
+			WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retForcedBindGuest(false,0,EWCGAppLoginPlatformType.NONE);
 		}
 		
 		

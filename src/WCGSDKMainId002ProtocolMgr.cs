@@ -1,11 +1,10 @@
 using System;
 using UnityEngine;
-using LANRARIA;
 
 /// <summary>
 /// Messages for protocol number = 2
 /// </summary>
-public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002ProtocolMgr>
+public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMgr>
 {
     /// <summary>
     /// Chooses the platform to sign in with automatically, or returns null when there is none.
@@ -13,21 +12,21 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
     /// </summary>
     public WCGSDKLoginPlatformInfo getIsEnableAutoLogin()
     {
-        LANRARIASingleton<WCGSDKDataMgr>.instance.isFristLogin = false;
+        WCGSingleton<WCGSDKDataMgr>.instance.isFristLogin = false;
 
-        EWCGAppLoginPlatformType mAutoLoginType = LANRARIASingleton<WCGSDKDataMgr>.instance.lastLoginType;
+        EWCGAppLoginPlatformType mAutoLoginType = WCGSingleton<WCGSDKDataMgr>.instance.lastLoginType;
         // A pending re-login request overrides the last saved type. The request flag is cleared
         // here so that it applies to one attempt only.
-        if (LANRARIASingleton<WCGSDKDataMgr>.instance.isReAutoLogin && LANRARIASingleton<WCGSDKDataMgr>.instance.reAutoLoginType != EWCGAppLoginPlatformType.NONE)
+        if (WCGSingleton<WCGSDKDataMgr>.instance.isReAutoLogin && WCGSingleton<WCGSDKDataMgr>.instance.reAutoLoginType != EWCGAppLoginPlatformType.NONE)
         {
-            mAutoLoginType = LANRARIASingleton<WCGSDKDataMgr>.instance.reAutoLoginType;
-            LANRARIASingleton<WCGSDKDataMgr>.instance.isReAutoLogin = false;
+            mAutoLoginType = WCGSingleton<WCGSDKDataMgr>.instance.reAutoLoginType;
+            WCGSingleton<WCGSDKDataMgr>.instance.isReAutoLogin = false;
         }
         // When exactly one platform is offered, it wins over both the saved type and the re-login
         // type, even if those were set.
-        if (LANRARIASingleton<WCGSDKDataMgr>.instance.sdkLoginPlatformList.Count == 1)
+        if (WCGSingleton<WCGSDKDataMgr>.instance.sdkLoginPlatformList.Count == 1)
         {
-            mAutoLoginType = LANRARIASingleton<WCGSDKDataMgr>.instance.sdkLoginPlatformList[0].loginType;
+            mAutoLoginType = WCGSingleton<WCGSDKDataMgr>.instance.sdkLoginPlatformList[0].loginType;
         }
 
         // Returns null when no platform was ever chosen, so the caller can fall back to showing
@@ -36,7 +35,7 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
         { return null; }
 
         // A saved type that is no longer in the offered list also yields null.
-        WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = LANRARIASingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(mAutoLoginType);
+        WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = WCGSingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(mAutoLoginType);
         if (mSDKLoginPlatformInfo == null)
         { return null; }
 
@@ -54,22 +53,22 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
 
         // The begin event and the LOGINING view come before either SDK path. A failure callback
         // later moves the view back to SDK_LOGIN.
-        LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKLOGIN_BEGIN, _loginPlatformInfo.loginType.ToString(), true, false);
+        WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKLOGIN_BEGIN, _loginPlatformInfo.loginType.ToString(), true, false);
         WCGPUISceneLogin.instance.enterView(UEWCGUISceneLoginViewEnum.LOGINING);
 
         // On the PC SDK path the result arrives through the lambda. On the other path it arrives
         // through the response object passed to connectUnityToSDK, which is expected to call
         // retAutoLogin.
-        if (LANRARIASingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
+        if (WCGSingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
         {
-            LANRARIASingleton<WCGPCSDKAccessMgr>.instance.login(_loginPlatformInfo, true, (_sdkCallBackType, _autoLoginData) =>
+            WCGSingleton<WCGPCSDKAccessMgr>.instance.login(_loginPlatformInfo, true, (_sdkCallBackType, _autoLoginData) =>
             {
                 retAutoLogin(_sdkCallBackType == EWCGPHPLoginVerifyCallBackType.LOGIN_SUC, _autoLoginData);
             });
         }
         else
         {
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqAutoLogin,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqAutoLogin,
                                                           new WCGSDK2GC_002_001_RetAutoLogin(),
                                                           WCGGC2SDK_002_001_ReqAutoLogin.makeData(_loginPlatformInfo));
         }
@@ -87,7 +86,7 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
             // picks this platform.
             WCGSDKLocalSave.instance.saveLoginType(_autoLoginData.loginType);
             WCGSDKLocalAllLoginData.instance.saveEverLoginType(_autoLoginData.loginType);
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKLOGIN_SUC, _autoLoginData.loginType.ToString(), true, false);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKLOGIN_SUC, _autoLoginData.loginType.ToString(), true, false);
             _LoginGameServer(_autoLoginData);
             // The guest bind status is requested after the game server join has started, so guest
             // accounts can be prompted to bind later.
@@ -102,9 +101,9 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
             // enabled in the config. A failed guest sign-in never loops back into guest.
             if (_autoLoginData != null &&
                 _autoLoginData.loginType != EWCGAppLoginPlatformType.GUEST &&
-                LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.loginPlatTypeList.Contains(EWCGAppLoginPlatformType.GUEST))
+                WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.loginPlatTypeList.Contains(EWCGAppLoginPlatformType.GUEST))
             {
-                WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = LANRARIASingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(_autoLoginData.loginType);
+                WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = WCGSingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(_autoLoginData.loginType);
                 // If the failed platform is unknown, its name cannot be shown, so this skips the
                 // dialog and returns to the sign-in view.
                 if (mSDKLoginPlatformInfo == null)
@@ -113,8 +112,8 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
                     return;
                 }
 
-                WCGPMesMgr.instance.showTwoBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*sdkplatloginfailpleaseuseguestlogin", mSDKLoginPlatformInfo.loginName),
-                                                  LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*reloginforguest"),
+                WCGPMesMgr.instance.showTwoBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*sdkplatloginfailpleaseuseguestlogin", mSDKLoginPlatformInfo.loginName),
+                                                  WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*reloginforguest"),
                                                   () =>
                                                   {
                                                       // Choosing guest starts a fresh manual login. Its
@@ -122,7 +121,7 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
                                                       // retAutoLogin.
                                                       reqLogin(EWCGAppLoginPlatformType.GUEST);
                                                   },
-                                                  LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*reloginforplatlogin"),
+                                                  WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*reloginforplatlogin"),
                                                   () =>
                                                   {
                                                       _enterSDKLoginForSDKLoginFailCallBack(_autoLoginData);
@@ -141,23 +140,23 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
     /// </summary>
     public void reqLogin(EWCGAppLoginPlatformType _loginType)
     {
-        WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = LANRARIASingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(_loginType);
+        WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = WCGSingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(_loginType);
         if (mSDKLoginPlatformInfo == null)
         { return; }
 
-        LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKLOGIN_BEGIN, mSDKLoginPlatformInfo.loginType.ToString(), true, false);
+        WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKLOGIN_BEGIN, mSDKLoginPlatformInfo.loginType.ToString(), true, false);
         WCGPUISceneLogin.instance.enterView(UEWCGUISceneLoginViewEnum.LOGINING);
 
-        if (LANRARIASingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
+        if (WCGSingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
         {
-            LANRARIASingleton<WCGPCSDKAccessMgr>.instance.login(mSDKLoginPlatformInfo, false, (_sdkCallBackType, _loginData) =>
+            WCGSingleton<WCGPCSDKAccessMgr>.instance.login(mSDKLoginPlatformInfo, false, (_sdkCallBackType, _loginData) =>
             {
                 retLogin(_sdkCallBackType == EWCGPHPLoginVerifyCallBackType.LOGIN_SUC, _loginData);
             });
         }
         else
         {
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqLogin,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqLogin,
                                                           new WCGSDK2GC_002_002_RetLogin(),
                                                           WCGGC2SDK_002_002_ReqLogin.makeData(mSDKLoginPlatformInfo));
         }
@@ -173,7 +172,7 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
         {
             WCGSDKLocalSave.instance.saveLoginType(_loginData.loginType);
             WCGSDKLocalAllLoginData.instance.saveEverLoginType(_loginData.loginType);
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKLOGIN_SUC, _loginData.loginType.ToString(), true, false);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKLOGIN_SUC, _loginData.loginType.ToString(), true, false);
             _LoginGameServer(_loginData);
             if (_loginData.loginType == EWCGAppLoginPlatformType.GUEST)
             {
@@ -184,24 +183,24 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
         {
             if (_loginData != null &&
                 _loginData.loginType != EWCGAppLoginPlatformType.GUEST &&
-                LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.loginPlatTypeList.Contains(EWCGAppLoginPlatformType.GUEST))
+                WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.loginPlatTypeList.Contains(EWCGAppLoginPlatformType.GUEST))
             {
-                WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = LANRARIASingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(_loginData.loginType);
+                WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = WCGSingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(_loginData.loginType);
                 if (mSDKLoginPlatformInfo == null)
                 {
                     _enterSDKLoginForSDKLoginFailCallBack(_loginData);
                     return;
                 }
 
-                WCGPMesMgr.instance.showTwoBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*sdkplatloginfailpleaseuseguestlogin", mSDKLoginPlatformInfo.loginName),
-                                                  LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*reloginforguest"),
+                WCGPMesMgr.instance.showTwoBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*sdkplatloginfailpleaseuseguestlogin", mSDKLoginPlatformInfo.loginName),
+                                                  WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*reloginforguest"),
                                                   () =>
                                                   {
                                                       // A guest login that fails again takes the else
                                                       // branch below, because the fallback excludes GUEST.
                                                       reqLogin(EWCGAppLoginPlatformType.GUEST);
                                                   },
-                                                  LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*reloginforplatlogin"),
+                                                  WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*reloginforplatlogin"),
                                                   () =>
                                                   {
                                                       _enterSDKLoginForSDKLoginFailCallBack(_loginData);
@@ -222,8 +221,8 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
         WCGPUISceneLogin.instance.enterView(UEWCGUISceneLoginViewEnum.SDK_LOGIN);
         if (_loginData != null && _loginData.loginType == EWCGAppLoginPlatformType.GAMECENTER)
         {
-            WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*gamecenterloginfail"),
-                                                      LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*comfirm"),
+            WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*gamecenterloginfail"),
+                                                      WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*comfirm"),
                                                       null);
         }
     }
@@ -236,11 +235,11 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
     {
         // Does nothing if guest is not among the SDK platforms. There is no PC SDK branch, so this
         // always goes through connectUnityToSDK.
-        WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = LANRARIASingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(EWCGAppLoginPlatformType.GUEST);
+        WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = WCGSingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(EWCGAppLoginPlatformType.GUEST);
         if (mSDKLoginPlatformInfo == null)
         { return; }
 
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqIsGuestBind,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqIsGuestBind,
                                                       new WCGSDK2GC_002_010_RetIsGuestBind(),
                                                       WCGGC2SDK_002_010_ReqIsGuestBind.makeData(mSDKLoginPlatformInfo));
     }
@@ -252,7 +251,7 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
         if (_isSuc)
         {
             // On failure the stored bind flag is left unchanged rather than reset.
-            LANRARIASingleton<WCGSDKDataMgr>.instance.setGuestIsBind(_isBind);
+            WCGSingleton<WCGSDKDataMgr>.instance.setGuestIsBind(_isBind);
         }
     }
     /// <summary>
@@ -262,17 +261,17 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
     {
         // The bind window is closed before validation, so it is gone even when the bind fails
         // early.
-        LANRARIASingleton<WCGSDKBindMgr>.instance.closeGuestBindWnd();
+        WCGSingleton<WCGSDKBindMgr>.instance.closeGuestBindWnd();
 
-        WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = LANRARIASingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(_loginType);
+        WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = WCGSingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(_loginType);
         if (mSDKLoginPlatformInfo == null)
         {
             //绑定失败
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*bindfail"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*bindfail"));
             return;
         }
 
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.BindGuest,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.BindGuest,
                                                       new WCGSDK2GC_002_011_RetBindGuest(),
                                                       WCGGC2SDK_002_011_ReqBindGuest.makeData(mSDKLoginPlatformInfo));
     }
@@ -287,25 +286,25 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
             // forced-bind window instead of an error.
             if (_bindState == 1)
             {
-                LANRARIASingleton<WCGSDKDataMgr>.instance.setGuestIsBind(true);
+                WCGSingleton<WCGSDKDataMgr>.instance.setGuestIsBind(true);
                 // After binding, the bound platform becomes the saved login type, so later
                 // automatic sign-ins use it instead of guest.
                 WCGSDKLocalSave.instance.saveLoginType(_loginType);
                 WCGSDKLocalAllLoginData.instance.saveEverLoginType(_loginType);
-                LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*bindsuc"),
-                                                                                                  LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*ok"),
+                WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*bindsuc"),
+                                                                                                  WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ok"),
                                                                                                   null));
             }
             else
             {
-                LANRARIASingleton<WCGSDKBindMgr>.instance.showGuestForcedBindWnd(_loginType);
+                WCGSingleton<WCGSDKBindMgr>.instance.showGuestForcedBindWnd(_loginType);
             }
         }
         else
         {
             //绑定失败
-            LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*bindfail"),
-                                                                                              LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*ok"),
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*bindfail"),
+                                                                                              WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ok"),
                                                                                               null));
         }
     }
@@ -314,15 +313,15 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
     /// </summary>
     public void reqForcedBindGuest(EWCGAppLoginPlatformType _loginType)
     {
-        WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = LANRARIASingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(_loginType);
+        WCGSDKLoginPlatformInfo mSDKLoginPlatformInfo = WCGSingleton<WCGSDKDataMgr>.instance.getSDKLoginPlatformInfo(_loginType);
         if (mSDKLoginPlatformInfo == null)
         {
             //绑定失败
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*bindfail"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*bindfail"));
             return;
         }
 
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ForcedBindGuest,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ForcedBindGuest,
                                                       new WCGSDK2GC_002_012_RetForcedBindGuest(),
                                                       WCGGC2SDK_002_012_ReqForcedBindGuest.makeData(mSDKLoginPlatformInfo));
     }
@@ -337,26 +336,26 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
             // no further fallback.
             if (_bindState == 1)
             {
-                LANRARIASingleton<WCGSDKDataMgr>.instance.setGuestIsBind(true);
+                WCGSingleton<WCGSDKDataMgr>.instance.setGuestIsBind(true);
                 WCGSDKLocalSave.instance.saveLoginType(_loginType);
                 WCGSDKLocalAllLoginData.instance.saveEverLoginType(_loginType);
-                LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*forcebindsuc"),
-                                                                                                  LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*ok"),
+                WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*forcebindsuc"),
+                                                                                                  WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ok"),
                                                                                                   null));
             }
             else
             {
                 //强制绑定失败
-                LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*forcebindfail"),
-                                                                                                  LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*ok"),
+                WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*forcebindfail"),
+                                                                                                  WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ok"),
                                                                                                   null));
             }
         }
         else
         {
             //强制绑定失败
-            LANRARIASingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*forcebindfail"),
-                                                                                              LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*ok"),
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*forcebindfail"),
+                                                                                              WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ok"),
                                                                                               null));
         }
     }
@@ -369,16 +368,16 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
     {
         // On the PC SDK the messages come from the cached config with no request. If pcSDKConfig
         // is null, the list is left as it was.
-        if (LANRARIASingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
+        if (WCGSingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
         {
-            if (LANRARIASingleton<WCGPCSDKAccessMgr>.instance.pcSDKConfig != null)
+            if (WCGSingleton<WCGPCSDKAccessMgr>.instance.pcSDKConfig != null)
             {
-                LANRARIASingleton<WCGSDKDataMgr>.instance.sdkUserCenterMsgList = LANRARIASingleton<WCGPCSDKAccessMgr>.instance.pcSDKConfig.sdkUserCenterMsgList;
+                WCGSingleton<WCGSDKDataMgr>.instance.sdkUserCenterMsgList = WCGSingleton<WCGPCSDKAccessMgr>.instance.pcSDKConfig.sdkUserCenterMsgList;
             }
         }
         else
         {
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqUserCenterAmount,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqUserCenterAmount,
                                                           new WCGSDK2GC_002_006_RetUserCenterAmount(),
                                                           WCGGC2SDK_002_006_ReqUserCenterAmount.makeData());
         }
@@ -400,7 +399,7 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
     /// </summary>
     public void reqUserCenterMsgByIndex(int _index)
     {
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqUserCenterMsgByIndex,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqUserCenterMsgByIndex,
                                                       new WCGSDK2GC_002_007_RetUserCenterMsgByIndex(),
                                                       WCGGC2SDK_002_007_ReqUserCenterMsgByIndex.makeData(_index));
     }
@@ -413,7 +412,7 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
         // next index, so messages are fetched one at a time, in order.
         if (_isSuc && !string.IsNullOrEmpty(_msg))
         {
-            LANRARIASingleton<WCGSDKDataMgr>.instance.setSDKUserCenterList(_index, _msg);
+            WCGSingleton<WCGSDKDataMgr>.instance.setSDKUserCenterList(_index, _msg);
 
             reqUserCenterMsgByIndex(++_index);
         }
@@ -425,16 +424,16 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
     /// </summary>
     public void reqProcessUserCenterByIndex(int _index)
     {
-        if (LANRARIASingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
+        if (WCGSingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
         {
-            LANRARIASingleton<WCGPCSDKAccessMgr>.instance.clickUserCenterBtn(_index, (_sdkCallBackType, _retStr) =>
+            WCGSingleton<WCGPCSDKAccessMgr>.instance.clickUserCenterBtn(_index, (_sdkCallBackType, _retStr) =>
             {
                 retProcessUserCenterByIndex(_sdkCallBackType == EWCGPCSDKCallBackType.SUC);
             });
         }
         else
         {
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqProcessUserCenterByIndex,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqProcessUserCenterByIndex,
                                                           new WCGSDK2GC_002_008_RetProcessUserCenterByIndex(),
                                                           WCGGC2SDK_002_008_ReqProcessUserCenterByIndex.makeData(_index));
         }
@@ -462,7 +461,7 @@ public class WCGSDKMainId002ProtocolMgr : LANRARIASingleton<WCGSDKMainId002Proto
         WCGPUISceneLogin.instance.enterView(UEWCGUISceneLoginViewEnum.LOGINSUC);
 
         // The numeric id is passed on as a string alongside the token and player info.
-        LANRARIAAccountInfo mLANRARIAAccountInfo = new LANRARIAAccountInfo(_loginData.id.ToString(), _loginData.token, _loginData.player_info);
+        WCGAccountInfo mLANRARIAAccountInfo = new WCGAccountInfo(_loginData.id.ToString(), _loginData.token, _loginData.player_info);
 
         WCGPStageLogin.instance.loginLS(mLANRARIAAccountInfo);
 

@@ -17,7 +17,7 @@ public class WCGSDK2GC_003_001_RetIsUsePlatformPayWnd : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsUsePlatformPayWnd(false,false);
+		WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsUsePlatformPayWnd(false,false);
 		
 	}
 	
@@ -32,13 +32,13 @@ public class WCGSDK2GC_003_001_RetIsUsePlatformPayWnd : _IWCGSDKCallbackDealer
 			
 			// Only 1 selects the platform pay window; 0 or any other value means the game's own
 			// window.
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsUsePlatformPayWnd(true ,_ret.isUsePlatformPayWnd == 1);
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsUsePlatformPayWnd(true ,_ret.isUsePlatformPayWnd == 1);
 		} 
 		else 
 		{
 			// An unparsed reply still reports success but without the platform window, unlike
 			// onFail which reports false.
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsUsePlatformPayWnd(true, false);
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsUsePlatformPayWnd(true, false);
 		}
 		
 		
@@ -69,14 +69,14 @@ public class WCGSDK2GC_003_002_RetBuyGoods : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retBuyGoods(false);
+		WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retBuyGoods(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retBuyGoods(true);
+		WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retBuyGoods(true);
 	}
 	
 }
@@ -97,7 +97,7 @@ public class WCGSDK2GC_003_003_RetGameOrderId : _IWCGSDKCallbackDealer
 	{
 		
 		// All three strings are null on failure.
-		LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retGameOrderId(false,null,null,null);
+		WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retGameOrderId(false,null,null,null);
 		
 	}
 	
@@ -112,11 +112,11 @@ public class WCGSDK2GC_003_003_RetGameOrderId : _IWCGSDKCallbackDealer
 			
 			// The third argument is always empty on success and null on failure, so callers can
 			// tell the two apart by it.
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retGameOrderId(true ,_ret.orderId,_ret.sdkValue,string.Empty);
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retGameOrderId(true ,_ret.orderId,_ret.sdkValue,string.Empty);
 		} 
 		else 
 		{
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retGameOrderId(false,null,null,null);
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retGameOrderId(false,null,null,null);
 		}
 		
 		
@@ -150,7 +150,7 @@ public class WCGSDK2GC_003_004_RetIsHaveSDKShowPrice : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(false,false);
+		WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(false,false);
 		
 	}
 	
@@ -164,13 +164,13 @@ public class WCGSDK2GC_003_004_RetIsHaveSDKShowPrice : _IWCGSDKCallbackDealer
 			
 			
 			// Only 1 means a channel price exists.
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(true ,_ret.isHaveSDKShowPrice == 1);
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(true ,_ret.isHaveSDKShowPrice == 1);
 		} 
 		else 
 		{
 			// A null parse is reported as success with no channel price, so the game falls back to
 			// its own prices.
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(true, false);
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(true, false);
 		}
 		
 		
@@ -201,7 +201,7 @@ public class WCGSDK2GC_003_005_RetSDKShowPrice : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(false,null);
+		WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(false,null);
 		
 	}
 	
@@ -214,13 +214,13 @@ public class WCGSDK2GC_003_005_RetSDKShowPrice : _IWCGSDKCallbackDealer
 		if (_ret != null) {
 			
 			
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(true ,_ret.sdkShowPrice);
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(true ,_ret.sdkShowPrice);
 		} 
 		else 
 		{
 			// Success with a null price: callers must handle a null price string even when the
 			// first argument is true.
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(true, null);
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(true, null);
 		}
 		
 		
@@ -243,14 +243,14 @@ public class WCGSDK2GC_003_006_RetSDKCheckPay : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKCheckPay(false);
+		WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKCheckPay(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKCheckPay(true);
+		WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKCheckPay(true);
 	}
 	
 }
@@ -266,7 +266,7 @@ public class WCGSDK2GC_003_007_RetIsGetGameOrderId : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(false,false);
+		WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(false,false);
 		
 	}
 	
@@ -278,12 +278,12 @@ public class WCGSDK2GC_003_007_RetIsGetGameOrderId : _IWCGSDKCallbackDealer
 	
 			// The JSON key must be spelled "IsGetGameOrderId" with a capital I, since LitJson
 			// matches the field name.
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(true ,_ret.IsGetGameOrderId==1);
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(true ,_ret.IsGetGameOrderId==1);
 		} 
 		else 
 		{
 			// As with the other flag replies, a null parse counts as success with the flag off.
-			LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(true, false);
+			WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(true, false);
 		}
 		
 		

@@ -1,11 +1,10 @@
 using System;
 using UnityEngine;
-using LANRARIA;
 
 /// <summary>
 /// Messages for protocol number = 3
 /// </summary>
-public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003ProtocolMgr>
+public class WCGSDKMainId003ProtocolMgr : WCGSingleton<WCGSDKMainId003ProtocolMgr>
 {
     /// <summary>
     /// 请求是否自己打开支付平台的支付窗口
@@ -16,14 +15,14 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
         // first is never called.
         _onReqIsUsePlatformPayWndCallBack = _callback;
 
-        if (LANRARIASingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
+        if (WCGSingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
         {
             // The PC SDK answers synchronously, so the callback runs before this method returns.
-            retIsUsePlatformPayWnd(true, LANRARIASingleton<WCGPCSDKAccessMgr>.instance.isUsePlatformPayWnd());
+            retIsUsePlatformPayWnd(true, WCGSingleton<WCGPCSDKAccessMgr>.instance.isUsePlatformPayWnd());
         }
         else
         {
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.isUsePlatformPayWnd,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.isUsePlatformPayWnd,
                                                           new WCGSDK2GC_003_001_RetIsUsePlatformPayWnd(),
                                                           null);
         }
@@ -61,15 +60,15 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
     {
         // The begin event carries the order id, but the success and fail events in retBuyGoods are
         // sent with an empty value.
-        LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKPAY_BEGIN, _gameOrderId, true, false);
+        WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKPAY_BEGIN, _gameOrderId, true, false);
 
         // Each new purchase overwrites any pending callback, so only the latest purchase's caller
         // is notified.
         _onReqBuyGoodsCallBack = _callback;
 
-        if (LANRARIASingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
+        if (WCGSingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
         {
-            LANRARIASingleton<WCGPCSDKAccessMgr>.instance.pay(_payPlatformInfo,
+            WCGSingleton<WCGPCSDKAccessMgr>.instance.pay(_payPlatformInfo,
                                                          _gameOrderId,
                                                          _rmbMoney,
                                                          _usMoney,
@@ -86,7 +85,7 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
         }
         else
         {
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqBuyGoods,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqBuyGoods,
                                                           new WCGSDK2GC_003_002_RetBuyGoods(),
                                                           WCGGC2SDK_003_002_ReqBuyGoods.makeData(_payPlatformInfo,
                                                                                                  _gameOrderId,
@@ -107,11 +106,11 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
     {
         if (_isSuc)
         {
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKPAY_SUC, string.Empty, true, false);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKPAY_SUC, string.Empty, true, false);
         }
         else
         {
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKPAY_FAIL, string.Empty, true, false);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.SDKPAY_FAIL, string.Empty, true, false);
         }
 
         if (_onReqBuyGoodsCallBack != null)
@@ -139,15 +138,15 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
                               string _gameExtInfo,
                               System.Action<bool, string, string, string> _reqGameOrderIdCallBack)
     {
-        LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.GET_PHP_ORDER_ID_START, string.Empty, true, false);
+        WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.GET_PHP_ORDER_ID_START, string.Empty, true, false);
 
         _onReqGameOrderIdCallBack = _reqGameOrderIdCallBack;
 
-        if (LANRARIASingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
+        if (WCGSingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
         {
             // retGameOrderId is passed directly as the PC SDK callback, so both paths funnel into
             // the same handler.
-            LANRARIASingleton<WCGPCSDKAccessMgr>.instance.getGameOrderId(_payPlatformInfo,
+            WCGSingleton<WCGPCSDKAccessMgr>.instance.getGameOrderId(_payPlatformInfo,
                                                                     _rmbMoney,
                                                                     _usMoney,
                                                                     _currency,
@@ -159,7 +158,7 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
         }
         else
         {
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqGameOrderId,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqGameOrderId,
                                                           new WCGSDK2GC_003_003_RetGameOrderId(),
                                                           WCGGC2SDK_003_003_ReqGameOrderId.makeData(_payPlatformInfo, _rmbMoney, _usMoney, _currency, _gameProductId, _gameProductName, _sdkProductId, _gameExtInfo));
         }
@@ -173,11 +172,11 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
         // _isSuc, so it must check the id itself.
         if (_isSuc && (!string.IsNullOrEmpty(_gameOrderId)))
         {
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.GET_PHP_ORDER_ID_SUC, _gameOrderId, true, false);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.GET_PHP_ORDER_ID_SUC, _gameOrderId, true, false);
         }
         else
         {
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.GET_PHP_ORDER_ID_FAIL, string.Empty, true, false);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.GET_PHP_ORDER_ID_FAIL, string.Empty, true, false);
         }
 
         if (_onReqGameOrderIdCallBack != null)
@@ -199,7 +198,7 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
         // connectUnityToSDK.
         _onReqIsHaveSDKShowPrice = _callback;
 
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.IsHaveSDKShowPrice,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.IsHaveSDKShowPrice,
                                                       new WCGSDK2GC_003_004_RetIsHaveSDKShowPrice(),
                                                       null);
     }
@@ -222,7 +221,7 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
         if (_isHaveSDKShowPrice)
         {
             //请求 SDK的显示对相关表的替代
-            LANRARIASingleton<WCGPHPGoodsConfigMgr>.instance.reqSDKShowPrice();
+            WCGSingleton<WCGPHPGoodsConfigMgr>.instance.reqSDKShowPrice();
         }
     }
 
@@ -236,7 +235,7 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
     {
         _onReqSDKShowPriceCallBack = _callback;
 
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqSDKShowPrice,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqSDKShowPrice,
                                                                  new WCGSDK2GC_003_005_RetSDKShowPrice(),
                                                                  WCGGC2SDK_003_005_ReqSDKShowPrice.makeData(_sdkGoodsId));
     }
@@ -280,7 +279,7 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
             return;
         }
 
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqSDKCheckPay,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqSDKCheckPay,
                                                                  new WCGSDK2GC_003_006_RetSDKCheckPay(),
                                                                  WCGGC2SDK_003_006_ReqSDKCheckPay.makeData(_payPlatformInfo));
     }
@@ -303,18 +302,18 @@ public class WCGSDKMainId003ProtocolMgr : LANRARIASingleton<WCGSDKMainId003Proto
     {
         _onReqIsGetGameOrderId = _callback;
 
-        if (LANRARIASingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
+        if (WCGSingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
         {
             // If pcSDKConfig is null, no reply is produced and the stored callback is never
             // invoked.
-            if (LANRARIASingleton<WCGPCSDKAccessMgr>.instance.pcSDKConfig != null)
+            if (WCGSingleton<WCGPCSDKAccessMgr>.instance.pcSDKConfig != null)
             {
-                retIsGetGameOrderId(true, LANRARIASingleton<WCGPCSDKAccessMgr>.instance.pcSDKConfig.isGetGameOrderId);
+                retIsGetGameOrderId(true, WCGSingleton<WCGPCSDKAccessMgr>.instance.pcSDKConfig.isGetGameOrderId);
             }
         }
         else
         {
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqIsGetGameOrderId,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqIsGetGameOrderId,
                                                                      new WCGSDK2GC_003_007_RetIsGetGameOrderId(),
                                                                      null);
         }

@@ -18,14 +18,14 @@ public class WCGSDK2GC_004_005_RetADGameEvent : _IWCGSDKCallbackDealer
 	{
 		
 		// Tracking replies carry no data; only the success flag is passed on.
-		LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADGameEvent(false);
+		WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADGameEvent(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADGameEvent(true);
+		WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADGameEvent(true);
 	}
 }
 // 返回 基于渠道SDK  埋点
@@ -44,14 +44,14 @@ public class WCGSDK2GC_004_006_RetADMivitoSDK : _IWCGSDKCallbackDealer
 	{
 		
 		// Only the outcome flag is forwarded; the payload is not read.
-		LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoSDK(false);
+		WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoSDK(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoSDK(true);
+		WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoSDK(true);
 	}
 }
 // 返回 WCG平台  埋点
@@ -70,14 +70,14 @@ public class WCGSDK2GC_004_007_RetADMivitoPHP : _IWCGSDKCallbackDealer
 	{
 		
 		// The payload is not read; success and failure are all the caller sees.
-		LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoPHP(false);
+		WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoPHP(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoPHP(true);
+		WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoPHP(true);
 	}
 }
 // 返回 绑定邮箱事件埋点
@@ -96,13 +96,13 @@ public class WCGSDK2GC_004_008_RetADBindEmail : _IWCGSDKCallbackDealer
 	{
 		
 		// Only the success flag reaches the manager.
-		LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADBindEmail(false);
+		WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADBindEmail(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADBindEmail(true);
+		WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADBindEmail(true);
 	}
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Routes advertising attribution, tutorial and match milestone events to the native SDK under main
 /// id 4; it subscribes to tutorial and player-parameter broadcasts on construction.
 /// </summary>
-public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004ProtocolMgr>
+public class WCGSDKMainId004ProtocolMgr : WCGSingleton<WCGSDKMainId004ProtocolMgr>
 {
     /// <summary>
     /// Last match count for which a milestone event was sent, so each milestone is reported once
@@ -37,7 +37,7 @@ public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004Proto
     /// </summary>
     public void processAD(string _uid, EWCGMivitoPHPEventIndex _eventIndex, string _extraInfo = "", bool _isCallBack = true, bool _isStartAD = false)
     {
-        if (!LANRARIASingleton<WCGPHPConfigMgr>.instance.getIsOpenPHPAD())
+        if (!WCGSingleton<WCGPHPConfigMgr>.instance.getIsOpenPHPAD())
         {
             return;
         }
@@ -52,7 +52,7 @@ public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004Proto
     /// </summary>
     public void processADForClientVersion(string _uid, EWCGMivitoPHPEventIndex _eventIndex, string _extraInfo = "", bool _isCallBack = true, bool _isStartAD = false)
     {
-        if (!LANRARIASingleton<WCGPHPConfigMgr>.instance.getIsOpenPHPAD()  || !LANRARIASingleton<WCGPHPConfigMgr>.instance.getIsOpenPHPADByVersion())
+        if (!WCGSingleton<WCGPHPConfigMgr>.instance.getIsOpenPHPAD()  || !WCGSingleton<WCGPHPConfigMgr>.instance.getIsOpenPHPADByVersion())
         {
             return;
         }
@@ -69,11 +69,11 @@ public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004Proto
             // Passing a null reply handler asks the SDK bridge for a fire-and-forget send.
             if (_isCallBack)
             {
-                LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 6, new WCGSDK2GC_004_006_RetADMivitoSDK(), protocolData);
+                WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 6, new WCGSDK2GC_004_006_RetADMivitoSDK(), protocolData);
             }
             else
             {
-                LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 6, null, protocolData);
+                WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 6, null, protocolData);
             }
         }
     }
@@ -90,11 +90,11 @@ public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004Proto
         {
             if (_isCallBack)
             {
-                LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 7, new WCGSDK2GC_004_007_RetADMivitoPHP(), protocolData);
+                WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 7, new WCGSDK2GC_004_007_RetADMivitoPHP(), protocolData);
             }
             else
             {
-                LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 7, null, protocolData);
+                WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 7, null, protocolData);
             }
         }
     }
@@ -111,7 +111,7 @@ public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004Proto
         WCGGC2SDK_004_008_ReqADBindEmail protocolData = WCGGC2SDK_004_008_ReqADBindEmail.makeData(_email);
         if (protocolData != null)
         {
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 8, new WCGSDK2GC_004_008_RetADBindEmail(), protocolData);
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 8, new WCGSDK2GC_004_008_RetADBindEmail(), protocolData);
         }
     }
 
@@ -128,38 +128,38 @@ public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004Proto
     /// </summary>
     public void reqADGameEvent(EWCGGameEventIndex _gameEventIndex, long _achievedLevel = 0, string _sdkProductId = "", string _rmbMoney = "", string _usMoney = "", string _extInfo = "")
     {
-        string roleId = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString();
-        string serverId = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.serverId;
+        string roleId = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString();
+        string serverId = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.serverId;
         // serverName is filled from serverId as well; both fields carry the same value.
-        string serverName = LANRARIASingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.serverId;
-        string userId = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString();
-        string roleName = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.PlayerName;
-        string roleLv = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL].ToString();
+        string serverName = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.serverId;
+        string userId = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString();
+        string roleName = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName;
+        string roleLv = WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL].ToString();
         // Default guild name sent when the player has no guild.
         string roleGuild = "无";
-        if (LANRARIASingleton<LANRARIAGuildMgr>.instance.HasGuild())
+        if (WCGSingleton<WCGGuildMgr>.instance.HasGuild())
         {
-            roleGuild = LANRARIASingleton<LANRARIAGuildMgr>.instance.guild.name;
+            roleGuild = WCGSingleton<WCGGuildMgr>.instance.guild.name;
         }
         // Fighting power is always reported as "0" here.
         string rolePowerFighting = "0";
-        string moneyBale = LANRARIASingleton<LANRARIAPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM).ToString();
-        string moneyBalance = LANRARIASingleton<LANRARIAPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER).ToString();
-        string p_createTime = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.CREATE_TIME].ToString();
+        string moneyBale = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM).ToString();
+        string moneyBalance = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER).ToString();
+        string p_createTime = WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.CREATE_TIME].ToString();
 
         WCGGC2SDK_004_005_ReqADGameEvent protocolData = WCGGC2SDK_004_005_ReqADGameEvent.makeData(_gameEventIndex, roleId, serverId, serverName,
 	    userId, roleName, roleLv, roleGuild, rolePowerFighting, moneyBale, moneyBalance, p_createTime, _achievedLevel, _sdkProductId,
         _rmbMoney, _usMoney, _extInfo);
         if (protocolData != null)
         {
-            LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 5, new WCGSDK2GC_004_005_RetADGameEvent(), protocolData);
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(4, 5, new WCGSDK2GC_004_005_RetADGameEvent(), protocolData);
         }
 
         // Sent whether or not the native request was built, so the PC path still gets the event
         // when makeData returns null.
         WCGPCGameDataObjectByADData info = new WCGPCGameDataObjectByADData(_gameEventIndex, roleId, serverId, serverName,
             userId, roleName, roleLv, roleGuild, rolePowerFighting, moneyBale, moneyBalance, p_createTime, _achievedLevel, _sdkProductId, _rmbMoney, _usMoney, _extInfo);
-        LANRARIASingleton<WCGPCSDKAccessMgr>.instance.gameEvent(info);
+        WCGSingleton<WCGPCSDKAccessMgr>.instance.gameEvent(info);
     }
 
     public void retADGameEvent(bool _suc)
@@ -188,10 +188,10 @@ public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004Proto
         // subscription stays.
         if (doneTutorial.Contains(60L))
         {
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString(),
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(),
              EWCGMivitoPHPEventIndex.GUIDE_FINISH, string.Empty, true, false);
 
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.reqADGameEvent(EWCGGameEventIndex.GE_COMPLETEDTUTORIAL);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.reqADGameEvent(EWCGGameEventIndex.GE_COMPLETEDTUTORIAL);
             // Unsubscribes after the first report so GUIDE_FINISH and GE_COMPLETEDTUTORIAL go out
             // once per session.
             WinMsg.UnregisterMsg(WinMsgType.SET_TUTORIAL_DONE, new BroadcastCallBack(_onSetTutorialDone));
@@ -204,8 +204,8 @@ public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004Proto
         {
             return;
         }
-        // A non-LANRARIAPlayerInfo argument makes info null and the indexer below throws.
-        LANRARIAPlayerInfo info = _objs[0] as LANRARIAPlayerInfo;
+        // A non-WCGPlayerInfo argument makes info null and the indexer below throws.
+        WCGPlayerInfo info = _objs[0] as WCGPlayerInfo;
         long totalVictory = info[EWCGPlayerParam.TOTALVICTORY];
         long totalDogFall = info[EWCGPlayerParam.TOTALDOGFALL];
         long totalFail = info[EWCGPlayerParam.TOTALFAIL];
@@ -215,9 +215,9 @@ public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004Proto
         // battleMax is the match count for the second milestone: the number of first-battle
         // dungeons plus one, or 3 when that list is null.
         int battleMax = 3;
-        if (LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.first_battle_dungeonid != null)
+        if (WCGSingleton<WCGRefCoreMgr>.instance.general.first_battle_dungeonid != null)
         {
-            battleMax = LANRARIASingleton<LANRARIARefCoreMgr>.instance.general.first_battle_dungeonid.Count + 1;
+            battleMax = WCGSingleton<WCGRefCoreMgr>.instance.general.first_battle_dungeonid.Count + 1;
         }
         // Sent on every player-parameter change, not only on milestones.
         reqADGameEvent(EWCGGameEventIndex.GE_ACHIEVEDLEVEL, total);
@@ -226,12 +226,12 @@ public class WCGSDKMainId004ProtocolMgr : LANRARIASingleton<WCGSDKMainId004Proto
         if (total == 1 && matchTotal != total)
         {
             matchTotal = total;
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString(), EWCGMivitoPHPEventIndex.Frist_Match, string.Empty, true, false);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(), EWCGMivitoPHPEventIndex.Frist_Match, string.Empty, true, false);
         }
         else if (total == battleMax && matchTotal != total)
         {
             matchTotal = total;
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString(), EWCGMivitoPHPEventIndex.Four_Match, string.Empty, true, false);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(), EWCGMivitoPHPEventIndex.Four_Match, string.Empty, true, false);
         }
         else if (total > 4)
         {

@@ -22,14 +22,14 @@ public class WCGSDK2GC_005_001_RetOpenUrl : _IWCGSDKCallbackDealer
         // Logged before notifying so the failure shows even if the manager call throws.
         Debug.LogError("打开网页失败");
 		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retOpenUrl(false);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retOpenUrl(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retOpenUrl(true);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retOpenUrl(true);
 		
 	}
 }
@@ -94,12 +94,12 @@ public class WCGSDK2GC_005_003_RetPermessions : _IWCGSDKCallbackDealer
 		if (_ret != null) {
 			
 			
-			LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(false ,_ret.callbackId);
+			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(false ,_ret.callbackId);
 		} 
 		else 
 		{
 			// callbackId 0 is reported when the payload cannot be parsed.
-			LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(false,0);
+			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(false,0);
 		}
 		
 		
@@ -114,11 +114,11 @@ public class WCGSDK2GC_005_003_RetPermessions : _IWCGSDKCallbackDealer
 		if (_ret != null) {
 			
 			
-			LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(true ,_ret.callbackId);
+			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(true ,_ret.callbackId);
 		} 
 		else 
 		{
-			LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(true,0);
+			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(true,0);
 		}
 		
 	}
@@ -148,14 +148,14 @@ public class WCGSDK2GC_005_004_RetLocalPush : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retLocalPush(false);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retLocalPush(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retLocalPush(true);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retLocalPush(true);
 		
 	}
 }
@@ -169,14 +169,14 @@ public class WCGSDK2GC_005_005_RetShowMsgCallBack : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retShowMsgCallBack(false);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retShowMsgCallBack(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retShowMsgCallBack(true);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retShowMsgCallBack(true);
 		
 	}
 }
@@ -191,7 +191,7 @@ public class WCGSDK2GC_005_006_RetStorageSizeByPath : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(false,0);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(false,0);
 		
 	}
 	
@@ -206,11 +206,11 @@ public class WCGSDK2GC_005_006_RetStorageSizeByPath : _IWCGSDKCallbackDealer
 			
 			// size arrives as a string; long.Parse throws on a null, empty or non-numeric value,
 			// which is not caught here.
-			LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(true ,long.Parse(_ret.size));
+			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(true ,long.Parse(_ret.size));
 		} 
 		else 
 		{
-			LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(false,0);
+			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(false,0);
 		}
 		
 		
@@ -234,7 +234,7 @@ public class WCGSDK2GC_005_007_RetStorageSize : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(false,0);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(false,0);
 		
 	}
 	
@@ -249,11 +249,11 @@ public class WCGSDK2GC_005_007_RetStorageSize : _IWCGSDKCallbackDealer
 			
 			// Same parse as the by-path query: a missing or malformed size throws instead of
 			// reporting failure.
-			LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(true ,long.Parse(_ret.size));
+			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(true ,long.Parse(_ret.size));
 		} 
 		else 
 		{
-			LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(false,0);
+			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(false,0);
 		}
 		
 		
@@ -286,14 +286,14 @@ public class WCGSDK2GC_005_008_RetClearAllLocalPush : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retClearAllLocalPush(false);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retClearAllLocalPush(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retClearAllLocalPush(true);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retClearAllLocalPush(true);
 		
 	}
 }
@@ -319,7 +319,7 @@ public class WCGSDK2GC_005_009_RetAppInfo : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retAppInfo(false,null);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retAppInfo(false,null);
 		
 	}
 	
@@ -329,7 +329,7 @@ public class WCGSDK2GC_005_009_RetAppInfo : _IWCGSDKCallbackDealer
 		WCGSDKReturn_AppInfo _ret = JsonMapper.ToObject<WCGSDKReturn_AppInfo> (_res);
 
 		// Passed on without a null check, so the receiver may get success with a null object.
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retAppInfo(true,_ret);
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retAppInfo(true,_ret);
 		
 	}
 }
@@ -354,7 +354,7 @@ public class WCGSDK2GC_005_010_RetIOSLocaleCountryCode : _IWCGSDKCallbackDealer
 	// 常规返回
 	public void onFail(int _errCode, string _res)
 	{
-		LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retIOSLocaleCountryCode(false,null);	
+		WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retIOSLocaleCountryCode(false,null);	
 	}
 	
 	public void onSuc (string _res)
@@ -365,7 +365,7 @@ public class WCGSDK2GC_005_010_RetIOSLocaleCountryCode : _IWCGSDKCallbackDealer
 		WCGSDKReturn_IOSLocaleCountryCode _ret = JsonMapper.ToObject<WCGSDKReturn_IOSLocaleCountryCode> (_res);
 		if (_ret != null) {
 			
-			LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retIOSLocaleCountryCode(true, _ret.iosLocaleCountryCode);
+			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retIOSLocaleCountryCode(true, _ret.iosLocaleCountryCode);
 		} 
 
 	}
@@ -401,7 +401,7 @@ public class WCGSDK2GC_006_001_RetADMivitoPHP  : _IWCGSDKToUnityCallbackDealer
 		
 			// A push from the SDK, not a reply; the raw eventId is cast to the enum unchecked and
 			// no user id is supplied.
-			LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty,(EWCGMivitoPHPEventIndex) _ret.eventId,_ret.Info,true,false);
+			WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty,(EWCGMivitoPHPEventIndex) _ret.eventId,_ret.Info,true,false);
 		} 
 
 		
@@ -432,7 +432,7 @@ public class WCGSDK2GC_006_002_RetLogout : _IWCGSDKToUnityCallbackDealer
 	public void sdkToUnity(string _jsonStr)
 	{
 		// The payload's loginType is not read; any logout push logs out unconditionally.
-		LANRARIASingleton<WCGSDKDataMgr>.instance.logout();
+		WCGSingleton<WCGSDKDataMgr>.instance.logout();
 	}
 }
 
@@ -458,12 +458,12 @@ public class WCGSDK2GC_006_003_RetResetLogin: _IWCGSDKToUnityCallbackDealer
 
 		// The re-login flags must be set before logout so the logout flow can see them and log
 		// back in with the same type.
-		LANRARIASingleton<WCGSDKDataMgr>.instance.isReAutoLogin = true;
+		WCGSingleton<WCGSDKDataMgr>.instance.isReAutoLogin = true;
 		// _ret is not null-checked, so an unparsable payload throws here before logout runs.
-		LANRARIASingleton<WCGSDKDataMgr>.instance.reAutoLoginType = (EWCGAppLoginPlatformType) System.Enum.ToObject (typeof(EWCGAppLoginPlatformType),_ret.loginType);
+		WCGSingleton<WCGSDKDataMgr>.instance.reAutoLoginType = (EWCGAppLoginPlatformType) System.Enum.ToObject (typeof(EWCGAppLoginPlatformType),_ret.loginType);
 
 
-		LANRARIASingleton<WCGSDKDataMgr>.instance.logout();
+		WCGSingleton<WCGSDKDataMgr>.instance.logout();
 	}
 }
 public class WCGSDKReturn_ResetLogin
@@ -490,14 +490,14 @@ public class WCGSDK2GC_006_004_RetShowOneBtn: _IWCGSDKToUnityCallbackDealer
 			// btnEventId -1 means a plain tip with no button and no callback to the SDK.
 			if(_ret.btnEventId == -1)
 			{
-				WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_ret.content));
+				WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_ret.content));
 			}
 			else
 			{
-				WCGPMesMgr.instance.showOneBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_ret.content), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_ret.btnText),()=>{
+				WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_ret.content), WCGSingleton<WCGTextTranslate>.instance.getLanguage(_ret.btnText),()=>{
 					// The button event id is sent back to the SDK when the player presses the
 					// button.
-					LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_ret.btnEventId);
+					WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_ret.btnEventId);
 				});
 			}
 
@@ -533,10 +533,10 @@ public class WCGSDK2GC_006_005_RetShowTwoBtn : _IWCGSDKToUnityCallbackDealer
 			
 			// The second button's text is passed untranslated, unlike the content and first button
 			// text; the title is never shown.
-			WCGPMesMgr.instance.showTwoBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_ret.content), LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_ret.btnOneText), ()=>{
-				LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_ret.btnOneEventId);
+			WCGPMesMgr.instance.showTwoBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_ret.content), WCGSingleton<WCGTextTranslate>.instance.getLanguage(_ret.btnOneText), ()=>{
+				WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_ret.btnOneEventId);
 			},  _ret.btnTwoText ,()=>{
-				LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_ret.btnTwoEventId);
+				WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_ret.btnTwoEventId);
 			});
 		}
 		

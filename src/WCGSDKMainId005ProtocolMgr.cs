@@ -5,7 +5,7 @@ using UnityEngine;
 /// Handles SDK main id 5: URLs, restart, permissions, local push, storage size, app info and iOS
 /// locale.
 /// </summary>
-public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005ProtocolMgr>
+public class WCGSDKMainId005ProtocolMgr : WCGSingleton<WCGSDKMainId005ProtocolMgr>
 {
     public WCGSDKMainId005ProtocolMgr()
     {
@@ -20,11 +20,11 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
     {
         // Does nothing when the SDK is not in use; with the PC SDK enabled the URL opens through
         // Unity instead of the native bridge.
-        if (LANRARIASingleton<WCGSDKDataMgr>.instance.isUseSDK())
+        if (WCGSingleton<WCGSDKDataMgr>.instance.isUseSDK())
         {
-            if (!LANRARIASingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
+            if (!WCGSingleton<WCGPCSDKAccessMgr>.instance.IsEnble)
             {
-                LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 1, new WCGSDK2GC_005_001_RetOpenUrl(), WCGGC2SDK_005_001_ReqOpenUrl.makeData(_url));
+                WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 1, new WCGSDK2GC_005_001_RetOpenUrl(), WCGGC2SDK_005_001_ReqOpenUrl.makeData(_url));
             }
             else
             {
@@ -47,7 +47,7 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
     /// </summary>
     public void reqReStartGame()
     {
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 2, new WCGSDK2GC_005_002_RetReStartGame(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 2, new WCGSDK2GC_005_002_RetReStartGame(), null);
     }
 
     /// <summary>
@@ -67,8 +67,8 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
     {
         // The callback is stored under an id that travels with the request and comes back in
         // retPermessions to find the waiting caller.
-        int callbackId = LANRARIASingleton<WCGSDKMainIdCallbackMgr>.instance.regCallback(_callback);
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 3, new WCGSDK2GC_005_003_RetPermessions(), WCGGC2SDK_005_003_ReqPermessions.makeData(_permession, callbackId));
+        int callbackId = WCGSingleton<WCGSDKMainIdCallbackMgr>.instance.regCallback(_callback);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 3, new WCGSDK2GC_005_003_RetPermessions(), WCGGC2SDK_005_003_ReqPermessions.makeData(_permession, callbackId));
     }
 
     /// <summary>
@@ -81,7 +81,7 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
         if (_callbackId > 0)
         {
             // pop removes the entry, so each callback runs at most once.
-            Action<bool> callback = LANRARIASingleton<WCGSDKMainIdCallbackMgr>.instance.popCallbackDealer(_callbackId);
+            Action<bool> callback = WCGSingleton<WCGSDKMainIdCallbackMgr>.instance.popCallbackDealer(_callbackId);
             if (callback != null)
             {
                 callback(_isSuc);
@@ -93,13 +93,13 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
     /// 请求本地推送
     /// </summary>
     /// <param name="_obj"></param>
-    public void reqLocalPush(LANRARIALocalPushObj _obj)
+    public void reqLocalPush(WCGLocalPushObj _obj)
     {
         if (_obj == null)
         {
             return;
         }
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 4, new WCGSDK2GC_005_004_RetLocalPush(), WCGGC2SDK_005_004_ReqLocalPush.makeDate(_obj));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 4, new WCGSDK2GC_005_004_RetLocalPush(), WCGGC2SDK_005_004_ReqLocalPush.makeDate(_obj));
     }
 
     /// <summary>
@@ -123,7 +123,7 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
             return;
         }
 
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 5, new WCGSDK2GC_005_005_RetShowMsgCallBack(), WCGGC2SDK_005_005_ReqShowMsgCallBack.makeData(_eventId));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 5, new WCGSDK2GC_005_005_RetShowMsgCallBack(), WCGGC2SDK_005_005_ReqShowMsgCallBack.makeData(_eventId));
     }
 
     /// <summary>
@@ -149,7 +149,7 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
         // Only one pending callback is kept; a second request before the reply replaces the first
         // caller, who is never called.
         _onReqStorageSizeByPath = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 6, new WCGSDK2GC_005_006_RetStorageSizeByPath(), WCGGC2SDK_005_006_ReqStorageSizeByPath.makeData(_path));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 6, new WCGSDK2GC_005_006_RetStorageSizeByPath(), WCGGC2SDK_005_006_ReqStorageSizeByPath.makeData(_path));
     }
 
     /// <summary>
@@ -177,7 +177,7 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
         // Single slot like the by-path query; overlapping requests overwrite each other's
         // callback.
         _onReqStorageSize = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 7, new WCGSDK2GC_005_007_RetStorageSize(), WCGGC2SDK_005_007_ReqStorageSize.makeData(_type));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 7, new WCGSDK2GC_005_007_RetStorageSize(), WCGGC2SDK_005_007_ReqStorageSize.makeData(_type));
     }
 
     /// <summary>
@@ -199,7 +199,7 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
     /// </summary>
     public void reqClearAllLocalPush()
     {
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 8, new WCGSDK2GC_005_008_RetClearAllLocalPush(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 8, new WCGSDK2GC_005_008_RetClearAllLocalPush(), null);
     }
 
     /// <summary>
@@ -216,7 +216,7 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
     /// </summary>
     public void reqAppInfo()
     {
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 9, new WCGSDK2GC_005_009_RetAppInfo(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 9, new WCGSDK2GC_005_009_RetAppInfo(), null);
     }
 
     /// <summary>
@@ -229,7 +229,7 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
         // A failed reply or empty package name keeps the previously stored packageName.
         if (_isSuc && _appInfo != null && !string.IsNullOrEmpty(_appInfo.packageName))
         {
-            LANRARIASingleton<WCGSDKDataMgr>.instance.packageName = _appInfo.packageName;
+            WCGSingleton<WCGSDKDataMgr>.instance.packageName = _appInfo.packageName;
         }
     }
 
@@ -255,78 +255,78 @@ public class WCGSDKMainId005ProtocolMgr : LANRARIASingleton<WCGSDKMainId005Proto
             switch (_code)
             {
                 case "CN":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_CN;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_CN;
                     break;
 
                 case "HK":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_HK;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_HK;
                     break;
 
                 case "MO":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_MO;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_MO;
                     break;
 
                 case "TW":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_TW;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_TW;
                     break;
 
                 case "JP":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_JP;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_JP;
                     break;
 
                 case "KR":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_KR;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_KR;
                     break;
 
                 case "US":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_US;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_US;
                     break;
 
                 case "AU":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_AU;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_AU;
                     break;
 
                 case "TR":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_TR;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_TR;
                     break;
 
                 case "RU":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_RU;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_RU;
                     break;
 
                 case "GB":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_GB;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_GB;
                     break;
 
                 case "FR":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_FR;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_FR;
                     break;
 
                 case "PT":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_PT;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_PT;
                     break;
 
                 case "ES":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_ES;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_ES;
                     break;
 
                 case "IT":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_IT;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_IT;
                     break;
 
                 case "DE":
-                    LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_DE;
+                    WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_DE;
                     break;
 
                 default:
                     //运行地区码找不到，按客户端版本选择默认地区
-                    if (LANRARIASingleton<WCGSDKDataMgr>.instance.sdkconfig.clientVersion == 2)
+                    if (WCGSingleton<WCGSDKDataMgr>.instance.sdkconfig.clientVersion == 2)
                     {
-                        LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_CN;
+                        WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_CN;
                     }
                     else
                     {
-                        LANRARIASingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_US;
+                        WCGSingleton<WCGSDKDataMgr>.instance.iosLocaleCountryCode = EWCGIOSCountryCode.COUNTRYCODE_US;
                     }
                     break;
             }

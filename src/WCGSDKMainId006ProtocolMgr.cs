@@ -29,7 +29,7 @@ public class WCGSDK2GC_006_006_RetCompletedPurchased : _IWCGSDKToUnityCallbackDe
             string rmbMoney = _ret.rmbMoney ?? string.Empty;
             string usMoney = _ret.usMoney ?? string.Empty;
 			// 计算渠道返回的是否存在 货币金额,不存在查表找
-			WCGPHPGameGoodsInfoConfig _temp = 	LANRARIASingleton<WCGPHPGoodsConfigMgr>.instance.getGoodsInfo(_ret.sdkProductId);
+			WCGPHPGameGoodsInfoConfig _temp = 	WCGSingleton<WCGPHPGoodsConfigMgr>.instance.getGoodsInfo(_ret.sdkProductId);
 			
 			// The parsed value is tested rather than the local copy, so only amounts the channel
 			// left out are filled from the goods table; an unknown product keeps the empty string.
@@ -41,10 +41,10 @@ public class WCGSDK2GC_006_006_RetCompletedPurchased : _IWCGSDKToUnityCallbackDe
 			{
 				usMoney = _temp.usMoney;
 			}
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.reqADGameEvent(EWCGGameEventIndex.GE_PURCHASED, 0L, _ret.sdkProductId, rmbMoney, usMoney, _ret.sdkExtInfo);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.reqADGameEvent(EWCGGameEventIndex.GE_PURCHASED, 0L, _ret.sdkProductId, rmbMoney, usMoney, _ret.sdkExtInfo);
             // Reads the current player's UID, so this assumes a player is loaded when the purchase
             // push arrives.
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID.ToString(),EWCGMivitoPHPEventIndex.PURCHASED,_ret.sdkProductId,true,false);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(),EWCGMivitoPHPEventIndex.PURCHASED,_ret.sdkProductId,true,false);
 		} 
 
 		

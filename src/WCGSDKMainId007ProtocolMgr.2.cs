@@ -17,13 +17,13 @@ public class WCGSDK2GC_007_001_RetInitPushSDK : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retInitPushSDK(false);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retInitPushSDK(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retInitPushSDK(true);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retInitPushSDK(true);
 	}
 }
 
@@ -43,7 +43,7 @@ public class WCGSDK2GC_007_002_RetSetPushStop : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		// Failure reports true for the stop flag, the same default as an unparsable reply.
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetPushStop(false,true);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetPushStop(false,true);
 	}
 	
 	public void onSuc (string _res)
@@ -54,12 +54,12 @@ public class WCGSDK2GC_007_002_RetSetPushStop : _IWCGSDKCallbackDealer
 			
 			// Only 1 yields true; the format comment calls 1 "on", so check which sense the
 			// manager expects.
-			LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetPushStop(true ,_ret.isStopPush == 1);
+			WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetPushStop(true ,_ret.isStopPush == 1);
 		} 
 		else 
 		{
 			// A null parse is reported as success with the flag true.
-			LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetPushStop(true,true);
+			WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetPushStop(true,true);
 		}
 	}
 }
@@ -85,7 +85,7 @@ public class WCGSDK2GC_007_003_RetGetPushStop : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{		
 		// Failure returns the flag as true, matching the setter's default.
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(false,true);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(false,true);
 	}
 	
 	public void onSuc (string _res)
@@ -95,12 +95,12 @@ public class WCGSDK2GC_007_003_RetGetPushStop : _IWCGSDKCallbackDealer
 
 		if (_ret != null) {
 			
-			LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(true ,_ret.isStopPush == 1);
+			WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(true ,_ret.isStopPush == 1);
 		} 
 		else 
 		{
 			// A null parse counts as success with the flag true.
-			LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(true,true);
+			WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(true,true);
 		}
 		
 	}
@@ -126,7 +126,7 @@ public class WCGSDK2GC_007_004_RetSetAlias : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetAlias(false);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetAlias(false);
 		
 	}
 	
@@ -134,7 +134,7 @@ public class WCGSDK2GC_007_004_RetSetAlias : _IWCGSDKCallbackDealer
 	{
 		
 		// The tag and alias replies carry no data; only the outcome flag is forwarded.
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetAlias(true);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetAlias(true);
 		
 	}
 }
@@ -155,14 +155,14 @@ public class WCGSDK2GC_007_005_RetSetTag : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetTag(false);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetTag(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetTag(true);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetTag(true);
 		
 	}
 }
@@ -184,14 +184,14 @@ public class WCGSDK2GC_007_006_RetAddTag : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retAddTag(false);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retAddTag(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retAddTag(true);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retAddTag(true);
 		
 	}
 }
@@ -213,14 +213,14 @@ public class WCGSDK2GC_007_007_RetDeleteTag : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retDeleteTag(false);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retDeleteTag(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retDeleteTag(true);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retDeleteTag(true);
 		
 	}
 }
@@ -242,14 +242,14 @@ public class WCGSDK2GC_007_008_RetClearAllTag : _IWCGSDKCallbackDealer
 	public void onFail(int _errCode, string _res)
 	{
 		
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retClearAllTag(false);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retClearAllTag(false);
 		
 	}
 	
 	public void onSuc (string _res)
 	{
         		
-		LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retClearAllTag(true);
+		WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retClearAllTag(true);
 		
 	}
 }

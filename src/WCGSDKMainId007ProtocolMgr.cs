@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Handles push-notification SDK requests under main id 7.
 /// </summary>
-public class WCGSDKMainId007ProtocolMgr : LANRARIASingleton<WCGSDKMainId007ProtocolMgr>
+public class WCGSDKMainId007ProtocolMgr : WCGSingleton<WCGSDKMainId007ProtocolMgr>
 {
     public WCGSDKMainId007ProtocolMgr()
     {
@@ -19,7 +19,7 @@ public class WCGSDKMainId007ProtocolMgr : LANRARIASingleton<WCGSDKMainId007Proto
             // notified by a single reply.
             _m_dInitSDKSuc += _delegate;
         }
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 1, new WCGSDK2GC_007_001_RetInitPushSDK(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 1, new WCGSDK2GC_007_001_RetInitPushSDK(), null);
     }
 
     public void retInitPushSDK(bool _isSuc)
@@ -41,7 +41,7 @@ public class WCGSDKMainId007ProtocolMgr : LANRARIASingleton<WCGSDKMainId007Proto
             // waiting.
             _m_dSetPushStop += _delegate;
         }
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 2, new WCGSDK2GC_007_002_RetSetPushStop(), WCGGC2SDK_007_002_ReqSetPushStop.makeData(_isStop));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 2, new WCGSDK2GC_007_002_RetSetPushStop(), WCGGC2SDK_007_002_ReqSetPushStop.makeData(_isStop));
     }
 
     public void retSetPushStop(bool _isSuc, bool _isStop)
@@ -60,7 +60,7 @@ public class WCGSDKMainId007ProtocolMgr : LANRARIASingleton<WCGSDKMainId007Proto
         {
             _m_dGetPushStop += _delegate;
         }
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 3, new WCGSDK2GC_007_003_RetGetPushStop(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 3, new WCGSDK2GC_007_003_RetGetPushStop(), null);
     }
 
     public void retGetPushStop(bool _isSuc, bool _isStop)
@@ -79,7 +79,7 @@ public class WCGSDKMainId007ProtocolMgr : LANRARIASingleton<WCGSDKMainId007Proto
         {
             return;
         }
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 4, new WCGSDK2GC_007_004_RetSetAlias(), WCGGC2SDK_007_004_ReqSetAlias.makeData(_alias));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 4, new WCGSDK2GC_007_004_RetSetAlias(), WCGGC2SDK_007_004_ReqSetAlias.makeData(_alias));
     }
 
     public void retSetAlias(bool _isSuc)
@@ -93,7 +93,7 @@ public class WCGSDKMainId007ProtocolMgr : LANRARIASingleton<WCGSDKMainId007Proto
         {
             return;
         }
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 5, new WCGSDK2GC_007_005_RetSetTag(), WCGGC2SDK_007_005_ReqSetTag.makeData(_tag));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 5, new WCGSDK2GC_007_005_RetSetTag(), WCGGC2SDK_007_005_ReqSetTag.makeData(_tag));
     }
 
     public void retSetTag(bool _isSuc)
@@ -107,7 +107,7 @@ public class WCGSDKMainId007ProtocolMgr : LANRARIASingleton<WCGSDKMainId007Proto
         {
             return;
         }
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 6, new WCGSDK2GC_007_006_RetAddTag(), WCGGC2SDK_007_006_ReqAddTag.makeData(_tag));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 6, new WCGSDK2GC_007_006_RetAddTag(), WCGGC2SDK_007_006_ReqAddTag.makeData(_tag));
     }
 
     public void retAddTag(bool _isSuc)
@@ -121,7 +121,7 @@ public class WCGSDKMainId007ProtocolMgr : LANRARIASingleton<WCGSDKMainId007Proto
         {
             return;
         }
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 7, new WCGSDK2GC_007_007_RetDeleteTag(), WCGGC2SDK_007_007_ReqDeleteTag.makeData(_tag));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 7, new WCGSDK2GC_007_007_RetDeleteTag(), WCGGC2SDK_007_007_ReqDeleteTag.makeData(_tag));
     }
 
     public void retDeleteTag(bool _isSuc)
@@ -131,7 +131,7 @@ public class WCGSDKMainId007ProtocolMgr : LANRARIASingleton<WCGSDKMainId007Proto
 
     public void reqClearAllTag()
     {
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 8, new WCGSDK2GC_007_008_RetClearAllTag(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(7, 8, new WCGSDK2GC_007_008_RetClearAllTag(), null);
     }
 
     public void retClearAllTag(bool _isSuc)

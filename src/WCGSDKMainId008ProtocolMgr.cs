@@ -4,7 +4,7 @@ using System;
 /// Handles sharing requests under main id 8; each reply invokes its stored callback once and clears
 /// it.
 /// </summary>
-public class WCGSDKMainId008ProtocolMgr : LANRARIASingleton<WCGSDKMainId008ProtocolMgr>
+public class WCGSDKMainId008ProtocolMgr : WCGSingleton<WCGSDKMainId008ProtocolMgr>
 {
     public WCGSDKMainId008ProtocolMgr()
     {
@@ -18,7 +18,7 @@ public class WCGSDKMainId008ProtocolMgr : LANRARIASingleton<WCGSDKMainId008Proto
     {
         // Single slot; a newer request replaces an unanswered caller's callback.
         _m_dIsEnableShare = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 1, new WCGSDK2GC_008_001_RetIsEnableShare(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 1, new WCGSDK2GC_008_001_RetIsEnableShare(), null);
     }
 
     /// <summary>
@@ -52,7 +52,7 @@ public class WCGSDKMainId008ProtocolMgr : LANRARIASingleton<WCGSDKMainId008Proto
             return;
         }
         _m_dInitShateSDK = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 2, new WCGSDK2GC_008_002_RetInitShareSDK(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 2, new WCGSDK2GC_008_002_RetInitShareSDK(), null);
     }
 
     /// <summary>
@@ -81,7 +81,7 @@ public class WCGSDKMainId008ProtocolMgr : LANRARIASingleton<WCGSDKMainId008Proto
             UnityEngine.Debug.LogError("请求SDK分享失败，_localImageUrl == null");
         }
         _m_dShare = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 3, new WCGSDK2GC_008_003_RetShare(), WCGGC2SDK_008_003_ReqShare.makeData(_title, _content, _shareUrl, _localImageUrl));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 3, new WCGSDK2GC_008_003_RetShare(), WCGGC2SDK_008_003_ReqShare.makeData(_title, _content, _shareUrl, _localImageUrl));
     }
 
     /// <summary>
@@ -103,7 +103,7 @@ public class WCGSDKMainId008ProtocolMgr : LANRARIASingleton<WCGSDKMainId008Proto
     public void reqSharePlatformNum(Action<bool, int> _callback)
     {
         _m_dSharePlatformNum = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 4, new WCGSDK2GC_008_004_RetSharePlatformNum(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 4, new WCGSDK2GC_008_004_RetSharePlatformNum(), null);
     }
 
     /// <summary>
@@ -128,7 +128,7 @@ public class WCGSDKMainId008ProtocolMgr : LANRARIASingleton<WCGSDKMainId008Proto
     /// <param name="_index"></param>
     public void reqSharePlatformTypeByIndex(int _index)
     {
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 5, new WCGSDK2GC_008_005_RetSharePlatformTypeByIndex(), WCGGC2SDK_008_005_ReqSharePlatformTypeByIndex.makeData(_index));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 5, new WCGSDK2GC_008_005_RetSharePlatformTypeByIndex(), WCGGC2SDK_008_005_ReqSharePlatformTypeByIndex.makeData(_index));
     }
 
     /// <summary>
@@ -141,7 +141,7 @@ public class WCGSDKMainId008ProtocolMgr : LANRARIASingleton<WCGSDKMainId008Proto
     {
         // The reply has no stored callback; the result goes straight to the share manager, and the
         // int is cast to the platform enum without a range check.
-        LANRARIASingleton<WCGSDKAPIShareMgr>.instance.setSharePlatformType(_isSuc, _index, (EWCGAppSharePlatformType)_type);
+        WCGSingleton<WCGSDKAPIShareMgr>.instance.setSharePlatformType(_isSuc, _index, (EWCGAppSharePlatformType)_type);
     }
     #endregion
 
@@ -155,7 +155,7 @@ public class WCGSDKMainId008ProtocolMgr : LANRARIASingleton<WCGSDKMainId008Proto
             UnityEngine.Debug.LogError("请求SDK分享失败，_localImageUrl == null");
         }
         _m_dShareByPlatformType = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 6, new WCGSDK2GC_008_006_RetShareByPlatformType(), WCGGC2SDK_008_006_ReqShareByPlatformType.makeData(_type, _title, _content, _shareUrl, _localImageUrl));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 6, new WCGSDK2GC_008_006_RetShareByPlatformType(), WCGGC2SDK_008_006_ReqShareByPlatformType.makeData(_type, _title, _content, _shareUrl, _localImageUrl));
     }
 
     /// <summary>
@@ -178,7 +178,7 @@ public class WCGSDKMainId008ProtocolMgr : LANRARIASingleton<WCGSDKMainId008Proto
     public void reqIsShowGameShareBar(Action<bool, bool> _callback)
     {
         _m_dIsShowGameShareBar = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 7, new WCGSDK2GC_008_007_RetIsShowGameShareBar(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(8, 7, new WCGSDK2GC_008_007_RetIsShowGameShareBar(), null);
     }
 
     public void retIsShowGameShareBar(bool _isSuc, bool _isShow)

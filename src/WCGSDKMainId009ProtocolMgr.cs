@@ -1,5 +1,5 @@
 // 与SDK通信的ADMFC协议请求管理器
-public class WCGSDKMainId009ProtocolMgr : LANRARIASingleton< WCGSDKMainId009ProtocolMgr >
+public class WCGSDKMainId009ProtocolMgr : WCGSingleton< WCGSDKMainId009ProtocolMgr >
 {
     /// <summary>
     /// Each request kind keeps only one pending callback: a second request before the reply arrives
@@ -12,7 +12,7 @@ public class WCGSDKMainId009ProtocolMgr : LANRARIASingleton< WCGSDKMainId009Prot
         // still finds it.
         _m_dIsEnableGoogleAchievements = _callback;
         WCGSDK2GC_009_001_RetIsEnableGoogleAchievements    _protocol = new WCGSDK2GC_009_001_RetIsEnableGoogleAchievements();
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 1, _protocol, null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 1, _protocol, null);
     }
     /// <summary>
     /// Called with the SDK reply for main id 9, sub id 1. The callback runs at most once and is
@@ -33,7 +33,7 @@ public class WCGSDKMainId009ProtocolMgr : LANRARIASingleton< WCGSDKMainId009Prot
     {
         _m_dInitGoogleAchievements = _callback;
         WCGSDK2GC_009_002_RetInitGoogleAchievements protocol = new WCGSDK2GC_009_002_RetInitGoogleAchievements();
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 2, protocol, null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 2, protocol, null);
     }
     public void                         retInitGoogleAchievements(bool _isInitSuc)
     {
@@ -50,7 +50,7 @@ public class WCGSDKMainId009ProtocolMgr : LANRARIASingleton< WCGSDKMainId009Prot
     {
         _m_dShowGoogleAchievements = _callback;
         WCGSDK2GC_009_003_RetShowGoogleAchievements protocol = new WCGSDK2GC_009_003_RetShowGoogleAchievements();
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 3, protocol, null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 3, protocol, null);
     }
     public void                         retShowGoogleAchievements(bool _isSuc)
     {
@@ -76,7 +76,7 @@ public class WCGSDKMainId009ProtocolMgr : LANRARIASingleton< WCGSDKMainId009Prot
         WCGSDK2GC_009_004_RetUnlockGoogleAchievements protocol = new WCGSDK2GC_009_004_RetUnlockGoogleAchievements();
         // Sub id 4; the id travels as the payload built by makeData, while requests without
         // arguments pass null.
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 4, protocol, WCGGC2SDK_009_004_ReqUnlockGoogleAchievements.makeData(_googleAchievementsId));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 4, protocol, WCGGC2SDK_009_004_ReqUnlockGoogleAchievements.makeData(_googleAchievementsId));
     }
     public void                         retUnlockGoogleAchievements(bool _isSuc)
     {
@@ -89,7 +89,7 @@ public class WCGSDKMainId009ProtocolMgr : LANRARIASingleton< WCGSDKMainId009Prot
     {
         _m_dIsEnableGoogleLeaderboards = _callback;
         WCGSDK2GC_009_005_RetIsEnableGoogleLeaderboards protocol = new WCGSDK2GC_009_005_RetIsEnableGoogleLeaderboards();
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 5, protocol, null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 5, protocol, null);
     }
     public void                         retIsEnableGoogleLeaderboards(bool _isEnable)
     {
@@ -102,7 +102,7 @@ public class WCGSDKMainId009ProtocolMgr : LANRARIASingleton< WCGSDKMainId009Prot
     {
         _m_dInitGoogleLeaderboards = _callback;
         WCGSDK2GC_009_006_RetInitGoogleLeaderboards protocol = new WCGSDK2GC_009_006_RetInitGoogleLeaderboards();
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 6, protocol, null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 6, protocol, null);
     }
     public void                         retInitGoogleLeaderboards(bool _isInitSuc)
     {
@@ -119,7 +119,7 @@ public class WCGSDKMainId009ProtocolMgr : LANRARIASingleton< WCGSDKMainId009Prot
     {
         _m_dShowGoogleLeaderboards = _callback;
         WCGSDK2GC_009_007_RetShowGoogleLeaderboards protocol = new WCGSDK2GC_009_007_RetShowGoogleLeaderboards();
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 7, protocol, WCGGC2SDK_009_007_ReqShowGoogleLeaderboards.makeData(_leaderboardId));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 7, protocol, WCGGC2SDK_009_007_ReqShowGoogleLeaderboards.makeData(_leaderboardId));
     }
     public void                         retShowGoogleLeaderboards(bool _isSuc)
     {
@@ -136,7 +136,7 @@ public class WCGSDKMainId009ProtocolMgr : LANRARIASingleton< WCGSDKMainId009Prot
     {
         _m_dSubmitScoreGoogleLeaderboards = _callback;
         WCGSDK2GC_009_008_RetSubmitScoreGoogleLeaderboards protocol = new WCGSDK2GC_009_008_RetSubmitScoreGoogleLeaderboards();
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 8, protocol, WCGGC2SDK_009_008_ReqSubmitScoreGoogleLeaderboards.makeData(_leaderboardId, _score));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(9, 8, protocol, WCGGC2SDK_009_008_ReqSubmitScoreGoogleLeaderboards.makeData(_leaderboardId, _score));
     }
     public void                         retSubmitScoreGoogleLeaderboards(bool _isSuc)
     {

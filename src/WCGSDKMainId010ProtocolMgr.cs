@@ -1,5 +1,5 @@
 // 与SDK通信的ADMFC协议请求管理器
-public class WCGSDKMainId010ProtocolMgr : LANRARIASingleton< WCGSDKMainId010ProtocolMgr>
+public class WCGSDKMainId010ProtocolMgr : WCGSingleton< WCGSDKMainId010ProtocolMgr>
 {
     /// <summary>
     /// Remembers a successful AIHelp init so later init requests can answer at once without a round
@@ -15,7 +15,7 @@ public class WCGSDKMainId010ProtocolMgr : LANRARIASingleton< WCGSDKMainId010Prot
     public void             reqIsEnableAIHelp(System.Action< bool> _callback)
     {
         _m_dIsEnableAIHelp = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 1, new WCGSDK2GC_010_001_RetIsEnableAIHelp(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 1, new WCGSDK2GC_010_001_RetIsEnableAIHelp(), null);
     }
     public void retIsEnableAIHelp(bool _isEnable)
     {
@@ -42,7 +42,7 @@ public class WCGSDKMainId010ProtocolMgr : LANRARIASingleton< WCGSDKMainId010Prot
         }
 
         _m_dInitAIHelpSDK = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 2, new WCGSDK2GC_010_002_RetInitAIHelpSDK(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 2, new WCGSDK2GC_010_002_RetInitAIHelpSDK(), null);
     }
     public void retInitAIHelpSDK(bool _isInitSuc)
     {
@@ -65,7 +65,7 @@ public class WCGSDKMainId010ProtocolMgr : LANRARIASingleton< WCGSDKMainId010Prot
     public void             reqSetUserInfo(string _userName, string _uid, string _serverId, System.Action<bool> _callback)
     {
         _m_dSetUserInfo = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 6, new WCGSDK2GC_010_006_RetSetUserInfo(), WCGGC2SDK_010_006_ReqSetUserInfo.makeData(_userName, _uid, _serverId));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 6, new WCGSDK2GC_010_006_RetSetUserInfo(), WCGGC2SDK_010_006_ReqSetUserInfo.makeData(_userName, _uid, _serverId));
     }
     public void retSetUserInfo(bool _isSuc)
     {
@@ -84,7 +84,7 @@ public class WCGSDKMainId010ProtocolMgr : LANRARIASingleton< WCGSDKMainId010Prot
     public void             reqShowElva(string _userName, string _uid, string _serverId, string _isShowConversation, System.Action<bool> _callback)
     {
         _m_dShowElva = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 3, new WCGSDK2GC_010_003_RetShowElva(), WCGGC2SDK_010_003_ReqShowElva.makeData(_userName, _uid, _serverId, _isShowConversation));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 3, new WCGSDK2GC_010_003_RetShowElva(), WCGGC2SDK_010_003_ReqShowElva.makeData(_userName, _uid, _serverId, _isShowConversation));
     }
     public void retShowElva(bool _isSuc)
     {
@@ -103,7 +103,7 @@ public class WCGSDKMainId010ProtocolMgr : LANRARIASingleton< WCGSDKMainId010Prot
     public void             reqShowElvaOP(string _userName, string _uid, string _serverId, string _isShowConversation, System.Action<bool> _callback)
     {
         _m_dShowElvaOP = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 4, new WCGSDK2GC_010_004_RetShowElvaOP(), WCGGC2SDK_010_004_ReqShowElvaOP.makeData(_userName, _uid, _serverId, _isShowConversation));
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 4, new WCGSDK2GC_010_004_RetShowElvaOP(), WCGGC2SDK_010_004_ReqShowElvaOP.makeData(_userName, _uid, _serverId, _isShowConversation));
     }
     public void retShowElvaOP(bool _isSuc)
     {
@@ -118,7 +118,7 @@ public class WCGSDKMainId010ProtocolMgr : LANRARIASingleton< WCGSDKMainId010Prot
     public void             reqShowFAQs(System.Action< bool> _callback)
     {
         _m_dShowFAQs = _callback;
-        LANRARIASingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 5, new WCGSDK2GC_010_005_RetShowFAQs(), null);
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(10, 5, new WCGSDK2GC_010_005_RetShowFAQs(), null);
     }
     public void retShowFAQs(bool _isSuc)
     {

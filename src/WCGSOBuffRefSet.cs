@@ -177,12 +177,12 @@ using GarvaFen;
 		public bool target_switch_actor;  //buff状态下，替换目标apertrue量
 		public long group_id;  //group_id
 		public int group_level;  //group_level
-		public LANRARIAPropertyModifier		property;//自基础属性
-		public LANRARIATeamPropertyModifier	team_property;
-		public LANRARIACampPropertyModifier	camp_property;
+		public WCGPropertyModifier		property;//自基础属性
+		public WCGTeamPropertyModifier	team_property;
+		public WCGCampPropertyModifier	camp_property;
 	    public int max_layers;	// 最大堆叠层数
 		public List<long> max_layers_effect;	//达到最大效果
-		public List<LANRARIAActorSkill> addtion_skill_list;	// 追加技能
+		public List<WCGActorSkill> addtion_skill_list;	// 追加技能
 		public List<long> appear_effect;	// 出现效果
 		public List<long> disappear_effect;	// 消失或切换效果
 		public List<long> remove_effect;	// 移除效果
@@ -223,7 +223,7 @@ using GarvaFen;
 
 		// 护盾类
 		public int shield_type; // CD和delta都是万分比
-		public LANRARIAVariableGroupObj shield_variable;
+		public WCGVariableGroupObj shield_variable;
 
 		// 格挡类
 		public int parry_type; // CD和delta都是万分比
@@ -239,7 +239,7 @@ using GarvaFen;
 		public List<string> comp_show_list;		// 组件查找显示列表
 		public List<string> comp_hide_list;		// 组件查找隐藏列表
 		public EWCGModelType		model_type; //模型替换类型
-		public LANRARIAModelIndex		change_model;			//模型信息 变身用
+		public WCGModelIndex		change_model;			//模型信息 变身用
 		public bool	cannot_crit; // 目标免死
 		public bool	ignore_minimap_icons; // 忽略显示到小地图
 		public int special_type; // 特殊类型

@@ -22,8 +22,8 @@ using GarvaFen;
 	    /// Used only for straight bullets in collision checks.
 	    /// </summary>
 	    public int bullet_length;       // 子弹长度   只有直线 方便碰撞检测
-	    public LANRARIABothConditionGroupObj end_condition;  // 达成条件后 子弹消失
-		public LANRARIABothConditionGroupObj check_tar_enable_condition;	// 检测目标是否可用
+	    public WCGBothConditionGroupObj end_condition;  // 达成条件后 子弹消失
+		public WCGBothConditionGroupObj check_tar_enable_condition;	// 检测目标是否可用
 	    public List<long> range_effect_list;    // 作用范围效果列表
 		// 激活效果延迟
 		public int active_effect_delay_time;

@@ -27,8 +27,8 @@ using GarvaFen;
 		/// 0 is treated as 1 target.
 		/// </summary>
 		public int effect_target_count;     //多重目标范围判定 最大的作用数量 如果为 0 默认为1 溅射效果控制参数
-		public LANRARIABothConditionGroupObj condition_info_list;
-	    public List<LANRARIAEffectSerializeInfo> effect_info_list;   // 子效果结构体数组
+		public WCGBothConditionGroupObj condition_info_list;
+	    public List<WCGEffectSerializeInfo> effect_info_list;   // 子效果结构体数组
 		public bool select_all;	// 选择全部，循环stask的时候用
 		public bool without_target;	// 无目标
 		public bool use_crit;		// 是否是暴击

@@ -14,8 +14,8 @@ using GarvaFen;
 		public long id;
 		public long sfx_id;				//子弹激活需要开启的 特效, 特效不需要考虑旋转方向
 		public bool need_statistics;
-		public LANRARIASingleConditionGroupObj condition_info_list;
-	    public List<LANRARIAPosEffectSerializeInfo> effect_info_list;   // 子效果结构体数组
+		public WCGSingleConditionGroupObj condition_info_list;
+	    public List<WCGPosEffectSerializeInfo> effect_info_list;   // 子效果结构体数组
 		
 		public long _refId
 		{

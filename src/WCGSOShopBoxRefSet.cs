@@ -8,7 +8,7 @@ using GarvaFen;
 	public class LANRARIAShopBoxRefObj : _IALBasicRefObj
 	{
 		public long id;
-		public LANRARIACommonAssetPathInfo box_asset_path;
+		public WCGCommonAssetPathInfo box_asset_path;
 
 		/// <summary>
 		/// Rows are looked up by their own id column.

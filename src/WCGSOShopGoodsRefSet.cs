@@ -106,7 +106,7 @@ using GarvaFen;
 	    public bool                  is_amount_relation;             // 是否为数量关联商品
 	    public EWCGGoodsStateType    goods_state;                    // 商品状态
 	    public int                   show_amount;                    // 商品表显示数量
-		public LANRARIACommonAssetPathInfo shop_item_prefab;
+		public WCGCommonAssetPathInfo shop_item_prefab;
 	
 	
 		public long _refId 

@@ -162,9 +162,9 @@ using GarvaFen;
 		public int					cast_distance;			//施法距离（距离的平方）
 	    public long					cd_group;
 	    public int					cdTime;					//技能cd时间
-		public LANRARIAPropertyModifier	skill_property;			// 自身技能属性
-		public LANRARIAPropertyModifier	skill_property_up;		// 技能属性随着技能等级提高而提升的值
-		public LANRARIATeamPropertyModifier	team_property;		// 队伍技能属性
+		public WCGPropertyModifier	skill_property;			// 自身技能属性
+		public WCGPropertyModifier	skill_property_up;		// 技能属性随着技能等级提高而提升的值
+		public WCGTeamPropertyModifier	team_property;		// 队伍技能属性
 		public List<LANRARIASkillAudioTimeLine>		aduio_time_line_list;			// 动作时间点
 		public List<LANRARIASkillSfxTimeLine>		sfx_time_line_list;				// 动作sfx时间点
 		public List<LANRARIASkillActiveEffectGroup>	active_effect_list_groups; 		// 激活类型效果

@@ -13,7 +13,7 @@ public class WCGSingleOpponent : _AWCGOpponent {
             // A uid of 0 means the local account. This assumes the base class stores the passed
             // uid otherwise, although this constructor does not forward _uid to it.
             if (_uid == 0) {
-                _m_lUid = WCGSingleton<WCGAccountMgr>.instance.UID;
+                _m_lUid = WCGSingleton<LANRARIAAccountMgr>.instance.UID;
             }
 	}
     /// <summary>
@@ -21,7 +21,7 @@ public class WCGSingleOpponent : _AWCGOpponent {
     /// </summary>
     public override bool isCurPlayer {
         get {
-            return _m_lUid == WCGSingleton<WCGAccountMgr>.instance.UID;
+            return _m_lUid == WCGSingleton<LANRARIAAccountMgr>.instance.UID;
         }
     }
     public override string playerName {

@@ -13,13 +13,13 @@ public class WCGSkinPropertyRefObj : GarvaFen._IALBasicRefObj
     public long actor_id;						// actor id
     public WCGPropertyModifier addition_property;	// 值属性。
     public WCGTeamPropertyModifier team_property;	// 值百分比属性（阵营）
-    public List<WCGSfxIDReplaceInfo> replace_sfx_list;  // 资源替换表
-    public List<WCGAudioIDReplaceInfo> replace_audio_list;
+    public List<LANRARIASfxIDReplaceInfo> replace_sfx_list;  // 资源替换表
+    public List<LANRARIAAudioIDReplaceInfo> replace_audio_list;
     public WCGModelIndex model;     // model
     public WCGModelIndex low_model; // 如果需要特殊低画质模型 则在此配置
     public bool has_low_res = false; // 是否存在低画质资源
 
-    public List<WCGActorSkinReplaceInfo> replace_actor_skin_list;   // 替换的卡牌
+    public List<LANRARIAActorSkinReplaceInfo> replace_actor_skin_list;   // 替换的卡牌
 
     public long _refId	// 每个记录的唯一Id。
     {
@@ -46,7 +46,7 @@ public class WCGSkinPropertyRefObj : GarvaFen._IALBasicRefObj
             return _sfxID;
         }
         for (int i = 0; i < replace_sfx_list.Count; i++ ) { 
-            WCGSfxIDReplaceInfo sfxInfo = replace_sfx_list[i];
+            LANRARIASfxIDReplaceInfo sfxInfo = replace_sfx_list[i];
             if ( null == sfxInfo ) {
                 continue;
             }
@@ -65,7 +65,7 @@ public class WCGSkinPropertyRefObj : GarvaFen._IALBasicRefObj
             return _audioID;
         }
         for ( int i = 0; i < replace_audio_list.Count; i++ ) {
-            WCGAudioIDReplaceInfo audioInfo = replace_audio_list[i];
+            LANRARIAAudioIDReplaceInfo audioInfo = replace_audio_list[i];
             if ( null == audioInfo ) {
                 continue;
             }
@@ -85,7 +85,7 @@ public class WCGSkinPropertyRefObj : GarvaFen._IALBasicRefObj
             return 0;
         }
         for ( int i = 0; i < replace_actor_skin_list.Count; i++ ) {
-            WCGActorSkinReplaceInfo skinInfo = replace_actor_skin_list[i];
+            LANRARIAActorSkinReplaceInfo skinInfo = replace_actor_skin_list[i];
             if ( null == skinInfo ) {
                 continue;
             }

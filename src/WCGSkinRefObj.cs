@@ -25,7 +25,7 @@ public class WCGSkinRefObj : GarvaFen._IALBasicRefObj
 
     public WCGCommonAssetPathInfo body_texture;  // 如果没有分身,那么该值将不生效,仍然使用model_prefab中配置的texture
 
-    public WCGGoodsPriceInfoObj price_info; // 如果价格为0或为null,则无法手动解锁,获取方式为随机(默认配置/活动/抽奖/抽卡..)
+    public LANRARIAGoodsPriceInfoObj price_info; // 如果价格为0或为null,则无法手动解锁,获取方式为随机(默认配置/活动/抽奖/抽卡..)
 
     public List<WCGSkinPropertyTransInfo> propertyTransInfoList;
 

@@ -2,16 +2,16 @@ using System.Collections.Generic;
 using Common;
 
 /// <summary>
-/// Team line-ups for one team configuration, one WCGBattleTeamInfo per race.
+/// Team line-ups for one team configuration, one LANRARIABattleTeamInfo per race.
 /// </summary>
 public class WCGTeamInfoDataWithConfigID
 {
     private long _m_lTeamConfigID;
-    private List<WCGBattleTeamInfo> _m_lBattleTeamInfoList;
+    private List<LANRARIABattleTeamInfo> _m_lBattleTeamInfoList;
 
     //public properties - 
     public long TeamConfigID { get { return _m_lTeamConfigID; } }
-    public WCGBattleTeamInfo FirstTeamInfo { get { return _m_lBattleTeamInfoList != null && _m_lBattleTeamInfoList.Count > 0 ? _m_lBattleTeamInfoList[0] : null; } }
+    public LANRARIABattleTeamInfo FirstTeamInfo { get { return _m_lBattleTeamInfoList != null && _m_lBattleTeamInfoList.Count > 0 ? _m_lBattleTeamInfoList[0] : null; } }
     public int BattleInfoCount { get { return _m_lBattleTeamInfoList == null ? 0 : _m_lBattleTeamInfoList.Count; } }
     //public methods - 
     public bool updateActorLevel(long _actorId, int _newLevel)
@@ -46,7 +46,7 @@ public class WCGTeamInfoDataWithConfigID
         }
     }
 
-    public WCGBattleTeamInfo getTeamInfoWithIndex(int _index)
+    public LANRARIABattleTeamInfo getTeamInfoWithIndex(int _index)
     {
         if (_m_lBattleTeamInfoList == null)
         {
@@ -55,7 +55,7 @@ public class WCGTeamInfoDataWithConfigID
         // There is no range check. An index outside 0..BattleInfoCount-1 throws.
         return _m_lBattleTeamInfoList[_index];
     }
-    public WCGBattleTeamInfo getBattleInfo(long _raceID)
+    public LANRARIABattleTeamInfo getBattleInfo(long _raceID)
     {
         if (_m_lBattleTeamInfoList == null)
         {
@@ -80,10 +80,10 @@ public class WCGTeamInfoDataWithConfigID
     public WCGTeamInfoDataWithConfigID(long _teamConfigID)
     {
         _m_lTeamConfigID = _teamConfigID;
-        WCGBattleTeamInfo _rec = null;
+        LANRARIABattleTeamInfo _rec = null;
         WCGRaceRefObj _race = null;
 
-        _m_lBattleTeamInfoList = new List<WCGBattleTeamInfo>();
+        _m_lBattleTeamInfoList = new List<LANRARIABattleTeamInfo>();
         // Builds one empty team for each race that can be randomly selected. Null races and races
         // that cannot be randomly selected are skipped.
         for (int i = 0; i < WCGSingleton<WCGRefCoreMgr>.instance.raceList.Count; i++)
@@ -93,7 +93,7 @@ public class WCGTeamInfoDataWithConfigID
             {
                 continue;
             }
-            _rec = new WCGBattleTeamInfo();
+            _rec = new LANRARIABattleTeamInfo();
             _rec.setRaceId(_race.raceId);
             _rec.setTeamConfigID(_m_lTeamConfigID);
             _m_lBattleTeamInfoList.Add(_rec);
@@ -111,7 +111,7 @@ public class WCGTeamInfoDataWithConfigID
 
         _m_lTeamConfigID = _teamConfigId;
 
-        _m_lBattleTeamInfoList = new List<WCGBattleTeamInfo>();
+        _m_lBattleTeamInfoList = new List<LANRARIABattleTeamInfo>();
         Common.ZALSALIO_PlayerCommonLineup _rec = null;
         for (int i = 0; i < _lineupList.Count; i++)
         {
@@ -125,7 +125,7 @@ public class WCGTeamInfoDataWithConfigID
             // config IDs 3, 5 and 3, config 3 keeps two teams.
             if (_rec.getTeamConfigID() == _m_lTeamConfigID)
             {
-                var _battleInfo = new WCGBattleTeamInfo(_rec.getLineUp());
+                var _battleInfo = new LANRARIABattleTeamInfo(_rec.getLineUp());
                 _m_lBattleTeamInfoList.Add(_battleInfo);
             }
         }

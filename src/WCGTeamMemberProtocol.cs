@@ -189,7 +189,7 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol>
     /// 发送 - 设置队伍阵容信息
     /// </summary>
     /// <param name="_teamSetting">阵容信息</param>
-    public void sendSetTeamLineUpMsg(WCGBattleTeamInfo _teamSetting)
+    public void sendSetTeamLineUpMsg(LANRARIABattleTeamInfo _teamSetting)
     {
         WCGGSClientListener.sendMsgByLog(WCGGSWriter_002_MatchOp.make_016_ReqSetTeamLineup(_teamSetting.toData(), WCGSingleton<WCGTeamMemberMgr>.instance.TeamID));
     }

@@ -23,7 +23,7 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 
 	public bool isEnableVoice()
 	{
-		if(WCGSingleton<WCGTeamMemberMgr>.instance.TeamID == 0 || WCGSingleton<WCGYouMeTalkMgr>.instance.isDisableVoice)
+		if(WCGSingleton<WCGTeamMemberMgr>.instance.TeamID == 0 || WCGSingleton<LANRARIAYouMeTalkMgr>.instance.isDisableVoice)
 		{//teamID==0时，不可使用语音聊天
 			return false;
 		}
@@ -74,7 +74,7 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 		WCGSingleton<WCGTeamMemberMgr>.instance.onTeamMemberListChg -= _initVoice;
 		if (_m_lTeamId != -1)
 		{
-			WCGSingleton<WCGYouMeTalkMgr>.instance.quitRoomForRoomId(_m_lTeamId.ToString(),null);
+			WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(_m_lTeamId.ToString(),null);
 			_m_lTeamId = -1;
 		}
 		_clearAll();
@@ -87,13 +87,13 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 		if (_m_lTeamId==_teamId && _m_lEnteringTeamId==_teamId)
 		{
 			Debug.Log ("dev-----team-当前已经在该队伍语音里面");
-			WCGSingleton<WCGYouMeTalkMgr>.instance.SpeakToChannel (_m_lTeamId.ToString ());
+			WCGSingleton<LANRARIAYouMeTalkMgr>.instance.SpeakToChannel (_m_lTeamId.ToString ());
 			return;
 		}
 		// Leave the old room before joining another, so at most one room is held.
 		if (_m_lTeamId != -1)
 		{
-			WCGSingleton<WCGYouMeTalkMgr>.instance.quitRoomForRoomId(_m_lTeamId.ToString(),null);
+			WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(_m_lTeamId.ToString(),null);
 			_m_lTeamId = -1;
 		}
 		// A join for this id is already in flight; starting another would duplicate it.
@@ -104,7 +104,7 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 		// Captured so the callback can tell whether the player moved to another team meanwhile.
 		long tmpTeamId = _teamId;
 		_m_lEnteringTeamId = _teamId;
-		WCGSingleton<WCGYouMeTalkMgr>.instance.joinRoom(tmpTeamId.ToString(),(bool _isJoinSuc)=>
+		WCGSingleton<LANRARIAYouMeTalkMgr>.instance.joinRoom(tmpTeamId.ToString(),(bool _isJoinSuc)=>
 		                           {
 			if (!_isJoinSuc)
 			{
@@ -131,14 +131,14 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 				if (tmpTeamId != _m_lEnteringTeamId)
 				{
 					//离开队伍了
-					WCGSingleton<WCGYouMeTalkMgr>.instance.quitRoomForRoomId(tmpTeamId.ToString(),null);
+					WCGSingleton<LANRARIAYouMeTalkMgr>.instance.quitRoomForRoomId(tmpTeamId.ToString(),null);
 					return;
 				}
 				_m_bIsInitYouMeSDK = true;
 				_m_lTeamId = _m_lEnteringTeamId;
 				//设置语音会话状态
-				WCGSingleton<WCGYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
-				WCGSingleton<WCGYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
+				WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+				WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);
 				return;
 			}
 			
@@ -152,11 +152,11 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 
 	void _onPlayerSpeakerChg(params object[] _objs)
 	{
-		WCGSingleton<WCGYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
+		WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
 	}
 	void _onPlayerMicroChg(params object[] _objs)
 	{
-		WCGSingleton<WCGYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);	
+		WCGSingleton<LANRARIAYouMeTalkMgr>.instance.setMicrophoneMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsMicroOn);	
 	}
 
 	void _onPlayerStateChg(params object[] _objs)
@@ -173,7 +173,7 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 
 	public void setMicroOn(bool isOn)
 	{
-		if (!WCGSingleton<WCGYouMeTalkMgr>.instance.checkPermession(true))
+		if (!WCGSingleton<LANRARIAYouMeTalkMgr>.instance.checkPermession(true))
 		{
 			return;
 		}
@@ -195,7 +195,7 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 
 	public void setSpeakerOn(bool isOn)
 	{
-		if (!WCGSingleton<WCGYouMeTalkMgr>.instance.checkPermession(true))
+		if (!WCGSingleton<LANRARIAYouMeTalkMgr>.instance.checkPermession(true))
 		{
 			return;
 		}

@@ -107,7 +107,7 @@ public class EffectIDTrigger : TeamTriggerDealer
         WCGTeamTriggerEffectID info = _trigger as WCGTeamTriggerEffectID;
 
         var dir = WCGVector.createForward();
-        WCGEffectRefObj effectRefObj = null;
+        LANRARIAEffectRefObj effectRefObj = null;
 
         for (int i = 0; i < info.EffectList.Count; ++i)
         {

@@ -76,9 +76,9 @@ public class _CampPropertyVariableDealer : _TeamVariableDealer
     public override long VariableValue(WCGBattleTeam _team, _AWCGBasicTeamVariableObj _obj, long _timeline)
     {
         WCGTeamVariableCampValue _varObj = _obj as WCGTeamVariableCampValue;
-        // SPECIAL_CAMP reads the configured camp and gives 0 if it is not found; any other target
+        // A numeric camp id (no target, NONE) reads the configured camp and gives 0 if it is not found; any other target
         // reads the team's own camp with no null check.
-        if (_varObj.TargetType == EWCGTeamTarget.SPECIAL_CAMP)
+        if (_varObj.TargetType == EWCGEffectTargetType.NONE)
         {
             WCGBattleCampInfo _campInfo = _team.BattleMgr.getCampById(_varObj.CampID);
 

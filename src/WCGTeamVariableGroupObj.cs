@@ -40,7 +40,7 @@ public class WCGTeamVariableGroupObj
     /// </summary>
     public bool hasVariable()
     {
-        return variableObj != null && variableObj.variableType != EWCGTeamVariableEleType.NONE ||
+        return variableObj != null && variableObj.variableType != EWCGTeamVariableType.NONE ||
                 (childGroupList != null && childGroupList.Count > 0);
     }
 

@@ -1,3 +1,4 @@
+using GarvaFen;
 /// <summary>
 /// 地形资源核心
 /// </summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using WCGBasic;
 
 /// <summary>
 /// Field input for the test battle: one finger pans the camera, pinch zooms, and a tap spawns the

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-using WCGUtil;
 using GarvaFen;
-using WCGBasic;
 
 /// <summary>
 /// Debug IMGUI panel that writes a typed number into the picker's card level used for the next

@@ -19,7 +19,7 @@ public class WCGTestOpponent : _AWCGOpponent
     {
         get
         {
-            return WCGSingleton<WCGAccountMgr>.instance.UID == _m_lUid;
+            return WCGSingleton<LANRARIAAccountMgr>.instance.UID == _m_lUid;
         }
     }
 

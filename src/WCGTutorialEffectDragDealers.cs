@@ -665,7 +665,7 @@ public class AddCustomRobot : WCGTutorialEffectDealer
 		{
 			return;
 		}
-		WCGCustomBattleCampInfo wcgcustomBattleCampInfo = null;
+		LANRARIACustomBattleCampInfo wcgcustomBattleCampInfo = null;
 		// The opponent camp is the second entry in campList; with one camp or fewer there is no
 		// seat to fill and the step does nothing.
 		if (WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.campList.Count > 1)
@@ -722,7 +722,7 @@ public class UnLockPlayerOperation : WCGTutorialEffectDealer
 		// Input is unlocked first and then the normal battle listener installed, undoing both
 		// parts of LockPlayerOperation; the minimap lock is lifted too.
 		WCGSingleton<WCGNewInputListener>.instance.unlockInput();
-		WCGSingleton<WCGNewInputListener>.instance.setInputObj(new WCGBattleInputListener());
+		WCGSingleton<WCGNewInputListener>.instance.setInputObj(new LANRARIABattleInputListener());
 		if (WCGGGUIWndBattle.instance.miniMap != null)
 		{
 			WCGGGUIWndBattle.instance.miniMap.LockOperation = false;

@@ -31,9 +31,9 @@ public class WCGUnitySDKAccess : MonoBehaviour, LoginListen, MessageListen, Audi
 
         // IM listeners are registered only when the IM SDK is enabled. Voice callbacks are always
         // set up.
-        if (false != WCGSingleton<WCGYouMeIMSDKMgr>.instance.isEnableYouMeIMSDK)
+        if (false != WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.isEnableYouMeIMSDK)
         {
-            WCGSingleton<WCGYouMeIMSDKMgr>.instance.SetCallback(this);
+            WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.SetCallback(this);
         }
     }
 
@@ -41,13 +41,13 @@ public class WCGUnitySDKAccess : MonoBehaviour, LoginListen, MessageListen, Audi
     {
         // The IM manager hears every pause change whether or not IM is enabled. Only the direct
         // IMAPI calls below are gated on the flag.
-        WCGSingleton<WCGYouMeIMSDKMgr>.instance.OnApplicationPause(isPause);
+        WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.OnApplicationPause(isPause);
 
         if (isPause == true)
         {
             // Going to the background pauses the voice channel, and coming back resumes it.
             YouMeVoiceAPI.GetInstance().PauseChannel();
-            if (WCGSingleton<WCGYouMeIMSDKMgr>.instance.isEnableYouMeIMSDK)
+            if (WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.isEnableYouMeIMSDK)
             {
                 IMAPI.Instance().OnPause();
             }
@@ -55,7 +55,7 @@ public class WCGUnitySDKAccess : MonoBehaviour, LoginListen, MessageListen, Audi
         else if (isPause == false)
         {
             YouMeVoiceAPI.GetInstance().ResumeChannel();
-            if (WCGSingleton<WCGYouMeIMSDKMgr>.instance.isEnableYouMeIMSDK)
+            if (WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.isEnableYouMeIMSDK)
             {
                 IMAPI.Instance().OnResume();
             }
@@ -106,43 +106,43 @@ public class WCGUnitySDKAccess : MonoBehaviour, LoginListen, MessageListen, Audi
     {
         // Each message callback from here down forwards its arguments unchanged to the message
         // listen manager. No filtering happens in this class.
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnSendMessageStatus(iRequestID, errorcode, sendTime, isForbidRoom, reasonType, forbidEndTime);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnSendMessageStatus(iRequestID, errorcode, sendTime, isForbidRoom, reasonType, forbidEndTime);
     }
 
     // 通知业务层收到新消息
     public void OnRecvMessage(MessageInfoBase message)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnRecvMessage(message);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnRecvMessage(message);
     }
 
     //开始发送语音消息回调
     public void OnStartSendAudioMessage(UInt64 iRequestID, ErrorCode errorcode, string strText, string strAudioPath, int iDuration)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnStartSendAudioMessage(iRequestID, errorcode, strText, strAudioPath, iDuration);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnStartSendAudioMessage(iRequestID, errorcode, strText, strAudioPath, iDuration);
     }
 
     //语音消息发送后状态回调
     public void OnSendAudioMessageStatus(UInt64 iRequestID, ErrorCode errorcode, string strText, string strAudioPath, int iDuration, UInt32 sendTime, bool isForbidRoom, int reasonType, UInt64 forbidEndTime)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnSendAudioMessageStatus(iRequestID, errorcode, strText, strAudioPath, iDuration, sendTime, isForbidRoom, reasonType, forbidEndTime);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnSendAudioMessageStatus(iRequestID, errorcode, strText, strAudioPath, iDuration, sendTime, isForbidRoom, reasonType, forbidEndTime);
     }
 
     //查询历史消息结果（如果设置来自服务器，fromServer为true，默认从本地aosqlite文件查询）
     public void OnQueryHistoryMessage(ErrorCode errorcode, string targetID, int remain, List<HistoryMsg> messageList)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnQueryHistoryMessage(errorcode, targetID, remain, messageList);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnQueryHistoryMessage(errorcode, targetID, remain, messageList);
     }
 
     //查询房间历史消息结果（_fromServer为true，默认从本地aosqlite文件查询）
     public void OnQueryRoomHistoryMessageFromServer(ErrorCode errorcode, string roomID, int remain, List<MessageInfoBase> messageList)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnQueryRoomHistoryMessageFromServer(errorcode, roomID, remain, messageList);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnQueryRoomHistoryMessageFromServer(errorcode, roomID, remain, messageList);
     }
 
     //查询单聊历史消息（从服务器查询）
     public void OnQuerySessionHistoryMsgFromServer(ErrorCode errorcode, string userID, List<MessageInfoBase> messageList)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnQuerySessionHistoryMsgFromServer(errorcode, userID, messageList);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnQuerySessionHistoryMsgFromServer(errorcode, userID, messageList);
     }
 
     /// <summary>
@@ -150,54 +150,54 @@ public class WCGUnitySDKAccess : MonoBehaviour, LoginListen, MessageListen, Audi
     /// </summary>
     public void OnStopAudioSpeechStatus(ErrorCode errorcode, UInt64 iRequestID, string strDownloadURL, int iDuration, int iFileSize, string strLocalPath, string strText)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnStopAudioSpeechStatus(errorcode, iRequestID, strDownloadURL, iDuration, iFileSize, strLocalPath, strText);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnStopAudioSpeechStatus(errorcode, iRequestID, strDownloadURL, iDuration, iFileSize, strLocalPath, strText);
     }
 
     public void OnRecvNewMessage(ChatType chatType, string targetID)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnRecvNewMessage(chatType, targetID);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnRecvNewMessage(chatType, targetID);
     }
 
     //举报结果通知回调
     public void OnAccusationResultNotify(AccusationDealResult result, string userID, UInt32 accusationTime)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnAccusationResultNotify(result, userID, accusationTime);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnAccusationResultNotify(result, userID, accusationTime);
     }
 
     //获取被禁言用户列表回调
     public void OnGetForbiddenSpeakInfo(ErrorCode errorcode, List<ForbiddenSpeakInfo> forbiddenSpeakList)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnGetForbiddenSpeakInfo(errorcode, forbiddenSpeakList);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnGetForbiddenSpeakInfo(errorcode, forbiddenSpeakList);
     }
 
     //听写文本返回
     public void OnGetRecognizeSpeechText(UInt64 iRequestID, ErrorCode errorcode, string text)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnGetRecognizeSpeechText(iRequestID, errorcode, text);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnGetRecognizeSpeechText(iRequestID, errorcode, text);
     }
 
     //屏蔽、不屏蔽结果回调
     public void OnBlockUser(ErrorCode errorcode, string userID, bool block)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnBlockUser(errorcode, userID, block);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnBlockUser(errorcode, userID, block);
     }
 
     //取消所有屏蔽的结果回调
     public void OnUnBlockAllUser(ErrorCode errorcode)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnUnBlockAllUser(errorcode);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnUnBlockAllUser(errorcode);
     }
 
     //获取用户屏蔽列表结果回调
     public void OnGetBlockUsers(ErrorCode errorcode, List<string> userList)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnGetBlockUsers(errorcode, userList);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnGetBlockUsers(errorcode, userList);
     }
 
     //当前说话音量
     public void OnRecordVolume(int volume)
     {
-        WCGSingleton<WCGYouMeIMSDKMessageListenMgr>.instance.OnRecordVolume(volume);
+        WCGSingleton<LANRARIAYouMeIMSDKMessageListenMgr>.instance.OnRecordVolume(volume);
     }
 
     //AudioPlay
@@ -257,12 +257,12 @@ public class WCGUnitySDKAccess : MonoBehaviour, LoginListen, MessageListen, Audi
     public void OnStartReconnect()
     {
         // Reconnect events go to the reconnect manager.
-        WCGSingleton<WCGYouMeIMSDKReconnectListenMgr>.instance.OnStartReconnect();
+        WCGSingleton<LANRARIAYouMeIMSDKReconnectListenMgr>.instance.OnStartReconnect();
     }
 
     //重新连接后，收到在线消息通知，如果有多个，这里会回调多次，业务层要处理这种情况
     public void OnRecvReconnectResult(ReconnectResult result)
     {
-        WCGSingleton<WCGYouMeIMSDKReconnectListenMgr>.instance.OnRecvReconnectResult(result);
+        WCGSingleton<LANRARIAYouMeIMSDKReconnectListenMgr>.instance.OnRecvReconnectResult(result);
     }
 }

@@ -30,7 +30,7 @@ public class WCGVoiceMsg
     /// Empty when no local file name was recorded; otherwise the bare file name is joined to the
     /// audio cache directory, so the path follows the current cache location.
     /// </summary>
-    public string localPath { get { return string.IsNullOrEmpty(_m_sLocalFileName) ? string.Empty : WCGSingleton<WCGYouMeIMSDKMgr>.instance.getAudioFileCachePath() + _m_sLocalFileName; } }
+    public string localPath { get { return string.IsNullOrEmpty(_m_sLocalFileName) ? string.Empty : WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.getAudioFileCachePath() + _m_sLocalFileName; } }
 
     /** constructor */
     public WCGVoiceMsg() { }

@@ -27,9 +27,9 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
         if (_m_bIsInitSuc) {
             return;
         }
-        WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqInitSDK(delegate(bool _isSuc) {
+        WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqInitSDK(delegate(bool _isSuc) {
             _m_bIsInitSuc = _isSuc;
-            WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqSetAudioCachePath();
+            WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqSetAudioCachePath();
         });
     }
 
@@ -40,8 +40,8 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
     public void loginYouMeIM(System.Action<bool> _callback) {
         string _userId = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString();
 
-        WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqLogoutSDK(delegate(bool _isLogoutSuc) {
-            WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqLoginSDK(_userId, delegate(bool _isLoginSuc) {
+        WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqLogoutSDK(delegate(bool _isLogoutSuc) {
+            WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqLoginSDK(_userId, delegate(bool _isLoginSuc) {
                 if (_callback != null) {
                     _callback(_isLoginSuc);
                 }
@@ -59,7 +59,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
 
                     string _uid = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString();
 
-                    WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqSetUserInfo(_playerName, _badgeUrl, _server, _platId, _platLevel, _deviceLevel, _uid);
+                    WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqSetUserInfo(_playerName, _badgeUrl, _server, _platId, _platLevel, _deviceLevel, _uid);
 
                     YIMEngine.SpeechLanguage _lageuage = YIMEngine.SpeechLanguage.SPEECHLANG_ENGLISH;
                     // Speech recognition follows the game language; anything but the two Chinese
@@ -77,7 +77,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
                             break;
                     }
 
-                    WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqSetSpeechRecognizeLanguage(_lageuage);
+                    WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqSetSpeechRecognizeLanguage(_lageuage);
 
                 }
                 else {
@@ -94,7 +94,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
     public void checkIsLogin(System.Action<bool> _callback) {
         string _userId = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString();
 
-        WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqQueryUserStatus(_userId, delegate(bool _isSuc, string _userId2, bool _isOnline) {
+        WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqQueryUserStatus(_userId, delegate(bool _isSuc, string _userId2, bool _isOnline) {
             if (_isSuc && _isOnline) {
                 if (_callback != null) {
                     _callback(true);
@@ -112,7 +112,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
     public void getMicIsEnable(System.Action<bool> _callback) {
         checkIsLogin(delegate(bool _isLoginSuc) {
             if (_isLoginSuc) {
-                WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqGetMicrophoneStatus(delegate(YIMEngine.AudioDeviceStatus _status) {
+                WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqGetMicrophoneStatus(delegate(YIMEngine.AudioDeviceStatus _status) {
                     bool _isEnable = false;
                     switch (_status) {
                     case YIMEngine.AudioDeviceStatus.STATUS_AVAILABLE:
@@ -149,7 +149,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
                     UnityEngine.AudioListener.volume = _m_fMinMicoffVolume;
                 }
 
-                WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqStartPlayAudio(_path, delegate(bool _isPlaySuc, string _playPath) {
+                WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqStartPlayAudio(_path, delegate(bool _isPlaySuc, string _playPath) {
                     if (_callback != null) {
                         _callback(_isPlaySuc);
                     }
@@ -170,7 +170,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
     public void stopPlayAudio() {
         checkIsLogin(delegate(bool _isLoginSuc) {
             if (_isLoginSuc) {
-                WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqStopPlayAudio();
+                WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqStopPlayAudio();
                 if (_m_fMicOffVolume >= 0f) {
                     UnityEngine.AudioListener.volume = _m_fMicOffVolume;
                 }
@@ -195,7 +195,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
                 string _requestId = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString();
 
                 // This callback is not nulled, so it fires every time the SDK reports.
-                WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqStartAudioSpeech(_requestId, delegate(bool _isSuc, YouMeIMAudioInfo audioInfo) {
+                WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqStartAudioSpeech(_requestId, delegate(bool _isSuc, YouMeIMAudioInfo audioInfo) {
                     if (_callback != null) {
                         _callback(_isSuc, audioInfo);
                     }
@@ -217,7 +217,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
     public void stopAudioSpeech() {
         checkIsLogin(delegate(bool _isLoginSuc) {
             if (_isLoginSuc) {
-                WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqStopAudioSpeech();
+                WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqStopAudioSpeech();
                 if (_m_fMicOffVolume >= 0f) {
                     UnityEngine.AudioListener.volume = _m_fMicOffVolume;
                 }
@@ -231,7 +231,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
     public void cancelAudioSpeech() {
         checkIsLogin(delegate(bool _isLoginSuc) {
             if (_isLoginSuc) {
-                WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqCancelAudioSpeech();
+                WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqCancelAudioSpeech();
                 if (_m_fMicOffVolume >= 0f) {
                     UnityEngine.AudioListener.volume = _m_fMicOffVolume;
                 }
@@ -248,7 +248,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
     public void downloadAudio(string _strDownloadUrl, ulong _iRequestId, System.Action<bool, string> _callback) {
         checkIsLogin(delegate(bool _isLoginSuc) {
             if (_isLoginSuc) {
-                WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqDownloadFileByUrl(_strDownloadUrl, _iRequestId, delegate(bool _isSuc, string _downloadUrl, string _savePath) {
+                WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqDownloadFileByUrl(_strDownloadUrl, _iRequestId, delegate(bool _isSuc, string _downloadUrl, string _savePath) {
                     if (_callback != null) {
                         _callback(_isSuc, _savePath);
                     }
@@ -261,16 +261,16 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
     }
 
     public void setOnRecordVolumeDelegate(System.Action<int> _callback) {
-        WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqSetOnRecordVolumeDelegate(_callback);
+        WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqSetOnRecordVolumeDelegate(_callback);
     }
 
     public void clearAudioCache() {
-        WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqClearAudioCachePath();
+        WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqClearAudioCachePath();
     }
 
     public bool isPlaying()
     {
-        return WCGSingleton<WCGYouMeIMSDKMgr>.instance.reqIsPlaying();
+        return WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.reqIsPlaying();
     }
 
     /// <summary>
@@ -280,7 +280,7 @@ public class WCGYouMeIMMgr : WCGSingleton<WCGYouMeIMMgr> {
     public bool checkPermession(bool _isShowTip)
     {
         if (!WCGSingleton<WCGYouMeTalkSDKMgr>.instance.isPermessionRecardAudio
-            && !WCGSingleton<WCGYouMeIMSDKMgr>.instance.isPermessionRecardAudio)
+            && !WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.isPermessionRecardAudio)
         {
             if (_isShowTip)
             {

@@ -15,6 +15,6 @@ public class WCGYouMeIMSDKDownloadListenMgr : WCGSingleton<WCGYouMeIMSDKDownload
     /// ErrorCode.Success.
     /// </summary>
     public void OnDownloadByUrl(YIMEngine.ErrorCode errorcode, string strFromUrl, string strSavePath) {
-        WCGSingleton<WCGYouMeIMSDKMgr>.instance.retDownloadFileByUrl(errorcode == YIMEngine.ErrorCode.Success, strFromUrl, strSavePath);
+        WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.retDownloadFileByUrl(errorcode == YIMEngine.ErrorCode.Success, strFromUrl, strSavePath);
     }
 }

@@ -10,13 +10,13 @@ public class WCGYouMeIMSDKLoginListenMgr : WCGSingleton<WCGYouMeIMSDKLoginListen
     public void OnLogin(YIMEngine.ErrorCode errorcode, string strYouMeID) {
         // AlreadyLogin counts as success, so logging in again over a live session does not fail.
         bool _iErrorCode = ((errorcode == YIMEngine.ErrorCode.Success) || (errorcode == YIMEngine.ErrorCode.AlreadyLogin));
-        WCGSingleton<WCGYouMeIMSDKMgr>.instance.retLoginSDK(_iErrorCode, strYouMeID);
+        WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.retLoginSDK(_iErrorCode, strYouMeID);
     }
 
     /// <summary>
     /// Logout is always reported as success, so loginYouMeIM always goes on to log in.
     /// </summary>
     public void OnLogout() {
-        WCGSingleton<WCGYouMeIMSDKMgr>.instance.retLogoutSDK(true);
+        WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.retLogoutSDK(true);
     }
 }

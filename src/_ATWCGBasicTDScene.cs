@@ -1,7 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using CyveNor.UI;
-using Prj_TEST_NGUI;
 
 /// <summary>
 /// The static field belongs to the generic class, so each T gets its own separate instance slot.

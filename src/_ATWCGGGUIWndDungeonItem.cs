@@ -179,7 +179,7 @@ public class _ATWCGGGUIWndDungeonItem<T> : _AWCCGGGUIBasicSubWnd<T> where T : WC
         // Both callbacks return to the main state node. On confirm, the match request is
         // registered as an init delegate of the main scene, so it receives the chosen team info
         // after the scene is up.
-        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>.instance.EnterScene(_m_drDungeonRef, () => WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(WCGGUIWndQueueMainStateNode.instance), (WCGBattleTeamInfo _info) =>
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>.instance.EnterScene(_m_drDungeonRef, () => WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(WCGGUIWndQueueMainStateNode.instance), (LANRARIABattleTeamInfo _info) =>
         {
             WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(WCGGUIWndQueueMainStateNode.instance);
             _ATWCGBasicUIScene<WCGGUISceneMain>.instance.regInitDelegate(() => WCGSingleton<WCGBattleInteract>.instance.ConfirmSelect(_m_eMatchType, _info));
@@ -220,7 +220,7 @@ public class _ATWCGGGUIWndDungeonItem<T> : _AWCCGGGUIBasicSubWnd<T> where T : WC
             this.dungeonRef.select_hero != null && this.dungeonRef.select_hero.Count > 0 ||
             this.dungeonRef.select_race != 0)
         {
-            WCGBattleTeamInfo _teamInfo = new WCGBattleTeamInfo();
+            LANRARIABattleTeamInfo _teamInfo = new LANRARIABattleTeamInfo();
 
             _teamInfo.setRaceId(dungeonRef.select_race);
             _teamInfo.setTeamConfigID(dungeonRef.team_config_id);

@@ -1,4 +1,4 @@
-using UnityEngine;using System;using System.Collections;using System.Collections.Generic;using DataLibrary;
+using UnityEngine;using System;using System.Collections;using System.Collections.Generic;
 using WCGEffectType = System.Int32;
 using WCGActorType = System.Int32;
 using WCGActorSubType = System.Int32;
@@ -15,16 +15,6 @@ using WCGScreenType = System.Int32;
 using WCGGameMissionState = System.Int32;
 using WCGSkillType = System.Int32;
 using PelneVia;
-
-/// <summary>
-/// Tells callers which kind of target info a wrapper holds.
-/// </summary>
-public enum EWCGTarInfoType
-{
-    ALL_INFO,   //完整目标信息
-    REF,        //引用目标
-    POS,        //目标坐标
-}
 
 /// <summary>
 /// Wraps a target actor so it can be serialized by Sid; a null actor is allowed.

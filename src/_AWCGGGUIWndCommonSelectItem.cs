@@ -34,7 +34,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _AWCCGGGUIBasicSubWnd<WCGGG
         {
             if (m_iDragSerialize != m_siSelectItem.dragSerialize) return;
             if (null == m_siSelectItem.wnd) return;
-            if (m_siSelectItem.wnd.selectItemGrid.layoutStyle == EWCGCommonGridLayoutStyle.HORIZONTAL)
+            if (m_siSelectItem.wnd.selectItemGrid.layoutStyle == GarvaFen.ALGUIListLayoutStyle.HORIZONTAL)
             {
                 if (Math.Abs(m_fDragRateX - m_siSelectItem.wnd.selectItemGrid.specialScrollRect.horizontalNormalizedPosition) < m_fMinSpeed)
                 {
@@ -79,7 +79,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _AWCCGGGUIBasicSubWnd<WCGGG
             m_fTargetY = _y;
             m_fcXController = null;
             m_fcYController = null;
-            if (m_siSelectItem.wnd.selectItemGrid.layoutStyle == EWCGCommonGridLayoutStyle.HORIZONTAL)
+            if (m_siSelectItem.wnd.selectItemGrid.layoutStyle == GarvaFen.ALGUIListLayoutStyle.HORIZONTAL)
             {
                 // The controller works on 1 minus the normalized position, the same measure
                 // _onStopMovement uses to find the cell.
@@ -188,7 +188,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _AWCCGGGUIBasicSubWnd<WCGGG
         // Real item indexes are shifted past the leading padding, so item 0 is cell 2 when the
         // padding is 2.
         Vector2 pos = m_gridWnd.getItemPos(_itemIdx + wnd.elseSelectItemCount);
-        if (m_gridWnd.wnd.layoutStyle == EWCGCommonGridLayoutStyle.HORIZONTAL)
+        if (m_gridWnd.wnd.layoutStyle == GarvaFen.ALGUIListLayoutStyle.HORIZONTAL)
         {
             m_gridWnd.moveToHorizontalRate(pos.x / m_gridWnd.allWidth);
         }
@@ -207,7 +207,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _AWCCGGGUIBasicSubWnd<WCGGG
     protected void _onStopMovement(float _normalizeSpeed)
     {
         int idx = 0;
-        if (m_gridWnd.wnd.layoutStyle == EWCGCommonGridLayoutStyle.HORIZONTAL)
+        if (m_gridWnd.wnd.layoutStyle == GarvaFen.ALGUIListLayoutStyle.HORIZONTAL)
         {
             // The cell index is the scrolled offset divided by the cell pitch (item size plus
             // spacing), truncated.
@@ -236,7 +236,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _AWCCGGGUIBasicSubWnd<WCGGG
         // the new snap task owns the scroll.
         m_iDragSerialize++;
         Vector2 pos = m_gridWnd.getItemPos(idx);
-        if (m_gridWnd.wnd.layoutStyle == EWCGCommonGridLayoutStyle.HORIZONTAL)
+        if (m_gridWnd.wnd.layoutStyle == GarvaFen.ALGUIListLayoutStyle.HORIZONTAL)
         {
             GarvaFen.ALMonoTaskMgr.instance.addMonoTask(new WCGGGUIWndCommonSelectItemMoveToSelect(this, _normalizeSpeed, pos.x / m_gridWnd.scrollBarWidth, 0f));
         }

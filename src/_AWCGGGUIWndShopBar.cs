@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using WCGGG.GameCommonDefine;
 
 public class _AWCGGGUIWndShopBar<T> : _AWCGGGUIBasicWnd<T> where T : WCGGGUIMonoCommonShopBar
 {
@@ -17,7 +16,7 @@ public class _AWCGGGUIWndShopBar<T> : _AWCGGGUIBasicWnd<T> where T : WCGGGUIMono
 
 	protected EWCGShopType	_m_eShopType;
 
-	protected WCGCommonShopMgr shopMgr;
+	protected LANRARIACommonShopMgr shopMgr;
 
 	/// <summary>
 	/// Created on show and discarded on hide, so the countdown only runs while the window is
@@ -96,7 +95,7 @@ public class _AWCGGGUIWndShopBar<T> : _AWCGGGUIBasicWnd<T> where T : WCGGGUIMono
 		}
 		// Without a manager for this shop type, the goods grid is never created and the grid
 		// handlers return early.
-		this.shopMgr = WCGSingleton<WCGShopProtocolMgr>.instance.getShopMgr(this._m_eShopType);
+		this.shopMgr = WCGSingleton<LANRARIAShopProtocolMgr>.instance.getShopMgr(this._m_eShopType);
 		if (null == this.shopMgr) {
 			Debug.LogError("错误！找不到商店类型: " + this._m_eShopType + "对应的商店数据管理器.");
 			return;
@@ -200,7 +199,7 @@ public class _AWCGGGUIWndShopBar<T> : _AWCGGGUIBasicWnd<T> where T : WCGGGUIMono
 	/// 商店物品列表 变化，重新 刷新 商店物品列表
 	/// </summary>
 	/// <param name="_goodsList">Goods list.</param>
-	protected void _onShopGoodsListChanged(System.Collections.Generic.List<WCGShopGoodsInfo> _goodsList)
+	protected void _onShopGoodsListChanged(System.Collections.Generic.List<LANRARIAShopGoodsInfo> _goodsList)
 	{
 		if (null == this._m_wShopGoodsGrid) {
 			return;
@@ -213,7 +212,7 @@ public class _AWCGGGUIWndShopBar<T> : _AWCGGGUIBasicWnd<T> where T : WCGGGUIMono
 		this._m_wShopGoodsGrid.refreshGoodsList(_goodsList);
 	}
 
-	protected void _onShopGoodsInfoUpdate (WCGShopGoodsInfo _goodsInfo)
+	protected void _onShopGoodsInfoUpdate (LANRARIAShopGoodsInfo _goodsInfo)
 	{
 		if (null == this._m_wShopGoodsGrid || null == _goodsInfo) {
 			return;
@@ -232,7 +231,7 @@ public class _AWCGGGUIWndShopBar<T> : _AWCGGGUIBasicWnd<T> where T : WCGGGUIMono
 	protected void _onCardChipChanged (params object[] objs) 
 	{
 		// The third message argument is read as the card id.
-		WCGShopGoodsInfo _shopGoodsInfo = this.shopMgr.getShopGoodsInfoByCardId((long)objs[2]);
+		LANRARIAShopGoodsInfo _shopGoodsInfo = this.shopMgr.getShopGoodsInfoByCardId((long)objs[2]);
 		if (null == _shopGoodsInfo) {
 			return;
 		}

@@ -3,7 +3,7 @@ using ZALSALIO.p015_EquitableArenaOp;
 using ZALSALIO.p016_ActivityOp;
 using OBLANOR.p017_CasualOp;
 
-public class WCGGSSubDealer_014_032_RetGuildDonateLogList : LANRARIASubDealer<ZALSALIO_014_032_RetGuildDonateLogList>
+public class WCGGSSubDealer_014_032_RetGuildDonateLogList : WCGSubDealer<ZALSALIO_014_032_RetGuildDonateLogList>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_032_RetGuildDonateLogList _msg )
     {
@@ -14,17 +14,17 @@ public class WCGGSSubDealer_014_032_RetGuildDonateLogList : LANRARIASubDealer<ZA
             // The tip key is the guild error prefix followed by the decimal error code. For
             // example, code 12 looks up "#*guild_op_error_12". Every guild error code therefore
             // needs its own entry in the language table.
-            WCGGGUIWndCenterTips.instance.showTextInfo ( LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage( "#*guild_op_error_" + _msg.getErrCode() ) );
+            WCGGGUIWndCenterTips.instance.showTextInfo ( WCGSingleton<WCGTextTranslate>.instance.getLanguage( "#*guild_op_error_" + _msg.getErrCode() ) );
             return;
         }
 
         // On success the full donate log list replaces or feeds the manager's list. On error only
         // the tip is shown.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onRetGuildDonateLogList( _msg.getGuildDonateList() );
+        WCGSingleton<WCGGuildMgr>.instance.onRetGuildDonateLogList( _msg.getGuildDonateList() );
     }
 }
 
-public class WCGGSSubDealer_014_033_RetSendGuildDonate : LANRARIASubDealer<ZALSALIO_014_033_RetSendGuildDonate>
+public class WCGGSSubDealer_014_033_RetSendGuildDonate : WCGSubDealer<ZALSALIO_014_033_RetSendGuildDonate>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_033_RetSendGuildDonate _msg )
     {
@@ -32,16 +32,16 @@ public class WCGGSSubDealer_014_033_RetSendGuildDonate : LANRARIASubDealer<ZALSA
         
         if ( _msg.getErrCode() != 0 )
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo ( LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage( "#*guild_op_error_" + _msg.getErrCode() ) );
+            WCGGGUIWndCenterTips.instance.showTextInfo ( WCGSingleton<WCGTextTranslate>.instance.getLanguage( "#*guild_op_error_" + _msg.getErrCode() ) );
             return;
         }
 
         // A successful send shows a tip first. The error branch above returns early, so this tip
         // never appears on failure.
-        WCGGGUIWndCenterTips.instance.showTextInfo ( LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage( "#*send_donate_req_success" ) );
+        WCGGGUIWndCenterTips.instance.showTextInfo ( WCGSingleton<WCGTextTranslate>.instance.getLanguage( "#*send_donate_req_success" ) );
         // The cooldown is stored only after a successful reply, using the remaining seconds sent
         // by the server. A failed request leaves the previous cooldown in place.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.setGuildSendDonateReqCD( _msg.getNextDonateReqRemainSec() );
+        WCGSingleton<WCGGuildMgr>.instance.setGuildSendDonateReqCD( _msg.getNextDonateReqRemainSec() );
 
         // The window message goes out after the cooldown is set, so listeners read the new value
         // when they refresh.
@@ -49,7 +49,7 @@ public class WCGGSSubDealer_014_033_RetSendGuildDonate : LANRARIASubDealer<ZALSA
     }
 }
 
-public class WCGGSSubDealer_014_034_RetDoGuildDonate : LANRARIASubDealer<ZALSALIO_014_034_RetDoGuildDonate>
+public class WCGGSSubDealer_014_034_RetDoGuildDonate : WCGSubDealer<ZALSALIO_014_034_RetDoGuildDonate>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_034_RetDoGuildDonate _msg )
     {
@@ -57,12 +57,12 @@ public class WCGGSSubDealer_014_034_RetDoGuildDonate : LANRARIASubDealer<ZALSALI
         
         if ( _msg.getErrCode() != 0 )
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo ( LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage( "#*guild_op_error_" + _msg.getErrCode() ) );
+            WCGGGUIWndCenterTips.instance.showTextInfo ( WCGSingleton<WCGTextTranslate>.instance.getLanguage( "#*guild_op_error_" + _msg.getErrCode() ) );
             return ;
         }
 
         // !!还要检查是否是同一个公会的捐赠，就是过一会收到这个请求时候，可能玩家已经退出公会了。
-        if ( !LANRARIASingleton<LANRARIAGuildMgr>.instance.HasGuild() || LANRARIASingleton<LANRARIAGuildMgr>.instance.guild.Id != _msg.getGuildId() ) { return ; }
+        if ( !WCGSingleton<WCGGuildMgr>.instance.HasGuild() || WCGSingleton<WCGGuildMgr>.instance.guild.Id != _msg.getGuildId() ) { return ; }
         
         // The guild check just above drops a late donate reply if the player has since left the
         // guild or joined another one. Only a reply for the guild currently held reaches the
@@ -71,7 +71,7 @@ public class WCGGSSubDealer_014_034_RetDoGuildDonate : LANRARIASubDealer<ZALSALI
     }
 }
 
-public class WCGGSSubDealer_014_035_RetGuildReqDonate : LANRARIASubDealer<ZALSALIO_014_035_RetGuildReqDonate>
+public class WCGGSSubDealer_014_035_RetGuildReqDonate : WCGSubDealer<ZALSALIO_014_035_RetGuildReqDonate>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_035_RetGuildReqDonate _msg )
     {
@@ -79,22 +79,22 @@ public class WCGGSSubDealer_014_035_RetGuildReqDonate : LANRARIASubDealer<ZALSAL
 
         // A donate request pushed by the server is handed over without an error check, since this
         // message carries no error code in the shown handler.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onRetGuildReqDonate( _msg.getGuildReqDonate() );
+        WCGSingleton<WCGGuildMgr>.instance.onRetGuildReqDonate( _msg.getGuildReqDonate() );
     }
 }
 
-public class WCGGSSubDealer_014_036_RetGuildDonateLog : LANRARIASubDealer<ZALSALIO_014_036_RetGuildDonateLog>
+public class WCGGSSubDealer_014_036_RetGuildDonateLog : WCGSubDealer<ZALSALIO_014_036_RetGuildDonateLog>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_036_RetGuildDonateLog _msg )
     {
         if ( _msg == null ) { return; }
         // A donate log that arrives when the player has no guild is dropped entirely. This check
         // also keeps the guild lookup below from running when there is no guild.
-        if ( !LANRARIASingleton<LANRARIAGuildMgr>.instance.HasGuild() ) { return; }
+        if ( !WCGSingleton<WCGGuildMgr>.instance.HasGuild() ) { return; }
 
         // The log is handed to the guild manager before any of the tip checks. The record is kept
         // even when no tip follows, including when the donate log is null.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onRetGuildDonateLog( _msg.getGuildDonate() );
+        WCGSingleton<WCGGuildMgr>.instance.onRetGuildDonateLog( _msg.getGuildDonate() );
 
         // 增加一个提示 "玩家XX赠送你卡牌CardName"，所以以下都会执行一个玩家ID的RefObj查询
         if ( _msg.getGuildDonate() == null ) { return; }
@@ -103,23 +103,23 @@ public class WCGGSSubDealer_014_036_RetGuildDonateLog : LANRARIASubDealer<ZALSAL
         // non-null, its request id must match a request the local guild still holds, that request
         // must belong to this player, and its card id must resolve in the actor table. Any miss
         // ends the handler silently, after the log has already been stored.
-        LANRARIAGuildDonateReqInfo reqInfo = LANRARIASingleton<LANRARIAGuildMgr>.instance.guild.getDonateReqInfoByReqId( _msg.getGuildDonate().getReqId() );
+        WCGGuildDonateReqInfo reqInfo = WCGSingleton<WCGGuildMgr>.instance.guild.getDonateReqInfoByReqId( _msg.getGuildDonate().getReqId() );
         if ( reqInfo == null ) { return; }
         // 只针对被捐赠的那个玩家
-        if ( !LANRARIASingleton<LANRARIAPlayerMgr>.instance.isPlayerSelf( reqInfo.reqPlayer.uId ) ) { return; }
+        if ( !WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf( reqInfo.reqPlayer.uId ) ) { return; }
 
         // The card id from the donate log is used as the key into the actor table. The tip then
         // shows that actor's name in its quality colour.
-        LANRARIAActorRefObj actor = LANRARIASingleton<LANRARIARefCoreMgr>.instance.actorMap.getRef( _msg.getGuildDonate().getCardId() );
+        WCGActorRefObj actor = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef( _msg.getGuildDonate().getCardId() );
         if ( actor == null ) { return; }
 
         // The translated text takes two arguments in this order: the giving member's name, then
         // the coloured card name.
-        WCGGGUIWndCenterTips.instance.showTextInfo ( LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage( "#*guild_donate_other_give_self", _msg.getGuildDonate().getGuildMemberInfo().getPlayerName(), actor.getNameWithQualityColor() ) );
+        WCGGGUIWndCenterTips.instance.showTextInfo ( WCGSingleton<WCGTextTranslate>.instance.getLanguage( "#*guild_donate_other_give_self", _msg.getGuildDonate().getGuildMemberInfo().getPlayerName(), actor.getNameWithQualityColor() ) );
     }
 }
 
-public class WCGGSSubDealer_014_037_RetRefreshDonateTotalTimeTag : LANRARIASubDealer<ZALSALIO_014_037_RetRefreshDonateTotalTimeTag>
+public class WCGGSSubDealer_014_037_RetRefreshDonateTotalTimeTag : WCGSubDealer<ZALSALIO_014_037_RetRefreshDonateTotalTimeTag>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_037_RetRefreshDonateTotalTimeTag _msg )
     {
@@ -127,7 +127,7 @@ public class WCGGSSubDealer_014_037_RetRefreshDonateTotalTimeTag : LANRARIASubDe
     }
 }
 
-public class WCGGSSubDealer_014_038_ReRemoveGuildDonateReq : LANRARIASubDealer<ZALSALIO_014_038_ReRemoveGuildDonateReq>
+public class WCGGSSubDealer_014_038_ReRemoveGuildDonateReq : WCGSubDealer<ZALSALIO_014_038_ReRemoveGuildDonateReq>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_038_ReRemoveGuildDonateReq _msg )
     {
@@ -135,11 +135,11 @@ public class WCGGSSubDealer_014_038_ReRemoveGuildDonateReq : LANRARIASubDealer<Z
 
         // The guild id is passed along with the request id so the manager can match the removal
         // against the guild it holds.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onRetRemoveGuildDonateReq( _msg.getGuildId(), _msg.getReqId() );
+        WCGSingleton<WCGGuildMgr>.instance.onRetRemoveGuildDonateReq( _msg.getGuildId(), _msg.getReqId() );
     }
 }
 
-public class WCGGSSubDealer_014_039_RetRefreshDonatePoint : LANRARIASubDealer<ZALSALIO_014_039_RetRefreshDonatePoint>
+public class WCGGSSubDealer_014_039_RetRefreshDonatePoint : WCGSubDealer<ZALSALIO_014_039_RetRefreshDonatePoint>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_039_RetRefreshDonatePoint _msg )
     {
@@ -147,21 +147,21 @@ public class WCGGSSubDealer_014_039_RetRefreshDonatePoint : LANRARIASubDealer<ZA
 
         // The server sends the seconds left until the next donate point refresh. Any countdown is
         // kept by the manager.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onRetRefreshDonatePoint( _msg.getNextRefreshDonatePointRemainSec() );
+        WCGSingleton<WCGGuildMgr>.instance.onRetRefreshDonatePoint( _msg.getNextRefreshDonatePointRemainSec() );
     }
 }
 
-public class WCGGSSubDealer_014_100_OnUpdateGuildInfo : LANRARIASubDealer<ZALSALIO_014_100_OnUpdateGuildInfo>
+public class WCGGSSubDealer_014_100_OnUpdateGuildInfo : WCGSubDealer<ZALSALIO_014_100_OnUpdateGuildInfo>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_100_OnUpdateGuildInfo _msg )
     {
         if ( _msg == null ) { return; }
 
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onUpdateGuildInfo( _msg.getGuildInfo() );
+        WCGSingleton<WCGGuildMgr>.instance.onUpdateGuildInfo( _msg.getGuildInfo() );
     }
 }
 
-public class WCGGSSubDealer_014_101_OnRemoveGuild : LANRARIASubDealer<ZALSALIO_014_101_OnRemoveGuild>
+public class WCGGSSubDealer_014_101_OnRemoveGuild : WCGSubDealer<ZALSALIO_014_101_OnRemoveGuild>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_101_OnRemoveGuild _msg )
     {
@@ -169,21 +169,21 @@ public class WCGGSSubDealer_014_101_OnRemoveGuild : LANRARIASubDealer<ZALSALIO_0
 
         // Removal of the guild is handled the same way as the player quitting it, so all local
         // guild state goes through the quit path.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onQuitGuild();
+        WCGSingleton<WCGGuildMgr>.instance.onQuitGuild();
     }
 }
 
-public class WCGGSSubDealer_014_102_OnAddGuildApply : LANRARIASubDealer<ZALSALIO_014_102_OnAddGuildApply>
+public class WCGGSSubDealer_014_102_OnAddGuildApply : WCGSubDealer<ZALSALIO_014_102_OnAddGuildApply>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_102_OnAddGuildApply _msg )
     {
         if ( _msg == null ) { return; }
 
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onAddApplyPlayer( _msg.getGuildApplyInfo() );
+        WCGSingleton<WCGGuildMgr>.instance.onAddApplyPlayer( _msg.getGuildApplyInfo() );
     }
 }
 
-public class WCGGSSubDealer_014_103_OnRemoveGuildApply : LANRARIASubDealer<ZALSALIO_014_103_OnRemoveGuildApply>
+public class WCGGSSubDealer_014_103_OnRemoveGuildApply : WCGSubDealer<ZALSALIO_014_103_OnRemoveGuildApply>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_103_OnRemoveGuildApply _msg )
     {
@@ -191,11 +191,11 @@ public class WCGGSSubDealer_014_103_OnRemoveGuildApply : LANRARIASubDealer<ZALSA
 
         // The application is removed by the id the message carries. The handler does not look it
         // up itself.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onRemoveApply( _msg.getSId() );
+        WCGSingleton<WCGGuildMgr>.instance.onRemoveApply( _msg.getSId() );
     }
 }
 
-public class WCGGSSubDealer_014_104_OnRefreshMember : LANRARIASubDealer<ZALSALIO_014_104_OnRefreshMember>
+public class WCGGSSubDealer_014_104_OnRefreshMember : WCGSubDealer<ZALSALIO_014_104_OnRefreshMember>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_104_OnRefreshMember _msg )
     {
@@ -203,41 +203,41 @@ public class WCGGSSubDealer_014_104_OnRefreshMember : LANRARIASubDealer<ZALSALIO
 
         // The member list from the message goes to the manager as a whole. How it merges with the
         // current members is decided there.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onRefreshMembers( _msg.getMemberList() );
+        WCGSingleton<WCGGuildMgr>.instance.onRefreshMembers( _msg.getMemberList() );
     }
 }
 
-public class WCGGSSubDealer_014_105_OnRemoveMember : LANRARIASubDealer<ZALSALIO_014_105_OnRemoveMember>
+public class WCGGSSubDealer_014_105_OnRemoveMember : WCGSubDealer<ZALSALIO_014_105_OnRemoveMember>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_105_OnRemoveMember _msg )
     {
         if ( _msg == null ) { return; }
 
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onRemoveMember( _msg.getUid() );
+        WCGSingleton<WCGGuildMgr>.instance.onRemoveMember( _msg.getUid() );
     }
 }
 
-public class WCGGSSubDealer_014_106_OnAddMember : LANRARIASubDealer<ZALSALIO_014_106_OnAddMember>
+public class WCGGSSubDealer_014_106_OnAddMember : WCGSubDealer<ZALSALIO_014_106_OnAddMember>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_106_OnAddMember _msg )
     {
         if ( _msg == null ) { return; }
 
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onAddNewMember( _msg.getNewMember() );
+        WCGSingleton<WCGGuildMgr>.instance.onAddNewMember( _msg.getNewMember() );
     }
 }
 
-public class WCGGSSubDealer_014_107_OnGuildChatNotify : LANRARIASubDealer<ZALSALIO_014_107_OnGuildChatNotify>
+public class WCGGSSubDealer_014_107_OnGuildChatNotify : WCGSubDealer<ZALSALIO_014_107_OnGuildChatNotify>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_107_OnGuildChatNotify _msg )
     {
         if ( _msg == null ) { return; }
 
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onAddChat( _msg.getChatInfo() );
+        WCGSingleton<WCGGuildMgr>.instance.onAddChat( _msg.getChatInfo() );
     }
 }
 
-public class WCGGSSubDealer_014_108_OnAddPlayerApply : LANRARIASubDealer<ZALSALIO_014_108_OnAddPlayerApply>
+public class WCGGSSubDealer_014_108_OnAddPlayerApply : WCGSubDealer<ZALSALIO_014_108_OnAddPlayerApply>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_108_OnAddPlayerApply _msg )
     {
@@ -245,11 +245,11 @@ public class WCGGSSubDealer_014_108_OnAddPlayerApply : LANRARIASubDealer<ZALSALI
 
         // This covers the player's own application to a guild, as opposed to 014_102, which adds a
         // player who applied to the local guild.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onAddApplyGuild( _msg.getGuildInfo() );
+        WCGSingleton<WCGGuildMgr>.instance.onAddApplyGuild( _msg.getGuildInfo() );
     }
 }
 
-public class WCGGSSubDealer_014_109_OnMemberOnlineStateChanged : LANRARIASubDealer<ZALSALIO_014_109_OnMemberOnlineStateChanged>
+public class WCGGSSubDealer_014_109_OnMemberOnlineStateChanged : WCGSubDealer<ZALSALIO_014_109_OnMemberOnlineStateChanged>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_109_OnMemberOnlineStateChanged _msg )
     {
@@ -257,11 +257,11 @@ public class WCGGSSubDealer_014_109_OnMemberOnlineStateChanged : LANRARIASubDeal
 
         // The member is identified by user id. The manager gets the new online flag exactly as
         // sent.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onGuildMemberOnlineStateChange( _msg.getUid(), _msg.getIsOnline() );
+        WCGSingleton<WCGGuildMgr>.instance.onGuildMemberOnlineStateChange( _msg.getUid(), _msg.getIsOnline() );
     }
 }
 
-public class WCGGSSubDealer_014_110_OnMemberPlayerStateChanged : LANRARIASubDealer<ZALSALIO_014_110_OnMemberPlayerStateChanged>
+public class WCGGSSubDealer_014_110_OnMemberPlayerStateChanged : WCGSubDealer<ZALSALIO_014_110_OnMemberPlayerStateChanged>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_014_110_OnMemberPlayerStateChanged _msg )
     {
@@ -269,13 +269,13 @@ public class WCGGSSubDealer_014_110_OnMemberPlayerStateChanged : LANRARIASubDeal
 
         // The server sends the new state as a number, which is cast to EWCGUserState as it stands.
         // A value with no matching member still passes through to the manager.
-        LANRARIASingleton<LANRARIAGuildMgr>.instance.onGuildMemberUserStateChange( _msg.getUid(), (EWCGUserState)_msg.getNewState() );
+        WCGSingleton<WCGGuildMgr>.instance.onGuildMemberUserStateChange( _msg.getUid(), (EWCGUserState)_msg.getNewState() );
     }
 }
 
 #region WCGGSSubDealer_015 跨服竞技场
 
-public class WCGGSSubDealer_015_001_RetQueryEquitableArenaInfo : LANRARIASubDealer<ZALSALIO_015_001_RetQueryEquitableArenaInfo>
+public class WCGGSSubDealer_015_001_RetQueryEquitableArenaInfo : WCGSubDealer<ZALSALIO_015_001_RetQueryEquitableArenaInfo>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_015_001_RetQueryEquitableArenaInfo _msg )
     {
@@ -283,11 +283,11 @@ public class WCGGSSubDealer_015_001_RetQueryEquitableArenaInfo : LANRARIASubDeal
 
         // The full list from the server initialises the arena manager. The single-type replies
         // below only refresh one entry at a time.
-        LANRARIASingleton<LANRARIAEquitableArenaMgr>.instance.realInitMgrInfo( _msg.getEquitableArenaList() );
+        WCGSingleton<WCGEquitableArenaMgr>.instance.realInitMgrInfo( _msg.getEquitableArenaList() );
     }
 }
 
-public class WCGGSSubDealer_015_002_RetPickUpEquitableArenaPhasePrize : LANRARIASubDealer<ZALSALIO_015_002_RetPickUpEquitableArenaPhasePrize>
+public class WCGGSSubDealer_015_002_RetPickUpEquitableArenaPhasePrize : WCGSubDealer<ZALSALIO_015_002_RetPickUpEquitableArenaPhasePrize>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_015_002_RetPickUpEquitableArenaPhasePrize _msg )
     {
@@ -295,7 +295,7 @@ public class WCGGSSubDealer_015_002_RetPickUpEquitableArenaPhasePrize : LANRARIA
     }
 }
 
-public class WCGGSSubDealer_015_003_RetPickUpEquitableArenaBalanceBox : LANRARIASubDealer<ZALSALIO_015_003_RetPickUpEquitableArenaBalanceBox>
+public class WCGGSSubDealer_015_003_RetPickUpEquitableArenaBalanceBox : WCGSubDealer<ZALSALIO_015_003_RetPickUpEquitableArenaBalanceBox>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_015_003_RetPickUpEquitableArenaBalanceBox _msg )
     {
@@ -316,7 +316,7 @@ public class WCGGSSubDealer_015_003_RetPickUpEquitableArenaBalanceBox : LANRARIA
     }
 }
 
-public class WCGGSSubDealer_015_004_RetOpenEquitableArena : LANRARIASubDealer<ZALSALIO_015_004_RetOpenEquitableArena>
+public class WCGGSSubDealer_015_004_RetOpenEquitableArena : WCGSubDealer<ZALSALIO_015_004_RetOpenEquitableArena>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_015_004_RetOpenEquitableArena _msg )
     {
@@ -331,11 +331,11 @@ public class WCGGSSubDealer_015_004_RetOpenEquitableArena : LANRARIASubDealer<ZA
         // The arena type sent back by the server picks which cached arena info the detail view
         // opens with. That info must already be held by the arena manager, for example from the
         // full query handled in 015_001.
-        WCGGGUIWndEquitableArena.instance.enterEquitableArenaDetail( LANRARIASingleton<LANRARIAEquitableArenaMgr>.instance.getCorrectEAInfo((EWCGEquitableArenaType)_msg.getArenaType() ) );
+        WCGGGUIWndEquitableArena.instance.enterEquitableArenaDetail( WCGSingleton<WCGEquitableArenaMgr>.instance.getCorrectEAInfo((EWCGEquitableArenaType)_msg.getArenaType() ) );
     }
 }
 
-public class WCGGSSubDealer_015_005_RetJoinEquitableArenaMatch : LANRARIASubDealer<ZALSALIO_015_005_RetJoinEquitableArenaMatch>
+public class WCGGSSubDealer_015_005_RetJoinEquitableArenaMatch : WCGSubDealer<ZALSALIO_015_005_RetJoinEquitableArenaMatch>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_015_005_RetJoinEquitableArenaMatch _msg )
     {
@@ -348,7 +348,7 @@ public class WCGGSSubDealer_015_005_RetJoinEquitableArenaMatch : LANRARIASubDeal
     }
 }
 
-public class WCGGSSubDealer_015_006_RetSetEquitableArenaTeamLineup : LANRARIASubDealer<ZALSALIO_015_006_RetSetEquitableArenaTeamLineup>
+public class WCGGSSubDealer_015_006_RetSetEquitableArenaTeamLineup : WCGSubDealer<ZALSALIO_015_006_RetSetEquitableArenaTeamLineup>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_015_006_RetSetEquitableArenaTeamLineup _msg )
     {
@@ -357,7 +357,7 @@ public class WCGGSSubDealer_015_006_RetSetEquitableArenaTeamLineup : LANRARIASub
     }
 }
 
-public class WCGGSSubDealer_015_007_RetConfirmEquitableArenaReady : LANRARIASubDealer<ZALSALIO_015_007_RetConfirmEquitableArenaReady>
+public class WCGGSSubDealer_015_007_RetConfirmEquitableArenaReady : WCGSubDealer<ZALSALIO_015_007_RetConfirmEquitableArenaReady>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_015_007_RetConfirmEquitableArenaReady _msg )
     {
@@ -366,7 +366,7 @@ public class WCGGSSubDealer_015_007_RetConfirmEquitableArenaReady : LANRARIASubD
     }
 }
 
-public class WCGGSSubDealer_015_008_RetQueryEquitableArenaConfirmingInfo : LANRARIASubDealer<ZALSALIO_015_008_RetQueryEquitableArenaConfirmingInfo>
+public class WCGGSSubDealer_015_008_RetQueryEquitableArenaConfirmingInfo : WCGSubDealer<ZALSALIO_015_008_RetQueryEquitableArenaConfirmingInfo>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_015_008_RetQueryEquitableArenaConfirmingInfo _msg )
     {
@@ -375,7 +375,7 @@ public class WCGGSSubDealer_015_008_RetQueryEquitableArenaConfirmingInfo : LANRA
     }
 }
 
-public class WCGGSSubDealer_015_010_RetQueryEquitableArenaInfoOfType : LANRARIASubDealer<ZALSALIO_015_010_RetQueryEquitableArenaInfoOfType>
+public class WCGGSSubDealer_015_010_RetQueryEquitableArenaInfoOfType : WCGSubDealer<ZALSALIO_015_010_RetQueryEquitableArenaInfoOfType>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_015_010_RetQueryEquitableArenaInfoOfType _msg )
     {
@@ -383,18 +383,18 @@ public class WCGGSSubDealer_015_010_RetQueryEquitableArenaInfoOfType : LANRARIAS
 
         // Both the query reply and the pushed update refresh one arena type through the same call,
         // so both feed the same cached entry.
-        LANRARIASingleton<LANRARIAEquitableArenaMgr>.instance.refreshEAInfoWithType( _msg.getEquitableArena() );
+        WCGSingleton<WCGEquitableArenaMgr>.instance.refreshEAInfoWithType( _msg.getEquitableArena() );
     }
 }
 
 
-public class WCGGSSubDealer_015_050_OnUpdateEquitableArenaInfo : LANRARIASubDealer<ZALSALIO_015_050_OnUpdateEquitableArenaInfo>
+public class WCGGSSubDealer_015_050_OnUpdateEquitableArenaInfo : WCGSubDealer<ZALSALIO_015_050_OnUpdateEquitableArenaInfo>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_015_050_OnUpdateEquitableArenaInfo _msg )
     {
         if ( _msg == null ) { return; }
 
-        LANRARIASingleton<LANRARIAEquitableArenaMgr>.instance.refreshEAInfoWithType( _msg.getEquitableArenaInfo() );
+        WCGSingleton<WCGEquitableArenaMgr>.instance.refreshEAInfoWithType( _msg.getEquitableArenaInfo() );
     }
 }
 
@@ -404,18 +404,18 @@ public class WCGGSSubDealer_015_050_OnUpdateEquitableArenaInfo : LANRARIASubDeal
 
 #region WCGGSSubDealer_016 活动和成就
 
-public class WCGGSSubDealer_016_001_RetActivityData : LANRARIASubDealer<ZALSALIO_016_001_RetActivityData>
+public class WCGGSSubDealer_016_001_RetActivityData : WCGSubDealer<ZALSALIO_016_001_RetActivityData>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_016_001_RetActivityData _msg )
     {
         if ( _msg == null )
             return;
 
-        LANRARIASingleton<LANRARIAActivityMgr>.instance.onRetActivityData( _msg.getActivityInfoList() );
+        WCGSingleton<WCGActivityMgr>.instance.onRetActivityData( _msg.getActivityInfoList() );
     }
 }
 
-public class WCGGSSubDealer_016_003_RetActivityDone : LANRARIASubDealer<ZALSALIO_016_003_RetActivityDone>
+public class WCGGSSubDealer_016_003_RetActivityDone : WCGSubDealer<ZALSALIO_016_003_RetActivityDone>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_016_003_RetActivityDone _msg )
     {
@@ -426,24 +426,24 @@ public class WCGGSSubDealer_016_003_RetActivityDone : LANRARIASubDealer<ZALSALIO
         {
             // Activity errors use their own key prefix plus the code, for example
             // "#*Activity_error_3". A successful reply does nothing here.
-            WCGGGUIWndCenterTips.instance.showTextInfo ( LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage( "#*Activity_error_" + _msg.getErrCode() ) );
+            WCGGGUIWndCenterTips.instance.showTextInfo ( WCGSingleton<WCGTextTranslate>.instance.getLanguage( "#*Activity_error_" + _msg.getErrCode() ) );
             return ;
         }
     }
 }
 
-public class WCGGSSubDealer_016_011_RetAchieveData : LANRARIASubDealer<ZALSALIO_016_011_RetAchieveData>
+public class WCGGSSubDealer_016_011_RetAchieveData : WCGSubDealer<ZALSALIO_016_011_RetAchieveData>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_016_011_RetAchieveData _msg )
     {
         if ( _msg == null )
             return;
 
-        LANRARIASingleton<LANRARIAAchieveMgr>.instance.RetAchieveList(_msg.getAchieveInfoList());
+        WCGSingleton<WCGAchieveMgr>.instance.RetAchieveList(_msg.getAchieveInfoList());
     }
 }
 
-public class WCGGSSubDealer_016_013_RetAchieveDone : LANRARIASubDealer<ZALSALIO_016_013_RetAchieveDone>
+public class WCGGSSubDealer_016_013_RetAchieveDone : WCGSubDealer<ZALSALIO_016_013_RetAchieveDone>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_016_013_RetAchieveDone _msg )
     {
@@ -455,15 +455,15 @@ public class WCGGSSubDealer_016_013_RetAchieveDone : LANRARIASubDealer<ZALSALIO_
             // Achievement errors open a one-button dialog rather than a passing tip. The button
             // text is the translated "#*ok", and no callback is given, so closing it only
             // dismisses the dialog.
-            WCGPMesMgr.instance.showOneBtnMes( LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*Achieve_error_" + _msg.getErrCode() ),
-                                       LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*ok"),
+            WCGPMesMgr.instance.showOneBtnMes( WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Achieve_error_" + _msg.getErrCode() ),
+                                       WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ok"),
                                       null );
             return ;
         }
     }
 }
 
-public class WCGGSSubDealer_016_030_OnActivitySeverStateChg : LANRARIASubDealer<ZALSALIO_016_030_OnActivitySeverStateChg>
+public class WCGGSSubDealer_016_030_OnActivitySeverStateChg : WCGSubDealer<ZALSALIO_016_030_OnActivitySeverStateChg>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_016_030_OnActivitySeverStateChg _msg )
     {
@@ -472,21 +472,21 @@ public class WCGGSSubDealer_016_030_OnActivitySeverStateChg : LANRARIASubDealer<
 
         // The step, the step done time and the server done state are passed through unchanged for
         // the given activity id.
-        LANRARIASingleton<LANRARIAActivityMgr>.instance.onActivitySeverStateChg(_msg.getActivityId(), _msg.getStep(), _msg.getStepDoneTime(), _msg.getServerDoneState() );
+        WCGSingleton<WCGActivityMgr>.instance.onActivitySeverStateChg(_msg.getActivityId(), _msg.getStep(), _msg.getStepDoneTime(), _msg.getServerDoneState() );
     }
 }
 
-public class WCGGSSubDealer_016_031_OnActivityDoneInfo : LANRARIASubDealer<ZALSALIO_016_031_OnActivityDoneInfo>
+public class WCGGSSubDealer_016_031_OnActivityDoneInfo : WCGSubDealer<ZALSALIO_016_031_OnActivityDoneInfo>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_016_031_OnActivityDoneInfo _msg )
     {
         if ( _msg == null )
             return;
 
-        LANRARIASingleton<LANRARIAActivityMgr>.instance.onUpdateActivity( _msg.getNewActivityInfo() );
+        WCGSingleton<WCGActivityMgr>.instance.onUpdateActivity( _msg.getNewActivityInfo() );
     }
 }
-public class WCGGSSubDealer_016_032_OnActivityCounterChged : LANRARIASubDealer<ZALSALIO_016_032_OnActivityCounterChged>
+public class WCGGSSubDealer_016_032_OnActivityCounterChged : WCGSubDealer<ZALSALIO_016_032_OnActivityCounterChged>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_016_032_OnActivityCounterChged _msg )
     {
@@ -494,22 +494,22 @@ public class WCGGSSubDealer_016_032_OnActivityCounterChged : LANRARIASubDealer<Z
             return;
 
         // The counter is replaced with the new value, not increased by a delta.
-        LANRARIASingleton<LANRARIAActivityMgr>.instance.onActivityCounterChg( _msg.getActivityId(), _msg.getNewCounter() );
+        WCGSingleton<WCGActivityMgr>.instance.onActivityCounterChg( _msg.getActivityId(), _msg.getNewCounter() );
     }
 }
 
-public class WCGGSSubDealer_016_041_OnAchieveDoneInfo : LANRARIASubDealer<ZALSALIO_016_041_OnAchieveDoneInfo>
+public class WCGGSSubDealer_016_041_OnAchieveDoneInfo : WCGSubDealer<ZALSALIO_016_041_OnAchieveDoneInfo>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_016_041_OnAchieveDoneInfo _msg )
     {
         if ( _msg == null )
             return;
 
-        LANRARIASingleton<LANRARIAAchieveMgr>.instance.onStepChg( _msg.getNewAchieveInfo() );
+        WCGSingleton<WCGAchieveMgr>.instance.onStepChg( _msg.getNewAchieveInfo() );
     }
 }
 
-public class WCGGSSubDealer_016_042_OnAchieveCounterChg : LANRARIASubDealer<ZALSALIO_016_042_OnAchieveCounterChged>
+public class WCGGSSubDealer_016_042_OnAchieveCounterChg : WCGSubDealer<ZALSALIO_016_042_OnAchieveCounterChged>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_016_042_OnAchieveCounterChged _msg )
     {
@@ -517,13 +517,13 @@ public class WCGGSSubDealer_016_042_OnAchieveCounterChg : LANRARIASubDealer<ZALS
             return;
 
         // As with activities, the achievement counter arrives as an absolute value.
-        LANRARIASingleton<LANRARIAAchieveMgr>.instance.onCounterChg( _msg.getAchieveId(), _msg.getNewCounter() );
+        WCGSingleton<WCGAchieveMgr>.instance.onCounterChg( _msg.getAchieveId(), _msg.getNewCounter() );
     }
 }
 #endregion
 
 #region WCGGSSubDealer_017_卡牌相关
-public class WCGGSSubDealer_017_001_RetSetLineupInAll : LANRARIASubDealer<ZALSALIO_017_001_RetSetLineupInAll>
+public class WCGGSSubDealer_017_001_RetSetLineupInAll : WCGSubDealer<ZALSALIO_017_001_RetSetLineupInAll>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_017_001_RetSetLineupInAll _msg )
     {
@@ -533,41 +533,41 @@ public class WCGGSSubDealer_017_001_RetSetLineupInAll : LANRARIASubDealer<ZALSAL
             // The key is built from the enum member name, not from the number. If the code matches
             // a member of EWCGErrorType, its name follows the prefix. If it matches no member, C#
             // formats the number itself, for example "#*ErrorType_57".
-            WCGGGUIWndCenterTips.instance.showTextInfo( LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage( "#*ErrorType_" + (EWCGErrorType)_msg.getErrCode() ) );
+            WCGGGUIWndCenterTips.instance.showTextInfo( WCGSingleton<WCGTextTranslate>.instance.getLanguage( "#*ErrorType_" + (EWCGErrorType)_msg.getErrCode() ) );
             return ;
         }
     }
 }
 
-public class WCGGSSubDealer_017_002_RetSetLineupInOwned : LANRARIASubDealer<ZALSALIO_017_002_RetSetLineupInOwned>
+public class WCGGSSubDealer_017_002_RetSetLineupInOwned : WCGSubDealer<ZALSALIO_017_002_RetSetLineupInOwned>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_017_002_RetSetLineupInOwned _msg )
     {
         if ( _msg.getErrCode() != 0 )
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo( LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage( "#*ErrorType_" + (EWCGErrorType)_msg.getErrCode() ) );
+            WCGGGUIWndCenterTips.instance.showTextInfo( WCGSingleton<WCGTextTranslate>.instance.getLanguage( "#*ErrorType_" + (EWCGErrorType)_msg.getErrCode() ) );
             return;
         }
     }
 }
 
-public class WCGGSSubDealer_017_003_RetQueryCardChoices : LANRARIASubDealer<ZALSALIO_017_003_RetQueryCardChoices>
+public class WCGGSSubDealer_017_003_RetQueryCardChoices : WCGSubDealer<ZALSALIO_017_003_RetQueryCardChoices>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_017_003_RetQueryCardChoices _msg )
     {
         // The whole reply object is passed to the random cards manager, which reads its fields
         // itself. Nothing is checked here first.
-        LANRARIASingleton<LANRARIARandomCardsMgr>.instance.SetBaseData( _msg ) ;
+        WCGSingleton<WCGRandomCardsMgr>.instance.SetBaseData( _msg ) ;
     }
 }
 
-public class WCGGSSubDealer_017_004_RetSelectCardChoices : LANRARIASubDealer<ZALSALIO_017_004_RetSelectCardChoices>
+public class WCGGSSubDealer_017_004_RetSelectCardChoices : WCGSubDealer<ZALSALIO_017_004_RetSelectCardChoices>
 {
     protected override void _dealProtocolByLog( PelneVia._IALProtocolDealer _dealer, ZALSALIO_017_004_RetSelectCardChoices _msg )
     {
         if ( _msg.getErrCode() != 0 )
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo( LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage( "#*ErrorType_" + (EWCGErrorType)_msg.getErrCode() ) );
+            WCGGGUIWndCenterTips.instance.showTextInfo( WCGSingleton<WCGTextTranslate>.instance.getLanguage( "#*ErrorType_" + (EWCGErrorType)_msg.getErrCode() ) );
             return;
         }
     }

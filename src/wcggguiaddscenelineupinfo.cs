@@ -25,10 +25,10 @@ public class WCGGGUIAddSceneLineupInfo : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
 
         // Removes the same three handlers added in _onSceneInited, so the singletons keep no
         // handlers for the bar after quit.
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onTeamMemberLineupInfoChg -= WCGGGUIWndCommonLineupInfoBar.instance.refreshLineupInfo;
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onMemberReadyStateChg -= WCGGGUIWndCommonLineupInfoBar.instance.refreshByTeamMemberInfo;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onTeamMemberLineupInfoChg -= WCGGGUIWndCommonLineupInfoBar.instance.refreshLineupInfo;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onMemberReadyStateChg -= WCGGGUIWndCommonLineupInfoBar.instance.refreshByTeamMemberInfo;
 
-        LANRARIASingleton<LANRARIAMatchMgr>.instance.onLineupChg -= WCGGGUIWndCommonLineupInfoBar.instance.refreshByTeamMemberInfo;
+        WCGSingleton<WCGMatchMgr>.instance.onLineupChg -= WCGGGUIWndCommonLineupInfoBar.instance.refreshByTeamMemberInfo;
 
         // EnterSceneForMatchReady enters the countdown overlay, so quitting here closes it as
         // well.
@@ -43,10 +43,10 @@ public class WCGGGUIAddSceneLineupInfo : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
 	{
         // Handlers are added only once the bar has loaded, so change events never refresh an
         // unloaded bar.
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onTeamMemberLineupInfoChg += WCGGGUIWndCommonLineupInfoBar.instance.refreshLineupInfo;
-        LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.onMemberReadyStateChg += WCGGGUIWndCommonLineupInfoBar.instance.refreshByTeamMemberInfo;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onTeamMemberLineupInfoChg += WCGGGUIWndCommonLineupInfoBar.instance.refreshLineupInfo;
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.onMemberReadyStateChg += WCGGGUIWndCommonLineupInfoBar.instance.refreshByTeamMemberInfo;
 
-        LANRARIASingleton<LANRARIAMatchMgr>.instance.onLineupChg += WCGGGUIWndCommonLineupInfoBar.instance.refreshByTeamMemberInfo;
+        WCGSingleton<WCGMatchMgr>.instance.onLineupChg += WCGGGUIWndCommonLineupInfoBar.instance.refreshByTeamMemberInfo;
     }
     #region Fuctions
     //------------------------------------------------------------------------------------------------------------------------
@@ -60,7 +60,7 @@ public class WCGGGUIAddSceneLineupInfo : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
         {
             WCGGGUIWndCommonLineupInfoBar.instance.showWnd();
             // Filled from the custom battle team list.
-            WCGGGUIWndCommonLineupInfoBar.instance.refreshLineupInfo(LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>.instance.getTeamMemberLineupInfoList());
+            WCGGGUIWndCommonLineupInfoBar.instance.refreshLineupInfo(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.getTeamMemberLineupInfoList());
         });
     }
 
@@ -70,7 +70,7 @@ public class WCGGGUIAddSceneLineupInfo : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
     {
         // The countdown is entered on every call, even when this overlay is already entered. Only
         // the bar setup is skipped.
-        WCGGGUIAddSceneCountdownTime.instance.EnterScene(LANRARIASingleton<LANRARIAMatchMgr>.instance.LeftTime, 10);
+        WCGGGUIAddSceneCountdownTime.instance.EnterScene(WCGSingleton<WCGMatchMgr>.instance.LeftTime, 10);
 
         if (isEntered)
             return;
@@ -80,7 +80,7 @@ public class WCGGGUIAddSceneLineupInfo : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
         {
             WCGGGUIWndCommonLineupInfoBar.instance.showWnd();
             // Filled from the player's own camp in the current match.
-            WCGGGUIWndCommonLineupInfoBar.instance.refreshLineupInfo(LANRARIASingleton<LANRARIAMatchMgr>.instance.selfCamp.playerList);
+            WCGGGUIWndCommonLineupInfoBar.instance.refreshLineupInfo(WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList);
         });
     }
 

@@ -36,14 +36,14 @@ public class WCGGGUIAddSceneLoadingMist : _ATWCGBasicAdditionUIScene<WCGGGUIAddS
 	{
 		WCGGGUIWndLoadingMist.instance.load(_onLoadingInited);
         // The queue manager's rollback stays closed while the mist is up and is reopened on quit.
-        LANRARIASingleton<WCGGUIQueueMgr>.instance.CloseRollBack();
+        WCGSingleton<WCGGUIQueueMgr>.instance.CloseRollBack();
 	}
 
 	//------------------------------------------------------------------------------------------------------------------------
 	protected override void _onQuitScene()
 	{
 		WCGGGUIWndLoadingMist.instance.playExpanding(_onLoadingExpanding);
-        LANRARIASingleton<WCGGUIQueueMgr>.instance.OpenRollBack();
+        WCGSingleton<WCGGUIQueueMgr>.instance.OpenRollBack();
 	}
 
 	//------------------------------------------------------------------------------------------------------------------------

@@ -155,6 +155,14 @@ namespace GarvaFen
     }
 
     /// <summary>
+    /// The kind of scene a scene belongs to; ALSceneCore keeps one current scene per kind.
+    /// </summary>
+    public enum EALSceneDealType
+    {
+        UI,
+    }
+
+    /// <summary>
     /// Each visible layer is preceded by a matching _NOOP layer, and the pairs run from the game
     /// world up to TOP. Keep each pair together, because anything that compares layers by value
     /// relies on this order.
@@ -173,6 +181,15 @@ namespace GarvaFen
         NOTICE,
         TOP_NOOP,
         TOP,
+    }
+
+    /// <summary>
+    /// Scene owners by number, as ALSceneCore.getCurScene(int) takes them; the same numbers as
+    /// EALSceneDealType.
+    /// </summary>
+    public enum ENum_ALSceneOwnerType
+    {
+        UI = (int)EALSceneDealType.UI,
     }
 
     public enum RemoveAnimationType

@@ -1,7 +1,4 @@
 using PelneVia;
-using ALProtocolComm;
-using CliGS;
-using GSCustomClass;
 namespace OBLANOR.p010_BattleOp
 {
 	/// <summary>

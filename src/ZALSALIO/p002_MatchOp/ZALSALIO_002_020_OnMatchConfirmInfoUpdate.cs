@@ -1,7 +1,6 @@
 using UnityEngine;
 using Common;
 using System.Collections.Generic;
-using GGCommon;
 
 namespace ZALSALIO.p002_MatchOp
 {

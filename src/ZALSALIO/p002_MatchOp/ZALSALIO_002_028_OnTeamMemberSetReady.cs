@@ -1,6 +1,5 @@
 using UnityEngine;
 using Common;
-using GGCommon;
 
 namespace ZALSALIO.p002_MatchOp
 {

@@ -1,5 +1,4 @@
 using PelneVia;
-using GCGame;
 using Common;
 
 namespace ZALSALIO.p003_NormalOp

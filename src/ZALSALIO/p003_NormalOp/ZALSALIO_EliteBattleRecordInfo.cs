@@ -12,7 +12,6 @@ namespace ZALSALIO.p003_NormalOp
     using Int64 = System.Int64;
     using UInt64 = System.UInt64;
 
-    using Common = ZALSALIO.p000_ZALSALIODefType;
 
     /// <summary>
     /// Battle record for an elite battle with exactly two camps, A and B. The field order in

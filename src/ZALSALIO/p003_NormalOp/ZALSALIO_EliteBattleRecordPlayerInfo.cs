@@ -12,7 +12,6 @@ namespace ZALSALIO.p003_NormalOp
     using Int64 = System.Int64;
     using UInt64 = System.UInt64;
 
-    using Common = ZALSALIO.p000_ZALSALIODefType;
 
     /// <summary>
     /// Player entry inside an elite battle camp. Same layout as the normal-battle player entry

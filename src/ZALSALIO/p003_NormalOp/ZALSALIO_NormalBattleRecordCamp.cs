@@ -13,7 +13,6 @@ namespace ZALSALIO.p003_NormalOp
     using Int64 = System.Int64;
     using UInt64 = System.UInt64;
 
-    using Common = ZALSALIO.p000_ZALSALIODefType;
 
     /// <summary>
     /// One side of a normal battle: a score followed by a counted list of players.

@@ -13,7 +13,6 @@ namespace ZALSALIO.p003_NormalOp
     using Int64 = System.Int64;
     using UInt64 = System.UInt64;
 
-    using Common = ZALSALIO.p000_ZALSALIODefType;
 
     /// <summary>
     /// A counted list of normal-battle camps with no other fields.

@@ -12,7 +12,6 @@ namespace ZALSALIO.p003_NormalOp
     using Int64 = System.Int64;
     using UInt64 = System.UInt64;
 
-    using Common = ZALSALIO.p000_ZALSALIODefType;
 
     /// <summary>
     /// Player entry in a normal battle camp. Same layout as the elite player entry plus an isRobot

@@ -13,7 +13,6 @@ namespace ZALSALIO.p004_AtlasOp
     using Int64 = System.Int64;
     using UInt64 = System.UInt64;
 
-    using Common = ZALSALIO.p000_ZALSALIODefType;
 
     /// <summary>
     /// Reply listing a player's cards, identified on the wire by main order 4 and sub order 1.

@@ -1,6 +1,5 @@
 using PelneVia;
 using System.Collections.Generic;
-using com.ootii.Messages;
 using GCGame;
 
 

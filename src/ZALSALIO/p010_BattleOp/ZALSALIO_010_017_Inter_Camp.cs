@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ALLib.Encryption.Base64;
-using ALLib.Encryption.MD5;
-using ALLib.Encryption.XXXCode;
-using ALLib.Encryption.ZIP;
 
 namespace ZALSALIO.p010_BattleOp
 {

@@ -1,7 +1,3 @@
-using ALLib.Encryption.Base64;
-using ALLib.Encryption.MD5;
-using ALLib.Encryption.XXXCode;
-using ALLib.Encryption.ZIP;
 
 namespace ZALSALIO.p010_BattleOp
 {

@@ -1,4 +1,3 @@
-using WCGPackage;
 
 namespace Assets.Scripts.WCGClient.WCGScenes.WCGUIScene.GUIScene.AddScene
 {

@@ -1,0 +1,27 @@
+-- The game's language strings (bundle language/language.unity3d, object "language"), as the SQL
+-- that builds its SQLite database: one row per key as the code writes it, one text column per
+-- language (named as EWCGLanguage). Only the rows the jobs read are here; a missing text reads as
+-- its key.
+CREATE TABLE language (
+    lang_key TEXT PRIMARY KEY NOT NULL,
+    EN_US TEXT, ZH_CN TEXT, ZH_TW TEXT, RU_RU TEXT, KO_KR TEXT, JA_JP TEXT, AR_AR TEXT,
+    TR_TR TEXT, DE_DE TEXT, FR_FR TEXT, ES_ES TEXT, PT_PT TEXT, IT_IT TEXT
+);
+INSERT INTO language (lang_key, EN_US, ZH_CN) VALUES
+    ('#*donotopenmicbspeakerisoff', 'Please turn on the speaker before turning on the microphone.', '请先打开扬声器，再打开麦克风'),
+    ('#*donotcloseSpeakerbmicison', 'Please turn off the microphone before turning off the speaker.', '请先关闭麦克风，再关闭扬声器');
+INSERT INTO language (lang_key, EN_US) VALUES
+    ('#*email_binding_centertip', 'A confirmation mail has been sent to your address.'),
+    ('#*battle_data_not_match', 'This battle was played with another version of the game data.'),
+    ('#*confirm', 'OK'),
+    ('#*Confirm', 'OK'),
+    ('#*comfirm', 'OK'),
+    ('#*cancel', 'Cancel'),
+    ('#*loadshader', 'Loading shaders...'),
+    ('#*loadcommonab', 'Loading common resources...'),
+    ('#*start_audio_speech_fail', 'Recording failed.'),
+    ('#*voice_record_time_limited', 'The recording is too short.'),
+    ('#*chat_audio_download_fail', 'The voice message could not be downloaded.'),
+    ('#*play_audio_fail', 'The voice message could not be played.'),
+    ('#*youmepermessiontip', 'Please allow the game to use the microphone.'),
+    ('#*youmeimpermessiontip', 'Please allow the game to use the microphone.');

@@ -1,0 +1,129 @@
+namespace Common
+{
+	/// <summary>
+	/// One item in the player's bag.
+	/// </summary>
+	public class ZALSALIO_BagItemInfo:PelneVia._IALProtocolStructure
+	{
+	    //道具id
+	    private long itemId;
+	    //道具数量
+	    private long itemCount;
+	    //最后获得时间(秒)
+	    private int lastGetTimeS;
+	    public ZALSALIO_BagItemInfo()
+	    {
+	        itemId=0;
+	        itemCount=0;
+	        lastGetTimeS=0;
+	    }
+	    //获取协议主序号
+	    public byte getMainOrder()
+	    {
+	        return 0;
+	    }
+	    //获取协议副序号
+	    public byte getSubOrder()
+	    {
+	        return 0;
+	    }
+	    //道具id
+	    public long getItemId()
+	    {
+	        return itemId;
+	    }
+	    //道具id
+	    public void setItemId(long _itemId)
+	    {
+	        itemId=_itemId;
+	    }
+	    //道具数量
+	    public long getItemCount()
+	    {
+	        return itemCount;
+	    }
+	    //道具数量
+	    public void setItemCount(long _itemCount)
+	    {
+	        itemCount=_itemCount;
+	    }
+	    //最后获得时间(秒)
+	    public int getLastGetTimeS()
+	    {
+	        return lastGetTimeS;
+	    }
+	    //最后获得时间(秒)
+	    public void setLastGetTimeS(int _lastGetTimeS)
+	    {
+	        lastGetTimeS=_lastGetTimeS;
+	    }
+	    //获取压缩后的数据流大小(字节)
+	    public int GetBufSize()
+	    {
+	        int nCount=0;
+	        nCount+=8;	//道具id
+	        nCount+=8;	//道具数量
+	        nCount+=4;	//最后获得时间(秒)
+	        return nCount;
+	    }
+	    //获取完整包大小(协议包包含协议头和数据流)
+	    public int GetFullPackBufSize()
+	    {
+	        // The 2 header bytes are the main and sub order written before the body.
+	        return 2+GetBufSize();
+	    }
+	    //从压缩流中解析协议
+	    public void ReadUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        itemId=_buf.getLong();		//道具id
+	        itemCount=_buf.getLong();		//道具数量
+	        lastGetTimeS=_buf.getInt();		//最后获得时间(秒)
+	    }
+	    //组压缩流包
+	    public void PutUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        _buf.putLong(itemId);		//道具id
+	        _buf.putLong(itemCount);		//道具数量
+	        _buf.putInt(lastGetTimeS);		//最后获得时间(秒)
+	    }
+	    //生成完整协议包(协议包包含协议头和数据流)
+	    public byte[] makeFullPackage()
+	    {
+	        int nCapacity=GetBufSize()+2;
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        _buf.put(this.getMainOrder());
+	        _buf.put(this.getSubOrder());
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //写入调用者的缓冲区(需已留足空间)，空缓冲区不处理
+	    public void makeFullPackage(PelneVia.ALProtocolBuf _recBuf)
+	    {
+	        if(_recBuf==null)
+	        {
+	            return;
+	        }
+	        _recBuf.put(this.getMainOrder());
+	        _recBuf.put(this.getSubOrder());
+	        PutUnzipBuf(_recBuf);
+	    }
+	    //生成数据流包(不含协议头)
+	    public byte[] makePackage()
+	    {
+	        int nCapacity=GetBufSize();
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //解析数据流包
+	    public void readPackage(byte[] _buf)
+	    {
+	        PelneVia.ALProtocolBuf _recbuf=new PelneVia.ALProtocolBuf(_buf);
+	        ReadUnzipBuf(_recbuf);
+	    }
+	    public void readPackage(PelneVia.ALProtocolBuf _buf)
+	    {
+	        ReadUnzipBuf(_buf);
+	    }
+	};
+}

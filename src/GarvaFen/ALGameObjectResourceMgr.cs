@@ -1,0 +1,9 @@
+namespace GarvaFen
+{
+    /// <summary>
+    /// Held by ALResourceDataCore; the game calls nothing on it.
+    /// </summary>
+    public class ALGameObjectResourceMgr
+    {
+    }
+}

@@ -1,0 +1,110 @@
+using PelneVia;
+
+namespace OBLANOR.p002_MatchOp
+{
+	/// <summary>
+	/// Order 2/1: start matching of the given matching type.
+	/// </summary>
+	public class OBLANOR_002_001_ReqStartNormalMatch : _IALProtocolStructure
+	{
+		//匹配类型(EWCGMatchingType)
+		private int matchType;
+
+		public OBLANOR_002_001_ReqStartNormalMatch()
+		{
+			matchType = 0;
+		}
+
+		//主序号
+		public byte getMainOrder()
+		{
+			return 2;
+		}
+
+		//副序号
+		public byte getSubOrder()
+		{
+			return 1;
+		}
+
+		//匹配类型(EWCGMatchingType)
+		public int getMatchType()
+		{
+			return matchType;
+		}
+		public void setMatchType(int _matchType)
+		{
+			matchType = _matchType;
+		}
+
+		//包体字节数
+		public int GetBufSize()
+		{
+			int size = 0;
+			size += 4;	//matchType
+			return size;
+		}
+
+		//整包字节数(2字节序号 + 包体)
+		public int GetFullPackBufSize()
+		{
+			return 2 + GetBufSize();
+		}
+
+		//读包体
+		public void ReadUnzipBuf(ALProtocolBuf _buf)
+		{
+			matchType = _buf.getInt();
+		}
+
+		//写包体
+		public void PutUnzipBuf(ALProtocolBuf _buf)
+		{
+			_buf.putInt(matchType);
+		}
+
+		//生成完整协议包(序号 + 包体)
+		public byte[] makeFullPackage()
+		{
+			int size = GetBufSize() + 2;
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			buf.put(getMainOrder());
+			buf.put(getSubOrder());
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//将完整协议包写入指定缓存
+		public void makeFullPackage(ALProtocolBuf _recBuf)
+		{
+			if (_recBuf == null)
+			{
+				return;
+			}
+			_recBuf.put(getMainOrder());
+			_recBuf.put(getSubOrder());
+			PutUnzipBuf(_recBuf);
+		}
+
+		//生成包体
+		public byte[] makePackage()
+		{
+			int size = GetBufSize();
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//解析包体
+		public void readPackage(byte[] _buf)
+		{
+			ALProtocolBuf buf = new ALProtocolBuf(_buf);
+			ReadUnzipBuf(buf);
+		}
+
+		public void readPackage(ALProtocolBuf _buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+	}
+}

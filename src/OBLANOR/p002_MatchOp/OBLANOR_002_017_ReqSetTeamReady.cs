@@ -1,0 +1,126 @@
+using PelneVia;
+
+namespace OBLANOR.p002_MatchOp
+{
+	/// <summary>
+	/// Order 2/17: set or clear the player's ready flag in the team.
+	/// </summary>
+	public class OBLANOR_002_017_ReqSetTeamReady : _IALProtocolStructure
+	{
+		//队伍id
+		private long teamId;
+		//是否准备
+		private bool isReady;
+
+		public OBLANOR_002_017_ReqSetTeamReady()
+		{
+			teamId = 0;
+			isReady = false;
+		}
+
+		//主序号
+		public byte getMainOrder()
+		{
+			return 2;
+		}
+
+		//副序号
+		public byte getSubOrder()
+		{
+			return 17;
+		}
+
+		//队伍id
+		public long getTeamId()
+		{
+			return teamId;
+		}
+		public void setTeamId(long _teamId)
+		{
+			teamId = _teamId;
+		}
+
+		//是否准备
+		public bool getIsReady()
+		{
+			return isReady;
+		}
+		public void setIsReady(bool _isReady)
+		{
+			isReady = _isReady;
+		}
+
+		//包体字节数
+		public int GetBufSize()
+		{
+			int size = 0;
+			size += 8;	//teamId
+			size += 1;	//isReady
+			return size;
+		}
+
+		//整包字节数(2字节序号 + 包体)
+		public int GetFullPackBufSize()
+		{
+			return 2 + GetBufSize();
+		}
+
+		//读包体
+		public void ReadUnzipBuf(ALProtocolBuf _buf)
+		{
+			teamId = _buf.getLong();
+			isReady = (_buf.get() != (byte)0);
+		}
+
+		//写包体
+		public void PutUnzipBuf(ALProtocolBuf _buf)
+		{
+			_buf.putLong(teamId);
+			_buf.put(isReady ? (byte)1 : (byte)0);
+		}
+
+		//生成完整协议包(序号 + 包体)
+		public byte[] makeFullPackage()
+		{
+			int size = GetBufSize() + 2;
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			buf.put(getMainOrder());
+			buf.put(getSubOrder());
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//将完整协议包写入指定缓存
+		public void makeFullPackage(ALProtocolBuf _recBuf)
+		{
+			if (_recBuf == null)
+			{
+				return;
+			}
+			_recBuf.put(getMainOrder());
+			_recBuf.put(getSubOrder());
+			PutUnzipBuf(_recBuf);
+		}
+
+		//生成包体
+		public byte[] makePackage()
+		{
+			int size = GetBufSize();
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//解析包体
+		public void readPackage(byte[] _buf)
+		{
+			ALProtocolBuf buf = new ALProtocolBuf(_buf);
+			ReadUnzipBuf(buf);
+		}
+
+		public void readPackage(ALProtocolBuf _buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+	}
+}

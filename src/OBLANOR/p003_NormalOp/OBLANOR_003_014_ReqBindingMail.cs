@@ -1,0 +1,110 @@
+using PelneVia;
+
+namespace OBLANOR.p003_NormalOp
+{
+	/// <summary>
+	/// Order 3/14: bind an email address.
+	/// </summary>
+	public class OBLANOR_003_014_ReqBindingMail : _IALProtocolStructure
+	{
+		//邮箱地址
+		private string emailaddr;
+
+		public OBLANOR_003_014_ReqBindingMail()
+		{
+			emailaddr = string.Empty;
+		}
+
+		//主序号
+		public byte getMainOrder()
+		{
+			return 3;
+		}
+
+		//副序号
+		public byte getSubOrder()
+		{
+			return 14;
+		}
+
+		//邮箱地址
+		public string getEmailaddr()
+		{
+			return emailaddr;
+		}
+		public void setEmailaddr(string _emailaddr)
+		{
+			emailaddr = _emailaddr;
+		}
+
+		//包体字节数
+		public int GetBufSize()
+		{
+			int size = 0;
+			size += ALProtocolCommon.GetStringBufSize(emailaddr);	//emailaddr
+			return size;
+		}
+
+		//整包字节数(2字节序号 + 包体)
+		public int GetFullPackBufSize()
+		{
+			return 2 + GetBufSize();
+		}
+
+		//读包体
+		public void ReadUnzipBuf(ALProtocolBuf _buf)
+		{
+			emailaddr = _buf.getString();
+		}
+
+		//写包体
+		public void PutUnzipBuf(ALProtocolBuf _buf)
+		{
+			_buf.putString(emailaddr);
+		}
+
+		//生成完整协议包(序号 + 包体)
+		public byte[] makeFullPackage()
+		{
+			int size = GetBufSize() + 2;
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			buf.put(getMainOrder());
+			buf.put(getSubOrder());
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//将完整协议包写入指定缓存
+		public void makeFullPackage(ALProtocolBuf _recBuf)
+		{
+			if (_recBuf == null)
+			{
+				return;
+			}
+			_recBuf.put(getMainOrder());
+			_recBuf.put(getSubOrder());
+			PutUnzipBuf(_recBuf);
+		}
+
+		//生成包体
+		public byte[] makePackage()
+		{
+			int size = GetBufSize();
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//解析包体
+		public void readPackage(byte[] _buf)
+		{
+			ALProtocolBuf buf = new ALProtocolBuf(_buf);
+			ReadUnzipBuf(buf);
+		}
+
+		public void readPackage(ALProtocolBuf _buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+	}
+}

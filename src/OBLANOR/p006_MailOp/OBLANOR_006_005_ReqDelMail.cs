@@ -1,0 +1,110 @@
+using PelneVia;
+
+namespace OBLANOR.p006_MailOp
+{
+	/// <summary>
+	/// Order 6/5: delete one mail.
+	/// </summary>
+	public class OBLANOR_006_005_ReqDelMail : _IALProtocolStructure
+	{
+		//邮件id
+		private long mailId;
+
+		public OBLANOR_006_005_ReqDelMail()
+		{
+			mailId = 0;
+		}
+
+		//主序号
+		public byte getMainOrder()
+		{
+			return 6;
+		}
+
+		//副序号
+		public byte getSubOrder()
+		{
+			return 5;
+		}
+
+		//邮件id
+		public long getMailId()
+		{
+			return mailId;
+		}
+		public void setMailId(long _mailId)
+		{
+			mailId = _mailId;
+		}
+
+		//包体字节数
+		public int GetBufSize()
+		{
+			int size = 0;
+			size += 8;	//mailId
+			return size;
+		}
+
+		//整包字节数(2字节序号 + 包体)
+		public int GetFullPackBufSize()
+		{
+			return 2 + GetBufSize();
+		}
+
+		//读包体
+		public void ReadUnzipBuf(ALProtocolBuf _buf)
+		{
+			mailId = _buf.getLong();
+		}
+
+		//写包体
+		public void PutUnzipBuf(ALProtocolBuf _buf)
+		{
+			_buf.putLong(mailId);
+		}
+
+		//生成完整协议包(序号 + 包体)
+		public byte[] makeFullPackage()
+		{
+			int size = GetBufSize() + 2;
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			buf.put(getMainOrder());
+			buf.put(getSubOrder());
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//将完整协议包写入指定缓存
+		public void makeFullPackage(ALProtocolBuf _recBuf)
+		{
+			if (_recBuf == null)
+			{
+				return;
+			}
+			_recBuf.put(getMainOrder());
+			_recBuf.put(getSubOrder());
+			PutUnzipBuf(_recBuf);
+		}
+
+		//生成包体
+		public byte[] makePackage()
+		{
+			int size = GetBufSize();
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//解析包体
+		public void readPackage(byte[] _buf)
+		{
+			ALProtocolBuf buf = new ALProtocolBuf(_buf);
+			ReadUnzipBuf(buf);
+		}
+
+		public void readPackage(ALProtocolBuf _buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+	}
+}

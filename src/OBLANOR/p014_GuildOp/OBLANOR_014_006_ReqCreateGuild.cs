@@ -1,0 +1,114 @@
+using PelneVia;
+
+namespace OBLANOR.p014_GuildOp
+{
+	/// <summary>
+	/// Order 14/6: create a guild. The base info is framed by its own length prefix.
+	/// </summary>
+	public class OBLANOR_014_006_ReqCreateGuild : _IALProtocolStructure
+	{
+		//公会基础信息
+		private Common.OBLANOR_GuildBaseInfo guildBaseInfo;
+
+		public OBLANOR_014_006_ReqCreateGuild()
+		{
+			guildBaseInfo = new Common.OBLANOR_GuildBaseInfo();
+		}
+
+		//主序号
+		public byte getMainOrder()
+		{
+			return 14;
+		}
+
+		//副序号
+		public byte getSubOrder()
+		{
+			return 6;
+		}
+
+		//公会基础信息
+		public Common.OBLANOR_GuildBaseInfo getGuildBaseInfo()
+		{
+			return guildBaseInfo;
+		}
+		public void setGuildBaseInfo(Common.OBLANOR_GuildBaseInfo _guildBaseInfo)
+		{
+			guildBaseInfo = _guildBaseInfo;
+		}
+
+		//包体字节数
+		public int GetBufSize()
+		{
+			int size = 0;
+			size += 4 + guildBaseInfo.GetBufSize();	//guildBaseInfo
+			return size;
+		}
+
+		//整包字节数(2字节序号 + 包体)
+		public int GetFullPackBufSize()
+		{
+			return 2 + GetBufSize();
+		}
+
+		//读包体
+		public void ReadUnzipBuf(ALProtocolBuf _buf)
+		{
+			int guildBaseInfoLength = _buf.getInt();
+			int guildBaseInfoPos = _buf.getCurPos();
+			guildBaseInfo.ReadUnzipBuf(_buf);
+			_buf.setPosition(guildBaseInfoPos + guildBaseInfoLength);
+		}
+
+		//写包体
+		public void PutUnzipBuf(ALProtocolBuf _buf)
+		{
+			_buf.putInt(guildBaseInfo.GetBufSize());
+			guildBaseInfo.PutUnzipBuf(_buf);
+		}
+
+		//生成完整协议包(序号 + 包体)
+		public byte[] makeFullPackage()
+		{
+			int size = GetBufSize() + 2;
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			buf.put(getMainOrder());
+			buf.put(getSubOrder());
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//将完整协议包写入指定缓存
+		public void makeFullPackage(ALProtocolBuf _recBuf)
+		{
+			if (_recBuf == null)
+			{
+				return;
+			}
+			_recBuf.put(getMainOrder());
+			_recBuf.put(getSubOrder());
+			PutUnzipBuf(_recBuf);
+		}
+
+		//生成包体
+		public byte[] makePackage()
+		{
+			int size = GetBufSize();
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//解析包体
+		public void readPackage(byte[] _buf)
+		{
+			ALProtocolBuf buf = new ALProtocolBuf(_buf);
+			ReadUnzipBuf(buf);
+		}
+
+		public void readPackage(ALProtocolBuf _buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+	}
+}

@@ -1,0 +1,130 @@
+using PelneVia;
+
+namespace OBLANOR.p015_EquitableArenaOp
+{
+	/// <summary>
+	/// Order 15/6: set the arena lineup under a team config id.
+	/// </summary>
+	public class OBLANOR_015_006_ReqSetEquitableArenaTeamLineup : _IALProtocolStructure
+	{
+		//阵容信息
+		private Common.Common_Lineup lineupInfo;
+		//队伍配置id
+		private long teamConfigID;
+
+		public OBLANOR_015_006_ReqSetEquitableArenaTeamLineup()
+		{
+			lineupInfo = new Common.Common_Lineup();
+			teamConfigID = 0;
+		}
+
+		//主序号
+		public byte getMainOrder()
+		{
+			return 15;
+		}
+
+		//副序号
+		public byte getSubOrder()
+		{
+			return 6;
+		}
+
+		//阵容信息
+		public Common.Common_Lineup getLineupInfo()
+		{
+			return lineupInfo;
+		}
+		public void setLineupInfo(Common.Common_Lineup _lineupInfo)
+		{
+			lineupInfo = _lineupInfo;
+		}
+
+		//队伍配置id
+		public long getTeamConfigID()
+		{
+			return teamConfigID;
+		}
+		public void setTeamConfigID(long _teamConfigID)
+		{
+			teamConfigID = _teamConfigID;
+		}
+
+		//包体字节数
+		public int GetBufSize()
+		{
+			int size = 0;
+			size += 4 + lineupInfo.GetBufSize();	//lineupInfo
+			size += 8;	//teamConfigID
+			return size;
+		}
+
+		//整包字节数(2字节序号 + 包体)
+		public int GetFullPackBufSize()
+		{
+			return 2 + GetBufSize();
+		}
+
+		//读包体
+		public void ReadUnzipBuf(ALProtocolBuf _buf)
+		{
+			int lineupInfoLength = _buf.getInt();
+			int lineupInfoPos = _buf.getCurPos();
+			lineupInfo.ReadUnzipBuf(_buf);
+			_buf.setPosition(lineupInfoPos + lineupInfoLength);
+			teamConfigID = _buf.getLong();
+		}
+
+		//写包体
+		public void PutUnzipBuf(ALProtocolBuf _buf)
+		{
+			_buf.putInt(lineupInfo.GetBufSize());
+			lineupInfo.PutUnzipBuf(_buf);
+			_buf.putLong(teamConfigID);
+		}
+
+		//生成完整协议包(序号 + 包体)
+		public byte[] makeFullPackage()
+		{
+			int size = GetBufSize() + 2;
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			buf.put(getMainOrder());
+			buf.put(getSubOrder());
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//将完整协议包写入指定缓存
+		public void makeFullPackage(ALProtocolBuf _recBuf)
+		{
+			if (_recBuf == null)
+			{
+				return;
+			}
+			_recBuf.put(getMainOrder());
+			_recBuf.put(getSubOrder());
+			PutUnzipBuf(_recBuf);
+		}
+
+		//生成包体
+		public byte[] makePackage()
+		{
+			int size = GetBufSize();
+			ALProtocolBuf buf = ALProtocolBuf.allocate(size);
+			PutUnzipBuf(buf);
+			return buf.getBuf();
+		}
+
+		//解析包体
+		public void readPackage(byte[] _buf)
+		{
+			ALProtocolBuf buf = new ALProtocolBuf(_buf);
+			ReadUnzipBuf(buf);
+		}
+
+		public void readPackage(ALProtocolBuf _buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using WCGGC2LS.p001_BasicOp;
+
+/// <summary>
+/// Builds the login server requests of main order 1.
+/// </summary>
+public static class WCGLSWriter_001_LoginOp
+{
+    public static WCGGC2LS_001_001_ReqBasicInfo make_001_001_ReqBasicInfo()
+    {
+        WCGGC2LS_001_001_ReqBasicInfo retS = new WCGGC2LS_001_001_ReqBasicInfo();
+        return retS;
+    }
+
+    public static WCGGC2LS_001_002_EnterGame make_001_002_EnterGame()
+    {
+        WCGGC2LS_001_002_EnterGame retS = new WCGGC2LS_001_002_EnterGame();
+        return retS;
+    }
+}

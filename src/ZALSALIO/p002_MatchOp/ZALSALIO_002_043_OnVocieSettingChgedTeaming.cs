@@ -1,0 +1,118 @@
+namespace ZALSALIO.p002_MatchOp
+{
+	/// <summary>
+	/// A team member changed the voice setting while teaming.
+	/// </summary>
+	public class ZALSALIO_002_043_OnVocieSettingChgedTeaming:PelneVia._IALProtocolStructure
+	{
+	    //玩家id
+	    private long uid;
+	    //新的语音设置
+	    private Common.Common_VoiceSetting voiceSetting;
+	    public ZALSALIO_002_043_OnVocieSettingChgedTeaming()
+	    {
+	        uid=0;
+	        voiceSetting=new Common.Common_VoiceSetting();
+	    }
+	    //获取协议主序号
+	    public byte getMainOrder()
+	    {
+	        return 2;
+	    }
+	    //获取协议副序号
+	    public byte getSubOrder()
+	    {
+	        return 43;
+	    }
+	    //玩家id
+	    public long getUid()
+	    {
+	        return uid;
+	    }
+	    //玩家id
+	    public void setUid(long _uid)
+	    {
+	        uid=_uid;
+	    }
+	    //新的语音设置
+	    public Common.Common_VoiceSetting getVoiceSetting()
+	    {
+	        return voiceSetting;
+	    }
+	    //新的语音设置
+	    public void setVoiceSetting(Common.Common_VoiceSetting _voiceSetting)
+	    {
+	        voiceSetting=_voiceSetting;
+	    }
+	    //获取压缩后的数据流大小(字节)
+	    public int GetBufSize()
+	    {
+	        int nCount=0;
+	        nCount+=8;	//玩家id
+	        nCount+=4+voiceSetting.GetBufSize();	//新的语音设置
+	        return nCount;
+	    }
+	    //获取完整包大小(协议包包含协议头和数据流)
+	    public int GetFullPackBufSize()
+	    {
+	        // The 2 header bytes are the main and sub order written before the body.
+	        return 2+GetBufSize();
+	    }
+	    //从压缩流中解析协议
+	    public void ReadUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        uid=_buf.getLong();		//玩家id
+	        //新的语音设置: 4-byte length, then the structure
+	        int voiceSettingLen=_buf.getInt();
+	        int voiceSettingPos=_buf.getCurPos();
+	        voiceSetting.ReadUnzipBuf(_buf);
+	        _buf.setPosition(voiceSettingPos+voiceSettingLen);
+	    }
+	    //组压缩流包
+	    public void PutUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        _buf.putLong(uid);		//玩家id
+	        _buf.putInt(voiceSetting.GetBufSize());		//新的语音设置
+	        voiceSetting.PutUnzipBuf(_buf);
+	    }
+	    //生成完整协议包(协议包包含协议头和数据流)
+	    public byte[] makeFullPackage()
+	    {
+	        int nCapacity=GetBufSize()+2;
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        _buf.put(this.getMainOrder());
+	        _buf.put(this.getSubOrder());
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //写入调用者的缓冲区(需已留足空间)，空缓冲区不处理
+	    public void makeFullPackage(PelneVia.ALProtocolBuf _recBuf)
+	    {
+	        if(_recBuf==null)
+	        {
+	            return;
+	        }
+	        _recBuf.put(this.getMainOrder());
+	        _recBuf.put(this.getSubOrder());
+	        PutUnzipBuf(_recBuf);
+	    }
+	    //生成数据流包(不含协议头)
+	    public byte[] makePackage()
+	    {
+	        int nCapacity=GetBufSize();
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //解析数据流包
+	    public void readPackage(byte[] _buf)
+	    {
+	        PelneVia.ALProtocolBuf _recbuf=new PelneVia.ALProtocolBuf(_buf);
+	        ReadUnzipBuf(_recbuf);
+	    }
+	    public void readPackage(PelneVia.ALProtocolBuf _buf)
+	    {
+	        ReadUnzipBuf(_buf);
+	    }
+	};
+}

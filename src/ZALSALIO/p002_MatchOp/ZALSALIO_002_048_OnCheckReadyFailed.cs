@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+
+namespace ZALSALIO.p002_MatchOp
+{
+	/// <summary>
+	/// The ready check failed; lists the players who did not confirm.
+	/// </summary>
+	public class ZALSALIO_002_048_OnCheckReadyFailed:PelneVia._IALProtocolStructure
+	{
+	    //未确认的玩家id列表
+	    private List<long> unCheckedUids;
+	    public ZALSALIO_002_048_OnCheckReadyFailed()
+	    {
+	        unCheckedUids=new List<long>();
+	    }
+	    //获取协议主序号
+	    public byte getMainOrder()
+	    {
+	        return 2;
+	    }
+	    //获取协议副序号
+	    public byte getSubOrder()
+	    {
+	        return 48;
+	    }
+	    //未确认的玩家id列表
+	    public List<long> getUnCheckedUids()
+	    {
+	        return unCheckedUids;
+	    }
+	    //未确认的玩家id列表
+	    public void setUnCheckedUids(List<long> _unCheckedUids)
+	    {
+	        unCheckedUids=_unCheckedUids;
+	    }
+	    //获取压缩后的数据流大小(字节)
+	    public int GetBufSize()
+	    {
+	        int nCount=0;
+	        nCount+=2+unCheckedUids.Count*8;	//未确认的玩家id列表
+	        return nCount;
+	    }
+	    //获取完整包大小(协议包包含协议头和数据流)
+	    public int GetFullPackBufSize()
+	    {
+	        // The 2 header bytes are the main and sub order written before the body.
+	        return 2+GetBufSize();
+	    }
+	    //从压缩流中解析协议
+	    public void ReadUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        //未确认的玩家id列表: short count, then the entries
+	        short unCheckedUidsCount=_buf.getShort();
+	        for(int i=0;i<unCheckedUidsCount;i++)
+	        {
+	            unCheckedUids.Add(_buf.getLong());
+	        }
+	    }
+	    //组压缩流包
+	    public void PutUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        _buf.putShort((short)unCheckedUids.Count);		//未确认的玩家id列表
+	        for(int i=0;i<unCheckedUids.Count;i++)
+	        {
+	            _buf.putLong(unCheckedUids[i]);
+	        }
+	    }
+	    //生成完整协议包(协议包包含协议头和数据流)
+	    public byte[] makeFullPackage()
+	    {
+	        int nCapacity=GetBufSize()+2;
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        _buf.put(this.getMainOrder());
+	        _buf.put(this.getSubOrder());
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //写入调用者的缓冲区(需已留足空间)，空缓冲区不处理
+	    public void makeFullPackage(PelneVia.ALProtocolBuf _recBuf)
+	    {
+	        if(_recBuf==null)
+	        {
+	            return;
+	        }
+	        _recBuf.put(this.getMainOrder());
+	        _recBuf.put(this.getSubOrder());
+	        PutUnzipBuf(_recBuf);
+	    }
+	    //生成数据流包(不含协议头)
+	    public byte[] makePackage()
+	    {
+	        int nCapacity=GetBufSize();
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //解析数据流包
+	    public void readPackage(byte[] _buf)
+	    {
+	        PelneVia.ALProtocolBuf _recbuf=new PelneVia.ALProtocolBuf(_buf);
+	        ReadUnzipBuf(_recbuf);
+	    }
+	    public void readPackage(PelneVia.ALProtocolBuf _buf)
+	    {
+	        ReadUnzipBuf(_buf);
+	    }
+	};
+}

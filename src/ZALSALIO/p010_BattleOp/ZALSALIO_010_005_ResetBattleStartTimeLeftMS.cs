@@ -1,0 +1,97 @@
+namespace ZALSALIO.p010_BattleOp
+{
+	/// <summary>
+	/// The time left until the battle starts was reset.
+	/// </summary>
+	public class ZALSALIO_010_005_ResetBattleStartTimeLeftMS:PelneVia._IALProtocolStructure
+	{
+	    //距离战斗开始的剩余毫秒
+	    private long battleStartTimeLeftMS;
+	    public ZALSALIO_010_005_ResetBattleStartTimeLeftMS()
+	    {
+	        battleStartTimeLeftMS=0;
+	    }
+	    //获取协议主序号
+	    public byte getMainOrder()
+	    {
+	        return 10;
+	    }
+	    //获取协议副序号
+	    public byte getSubOrder()
+	    {
+	        return 5;
+	    }
+	    //距离战斗开始的剩余毫秒
+	    public long getBattleStartTimeLeftMS()
+	    {
+	        return battleStartTimeLeftMS;
+	    }
+	    //距离战斗开始的剩余毫秒
+	    public void setBattleStartTimeLeftMS(long _battleStartTimeLeftMS)
+	    {
+	        battleStartTimeLeftMS=_battleStartTimeLeftMS;
+	    }
+	    //获取压缩后的数据流大小(字节)
+	    public int GetBufSize()
+	    {
+	        int nCount=0;
+	        nCount+=8;	//距离战斗开始的剩余毫秒
+	        return nCount;
+	    }
+	    //获取完整包大小(协议包包含协议头和数据流)
+	    public int GetFullPackBufSize()
+	    {
+	        // The 2 header bytes are the main and sub order written before the body.
+	        return 2+GetBufSize();
+	    }
+	    //从压缩流中解析协议
+	    public void ReadUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        battleStartTimeLeftMS=_buf.getLong();		//距离战斗开始的剩余毫秒
+	    }
+	    //组压缩流包
+	    public void PutUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        _buf.putLong(battleStartTimeLeftMS);		//距离战斗开始的剩余毫秒
+	    }
+	    //生成完整协议包(协议包包含协议头和数据流)
+	    public byte[] makeFullPackage()
+	    {
+	        int nCapacity=GetBufSize()+2;
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        _buf.put(this.getMainOrder());
+	        _buf.put(this.getSubOrder());
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //写入调用者的缓冲区(需已留足空间)，空缓冲区不处理
+	    public void makeFullPackage(PelneVia.ALProtocolBuf _recBuf)
+	    {
+	        if(_recBuf==null)
+	        {
+	            return;
+	        }
+	        _recBuf.put(this.getMainOrder());
+	        _recBuf.put(this.getSubOrder());
+	        PutUnzipBuf(_recBuf);
+	    }
+	    //生成数据流包(不含协议头)
+	    public byte[] makePackage()
+	    {
+	        int nCapacity=GetBufSize();
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //解析数据流包
+	    public void readPackage(byte[] _buf)
+	    {
+	        PelneVia.ALProtocolBuf _recbuf=new PelneVia.ALProtocolBuf(_buf);
+	        ReadUnzipBuf(_recbuf);
+	    }
+	    public void readPackage(PelneVia.ALProtocolBuf _buf)
+	    {
+	        ReadUnzipBuf(_buf);
+	    }
+	};
+}

@@ -1,0 +1,145 @@
+namespace ZALSALIO.p010_BattleOp
+{
+	/// <summary>
+	/// A group used a team skill on an actor at the given battle tick.
+	/// </summary>
+	public class ZALSALIO_010_025_UseTeamSkillToActor:PelneVia._IALProtocolStructure
+	{
+	    //队伍id
+	    private int groupId;
+	    //操作的战斗帧时间
+	    private long opBattleTickTime;
+	    //目标角色sid
+	    private long targetActorId;
+	    //技能id
+	    private long skillId;
+	    public ZALSALIO_010_025_UseTeamSkillToActor()
+	    {
+	        groupId=0;
+	        opBattleTickTime=0;
+	        targetActorId=0;
+	        skillId=0;
+	    }
+	    //获取协议主序号
+	    public byte getMainOrder()
+	    {
+	        return 10;
+	    }
+	    //获取协议副序号
+	    public byte getSubOrder()
+	    {
+	        return 25;
+	    }
+	    //队伍id
+	    public int getGroupId()
+	    {
+	        return groupId;
+	    }
+	    //队伍id
+	    public void setGroupId(int _groupId)
+	    {
+	        groupId=_groupId;
+	    }
+	    //操作的战斗帧时间
+	    public long getOpBattleTickTime()
+	    {
+	        return opBattleTickTime;
+	    }
+	    //操作的战斗帧时间
+	    public void setOpBattleTickTime(long _opBattleTickTime)
+	    {
+	        opBattleTickTime=_opBattleTickTime;
+	    }
+	    //目标角色sid
+	    public long getTargetActorId()
+	    {
+	        return targetActorId;
+	    }
+	    //目标角色sid
+	    public void setTargetActorId(long _targetActorId)
+	    {
+	        targetActorId=_targetActorId;
+	    }
+	    //技能id
+	    public long getSkillId()
+	    {
+	        return skillId;
+	    }
+	    //技能id
+	    public void setSkillId(long _skillId)
+	    {
+	        skillId=_skillId;
+	    }
+	    //获取压缩后的数据流大小(字节)
+	    public int GetBufSize()
+	    {
+	        int nCount=0;
+	        nCount+=4;	//队伍id
+	        nCount+=8;	//操作的战斗帧时间
+	        nCount+=8;	//目标角色sid
+	        nCount+=8;	//技能id
+	        return nCount;
+	    }
+	    //获取完整包大小(协议包包含协议头和数据流)
+	    public int GetFullPackBufSize()
+	    {
+	        // The 2 header bytes are the main and sub order written before the body.
+	        return 2+GetBufSize();
+	    }
+	    //从压缩流中解析协议
+	    public void ReadUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        groupId=_buf.getInt();		//队伍id
+	        opBattleTickTime=_buf.getLong();		//操作的战斗帧时间
+	        targetActorId=_buf.getLong();		//目标角色sid
+	        skillId=_buf.getLong();		//技能id
+	    }
+	    //组压缩流包
+	    public void PutUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        _buf.putInt(groupId);		//队伍id
+	        _buf.putLong(opBattleTickTime);		//操作的战斗帧时间
+	        _buf.putLong(targetActorId);		//目标角色sid
+	        _buf.putLong(skillId);		//技能id
+	    }
+	    //生成完整协议包(协议包包含协议头和数据流)
+	    public byte[] makeFullPackage()
+	    {
+	        int nCapacity=GetBufSize()+2;
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        _buf.put(this.getMainOrder());
+	        _buf.put(this.getSubOrder());
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //写入调用者的缓冲区(需已留足空间)，空缓冲区不处理
+	    public void makeFullPackage(PelneVia.ALProtocolBuf _recBuf)
+	    {
+	        if(_recBuf==null)
+	        {
+	            return;
+	        }
+	        _recBuf.put(this.getMainOrder());
+	        _recBuf.put(this.getSubOrder());
+	        PutUnzipBuf(_recBuf);
+	    }
+	    //生成数据流包(不含协议头)
+	    public byte[] makePackage()
+	    {
+	        int nCapacity=GetBufSize();
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //解析数据流包
+	    public void readPackage(byte[] _buf)
+	    {
+	        PelneVia.ALProtocolBuf _recbuf=new PelneVia.ALProtocolBuf(_buf);
+	        ReadUnzipBuf(_recbuf);
+	    }
+	    public void readPackage(PelneVia.ALProtocolBuf _buf)
+	    {
+	        ReadUnzipBuf(_buf);
+	    }
+	};
+}

@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+
+namespace ZALSALIO.p014_GuildOp
+{
+	/// <summary>
+	/// Reply to searching guilds.
+	/// </summary>
+	public class ZALSALIO_014_007_RetSearchGuild:PelneVia._IALProtocolStructure
+	{
+	    //公会列表
+	    private List<Common.Common_GuildInfo> guildList;
+	    public ZALSALIO_014_007_RetSearchGuild()
+	    {
+	        guildList=new List<Common.Common_GuildInfo>();
+	    }
+	    //获取协议主序号
+	    public byte getMainOrder()
+	    {
+	        return 14;
+	    }
+	    //获取协议副序号
+	    public byte getSubOrder()
+	    {
+	        return 7;
+	    }
+	    //公会列表
+	    public List<Common.Common_GuildInfo> getGuildList()
+	    {
+	        return guildList;
+	    }
+	    //公会列表
+	    public void setGuildList(List<Common.Common_GuildInfo> _guildList)
+	    {
+	        guildList=_guildList;
+	    }
+	    //获取压缩后的数据流大小(字节)
+	    public int GetBufSize()
+	    {
+	        int nCount=0;
+	        nCount+=2;	//公会列表
+	        for(int i=0;i<guildList.Count;i++)
+	        {
+	            nCount+=4+guildList[i].GetBufSize();
+	        }
+	        return nCount;
+	    }
+	    //获取完整包大小(协议包包含协议头和数据流)
+	    public int GetFullPackBufSize()
+	    {
+	        // The 2 header bytes are the main and sub order written before the body.
+	        return 2+GetBufSize();
+	    }
+	    //从压缩流中解析协议
+	    public void ReadUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        //公会列表: short count, then the entries
+	        short guildListCount=_buf.getShort();
+	        for(int i=0;i<guildListCount;i++)
+	        {
+	            Common.Common_GuildInfo guildListItem=new Common.Common_GuildInfo();
+	            int guildListLen=_buf.getInt();
+	            int guildListPos=_buf.getCurPos();
+	            guildListItem.ReadUnzipBuf(_buf);
+	            _buf.setPosition(guildListPos+guildListLen);
+	            guildList.Add(guildListItem);
+	        }
+	    }
+	    //组压缩流包
+	    public void PutUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        _buf.putShort((short)guildList.Count);		//公会列表
+	        for(int i=0;i<guildList.Count;i++)
+	        {
+	            _buf.putInt(guildList[i].GetBufSize());
+	            guildList[i].PutUnzipBuf(_buf);
+	        }
+	    }
+	    //生成完整协议包(协议包包含协议头和数据流)
+	    public byte[] makeFullPackage()
+	    {
+	        int nCapacity=GetBufSize()+2;
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        _buf.put(this.getMainOrder());
+	        _buf.put(this.getSubOrder());
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //写入调用者的缓冲区(需已留足空间)，空缓冲区不处理
+	    public void makeFullPackage(PelneVia.ALProtocolBuf _recBuf)
+	    {
+	        if(_recBuf==null)
+	        {
+	            return;
+	        }
+	        _recBuf.put(this.getMainOrder());
+	        _recBuf.put(this.getSubOrder());
+	        PutUnzipBuf(_recBuf);
+	    }
+	    //生成数据流包(不含协议头)
+	    public byte[] makePackage()
+	    {
+	        int nCapacity=GetBufSize();
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //解析数据流包
+	    public void readPackage(byte[] _buf)
+	    {
+	        PelneVia.ALProtocolBuf _recbuf=new PelneVia.ALProtocolBuf(_buf);
+	        ReadUnzipBuf(_recbuf);
+	    }
+	    public void readPackage(PelneVia.ALProtocolBuf _buf)
+	    {
+	        ReadUnzipBuf(_buf);
+	    }
+	};
+}

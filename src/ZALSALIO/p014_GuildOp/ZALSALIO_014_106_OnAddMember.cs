@@ -1,0 +1,102 @@
+namespace ZALSALIO.p014_GuildOp
+{
+	/// <summary>
+	/// A member joined the guild.
+	/// </summary>
+	public class ZALSALIO_014_106_OnAddMember:PelneVia._IALProtocolStructure
+	{
+	    //新成员
+	    private Common.Common_GuildMemberInfo newMember;
+	    public ZALSALIO_014_106_OnAddMember()
+	    {
+	        newMember=new Common.Common_GuildMemberInfo();
+	    }
+	    //获取协议主序号
+	    public byte getMainOrder()
+	    {
+	        return 14;
+	    }
+	    //获取协议副序号
+	    public byte getSubOrder()
+	    {
+	        return 106;
+	    }
+	    //新成员
+	    public Common.Common_GuildMemberInfo getNewMember()
+	    {
+	        return newMember;
+	    }
+	    //新成员
+	    public void setNewMember(Common.Common_GuildMemberInfo _newMember)
+	    {
+	        newMember=_newMember;
+	    }
+	    //获取压缩后的数据流大小(字节)
+	    public int GetBufSize()
+	    {
+	        int nCount=0;
+	        nCount+=4+newMember.GetBufSize();	//新成员
+	        return nCount;
+	    }
+	    //获取完整包大小(协议包包含协议头和数据流)
+	    public int GetFullPackBufSize()
+	    {
+	        // The 2 header bytes are the main and sub order written before the body.
+	        return 2+GetBufSize();
+	    }
+	    //从压缩流中解析协议
+	    public void ReadUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        //新成员: 4-byte length, then the structure
+	        int newMemberLen=_buf.getInt();
+	        int newMemberPos=_buf.getCurPos();
+	        newMember.ReadUnzipBuf(_buf);
+	        _buf.setPosition(newMemberPos+newMemberLen);
+	    }
+	    //组压缩流包
+	    public void PutUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        _buf.putInt(newMember.GetBufSize());		//新成员
+	        newMember.PutUnzipBuf(_buf);
+	    }
+	    //生成完整协议包(协议包包含协议头和数据流)
+	    public byte[] makeFullPackage()
+	    {
+	        int nCapacity=GetBufSize()+2;
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        _buf.put(this.getMainOrder());
+	        _buf.put(this.getSubOrder());
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //写入调用者的缓冲区(需已留足空间)，空缓冲区不处理
+	    public void makeFullPackage(PelneVia.ALProtocolBuf _recBuf)
+	    {
+	        if(_recBuf==null)
+	        {
+	            return;
+	        }
+	        _recBuf.put(this.getMainOrder());
+	        _recBuf.put(this.getSubOrder());
+	        PutUnzipBuf(_recBuf);
+	    }
+	    //生成数据流包(不含协议头)
+	    public byte[] makePackage()
+	    {
+	        int nCapacity=GetBufSize();
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //解析数据流包
+	    public void readPackage(byte[] _buf)
+	    {
+	        PelneVia.ALProtocolBuf _recbuf=new PelneVia.ALProtocolBuf(_buf);
+	        ReadUnzipBuf(_recbuf);
+	    }
+	    public void readPackage(PelneVia.ALProtocolBuf _buf)
+	    {
+	        ReadUnzipBuf(_buf);
+	    }
+	};
+}

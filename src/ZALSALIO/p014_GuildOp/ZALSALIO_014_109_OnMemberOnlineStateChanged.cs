@@ -1,0 +1,113 @@
+namespace ZALSALIO.p014_GuildOp
+{
+	/// <summary>
+	/// A guild member went online or offline.
+	/// </summary>
+	public class ZALSALIO_014_109_OnMemberOnlineStateChanged:PelneVia._IALProtocolStructure
+	{
+	    //玩家id
+	    private long uid;
+	    //是否在线
+	    private bool isOnline;
+	    public ZALSALIO_014_109_OnMemberOnlineStateChanged()
+	    {
+	        uid=0;
+	        isOnline=false;
+	    }
+	    //获取协议主序号
+	    public byte getMainOrder()
+	    {
+	        return 14;
+	    }
+	    //获取协议副序号
+	    public byte getSubOrder()
+	    {
+	        return 109;
+	    }
+	    //玩家id
+	    public long getUid()
+	    {
+	        return uid;
+	    }
+	    //玩家id
+	    public void setUid(long _uid)
+	    {
+	        uid=_uid;
+	    }
+	    //是否在线
+	    public bool getIsOnline()
+	    {
+	        return isOnline;
+	    }
+	    //是否在线
+	    public void setIsOnline(bool _isOnline)
+	    {
+	        isOnline=_isOnline;
+	    }
+	    //获取压缩后的数据流大小(字节)
+	    public int GetBufSize()
+	    {
+	        int nCount=0;
+	        nCount+=8;	//玩家id
+	        nCount+=1;	//是否在线
+	        return nCount;
+	    }
+	    //获取完整包大小(协议包包含协议头和数据流)
+	    public int GetFullPackBufSize()
+	    {
+	        // The 2 header bytes are the main and sub order written before the body.
+	        return 2+GetBufSize();
+	    }
+	    //从压缩流中解析协议
+	    public void ReadUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        uid=_buf.getLong();		//玩家id
+	        isOnline=(_buf.get()!=0);		//是否在线
+	    }
+	    //组压缩流包
+	    public void PutUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        _buf.putLong(uid);		//玩家id
+	        _buf.put((byte)(isOnline?1:0));		//是否在线
+	    }
+	    //生成完整协议包(协议包包含协议头和数据流)
+	    public byte[] makeFullPackage()
+	    {
+	        int nCapacity=GetBufSize()+2;
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        _buf.put(this.getMainOrder());
+	        _buf.put(this.getSubOrder());
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //写入调用者的缓冲区(需已留足空间)，空缓冲区不处理
+	    public void makeFullPackage(PelneVia.ALProtocolBuf _recBuf)
+	    {
+	        if(_recBuf==null)
+	        {
+	            return;
+	        }
+	        _recBuf.put(this.getMainOrder());
+	        _recBuf.put(this.getSubOrder());
+	        PutUnzipBuf(_recBuf);
+	    }
+	    //生成数据流包(不含协议头)
+	    public byte[] makePackage()
+	    {
+	        int nCapacity=GetBufSize();
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //解析数据流包
+	    public void readPackage(byte[] _buf)
+	    {
+	        PelneVia.ALProtocolBuf _recbuf=new PelneVia.ALProtocolBuf(_buf);
+	        ReadUnzipBuf(_recbuf);
+	    }
+	    public void readPackage(PelneVia.ALProtocolBuf _buf)
+	    {
+	        ReadUnzipBuf(_buf);
+	    }
+	};
+}

@@ -1,0 +1,113 @@
+namespace ZALSALIO.p018_SummonOp
+{
+	/// <summary>
+	/// Reply to speeding up a summon stone with an item.
+	/// </summary>
+	public class ZALSALIO_018_006_RetSpeedUpSummon:PelneVia._IALProtocolStructure
+	{
+	    //错误码,0为成功
+	    private int errCode;
+	    //使用的加速道具id
+	    private long speedUpItemId;
+	    public ZALSALIO_018_006_RetSpeedUpSummon()
+	    {
+	        errCode=0;
+	        speedUpItemId=0;
+	    }
+	    //获取协议主序号
+	    public byte getMainOrder()
+	    {
+	        return 18;
+	    }
+	    //获取协议副序号
+	    public byte getSubOrder()
+	    {
+	        return 6;
+	    }
+	    //错误码,0为成功
+	    public int getErrCode()
+	    {
+	        return errCode;
+	    }
+	    //错误码,0为成功
+	    public void setErrCode(int _errCode)
+	    {
+	        errCode=_errCode;
+	    }
+	    //使用的加速道具id
+	    public long getSpeedUpItemId()
+	    {
+	        return speedUpItemId;
+	    }
+	    //使用的加速道具id
+	    public void setSpeedUpItemId(long _speedUpItemId)
+	    {
+	        speedUpItemId=_speedUpItemId;
+	    }
+	    //获取压缩后的数据流大小(字节)
+	    public int GetBufSize()
+	    {
+	        int nCount=0;
+	        nCount+=4;	//错误码,0为成功
+	        nCount+=8;	//使用的加速道具id
+	        return nCount;
+	    }
+	    //获取完整包大小(协议包包含协议头和数据流)
+	    public int GetFullPackBufSize()
+	    {
+	        // The 2 header bytes are the main and sub order written before the body.
+	        return 2+GetBufSize();
+	    }
+	    //从压缩流中解析协议
+	    public void ReadUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        errCode=_buf.getInt();		//错误码,0为成功
+	        speedUpItemId=_buf.getLong();		//使用的加速道具id
+	    }
+	    //组压缩流包
+	    public void PutUnzipBuf(PelneVia.ALProtocolBuf _buf)
+	    {
+	        _buf.putInt(errCode);		//错误码,0为成功
+	        _buf.putLong(speedUpItemId);		//使用的加速道具id
+	    }
+	    //生成完整协议包(协议包包含协议头和数据流)
+	    public byte[] makeFullPackage()
+	    {
+	        int nCapacity=GetBufSize()+2;
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        _buf.put(this.getMainOrder());
+	        _buf.put(this.getSubOrder());
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //写入调用者的缓冲区(需已留足空间)，空缓冲区不处理
+	    public void makeFullPackage(PelneVia.ALProtocolBuf _recBuf)
+	    {
+	        if(_recBuf==null)
+	        {
+	            return;
+	        }
+	        _recBuf.put(this.getMainOrder());
+	        _recBuf.put(this.getSubOrder());
+	        PutUnzipBuf(_recBuf);
+	    }
+	    //生成数据流包(不含协议头)
+	    public byte[] makePackage()
+	    {
+	        int nCapacity=GetBufSize();
+	        PelneVia.ALProtocolBuf _buf=PelneVia.ALProtocolBuf.allocate(nCapacity);
+	        PutUnzipBuf(_buf);
+	        return _buf.getBuf();
+	    }
+	    //解析数据流包
+	    public void readPackage(byte[] _buf)
+	    {
+	        PelneVia.ALProtocolBuf _recbuf=new PelneVia.ALProtocolBuf(_buf);
+	        ReadUnzipBuf(_recbuf);
+	    }
+	    public void readPackage(PelneVia.ALProtocolBuf _buf)
+	    {
+	        ReadUnzipBuf(_buf);
+	    }
+	};
+}

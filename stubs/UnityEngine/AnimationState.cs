@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine (UnityEngine.dll): the playing state of one clip of an Animation
+// (its speed, held; nothing is animated).
+namespace UnityEngine
+{
+    public sealed class AnimationState
+    {
+        internal readonly AnimationClip _m_acClip;
+
+        internal AnimationState(AnimationClip _clip)
+        {
+            _m_acClip = _clip;
+        }
+
+        public float speed { get; set; } = 1f;
+    }
+}

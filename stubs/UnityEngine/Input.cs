@@ -1,0 +1,28 @@
+// Stand-in for the Unity engine (UnityEngine.dll): the input devices. The player here has a mouse
+// and no touch screen; the mouse is what the start program or a test sets with
+// EngineLoop.setMouse (not moved, no button held, until then).
+using System;
+
+namespace UnityEngine
+{
+    public static class Input
+    {
+        internal static Vector3 _g_vMousePosition = Vector3.zero;
+        internal static bool[] _g_aMouseButtons = new bool[3];
+
+        public static int touchCount { get { return 0; } }
+
+        public static Touch GetTouch(int index)
+        {
+            throw new ArgumentException("Index out of bounds.");
+        }
+
+        public static Vector3 mousePosition { get { return _g_vMousePosition; } }
+
+        // 0 left, 1 right, 2 middle.
+        public static bool GetMouseButton(int button)
+        {
+            return button >= 0 && button < _g_aMouseButtons.Length && _g_aMouseButtons[button];
+        }
+    }
+}

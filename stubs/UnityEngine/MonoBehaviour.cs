@@ -1,0 +1,70 @@
+// Stand-in for the Unity engine (UnityEngine.dll): the base of the game's scripts. The engine loop
+// (EngineLoop) calls its messages (Awake, OnEnable, Start, Update, LateUpdate, OnDisable,
+// OnDestroy, OnApplicationPause/Focus/Quit) by reflection, as Unity does, and runs its coroutines
+// and Invoke calls.
+using System;
+using System.Collections;
+
+namespace UnityEngine
+{
+    public class MonoBehaviour : Behaviour
+    {
+        // Life-cycle state kept by EngineLoop.
+        [NonSerialized] internal bool _m_bAwoken = false;
+        [NonSerialized] internal bool _m_bStarted = false;
+        [NonSerialized] internal bool _m_bEnableCalled = false;
+        [NonSerialized] internal bool _m_bRegistered = false;
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            if (null == routine)
+            {
+                Debug.LogError("Coroutine routine is null");
+                return null;
+            }
+            if (_m_bDestroyed || (object)_m_goGameObject == null || !_m_goGameObject.activeInHierarchy)
+            {
+                Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                return null;
+            }
+            return EngineLoop._startCoroutine(this, routine);
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            EngineLoop._stopCoroutines(this, routine, null);
+        }
+
+        public void StopCoroutine(IEnumerator routine)
+        {
+            EngineLoop._stopCoroutines(this, null, routine);
+        }
+
+        public void StopAllCoroutines()
+        {
+            EngineLoop._stopCoroutines(this, null, null);
+        }
+
+        // Calls the method named methodName (of this script, any access, no arguments) after time
+        // seconds of game time.
+        public void Invoke(string methodName, float time)
+        {
+            EngineLoop._addInvoke(this, methodName, time, -1f);
+        }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        {
+            EngineLoop._addInvoke(this, methodName, time, repeatRate);
+        }
+
+        public void CancelInvoke()
+        {
+            EngineLoop._cancelInvoke(this, null);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            EngineLoop._cancelInvoke(this, methodName);
+        }
+    }
+}

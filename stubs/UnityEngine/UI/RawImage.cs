@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine (UnityEngine.dll): a UI image showing a texture (held, not
+// drawn) through a UV rectangle.
+namespace UnityEngine.UI
+{
+    public class RawImage : MaskableGraphic
+    {
+        [SerializeField] Texture m_Texture;
+        [SerializeField] Rect m_UVRect = new Rect(0f, 0f, 1f, 1f);
+
+        public Texture texture { get { return m_Texture; } set { m_Texture = value; } }
+
+        public Rect uvRect { get { return m_UVRect; } set { m_UVRect = value; } }
+    }
+}
