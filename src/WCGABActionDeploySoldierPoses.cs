@@ -44,7 +44,7 @@ public class WCGABActionDeploySoldierPoses : _AWCGBasicABAction {
                 // deploy points of the chosen kind yields null and fails below.
                 posResult = randArea.DeployBranchs.Count == 0 ? null : randArea.DeployBranchs[UnityEngine.Random.Range(0, randArea.DeployBranchs.Count)];
             }
-            else if(_m_eDeployBranchType == EWCGDeployBranchType.MAIN_BRANCH)
+            else if(_m_eDeployBranchType == EWCGDeployBranchType.MAIN)
             {
                 posResult = randArea.DeployMainBranchs.Count == 0 ? null : randArea.DeployMainBranchs[UnityEngine.Random.Range(0, randArea.DeployMainBranchs.Count)];
             }

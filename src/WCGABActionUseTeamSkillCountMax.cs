@@ -128,7 +128,7 @@ public class WCGABActionUseTeamSkillCountMax : _AWCGBasicABAction {
     bool getVaildActor(WCGActorLogic _actor)
     {
         // Live soldiers in battle state of NORMAL or HERO type only.
-        bool result = !_actor.IsDeath() && _actor.AI.opState == EWCGActorOpState.BATTLE && _actor.ActorRef.actor_unit_type == EWCGActorUnitType.SOLDIER && (_actor.ActorRef.actor_type == EWCGActorType.NORMAL || _actor.ActorRef.actor_type == EWCGActorType.HERO);
+        bool result = !_actor.IsDeath() && _actor.AI.opState == EWCGActorOpState.BATTLE && _actor.ActorRef.actor_unit_type == EWCGActorUnitType.ARMY && (_actor.ActorRef.actor_type == EWCGActorType.NORMAL || _actor.ActorRef.actor_type == EWCGActorType.HERO);
         return result;
     }
 

@@ -39,7 +39,7 @@ public class WCGActorAI
 		_m_arDefenceAiRef = _defenceAi;
 		_m_eActorOpState = _defaultOpState;
 
-		if ( _m_eActorOpState == EWCGActorOpState.DEFENSIVE )
+		if ( _m_eActorOpState == EWCGActorOpState.DEFENCE )
 			_m_arAiRef = _m_arDefenceAiRef;
 		else
 			_m_arAiRef = _m_arAttackAiRef;
@@ -62,7 +62,7 @@ public class WCGActorAI
 		_m_arDefenceAiRef = _defenceAi;
 		_m_eActorOpState = _defaultOpState;
 
-		if ( _m_eActorOpState == EWCGActorOpState.DEFENSIVE )
+		if ( _m_eActorOpState == EWCGActorOpState.DEFENCE )
 			_m_arAiRef = _m_arDefenceAiRef;
 		else
 			_m_arAiRef = _m_arAttackAiRef;
@@ -173,7 +173,7 @@ public class WCGActorAI
 		
 		_m_eActorOpState = _opState;
 
-		if ( _m_eActorOpState == EWCGActorOpState.DEFENSIVE )
+		if ( _m_eActorOpState == EWCGActorOpState.DEFENCE )
 			_m_arAiRef = _m_arDefenceAiRef;
 		else
 			_m_arAiRef = _m_arAttackAiRef;

@@ -764,7 +764,7 @@ public class WCGActorLogic
         RefreshGroupType();
 
         //改成异步初始化
-        if (_m_sActorLevel.model_type != EWCGModelType.Empty)
+        if (_m_sActorLevel.model_type != EWCGModelType.NONE)
         {
             // The view is created later on the main thread. Until then ActorView is null, and
             // ViewPos falls back to the grid position.
@@ -1782,8 +1782,8 @@ public class WCGActorLogic
         // post-defence value.
         if (!_statistics)
         {
-            _caster.BelongTeam.DataAnalysisMgr.addActorDataVal(_caster, (_isCrit ? EWCGActorDataAnalysisType.CRIT_HIT : EWCGActorDataAnalysisType.BEHIT), _value);
-            BelongTeam.DataAnalysisMgr.addActorDataVal(this, (_isCrit ? EWCGActorDataAnalysisType.BE_CRIT_HIT : EWCGActorDataAnalysisType.BE_HIT), _value);
+            _caster.BelongTeam.DataAnalysisMgr.addActorDataVal(_caster, (_isCrit ? EWCGActorDataAnalysisType.CRIT : EWCGActorDataAnalysisType.NORMAL_ATTACK), _value);
+            BelongTeam.DataAnalysisMgr.addActorDataVal(this, (_isCrit ? EWCGActorDataAnalysisType.BECRIT : EWCGActorDataAnalysisType.BE_NORMAL_ATTACK), _value);
         }
         //计算防御
         long _realDmgValue = WCGBattleCommon.CalcDamage(_caster, this, _value, _dmgType, _attackType, _statistics);

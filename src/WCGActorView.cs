@@ -490,7 +490,7 @@ public class WCGActorView
         {
             HideBloodBar();
         }
-        else if ((_m_eGroupType == EWCGRelationType.FRIEND || _m_eGroupType == EWCGRelationType.ALLY) && (_m_sLogic.ActorRef.actor_type == EWCGActorType.BUILDING || _m_sLogic.AI.opState == EWCGOpState.GUARD) && _m_sLogic.BuffMgr.TotalShield == 0 && _m_sLogic.valueMgr.MaxHP <= _m_sLogic.valueMgr.HP && _m_sLogic.valueMgr.MaxSP <= _m_sLogic.valueMgr.SP)
+        else if ((_m_eGroupType == EWCGRelationType.FRIEND || _m_eGroupType == EWCGRelationType.ALLY) && (_m_sLogic.ActorRef.actor_type == EWCGActorType.BUILDING || _m_sLogic.AI.opState == EWCGActorOpState.DEFENCE) && _m_sLogic.BuffMgr.TotalShield == 0 && _m_sLogic.valueMgr.MaxHP <= _m_sLogic.valueMgr.HP && _m_sLogic.valueMgr.MaxSP <= _m_sLogic.valueMgr.SP)
         {
             HideBloodBar();
         }

@@ -145,7 +145,7 @@ public class WCGBattleTaskMgr
             if(temp.TaskID == _taskID)
             {
                 // Only the first task with a matching id is checked.
-                return temp.isDone(_timeline) ? EWCGBattleTaskState.DONE : EWCGBattleTaskState.NOT_IMPLEMENTED;
+                return temp.isDone(_timeline) ? EWCGBattleTaskState.COMPELETE : EWCGBattleTaskState.NOT_IMPLEMENTED;
             }
         }
         return EWCGBattleTaskState.NOT_IMPLEMENTED;

@@ -80,7 +80,7 @@ public class WCGGActivityWndLoadInfo : _AALBasicLoadObj
             return;
         }
 
-        if (_m_eActivityWndType == EWCGGGUIActivityWndType.COMMON_LIST)
+        if (_m_eActivityWndType == EWCGGGUIActivityWndType.DEFAULT)
         {
             WCGGGUIMonoActivityItemWnd _mono = _getUI.GetComponent<WCGGGUIMonoActivityItemWnd>();
             if (_mono == null)
@@ -172,7 +172,7 @@ public class WCGGActivityWndLoadInfo : _AALBasicLoadObj
     public bool isLoadSuccess()
     {
         // Success means the widget for the configured type exists with a bound mono.
-        if (_m_eActivityWndType == EWCGGGUIActivityWndType.COMMON_LIST &&
+        if (_m_eActivityWndType == EWCGGGUIActivityWndType.DEFAULT &&
             _m_wActivityWnd != null && _m_wActivityWnd.wnd != null)
         {
             return true;

@@ -30,7 +30,7 @@ public class WCGGGUIAddSceneBuildingReplace : _ATWCGBasicAdditionUIScene<WCGGGUI
 
 		regInitDelegate(() =>
 		{
-			if (_type == EWCGReplaceBuildingType.eReplace_Building)
+			if (_type == EWCGReplaceBuildingType.ACTOR)
 			{
 				WCGGGUIWndBuildingReplace.instance.showWnd();
 			}

@@ -211,9 +211,9 @@ public class WCGGGUIAddSceneTeamEditor : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
         m_btiPreTeamInfo = null;
         if (m_dTeamConfigRef != null)
         {
-            // Both READ_AND_SAVE and READ_SAVE reuse the saved team, but only when it already has
+            // Both READ_ONLY and READ_SAVE reuse the saved team, but only when it already has
             // a card chosen; otherwise nothing is preset.
-            if ((m_tiTeamInfoData.TeamSaveType == EWCGBattleTeamSaveType.READ_AND_SAVE || m_tiTeamInfoData.TeamSaveType == EWCGBattleTeamSaveType.READ_SAVE)
+            if ((m_tiTeamInfoData.TeamSaveType == EWCGBattleTeamSaveType.READ_ONLY || m_tiTeamInfoData.TeamSaveType == EWCGBattleTeamSaveType.READ_SAVE)
                 && WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam.hasSelectCard)
             {
                 m_btiPreTeamInfo = WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam;

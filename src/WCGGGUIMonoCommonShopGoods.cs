@@ -46,7 +46,7 @@ public class WCGGGUIMonoCommonShopGoods : _TALUGUIMonoGridItem
     /// <param name="_state">EWCGGoodsStateType.</param>
     public WCGCommonAssetPathInfo getGoodsStateAssetPathInfo(EWCGGoodsStateType _state)
     {
-        if (stateAssetPathInfoList == null || _state == EWCGGoodsStateType.INVALID)
+        if (stateAssetPathInfoList == null || _state == EWCGGoodsStateType.NONE)
         {
             return null;
         }

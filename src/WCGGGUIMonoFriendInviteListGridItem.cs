@@ -42,8 +42,8 @@ public class WCGGGUIMonoFriendInviteListGridItem: _TALUGUIMonoGridItem
 	/// </summary>
 	private WCGGGUIPlatformFriendInviteBtnData tempAssetData;
 	public WCGCommonAssetPathInfo getPlatformInviteBtnAssetPathInfo(EWCGAppLoginPlatformType _type){
-		// The None platform never maps to an invite button asset.
-		if (platformInviteBtnAssetList == null || _type == EWCGAppLoginPlatformType.None) {
+		// The NONE platform never maps to an invite button asset.
+		if (platformInviteBtnAssetList == null || _type == EWCGAppLoginPlatformType.NONE) {
 			return null;
 		}
 		for (int i = 0; i < platformInviteBtnAssetList.Count; i++) {

@@ -89,7 +89,7 @@ public class WCGGGUISceneRandomCardsTeam : _ATWCGBasicUIScene<WCGGGUISceneRandom
             WCGGGUIAddSceneQuickChat.instance.EnterScene(false, null, null, () =>
                 {
                     // A self camp with one or no players uses 1v1 chat; two or more use 3v3.
-                    EWCGRoomChatType type = WCGMatchMgr.instance.selfCamp.playerList.Count <= 1 ? EWCGRoomChatType.MATCH_CHAT_1v1 : EWCGRoomChatType.MATCH_CHAT_3v3;
+                    EWCGRoomChatType type = WCGMatchMgr.instance.selfCamp.playerList.Count <= 1 ? EWCGRoomChatType.QUALIFYING_1V1 : EWCGRoomChatType.QUALIFYING_NVN;
                     WCGGGUIWndQuickChat.instance.chgQuickChatViewType(type);
                 });
             WCGGGUIAddSceneQuickChat.instance.regInitDelegate(() =>

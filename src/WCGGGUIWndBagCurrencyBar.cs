@@ -102,7 +102,7 @@ public class WCGGGUIWndBagCurrencyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoBagCurrency
                     item = wnd.monoResList[a];
                     // Entries with no currency type or no widget are skipped, so the list can be
                     // shorter than monoResList.
-                    if (item == null || item.resType == EWCGCurrency.none || item.monoResItem == null)
+                    if (item == null || item.resType == EWCGCurrency.NONE || item.monoResItem == null)
                     {
                         continue;
                     }

@@ -175,7 +175,7 @@ public class WCGGGUIWndBattleCommunication : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle
             // Only the emotion tab shows the face list; every other tab type falls to default and
             // shows quick messages.
             switch(_m_wSelectTab.tabType) {
-                case EWCGBattleCommunicationType.EWCGBCT_EMOTION: {
+                case EWCGBattleCommunicationType.FACE: {
                         if(_m_wFaceWnd != null) {
                             _m_wFaceWnd.showWnd();
                         }
@@ -211,7 +211,7 @@ public class WCGGGUIWndBattleCommunication : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle
 // 战斗聊天功能窗口Tab按钮类
 public class WCGGGUIWndBattleCommunicationTab : _ATWCGGGUIWndToggleItem<WCGGGUIMonoCommonToggle> {
     #region logic_member
-    private EWCGBattleCommunicationType _m_eTabType = EWCGBattleCommunicationType.EWCGBCT_NONE;
+    private EWCGBattleCommunicationType _m_eTabType = EWCGBattleCommunicationType.FACE;
     #endregion
 
     // 回调函数 - 当此Toggle点击

@@ -162,7 +162,7 @@ public class WCGGGUIWndBattleRecOperationItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
             return;
         }
         // A row that has not started shows no progress change, whatever processRate returns.
-        SetSliderScale(_m_dItemInfo.Complete == EWCGOperationStateType.NOT_START ? 0.0f : _m_dItemInfo.processRate());
+        SetSliderScale(_m_dItemInfo.Complete == EWCGOperationStateType.NOT_BEGIN ? 0.0f : _m_dItemInfo.processRate());
     }
     public void InitItemInfo(Actor3DRecOpInfo _actor3dRecOpInfo) {
         if(null == _actor3dRecOpInfo || null == wnd) {
@@ -213,7 +213,7 @@ public class WCGGGUIWndBattleRecOperationItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
         }
 
         if(_logic.ActorRef.id == _m_dItemInfo.ActorRefID && _actorOperation == _m_dItemInfo.Operation) {
-            if(_m_dItemInfo.Complete == EWCGOperationStateType.NOT_START) {
+            if(_m_dItemInfo.Complete == EWCGOperationStateType.NOT_BEGIN) {
                 _chgView(false);
             } else if(_m_dItemInfo.Complete == EWCGOperationStateType.ON_THE_WAY) {
 

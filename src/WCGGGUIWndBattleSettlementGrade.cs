@@ -167,7 +167,7 @@ public class WCGGGUIWndBattleSettlementGrade : _AWCGGGUIBasicWnd<WCGGGUIMonoBatt
         _m_eState = _m_resultInfo.getGradeChangedResult();
 
         WCGGradesRefObj refObjNext = null;
-        if (_m_eState != EWCGGradeChange.EQUALS)
+        if (_m_eState != EWCGGradeChange.NONE)
         {
             refObjNext = _getGradeLoadInfo((long)_m_resultInfo.nowGradeNum);
         }
@@ -216,7 +216,7 @@ public class WCGGGUIWndBattleSettlementGrade : _AWCGGGUIBasicWnd<WCGGGUIMonoBatt
 
         _m_liCurLoadInfo.wnd.playShow(_m_eState, _m_resultInfo.lstStarNum, false, () =>
         {
-            if (_m_eState == EWCGGradeChange.EQUALS)
+            if (_m_eState == EWCGGradeChange.NONE)
             {
                 _m_liCurLoadInfo.wnd.refreshGrade(_m_resultInfo.lstGradeNum, _m_resultInfo.lstStarNum, _m_resultInfo.nowStarNum, _m_resultInfo.lstScoreNum, _m_resultInfo.nowScoreNum, null);
             }

@@ -552,7 +552,7 @@ public class WCGGGUIWndBattleTechnologyGrid : _AWCGGGUIBasicSubWndContainer<WCGG
             tempInfo = _m_sTechnologyTagInfoList[i];
 
             //页签类型为NULL的情况下 插入格子
-            if (tempInfo.TechnologyType == EWCGTechnologyTabType.NULL)
+            if (tempInfo.TechnologyType == EWCGTechnologyTabType.ALL)
             {
                 tempInfo.addItem(_item);
             }

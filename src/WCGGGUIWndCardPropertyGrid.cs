@@ -278,7 +278,7 @@ public class WCGGGUIWndCardPropertyGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIM
         //攻击目标
         if (_cardInfo.actorRef.target_type_list.Count > 0)
         {
-            _propertyRef = WCGSingleton<WCGRefCoreMgr>.instance.propertyMap.getRef((long)EWCGActorPanelPropertyType._ATTACK_TARGET_TYPE);
+            _propertyRef = WCGSingleton<WCGRefCoreMgr>.instance.propertyMap.getRef((long)EWCGActorPanelPropertyType._TARGET_TYPE_LIST);
             _propertyList.Add(new ActorPanelProperty(_cardInfo.actorLevel, _propertyRef, _cardInfo.actorRef.getAttackTargetTypeDesc(), _propertyRefOrder++));
         }
 

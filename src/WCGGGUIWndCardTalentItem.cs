@@ -152,7 +152,7 @@ public class WCGGGUIWndCardTalentItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardTal
 		wnd.txtDesc.setLabelTxt (_info);
 
 
-		if(_m_eUIType == EWCGGUIActorTalentUIType.ACTOR_SKILL) {
+		if(_m_eUIType == EWCGGUIActorTalentUIType.CARD_DETAIL) {
 			// 显示技能解锁条件
 			if(_m_srSkillRef.condition_desc == string.Empty) {
 				wnd.txtCondition.setGameObjEnable(false);

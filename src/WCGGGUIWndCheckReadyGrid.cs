@@ -77,8 +77,8 @@ public class WCGGGUIWndCheckReadyGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
     }
 
     /// <summary>
-    /// Returns SELF if the local player's uid is listed. It returns ALLTEAM if another listed uid
-    /// belongs to this grid, and OTHER if none of this grid's players are listed. It returns NONE
+    /// Returns SELF if the local player's uid is listed. It returns FIREND if another listed uid
+    /// belongs to this grid, and ENEMY if none of this grid's players are listed. It returns NONE
     /// before init.
     /// </summary>
     public EWCGCheckReadyFaildTipType checkReadyTipType(List<long> _uids)
@@ -106,6 +106,6 @@ public class WCGGGUIWndCheckReadyGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
                 _allNotReady = true;
             }
         }
-        return _allNotReady ? EWCGCheckReadyFaildTipType.ALLTEAM : EWCGCheckReadyFaildTipType.OTHER;
+        return _allNotReady ? EWCGCheckReadyFaildTipType.FIREND : EWCGCheckReadyFaildTipType.ENEMY;
     }
 }

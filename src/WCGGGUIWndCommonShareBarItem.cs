@@ -3,7 +3,7 @@ using System;
 
 public class WCGGGUIWndCommonShareBarItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCommonShareBarItem>
 {
-    EWCGAppSharePlatformType m_eSharePlatformType = EWCGAppSharePlatformType.NULL;
+    EWCGAppSharePlatformType m_eSharePlatformType = EWCGAppSharePlatformType.NONE;
     Action<EWCGAppSharePlatformType> m_dOnClickDelegate = null;
     /// <summary>
     /// One platform button. The platform type is read from the prefab at init, and each click

@@ -313,8 +313,8 @@ public class _ATWCGGGUIWndCommmonShopGoods<T> : _AWCCGGGUIBasicSubWnd<T>
 	*/
 	void _loadGoodsStateSubPrefab(EWCGGoodsStateType _goodsState)
 	{
-		// EGGST_NULL means no overlay; any existing overlay is left as it is.
-		if (wnd == null || _goodsState == EWCGGoodsStateType.EGGST_NULL)
+		// NONE means no overlay; any existing overlay is left as it is.
+		if (wnd == null || _goodsState == EWCGGoodsStateType.NONE)
 		{
 			return;
 		}

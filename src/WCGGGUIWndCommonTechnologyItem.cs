@@ -19,7 +19,7 @@ public class WCGGGUIWndCommonTechnologyItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoC
 	private EWCGTechnologyItemState _m_eCurAnimatorState = EWCGTechnologyItemState.NONE;
 	private long _m_lActorRefID = 0;
 	private long _m_lCondionActorRefID = 0;
-	private EWCGTechnologyItemInitType 	_m_eItemInitType	= EWCGTechnologyItemInitType.TECH_TREE;
+	private EWCGTechnologyItemInitType 	_m_eItemInitType	= EWCGTechnologyItemInitType.ACTOR;
 	private EWCGOperationType				_m_eOperationType;
 	private WCGActorOperation	_m_aOperation		= null;
 	private List<WCGActorCost>				_m_lOperationCostList = null;
@@ -239,7 +239,7 @@ public class WCGGGUIWndCommonTechnologyItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoC
 			
 			// From the tech tree, the producer is the condition_actor of the current level of this
 			// tile's actor. From a building, it is that actor itself.
-			if(_m_eItemInitType == EWCGTechnologyItemInitType.TECH_TREE)
+			if(_m_eItemInitType == EWCGTechnologyItemInitType.ACTOR)
 			{
 				if (_AWCGGStageBattle.instance.BattleMgr.SelfTeam.ActorMgr.getFirstActor (_m_lActorRefID) != null) 
 				{
@@ -424,7 +424,7 @@ public class WCGGGUIWndCommonTechnologyItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoC
 		//<!-- 由于建筑表里的premise_building指向从科技，而科技有多个前辈条件，导致这里判断显得异常清晰。而且都这里的逻辑都是对CSV的表述，建筑对科技的耦合没有解耦
 		if(_m_eOperationType == EWCGOperationType.NORMAL)
 		{
-			if(_m_eItemInitType == EWCGTechnologyItemInitType.TECH_TREE)
+			if(_m_eItemInitType == EWCGTechnologyItemInitType.ACTOR)
 				actorRefID = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_lActorRefID).GetLevelInfo(1).condition_actor;
 			else if(_m_eItemInitType == EWCGTechnologyItemInitType.BUILDING)
 				actorRefID = _m_lActorRefID;

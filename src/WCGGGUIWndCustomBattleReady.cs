@@ -212,7 +212,7 @@ public class WCGGGUIWndCustomBattleReady :
             WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.matchType == EWCGCustomMatchType.THREE_TO_THREE)
         {
             t = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.IsAudience ?
-                 EWCGRoomChatType.CUSTOM_GAME_OB : EWCGRoomChatType.CUSTOM_GAME_LEADER;
+                 EWCGRoomChatType.CUSTOM_GAME_NVN_OB : EWCGRoomChatType.CUSTOM_GAME_NVN_PLAYER;
         }
 
         if (t != EWCGRoomChatType.NONE)

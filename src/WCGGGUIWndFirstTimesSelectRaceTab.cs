@@ -104,7 +104,7 @@ public class WCGGGUIWndFirstTimesSelectRaceTab : _ATWCGGGUIWndToggleItem<WCGGGUI
         EWCGSelectRaceTabAnim selectType = EWCGSelectRaceTabAnim.DIS_SELECT;
         if (_isOn)
         {
-            selectType = _isRandom ? EWCGSelectRaceTabAnim.RANDOM : EWCGSelectRaceTabAnim.SELECT;
+            selectType = _isRandom ? EWCGSelectRaceTabAnim.RANDOM_SELECT : EWCGSelectRaceTabAnim.SELECT_DONE;
         }
 
         EWCGSelectRaceTabAnimData animData = wnd.getAnimData(selectType);

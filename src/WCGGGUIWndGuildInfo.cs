@@ -332,7 +332,7 @@ public class WCGGGUIWndGuildInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildInfo>
 				_mono = wnd.monoResList[_i];
 				// Entries with no currency or no item view are skipped, so every listed item has a
 				// valid resType.
-				if (null == _mono || _mono.resType == EWCGCurrency.INVALID_CURRENCY || null == _mono.monoResItem) continue;
+				if (null == _mono || _mono.resType == EWCGCurrency.NONE || null == _mono.monoResItem) continue;
 				_m_wPlayerResList.Add(new WCGGGUIWndCommonPlayerResItem(_mono));
 			}
 		}

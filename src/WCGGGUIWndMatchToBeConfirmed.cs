@@ -267,7 +267,7 @@ public class WCGGGUIWndMatchToBeConfirmed : _AWCGGGUIBasicWnd<WCGGGUIMonoMatchTo
                                                                                       WCGSingleton<WCGMatchVoiceMgr>.instance.setMicroOn,
                                                                                       WCGSingleton<WCGMatchVoiceMgr>.instance.setSpeakerOn,
                                                                                       delegate { WCGGGUIWndQuickChat.instance.chgQuickChatViewType(
-                                                                                          (WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList.Count <= 1) ? EWCGRoomChatType.TEAM_SELECTION_ROOM : EWCGRoomChatType.TEAM_SELECTION_TEAM); });
+                                                                                          (WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList.Count <= 1) ? EWCGRoomChatType.QUALIFYING_1V1 : EWCGRoomChatType.QUALIFYING_NVN); });
 
             _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.regInitDelegate(delegate
             {

@@ -118,7 +118,7 @@ public class WCGGGUIWndRandomCardsSelect : _AWCGGGUIBasicWnd<WCGGGUIMonoRandomCa
 		ALUGUICommon.setGameObjEnable(wnd.goHideRoot, WCGSingleton<WCGRandomCardsMgr>.instance.SelectState != ECardRandSelectStep.FINISHED);
 
 		// No race chosen and still waiting: the grid shows race choices instead of cards.
-		if (WCGSingleton<WCGRandomCardsMgr>.instance.SelectedRace <= 0 && WCGSingleton<WCGRandomCardsMgr>.instance.SelectState == ECardRandSelectStep.WAITING)
+		if (WCGSingleton<WCGRandomCardsMgr>.instance.SelectedRace <= 0 && WCGSingleton<WCGRandomCardsMgr>.instance.SelectState == ECardRandSelectStep.SELECTING_RACE)
 		{
 			if (_m_selectCardsGrid != null)
 			{

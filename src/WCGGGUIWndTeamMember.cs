@@ -114,7 +114,7 @@ public class WCGGGUIWndTeamMember : AWCGG_GUIWnd
                {
                    // A team capped at one player gets the single-player chat view. Any cap above
                    // one gets the team chat view.
-                   WCGGGUIWndQuickChat.instance.chgQuickChatViewType((WCGSingleton<WCGTeamMemberMgr>.instance.MaxPlayerNum <= 1) ? EWCGRoomChatType.CHAT_SINGLE : EWCGRoomChatType.CHAT_TEAM);
+                   WCGGGUIWndQuickChat.instance.chgQuickChatViewType((WCGSingleton<WCGTeamMemberMgr>.instance.MaxPlayerNum <= 1) ? EWCGRoomChatType.QUALIFYING_1V1 : EWCGRoomChatType.QUALIFYING_NVN);
                }
             );
 

@@ -16,7 +16,7 @@ public class WCGGGUIWndTeamSkillGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
 		set{_m_aDragTeamSkillEnd = value;}	
 	}
 	public EWCGTeamSkillSignType SignType{
-		get{return wnd == null ? EWCGTeamSkillSignType.SS_NORMAL : wnd.signType;}
+		get{return wnd == null ? EWCGTeamSkillSignType.NONE : wnd.signType;}
 	}
 
 	public WCGGGUIWndTeamSkillGrid(WCGGGUIMonoTeamSkillGrid _gridMono): base(_gridMono){

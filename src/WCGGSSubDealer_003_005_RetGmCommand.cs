@@ -11,7 +11,7 @@ public class WCGGSSubDealer_003_005_RetGmCommand
         PelneVia._IALProtocolDealer _dealer,
         ZALSALIO.p003_NormalOp.ZALSALIO_003_005_RetGmCommand _msg)
     {
-        WCGSingleton<WCGCheatMgr>.instance.onReqGmCommand(_msg.getResult());
+        WCGSingleton<LANRARIACheatMgr>.instance.onReqGmCommand(_msg.getResult());
     }
 
 }

@@ -167,7 +167,7 @@ public class WCGGSSubDealer_003_062_OnGainItemList : WCGSubDealer<ZALSALIO.p003_
 		EWCGGainRewardSource _resource = (EWCGGainRewardSource)_msg.getResource();
 
 		switch( _resource ){
-		case EWCGGainRewardSource.TURNCARD:
+		case EWCGGainRewardSource.SELECT_RACE:
 			WCGSingleton<WCGSelectRaceMgr>.instance.onRetGainItemList(_msg.getItemList());
 			break;
 		case EWCGGainRewardSource.TASK_REWARD_RECEIVE:

@@ -193,7 +193,7 @@ public class WCGGStageBattleAudience : WCGGStageBattleFight
     public override void onShowResourceInfo(EWCGResourceTipType _tipType, EWCGResouceType _type, int _value, float _x, float _y, float _z, long _timeline)
     {
         Vector3 _showPos = new Vector3(_x, _y, _z);
-        if (_type == EWCGResouceType.METEORITE || _type == EWCGResouceType.ROUGH)
+        if (_type == EWCGResouceType.GOLD || _type == EWCGResouceType.ROUGH)
             WCGGGUIWndBloodNoOp.instance.showResourceInfo(_tipType, _showPos, _type, _value, _timeline);
     }
 

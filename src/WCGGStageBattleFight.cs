@@ -149,7 +149,7 @@ public abstract class WCGGStageBattleFight : _AWCGGStageBattle
     public override void onShowResourceInfo(EWCGResourceTipType _tipType, EWCGResouceType _resType, int _value, float _x, float _y, float _z, long _timeline)
     {
         Vector3 _showPos = new Vector3(_x, _y, _z);
-        if (_resType == EWCGResouceType.METEORITE || _resType == EWCGResouceType.ROUGH)
+        if (_resType == EWCGResouceType.GOLD || _resType == EWCGResouceType.ROUGH)
             WCGGGUIWndBloodNoOp.instance.showResourceInfo(_tipType, _showPos, _resType, _value, _timeline);
     }
     public override void showMiniMapNoticeInfo(Vector3 _worldPos, EWCGMiniMapNoticeType _noticeType)

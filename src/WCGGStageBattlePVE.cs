@@ -536,8 +536,8 @@ public class WCGGStageBattlePVE : _AWCGGStageBattle
         _tempV3.y = _y;
         _tempV3.z = _z;
 
-        // Only CRYSTAL and ROUGH resources show a popup. Other resource types are ignored.
-        if (_resType == EWCGResouceType.CRYSTAL || _resType == EWCGResouceType.ROUGH)
+        // Only GOLD and ROUGH resources show a popup. Other resource types are ignored.
+        if (_resType == EWCGResouceType.GOLD || _resType == EWCGResouceType.ROUGH)
         {
             WCGGGUIWndBloodNoOp.instance.showResourceInfo(_tipType, _tempV3, _resType, _value, _timeline);
         }
@@ -592,7 +592,7 @@ public class WCGGStageBattlePVE : _AWCGGStageBattle
     {
         // Only a crystal shortage raises the gold-lack callback. SCORE and ROUGH are accepted and
         // show nothing.
-        if (_resType == EWCGResouceType.CRYSTAL)
+        if (_resType == EWCGResouceType.GOLD)
         {
             noticeResNotEnough();
         }

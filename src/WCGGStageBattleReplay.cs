@@ -233,7 +233,7 @@ public class WCGGStageBattleReplay : _AWCGGStageBattle {
 
         // Only food and the second resource type raise floating tips. Other resource types are
         // dropped.
-        if (_type == EWCGResouceType.FOOD || _type == EWCGResouceType.ROUGH) {
+        if (_type == EWCGResouceType.GOLD || _type == EWCGResouceType.ROUGH) {
             WCGGGUIWndBloodNoOp.instance.showResourceInfo(_tipType, _tmpPos, _type, _value, _timeline);
         }
     }

@@ -366,7 +366,7 @@ public class WCGGStageBattleSingle : _AWCGGStageBattle {
 		_pos.y = _y;
 		_pos.z = _z;
 		// Only metal and rough amounts show a floating tip. Other resource types are ignored.
-		if (_resType == EWCGResouceType.METAL || _resType == EWCGResouceType.ROUGH) {
+		if (_resType == EWCGResouceType.GOLD || _resType == EWCGResouceType.ROUGH) {
             WCGGGUIWndBloodNoOp.instance.showResourceInfo(_tipType, _pos, _resType, _value, _timeline);
 		}
 	}

@@ -209,7 +209,7 @@ public class WCGGStageBattleTest : _AWCGGStageBattle {
 		_pos.x = _x;
 		_pos.y = _y;
 		_pos.z = _z;
-		if (_resType == EWCGResouceType.METAL || _resType == EWCGResouceType.ROUGH) {
+		if (_resType == EWCGResouceType.GOLD || _resType == EWCGResouceType.ROUGH) {
 			WCGGGUIWndBloodNoOp.instance.showResourceInfo(_tipType, _pos, _resType, _value, _timeline);
 		}
 	}

@@ -78,6 +78,7 @@ public class WCGGame : WCGSingleton<WCGGame>
         WCGGuildMemChatSetting.instance.init();
         WCGFriendChatSetting.instance.init();
         WCGSDKLocalAllLoginData.instance.init();
+        WCGAIExportSetting.instance.init();
     }
 
     public void setTargetFrameRate( bool _highFrame )

@@ -908,9 +908,9 @@ public class WCGGGUIWndShopSummonGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShop
 
     private void _loadGoodsStateSubPrefab(EWCGGoodsStateType _goodsState)
     {
-        // An UNKNOWN state loads no badge. After a discard, the old reference stays until a known
+        // A NONE state loads no badge. After a discard, the old reference stays until a known
         // state loads a new one.
-        if (null == wnd|| _goodsState == EWCGGoodsStateType.UNKNOWN)
+        if (null == wnd|| _goodsState == EWCGGoodsStateType.NONE)
         {
             return;
         }

@@ -27,9 +27,9 @@ public class WCGGuildChatInfo : WCGPlayerBase, IComparable<WCGGuildChatInfo>
         _m_bIsSelf      = WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf(_m_lUid);
         _m_eMsgType     = (EWCGChatMsgType)_data.getMsgType();
 
-        // NONE means plain text. Any other type is treated as voice JSON, and its transcript
+        // TEXT means plain text. Any other type is treated as voice JSON, and its transcript
         // becomes the shown content.
-        if (_m_eMsgType == EWCGChatMsgType.NONE)
+        if (_m_eMsgType == EWCGChatMsgType.TEXT)
         {
             _m_sContent = _data.getContent();
         }

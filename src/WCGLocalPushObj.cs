@@ -19,7 +19,7 @@ public class WCGLocalPushObj
 
         refObj = _refObj;
 
-        if (_refObj.timeType == (int)EWCGLocalPushTimeType.NEED_TIME)
+        if (_refObj.timeType == (int)EWCGLocalPushTimeType.FIXED)
         {
             // A fixed-time push fires today at the configured hour:minute:second, even if that
             // time has already passed.
@@ -58,7 +58,7 @@ public class WCGLocalPushObj
         {
             if (null == refObj)
             {
-                return EWCGLocalPushTimeType.NO_NEED_TIME;
+                return EWCGLocalPushTimeType.DYNAMIC;
             }
             return (EWCGLocalPushTimeType)refObj.timeType;
         }
@@ -73,7 +73,7 @@ public class WCGLocalPushObj
         {
             if (null == refObj)
             {
-                return EWCGLocalPushContentType.MISTERY;
+                return EWCGLocalPushContentType.NONE;
             }
             return (EWCGLocalPushContentType)refObj.contentType;
         }
@@ -184,7 +184,7 @@ public class WCGLocalPushObj
             _addSec = refObj.minSecInterval;
         }
 
-        if (timeType == EWCGLocalPushTimeType.NEED_TIME)
+        if (timeType == EWCGLocalPushTimeType.FIXED)
         {
             // Fixed-time pushes ignore _addSec once past the checks and reset to today's
             // configured time.

@@ -128,7 +128,7 @@ public class WCGPHPGameFunctionConfigMgr : WCGSingleton<WCGPHPGameFunctionConfig
         {
             lSystemTye = "ios";
         }
-        else if (EWCGDeviceOSType.WindowsPlayer == WCGSingleton<WCGSDKDataMgr>.instance.deviceOSTye)
+        else if (EWCGDeviceOSType.PC == WCGSingleton<WCGSDKDataMgr>.instance.deviceOSTye)
         {
             lSystemTye = "standalone";
         }

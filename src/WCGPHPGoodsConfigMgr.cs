@@ -168,7 +168,7 @@ public class WCGPHPGoodsConfigMgr : WCGSingleton<WCGPHPGoodsConfigMgr>
         {
             platform = "ios";
         }
-        else if(WCGSingleton<WCGSDKDataMgr>.instance.deviceOSTye == EWCGDeviceOSType.Windows)
+        else if(WCGSingleton<WCGSDKDataMgr>.instance.deviceOSTye == EWCGDeviceOSType.PC)
         {
             platform = "standalone";
         }

@@ -349,7 +349,7 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
 
                 // 用户之前保存的队伍配置
                 if (WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam.hasSelectCard
-                   && (dungeonRef.team_save_type == EWCGBattleTeamSaveType.AutoUseLastLieup
+                   && (dungeonRef.team_save_type == EWCGBattleTeamSaveType.READ_ONLY
                        || dungeonRef.team_save_type == EWCGBattleTeamSaveType.READ_SAVE)) {
                     
                     // The team window's current selection wins over the stored lineup.
@@ -375,7 +375,7 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
                             _ATWCGBasicAdditionUIScene<WCGGGUIAddScenePVELoadMist>.instance.quitScene();
                         });
                         
-                        // Only READ_SAVE writes the lineup back. AutoUseLastLieup uses it without
+                        // Only READ_SAVE writes the lineup back. READ_ONLY uses it without
                         // saving.
                         if (dungeonRef.team_save_type == EWCGBattleTeamSaveType.READ_SAVE) {
                             WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_003_020_ReqSaveLineup(dungeonRef.team_config_id, _teamInfo.toData()));

@@ -109,7 +109,7 @@ public class WCGPlayerInfo : PlayerBaseInfo
         }
         else if (_valueType == EWCGPlayerValueType.MAXGRADES)
         {
-            return _m_dPlayerParam[(int)EWCGPlayerParam.MAXGRADE];
+            return _m_dPlayerParam[(int)EWCGPlayerParam.MAXGRADES];
         }
 
         return 0;
@@ -151,15 +151,15 @@ public class WCGPlayerInfo : PlayerBaseInfo
         // background.
         if (_m_dPlayerParam == null) return;
 
-        if (_index == (int)EWCGPlayerParam.MUTE)
+        if (_index == (int)EWCGPlayerParam.FORBID_LADDER_LEFTTIME)
         {
             // The server sends the mute as seconds remaining, stored here as a deadline so it
             // keeps counting down without updates. 0 means not muted.
             _m_lForbidLedderLefttime = _m_dPlayerParam[_index] == 0 ? 0 : _m_dPlayerParam[_index] + (long)Time.realtimeSinceStartup;
         }
-        else if (_index == (int)EWCGPlayerParam.CUR_ICON)
+        else if (_index == (int)EWCGPlayerParam.ICON)
         {
-            _m_tCurHead = WCGSingleton<WCGRefCoreMgr>.instance.playerIconMap.getRef(_m_dPlayerParam[(int)EWCGPlayerParam.CUR_ICON]);
+            _m_tCurHead = WCGSingleton<WCGRefCoreMgr>.instance.playerIconMap.getRef(_m_dPlayerParam[(int)EWCGPlayerParam.ICON]);
         }
         else if (_index == (int)EWCGPlayerParam.GRADES)
         {
@@ -193,8 +193,8 @@ public class WCGPlayerInfo : PlayerBaseInfo
             }
         }
         // These three lookups run again after the loop and throw if the server list lacks
-        // CUR_ICON, GRADES or ICON_BGK.
-        _m_tCurHead = WCGSingleton<WCGRefCoreMgr>.instance.playerIconMap.getRef(_m_dPlayerParam[(int)EWCGPlayerParam.CUR_ICON]);
+        // ICON, GRADES or ICON_BGK.
+        _m_tCurHead = WCGSingleton<WCGRefCoreMgr>.instance.playerIconMap.getRef(_m_dPlayerParam[(int)EWCGPlayerParam.ICON]);
         _m_tCurGrades = WCGSingleton<WCGRefCoreMgr>.instance.gradesMap.getRef(_m_dPlayerParam[(int)EWCGPlayerParam.GRADES]);
         _m_cCurIconBgk = WCGSingleton<WCGIconBgkMgr>.instance.getIconBgk(_m_dPlayerParam[(int)EWCGPlayerParam.ICON_BGK], true);
     }
@@ -287,7 +287,7 @@ public class WCGPlayerInfo : PlayerBaseInfo
         ZALSALIO_CustomRoomPlayer selfPlayer = new ZALSALIO_CustomRoomPlayer();
         selfPlayer.setUid(UID);
         selfPlayer.setName(PlayerName);
-        // Throws if the head ref was not found for CUR_ICON.
+        // Throws if the head ref was not found for ICON.
         selfPlayer.setIcon(_m_tCurHead.id);
         selfPlayer.setIconBgk(_m_dPlayerParam[(int)EWCGPlayerParam.ICON_BGK]);
         selfPlayer.setIsHost(true);

@@ -161,6 +161,13 @@ public class WCGPlayerMgr : WCGSingleton<WCGPlayerMgr> {
 	}
 
 	/// <summary>
+	/// Opens the player details on the player's own info.
+	/// </summary>
+	public void showPlayerInfoDetail() {
+		_ATWCGBasicAdditionUIScene<WCGGGUIAddScenePlayerDetails>.instance.showSelf();
+	}
+
+	/// <summary>
 	/// Checks the enable match.
 	/// </summary>
 	/// <returns><c>true</c>, if enable match was checked, <c>false</c> otherwise.</returns>

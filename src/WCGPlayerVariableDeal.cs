@@ -148,7 +148,7 @@ public class WCGPlayerVariableDeal : WCGSingleton<WCGPlayerVariableDeal>
     /// <param name="_playerInfo">玩家属性结构.</param>
     /// <param name="_groupObj">Group object.</param>
     /// <param name="_variableInfo">玩家变量信息.</param>
-    public long CalculateVariableResult(WCGPlayerInfo _playerInfo, WCGPlayerVariableGroupObj _groupObj, WCGPlayerVariableVarInfo _variableInfo)
+    public long CalculateVariableResult(WCGPlayerInfo _playerInfo, WCGPlayerVariableGroupObj _groupObj, WCGPlayerVariableVarInfo _variableInfo = null)
     {
         // A group for which hasVariable() is false yields 0 even if it has children.
         if (_groupObj == null || !_groupObj.hasVariable())

@@ -90,7 +90,7 @@ public class WCGSingleConditionDealerMgr : WCGSingleton<WCGSingleConditionDealer
 	/// Checks one basic condition against one actor. A null actor or null condition counts as
 	/// false, not as an error.
 	/// </summary>
-	public bool IsEnable(_AWCGBasicSingleCondition _condition, WCGActorLogic _actor, WCGEffectVariableInfo _variableInfo, long _timeline)
+	public bool IsEnable(_AWCGBasicSingleCondition _condition, WCGActorLogic _actor, WCGEffectVariableInfo _variableInfo = null, long _timeline = 0)
 	{
 		if (null == _actor || null == _condition)
 		{
@@ -116,7 +116,7 @@ public class WCGSingleConditionDealerMgr : WCGSingleton<WCGSingleConditionDealer
 	/// Combines a list of condition groups. An empty or null list always passes, whatever the join
 	/// type. Null entries are skipped and have no effect on the result.
 	/// </summary>
-	public bool IsEnable(List<WCGSingleConditionGroupObj> _condGroupList, WCGActorLogic _actor, EWCGJudgeChar _type, WCGEffectVariableInfo _variableInfo, long _timeline)
+	public bool IsEnable(List<WCGSingleConditionGroupObj> _condGroupList, WCGActorLogic _actor, EWCGJudgeChar _type = EWCGJudgeChar.AND, WCGEffectVariableInfo _variableInfo = null, long _timeline = 0)
 	{
 		if (null == _condGroupList || _condGroupList.Count <= 0)
 		{
@@ -177,7 +177,7 @@ public class WCGSingleConditionDealerMgr : WCGSingleton<WCGSingleConditionDealer
 	/// negates the group. For example, a group whose inner check is true but whose trueEnable is
 	/// false counts as not met.
 	/// </summary>
-	public bool IsEnable(WCGSingleConditionGroupObj _condition, WCGActorLogic _actor, WCGEffectVariableInfo _variableInfo, long _timeline)
+	public bool IsEnable(WCGSingleConditionGroupObj _condition, WCGActorLogic _actor, WCGEffectVariableInfo _variableInfo = null, long _timeline = 0)
 	{
 		bool ret = true;
 

@@ -451,7 +451,7 @@ public class WCGTaskMgr : WCGSingleton<WCGTaskMgr>
             _m_abActiveBox.refresh(currRef);//刷新数据
 
         //设置任务状态
-        EWCGTaskState newState = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.ACTIVE_SCORE) >= currRef.need_active_score ? EWCGTaskState.REACH : EWCGTaskState.PROCESS;
+        EWCGTaskState newState = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.ACTIVE_SCORE) >= currRef.need_active_score ? EWCGTaskState.REACH : EWCGTaskState.UNREACH;
         // The message is sent only when setState reports a change, which avoids repeat UI events.
         if (_m_abActiveBox.setState(newState))//判断是否成功设置了
         {

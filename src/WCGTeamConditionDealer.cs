@@ -96,7 +96,7 @@ public class WCGTeamConditionDealerMgr : WCGSingleton<WCGTeamConditionDealerMgr>
     /// A null group counts as met. trueEnable inverts the result when false, so a group with no
     /// condition yields just trueEnable.
     /// </summary>
-    public bool IsEnable(WCGTeamConditionGroupObj _condition, WCGBattleTeam _team, long _timeline)
+    public bool IsEnable(WCGTeamConditionGroupObj _condition, WCGBattleTeam _team, long _timeline = 0)
     {
         bool res = true;
         if (_condition == null)

@@ -39,7 +39,7 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol>
     /// <param name="_errorCode">错误码</param>
     public void receiveCreateTeamMsg(EWCGErrorType _errorCode)
     {
-        if (EWCGErrorType.SUCCESS != _errorCode)
+        if (EWCGErrorType.NONE != _errorCode)
         {
             showError(_errorCode);
         }
@@ -64,7 +64,7 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol>
     /// </summary>
     public void receiveSendLeaveTeamMsgCallBack(EWCGErrorType _errorCode)
     {      
-        if (EWCGErrorType.SUCCESS != _errorCode)
+        if (EWCGErrorType.NONE != _errorCode)
         {
             showError(_errorCode);
         }
@@ -117,7 +117,7 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol>
     /// </summary>
     public void receiveSendInvitePlayerMsgCallBack(EWCGErrorType _errorCode, long _invitedUid)
     {
-        if (EWCGErrorType.SUCCESS != _errorCode)
+        if (EWCGErrorType.NONE != _errorCode)
         {
             showError(_errorCode);
             return;
@@ -207,7 +207,7 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol>
     /// <param name="_errorCode">错误码</param>
     public void receiveSetTeamLineUpMsgCallBack(EWCGErrorType _errorCode)
     {
-        if (EWCGErrorType.SUCCESS != _errorCode)
+        if (EWCGErrorType.NONE != _errorCode)
         {
             showError(_errorCode);
         }
@@ -302,7 +302,7 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol>
     /// <param name="_errorCode"></param>
     public void receiveJoinMatchTeamMsgCallBack(EWCGErrorType _errorCode)
     {
-        if (EWCGErrorType.SUCCESS != _errorCode)
+        if (EWCGErrorType.NONE != _errorCode)
         {
             showError(_errorCode);
         }
@@ -361,7 +361,7 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol>
     /// <param name="_errorCode"></param>
     public void receiveSendTeamStartMatchCallBack(EWCGErrorType _errorCode)
     {
-        if (EWCGErrorType.SUCCESS != _errorCode)
+        if (EWCGErrorType.NONE != _errorCode)
         {
             showError(_errorCode);
         }else if (_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneMatch>.instance.isEntered)
@@ -417,7 +417,7 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol>
     public void receiveSendTeamIsReadyCallBack(EWCGErrorType _errorCode)
     {
 
-        if (EWCGErrorType.SUCCESS != _errorCode)
+        if (EWCGErrorType.NONE != _errorCode)
         {
             showError(_errorCode);
         }
@@ -446,7 +446,7 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol>
 
     public void receiveSendTeamKickMemberCallBack(EWCGErrorType _errorCode)
     {
-        if (EWCGErrorType.SUCCESS != _errorCode)
+        if (EWCGErrorType.NONE != _errorCode)
         {
             showError(_errorCode);
         }

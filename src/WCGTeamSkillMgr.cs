@@ -16,7 +16,7 @@ public class WCGTeamSkillMgr
     private List<TeamSkillObj> _m_lSkillList = new List<TeamSkillObj>();
     private List<long> _m_lCanUseTeamSkillList = new List<long>();
 
-    public WCGTeamSkillMgr(WCGBattleTeam _team, List<long>_skillList)
+    public WCGTeamSkillMgr(WCGBattleTeam _team, List<long>_skillList = null)
     {
         _m_tTeam = _team;
         // Without a team or race the manager keeps an empty skill list, a zero cap and no
@@ -59,10 +59,15 @@ public class WCGTeamSkillMgr
         _m_dRemoveTeamSkill = null;
     }
 
-    public WCGTeamSkillMgr(long _raceID, List<long> _skillList)
+    /// <summary>
+    /// Outside a battle (no team): the race's team skills that are granted at the start.
+    /// </summary>
+    public WCGTeamSkillMgr(long _raceID, List<long> _skillList = null)
     {
         TeamSkillObj obj = null;
-        List<long> list = _m_tTeam.BattleMgr.TeamSkillList;
+        WCGRaceRefObj raceRef = WCGSingleton<WCGRefCoreMgr>.instance.raceMap.getRef(_raceID);
+        _m_lCanUseTeamSkillList = (raceRef == null || raceRef.team_skill_list == null) ? new List<long>() : raceRef.team_skill_list;
+        List<long> list = _m_lCanUseTeamSkillList;
         WCGTeamSkillRefObj refObj = null;
         for (int i = 0; i < list.Count; i++)
         {
@@ -84,7 +89,7 @@ public class WCGTeamSkillMgr
                 _m_lSkillList.Add(obj);
             }
         }
-        _m_iMaxSkillNum = _m_tTeam.BattleMgr.MaxTeamSkillNum;
+        _m_iMaxSkillNum = _m_lSkillList.Count;
         _m_dAddTeamSkill = null;
         _m_dRemoveTeamSkill = null;
     }

@@ -8,8 +8,8 @@ using UnityEngine.UI;
 public class WCGText : Text
 {
 	string _m_sMainText;
-	public static EWCGLanguage g_Lang = EWCGLanguage.ENGLISH;
-	EWCGLanguage _m_eLanguage = EWCGLanguage.ENGLISH;
+	public static EWCGLanguage g_Lang = EWCGLanguage.EN_US;
+	EWCGLanguage _m_eLanguage = EWCGLanguage.EN_US;
 	public override string text
 	{
 		get

@@ -96,7 +96,7 @@ public class WCGTutorialConditionDeal : WCGSingleton<WCGTutorialConditionDeal> {
     /// A null group counts as enabled. trueEnable inverts the result when false, so the group
     /// returns true exactly when the evaluated result equals trueEnable.
     /// </summary>
-    public bool IsEnable(WCGTutorialConditionGroupObj _condition, WCGPlayerVariableVarInfo _varVariableInfo) {
+    public bool IsEnable(WCGTutorialConditionGroupObj _condition, WCGPlayerVariableVarInfo _varVariableInfo = null) {
         bool _result = true;
 
         if (_condition == null) {

@@ -460,9 +460,9 @@ public class WCGGGUIMonoFriend : _AALBasicUIWndMono
 	/// name are both non-empty, or null if none matches.
 	/// </summary>
 	public WCGCommonAssetPathInfo getPlatformInviteBtnAssetPathInfo( EWCGAppLoginPlatformType _type ) {
-		// The Normal platform never gets an invite button, and a null list means no platform has
+		// The NONE platform never gets an invite button, and a null list means no platform has
 		// one, so both return null without searching.
-		if ( this.platformInviteBtnAssetList == null || _type == EWCGAppLoginPlatformType.Normal) {
+		if ( this.platformInviteBtnAssetList == null || _type == EWCGAppLoginPlatformType.NONE) {
 			return null ;
 		}
 

@@ -52,7 +52,8 @@ public class NetworkTests
     public void FullPackageReadsBackThroughDispatchIntoItsDealer()
     {
         PushMsgDealer dealer = new PushMsgDealer();
-        ALBasicProtocolMainOrderDealer mainDealer = new ALBasicProtocolMainOrderDealer(2, 10);
+        // The second value is the highest sub order the main dealer takes (the push is 2, 2).
+        ALBasicProtocolMainOrderDealer mainDealer = new ALBasicProtocolMainOrderDealer(2, 2);
         mainDealer.regDealer(dealer);
         ALBasicProtocolDispather dispather = new ALBasicProtocolDispather();
         dispather.RegProtocol(mainDealer);

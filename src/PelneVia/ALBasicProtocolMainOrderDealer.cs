@@ -3,18 +3,18 @@ using UnityEngine;
 namespace PelneVia
 {
     /// <summary>
-    /// The sub order dealers of one main order, in a table of _subOrderCount places indexed by sub
-    /// order.
+    /// The sub order dealers of one main order, in a table indexed by sub order from 0 to
+    /// _maxSubOrder (the mail dealers, base(6, 20), register sub order 20).
     /// </summary>
     public class ALBasicProtocolMainOrderDealer
     {
         private byte _m_bMainOrder;
         private _IALBasicProtocolSubOrderInterface[] _m_arrSubDealers;
 
-        public ALBasicProtocolMainOrderDealer(int _mainOrder, int _subOrderCount)
+        public ALBasicProtocolMainOrderDealer(int _mainOrder, int _maxSubOrder)
         {
             _m_bMainOrder = (byte)_mainOrder;
-            _m_arrSubDealers = new _IALBasicProtocolSubOrderInterface[_subOrderCount];
+            _m_arrSubDealers = new _IALBasicProtocolSubOrderInterface[_maxSubOrder + 1];
         }
 
         public byte getMainOrder()
@@ -23,8 +23,8 @@ namespace PelneVia
         }
 
         /// <summary>
-        /// A dealer of another main order, or whose sub order does not fit the table, is refused
-        /// with an error.
+        /// A dealer of another main order, or whose sub order is above the table, is refused with
+        /// an error.
         /// </summary>
         public void regDealer(_IALBasicProtocolSubOrderInterface _dealer)
         {
@@ -32,7 +32,7 @@ namespace PelneVia
             if (_dealer.getMainOrder() != _m_bMainOrder || _subOrder >= _m_arrSubDealers.Length)
             {
                 Debug.LogError("Protocol dealer " + _dealer.GetType().Name + " (" + _dealer.getMainOrder() + ", " + _subOrder
-                    + ") does not fit main order " + _m_bMainOrder + " with " + _m_arrSubDealers.Length + " sub orders");
+                    + ") does not fit main order " + _m_bMainOrder + " with sub orders up to " + (_m_arrSubDealers.Length - 1));
                 return;
             }
 
