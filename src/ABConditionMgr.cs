@@ -218,7 +218,7 @@ public class ABSpeTeamCSDealer : _AWCGBasicABConditionDealer
         WCGABConditionSpeTeamCS condition = _condtion as WCGABConditionSpeTeamCS;
         // Evaluates the team condition against the team with the configured id, not against the
         // auto battle's own team.
-        WCGTeamLogic speTeam = _ab.Team.BattleMgr.GetTeam(condition.TeamId);
+        WCGBattleTeam speTeam = _ab.Team.BattleMgr.GetTeam(condition.TeamId);
         return WCGSingleton<WCGTeamConditionDealerMgr>.instance.IsEnable(condition.ConditionGroupObj, speTeam, 0);
     }
 }

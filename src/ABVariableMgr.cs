@@ -257,7 +257,7 @@ public class ABCSCountVariableDealer : ABVariableDealer
 				// Dead actors, actors outside the relation type and actors beyond Distance from
 				// pos are dropped before the per-actor condition is checked.
 				if(target.IsDeath() || !WCGBattleCommon.IsRelationship(_ab.Team, target.BelongTeam, obj.RelationType) || 
-				   !WCGBattleCommon.IsInSqrRange(pos, target.CenterPos, (float)obj.Distance, obj.Distance * obj.Distance))
+				   !WCGBattleCommon.IsInSqrRange(pos, target.CenterPos, obj.Distance, obj.Distance * obj.Distance))
 				{
 					continue;
 				}

@@ -24,8 +24,8 @@ public class CollectResourcesDealer : EffectDealer
 
         // 采集资源(魔晶，赤晶)增加万分比加成
         long addPer = 0;
-        // Only CRYSTAL and ROUGH get a bonus; any other type keeps addPer at 0.
-        if (effectInfo.ResourceType == EWCGResouceType.CRYSTAL)
+        // Only GOLD and ROUGH get a bonus; any other type keeps addPer at 0.
+        if (effectInfo.ResourceType == EWCGResouceType.GOLD)
         {
             addPer = effectTarget.BelongTeam.GetProperty(EWCGTeamPropertyType.COLLECT_PER);
         }

@@ -60,7 +60,7 @@ public class DataReplayBattleStage : _AWCGGStageBattle
 
         // Must run after all players are registered and before the recorded operations are
         // dispatched.
-        battle.BattleMgr.initBattleData(true, true);
+        battle.BattleMgr.initBattleData(true, true, _team => true);
 
         // Starts at index 1, so the first recorded operation is never dispatched. With one or zero
         // operations, nothing is replayed.

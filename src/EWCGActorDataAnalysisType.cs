@@ -31,5 +31,10 @@ public enum EWCGActorDataAnalysisType
     TOTALINJURED,
     INJURED,
     LEVEL,
-    ACTOR_RELIVE_NUM
+    ACTOR_RELIVE_NUM,
+    /// <summary>
+    /// Counts shown as they are (not in hundredths): uses of the first skill, times knocked out.
+    /// </summary>
+    SKILL_1_USE_TIMES,
+    FAINT
 }

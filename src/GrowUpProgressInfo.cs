@@ -78,9 +78,9 @@ public class GrowUpProgressNodeInfo
             return;
         }
 
-        // UFT_NONE skips the lock check. A locked function shows a tip with its unlock level and
+        // NONE skips the lock check. A locked function shows a tip with its unlock level and
         // stops.
-        if (_m_ref.unlock_func != EWCGUnlockFuncType.UFT_NONE &&
+        if (_m_ref.unlock_func != EWCGLockFuncType.NONE &&
             !WCGSingleton<WCGUnlockFuncMgr>.instance.isUnlock(_m_ref.unlock_func))
         {
             // The text key is the prefix with the enum value appended. The unlock level fills the
@@ -98,7 +98,7 @@ public class GrowUpProgressNodeInfo
 
             WCGTutorialEffectDealMgr.instance.dealTutorialEffect(_m_ref.go_to_deal_info_list, null, curTimeMS);
         }
-        else if (_m_ref.go_to != Common.LANRARIAAppviewPath.NONE &&
+        else if (_m_ref.go_to != EWCGUIViewType.NONE &&
                  WCGGStageMain.instance.judgeViewEnterEnable(_m_ref.go_to))
         {
             WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(_m_ref.go_to));

@@ -16,7 +16,7 @@ public class LANRARIABattleInputListener : _AWCGInput
     {
 
     }
-    public override void OnPress(GameObject _go, bool _press, LANRARIATouchInfo _touchInfo)
+    public override void OnPress(GameObject _go, bool _press, WCGTouchInfo _touchInfo)
     {
         if (_press)
         {
@@ -31,9 +31,9 @@ public class LANRARIABattleInputListener : _AWCGInput
 
             // On release, if exactly one finger is still down, the drag restarts from that finger
             // so the camera does not jump to the lifted finger's position.
-            if (WCGSingleton<LANRARIANewInputListener>.instance.touchCount == 1)
+            if (WCGSingleton<WCGNewInputListener>.instance.touchCount == 1)
             {
-                LANRARIATouchInfo _info = WCGSingleton<LANRARIANewInputListener>.instance.getFirstPressTouchInfo();
+                WCGTouchInfo _info = WCGSingleton<WCGNewInputListener>.instance.getFirstPressTouchInfo();
                 if (_info != null)
                 {
                     WCGSingleton<WCGBattleCameraControl>.instance.RecordBegin(_info.curPos, _info.opSerialize);
@@ -41,26 +41,26 @@ public class LANRARIABattleInputListener : _AWCGInput
             }
         }
     }
-    public override void OnDragStart(GameObject _go, LANRARIATouchInfo _touchInfo)
+    public override void OnDragStart(GameObject _go, WCGTouchInfo _touchInfo)
     {
         WCGSingleton<WCGBattleCameraControl>.instance.RecordBegin(_touchInfo.curPos,_touchInfo.opSerialize);
     }
-    public override void OnDrag(GameObject _go,Vector2 _delta, LANRARIATouchInfo _touchInfo)
+    public override void OnDrag(GameObject _go,Vector2 _delta, WCGTouchInfo _touchInfo)
     {
         // Moves with two or more fingers are left to the pinch scale handler.
-        if(WCGSingleton<LANRARIANewInputListener>.instance.touchCount >= 2)
+        if(WCGSingleton<WCGNewInputListener>.instance.touchCount >= 2)
         {
             return; 
         }
         WCGSingleton<WCGBattleCameraControl>.instance.ChangeMousePos(_touchInfo.curPos,_touchInfo.opSerialize);
     }
-    public override void OnDragEnd(GameObject _go, LANRARIATouchInfo _touchInfo)
+    public override void OnDragEnd(GameObject _go, WCGTouchInfo _touchInfo)
     {
         WCGSingleton<WCGBattleCameraControl>.instance.onDragEnd();
     }
-    public override void OnClick(GameObject _go, LANRARIATouchInfo _touchInfo)
+    public override void OnClick(GameObject _go, WCGTouchInfo _touchInfo)
     {
-        if(WCGSingleton<LANRARIANewInputListener>.instance.touchCount >= 2)
+        if(WCGSingleton<WCGNewInputListener>.instance.touchCount >= 2)
         {
             return; 
         }

@@ -22,16 +22,16 @@ public class LANRARIABuildInputListener : _AWCGInput
     {
 
     }
-    public override void OnPress(GameObject _go, bool _press, LANRARIATouchInfo _touchInfo)
+    public override void OnPress(GameObject _go, bool _press, WCGTouchInfo _touchInfo)
     {
         // Presses made while other fingers are down are ignored, so the flag keeps its value from
         // the first finger.
-        if(WCGSingleton<LANRARIANewInputListener>.instance.touchCount != 1)
+        if(WCGSingleton<WCGNewInputListener>.instance.touchCount != 1)
         {
             return;
         }
 
-        LANRARIATouchInfo _info = WCGSingleton<LANRARIANewInputListener>.instance.getFirstPressTouchInfo();
+        WCGTouchInfo _info = WCGSingleton<WCGNewInputListener>.instance.getFirstPressTouchInfo();
         if (_info != null)
         {
             WCGSingleton<WCGBattleCameraControl>.instance.RecordBegin(_info.curPos, _info.opSerialize);
@@ -43,16 +43,16 @@ public class LANRARIABuildInputListener : _AWCGInput
         else
             _m_bPressBuilding = _touchInfo.pressGo == WCGSingleton<WCGCreateBuilding>.instance.CreateView.ColliderGo;
     }
-    public override void OnDragStart(GameObject _go, LANRARIATouchInfo _touchInfo)
+    public override void OnDragStart(GameObject _go, WCGTouchInfo _touchInfo)
     {
         if (_m_bPressBuilding)
         {
             WCGSingleton<WCGCreateBuilding>.instance.StartDragBuilding();
         }
     }
-    public override void OnDrag(GameObject _go, Vector2 _delta, LANRARIATouchInfo _touchInfo)
+    public override void OnDrag(GameObject _go, Vector2 _delta, WCGTouchInfo _touchInfo)
     {
-        if (WCGSingleton<LANRARIANewInputListener>.instance.touchCount >= 2)
+        if (WCGSingleton<WCGNewInputListener>.instance.touchCount >= 2)
         {
             return;
         }
@@ -65,14 +65,14 @@ public class LANRARIABuildInputListener : _AWCGInput
             WCGSingleton<WCGBattleCameraControl>.instance.ChangeMousePos(_touchInfo.curPos, _touchInfo.opSerialize);
         }
     }
-    public override void OnDragEnd(GameObject _go, LANRARIATouchInfo _touchInfo)
+    public override void OnDragEnd(GameObject _go, WCGTouchInfo _touchInfo)
     {
         if (_m_bPressBuilding)
         {
             WCGSingleton<WCGCreateBuilding>.instance.EndDragBuilding();
         }
     }
-    public override void OnClick(GameObject _go, LANRARIATouchInfo _touchInfo)
+    public override void OnClick(GameObject _go, WCGTouchInfo _touchInfo)
     {
     }
     public override void OnHold(GameObject _go)

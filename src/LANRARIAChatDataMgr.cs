@@ -84,7 +84,7 @@ public class LANRARIAChatDataInfo {
         }
 
         // Filtering runs last so it covers both text content and voice text.
-        WCGSingleton<LANRARIACharacterDetermineMgr>.instance.replaceIllegalCharacter(ref _m_sContent);
+        WCGSingleton<WCGCharacterDetermineMgr>.instance.replaceIllegalCharacter(ref _m_sContent);
 
 
     }

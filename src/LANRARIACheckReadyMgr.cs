@@ -115,7 +115,7 @@ public class LANRARIAMatchSearchPlayerInfo
 	private string _m_sPlayerName;
 	private bool _m_bIsReady;
 	private WCGGTextureIndex _m_tPlayerIcon;
-	private LANRARIAIconBgk _m_iIconBgk;
+	private WCGIconBgk _m_iIconBgk;
 	private long _m_lPlayerUId;
 	private int _m_iGroupID;
 
@@ -137,7 +137,7 @@ public class LANRARIAMatchSearchPlayerInfo
             _m_tPlayerIcon = _iconRef.texIcon;
 		}
 		_m_lPlayerUId = _playerInfo.getUid();
-		_m_iIconBgk = WCGSingleton<LANRARIAIconBgkMgr>.instance.getIconBgk(_playerInfo.getIconBgk(),true);
+		_m_iIconBgk = WCGSingleton<WCGIconBgkMgr>.instance.getIconBgk(_playerInfo.getIconBgk(),true);
 
 		// Called even when no icon ref was found, so it may receive a default texture index.
 		WCGHeadUtility.checkIcon(_m_tPlayerIcon);
@@ -155,7 +155,7 @@ public class LANRARIAMatchSearchPlayerInfo
 	{
 		get{return _m_tPlayerIcon;}
 	}
-	public LANRARIAIconBgk iconBgk
+	public WCGIconBgk iconBgk
 	{
 		get{return _m_iIconBgk;}
 	}

@@ -64,7 +64,7 @@ public class LANRARIAFriendInfo : WCGFriendBaseInfo,System.IComparable<LANRARIAF
 			}
 			chatInfo = new WCGFriendChatInfo(tmpChatInfo);
 			// Entries whose sender type resolves to NONE are dropped instead of shown.
-			if(chatInfo.senderType == EWCGChatSenderType.NONE)
+			if(chatInfo.senderType == EWCGFriendChatSender.NONE)
 			{
 				continue;
 			}

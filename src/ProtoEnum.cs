@@ -792,6 +792,8 @@ public enum EWCGNoticeClientType
 	MARQUEE,
 	//ui tip 文字
 	TIP,
+	//聊天窗口和跑马灯
+	BOTH,
 }
 
 public enum EWCGNoticeContentType
@@ -1655,7 +1657,9 @@ public enum EWCGShareType
     //截屏分享
     SHARE_IMAGE_CAPTURE,
     //本地图片
-    SHARE_IMAGE_LOCAL
+    SHARE_IMAGE_LOCAL,
+    //文字分享: 有连接时分享连接, 有本地图片时分享本地图片, 否则截屏
+    SHARE_TEXT
 }
 
 //商品的类型（适合干嘛的）

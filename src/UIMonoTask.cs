@@ -756,6 +756,23 @@ public class WCGGGUIWndTaskGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoTaskI
         WCGGGUIWndDailyTask.instance.checkNotTaskMarkShow();
     }
 
+    /// <summary>
+    /// The screen rect of the row of the task (by its config id), for tutorial notices; false with
+    /// an empty rect when no row shows it.
+    /// </summary>
+    public bool getUIRectWithTaskID(long _taskId, out Rect _rect)
+    {
+        for (int i = 0; i < _m_lTaskWndList.Count; ++i)
+        {
+            if (_m_lTaskWndList[i] != null && _m_lTaskWndList[i].TaskId == _taskId)
+            {
+                return _structureRect(_m_lTaskWndList[i], out _rect);
+            }
+        }
+        _rect = new Rect();
+        return false;
+    }
+
     // 排序所有任务项
     public void sortAllItem()
     {

@@ -787,8 +787,8 @@ public class WCGActorLogic
             return;
         }
 
-        _team.BattleMgr.PreloadMgr.loadAI(aiId);
-        _team.BattleMgr.PreloadMgr.loadAI(defenceAiId);
+        _team.BattleMgr.PreloadMgr.loadAI(aiId, null);
+        _team.BattleMgr.PreloadMgr.loadAI(defenceAiId, null);
     }
 
     /// <summary>

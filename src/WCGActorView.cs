@@ -1963,7 +1963,7 @@ public class WCGActorView
         WCGActorRefObj refObj = _m_sLogic.ActorRef;
 
         WCGGGUIWndBattle wnd = WCGGGUIWndBattle.instance;
-        if (wnd.miniMap == null || refObj.minimap_icon_type == EWCGClientMinimapIconType.NONE || _m_sLogic == null)
+        if (wnd.miniMap == null || refObj.minimap_icon_type == EWCGMiniMapIconType.NONE || _m_sLogic == null)
         {
             return;
         }

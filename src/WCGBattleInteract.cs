@@ -466,7 +466,7 @@ public void PutActor(Vector2 _pos, WCGActorRefObj _actor, int _level, WCGBattleT
             {
                 // The NoneAI path allocates the sid itself before creating the actor.
                 long newSid = _team.BattleMgr.GetNewActorSid();
-                _team.BattleMgr.CreateActorNoneAI(newSid, pos, _team, actor.id, _level, 0);
+                _team.BattleMgr.CreateActorNoneAI(newSid, pos, _team, actor.id, _level, 0, _AWCGGStageBattle.instance.BattleMgr._logicTimeMS);
             }
             else
             {
@@ -478,7 +478,7 @@ public void PutActor(Vector2 _pos, WCGActorRefObj _actor, int _level, WCGBattleT
             if (_team.BattleMgr.Map.pointEnable(pos.x, pos.z, actor.weight, actor.move_type, actor.ignore_collide))
             {
                 long newSid = _team.BattleMgr.GetNewActorSid();
-                _team.BattleMgr.CreateActorNoneAI(newSid, pos, _team, actor.id, _level, 0);
+                _team.BattleMgr.CreateActorNoneAI(newSid, pos, _team, actor.id, _level, 0, _AWCGGStageBattle.instance.BattleMgr._logicTimeMS);
             }
         }
 

@@ -2468,13 +2468,13 @@ public class WCGBattleMgr : _IWCGRndMaker
 	}
 
 	public WCGActorLogic RealCreateActor(DLMapPos _pos, WCGBattleTeam _team, long _actorId, int _level,
-		WCGActorLogic _owner, EWCGActorOpState _opState, int _deep, long _timeline, long _skinPropertyID)
+		WCGActorLogic _owner, EWCGActorOpState _opState, int _deep, long _timeline, long _skinPropertyID = 0)
 	{
 		return RealCreateActor(_pos, _team, _actorId, _level, null, null, _owner, _opState, _deep, _timeline, _skinPropertyID);
 	}
 
 	public WCGActorLogic RealCreateActor(DLMapPos _pos, WCGBattleTeam _team, WCGActorRefObj _actorRef, int _level,
-		WCGActorLogic _owner, EWCGActorOpState _opState, int _deep, long _timeline, long _skinPropertyID)
+		WCGActorLogic _owner, EWCGActorOpState _opState, int _deep, long _timeline, long _skinPropertyID = 0)
 	{
 		return RealCreateActor(_pos, _team, _actorRef, _level, _skinPropertyID, null, null, _owner, _opState, _deep, _timeline);
 	}
@@ -2557,7 +2557,7 @@ public class WCGBattleMgr : _IWCGRndMaker
 
 		// No AI is attached and no AI is initialised, so these actors must not be ticked through
 		// AI.
-		WCGActorLogic _actor = WCGActorLogic.PreInit(_sid, _team, actorRef, _level);
+		WCGActorLogic _actor = WCGActorLogic.PreInit(_sid, _team, actorRef, _level, 0);
 		_actor.InitLogic(_pos, null, null, null, EWCGActorOpState.DEFENCE, _deep, _timeline);
 		_m_lActorList.Add(_actor);
 		_actor.OnBirth(_deep, _timeline);

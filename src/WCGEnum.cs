@@ -730,7 +730,8 @@ public enum WCGSurrenderState
 
 
 /// <summary>
-/// Explicitly numbered 0 to 3, the same as WCGPVEChaperState, so the two can be compared by number.
+/// Explicitly numbered 0 to 3, the same as WCGPVEChaperState, so the two can be compared by number
+/// (NEWEST has no chapter twin).
 /// </summary>
 public enum WCGPVEFightLevelState
 {
@@ -738,6 +739,7 @@ public enum WCGPVEFightLevelState
     PASS = 1,       //通过
     CHALLENGE = 2,  //挑战
     LOCK = 3,       //锁定
+    NEWEST = 4,     //最新
 }
 
 public enum SelectMode

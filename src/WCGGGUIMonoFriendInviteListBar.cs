@@ -31,9 +31,9 @@ public class WCGGGUIMonoFriendInviteListBar : _AALBasicUIWndMono
     /// </summary>
     public WCGCommonAssetPathInfo getPlatformInviteBtnAssetPathInfo(EWCGAppLoginPlatformType _type)
     {
-        // None is never matched, even if an entry is set to it.
+        // NONE is never matched, even if an entry is set to it.
         if (null == platformInviteBtnAssetList ||
-            EWCGAppLoginPlatformType.None == _type)
+            EWCGAppLoginPlatformType.NONE == _type)
         {
             return null;
         }

@@ -110,7 +110,7 @@ public class WCGGGUIWndBattleRecOperationGrid : _AWCGGGUIBasicSubWndContainer<WC
             var curItem = _m_wRecOperationItemList[i];
             // Only rows that have not started can be replaced. The info is dereferenced without a
             // null check.
-            if(null == curItem || curItem.RecOperationInfo.Complete != EWCGOperationStateType.NOT_START) {
+            if(null == curItem || curItem.RecOperationInfo.Complete != EWCGOperationStateType.NOT_BEGIN) {
                 continue;
             }
             if(null == item) {

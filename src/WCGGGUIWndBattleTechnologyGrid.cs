@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using AWCGCoroutine = ACoroutine;
 
 /* ***************************
  *	科技树的内容列表

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using AWCGCoroutine = ACoroutine;
 
 /* ***************************
  *	科技树的内容列表格子

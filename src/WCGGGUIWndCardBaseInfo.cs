@@ -192,7 +192,7 @@ public class WCGGGUIWndCardBaseInfo : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardBaseI
             }
             else
             {
-                _m_wPropertySubWnd.setPropertyList(_m_ciCardInfo, EWCGCardCompareState.BOTH);
+                _m_wPropertySubWnd.setPropertyList(_m_ciCardInfo, (int)EWCGCardCompareState.BOTH);
             }
         }
     }

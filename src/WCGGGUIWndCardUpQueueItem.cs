@@ -10,7 +10,7 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
 {
     private WCGCardInfo _m_dCardInfo;
 
-    private LANRARIAGuiWndSprite _m_wCardItemWnd;
+    private WCGGuiWndSprite _m_wCardItemWnd;
 
     private bool _m_bIsUnlock;
 
@@ -20,7 +20,7 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
 
     private WCGCardItemState _m_eItemState;
 
-    private LANRARIAGuiWndSprite _m_wResIcon;
+    private WCGGuiWndSprite _m_wResIcon;
 
     private LANRARIAShopGoodsPriceInfo _m_dPurchaseCost;
 
@@ -129,10 +129,10 @@ public class WCGGGUIWndCardUpQueueItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardUp
         }
         ALUGUICommon.combineBtnClick(wnd.detailBtn, _onDetailBtnClick);
         if (wnd.onCardItemImage != null) {
-            _m_wCardItemWnd = new LANRARIAGuiWndSprite(wnd.onCardItemImage);
+            _m_wCardItemWnd = new WCGGuiWndSprite(wnd.onCardItemImage);
         }
         if (wnd.resImage != null) {
-            _m_wResIcon = new LANRARIAGuiWndSprite(wnd.resImage);
+            _m_wResIcon = new WCGGuiWndSprite(wnd.resImage);
         }
         // Price label and resource icon are filled once at init, not on state changes. If the cost
         // cannot be converted, both stay as the prefab left them.

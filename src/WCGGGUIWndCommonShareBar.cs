@@ -104,7 +104,7 @@ public class WCGGGUIWndCommonShareBar : _AWCGGGUIBasicWnd<WCGGGUIMonoCommonShare
                 // A button is used only when its platform is set and appears in the share
                 // manager's platform list. Otherwise it is hidden, and if that list is null every
                 // button is hidden.
-                if (null == monoItem || EWCGAppSharePlatformType.NULL == monoItem.sharePlatformType || null == WCGSingleton<WCGSDKAPIShareMgr>.instance.sharePlatformTypeList || false == WCGSingleton<WCGSDKAPIShareMgr>.instance.sharePlatformTypeList.Contains(monoItem.sharePlatformType))
+                if (null == monoItem || EWCGAppSharePlatformType.NONE == monoItem.sharePlatformType || null == WCGSingleton<WCGSDKAPIShareMgr>.instance.sharePlatformTypeList || false == WCGSingleton<WCGSDKAPIShareMgr>.instance.sharePlatformTypeList.Contains(monoItem.sharePlatformType))
                 {
                     if (null != monoItem)
                     {

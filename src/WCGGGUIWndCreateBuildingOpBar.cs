@@ -186,7 +186,7 @@ public class WCGGGUIWndCreateBuildingOpBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCr
     private void _onDragBuilding(Vector2 _position)
     {
         _m_bInDrag = true;
-        WCGSingleton<WCGCreateBuilding>.instance.chgScreenPos(_position);
+        WCGSingleton<WCGCreateBuilding>.instance.chgScreenPos(_position, 6);
     }
 
     void _onClickConfirmBtn(UnityEngine.GameObject _go)

@@ -281,7 +281,7 @@ public class WCGGGUIWndDailyTask : _AWCGGGUIBasicWnd<WCGGGUIMonoDailyTask>
     {
         _m_getItemNoticeMsg = new ZALSALIO.p003_NormalOp.ZALSALIO_003_052_OnGainItemList();
         _m_getItemNoticeMsg.getItemList().AddRange(_info.getItemList());
-        _m_getItemNoticeMsg.setGetItemSource((uint)Common.WCGEGameGetItemSource.DAILY_TASK_ACTIVE_BOX);  // 设置来源
+        _m_getItemNoticeMsg.setGetItemSource((int)EWCGGameEvent.TASK_ACTIVEBOX);  // 设置来源
     }
 
     private void _refreshAllWnd(bool _animShow)

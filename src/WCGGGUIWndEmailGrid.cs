@@ -80,6 +80,7 @@ public class WCGGGUIWndEmailGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoEmai
 		// from calling into a discarded grid.
 		WCGSingleton<LANRARIAEmailMgr>.instance.RemoveEmailAction -=deleteEmailItem;
 		WCGSingleton<LANRARIAEmailMgr>.instance.EmailReadAction -=changeEmailItemState;
+		WCGSingleton<LANRARIAEmailMgr>.instance.UpdateEmailAction -=_UpadateEmail;
 	}
 	protected override void _onWndInitDone()
 	{
@@ -87,6 +88,7 @@ public class WCGGGUIWndEmailGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoEmai
 
 		WCGSingleton<LANRARIAEmailMgr>.instance.RemoveEmailAction +=deleteEmailItem;
 		WCGSingleton<LANRARIAEmailMgr>.instance.EmailReadAction +=changeEmailItemState;
+		WCGSingleton<LANRARIAEmailMgr>.instance.UpdateEmailAction +=_UpadateEmail;
 	}
 	/// <summary>
 	/// Handler for the manager's read event. It updates only the read marker of matching rows; the
@@ -199,6 +201,8 @@ public class WCGGGUIWndEmailGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoEmai
 	{
 		// Full rebuild: existing rows are cleared before the manager's list is replayed in order.
 		clearAll ();
+		if (_m_wEmailItemList != null)
+			_m_wEmailItemList.Clear ();
 
 		List<LANRARIAEmailInfo> _emailInfoList=WCGSingleton<LANRARIAEmailMgr>.instance.EmailInfo;
 		if(_emailInfoList==null)

@@ -497,7 +497,7 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
 
         // The length check result is not acted on here; the inputText characterLimit already caps
         // the length.
-        if (!WCGSingleton<LANRARIACharacterDetermineMgr>.instance.isSuitableLength(_str,-1, wnd.inputText.characterLimit, true)) {
+        if (!WCGSingleton<WCGCharacterDetermineMgr>.instance.isSuitableLength(_str,-1, wnd.inputText.characterLimit, true)) {
             return;
         } 
 

@@ -216,6 +216,28 @@ public class WCGGGUIWndMainLeftBar : _AWCGGGUIBasicWnd<WCGGGUIMonoMainLeftBar>
         }
     }
 
+    /// <summary>
+    /// The screen rect of the unlock item of the function type, for tutorial notices; false with an
+    /// empty rect when the bar has no such item.
+    /// </summary>
+    public bool getUIRectWithLockFuncType(EWCGLockFuncType _lockFuncType, out Rect _rect)
+    {
+        if (null != _m_lUnlockList)
+        {
+            WCGGGUIWndBaseUnlockFunction item = null;
+            for (int i = 0; i < _m_lUnlockList.Count; i++)
+            {
+                item = _m_lUnlockList[i];
+                if (null != item && item.UnlockFuncType == _lockFuncType)
+                {
+                    return item.getUIRect(out _rect);
+                }
+            }
+        }
+        _rect = new Rect();
+        return false;
+    }
+
     #region 红点刷新
 
     private void _refreshBagRedTip(WCGBagItem _item)

@@ -213,7 +213,7 @@ public class WCGGGUIWndPVEFight : _AWCGGGUIBasicWnd< WCGGGUIMonoPVEFight >
             ALUGUICommon.setLabelTxt( wnd.txtNextChaperUnlockLevel, string.Empty );
             return;
         }
-        else if ( NextChaperInfo.ChaperState == WCGPVEChaperState.UNLOCK )
+        else if ( NextChaperInfo.ChaperState == WCGPVEChaperState.LOCK )
         {
             _m_bIsLockByFinishChaper = false;
             _m_bIsLockByPlayerLevel = true;

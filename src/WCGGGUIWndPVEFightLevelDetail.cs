@@ -102,7 +102,7 @@ public class WCGGGUIWndPVEFightLevelDetail : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoP
         _m_lCurFightLevel = _levelInfo.LevelID;
 
         // Rewards count as received once the stage is cleared.
-        _m_bRewardGet = ( _levelInfo.FightLevelState ==WCGPVEFightLevelState.CLEARANCE ) ? true :false;
+        _m_bRewardGet = ( _levelInfo.FightLevelState ==WCGPVEFightLevelState.PASS ) ? true :false;
         ALUGUICommon.setLabelTxt(wnd.levelDetailIntorduce, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_levelInfo.LevelDes ));
         ALUGUICommon.setLabelTxt(wnd.levelNameText, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_levelInfo.LevelName ));
 

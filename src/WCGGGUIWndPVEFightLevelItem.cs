@@ -108,7 +108,7 @@ public class WCGGGUIWndPVEFightLevelItem : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoPVE
             }
             break;
 
-            case WCGPVEFightLevelState.CLEARANCE:
+            case WCGPVEFightLevelState.PASS:
             {
                 if ( _m_bCanRepeatChallenge )
                 {
@@ -127,7 +127,7 @@ public class WCGGGUIWndPVEFightLevelItem : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoPVE
             }
             break;
 
-            case WCGPVEFightLevelState.UNLOCK:
+            case WCGPVEFightLevelState.LOCK:
             {
                 //解锁状态
                 WCGGGUIWndCenterTips.instance.showTextInfo( WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*need_to_complete_the_lead_level"));
@@ -150,13 +150,13 @@ public class WCGGGUIWndPVEFightLevelItem : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoPVE
             _setClearance( false );
             _setUnlock( false );
         }
-        else if ( _state == WCGPVEFightLevelState.CLEARANCE )
+        else if ( _state == WCGPVEFightLevelState.PASS )
         {
             _setChallenge( false );
             _setClearance( true );
             _setUnlock(  false );
         }
-        else if( _state == WCGPVEFightLevelState.UNLOCK )
+        else if( _state == WCGPVEFightLevelState.LOCK )
         {
             _setChallenge( false );
             _setClearance( false );

@@ -206,10 +206,10 @@ public class WCGGGUIWndQualifying : _AWCGGGUIBasicWnd<WCGGGUIMonoQualifying>
             for (int i = 0; i < wnd.monoResList.Count; ++i)
             {
                 monoData = wnd.monoResList[i];
-                // Entries with no data, a NULL resource type or no item mono are skipped, so every
+                // Entries with no data, a NONE resource type or no item mono are skipped, so every
                 // wrapper in the list has a resource to show.
                 if (monoData == null
-                    || monoData.resType == EWCGPlayerResourceType.NULL
+                    || monoData.resType == EWCGCurrency.NONE
                     || monoData.monoResItem == null)
                 {
                     continue;

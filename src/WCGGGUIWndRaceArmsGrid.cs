@@ -126,6 +126,27 @@ public class WCGGGUIWndRaceArmsGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoCommon
     }
 	
 	/// <summary>
+	/// The screen rect of the item showing the card (matched by actor id, as onCardUpdate does), for
+	/// tutorial notices; false with an empty rect when no item shows it.
+	/// </summary>
+	public bool getUIRectWithActorID(long _cardId, out Rect _rect)
+	{
+		if (null != _m_lCurActorItemList)
+		{
+			for (int i = 0; i < _m_lCurActorItemList.Count; ++i)
+			{
+				WCGGGUIWndCommonActorGridItem item = _m_lCurActorItemList[i];
+				if (null != item && null != item.actorRef && item.actorRef.id == _cardId)
+				{
+					return _structureRect(item, out _rect);
+				}
+			}
+		}
+		_rect = new Rect();
+		return false;
+	}
+
+	/// <summary>
 	/// 卡片更新
 	/// </summary>
 	public void onCardUpdate(long _cardId)

@@ -255,6 +255,28 @@ public class WCGGGUIWndShop : _AWCGGGUIBasicWnd<WCGGGUIMonoShop>
         }
     }
 
+    /// <summary>
+    /// The screen rect of the first tab of the shop type, for tutorial notices; false with an empty
+    /// rect when the window has no such tab.
+    /// </summary>
+    public bool getUIRectWithShopType(EWCGShopType _shopType, out UnityEngine.Rect _rect)
+    {
+        if (_m_lShopTabList != null)
+        {
+            WCGGGUIWndShopTypeTab tab = null;
+            for (int i = 0; i < _m_lShopTabList.Count; i++)
+            {
+                tab = _m_lShopTabList[i];
+                if (tab != null && tab.tabType == _shopType)
+                {
+                    return tab.getUIRect(out _rect);
+                }
+            }
+        }
+        _rect = new UnityEngine.Rect();
+        return false;
+    }
+
     private void _showShopTabRedTip()
     {
         WCGGGUIWndShopTypeTab tab = null;

@@ -8,7 +8,7 @@ using GarvaFen;
 /// </summary>
 public class WCGGGUIWndTeamSkillItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoTeamSkillItem>
 {
-    private LANRARIAGuiWndSprite _m_wTeamSkillIcon;                                                                  //技能图标
+    private WCGGuiWndSprite _m_wTeamSkillIcon;                                                                  //技能图标
     private TeamSkillObj _m_tTeamSkillObj;																	//队伍技对象
     private Action<WCGGGUIWndTeamSkillItem> _m_aClickItemDetDelegate;                                           //详情按钮回调
     private Action<WCGGGUIWndTeamSkillItem> _m_aClickUseItemDelegate;                                           //使用按钮回调
@@ -62,7 +62,7 @@ public class WCGGGUIWndTeamSkillItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoTeam
             return;
         // The sprite wrapper is created here and released in _onDiscard; _onReset only drops its
         // texture so the item can be reused.
-        _m_wTeamSkillIcon = new LANRARIAGuiWndSprite(wnd.imgIcon);
+        _m_wTeamSkillIcon = new WCGGuiWndSprite(wnd.imgIcon);
 
         //点击详情按钮事件
         ALUGUICommon.combineBtnClick(wnd.btnDetails, _onClickTeamSkillDetails);

@@ -129,14 +129,14 @@ public abstract class WCGGStageBattleFight : _AWCGGStageBattle
             }
         }
 
-        // Replaces the shared static result, then adds camps in camp object order before honor
+        // Replaces the stage's result, then adds camps in camp object order before honor
         // teams are calculated.
-        _AWCGGStageBattle._m_dStageBattleResult = new WCGStageBattleResult();
+        _m_dStageBattleResult = new WCGStageBattleResult();
         for (int i = 0; i < BattleMgr.CamObjCount; i++)
         {
-            _AWCGGStageBattle._m_dStageBattleResult.addCamp(BattleMgr.getCampById(BattleMgr.getCamObj(i).camp_id));
+            _m_dStageBattleResult.addCamp(BattleMgr.getCampById(BattleMgr.getCamObj(i).camp_id));
         }
-        _AWCGGStageBattle._m_dStageBattleResult.calcuHonorTeam();
+        _m_dStageBattleResult.calcuHonorTeam();
     }
 
     public override void onTimeLineError()

@@ -58,7 +58,7 @@ public class WCGGStageBattlePVE : _AWCGGStageBattle
 
         // A group id of 0 selects the first group in the map's player group list. The local player
         // is registered before any AI, and the AI follow in list order.
-        _AWCGOpponent _opponent = new WCGPVEOpponent(this, _groupID == 0 ? _m_sBattleMgr.MapRef.player_group_list[0] : _groupID, _raceId, actorInfotList, heroInfotList, false, EWCGDifficulty.NONE);
+        _AWCGOpponent _opponent = new WCGPVEOpponent(this, _groupID == 0 ? _m_sBattleMgr.MapRef.player_group_list[0] : _groupID, _raceId, actorInfotList, heroInfotList, false, EWCGDifficulty.NONE, 0);
         _m_sBattleMgr.BattleInfo.RegPlayer(_opponent);
         
         if (_aiList != null)

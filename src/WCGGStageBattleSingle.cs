@@ -20,7 +20,7 @@ public class WCGGStageBattleSingle : _AWCGGStageBattle {
 	private List<WCGAutoBattle> _m_lAutoBattleList = new List<WCGAutoBattle>();
 
     public WCGGStageBattleSingle(WCGDungeonRefObj _dungeonRef, long _raceId, List<WCGSimpleActorInfo> _actorIds, List<WCGSimpleActorInfo> _heroIds, int _battleStageLevel, float _timeScale, int _groupID = 0, List<PVEAiPlayerInfo> _aiList = null)
-		: base(_dungeonRef, 0, _battleStageLevel, _timeScale, WCGGStage.EWCGRoomType.TEST) {
+		: base(_dungeonRef, 0, _battleStageLevel, _timeScale, EWCGRoomType.TEST) {
 
 		// Each entry is copied into a new Common_ActorInfo carrying only id, level and skin. An
 		// empty list yields an empty roster.
@@ -322,7 +322,8 @@ public class WCGGStageBattleSingle : _AWCGGStageBattle {
                 new string[] { string.Empty, string.Empty, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_caster.ActorRef.name), string.Empty, string.Empty },
                 Vector3.zero,
                 EWCGEventType.HERO_UNLOCKED,
-                _caster.BelongTeam.Player == null ? string.Empty : _caster.BelongTeam.Player.playerName);
+                _caster.BelongTeam.Player == null ? string.Empty : _caster.BelongTeam.Player.playerName,
+                string.Empty);
             });
         }
         if (_caster.RelationTeam == _AWCGGStageBattle.instance.BattleMgr.SelfTeam) {
@@ -350,7 +351,7 @@ public class WCGGStageBattleSingle : _AWCGGStageBattle {
         }
 
         if (_operation.done_play_audio_id != 0) {
-            WCGBattlePlayOneAudioMonoTask.dealAction(_operation.done_play_audio_id);
+            WCGBattlePlayOneAudioMonoTask.dealAction(_operation.done_play_audio_id, null, Vector3.zero);
         }
 
         WCGGGUIWndBattleTechnologyTrees.instance.onActorOperationComplete(_caster, _operation);

@@ -37,7 +37,7 @@ public class WCGGStageBattleTest : _AWCGGStageBattle {
 	}
 
     protected WCGGStageBattleTest(WCGDungeonRefObj _dungeonRef, float _timeScale)
-        : base(_dungeonRef, 0, _dungeonRef.dungeon_battle_level, _timeScale, WCGGStage.EWCGRoomType.TEST)
+        : base(_dungeonRef, 0, _dungeonRef.dungeon_battle_level, _timeScale, EWCGRoomType.TEST)
 	{
 
 	}

@@ -144,11 +144,11 @@ public class WCGGUISceneBattle : _ATWCGBasicUIScene<WCGGUISceneBattle> {
             WCGGGUIWndBattleSurrenderTipBar.instance.showWnd();
         }
         // The local player may still vote only when their own group has neither surrendered nor
-        // declined; otherwise voting is FORBID.
+        // declined (SURRENDERING); otherwise the vote is done (SURRENDER_DONE).
         WCGGGUIWndBattleSurrenderTipBar.instance.setIsSurrender(_isSurrender, _team,
             (!_AWCGGStageBattle.instance.BattleMgr.SelfTeam.campInfo.getGroupIsSurrender(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.GroupObj.id)
             && !_AWCGGStageBattle.instance.BattleMgr.SelfTeam.campInfo.getGroupIsDissurrender(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.GroupObj.id))
-            ? WCGSurrenderState.CAN : WCGSurrenderState.FORBID);
+            ? WCGSurrenderState.SURRENDERING : WCGSurrenderState.SURRENDER_DONE);
     }
 
     private void onSurrenderDoneChg(bool _surrenderSuccess)

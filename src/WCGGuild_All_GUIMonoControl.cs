@@ -311,7 +311,7 @@ public class WCGGGUIMonoGuildMember : _AALBasicUIWndMono
     /// </summary>
     public WCGCommonAssetPathInfo getPlatformInviteBtnAssetPathInfo( EWCGAppLoginPlatformType _type )
     {
-        if( this.platformInviteBtnAssetList == null || _type == EWCGAppLoginPlatformType.None )
+        if( this.platformInviteBtnAssetList == null || _type == EWCGAppLoginPlatformType.NONE )
         { return null; }
 
         for( int assetIdx = 0 ; assetIdx < this.platformInviteBtnAssetList.Count ; assetIdx ++ )

@@ -48,7 +48,7 @@ public class WCGPMesMgr
 	}
 	
 	// ----------------------------------------------------
-	public void showOneBtnMes(string _mes, string _btnTxt, System.Action _clickDelegate)
+	public void showOneBtnMes(string _mes, string _btnTxt, System.Action _clickDelegate = null)
 	{
 		// These helpers do not touch the local list; they add nodes to WCGGUIQueueMgr. Only
 		// showMes feeds _m_lMesItemList.

@@ -19,6 +19,7 @@ public class WCGPStageLogin : GarvaFen._AALBasicGameStage
     {
         WCGSingleton<WCGGame>.instance.mainCamera.closeFog();
 
+        UnityEngine.Debug.Log("Login stage: entering the login scene");
         _ATWCGBasicTDScene<WCGPTDSceneNormal>.instance.enterScene(WCGPLoginCommonInfo.instance.obj.loginSceneIndex, _onEnterLoadingScene);
     }
     /// <summary>
@@ -41,6 +42,7 @@ public class WCGPStageLogin : GarvaFen._AALBasicGameStage
     /// </summary>
     protected void _onEnterLoadingScene()
     {
+        UnityEngine.Debug.Log("Login stage: login scene loaded, entering the version, logo and loading overlays");
         _m_scEnterCounter.resetStepInfo();
         _m_scEnterCounter.chgTotalStepCount(3);
         _m_scEnterCounter.regAllDoneDelegate(_onStageInitStepDone);
@@ -48,7 +50,7 @@ public class WCGPStageLogin : GarvaFen._AALBasicGameStage
         _ATWCGBasicAdditionUIScene<WCGPUIAddSceneVersion>.instance.enterScene();
         _ATWCGBasicAdditionUIScene<WCGPUIAddSceneVersion>.instance.regInitDelegate(_m_scEnterCounter.addDoneStepCount);
         _ATWCGBasicAdditionUIScene<WCGPUIAddSceneLogo>.instance.enterScene();
-        _ATWCGBasicAdditionUIScene<WCGPUIAddSceneVersion>.instance.regInitDelegate(_m_scEnterCounter.addDoneStepCount);
+        _ATWCGBasicAdditionUIScene<WCGPUIAddSceneLogo>.instance.regInitDelegate(_m_scEnterCounter.addDoneStepCount);
         _ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.enterScene();
         _ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.regInitDelegate(_m_scEnterCounter.addDoneStepCount);
     }
@@ -153,6 +155,7 @@ public class WCGPStageLogin : GarvaFen._AALBasicGameStage
 
     protected void _onStageInitStepDone()
     {
+        UnityEngine.Debug.Log("Login stage: overlays shown, stage inited");
         setStageInited();           
     }
 

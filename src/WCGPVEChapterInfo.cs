@@ -198,8 +198,8 @@ public class WCGPVEChapterInfo : IComparable<WCGPVEChapterInfo> {
 	}
 
 	/// <summary>
-	/// LOCK when there are no levels or the unlock condition fails; FINALBUSS once every level is
-	/// PASS, otherwise UNLOCK.
+	/// LOCK when there are no levels or the unlock condition fails; PASS once every level is
+	/// PASS, otherwise CHALLENGE.
 	/// </summary>
 	public void refreshState() {
 		if(_m_lLevelInfoList == null || _m_lLevelInfoList.Count == 0 || _m_oChapterRef == null) {
@@ -211,7 +211,7 @@ public class WCGPVEChapterInfo : IComparable<WCGPVEChapterInfo> {
 		}
 
 		int iPassedCount = getPassedLevelCount();
-		_setState(iPassedCount == _m_lLevelInfoList.Count ? WCGPVEChaperState.FINALBUSS : WCGPVEChaperState.UNLOCK);
+		_setState(iPassedCount == _m_lLevelInfoList.Count ? WCGPVEChaperState.PASS : WCGPVEChaperState.CHALLENGE);
 	}
 
 	public void refreshAllLevel() {

@@ -440,7 +440,7 @@ public class WCGPlayerInfo : PlayerBaseInfo
     }
 
     /// <summary>
-    /// The four battle phases all fold into server BATTLE. OB_STATE has no case and reports IDLE.
+    /// The four battle phases all fold into server BATTLE.
     /// </summary>
     protected EWCGUserState _switchClientStateIntoServerState(EWCGUserClientState _state)
     {
@@ -463,6 +463,8 @@ public class WCGPlayerInfo : PlayerBaseInfo
                 return EWCGUserState.CHECK_READY;
             case EWCGUserClientState.PVE:
                 return EWCGUserState.PVE;
+            case EWCGUserClientState.OB_STATE:
+                return EWCGUserState.OB_STATE;
             default:
                 return EWCGUserState.IDLE;
         }

@@ -28,7 +28,7 @@ public class WCGPlayerResObj : GarvaFen._IALBasicRefObj {
         System.Action comfirmAction = () => {
             // A locked function shows an unlock tip keyed by the enum name and filled with its
             // unlock level.
-            if (lock_fun_type != EWCGLockFuncType.DEFAULT && !WCGSingleton<WCGUnlockFuncMgr>.instance.isUnlock(lock_fun_type)) {
+            if (lock_fun_type != EWCGLockFuncType.NONE && !WCGSingleton<WCGUnlockFuncMgr>.instance.isUnlock(lock_fun_type)) {
                 WCGGGUIWndCenterTips.instance.showTextInfo(string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*unlock_soon_" + lock_fun_type), WCGSingleton<WCGUnlockFuncMgr>.instance.getUnlockLevel(lock_fun_type)));
                 return;
             }
@@ -65,7 +65,7 @@ public class WCGPlayerResObj : GarvaFen._IALBasicRefObj {
     /// Same steps as the confirm action, but when the view cannot be entered nothing is shown.
     /// </summary>
     public void dealGoTo() {
-        if (lock_fun_type != EWCGLockFuncType.DEFAULT && !WCGSingleton<WCGUnlockFuncMgr>.instance.isUnlock(lock_fun_type)) {
+        if (lock_fun_type != EWCGLockFuncType.NONE && !WCGSingleton<WCGUnlockFuncMgr>.instance.isUnlock(lock_fun_type)) {
             WCGGGUIWndCenterTips.instance.showTextInfo(string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*unlock_soon_" + lock_fun_type), WCGSingleton<WCGUnlockFuncMgr>.instance.getUnlockLevel(lock_fun_type)));
             return;
         }

@@ -275,12 +275,11 @@ public class WCGSDKAPIGoogleGameServersMgr : WCGSingleton<WCGSDKAPIGoogleGameSer
             return;
         }
 
-        EWCGPlayerParamType type = (EWCGPlayerParamType)_objs[1];
-        if (type == EWCGPlayerParamType.GRADE)
+        EWCGPlayerParam type = (EWCGPlayerParam)_objs[1];
+        if (type == EWCGPlayerParam.GRADES)
         {
-            // Unboxing cast: the value must be a boxed int, or this throws an
-            // InvalidCastException.
-            int value = (int)_objs[2];
+            // The player manager sends the new value as a long.
+            long value = (long)_objs[2];
             // 上传成绩到Google奖杯表
             submitScoreGoogleLeaderboards(gradeGoogleLeaderboardId, value.ToString());
         }

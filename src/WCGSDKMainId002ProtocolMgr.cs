@@ -68,7 +68,7 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
         }
         else
         {
-            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqAutoLogin,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.AppSystemSDK, (byte)EWCGSdk2GcMsgId002.ReqAutoLogin,
                                                           new WCGSDK2GC_002_001_RetAutoLogin(),
                                                           WCGGC2SDK_002_001_ReqAutoLogin.makeData(_loginPlatformInfo));
         }
@@ -156,7 +156,7 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
         }
         else
         {
-            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqLogin,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.AppSystemSDK, (byte)EWCGSdk2GcMsgId002.ReqLogin,
                                                           new WCGSDK2GC_002_002_RetLogin(),
                                                           WCGGC2SDK_002_002_ReqLogin.makeData(mSDKLoginPlatformInfo));
         }
@@ -239,7 +239,7 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
         if (mSDKLoginPlatformInfo == null)
         { return; }
 
-        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqIsGuestBind,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.AppSystemSDK, (byte)EWCGSdk2GcMsgId002.ReqIsGuestBind,
                                                       new WCGSDK2GC_002_010_RetIsGuestBind(),
                                                       WCGGC2SDK_002_010_ReqIsGuestBind.makeData(mSDKLoginPlatformInfo));
     }
@@ -271,7 +271,7 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
             return;
         }
 
-        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.BindGuest,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.AppSystemSDK, (byte)EWCGSdk2GcMsgId002.BindGuest,
                                                       new WCGSDK2GC_002_011_RetBindGuest(),
                                                       WCGGC2SDK_002_011_ReqBindGuest.makeData(mSDKLoginPlatformInfo));
     }
@@ -321,7 +321,7 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
             return;
         }
 
-        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ForcedBindGuest,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.AppSystemSDK, (byte)EWCGSdk2GcMsgId002.ForcedBindGuest,
                                                       new WCGSDK2GC_002_012_RetForcedBindGuest(),
                                                       WCGGC2SDK_002_012_ReqForcedBindGuest.makeData(mSDKLoginPlatformInfo));
     }
@@ -377,7 +377,7 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
         }
         else
         {
-            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqUserCenterAmount,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.AppSystemSDK, (byte)EWCGSdk2GcMsgId002.ReqUserCenterAmount,
                                                           new WCGSDK2GC_002_006_RetUserCenterAmount(),
                                                           WCGGC2SDK_002_006_ReqUserCenterAmount.makeData());
         }
@@ -399,7 +399,7 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
     /// </summary>
     public void reqUserCenterMsgByIndex(int _index)
     {
-        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqUserCenterMsgByIndex,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.AppSystemSDK, (byte)EWCGSdk2GcMsgId002.ReqUserCenterMsgByIndex,
                                                       new WCGSDK2GC_002_007_RetUserCenterMsgByIndex(),
                                                       WCGGC2SDK_002_007_ReqUserCenterMsgByIndex.makeData(_index));
     }
@@ -433,7 +433,7 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
         }
         else
         {
-            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.AppSystemSDK, (uint)EWCGSdk2GcMsgId002.ReqProcessUserCenterByIndex,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.AppSystemSDK, (byte)EWCGSdk2GcMsgId002.ReqProcessUserCenterByIndex,
                                                           new WCGSDK2GC_002_008_RetProcessUserCenterByIndex(),
                                                           WCGGC2SDK_002_008_ReqProcessUserCenterByIndex.makeData(_index));
         }

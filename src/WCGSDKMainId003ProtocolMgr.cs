@@ -22,7 +22,7 @@ public class WCGSDKMainId003ProtocolMgr : WCGSingleton<WCGSDKMainId003ProtocolMg
         }
         else
         {
-            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.isUsePlatformPayWnd,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.PayPlatformSDK, (byte)EWCGSdk2GcMsgId003.isUsePlatformPayWnd,
                                                           new WCGSDK2GC_003_001_RetIsUsePlatformPayWnd(),
                                                           null);
         }
@@ -85,7 +85,7 @@ public class WCGSDKMainId003ProtocolMgr : WCGSingleton<WCGSDKMainId003ProtocolMg
         }
         else
         {
-            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqBuyGoods,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.PayPlatformSDK, (byte)EWCGSdk2GcMsgId003.ReqBuyGoods,
                                                           new WCGSDK2GC_003_002_RetBuyGoods(),
                                                           WCGGC2SDK_003_002_ReqBuyGoods.makeData(_payPlatformInfo,
                                                                                                  _gameOrderId,
@@ -158,7 +158,7 @@ public class WCGSDKMainId003ProtocolMgr : WCGSingleton<WCGSDKMainId003ProtocolMg
         }
         else
         {
-            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqGameOrderId,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.PayPlatformSDK, (byte)EWCGSdk2GcMsgId003.ReqGameOrderId,
                                                           new WCGSDK2GC_003_003_RetGameOrderId(),
                                                           WCGGC2SDK_003_003_ReqGameOrderId.makeData(_payPlatformInfo, _rmbMoney, _usMoney, _currency, _gameProductId, _gameProductName, _sdkProductId, _gameExtInfo));
         }
@@ -198,7 +198,7 @@ public class WCGSDKMainId003ProtocolMgr : WCGSingleton<WCGSDKMainId003ProtocolMg
         // connectUnityToSDK.
         _onReqIsHaveSDKShowPrice = _callback;
 
-        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.IsHaveSDKShowPrice,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.PayPlatformSDK, (byte)EWCGSdk2GcMsgId003.IsHaveSDKShowPrice,
                                                       new WCGSDK2GC_003_004_RetIsHaveSDKShowPrice(),
                                                       null);
     }
@@ -235,7 +235,7 @@ public class WCGSDKMainId003ProtocolMgr : WCGSingleton<WCGSDKMainId003ProtocolMg
     {
         _onReqSDKShowPriceCallBack = _callback;
 
-        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqSDKShowPrice,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.PayPlatformSDK, (byte)EWCGSdk2GcMsgId003.ReqSDKShowPrice,
                                                                  new WCGSDK2GC_003_005_RetSDKShowPrice(),
                                                                  WCGGC2SDK_003_005_ReqSDKShowPrice.makeData(_sdkGoodsId));
     }
@@ -279,7 +279,7 @@ public class WCGSDKMainId003ProtocolMgr : WCGSingleton<WCGSDKMainId003ProtocolMg
             return;
         }
 
-        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqSDKCheckPay,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.PayPlatformSDK, (byte)EWCGSdk2GcMsgId003.ReqSDKCheckPay,
                                                                  new WCGSDK2GC_003_006_RetSDKCheckPay(),
                                                                  WCGGC2SDK_003_006_ReqSDKCheckPay.makeData(_payPlatformInfo));
     }
@@ -313,7 +313,7 @@ public class WCGSDKMainId003ProtocolMgr : WCGSingleton<WCGSDKMainId003ProtocolMg
         }
         else
         {
-            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((uint)EWCGSdk2GcMainType.PayPlatformSDK, (uint)EWCGSdk2GcMsgId003.ReqIsGetGameOrderId,
+            WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((byte)EWCGSdk2GcMainType.PayPlatformSDK, (byte)EWCGSdk2GcMsgId003.ReqIsGetGameOrderId,
                                                                      new WCGSDK2GC_003_007_RetIsGetGameOrderId(),
                                                                      null);
         }

@@ -251,9 +251,9 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol>
     public void receiveMatchInviteMsg(long _teamSerialize, long _inviterUid, string _inviterName, int _teamPlayerNum)
     {
         // Auto-reject happens when a prompt is already open, or when a battle stage exists and the
-        // player's server state is not Null. Both cases reply with _isAutoReject true so the
+        // player's server state is not IDLE. Both cases reply with _isAutoReject true so the
         // inviter sees the automatic message.
-        if (_m_bInviteState || (null != _AWCGGStageBattle.instance && EWCGBattlePlayerServerState.EWCGBattlePlayerServerState_Null != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.serverState))
+        if (_m_bInviteState || (null != _AWCGGStageBattle.instance && EWCGUserState.IDLE != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.serverState))
         {
             sendRejectJoinMatchTeamMsg(_teamSerialize,_inviterUid, true);
             return;

@@ -78,7 +78,7 @@ public class WCGTestBattleInputListener : _AWCGInput{
 		// spawned.
 		if (_isActorGuiding) {
 			//创建测试卡牌
-			WCGSingleton<WCGBattleInteract>.instance.CreateTestActor ( _touchInfo.curPos, _uiGroupOpData.actorRef, _uiGroupOpData.level, _uiGroupOpData.team,  _uiGroupOpData.isInfiniteHp , _uiGroupOpData.isBattleMode ? EWCGActorOpState.E_battle : EWCGActorOpState.E_practice);
+			WCGSingleton<WCGBattleInteract>.instance.CreateTestActor ( _touchInfo.curPos, _uiGroupOpData.actorRef, _uiGroupOpData.level, _uiGroupOpData.team,  _uiGroupOpData.isInfiniteHp , _uiGroupOpData.isBattleMode ? EWCGActorOpState.BATTLE : EWCGActorOpState.DEFENCE);
 			return;
 		}
 

@@ -447,9 +447,9 @@ public class OpponentUIGroupOpData {
 		
 		for (int i = 0; i < _m_btTeam.ActorMgr.Count; ++i) {
 			var actorLogic = _m_btTeam.ActorMgr[i];
-			// On means AI control and off means HAND. The last target is cleared so AI does not
+			// On means BATTLE (AI fights) and off means DEFENCE. The last target is cleared so AI does not
 			// resume on a stale target.
-			actorLogic.AI.setOpState( _m_bIsBattleMode? EWCGActorOpState.AI : EWCGActorOpState.HAND, _AWCGGStageBattle.instance.BattleMgr._logicTimeMS );
+			actorLogic.AI.setOpState( _m_bIsBattleMode? EWCGActorOpState.BATTLE : EWCGActorOpState.DEFENCE, _AWCGGStageBattle.instance.BattleMgr._logicTimeMS );
 			actorLogic.AI.resetLastTarget();
 
             WCGPlayOneAudioMonoTask.dealAction(actorLogic.getReplaceAudioIDForSkin(actorLogic.ActorRef.appearance_sound), null, actorLogic.ViewPos);

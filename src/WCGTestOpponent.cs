@@ -7,7 +7,7 @@ public class WCGTestOpponent : _AWCGOpponent
     /// passed to the base; only the uid is kept locally.
     /// </summary>
     public WCGTestOpponent(WCGGStageBattleTest _battleStage, long _uid, int _groupId)
-        : base(_battleStage.BattleMgr.DungeonRef, 3000, 1, _groupId)
+        : base(_battleStage.BattleMgr.DungeonRef, 3000, 1, _groupId, null, null, false, EWCGDifficulty.NONE, 0, null)
     {
         _m_lUid = _uid;
     }

@@ -69,7 +69,7 @@ public class TutorialStageSceneDealer : _AWCGBasicTutorialConditionDealer
     public override bool isEnable(_AWCGBasicTutorialCondition _condition, WCGPlayerVariableVarInfo _varVariableInfo)
     {
         WCGTutorialConditionStageScene _con = _condition as WCGTutorialConditionStageScene;
-        EWCGGameStageType curGameStageType = _ATWCGBasicGameStage.curWCGGameStageType;
+        EWCGUIStageType curGameStageType = _ATWCGBasicGameStage.curWCGGameStageType;
         EWCGUIViewType curUIViewType = _AWCGBasicUIScene.curWCGUIViewType;
         EWCGUISceneType curUISceneType = _AWCGBasicUIScene.curWCGUISceneType;
         // All three of game stage, UI scene and UI view must match.

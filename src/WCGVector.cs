@@ -7,6 +7,11 @@ using UnityEngine;
 [System.Serializable]
 public struct WCGVector
 {
+    // Lengths and radii in the tables are hundredths of a map cell: a cell distance times
+    // CASE_SCALE, a squared cell distance times CASE_SCALE_POW2, compares with them.
+    public const int CASE_SCALE = 100;
+    public const int CASE_SCALE_POW2 = CASE_SCALE * CASE_SCALE;
+
     public static WCGVector createZero() { return new WCGVector(); }
     public static WCGVector createForward() { return new WCGVector(0, 1); }
     [SerializeField]

@@ -88,6 +88,13 @@ public class _ATWCGGGUIWndToggleItem<T> : _AWCCGGGUIBasicSubWnd<T> where T : WCG
 	public void clickSelectButton() {
 		_onClickSelectButton(null);
 	}
+
+	/// <summary>
+	/// The toggle's screen rect, for tutorial notices pointing at it.
+	/// </summary>
+	public bool getUIRect(out Rect _rect) {
+		return _structureRect(this, out _rect);
+	}
 	
 	/// <summary>
 	/// Ignored when the prefab has no red tip.

@@ -81,4 +81,12 @@ public abstract class _ATWCGGGUIWndUnlockFuncItem<T> : _AWCCGGGUIBasicSubWnd<T> 
     }
     public abstract void _onFirstShowBtnClick();
     public abstract void _onChgViewDeal(float _delatTime = 0.0f);
+
+    /// <summary>
+    /// The item's screen rect, for tutorial notices pointing at the function it locks.
+    /// </summary>
+    public bool getUIRect(out Rect _rect)
+    {
+        return _structureRect(this, out _rect);
+    }
 }

@@ -8,15 +8,15 @@ public abstract class _AWCGInput
 {
     public abstract void Update();
 
-    public abstract void OnPress(GameObject _go, bool _press, LANRARIATouchInfo _touchInfo);
+    public abstract void OnPress(GameObject _go, bool _press, WCGTouchInfo _touchInfo);
 
-    public abstract void OnClick(GameObject _go, LANRARIATouchInfo _touchInfo);
+    public abstract void OnClick(GameObject _go, WCGTouchInfo _touchInfo);
 
-    public abstract void OnDragStart(GameObject _go, LANRARIATouchInfo _touchInfo);
+    public abstract void OnDragStart(GameObject _go, WCGTouchInfo _touchInfo);
 
-    public abstract void OnDrag(GameObject _go, Vector2 _delta, LANRARIATouchInfo _touchInfo);
+    public abstract void OnDrag(GameObject _go, Vector2 _delta, WCGTouchInfo _touchInfo);
 
-    public abstract void OnDragEnd(GameObject _go, LANRARIATouchInfo _touchInfo);
+    public abstract void OnDragEnd(GameObject _go, WCGTouchInfo _touchInfo);
 
     public abstract void OnScaleChg(float _changeValue);
 

@@ -50,7 +50,7 @@ public class WCGGGUIMonoRechargeShopGoodsItem : _TALUGUIMonoGridItem
     /// <param name="_state">EWCGGoodsStateType.</param>
     public WCGCommonAssetPathInfo getGoodsStateAssetPathInfo(EWCGGoodsStateType _state)
     {
-        if (stateAssetPathInfoList == null || _state == EWCGGoodsStateType.INVALID)
+        if (stateAssetPathInfoList == null || _state == EWCGGoodsStateType.NONE)
         {
             return null;
         }

@@ -61,7 +61,7 @@ public class WCGGGUIMonoShopSummonGoodsBuyBar : _AALBasicUIWndMono {
     /// <param name="_state">EWCGGoodsStateType.</param>
     public WCGCommonAssetPathInfo getGoodsStateAssetPathInfo(EWCGGoodsStateType _state)
     {
-        if (stateAssetPathInfoList == null || _state == EWCGGoodsStateType.INVALID)
+        if (stateAssetPathInfoList == null || _state == EWCGGoodsStateType.NONE)
         {
             return null;
         }

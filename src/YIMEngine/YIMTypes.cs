@@ -1,3 +1,5 @@
+using LitJson;
+
 namespace YIMEngine
 {
     public enum AccusationDealResult
@@ -18,7 +20,7 @@ namespace YIMEngine
         STATUS_UNAVAILABLE = 3,
     }
 
-    public interface AudioPlayListen
+    public interface AudioPlayListen : AudioPlayListen<AudioDeviceStatus>
     {
         void OnPlayCompletion(ErrorCode errorcode, string path);
         void OnGetMicrophoneStatus(AudioDeviceStatus status);

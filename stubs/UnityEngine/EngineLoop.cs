@@ -257,7 +257,58 @@ namespace UnityEngine
             }
         }
 
+        internal static void _sendMessage(GameObject _go, string _method, object _value)
+        {
+            bool received = false;
+            if (_go.activeInHierarchy)
+            {
+                foreach (Component c in _go._m_lComponents.ToArray())
+                {
+                    MonoBehaviour mb = c as MonoBehaviour;
+                    if ((object)mb == null || mb._m_bDestroyed)
+                        continue;
+                    MethodInfo mi = _find(mb.GetType(), _method, new Type[] { null == _value ? typeof(object) : _value.GetType() });
+                    object[] args = new object[] { _value };
+                    if (null == mi)
+                    {
+                        mi = _find(mb.GetType(), _method, Type.EmptyTypes);
+                        args = null;
+                    }
+                    if (null == mi)
+                        continue;
+                    received = true;
+                    _send(mb, mi, args);
+                }
+            }
+            if (!received)
+                Debug.LogError("SendMessage " + _method + " has no receiver!");
+        }
+
         // ------------------------------------------------------------------ objects
+        internal static GameObject _findActive(string _name)
+        {
+            if (string.IsNullOrEmpty(_name))
+                return null;
+            bool fromRoot = _name.StartsWith("/");
+            string[] path = _name.TrimStart('/').Split('/');
+            foreach (GameObject go in _g_lObjects)
+            {
+                if (go._m_bDestroyed || go.name != path[path.Length - 1] || !go.activeInHierarchy)
+                    continue;
+                Transform t = go.transform;
+                int i = path.Length - 2;
+                for (; i >= 0 && (object)t._m_tParent != null; i--)
+                {
+                    t = t._m_tParent;
+                    if (t.name != path[i])
+                        break;
+                }
+                if (i < 0 && (!fromRoot || (object)t._m_tParent == null))
+                    return go;
+            }
+            return null;
+        }
+
         internal static void _registerGameObject(GameObject _go)
         {
             _g_lObjects.Add(_go);

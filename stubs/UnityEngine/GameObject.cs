@@ -71,6 +71,21 @@ namespace UnityEngine
 
         internal void _setActiveNoMessage(bool _value) { _m_bActiveSelf = _value; }
 
+        // The active object of that name in the scene; a name with '/' is a path of names from
+        // an object (a leading '/': from a root object).
+        public static GameObject Find(string name)
+        {
+            return EngineLoop._findActive(name);
+        }
+
+        // Calls the method named methodName (of any access, as Unity finds it) on every script of
+        // this object, with value as its argument (or with none, when it takes none); an error
+        // is logged when no script of an active object has it.
+        public void SendMessage(string methodName, object value)
+        {
+            EngineLoop._sendMessage(this, methodName, value);
+        }
+
         // ------------------------------------------------------------------ components
         internal void _attach(Component _c)
         {

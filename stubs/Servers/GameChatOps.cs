@@ -1,0 +1,207 @@
+// Stand-in for the game's game server: its chat part (main orders 1 (22, 23), 13 (1) and 26):
+// hands out this machine's chat server and a check code, puts the account in a chat room (rooms
+// 1 to ROOM_NUM; the first by default) and moves it to another, sends the small horn to the
+// room and the big horn to every room through the chat server, shows other players' cards and
+// takes reports. There are no match teams, so team chat is refused.
+using System;
+using Common;
+using OBLANOR.p001_BasicOp;
+using OBLANOR.p013_ChatOp;
+using OBLANOR.p026_ChatOp;
+using ZALSALIO;
+using ZALSALIO.p001_BasicOp;
+using ZALSALIO.p013_ChatOp;
+using ZALSALIO.p026_ChatOp;
+
+namespace WCG.Servers
+{
+    public class GameChatOps
+    {
+        private const int ROOM_NUM = 10;
+        // errCode (the client shows "#*send_chat_msg_error_<code>")
+        private const int ERR_NONE = 0;
+        private const int ERR_NOT_IN_ROOM = 1;
+        private const int ERR_BANNED = 2;
+        private const int ERR_NO_PLAYER = 4;
+        // EWCGErrorType
+        private const int ERR_CHAT_LADDER_TEAM_NOTEXIST = 1701;
+        // EWCGPlayerFriendType
+        private const int FRIEND_TYPE_NONE = 0;
+        private const int FRIEND_TYPE_APPLYED = 1;
+        private const int FRIEND_TYPE_FRIEND = 2;
+
+        private World _m_wWorld;
+
+        public GameChatOps(World _world, MessageTable<GameSession> _table)
+        {
+            _m_wWorld = _world;
+            _table.on<OBLANOR_001_022_ReqChatConnectInfo>(_onChatConnectInfo);
+            _table.on<OBLANOR_001_023_ReqChatInfo>(_onChatInfo);
+            _table.on<OBLANOR_013_001_ReqTeamChat>(_onTeamChat);
+            _table.on<OBLANOR_026_001_ReqOtherUser>(_onOtherUser);
+            _table.on<OBLANOR_026_004_ReqPushMsg>(_onPushMsg);
+            _table.on<OBLANOR_026_005_ReqPushBigHornMsg>(_onPushBigHornMsg);
+            _table.on<OBLANOR_026_006_ReqChgSession>(_onChgSession);
+            _table.on<OBLANOR_026_007_ReqReport>(_onReport);
+        }
+
+        private void _onChatConnectInfo(GameSession _s, OBLANOR_001_022_ReqChatConnectInfo _msg)
+        {
+            ZALSALIO_001_022_RetChatConnectInfo _ret = new ZALSALIO_001_022_RetChatConnectInfo();
+            _ret.setRes(null != _m_wWorld.chatServer);
+            if (null != _m_wWorld.chatServer)
+            {
+                _s.account.chatCheckCode = _m_wWorld.newCode();
+                _ret.setMccUid(_s.account.uid);
+                _ret.setConnectIp(ServerSettings.host);
+                _ret.setConnectPort(_m_wWorld.chatServer.port);
+                _ret.setCheckCode(_s.account.chatCheckCode);
+            }
+            _s.send(_ret);
+        }
+
+        private void _onChatInfo(GameSession _s, OBLANOR_001_023_ReqChatInfo _msg)
+        {
+            Account _a = _s.account;
+            if (_a.chatSessionIdx < 1 || _a.chatSessionIdx > ROOM_NUM)
+                _a.chatSessionIdx = 1;
+            _a.chatSessionId = ChatServer.roomId(_a.chatSessionIdx);
+            ZALSALIO_001_023_RetChatInfo _ret = new ZALSALIO_001_023_RetChatInfo();
+            _ret.setRes(true);
+            _ret.setSessionId(_a.chatSessionId);
+            _ret.setSessionIdx(_a.chatSessionIdx);
+            _s.send(_ret);
+        }
+
+        private void _onChgSession(GameSession _s, OBLANOR_026_006_ReqChgSession _msg)
+        {
+            Account _a = _s.account;
+            ZALSALIO_026_006_RetChgSession _ret = new ZALSALIO_026_006_RetChgSession();
+            _ret.setOldSessionIdx(_a.chatSessionIdx);
+            if (_msg.getNewSessionIdx() < 1 || _msg.getNewSessionIdx() > ROOM_NUM)
+            {
+                _ret.setErrCode(ERR_NOT_IN_ROOM);
+                _ret.setNewSessionIdx(_a.chatSessionIdx);
+                _ret.setNewSessionId(_a.chatSessionId);
+            }
+            else
+            {
+                _a.chatSessionIdx = _msg.getNewSessionIdx();
+                _a.chatSessionId = ChatServer.roomId(_a.chatSessionIdx);
+                _ret.setErrCode(ERR_NONE);
+                _ret.setNewSessionIdx(_a.chatSessionIdx);
+                _ret.setNewSessionId(_a.chatSessionId);
+            }
+            _s.send(_ret);
+        }
+
+        private int _checkHorn(Account _a, long _sessionId)
+        {
+            if (null == _m_wWorld.chatServer || _a.chatSessionId <= 0 || _sessionId != _a.chatSessionId)
+                return ERR_NOT_IN_ROOM;
+            if (ChatServer.isChatBanned(_a))
+                return ERR_BANNED;
+            return ERR_NONE;
+        }
+
+        private void _onPushMsg(GameSession _s, OBLANOR_026_004_ReqPushMsg _msg)
+        {
+            int _err = _checkHorn(_s.account, _msg.getSessionId());
+            if (ERR_NONE == _err)
+                _m_wWorld.chatServer.pushToRoom(_s.account.chatSessionId, _makeMsg(_s.account, _msg.getContent()), ChatServer.FLAG_SMALL_HORN);
+            ZALSALIO_026_004_RetPushMsg _ret = new ZALSALIO_026_004_RetPushMsg();
+            _ret.setErrCode(_err);
+            _s.send(_ret);
+        }
+
+        private void _onPushBigHornMsg(GameSession _s, OBLANOR_026_005_ReqPushBigHornMsg _msg)
+        {
+            int _err = _checkHorn(_s.account, _msg.getSessionId());
+            if (ERR_NONE == _err)
+                _m_wWorld.chatServer.pushToAll(_makeMsg(_s.account, _msg.getContent()), ChatServer.FLAG_BIG_HORN);
+            ZALSALIO_026_005_RetPushBigHornMsg _ret = new ZALSALIO_026_005_RetPushBigHornMsg();
+            _ret.setErrCode(_err);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// A chat line from the account, its sender card packed as the client packs it
+        /// (MCC_Common_User_Extra in the sender's extra info).
+        /// </summary>
+        private Common_Msg _makeMsg(Account _a, string _content)
+        {
+            MCC_Common_User_Extra _extra = new MCC_Common_User_Extra();
+            _extra.setName(_a.playerName);
+            _extra.setIcon(_a.getParam(World.PARAM_ICON));
+            _extra.setIconFrame(_a.getParam(World.PARAM_ICON_BGK));
+            _extra.setLvl(_a.getParam(World.PARAM_LEVEL));
+            _extra.setGrade(_a.getParam(World.PARAM_GRADES));
+            _extra.setStarhoner((int)_a.getParam(World.PARAM_STARHONER));
+            _extra.setLegendscore(_a.getParam(World.PARAM_LEGENDSCORE));
+            Common_User _user = new Common_User();
+            _user.setUid(_a.uid);
+            _user.setGameUid(_a.uid);
+            _user.getExtraInfo().AddRange(_extra.makePackage());
+
+            Common_Msg _msg = new Common_Msg();
+            _msg.setSessionId(_a.chatSessionId);
+            _msg.setSender(_user);
+            _msg.setContent(_content);
+            _msg.setMsgType(0);
+            return _msg;
+        }
+
+        private void _onTeamChat(GameSession _s, OBLANOR_013_001_ReqTeamChat _msg)
+        {
+            ZALSALIO_013_001_RetTeamChat _ret = new ZALSALIO_013_001_RetTeamChat();
+            _ret.setErrCode(ERR_CHAT_LADDER_TEAM_NOTEXIST);
+            _s.send(_ret);
+        }
+
+        private void _onOtherUser(GameSession _s, OBLANOR_026_001_ReqOtherUser _msg)
+        {
+            Account _other = _m_wWorld.findAccount(_msg.getOtherGameUid());
+            ZALSALIO_026_001_RetOtherUser _ret = new ZALSALIO_026_001_RetOtherUser();
+            if (null == _other)
+            {
+                _ret.setErrCode(ERR_NO_PLAYER);
+                _ret.setGameUid(_msg.getOtherGameUid());
+                _s.send(_ret);
+                return;
+            }
+            _ret.setErrCode(ERR_NONE);
+            _ret.setGameUid(_other.uid);
+            _ret.setName(_other.playerName);
+            _ret.setIcon(_other.getParam(World.PARAM_ICON));
+            _ret.setIconBgk(_other.getParam(World.PARAM_ICON_BGK));
+            _ret.setGrade((int)_other.getParam(World.PARAM_GRADES));
+            _ret.setLvl((int)_other.getParam(World.PARAM_LEVEL));
+            Guild _guild;
+            if (0 != _other.guildId && _m_wWorld.guilds.TryGetValue(_other.guildId, out _guild))
+            {
+                _ret.setGuildId(_guild.guildId);
+                _ret.setGuildName(_guild.name);
+                _ret.setGuildLvl(_guild.level);
+                _ret.setGuildIcon(_guild.icon);
+            }
+            _ret.setStarHoners((int)_other.getParam(World.PARAM_STARHONER));
+            _ret.setLegeondScore(_other.getParam(World.PARAM_LEGENDSCORE));
+            if (_s.account.friends.ContainsKey(_other.uid))
+                _ret.setPlayerFriendType(FRIEND_TYPE_FRIEND);
+            else if (_other.friendApps.Contains(_s.account.uid))
+                _ret.setPlayerFriendType(FRIEND_TYPE_APPLYED);
+            else
+                _ret.setPlayerFriendType(FRIEND_TYPE_NONE);
+            _ret.setReportEndTime(0);
+            _s.send(_ret);
+        }
+
+        private void _onReport(GameSession _s, OBLANOR_026_007_ReqReport _msg)
+        {
+            Console.WriteLine("[game] uid " + _s.account.uid + " reports chat of uid " + _msg.getTargetUid() + " (type " + _msg.getReportType() + "): " + _msg.getContent());
+            ZALSALIO_026_007_RetReport _ret = new ZALSALIO_026_007_RetReport();
+            _ret.setErrCode(null == _m_wWorld.findAccount(_msg.getTargetUid()) ? ERR_NO_PLAYER : ERR_NONE);
+            _s.send(_ret);
+        }
+    }
+}

@@ -1,0 +1,281 @@
+// Stand-in for the game's game server: what the player owns and buys (main orders 4, 5, 18, 19,
+// 21): the card list, the shops (goods, stock and prices from the servers' tables; the stock
+// refreshes each shopRefreshSec), the bag (selling and using items as the servers' item table
+// says), the summon slots and the recharge lists. Nothing is paid here: recharge goods are bought
+// through the payment service, which the stand-in never reports as paid, so no recharge order
+// exists.
+using System.Collections.Generic;
+using Common;
+using OBLANOR.p004_AtlasOp;
+using OBLANOR.p005_ShopOp;
+using OBLANOR.p018_SummonOp;
+using OBLANOR.p019_BagItemOp;
+using OBLANOR.p021_RechargeOp;
+using ZALSALIO.p003_NormalOp;
+using ZALSALIO.p004_AtlasOp;
+using ZALSALIO.p005_ShopOp;
+using ZALSALIO.p018_SummonOp;
+using ZALSALIO.p019_BagItemOp;
+using ZALSALIO.p021_RechargeOp;
+
+namespace WCG.Servers
+{
+    public class GameItemOps
+    {
+        // EWCGErrorType
+        private const int ERR_NONE = 0;
+        private const int ERR_CARD_GET_ONECARD_NOT_EXISTS = 621;
+        private const int ERR_SHOP_GOODS_NOTEXISTS = 700;
+        private const int ERR_SHOP_GOODS_NUM_NOT_ENOUGH = 701;
+        private const int ERR_SHOP_GOODS_PRICE_NOT_ENOUGH = 702;
+        // EWCGShopType
+        private const int SHOP_COMM = 8;
+        private const int GAIN_SOURCE_NONE = 0;
+
+        private World _m_wWorld;
+
+        public GameItemOps(World _world, MessageTable<GameSession> _table)
+        {
+            _m_wWorld = _world;
+            _table.on<OBLANOR_004_001_ReqCardList>(_onCardList);
+            _table.on<OBLANOR_004_005_ReqGetOneCardInfo>(_onGetOneCardInfo);
+            _table.on<OBLANOR_005_001_ReqShopInfo>(_onShopInfo);
+            _table.on<OBLANOR_005_002_ReqBuyGoods>(_onBuyGoods);
+            _table.on<OBLANOR_005_003_ReqBuyServerGoods>(_onBuyServerGoods);
+            _table.on<OBLANOR_005_004_ReqBuyCommGoods>(_onBuyCommGoods);
+            _table.on<OBLANOR_018_001_ReqSummonList>(_onSummonList);
+            _table.on<OBLANOR_019_001_ReqBagItemList>(_onBagItemList);
+            _table.on<OBLANOR_019_002_ReqBagSellItem>(_onBagSellItem);
+            _table.on<OBLANOR_019_003_ReqBagUseItem>(_onBagUseItem);
+            _table.on<OBLANOR_021_001_ReqLimitedGoods>(_onLimitedGoods);
+            _table.on<OBLANOR_021_002_ReqQueryUnRechargedOrder>(_onQueryUnRechargedOrder);
+        }
+
+        #region cards
+        private void _onCardList(GameSession _s, OBLANOR_004_001_ReqCardList _msg)
+        {
+            ZALSALIO_004_001_RetCardList _ret = new ZALSALIO_004_001_RetCardList();
+            _ret.getCards().AddRange(_s.account.cards.Values);
+            _s.send(_ret);
+        }
+
+        private void _onGetOneCardInfo(GameSession _s, OBLANOR_004_005_ReqGetOneCardInfo _msg)
+        {
+            ZALSALIO_PlayerCardInfo _card;
+            ZALSALIO_004_005_RetGetOneCardInfo _ret = new ZALSALIO_004_005_RetGetOneCardInfo();
+            if (_s.account.cards.TryGetValue(_msg.getCardId(), out _card))
+            {
+                ZALSALIO_004_002_OnCardInfoUpdate _update = new ZALSALIO_004_002_OnCardInfoUpdate();
+                _update.setCard(_card);
+                _s.send(_update);
+                _ret.setErrCode(ERR_NONE);
+            }
+            else
+            {
+                _ret.setErrCode(ERR_CARD_GET_ONECARD_NOT_EXISTS);
+            }
+            _s.send(_ret);
+        }
+        #endregion
+
+        #region shops
+        private Account.ShopState _shopState(Account _a, int _shopType)
+        {
+            Account.ShopState _state;
+            if (!_a.shops.TryGetValue(_shopType, out _state))
+            {
+                _state = new Account.ShopState();
+                _a.shops[_shopType] = _state;
+            }
+            long _now = World.nowSec();
+            if (_state.nextRefreshSec <= _now)
+            {
+                _state.buyTimes.Clear();
+                long _period = System.Math.Max(1, _m_wWorld.data.shopRefreshSec);
+                _state.nextRefreshSec = (_now / _period + 1) * _period;
+            }
+            return _state;
+        }
+
+        private ZALSALIO_PlayerGoodsInfo _makeGoodsInfo(int _shopType, ServerData.Goods _goods, Account.ShopState _state)
+        {
+            int _buyTimes;
+            _state.buyTimes.TryGetValue(_goods.sId, out _buyTimes);
+            ZALSALIO_PlayerGoodsInfo _info = new ZALSALIO_PlayerGoodsInfo();
+            _info.setShopType(_shopType);
+            _info.setSId(_goods.sId);
+            _info.setTabId(_goods.tabId);
+            _info.setBuyTimes(_buyTimes);
+            _info.setAmount(_goods.amount);
+            _info.setGoodsId(_goods.goodsId);
+            return _info;
+        }
+
+        private void _onShopInfo(GameSession _s, OBLANOR_005_001_ReqShopInfo _msg)
+        {
+            Account.ShopState _state = _shopState(_s.account, _msg.getShopType());
+            List<ZALSALIO_PlayerGoodsInfo> _list = new List<ZALSALIO_PlayerGoodsInfo>();
+            List<ServerData.Goods> _goodsList;
+            if (_m_wWorld.data.shops.TryGetValue(_msg.getShopType(), out _goodsList))
+            {
+                foreach (ServerData.Goods _goods in _goodsList)
+                    _list.Add(_makeGoodsInfo(_msg.getShopType(), _goods, _state));
+            }
+            ZALSALIO_005_001_RetShopInfo _ret = new ZALSALIO_005_001_RetShopInfo();
+            _ret.setShopType(_msg.getShopType());
+            _ret.setRemainsec(_state.nextRefreshSec - World.nowSec());
+            _ret.setFlashIcon(0);
+            _ret.setGoodsList(_list);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Buys _buyNum of the goods: within its stock left, at its price; the items are given and
+        /// the goods' new stock sent.
+        /// </summary>
+        private int _buy(Account _a, int _shopType, ServerData.Goods _goods, int _buyNum)
+        {
+            if (null == _goods)
+                return ERR_SHOP_GOODS_NOTEXISTS;
+            Account.ShopState _state = _shopState(_a, _shopType);
+            int _buyTimes;
+            _state.buyTimes.TryGetValue(_goods.sId, out _buyTimes);
+            if (_buyNum <= 0 || _buyTimes + _buyNum > _goods.amount)
+                return ERR_SHOP_GOODS_NUM_NOT_ENOUGH;
+            if (!_m_wWorld.pay(_a, _goods.priceCurrency, _goods.price * _buyNum))
+                return ERR_SHOP_GOODS_PRICE_NOT_ENOUGH;
+
+            _state.buyTimes[_goods.sId] = _buyTimes + _buyNum;
+            ZALSALIO_003_052_OnGainItemList _gain = new ZALSALIO_003_052_OnGainItemList();
+            _gain.setGetItemSource(GAIN_SOURCE_NONE);
+            _m_wWorld.grant(_a, _goods.uniformId, _goods.count * _buyNum, _gain.getItemList());
+            if (_gain.getItemList().Count > 0)
+                _a.send(_gain);
+            ZALSALIO_005_020_OnUpdateGoodsInfo _update = new ZALSALIO_005_020_OnUpdateGoodsInfo();
+            _update.setGoods(_makeGoodsInfo(_shopType, _goods, _state));
+            _a.send(_update);
+            return ERR_NONE;
+        }
+
+        private void _onBuyGoods(GameSession _s, OBLANOR_005_002_ReqBuyGoods _msg)
+        {
+            ZALSALIO_005_002_RetBuyGoods _ret = new ZALSALIO_005_002_RetBuyGoods();
+            _ret.setErrorCode(_buy(_s.account, _msg.getShopType(), _m_wWorld.data.findGoods(_msg.getShopType(), _msg.getSId()), _msg.getBuyNum()));
+            _s.send(_ret);
+        }
+
+        private void _onBuyServerGoods(GameSession _s, OBLANOR_005_003_ReqBuyServerGoods _msg)
+        {
+            ZALSALIO_005_003_RetBuyServerGoods _ret = new ZALSALIO_005_003_RetBuyServerGoods();
+            _ret.setErrorCode(_buy(_s.account, _msg.getShopType(), _m_wWorld.data.findGoods(_msg.getShopType(), _msg.getSId()), 1));
+            _ret.setServerGoodsId(_msg.getSId());
+            _ret.setServerExInfo(string.Empty);
+            _s.send(_ret);
+        }
+
+        private void _onBuyCommGoods(GameSession _s, OBLANOR_005_004_ReqBuyCommGoods _msg)
+        {
+            ServerData.Goods _goods = null;
+            List<ServerData.Goods> _list;
+            if (_m_wWorld.data.shops.TryGetValue(SHOP_COMM, out _list))
+                _goods = _list.Find(_g => _g.goodsId == _msg.getGoodsId());
+            ZALSALIO_005_004_RetBuyCommGoods _ret = new ZALSALIO_005_004_RetBuyCommGoods();
+            _ret.setErrorCode(_buy(_s.account, SHOP_COMM, _goods, _msg.getBuyNum()));
+            _ret.setSerial(_msg.getSerial());
+            _ret.setGoodsId(_msg.getGoodsId());
+            _ret.setBuyNum(_msg.getBuyNum());
+            _s.send(_ret);
+        }
+        #endregion
+
+        #region bag
+        private void _onBagItemList(GameSession _s, OBLANOR_019_001_ReqBagItemList _msg)
+        {
+            ZALSALIO_019_001_RetBagItemList _ret = new ZALSALIO_019_001_RetBagItemList();
+            _ret.setBagItemInfoList(new List<ZALSALIO_BagItemInfo>(_s.account.bagItems.Values));
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Takes _count of the item out of the bag and tells the client; false when the bag holds
+        /// fewer.
+        /// </summary>
+        private bool _takeItem(Account _a, long _itemId, long _count)
+        {
+            ZALSALIO_BagItemInfo _item;
+            if (_count <= 0 || !_a.bagItems.TryGetValue(_itemId, out _item) || _item.getItemCount() < _count)
+                return false;
+            _item.setItemCount(_item.getItemCount() - _count);
+            if (_item.getItemCount() <= 0)
+            {
+                _a.bagItems.Remove(_itemId);
+                ZALSALIO_019_005_RetRemoveBagItem _remove = new ZALSALIO_019_005_RetRemoveBagItem();
+                _remove.setItemId(_itemId);
+                _a.send(_remove);
+            }
+            else
+            {
+                ZALSALIO_019_004_RetUpdateBagItem _update = new ZALSALIO_019_004_RetUpdateBagItem();
+                _update.setBagItemInfo(_item);
+                _a.send(_update);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Only items the servers' item table gives a sale price can be sold.
+        /// </summary>
+        private void _onBagSellItem(GameSession _s, OBLANOR_019_002_ReqBagSellItem _msg)
+        {
+            ServerData.ItemRow _row;
+            if (_m_wWorld.data.itemTable.TryGetValue(_msg.getItemId(), out _row) && _row.sellPrice > 0
+                && _takeItem(_s.account, _msg.getItemId(), _msg.getItemCount()))
+            {
+                _m_wWorld.changeCurrency(_s.account, _row.sellCurrency, _row.sellPrice * _msg.getItemCount());
+            }
+            _s.send(new ZALSALIO_019_002_RetBagSellItem());
+        }
+
+        /// <summary>
+        /// Only items the servers' item table gives contents can be used: each one used gives them.
+        /// </summary>
+        private void _onBagUseItem(GameSession _s, OBLANOR_019_003_ReqBagUseItem _msg)
+        {
+            ServerData.ItemRow _row;
+            if (_m_wWorld.data.itemTable.TryGetValue(_msg.getItemId(), out _row) && _row.contents.Count > 0
+                && _takeItem(_s.account, _msg.getItemId(), _msg.getItemCount()))
+            {
+                ZALSALIO_003_053_OnGainBoxItemList _gain = new ZALSALIO_003_053_OnGainBoxItemList();
+                _gain.setBoxId(_msg.getItemId());
+                _gain.setGetItemSource(GAIN_SOURCE_NONE);
+                for (long i = 0; i < _msg.getItemCount(); i++)
+                {
+                    foreach (ZALSALIO_UniformItem _item in _row.contents)
+                        _m_wWorld.grant(_s.account, _item.getUniformId(), _item.getCount(), _gain.getItemList());
+                }
+                _s.send(_gain);
+            }
+            _s.send(new ZALSALIO_019_003_RetBagUseItem());
+        }
+        #endregion
+
+        private void _onSummonList(GameSession _s, OBLANOR_018_001_ReqSummonList _msg)
+        {
+            ZALSALIO_018_001_RetSummonList _ret = new ZALSALIO_018_001_RetSummonList();
+            _ret.setSummonInfoList(new List<ZALSALIO_SummonInfo>(_s.account.summons));
+            _s.send(_ret);
+        }
+
+        private void _onLimitedGoods(GameSession _s, OBLANOR_021_001_ReqLimitedGoods _msg)
+        {
+            ZALSALIO_021_001_RetLimitedGoods _ret = new ZALSALIO_021_001_RetLimitedGoods();
+            _ret.setGoods(new List<ZALSALIO_RechargedLimitGood>());
+            _s.send(_ret);
+        }
+
+        private void _onQueryUnRechargedOrder(GameSession _s, OBLANOR_021_002_ReqQueryUnRechargedOrder _msg)
+        {
+            _s.send(new ZALSALIO_021_002_RetQueryUnRechargedOrder());
+        }
+    }
+}

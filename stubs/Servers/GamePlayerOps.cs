@@ -1,0 +1,767 @@
+// Stand-in for the game's game server: the player's own data (main orders 1, 3, 11, 13, 22, 25):
+// player info, state and params, lineups, name, icon and icon frame, voice setting, mail binding,
+// gift codes, daily rewards, season and rank list, records, client data, buffs, quick messages,
+// skins and the GM commands. Each answer is made from the account's state, which the requests
+// change.
+using System;
+using System.Collections.Generic;
+using Common;
+using OBLANOR.p001_BasicOp;
+using OBLANOR.p003_NormalOp;
+using OBLANOR.p011_ClientDataOp;
+using OBLANOR.p013_ChatOp;
+using OBLANOR.p022_BuffOp;
+using OBLANOR.p025_SkinOp;
+using ZALSALIO;
+using ZALSALIO.p001_BasicOp;
+using ZALSALIO.p001_NormalOp;
+using ZALSALIO.p003_NormalOp;
+using ZALSALIO.p006_MailOp;
+using ZALSALIO.p011_ClientDataOp;
+using ZALSALIO.p013_ChatOp;
+using ZALSALIO.p022_BuffOp;
+using ZALSALIO.p025_SkinOp;
+
+namespace WCG.Servers
+{
+    public class GamePlayerOps
+    {
+        // EWCGErrorType
+        private const int ERR_NONE = 0;
+        private const int ERR_UNKNOWN = 4;
+        private const int ERR_BATTLERECORD_INVALID_RECORD_ID = 300;
+        private const int ERR_RENAME_NAME_EMPTY = 400;
+        private const int ERR_RENAME_LENGTH_TOO_LONG = 401;
+        private const int ERR_RENAME_NAME_DUPLICATED = 403;
+        private const int ERR_RENAME_GEM_NOT_ENOUGHT = 404;
+        private const int ERR_EMAIL_ADDR_ERROR = 803;
+        private const int ERR_CLIENTDATA_QUERY_INVALID_INDEX = 1300;
+        private const int ERR_CLIENTDATA_SAVE_INVALID_INDEX = 1301;
+        private const int ERR_CHANGEICON_ICON_NOT_OWNED = 1401;
+        private const int ERR_ELITE_BATTLERECORD_INVALID = 1500;
+        private const int ERR_GIFTCODE_PHP_RETURN_NOT_EXISTS = 2201;
+        private const int ERR_GIFTCODE_PHP_RETURN_USED = 2202;
+        private const int ERR_DAILY_LADDER_GRADE_REWARD_DATE_ERROR = 2601;
+        private const int ERR_DAILY_LADDER_GRADE_REWARD_CHECK_FETCH_ERROR = 2602;
+        private const int ERR_DAILY_BATTLE_FIRST_WIN_REWARD_DATE_ERROR = 2701;
+        private const int ERR_DAILY_BATTLE_FIRST_WIN_REWARD_NOT_BATTLE_WIN = 2702;
+
+        // EWCGDailyFirstWinState
+        private const int FIRST_WIN_NO_FINISHED = 1;
+        private const int FIRST_WIN_FINISHED = 2;
+        private const int FIRST_WIN_REWARDED = 3;
+
+        private const int NAME_MAX_LENGTH = 16;
+        // OnGainItemList sources are the client's; the stand-in names none of its own
+        private const int GAIN_SOURCE_NONE = 0;
+
+        private World _m_wWorld;
+
+        public GamePlayerOps(World _world, MessageTable<GameSession> _table)
+        {
+            _m_wWorld = _world;
+            _table.on<OBLANOR_001_004_ReqTutorialDataBuriedPoint>(_onTutorialDataBuriedPoint);
+            _table.on<OBLANOR_001_005_ReqUserState>(_onReqUserState);
+            _table.on<OBLANOR_001_006_ReqLookUpOtherPlayerInfo>(_onLookUpOtherPlayerInfo);
+            _table.on<OBLANOR_001_007_ReqDealRemoteEffect>(_onDealRemoteEffect);
+            _table.on<OBLANOR_001_008_ReqSetParam>(_onSetParam);
+            _table.on<OBLANOR_001_011_ReqQualifyingOpenState>(_onQualifyingOpenState);
+
+            _table.on<OBLANOR_003_001_ReqNormalBattleRecords>(_onNormalBattleRecords);
+            _table.on<OBLANOR_003_002_ReqNormalBattleRecordDetail>(_onNormalBattleRecordDetail);
+            _table.on<OBLANOR_003_003_ReqPlayerInfo>(_onReqPlayerInfo);
+            _table.on<OBLANOR_003_004_ReqRename>(_onRename);
+            _table.on<OBLANOR_003_005_ReqGmCommand>(_onGmCommand);
+            _table.on<OBLANOR_003_006_ReqQueryLineups>(_onQueryLineups);
+            _table.on<OBLANOR_003_007_ReqSeasonInfo>(_onSeasonInfo);
+            _table.on<OBLANOR_003_008_ReqSeasonRankList>(_onSeasonRankList);
+            _table.on<OBLANOR_003_010_ReqQueryOwnedIcons>(_onQueryOwnedIcons);
+            _table.on<OBLANOR_003_011_ReqChangeIcon>(_onChangeIcon);
+            _table.on<OBLANOR_003_012_ReqQueryPlayerParams>(_onQueryPlayerParams);
+            _table.on<OBLANOR_003_014_ReqBindingMail>(_onBindingMail);
+            _table.on<OBLANOR_003_015_ReqQueryBindingInfo>(_onQueryBindingInfo);
+            _table.on<OBLANOR_003_016_ReqEliteBattleRecords>(_onEliteBattleRecords);
+            _table.on<OBLANOR_003_017_ReqEliteBattleRecordDetail>(_onEliteBattleRecordDetail);
+            _table.on<OBLANOR_003_018_ReqNewestPlayerBattleRecord>(_onNewestPlayerBattleRecord);
+            _table.on<OBLANOR_003_019_ReqSetVoiceSetting>(_onSetVoiceSetting);
+            _table.on<OBLANOR_003_020_ReqSaveLineup>(_onSaveLineup);
+            _table.on<OBLANOR_003_022_ReqGetGiftByCode>(_onGetGiftByCode);
+            _table.on<OBLANOR_003_023_ReqDailyLadderGradeReward>(_onDailyLadderGradeReward);
+            _table.on<OBLANOR_003_024_ReqFetchDailyLadderGradeReward>(_onFetchDailyLadderGradeReward);
+            _table.on<OBLANOR_003_025_ReqDailyMatchFirstWinLvlReward>(_onDailyMatchFirstWinLvlReward);
+            _table.on<OBLANOR_003_026_ReqFetchDailyMatchFirstWinLvlReward>(_onFetchDailyMatchFirstWinLvlReward);
+            _table.on<OBLANOR_003_027_ReqBattleStatList>(_onBattleStatList);
+            _table.on<OBLANOR_003_028_ReqSeasonRankList>(_onOwnSeasonRankList);
+            _table.on<OBLANOR_003_029_ReqIconBgkList>(_onIconBgkList);
+            _table.on<OBLANOR_003_031_ReqChgIconBgk>(_onChgIconBgk);
+            _table.on<OBLANOR_003_032_ReqReportPlayer>(_onReportPlayer);
+            _table.on<OBLANOR_003_035_ReqQueryClientVersion>(_onQueryClientVersion);
+            _table.on<OBLANOR_003_036_ReqQuickFeedBack>(_onQuickFeedBack);
+            _table.on<OBLANOR_003_037_ReqSelectRace>(_onSelectRace);
+
+            _table.on<OBLANOR_011_001_ReqQueryClientData>(_onQueryClientData);
+            _table.on<OBLANOR_011_002_ReqSaveClientData>(_onSaveClientData);
+            _table.on<OBLANOR_011_003_ReqSaveClientLog>(_onSaveClientLog);
+
+            _table.on<OBLANOR_013_020_ReqBattleQuickMessageInfo>(_onBattleQuickMessageInfo);
+            _table.on<OBLANOR_013_021_ReqChangeBattleQuickMessageInfo>(_onChangeBattleQuickMessageInfo);
+
+            _table.on<OBLANOR_022_001_ReqBuffList>(_onBuffList);
+            _table.on<OBLANOR_025_001_ReqAllSkinInfoList>(_onAllSkinInfoList);
+        }
+
+        public static int secondsToNextDay()
+        {
+            return 86400 - World.nowSec() % 86400;
+        }
+
+        public static int today()
+        {
+            return World.nowSec() / 86400;
+        }
+
+        #region 001
+        private void _onTutorialDataBuriedPoint(GameSession _s, OBLANOR_001_004_ReqTutorialDataBuriedPoint _msg)
+        {
+            Console.WriteLine("[game] uid " + _s.account.uid + " passed tutorial point " + _msg.getBuriedPointID());
+            _s.send(new ZALSALIO_001_004_RetTutorialDataBuriedPoint());
+        }
+
+        private void _onReqUserState(GameSession _s, OBLANOR_001_005_ReqUserState _msg)
+        {
+            ZALSALIO_001_005_RetUserState _ret = new ZALSALIO_001_005_RetUserState();
+            _ret.setActionState(_s.account.actionState);
+            _ret.setActionStateTime(_s.account.actionStateTime);
+            _ret.setTeamState(_s.account.teamState);
+            _ret.setTeamStateTime(_s.account.teamStateTime);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Unknown players get no answer (the answer has no error field).
+        /// </summary>
+        private void _onLookUpOtherPlayerInfo(GameSession _s, OBLANOR_001_006_ReqLookUpOtherPlayerInfo _msg)
+        {
+            Account _other = _m_wWorld.findAccount(_msg.getTUid());
+            if (null == _other)
+                return;
+
+            ZALSALIO_001_006_Inter_PlayerInfo _info = new ZALSALIO_001_006_Inter_PlayerInfo();
+            _info.setUid(_other.uid);
+            _info.setPlayerName(_other.playerName);
+            _info.setExp(_other.getCurrency(4));
+            Guild _guild;
+            if (0 != _other.guildId && _m_wWorld.guilds.TryGetValue(_other.guildId, out _guild))
+            {
+                _info.setGuildId(_guild.guildId);
+                _info.setGuildName(_guild.name);
+            }
+            ZALSALIO_001_006_RetLookUpOtherPlayerInfo _ret = new ZALSALIO_001_006_RetLookUpOtherPlayerInfo();
+            _ret.setOtherPlayerInfo(_info);
+            _ret.setPlayerDetailsType(_msg.getPlayerDetailsType());
+            _s.send(_ret);
+        }
+
+        private void _onDealRemoteEffect(GameSession _s, OBLANOR_001_007_ReqDealRemoteEffect _msg)
+        {
+            ZALSALIO_001_007_RetDealRemoteEffectRes _ret = new ZALSALIO_001_007_RetDealRemoteEffectRes();
+            _ret.setClientSerialize(_msg.getClientSerialize());
+            _ret.setEffectId(_msg.getEffectId());
+            _ret.setErr(ERR_NONE);
+            _s.send(_ret);
+        }
+
+        private void _onSetParam(GameSession _s, OBLANOR_001_008_ReqSetParam _msg)
+        {
+            _m_wWorld.setParam(_s.account, _msg.getParamIndex(), _msg.getParamValue());
+            ZALSALIO_001_008_RetSetParam _ret = new ZALSALIO_001_008_RetSetParam();
+            _ret.setErr(ERR_NONE);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// No qualifying (tournament) is run by the stand-in: none is listed as open.
+        /// </summary>
+        private void _onQualifyingOpenState(GameSession _s, OBLANOR_001_011_ReqQualifyingOpenState _msg)
+        {
+            _s.send(new ZALSALIO_001_011_RetQualifyingOpenState());
+        }
+        #endregion
+
+        #region 003
+        private void _onReqPlayerInfo(GameSession _s, OBLANOR_003_003_ReqPlayerInfo _msg)
+        {
+            Account _a = _s.account;
+            ZALSALIO_003_003_RetPlayerInfo _ret = new ZALSALIO_003_003_RetPlayerInfo();
+            _ret.setUid(_a.uid);
+            _ret.setPlayerName(_a.playerName);
+            _ret.setGmLevel(_a.gmLevel);
+            foreach (KeyValuePair<int, long> _c in _a.currencies)
+            {
+                ZALSALIO_Currency _currency = new ZALSALIO_Currency();
+                _currency.setType(_c.Key);
+                _currency.setValue(_c.Value);
+                _ret.getCurrencys().Add(_currency);
+            }
+            foreach (KeyValuePair<int, long> _p in _a.playerParams)
+            {
+                ZALSALIO_PlayerParam _param = new ZALSALIO_PlayerParam();
+                _param.setParamIndex(_p.Key);
+                _param.setValue(_p.Value);
+                _ret.getPlayerParams().Add(_param);
+            }
+            _ret.setVoiceSetting(_makeVoiceSetting(_a));
+            _ret.setNextJoinGuildRemainSec(Math.Max(0, _a.nextJoinGuildSec - World.nowSec()));
+            _ret.setClientVersion(null == _m_wWorld.httpServer ? 0 : _m_wWorld.httpServer.newestResVersion());
+            _ret.setAdFrom(string.Empty);
+            _s.send(_ret);
+        }
+
+        private void _onRename(GameSession _s, OBLANOR_003_004_ReqRename _msg)
+        {
+            Account _a = _s.account;
+            string _name = null == _msg.getNewName() ? string.Empty : _msg.getNewName().Trim();
+            int _err = ERR_NONE;
+            // the first rename is free, later ones cost the rename price
+            bool _isFree = _a.getParam(World.PARAM_RENAME_COUNT) <= 0;
+            if (_name.Length == 0)
+                _err = ERR_RENAME_NAME_EMPTY;
+            else if (_name.Length > NAME_MAX_LENGTH)
+                _err = ERR_RENAME_LENGTH_TOO_LONG;
+            else if (null != _m_wWorld.findByPlayerName(_name) && _m_wWorld.findByPlayerName(_name) != _a)
+                _err = ERR_RENAME_NAME_DUPLICATED;
+            else if (!_isFree && _a.getCurrency(_m_wWorld.data.renameCurrency) < _m_wWorld.data.renamePrice)
+                _err = ERR_RENAME_GEM_NOT_ENOUGHT;
+
+            if (ERR_NONE == _err)
+            {
+                if (!_isFree)
+                    _m_wWorld.pay(_a, _m_wWorld.data.renameCurrency, _m_wWorld.data.renamePrice);
+                _a.playerName = _name;
+                _m_wWorld.setParam(_a, World.PARAM_RENAME_COUNT, _a.getParam(World.PARAM_RENAME_COUNT) + 1);
+            }
+            ZALSALIO_003_004_RetRename _ret = new ZALSALIO_003_004_RetRename();
+            _ret.setErrCode(_err);
+            _ret.setNewName(_a.playerName);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// GM commands, for accounts whose GM level is above 0:
+        /// "give UNIFORM_ID COUNT", "currency TYPE DELTA", "param INDEX VALUE",
+        /// "mail TITLE [UNIFORM_ID COUNT]...", "gm UID LEVEL".
+        /// </summary>
+        private void _onGmCommand(GameSession _s, OBLANOR_003_005_ReqGmCommand _msg)
+        {
+            ZALSALIO_003_005_RetGmCommand _ret = new ZALSALIO_003_005_RetGmCommand();
+            _ret.setResult(_runGmCommand(_s.account, null == _msg.getCommand() ? string.Empty : _msg.getCommand().Trim()));
+            _s.send(_ret);
+        }
+
+        private string _runGmCommand(Account _a, string _command)
+        {
+            if (_a.gmLevel <= 0)
+                return "refused: not a GM";
+
+            string[] _args = _command.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (_args.Length == 0)
+                return "empty command";
+            try
+            {
+                switch (_args[0].ToLowerInvariant())
+                {
+                    case "give":
+                        {
+                            ZALSALIO_003_052_OnGainItemList _gain = new ZALSALIO_003_052_OnGainItemList();
+                            _gain.setGetItemSource(GAIN_SOURCE_NONE);
+                            if (!_m_wWorld.grant(_a, long.Parse(_args[1]), long.Parse(_args[2]), _gain.getItemList()))
+                                return "unknown uniform item " + _args[1];
+                            _a.send(_gain);
+                            return "given";
+                        }
+                    case "currency":
+                        _m_wWorld.changeCurrency(_a, int.Parse(_args[1]), long.Parse(_args[2]));
+                        return "currency " + _args[1] + " is " + _a.getCurrency(int.Parse(_args[1]));
+                    case "param":
+                        _m_wWorld.setParam(_a, int.Parse(_args[1]), long.Parse(_args[2]));
+                        return "param " + _args[1] + " is " + _args[2];
+                    case "mail":
+                        {
+                            List<KeyValuePair<long, long>> _items = new List<KeyValuePair<long, long>>();
+                            for (int i = 2; i + 1 < _args.Length; i += 2)
+                                _items.Add(new KeyValuePair<long, long>(long.Parse(_args[i]), long.Parse(_args[i + 1])));
+                            Account.Mail _mail = _m_wWorld.addMail(_a, "GM", _args[1], string.Empty, _items);
+                            ZALSALIO_006_020_OnAddMail _add = new ZALSALIO_006_020_OnAddMail();
+                            _add.setMailInfo(_mail.brief);
+                            _a.send(_add);
+                            return "mail " + _mail.brief.getSId() + " sent";
+                        }
+                    case "gm":
+                        {
+                            Account _target = _m_wWorld.findAccount(long.Parse(_args[1]));
+                            if (null == _target)
+                                return "no account " + _args[1];
+                            _target.gmLevel = int.Parse(_args[2]);
+                            return "gm level of " + _args[1] + " is " + _args[2];
+                        }
+                    default:
+                        return "unknown command " + _args[0];
+                }
+            }
+            catch (Exception _e)
+            {
+                return "bad command: " + _e.Message;
+            }
+        }
+
+        private void _onQueryLineups(GameSession _s, OBLANOR_003_006_ReqQueryLineups _msg)
+        {
+            Account _a = _s.account;
+            ZALSALIO_003_006_RetQueryLineups _ret = new ZALSALIO_003_006_RetQueryLineups();
+            _ret.setSelectedRace(_a.selectedRace);
+            _ret.setSelectedTeamConfigID(_a.selectedTeamConfigID);
+            foreach (KeyValuePair<KeyValuePair<long, long>, Common_Lineup> _l in _a.lineups)
+            {
+                ZALSALIO_003_006_RetQueryLineupItem _item = new ZALSALIO_003_006_RetQueryLineupItem();
+                _item.setSelectedTeamConfigID(_l.Key.Key);
+                _item.setLineUp(_l.Value);
+                _ret.getLineups().Add(_item);
+            }
+            _s.send(_ret);
+        }
+
+        private void _onSaveLineup(GameSession _s, OBLANOR_003_020_ReqSaveLineup _msg)
+        {
+            Account _a = _s.account;
+            Common_Lineup _lineup = _msg.getLineup();
+            _a.lineups[new KeyValuePair<long, long>(_msg.getTeamConfigID(), _lineup.getRaceId())] = _lineup;
+            _a.selectedTeamConfigID = _msg.getTeamConfigID();
+            _a.selectedRace = _lineup.getRaceId();
+            ZALSALIO_003_020_RetSaveLineup _ret = new ZALSALIO_003_020_RetSaveLineup();
+            _ret.setErrCode(ERR_NONE);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// One season, running to the end of the current month (UTC).
+        /// </summary>
+        private void _onSeasonInfo(GameSession _s, OBLANOR_003_007_ReqSeasonInfo _msg)
+        {
+            DateTime _now = DateTime.UtcNow;
+            DateTime _end = new DateTime(_now.Year, _now.Month, 1, 0, 0, 0, DateTimeKind.Utc).AddMonths(1);
+            ZALSALIO_003_007_RetSeasonInfo _ret = new ZALSALIO_003_007_RetSeasonInfo();
+            _ret.setSeasonId((_now.Year - 2000) * 12 + _now.Month);
+            _ret.setRemainSec((int)(_end - _now).TotalSeconds);
+            _ret.setIsSeasonBalance(false);
+            _ret.setHasGotSeasonReward(false);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Every account, by grade, star honour and legend score, from _msg.start for _msg.size.
+        /// </summary>
+        private void _onSeasonRankList(GameSession _s, OBLANOR_003_008_ReqSeasonRankList _msg)
+        {
+            List<Account> _all = new List<Account>(_m_wWorld.accounts.Values);
+            _all.Sort((a, b) =>
+            {
+                int _c = b.getParam(World.PARAM_GRADES).CompareTo(a.getParam(World.PARAM_GRADES));
+                if (0 == _c) _c = b.getParam(World.PARAM_STARHONER).CompareTo(a.getParam(World.PARAM_STARHONER));
+                if (0 == _c) _c = b.getParam(World.PARAM_LEGENDSCORE).CompareTo(a.getParam(World.PARAM_LEGENDSCORE));
+                if (0 == _c) _c = a.uid.CompareTo(b.uid);
+                return _c;
+            });
+            ZALSALIO_003_008_RetSeasonRankList _ret = new ZALSALIO_003_008_RetSeasonRankList();
+            List<ZALSALIO_RankInfo> _list = new List<ZALSALIO_RankInfo>();
+            for (int i = Math.Max(0, _msg.getStart()); i < _all.Count && i < _msg.getStart() + _msg.getSize(); i++)
+            {
+                ZALSALIO_RankInfo _rank = new ZALSALIO_RankInfo();
+                _rank.setUid(_all[i].uid);
+                _rank.setRank(i + 1);
+                _rank.setPlayername(_all[i].playerName);
+                _rank.setGrades(_all[i].getParam(World.PARAM_GRADES));
+                _rank.setStarhoner(_all[i].getParam(World.PARAM_STARHONER));
+                _rank.setLegendscore(_all[i].getParam(World.PARAM_LEGENDSCORE));
+                _rank.setIcon(_all[i].getParam(World.PARAM_ICON));
+                _rank.setIconBgk(_all[i].getParam(World.PARAM_ICON_BGK));
+                _list.Add(_rank);
+            }
+            _ret.setRankList(_list);
+            _s.send(_ret);
+        }
+
+        private void _onQueryOwnedIcons(GameSession _s, OBLANOR_003_010_ReqQueryOwnedIcons _msg)
+        {
+            ZALSALIO_003_010_RetQueryOwnedIcons _ret = new ZALSALIO_003_010_RetQueryOwnedIcons();
+            _ret.setIcons(new List<long>(_s.account.icons));
+            _s.send(_ret);
+        }
+
+        private void _onChangeIcon(GameSession _s, OBLANOR_003_011_ReqChangeIcon _msg)
+        {
+            ZALSALIO_003_011_RetChangeIcon _ret = new ZALSALIO_003_011_RetChangeIcon();
+            if (!_s.account.icons.Contains(_msg.getNewIcon()))
+            {
+                _ret.setErrorCode(ERR_CHANGEICON_ICON_NOT_OWNED);
+            }
+            else
+            {
+                _m_wWorld.setParam(_s.account, World.PARAM_ICON, _msg.getNewIcon());
+                _ret.setErrorCode(ERR_NONE);
+            }
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// The answer holds no params: each param is sent again as OnPlayerParamUpdated.
+        /// </summary>
+        private void _onQueryPlayerParams(GameSession _s, OBLANOR_003_012_ReqQueryPlayerParams _msg)
+        {
+            foreach (KeyValuePair<int, long> _p in new List<KeyValuePair<int, long>>(_s.account.playerParams))
+                _m_wWorld.setParam(_s.account, _p.Key, _p.Value);
+            _s.send(new ZALSALIO_003_012_RetQueryPlayerParams());
+        }
+
+        private void _onBindingMail(GameSession _s, OBLANOR_003_014_ReqBindingMail _msg)
+        {
+            string _addr = null == _msg.getEmailaddr() ? string.Empty : _msg.getEmailaddr().Trim();
+            int _err = ERR_NONE;
+            if (_addr.Length == 0 || !_addr.Contains("@"))
+            {
+                _err = ERR_EMAIL_ADDR_ERROR;
+            }
+            else
+            {
+                foreach (Account _other in _m_wWorld.accounts.Values)
+                {
+                    if (_other != _s.account && string.Equals(_other.bindingMail, _addr, StringComparison.OrdinalIgnoreCase))
+                        _err = ERR_EMAIL_ADDR_ERROR;
+                }
+            }
+            if (ERR_NONE == _err)
+                _s.account.bindingMail = _addr;
+            ZALSALIO_003_014_RetBindingMail _ret = new ZALSALIO_003_014_RetBindingMail();
+            _ret.setErrCode(_err);
+            _s.send(_ret);
+        }
+
+        private void _onQueryBindingInfo(GameSession _s, OBLANOR_003_015_ReqQueryBindingInfo _msg)
+        {
+            ZALSALIO_003_015_RetQueryBindingInfo _ret = new ZALSALIO_003_015_RetQueryBindingInfo();
+            _ret.setEmailaddr(_s.account.bindingMail);
+            _s.send(_ret);
+        }
+
+        // No battle is recorded by the stand-in: the record lists are empty and no record id is
+        // known.
+        private void _onNormalBattleRecords(GameSession _s, OBLANOR_003_001_ReqNormalBattleRecords _msg)
+        {
+            _s.send(new ZALSALIO_003_001_RetNormalBattleRecords());
+        }
+
+        private void _onNormalBattleRecordDetail(GameSession _s, OBLANOR_003_002_ReqNormalBattleRecordDetail _msg)
+        {
+            ZALSALIO_003_002_RetNormalBattleRecordDetail _ret = new ZALSALIO_003_002_RetNormalBattleRecordDetail();
+            _ret.setErrCode(ERR_BATTLERECORD_INVALID_RECORD_ID);
+            _ret.setRecordId(_msg.getRecordId());
+            _ret.setSRecord(string.Empty);
+            _s.send(_ret);
+        }
+
+        private void _onEliteBattleRecords(GameSession _s, OBLANOR_003_016_ReqEliteBattleRecords _msg)
+        {
+            ZALSALIO_003_016_RetEliteBattleRecords _ret = new ZALSALIO_003_016_RetEliteBattleRecords();
+            _ret.setType(_msg.getType());
+            _ret.setCurPage(_msg.getReqPage());
+            _ret.setTotalPage(0);
+            _ret.setRecords(new List<ZALSALIO_EliteBattleRecordInfo>());
+            _s.send(_ret);
+        }
+
+        private void _onEliteBattleRecordDetail(GameSession _s, OBLANOR_003_017_ReqEliteBattleRecordDetail _msg)
+        {
+            ZALSALIO_003_017_RetEliteBattleRecordDetail _ret = new ZALSALIO_003_017_RetEliteBattleRecordDetail();
+            _ret.setErrCode(ERR_ELITE_BATTLERECORD_INVALID);
+            _ret.setRecordId(_msg.getRecordId());
+            _ret.setSRecord(string.Empty);
+            _s.send(_ret);
+        }
+
+        private void _onNewestPlayerBattleRecord(GameSession _s, OBLANOR_003_018_ReqNewestPlayerBattleRecord _msg)
+        {
+            ZALSALIO_003_018_RetNewestPlayerBattleRecord _ret = new ZALSALIO_003_018_RetNewestPlayerBattleRecord();
+            _ret.setRecordId(0);
+            _s.send(_ret);
+        }
+
+        private void _onBattleStatList(GameSession _s, OBLANOR_003_027_ReqBattleStatList _msg)
+        {
+            ZALSALIO_003_027_RetBattleStatList _ret = new ZALSALIO_003_027_RetBattleStatList();
+            _ret.setStatList(new List<ZALSALIO_BattleStatInfo>());
+            _s.send(_ret);
+        }
+
+        private void _onOwnSeasonRankList(GameSession _s, OBLANOR_003_028_ReqSeasonRankList _msg)
+        {
+            ZALSALIO_003_028_RetSeasonRankList _ret = new ZALSALIO_003_028_RetSeasonRankList();
+            _ret.setRankList(new List<ZALSALIO_SeasonRankInfo>());
+            _s.send(_ret);
+        }
+
+        private void _onSetVoiceSetting(GameSession _s, OBLANOR_003_019_ReqSetVoiceSetting _msg)
+        {
+            _s.account.isMicroOn = _msg.getVoiceSetting().getIsMicroOn();
+            _s.account.isSpeakerOn = _msg.getVoiceSetting().getIsSpeakerOn();
+            ZALSALIO_003_019_RetSetVoiceSetting _ret = new ZALSALIO_003_019_RetSetVoiceSetting();
+            _ret.setErrCode(ERR_NONE);
+            _ret.setVoiceSetting(_makeVoiceSetting(_s.account));
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// The servers' gift codes (ServerData.giftCodes), each good once per account.
+        /// </summary>
+        private void _onGetGiftByCode(GameSession _s, OBLANOR_003_022_ReqGetGiftByCode _msg)
+        {
+            string _code = null == _msg.getGiftCode() ? string.Empty : _msg.getGiftCode().Trim();
+            List<ZALSALIO_UniformItem> _items;
+            int _err = ERR_NONE;
+            if (!_m_wWorld.data.giftCodes.TryGetValue(_code, out _items))
+                _err = ERR_GIFTCODE_PHP_RETURN_NOT_EXISTS;
+            else if (_s.account.usedGiftCodes.Contains(_code))
+                _err = ERR_GIFTCODE_PHP_RETURN_USED;
+
+            if (ERR_NONE == _err)
+            {
+                _s.account.usedGiftCodes.Add(_code);
+                _m_wWorld.grantAll(_s.account, _items, GAIN_SOURCE_NONE);
+            }
+            ZALSALIO_003_022_RetGetGiftByCode _ret = new ZALSALIO_003_022_RetGetGiftByCode();
+            _ret.setErrCode(_err);
+            _s.send(_ret);
+        }
+
+        private void _onDailyLadderGradeReward(GameSession _s, OBLANOR_003_023_ReqDailyLadderGradeReward _msg)
+        {
+            ZALSALIO_003_023_RetDailyLadderGradeReward _ret = new ZALSALIO_003_023_RetDailyLadderGradeReward();
+            _ret.setErrCode(ERR_NONE);
+            _ret.setIsFetch(_s.account.dailyGradeRewardDay == today() ? 1 : 0);
+            _ret.setGrade((int)_s.account.getParam(World.PARAM_GRADES));
+            _ret.setLeftSeconds(secondsToNextDay());
+            _s.send(_ret);
+        }
+
+        private void _onFetchDailyLadderGradeReward(GameSession _s, OBLANOR_003_024_ReqFetchDailyLadderGradeReward _msg)
+        {
+            int _err = ERR_NONE;
+            if (_s.account.dailyGradeRewardDay == today())
+                _err = ERR_DAILY_LADDER_GRADE_REWARD_DATE_ERROR;
+            else if (_msg.getGrade() != (int)_s.account.getParam(World.PARAM_GRADES))
+                _err = ERR_DAILY_LADDER_GRADE_REWARD_CHECK_FETCH_ERROR;
+
+            if (ERR_NONE == _err)
+            {
+                _s.account.dailyGradeRewardDay = today();
+                _m_wWorld.grantAll(_s.account, _m_wWorld.data.dailyGradeReward, GAIN_SOURCE_NONE);
+            }
+            ZALSALIO_003_024_RetFetchDailyLadderGradeReward _ret = new ZALSALIO_003_024_RetFetchDailyLadderGradeReward();
+            _ret.setErrCode(_err);
+            _s.send(_ret);
+        }
+
+        private void _onDailyMatchFirstWinLvlReward(GameSession _s, OBLANOR_003_025_ReqDailyMatchFirstWinLvlReward _msg)
+        {
+            _s.send(_makeFirstWinInfo(_s.account));
+        }
+
+        private void _onFetchDailyMatchFirstWinLvlReward(GameSession _s, OBLANOR_003_026_ReqFetchDailyMatchFirstWinLvlReward _msg)
+        {
+            Account _a = _s.account;
+            int _err = ERR_NONE;
+            int _state = _firstWinState(_a);
+            if (FIRST_WIN_REWARDED == _state)
+                _err = ERR_DAILY_BATTLE_FIRST_WIN_REWARD_DATE_ERROR;
+            else if (FIRST_WIN_FINISHED != _state)
+                _err = ERR_DAILY_BATTLE_FIRST_WIN_REWARD_NOT_BATTLE_WIN;
+
+            if (ERR_NONE == _err)
+            {
+                _a.firstWinRewardDay = today();
+                _m_wWorld.grantAll(_a, _m_wWorld.data.dailyFirstWinReward, GAIN_SOURCE_NONE);
+            }
+            ZALSALIO_003_026_RetFetchDailyMatchFirstWinLvlReward _ret = new ZALSALIO_003_026_RetFetchDailyMatchFirstWinLvlReward();
+            _ret.setErrCode(_err);
+            _s.send(_ret);
+            if (ERR_NONE == _err)
+                _s.send(_makeFirstWinInfo(_a));
+        }
+
+        private int _firstWinState(Account _a)
+        {
+            if (_a.firstWinRewardDay == today())
+                return FIRST_WIN_REWARDED;
+            return _a.firstWinDay == today() ? FIRST_WIN_FINISHED : FIRST_WIN_NO_FINISHED;
+        }
+
+        private ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward _makeFirstWinInfo(Account _a)
+        {
+            ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward _ret = new ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward();
+            _ret.setErrCode(ERR_NONE);
+            _ret.setState(_firstWinState(_a));
+            _ret.setFinishLvl(_a.firstWinLvl);
+            _ret.setLeftSeconds(secondsToNextDay());
+            return _ret;
+        }
+
+        private void _onIconBgkList(GameSession _s, OBLANOR_003_029_ReqIconBgkList _msg)
+        {
+            ZALSALIO_003_029_RetIconBgkList _ret = new ZALSALIO_003_029_RetIconBgkList();
+            List<Common_IconBgk> _list = new List<Common_IconBgk>();
+            foreach (long _id in _s.account.iconBgks)
+            {
+                Common_IconBgk _bgk = new Common_IconBgk();
+                _bgk.setIconBgk(_id);
+                _bgk.setLeftTimeS(0);
+                _list.Add(_bgk);
+            }
+            _ret.setIconBgks(_list);
+            _s.send(_ret);
+        }
+
+        private void _onChgIconBgk(GameSession _s, OBLANOR_003_031_ReqChgIconBgk _msg)
+        {
+            ZALSALIO_003_031_RetChgIconBgk _ret = new ZALSALIO_003_031_RetChgIconBgk();
+            if (0 != _msg.getIconBgk() && !_s.account.iconBgks.Contains(_msg.getIconBgk()))
+            {
+                _ret.setErrCode(ERR_CHANGEICON_ICON_NOT_OWNED);
+                _ret.setIconBgk(_s.account.getParam(World.PARAM_ICON_BGK));
+            }
+            else
+            {
+                _m_wWorld.setParam(_s.account, World.PARAM_ICON_BGK, _msg.getIconBgk());
+                _ret.setErrCode(ERR_NONE);
+                _ret.setIconBgk(_msg.getIconBgk());
+            }
+            _s.send(_ret);
+        }
+
+        private void _onReportPlayer(GameSession _s, OBLANOR_003_032_ReqReportPlayer _msg)
+        {
+            Console.WriteLine("[game] uid " + _s.account.uid + " reports uid " + _msg.getTargetUid() + " (type " + _msg.getReportType() + "): " + _msg.getContent());
+            ZALSALIO_003_032_RetReportPlayer _ret = new ZALSALIO_003_032_RetReportPlayer();
+            _ret.setErr(null == _m_wWorld.findAccount(_msg.getTargetUid()) ? ERR_UNKNOWN : ERR_NONE);
+            _s.send(_ret);
+        }
+
+        private void _onQueryClientVersion(GameSession _s, OBLANOR_003_035_ReqQueryClientVersion _msg)
+        {
+            ZALSALIO_003_035_RetQueryClientVersion _ret = new ZALSALIO_003_035_RetQueryClientVersion();
+            _ret.setErr(ERR_NONE);
+            _ret.setVersion(null == _m_wWorld.httpServer ? 0 : _m_wWorld.httpServer.newestResVersion());
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Feedback has no answer; it is logged.
+        /// </summary>
+        private void _onQuickFeedBack(GameSession _s, OBLANOR_003_036_ReqQuickFeedBack _msg)
+        {
+            Console.WriteLine("[game] feedback from uid " + _s.account.uid + " (" + _msg.getContact_id() + " " + _msg.getContact_string() + "): " + _msg.getDesc());
+        }
+
+        private void _onSelectRace(GameSession _s, OBLANOR_003_037_ReqSelectRace _msg)
+        {
+            _s.account.selectedRace = _msg.getRaceId();
+            _m_wWorld.setParam(_s.account, World.PARAM_LATEST_SELECTED_RACE, _msg.getRaceId());
+            ZALSALIO_003_037_RetSelectRace _ret = new ZALSALIO_003_037_RetSelectRace();
+            _ret.setErrCode(ERR_NONE);
+            _ret.setRaceId(_msg.getRaceId());
+            _s.send(_ret);
+        }
+        #endregion
+
+        #region 011 client data (EWCGClientDataType: 0 tutorial, 1 PVE chapter clicks)
+        private void _onQueryClientData(GameSession _s, OBLANOR_011_001_ReqQueryClientData _msg)
+        {
+            ZALSALIO_011_001_RetQueryClientData _ret = new ZALSALIO_011_001_RetQueryClientData();
+            _ret.setIndex(_msg.getIndex());
+            if (_msg.getIndex() < 0)
+            {
+                _ret.setErrorCode(ERR_CLIENTDATA_QUERY_INVALID_INDEX);
+                _ret.setData(new byte[0]);
+            }
+            else
+            {
+                byte[] _data;
+                _ret.setErrorCode(ERR_NONE);
+                _ret.setData(_s.account.clientData.TryGetValue(_msg.getIndex(), out _data) ? _data : new byte[0]);
+            }
+            _s.send(_ret);
+        }
+
+        private void _onSaveClientData(GameSession _s, OBLANOR_011_002_ReqSaveClientData _msg)
+        {
+            ZALSALIO_011_002_RetQueryClientData _ret = new ZALSALIO_011_002_RetQueryClientData();
+            if (_msg.getIndex() < 0)
+            {
+                _ret.setErrorCode(ERR_CLIENTDATA_SAVE_INVALID_INDEX);
+            }
+            else
+            {
+                _s.account.clientData[_msg.getIndex()] = null == _msg.getData() ? new byte[0] : _msg.getData();
+                _ret.setErrorCode(ERR_NONE);
+            }
+            _s.send(_ret);
+        }
+
+        private void _onSaveClientLog(GameSession _s, OBLANOR_011_003_ReqSaveClientLog _msg)
+        {
+            Console.WriteLine("[game] client log from uid " + _s.account.uid);
+        }
+        #endregion
+
+        #region 013, 022, 025
+        private void _onBattleQuickMessageInfo(GameSession _s, OBLANOR_013_020_ReqBattleQuickMessageInfo _msg)
+        {
+            ZALSALIO_013_020_RetBattleQuickMessageInfo _ret = new ZALSALIO_013_020_RetBattleQuickMessageInfo();
+            _ret.getIdList().AddRange(_s.account.battleQuickMessages);
+            _s.send(_ret);
+        }
+
+        private void _onChangeBattleQuickMessageInfo(GameSession _s, OBLANOR_013_021_ReqChangeBattleQuickMessageInfo _msg)
+        {
+            _s.account.battleQuickMessages = new List<long>(_msg.getIdList());
+            ZALSALIO_013_021_RetChangeBattleQuickMessageInfo _ret = new ZALSALIO_013_021_RetChangeBattleQuickMessageInfo();
+            _ret.setErrCode(ERR_NONE);
+            _ret.getIdList().AddRange(_s.account.battleQuickMessages);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Buffs come from items and events the stand-in does not run: the list is the account's,
+        /// empty.
+        /// </summary>
+        private void _onBuffList(GameSession _s, OBLANOR_022_001_ReqBuffList _msg)
+        {
+            ZALSALIO_022_001_RetBuffList _ret = new ZALSALIO_022_001_RetBuffList();
+            _ret.setBuffs(new List<ZALSALIO_BuffInfo>(_s.account.buffs));
+            _s.send(_ret);
+        }
+
+        private void _onAllSkinInfoList(GameSession _s, OBLANOR_025_001_ReqAllSkinInfoList _msg)
+        {
+            ZALSALIO_025_001_RetAllSkinInfoList _ret = new ZALSALIO_025_001_RetAllSkinInfoList();
+            _ret.getAllSkinInfos().AddRange(_s.account.skins);
+            _s.send(_ret);
+        }
+        #endregion
+
+        private Common_VoiceSetting _makeVoiceSetting(Account _a)
+        {
+            Common_VoiceSetting _voice = new Common_VoiceSetting();
+            _voice.setIsMicroOn(_a.isMicroOn);
+            _voice.setIsSpeakerOn(_a.isSpeakerOn);
+            return _voice;
+        }
+    }
+}

@@ -1,0 +1,256 @@
+// Stand-in for the game's game server: the player's progress (main orders 12, 15, 16, 20, 24):
+// tasks, activities and achievements, the equitable arena, the growth road and the PVE levels.
+// Tasks, activities, achievements and arena seasons are handed out by server tables and events
+// the stand-in does not run, so their lists are the account's (empty); PVE levels are entered,
+// committed (best stars kept) and left, and chapter rewards marked taken.
+using System.Collections.Generic;
+using Common;
+using OBLANOR.p012_TaskOp;
+using OBLANOR.p015_EquitableArenaOp;
+using OBLANOR.p016_ActivityOp;
+using OBLANOR.p020_GrowthOp;
+using OBLANOR.p024_PveOp;
+using ZALSALIO.p012_TaskOp;
+using ZALSALIO.p015_EquitableArenaOp;
+using ZALSALIO.p016_ActivityOp;
+using ZALSALIO.p020_GrowthOp;
+using ZALSALIO.p024_PveOp;
+
+namespace WCG.Servers
+{
+    public class GameProgressOps
+    {
+        private const int ERR_NONE = 0;
+        private const int ERR_UNKNOWN = 4;
+        private const int ERR_PVELEVEL_NO_NOWLEVEL = 1202;
+        // EWCGUserState
+        private const int STATE_IDLE = 0;
+        private const int STATE_PVE = 7;
+
+        private World _m_wWorld;
+
+        public GameProgressOps(World _world, MessageTable<GameSession> _table)
+        {
+            _m_wWorld = _world;
+            _table.on<OBLANOR_012_001_ReqTaskList>(_onTaskList);
+            _table.on<OBLANOR_012_003_ReqTaskActiveBoxInfo>(_onTaskActiveBoxInfo);
+            _table.on<OBLANOR_015_001_ReqQueryEquitableArenaInfo>(_onQueryEquitableArenaInfo);
+            _table.on<OBLANOR_016_001_ReqActivityData>(_onActivityData);
+            _table.on<OBLANOR_016_003_ReqActivityDone>(_onActivityDone);
+            _table.on<OBLANOR_016_011_ReqAchieveData>(_onAchieveData);
+            _table.on<OBLANOR_016_013_ReqAchieveDone>(_onAchieveDone);
+            _table.on<OBLANOR_020_001_ReqGrowthInfo>(_onGrowthInfo);
+            _table.on<OBLANOR_024_001_ReqLevelList>(_onLevelList);
+            _table.on<OBLANOR_024_002_ReqChapterRewardTakenList>(_onChapterRewardTakenList);
+            _table.on<OBLANOR_024_003_ReqCommitLevel>(_onCommitLevel);
+            _table.on<OBLANOR_024_004_ReqTakeChapterReward>(_onTakeChapterReward);
+            _table.on<OBLANOR_024_005_ReqEnterPVELevel>(_onEnterPVELevel);
+            _table.on<OBLANOR_024_006_ReqLeavePVELevel>(_onLeavePVELevel);
+        }
+
+        private void _onTaskList(GameSession _s, OBLANOR_012_001_ReqTaskList _msg)
+        {
+            ZALSALIO_012_001_RetTaskList _ret = new ZALSALIO_012_001_RetTaskList();
+            _ret.setReaminSec(GamePlayerOps.secondsToNextDay());
+            _ret.getTaskInfos().AddRange(_s.account.tasks);
+            _s.send(_ret);
+        }
+
+        private void _onTaskActiveBoxInfo(GameSession _s, OBLANOR_012_003_ReqTaskActiveBoxInfo _msg)
+        {
+            ZALSALIO_012_003_RetTaskActiveBoxInfo _ret = new ZALSALIO_012_003_RetTaskActiveBoxInfo();
+            // the week ends on Monday 00:00 UTC (1970-01-01 was a Thursday)
+            long _now = World.nowSec();
+            long _week = 7L * 86400;
+            _ret.setReaminWeekSec(_week - (_now + 3L * 86400) % _week);
+            _ret.setFetchedNum(_s.account.taskActiveBoxFetched);
+            _s.send(_ret);
+        }
+
+        private void _onQueryEquitableArenaInfo(GameSession _s, OBLANOR_015_001_ReqQueryEquitableArenaInfo _msg)
+        {
+            ZALSALIO_015_001_RetQueryEquitableArenaInfo _ret = new ZALSALIO_015_001_RetQueryEquitableArenaInfo();
+            _ret.setEquitableArenaList(new List<Common_EquitableArenaInfo>(_s.account.arenas));
+            _s.send(_ret);
+        }
+
+        private void _onActivityData(GameSession _s, OBLANOR_016_001_ReqActivityData _msg)
+        {
+            ZALSALIO_016_001_RetActivityData _ret = new ZALSALIO_016_001_RetActivityData();
+            _ret.setActivityInfoList(new List<Common_ActivityInfo>(_s.account.activities));
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// A step of an activity the account takes part in is marked done; any other is refused.
+        /// </summary>
+        private void _onActivityDone(GameSession _s, OBLANOR_016_003_ReqActivityDone _msg)
+        {
+            Common_ActivityInfo _info = _s.account.activities.Find(_a => _a.getActivity() == _msg.getActivityId());
+            ZALSALIO_016_003_RetActivityDone _ret = new ZALSALIO_016_003_RetActivityDone();
+            if (null == _info)
+            {
+                _ret.setErrCode(ERR_UNKNOWN);
+            }
+            else
+            {
+                _info.setCurStep(_msg.getStep());
+                _info.setCurStepDoneTime(_msg.getDoneTime());
+                ZALSALIO_016_031_OnActivityDoneInfo _done = new ZALSALIO_016_031_OnActivityDoneInfo();
+                _done.setNewActivityInfo(_info);
+                _s.send(_done);
+                _ret.setErrCode(ERR_NONE);
+            }
+            _s.send(_ret);
+        }
+
+        private void _onAchieveData(GameSession _s, OBLANOR_016_011_ReqAchieveData _msg)
+        {
+            ZALSALIO_016_011_RetAchieveData _ret = new ZALSALIO_016_011_RetAchieveData();
+            _ret.setAchieveInfoList(new List<Common_AchieveInfo>(_s.account.achieves));
+            _s.send(_ret);
+        }
+
+        private void _onAchieveDone(GameSession _s, OBLANOR_016_013_ReqAchieveDone _msg)
+        {
+            Common_AchieveInfo _info = _s.account.achieves.Find(_a => _a.getAchieveId() == _msg.getAchieveId());
+            ZALSALIO_016_013_RetAchieveDone _ret = new ZALSALIO_016_013_RetAchieveDone();
+            if (null == _info)
+            {
+                _ret.setErrCode(ERR_UNKNOWN);
+            }
+            else
+            {
+                _info.setCurStep(_msg.getStep());
+                ZALSALIO_016_041_OnAchieveDoneInfo _done = new ZALSALIO_016_041_OnAchieveDoneInfo();
+                _done.setNewAchieveInfo(_info);
+                _s.send(_done);
+                _ret.setErrCode(ERR_NONE);
+            }
+            _s.send(_ret);
+        }
+
+        private void _onGrowthInfo(GameSession _s, OBLANOR_020_001_ReqGrowthInfo _msg)
+        {
+            ZALSALIO_020_001_RetGrowthInfo _ret = new ZALSALIO_020_001_RetGrowthInfo();
+            _ret.setGrowThRefId(_m_wWorld.data.growthRefId);
+            _ret.setHasTookReward(false);
+            _ret.setSubTasks(new List<ZALSALIO_GrowthTaskInfo>());
+            _s.send(_ret);
+        }
+
+        #region PVE
+        private void _onLevelList(GameSession _s, OBLANOR_024_001_ReqLevelList _msg)
+        {
+            ZALSALIO_024_001_RetLevelList _ret = new ZALSALIO_024_001_RetLevelList();
+            foreach (KeyValuePair<long, int> _level in _s.account.pveLevelStars)
+                _ret.getLevelList().Add(_makeLevelInfo(_level.Key, _level.Value));
+            _s.send(_ret);
+        }
+
+        private void _onChapterRewardTakenList(GameSession _s, OBLANOR_024_002_ReqChapterRewardTakenList _msg)
+        {
+            ZALSALIO_024_002_RetChapterRewardTakenList _ret = new ZALSALIO_024_002_RetChapterRewardTakenList();
+            foreach (KeyValuePair<long, int> _chapter in _s.account.pveChapterRewards)
+                _ret.getChapterList().Add(_makeChapterInfo(_chapter.Key, _chapter.Value));
+            _s.send(_ret);
+        }
+
+        private void _onEnterPVELevel(GameSession _s, OBLANOR_024_005_ReqEnterPVELevel _msg)
+        {
+            _s.account.curPveLevel = _msg.getLevelId();
+            _setState(_s.account, STATE_PVE);
+            ZALSALIO_024_005_RetEnterPVELevel _ret = new ZALSALIO_024_005_RetEnterPVELevel();
+            _ret.setErr(ERR_NONE);
+            _ret.setLevelId(_msg.getLevelId());
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// The result of the level being played: a pass keeps the best stars.
+        /// </summary>
+        private void _onCommitLevel(GameSession _s, OBLANOR_024_003_ReqCommitLevel _msg)
+        {
+            Account _a = _s.account;
+            ZALSALIO_024_003_RetCommitLevel _ret = new ZALSALIO_024_003_RetCommitLevel();
+            if (_a.curPveLevel != _msg.getLevelId())
+            {
+                _ret.setErr(ERR_PVELEVEL_NO_NOWLEVEL);
+                _s.send(_ret);
+                return;
+            }
+            if (_msg.getIsPassed())
+            {
+                int _stars;
+                _a.pveLevelStars.TryGetValue(_msg.getLevelId(), out _stars);
+                if (!_a.pveLevelStars.ContainsKey(_msg.getLevelId()) || _msg.getStarNum() > _stars)
+                {
+                    _a.pveLevelStars[_msg.getLevelId()] = _msg.getStarNum();
+                    ZALSALIO_024_050_OnLevelInfoUpdated _update = new ZALSALIO_024_050_OnLevelInfoUpdated();
+                    _update.setLevelInfo(_makeLevelInfo(_msg.getLevelId(), _msg.getStarNum()));
+                    _s.send(_update);
+                }
+            }
+            _a.curPveLevel = 0;
+            _setState(_a, STATE_IDLE);
+            _ret.setErr(ERR_NONE);
+            _s.send(_ret);
+        }
+
+        private void _onLeavePVELevel(GameSession _s, OBLANOR_024_006_ReqLeavePVELevel _msg)
+        {
+            ZALSALIO_024_006_RetLeavePVELevel _ret = new ZALSALIO_024_006_RetLeavePVELevel();
+            _ret.setErr(0 == _s.account.curPveLevel ? ERR_PVELEVEL_NO_NOWLEVEL : ERR_NONE);
+            _s.account.curPveLevel = 0;
+            _setState(_s.account, STATE_IDLE);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Chapter rewards are taken in order: _msg.index must follow the last one taken.
+        /// </summary>
+        private void _onTakeChapterReward(GameSession _s, OBLANOR_024_004_ReqTakeChapterReward _msg)
+        {
+            int _taken;
+            if (!_s.account.pveChapterRewards.TryGetValue(_msg.getChapterId(), out _taken))
+                _taken = -1;
+            ZALSALIO_024_004_RetTakeChapterReward _ret = new ZALSALIO_024_004_RetTakeChapterReward();
+            if (_msg.getIndex() <= _taken)
+            {
+                _ret.setErr(ERR_UNKNOWN);
+            }
+            else
+            {
+                _s.account.pveChapterRewards[_msg.getChapterId()] = _msg.getIndex();
+                ZALSALIO_024_051_OnChapterRewardInfoUpdated _update = new ZALSALIO_024_051_OnChapterRewardInfoUpdated();
+                _update.setRewardInfo(_makeChapterInfo(_msg.getChapterId(), _msg.getIndex()));
+                _s.send(_update);
+                _ret.setErr(ERR_NONE);
+            }
+            _s.send(_ret);
+        }
+
+        private ZALSALIO_PveLevelInfo _makeLevelInfo(long _levelId, int _stars)
+        {
+            ZALSALIO_PveLevelInfo _info = new ZALSALIO_PveLevelInfo();
+            _info.setLevelId(_levelId);
+            _info.setStarNum(_stars);
+            return _info;
+        }
+
+        private ZALSALIO_PveChapterRewardInfo _makeChapterInfo(long _chapterId, int _index)
+        {
+            ZALSALIO_PveChapterRewardInfo _info = new ZALSALIO_PveChapterRewardInfo();
+            _info.setChapterId(_chapterId);
+            _info.setTakenRewardIndex(_index);
+            return _info;
+        }
+        #endregion
+
+        private void _setState(Account _a, int _state)
+        {
+            _a.actionState = _state;
+            _a.actionStateTime = World.nowMs();
+        }
+    }
+}

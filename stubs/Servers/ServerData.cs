@@ -1,0 +1,269 @@
+// Stand-in for the game's servers: the server side's own tables, read from servers.json beside the
+// program (or the file given with --data): what a new account starts with, the uniform items
+// (reward ids, as the client's uniform table names them: item type and sub id), the shops' goods
+// and the prices the servers charge. Ids name rows of the client's tables.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using Common;
+
+namespace WCG.Servers
+{
+    public class ServerData
+    {
+        /// <summary>
+        /// One row of the uniform table: the item type (EWCGItemType: 1 currency, 2 card,
+        /// 3 card chip, 5 bag item, 8 icon) and the id within it.
+        /// </summary>
+        public class Uniform
+        {
+            public int type;
+            public long subId;
+        }
+
+        /// <summary>
+        /// One good of a shop: what it gives (a uniform item), its stock per refresh and its price.
+        /// </summary>
+        public class Goods
+        {
+            public long sId;
+            public int tabId;
+            public long goodsId;
+            public int amount;
+            public long uniformId;
+            public long count;
+            public int priceCurrency;
+            public long price;
+        }
+
+        /// <summary>
+        /// A bag item's row: what selling one gives, and what using one gives.
+        /// </summary>
+        public class ItemRow
+        {
+            public int sellCurrency = 3;
+            public long sellPrice;
+            public List<ZALSALIO_UniformItem> contents = new List<ZALSALIO_UniformItem>();
+        }
+
+        public class MailSeed
+        {
+            public string title;
+            public string senderName;
+            public string content;
+            public List<KeyValuePair<long, long>> items = new List<KeyValuePair<long, long>>();
+        }
+
+        public Dictionary<int, long> currencies = new Dictionary<int, long>();
+        public Dictionary<int, long> playerParams = new Dictionary<int, long>();
+        public List<long> icons = new List<long>();
+        public List<long> cards = new List<long>();
+        public Dictionary<long, long> items = new Dictionary<long, long>();
+        public List<MailSeed> mails = new List<MailSeed>();
+        public Dictionary<long, Uniform> uniforms = new Dictionary<long, Uniform>();
+        public Dictionary<int, List<Goods>> shops = new Dictionary<int, List<Goods>>();
+        public Dictionary<long, ItemRow> itemTable = new Dictionary<long, ItemRow>();
+        public Dictionary<string, List<ZALSALIO_UniformItem>> giftCodes = new Dictionary<string, List<ZALSALIO_UniformItem>>();
+        public List<ZALSALIO_UniformItem> dailyGradeReward = new List<ZALSALIO_UniformItem>();
+        public List<ZALSALIO_UniformItem> dailyFirstWinReward = new List<ZALSALIO_UniformItem>();
+        /// <summary>
+        /// The first step of the growth road a new account is on (a row of the client's growth
+        /// table); 0 for none.
+        /// </summary>
+        public long growthRefId = 0;
+        /// <summary>
+        /// The HTTP service's answers, as JSON: the function switches ([{"id", "st"}...]), the
+        /// recharge goods ([[sdk goods...], {game goods id: ...}]) and the notices shown before
+        /// login ([{"title", "beginTime", "endTime", "noticeList": [{"subject", "content":
+        /// [{"type", "content"}...]}]}...]).
+        /// </summary>
+        public string functionSwitchesJson = "[]";
+        public string rechargeGoodsJson = "[[],{}]";
+        public string beforeNoticesJson = "[]";
+        public int gmLevel = 0;
+        /// <summary>
+        /// Seconds between two refreshes of a shop's stock.
+        /// </summary>
+        public long shopRefreshSec = 86400;
+        public int renameCurrency = 1;
+        public long renamePrice = 0;
+        public int guildCreateCurrency = 1;
+        public long guildCreatePrice = 0;
+        public int guildMaxMembers = 30;
+        public int friendMaxNum = 100;
+        public int summonSlotNum = 4;
+
+        /// <summary>
+        /// Reads the file; a missing file gives empty tables.
+        /// </summary>
+        public static ServerData read(string _path)
+        {
+            ServerData _data = new ServerData();
+            if (string.IsNullOrEmpty(_path) || !File.Exists(_path))
+            {
+                Console.WriteLine("[data] no server data at " + _path + ": new accounts start empty");
+                return _data;
+            }
+
+            JsonDocumentOptions _options = new JsonDocumentOptions();
+            _options.CommentHandling = JsonCommentHandling.Skip;
+            _options.AllowTrailingCommas = true;
+            using (JsonDocument _doc = JsonDocument.Parse(File.ReadAllText(_path), _options))
+            {
+                JsonElement _root = _doc.RootElement;
+                JsonElement _e;
+                if (_root.TryGetProperty("newAccount", out _e))
+                {
+                    _readIntLongMap(_e, "currencies", _data.currencies);
+                    _readIntLongMap(_e, "playerParams", _data.playerParams);
+                    _readLongList(_e, "icons", _data.icons);
+                    _readLongList(_e, "cards", _data.cards);
+                    JsonElement _items;
+                    if (_e.TryGetProperty("items", out _items))
+                        foreach (JsonProperty _p in _items.EnumerateObject())
+                            _data.items[long.Parse(_p.Name)] = _p.Value.GetInt64();
+                    _data.gmLevel = _optInt(_e, "gmLevel", 0);
+                    JsonElement _mails;
+                    if (_e.TryGetProperty("mails", out _mails))
+                        foreach (JsonElement _m in _mails.EnumerateArray())
+                            _data.mails.Add(_readMail(_m));
+                }
+                if (_root.TryGetProperty("uniforms", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                    {
+                        Uniform _u = new Uniform();
+                        _u.type = _p.Value.GetProperty("type").GetInt32();
+                        _u.subId = _p.Value.GetProperty("subId").GetInt64();
+                        _data.uniforms[long.Parse(_p.Name)] = _u;
+                    }
+                }
+                if (_root.TryGetProperty("shops", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                    {
+                        List<Goods> _list = new List<Goods>();
+                        foreach (JsonElement _g in _p.Value.EnumerateArray())
+                        {
+                            Goods _goods = new Goods();
+                            _goods.sId = _g.GetProperty("sId").GetInt64();
+                            _goods.tabId = _optInt(_g, "tabId", 0);
+                            _goods.goodsId = _g.GetProperty("goodsId").GetInt64();
+                            _goods.amount = _optInt(_g, "amount", 1);
+                            _goods.uniformId = _g.GetProperty("uniformId").GetInt64();
+                            _goods.count = _optInt(_g, "count", 1);
+                            _goods.priceCurrency = _optInt(_g, "priceCurrency", 1);
+                            _goods.price = _optInt(_g, "price", 0);
+                            _list.Add(_goods);
+                        }
+                        _data.shops[int.Parse(_p.Name)] = _list;
+                    }
+                }
+                if (_root.TryGetProperty("itemTable", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                    {
+                        ItemRow _row = new ItemRow();
+                        _row.sellCurrency = _optInt(_p.Value, "sellCurrency", _row.sellCurrency);
+                        _row.sellPrice = _optInt(_p.Value, "sellPrice", 0);
+                        JsonElement _contents;
+                        if (_p.Value.TryGetProperty("contents", out _contents))
+                            _row.contents = _readUniformItems(_contents);
+                        _data.itemTable[long.Parse(_p.Name)] = _row;
+                    }
+                }
+                if (_root.TryGetProperty("giftCodes", out _e))
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                        _data.giftCodes[_p.Name] = _readUniformItems(_p.Value);
+                if (_root.TryGetProperty("dailyGradeReward", out _e))
+                    _data.dailyGradeReward = _readUniformItems(_e);
+                if (_root.TryGetProperty("dailyFirstWinReward", out _e))
+                    _data.dailyFirstWinReward = _readUniformItems(_e);
+                _data.growthRefId = _optInt(_root, "growthRefId", 0);
+                if (_root.TryGetProperty("functionSwitches", out _e))
+                    _data.functionSwitchesJson = _e.GetRawText();
+                if (_root.TryGetProperty("rechargeGoods", out _e))
+                    _data.rechargeGoodsJson = _e.GetRawText();
+                if (_root.TryGetProperty("beforeNotices", out _e))
+                    _data.beforeNoticesJson = _e.GetRawText();
+                _data.shopRefreshSec = _optInt(_root, "shopRefreshSec", (int)_data.shopRefreshSec);
+                _data.renameCurrency = _optInt(_root, "renameCurrency", _data.renameCurrency);
+                _data.renamePrice = _optInt(_root, "renamePrice", (int)_data.renamePrice);
+                _data.guildCreateCurrency = _optInt(_root, "guildCreateCurrency", _data.guildCreateCurrency);
+                _data.guildCreatePrice = _optInt(_root, "guildCreatePrice", (int)_data.guildCreatePrice);
+                _data.guildMaxMembers = _optInt(_root, "guildMaxMembers", _data.guildMaxMembers);
+                _data.friendMaxNum = _optInt(_root, "friendMaxNum", _data.friendMaxNum);
+                _data.summonSlotNum = _optInt(_root, "summonSlotNum", _data.summonSlotNum);
+            }
+            return _data;
+        }
+
+        public Goods findGoods(int _shopType, long _sId)
+        {
+            List<Goods> _list;
+            if (!shops.TryGetValue(_shopType, out _list))
+                return null;
+            return _list.Find(_g => _g.sId == _sId);
+        }
+
+        private static MailSeed _readMail(JsonElement _m)
+        {
+            MailSeed _mail = new MailSeed();
+            _mail.title = _optString(_m, "title");
+            _mail.senderName = _optString(_m, "senderName");
+            _mail.content = _optString(_m, "content");
+            JsonElement _items;
+            if (_m.TryGetProperty("items", out _items))
+                foreach (JsonProperty _p in _items.EnumerateObject())
+                    _mail.items.Add(new KeyValuePair<long, long>(long.Parse(_p.Name), _p.Value.GetInt64()));
+            return _mail;
+        }
+
+        /// <summary>
+        /// { "uniformId": count, ... }
+        /// </summary>
+        private static List<ZALSALIO_UniformItem> _readUniformItems(JsonElement _e)
+        {
+            List<ZALSALIO_UniformItem> _list = new List<ZALSALIO_UniformItem>();
+            foreach (JsonProperty _p in _e.EnumerateObject())
+            {
+                ZALSALIO_UniformItem _item = new ZALSALIO_UniformItem();
+                _item.setUniformId(long.Parse(_p.Name));
+                _item.setCount(_p.Value.GetInt64());
+                _list.Add(_item);
+            }
+            return _list;
+        }
+
+        private static void _readIntLongMap(JsonElement _parent, string _name, Dictionary<int, long> _map)
+        {
+            JsonElement _e;
+            if (!_parent.TryGetProperty(_name, out _e))
+                return;
+            foreach (JsonProperty _p in _e.EnumerateObject())
+                _map[int.Parse(_p.Name)] = _p.Value.GetInt64();
+        }
+
+        private static void _readLongList(JsonElement _parent, string _name, List<long> _list)
+        {
+            JsonElement _e;
+            if (!_parent.TryGetProperty(_name, out _e))
+                return;
+            foreach (JsonElement _v in _e.EnumerateArray())
+                _list.Add(_v.GetInt64());
+        }
+
+        private static int _optInt(JsonElement _parent, string _name, int _default)
+        {
+            JsonElement _e;
+            return _parent.TryGetProperty(_name, out _e) ? _e.GetInt32() : _default;
+        }
+
+        private static string _optString(JsonElement _parent, string _name)
+        {
+            JsonElement _e;
+            return _parent.TryGetProperty(_name, out _e) ? _e.GetString() : string.Empty;
+        }
+    }
+}
