@@ -2,10 +2,9 @@ using UnityEngine;
 using GarvaFen;
 
 /// <summary>
-/// Pool of warning items. Unlike the other UI pools it derives from _AALCacheController and exposes
-/// its parent so callers can re-attach items.
+/// Pool of warning items. It exposes its parent so callers can re-attach items.
 /// </summary>
-public class WCGBattleWarningUICache : _AALCacheController<WCGGGUIWndBattleWarningItem, WCGGGUIMonoBattleWarningItem>
+public class WCGBattleWarningUICache : _ATWCGUICacheController<WCGGGUIWndBattleWarningItem, WCGGGUIMonoBattleWarningItem>
 {
     private Transform _m_tParentTrans = null;
 

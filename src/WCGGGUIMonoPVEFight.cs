@@ -44,7 +44,7 @@ public class WCGGGUIMonoPVEFight : _AALBasicUIWndMono
     public WCGGGUIMonoRuleButton monoRuleButton;
 
     //具体的关卡详情
-    public WCGGGUIMonoNewPVELevelDetails levelDetailMono;
+    public WCGGGUIMonoPVEFightLevelDetail levelDetailMono;
 
     //战斗场景背景图
     public RawImage bgTexture;

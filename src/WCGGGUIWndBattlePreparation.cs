@@ -174,9 +174,9 @@ public class WCGGGUIWndBattlePreparation : _AWCGGGUIBasicWnd<WCGGGUIMonoBattlePr
     /// </summary>
     public void showWnd(bool _isReconnect)
     {
-        WCGMatchCampPlayerData selfCamp = WCGGGUIAddSceneBattlePreparation.instance.selfCamp;
-        WCGMatchCampPlayerData enemyCamp = WCGGGUIAddSceneBattlePreparation.instance.enemyCamp;
-        WCGMapRefObj mapRefObj = WCGGGUIAddSceneBattlePreparation.instance.mapRefObj;
+        WCGMatchCampPlayerData selfCamp = WCGSingleton<WCGGGUIAddSceneBattlePreparation>.instance.selfCamp;
+        WCGMatchCampPlayerData enemyCamp = WCGSingleton<WCGGGUIAddSceneBattlePreparation>.instance.enemyCamp;
+        WCGMapRefObj mapRefObj = WCGSingleton<WCGGGUIAddSceneBattlePreparation>.instance.mapRefObj;
         if (_m_wLeftSubWnd != null && selfCamp != null)
         {
             _m_wLeftSubWnd.setItemsList(selfCamp.playerList, true, _isReconnect);
@@ -260,7 +260,7 @@ public class WCGGGUIWndBattlePreparation : _AWCGGGUIBasicWnd<WCGGGUIMonoBattlePr
         }
     }
 
-    public void showTimeCount(int _secLeft, System.Action _doneDelegate)
+    public void showTimeCount(int _secLeft, System.Action _doneDelegate = null)
     {
         // The animator must contain a trigger named "time_" plus the seconds value, e.g. "time_3";
         // an unknown name does nothing visible.

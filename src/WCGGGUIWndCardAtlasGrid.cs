@@ -335,10 +335,37 @@ public class WCGGGUIWndCardAtlasGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMono
         _m_lActorInfoList.Clear();
     }
 
+    /// <summary>
+    /// The screen rect of the shown card of the actor, for tutorial notices pointing at it.
+    /// </summary>
+    public bool getUIRectWithActorID(long _cardId, out Rect _rect)
+    {
+        for (int i = 0; null != _m_lItemList && i < _m_lItemList.Count; i++)
+        {
+            WCGGGUIWndCardAtlasItem item = _m_lItemList[i];
+            if (null != item && item.isShow && item.actorID == _cardId)
+            {
+                return _structureRect(item, out _rect);
+            }
+        }
+        _rect = new Rect();
+        return false;
+    }
+
+    /// <summary>
+    /// Set by a window that picks a card: a tap on a card goes to it instead of opening the card.
+    /// </summary>
+    public System.Action<WCGCardInfo> clickActorDelegate;
+
     protected void _onClickActor(WCGCardInfo _cardInfo)
     {
         if (null == _cardInfo)
         {
+            return;
+        }
+        if (null != clickActorDelegate)
+        {
+            clickActorDelegate(_cardInfo);
             return;
         }
 

@@ -142,21 +142,21 @@ public class WCGGGUIWndPVEFight : _AWCGGGUIBasicWnd< WCGGGUIMonoPVEFight >
     /// </summary>
     private void _refreshChapter()
     {
-        WCGPVEChaperInfo chaperInfo = WCGSingleton< WCGPVEInfoMgr >.instance.CurChaperInfo;
+        WCGPVEChapterInfo chaperInfo = WCGSingleton< WCGPVEInfoMgr >.instance.curChapterInfo;
 
         if ( null == chaperInfo )
         {
             return;
         }
 
-        _m_lCurChaperId = chaperInfo.ChaperID;
+        _m_lCurChaperId = chaperInfo.chapterId;
 		if ( null != _m_wChaperBgWnd )
 		{
-			_m_wChaperBgWnd.setTexture( chaperInfo.ChaperBg );
+			_m_wChaperBgWnd.setTexture( chaperInfo.chapterBg );
 		}
         
-        ALUGUICommon.setLabelTxt(wnd.PVEChaperNameText, WCGSingleton<WCGTextTranslate>.instance.getLanguage(chaperInfo.Name));
-        ALUGUICommon.setLabelTxt(wnd.pveChatperDesc, WCGSingleton<WCGTextTranslate>.instance.getLanguage(chaperInfo.Chapter_desc));
+        ALUGUICommon.setLabelTxt(wnd.PVEChaperNameText, WCGSingleton<WCGTextTranslate>.instance.getLanguage(chaperInfo.name));
+        ALUGUICommon.setLabelTxt(wnd.pveChatperDesc, WCGSingleton<WCGTextTranslate>.instance.getLanguage(chaperInfo.desc));
 
 		//载入ui
         if (null != _m_liCurPrefabInfo)
@@ -164,16 +164,16 @@ public class WCGGGUIWndPVEFight : _AWCGGGUIBasicWnd< WCGGGUIMonoPVEFight >
             _m_liCurPrefabInfo.discard();
             _m_liCurPrefabInfo = null;
         }
-        _showBodyActorObj( chaperInfo.Npc_prefab);
+        _showBodyActorObj( chaperInfo.npc_prefab);
         // Items must be reset before filling, since _refreshItem only takes items whose Level is
         // 0.
         _resetAllLevelItem();
 
-        for ( int i = 0; i < chaperInfo.Count;i++ )
+        for ( int i = 0; i < chaperInfo.levelInfoList.Count;i++ )
         {
-            if ( null != chaperInfo[ i ] )
+            if ( null != chaperInfo.levelInfoList[ i ] )
             {
-                _refreshItem( chaperInfo[ i ] );
+                _refreshItem( chaperInfo.levelInfoList[ i ] );
             }
         }
 
@@ -185,9 +185,9 @@ public class WCGGGUIWndPVEFight : _AWCGGGUIBasicWnd< WCGGGUIMonoPVEFight >
 		{
 			return;
 		}
-        WCGPVEChaperInfo NextNewestChaperInfo = WCGSingleton<WCGPVEInfoMgr>.instance.NextNewestChaperInfo;
-        WCGPVEChaperInfo NextChaperInfo = WCGSingleton<WCGPVEInfoMgr>.instance.NextChaperInfo;
-        WCGPVEChaperInfo NewestChaperInfo = WCGSingleton<WCGPVEInfoMgr>.instance.NewestChaperInfo;
+        WCGPVEChapterInfo NextNewestChaperInfo = WCGSingleton<WCGPVEInfoMgr>.instance.nextNewestChapterInfo;
+        WCGPVEChapterInfo NextChaperInfo = WCGSingleton<WCGPVEInfoMgr>.instance.nextChapterInfo;
+        WCGPVEChapterInfo NewestChaperInfo = WCGSingleton<WCGPVEInfoMgr>.instance.newestChapterInfo;
         long luLevel = WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL];
         if (null == NextChaperInfo)
         {
@@ -206,21 +206,21 @@ public class WCGGGUIWndPVEFight : _AWCGGGUIBasicWnd< WCGGGUIMonoPVEFight >
 
         // While the current chapter is still being challenged, the next one is locked for not
         // being finished; that takes priority over the level check.
-        if ( chaperInfo.ChaperState == WCGPVEChaperState.CHALLENGE )
+        if ( chaperInfo.state == WCGPVEChaperState.CHALLENGE )
         {
             _m_bIsLockByFinishChaper = true;
             _m_bIsLockByPlayerLevel = false;
             ALUGUICommon.setLabelTxt( wnd.txtNextChaperUnlockLevel, string.Empty );
             return;
         }
-        else if ( NextChaperInfo.ChaperState == WCGPVEChaperState.LOCK )
+        else if ( NextChaperInfo.state == WCGPVEChaperState.LOCK )
         {
             _m_bIsLockByFinishChaper = false;
             _m_bIsLockByPlayerLevel = true;
-            _m_lNextChaperUnlcokLevel = NextChaperInfo.GetUnlockLevel();
+            _m_lNextChaperUnlcokLevel = NextChaperInfo.unlockLevel;
             // The label uses the newest-next chapter's level; here it is the same object as
             // NextChaperInfo, checked above.
-            ALUGUICommon.setLabelTxt( wnd.txtNextChaperUnlockLevel, string.Format( WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*unlock_fuc_ui_tip"),NextNewestChaperInfo.GetUnlockLevel() ) );
+            ALUGUICommon.setLabelTxt( wnd.txtNextChaperUnlockLevel, string.Format( WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*unlock_fuc_ui_tip"),NextNewestChaperInfo.unlockLevel ) );
             return;
         }
     }
@@ -287,7 +287,7 @@ public class WCGGGUIWndPVEFight : _AWCGGGUIBasicWnd< WCGGGUIMonoPVEFight >
 			if ( 0 == item.Level )
 			{
 				item.init( _levelInfo );
-				item.wnd.transform.localPosition = new Vector3(_levelInfo.UiPos.x, _levelInfo.UiPos.y, 0);
+				item.wnd.transform.localPosition = new Vector3(_levelInfo.uiPos.x, _levelInfo.uiPos.y, 0);
 				return;
 			}
 		}

@@ -94,26 +94,26 @@ public class WCGGGUIWndPVEFightLevelDetail : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoP
     {
         showWnd();
 
-        if ( null == wnd || null == _levelInfo || _m_lCurFightLevel == _levelInfo.LevelID )
+        if ( null == wnd || null == _levelInfo || _m_lCurFightLevel == _levelInfo.levelId )
         {
             return;
         }
 
-        _m_lCurFightLevel = _levelInfo.LevelID;
+        _m_lCurFightLevel = _levelInfo.levelId;
 
         // Rewards count as received once the stage is cleared.
-        _m_bRewardGet = ( _levelInfo.FightLevelState ==WCGPVEFightLevelState.PASS ) ? true :false;
-        ALUGUICommon.setLabelTxt(wnd.levelDetailIntorduce, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_levelInfo.LevelDes ));
-        ALUGUICommon.setLabelTxt(wnd.levelNameText, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_levelInfo.LevelName ));
+        _m_bRewardGet = ( _levelInfo.state ==WCGPVEFightLevelState.PASS ) ? true :false;
+        ALUGUICommon.setLabelTxt(wnd.levelDetailIntorduce, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_levelInfo.levelDes ));
+        ALUGUICommon.setLabelTxt(wnd.levelNameText, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_levelInfo.levelName ));
 
-        if ( null != _m_wPVELevelRewardGrid && null != _levelInfo && null != _levelInfo.RewardInfoList )
+        if ( null != _m_wPVELevelRewardGrid && null != _levelInfo && null != _levelInfo.rewardInfoList )
         {
-            _m_wPVELevelRewardGrid.setItemList( true, _checkRewardGetState, _levelInfo.RewardInfoList.ToArray() );
+            _m_wPVELevelRewardGrid.setItemList( true, _checkRewardGetState, _levelInfo.rewardInfoList.ToArray() );
         }
 
         if ( null != _m_wDetailTextureWnd )
         {
-            _m_wDetailTextureWnd.setTexture( _levelInfo.LevelDetailIcon );
+            _m_wDetailTextureWnd.setTexture( _levelInfo.levelDetailIcon );
         }
     }
 
@@ -128,7 +128,7 @@ public class WCGGGUIWndPVEFightLevelDetail : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoP
     private void _onClickFightBtn( GameObject _go )
     {
         // The request uses the last stage passed to init; with none yet it is 0.
-        WCGSingleton< WCGPVEInfoMgr >.instance.sendLevelReq( _m_lCurFightLevel );
+        WCGSingleton< WCGPVEInfoMgr >.instance.reqEnterPVELevel( _m_lCurFightLevel );
         WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
     }
 

@@ -43,7 +43,7 @@ public class WCGGGUIWndPVEFightLevelItem : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoPVE
     {
         // The state-change event lives on a singleton, so the handler is removed here to keep a
         // discarded item from receiving it.
-        WCGSingleton<WCGPVEInfoMgr>.instance.PVEFightLevelStateChg -= _changeLevelStaet;
+        WCGSingleton<WCGPVEInfoMgr>.instance.onPveLevelStateChg -= _changeLevelStaet;
         if ( null != _m_wLevelIconWnd )
         {
             _m_wLevelIconWnd.discard();
@@ -62,7 +62,7 @@ public class WCGGGUIWndPVEFightLevelItem : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoPVE
         _m_eCurLevelState = WCGPVEFightLevelState.NONE;
         _m_bCanRepeatChallenge = false;
         ALUGUICommon.combineBtnClick( wnd.comfirmBtn, _onClickComfrimBtn );
-        WCGSingleton<WCGPVEInfoMgr>.instance.PVEFightLevelStateChg += _changeLevelStaet;
+        WCGSingleton<WCGPVEInfoMgr>.instance.onPveLevelStateChg += _changeLevelStaet;
 
         if ( null != wnd.levelIcon )
         {
@@ -80,15 +80,15 @@ public class WCGGGUIWndPVEFightLevelItem : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoPVE
             return;
         }
 
-        _m_lLevel = _levelInfo.LevelID;
-        _m_eCurLevelState = _levelInfo.FightLevelState;
-        _m_bCanRepeatChallenge = _levelInfo.CanRepeatChallenge;
+        _m_lLevel = _levelInfo.levelId;
+        _m_eCurLevelState = _levelInfo.state;
+        _m_bCanRepeatChallenge = _levelInfo.canRepeatChallenge;
         if ( null != _m_wLevelIconWnd )
         {
-            _m_wLevelIconWnd.setTexture( _levelInfo.Icon );
+            _m_wLevelIconWnd.setTexture( _levelInfo.icon );
         }
 
-        ALUGUICommon.setLabelTxt(wnd.levelText, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_levelInfo.LevelName ));
+        ALUGUICommon.setLabelTxt(wnd.levelText, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_levelInfo.levelName ));
         _setStageChg( _m_eCurLevelState );
            
         showWnd();
@@ -209,14 +209,15 @@ public class WCGGGUIWndPVEFightLevelItem : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoPVE
     /// <summary>
     /// Events for other stages, or for the state already shown, are ignored.
     /// </summary>
-    private void _changeLevelStaet( long _levelID, WCGPVEFightLevelState _state )
+    private void _changeLevelStaet( long _levelID )
     {
-        if ( _levelID != _m_lLevel || _state == _m_eCurLevelState )
+        WCGPVELevelInfo _levelInfo = _levelID == _m_lLevel ? WCGSingleton<WCGPVEInfoMgr>.instance.getPVELevelInfo( _levelID ) : null;
+        if ( null == _levelInfo || _levelInfo.state == _m_eCurLevelState )
         {
             return;
         }
 
-        _setStageChg( _state );
+        _setStageChg( _levelInfo.state );
     }
 
     private WCGPVEFightLevelState _m_eCurLevelState;

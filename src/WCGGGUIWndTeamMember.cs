@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using GarvaFen;
 
 using AWCGG_GUIWnd = _AWCGGGUIBasicWnd<WCGGGUIMonoTeamMember>;
-using AWCGG_GUIWndItem = _AWCGGGUIBasicWndItem<WCGGGUIMonoTeamMember>;
 
 /// <summary>
 /// 队伍(小队)成员界面

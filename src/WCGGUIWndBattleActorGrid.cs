@@ -129,7 +129,7 @@ public class WCGGUIWndBattleActorGrid : _ATWCGGUIWndBattleGrid<WCGGGUIMonoBattle
         }
     }
     /// <summary>
-    /// Only in the common view, when a building is selected, items whose condition actor and level
+    /// Only in the arms view, when a building is selected, items whose condition actor and level
     /// match that building exactly are marked selected and all others are unmarked.
     /// </summary>
     protected override void _onSelectActorLogic(WCGActorLogic _actor)
@@ -142,7 +142,7 @@ public class WCGGUIWndBattleActorGrid : _ATWCGGUIWndBattleGrid<WCGGGUIMonoBattle
                 break;
             }
 
-            if (WCGGGUIWndBattleBar.EActorViewType.COMMON != WCGGGUIWndBattleBar.instance.ViewType)
+            if (WCGGGUIWndBattleBar.EWCGGGUIWndBattleBarViewType.ARM != WCGGGUIWndBattleBar.instance.ViewType)
             {
                 break;
             }

@@ -4,7 +4,7 @@ using GarvaFen;
 /// <summary>
 /// Pool of operation progress bars. The parent is stored as given, even if null.
 /// </summary>
-public class WCGOperationProgressCache : _AALUICacheController<WCGGGUIWndOperationProgress, WCGGGUIMonoOperationProgress>
+public class WCGOperationProgressCache : _ATWCGUICacheController<WCGGGUIWndOperationProgress, WCGGGUIMonoOperationProgress>
 {
     private Transform _m_tParentTrans = null;
 

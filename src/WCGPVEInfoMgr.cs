@@ -10,6 +10,7 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
     public Action<long> onChapterStateChg;
     public Action<long, int> onChapterRewardUpdate; // < param1:_chapterId, param2:_index >
     public Action<long> onPveLevelStateChg;
+    public Action<WCGPVELevelInfo> PVEFightLevelChg; // raised by showLevelDetail
 
     private bool _m_bIsInit;
     private List<WCGPVERaceInfo> _m_lPVERaceInfoList;
@@ -51,6 +52,25 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
     public WCGPVEChapterInfo nextNewestChapterInfo {
         get {
             return _m_rciCurRaceInfo != null ? _m_rciCurRaceInfo.nextNewestChapterInfo : null;
+        }
+    }
+
+    // The chapter shown by the fight screen, in the race of the level last entered.
+    public WCGPVEChapterInfo curChapterInfo {
+        get {
+            return _m_rciCurRaceInfo != null ? _m_rciCurRaceInfo.curChapterInfo : null;
+        }
+    }
+
+    public WCGPVEChapterInfo nextChapterInfo {
+        get {
+            return _m_rciCurRaceInfo != null ? _m_rciCurRaceInfo.nextChapterInfo : null;
+        }
+    }
+
+    public WCGPVEChapterInfo newestChapterInfo {
+        get {
+            return _m_rciCurRaceInfo != null ? _m_rciCurRaceInfo.newestChapterInfo : null;
         }
     }
 
@@ -530,6 +550,80 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
         }
         
         tRaceInfo.ChgToChaper(_chapterId);
+    }
+
+    /// <summary>
+    /// A null target falls back to the race's newest chapter. Without a current race nothing
+    /// changes.
+    /// </summary>
+    public void RefreshCurChaper(WCGPVEChapterInfo _targetChapter) {
+        if (_m_rciCurRaceInfo == null) {
+            return;
+        }
+
+        _m_rciCurRaceInfo.refreshCurChapter(_targetChapter);
+    }
+
+    public bool CurChaperIsFirst() {
+        WCGPVEChapterInfo tCurChapter = curChapterInfo;
+        if (tCurChapter == null) {
+            return true;
+        }
+
+        return _m_rciCurRaceInfo.getChapterList().IndexOf(tCurChapter) <= 0;
+    }
+
+    public bool CurChaperIsLast() {
+        WCGPVEChapterInfo tCurChapter = curChapterInfo;
+        if (tCurChapter == null) {
+            return true;
+        }
+
+        return _m_rciCurRaceInfo.getNextChapter(tCurChapter) == null;
+    }
+
+    // Moves to the chapter after _chapterId; on the race's last chapter nothing changes.
+    public void ChgToNextChaper(long _chapterId) {
+        WCGPVERaceInfo tRaceInfo = getPVERaceInfoByChapterID(_chapterId);
+        if (tRaceInfo == null) {
+            return;
+        }
+
+        WCGPVEChapterInfo tNextChapter = tRaceInfo.getNextChapter(tRaceInfo.getChaperInfo(_chapterId));
+        if (tNextChapter == null) {
+            return;
+        }
+
+        tRaceInfo.refreshCurChapter(tNextChapter);
+    }
+
+    // Moves to the chapter before _chapterId; on the race's first chapter nothing changes.
+    public void ChgToLastChaper(long _chapterId) {
+        WCGPVERaceInfo tRaceInfo = getPVERaceInfoByChapterID(_chapterId);
+        if (tRaceInfo == null) {
+            return;
+        }
+
+        List<WCGPVEChapterInfo> tChapterList = tRaceInfo.getChapterList();
+        int tIndex = tChapterList.IndexOf(tRaceInfo.getChaperInfo(_chapterId));
+        if (tIndex <= 0) {
+            return;
+        }
+
+        tRaceInfo.refreshCurChapter(tChapterList[tIndex - 1]);
+    }
+
+    /// <summary>
+    /// Hands the level to the detail panel that listens on PVEFightLevelChg. An unknown id opens
+    /// nothing.
+    /// </summary>
+    public void showLevelDetail(long _levelId) {
+        WCGPVELevelInfo levelInfo = getPVELevelInfo(_levelId);
+        if (levelInfo == null || PVEFightLevelChg == null) {
+            return;
+        }
+
+        PVEFightLevelChg(levelInfo);
     }
 
 

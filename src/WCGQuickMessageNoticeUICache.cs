@@ -84,7 +84,7 @@ public class WCGQuickMessageNoticeUICache:GarvaFen._AALUICacheController<WCGGGUI
 /// <summary>
 /// wcg gui wnd 奖励显示 UI窗口缓存
 /// </summary>
-public class WCGResourceTipUICache:GarvaFen._AALUICacheController<WCGGGUIWndResourceTipItem,WCGGGUIMonoResourceTipInfo> {
+public class WCGResourceTipUICache:_ATWCGUICacheController<WCGGGUIWndResourceTipItem,WCGGGUIMonoResourceTipInfo> {
 	/// <summary>
 	/// 父节点
 	/// </summary>
@@ -289,7 +289,7 @@ public class WCGSkillReleaseTipUICache:GarvaFen._AALUICacheController<WCGGGUIWnd
 /// <summary>
 /// wcg special hurt tip ui cache:特殊伤害提示处理
 /// </summary>
-public class WCGSpecialHurtTipUICache:GarvaFen._AALUICacheController<WCGGGUIWndSpecialHurtTipItem,WCGGGUIMonoSpecialHurtTipInfo> {
+public class WCGSpecialHurtTipUICache:_ATWCGUICacheController<WCGGGUIWndSpecialHurtTipItem,WCGGGUIMonoSpecialHurtTipInfo> {
 	/// <summary>
 	/// 父节点
 	/// </summary>

@@ -98,6 +98,7 @@ namespace WCG.Servers
         // state (EWCGUserState / EWCGUserTeamState values)
         public int actionState;
         public long actionStateTime;
+        public int searchMatchType;
         public int teamState;
         public long teamStateTime;
 
@@ -106,8 +107,8 @@ namespace WCG.Servers
         /// The messages received from the client that it keeps to send again after a relogin.
         /// </summary>
         public int receivedMsgCount;
-        public GameSession session;
-        public ChatSession chatSession;
+        public ClientSession session;
+        public ClientSession chatSession;
         public long chatSessionId;
         public int chatSessionIdx;
 

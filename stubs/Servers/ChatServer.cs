@@ -26,12 +26,12 @@ namespace WCG.Servers
         // EWCGPlayerParam.BANNED_CHATEXPIREDTIEM: 0 free, 1 for ever, else the end (seconds)
         private const int PARAM_BANNED_CHAT = 6;
 
-        private MessageTable<ChatSession> _m_mtTable;
+        private MessageTable<ClientSession> _m_mtTable;
 
         public ChatServer(World _world)
             : base(_world, "chat")
         {
-            _m_mtTable = new MessageTable<ChatSession>("chat", "MCCGC2GS_");
+            _m_mtTable = new MessageTable<ClientSession>("chat", "MCCGC2GS_");
             _m_mtTable.on<MCCGC2GS_001_001_ReqHeart>(_onHeart);
             _m_mtTable.on<MCCGC2GS_002_001_ReqSendMsg>(_onSendMsg);
             _m_mtTable.on<MCCGC2GS_002_003_ReqForbidUser>(_onForbidUser);
@@ -63,11 +63,11 @@ namespace WCG.Servers
 
             if (null != _account.chatSession)
             {
-                ChatSession _old = _account.chatSession;
+                ClientSession _old = _account.chatSession;
                 _account.chatSession = null;
                 _old.conn.close();
             }
-            ChatSession _session = new ChatSession(_conn, _account);
+            ClientSession _session = new ClientSession(_conn, _account);
             _account.chatSession = _session;
             return _session;
         }
@@ -78,7 +78,7 @@ namespace WCG.Servers
 
         protected override void _onPackage(object _session, byte[] _package)
         {
-            ChatSession _s = (ChatSession)_session;
+            ClientSession _s = (ClientSession)_session;
             if (_s.account.chatSession != _s)
                 return;
             _m_mtTable.deal(_s, _package, "chat uid " + _s.account.uid);
@@ -86,7 +86,7 @@ namespace WCG.Servers
 
         protected override void _onClose(object _session)
         {
-            ChatSession _s = (ChatSession)_session;
+            ClientSession _s = (ClientSession)_session;
             if (_s.account.chatSession == _s)
                 _s.account.chatSession = null;
         }
@@ -121,12 +121,12 @@ namespace WCG.Servers
             }
         }
 
-        private void _onHeart(ChatSession _s, MCCGC2GS_001_001_ReqHeart _msg)
+        private void _onHeart(ClientSession _s, MCCGC2GS_001_001_ReqHeart _msg)
         {
             _s.send(new MCCGS2GC_001_001_RetHeart());
         }
 
-        private void _onSendMsg(ChatSession _s, MCCGC2GS_002_001_ReqSendMsg _msg)
+        private void _onSendMsg(ClientSession _s, MCCGC2GS_002_001_ReqSendMsg _msg)
         {
             Common_Msg _chat = _msg.getMsg();
             int _err = ERR_NONE;
@@ -150,7 +150,7 @@ namespace WCG.Servers
         /// <summary>
         /// A GM bans a player from chatting for a day.
         /// </summary>
-        private void _onForbidUser(ChatSession _s, MCCGC2GS_002_003_ReqForbidUser _msg)
+        private void _onForbidUser(ClientSession _s, MCCGC2GS_002_003_ReqForbidUser _msg)
         {
             Account _target = _m_wWorld.findAccount(_msg.getForbidUid());
             int _err = ERR_NONE;

@@ -169,8 +169,8 @@ namespace WCG.Servers
             _config["updateUrl"] = string.Empty;
             _config["ifshowUpdate"] = false;
             _config["platform"] = 1;
-            _config["platUrlPath"] = "lanraria_plat";
-            _config["gameUrlPath"] = "lanraria_asset";
+            _config["platUrlPath"] = "plat";
+            _config["gameUrlPath"] = "game";
             _config["ip4"] = ServerSettings.host;
             _config["ip6"] = ServerSettings.host;
             _config["serverPort"] = null == _m_wWorld.loginServer ? 0 : _m_wWorld.loginServer.port;

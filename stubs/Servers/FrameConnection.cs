@@ -32,6 +32,8 @@ namespace WCG.Servers
         {
             _m_tcClient = _client;
             _m_tcClient.NoDelay = true;
+            // a client that stops reading is dropped rather than holding up the servers
+            _m_tcClient.SendTimeout = 10000;
             _m_nsStream = _client.GetStream();
             _m_oWriteLock = new object();
             _m_bIsClosed = false;

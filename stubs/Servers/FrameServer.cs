@@ -83,6 +83,19 @@ namespace WCG.Servers
         private void _serve(TcpClient _client)
         {
             FrameConnection _conn = new FrameConnection(_client);
+            try
+            {
+                _serveConnection(_conn);
+            }
+            catch (Exception _e)
+            {
+                Console.WriteLine("[" + _m_sName + "] connection failed: " + _e);
+                _conn.close();
+            }
+        }
+
+        private void _serveConnection(FrameConnection _conn)
+        {
             FrameConnection.LoginRequest _req = _conn.readLogin();
             if (null == _req)
             {
@@ -90,39 +103,46 @@ namespace WCG.Servers
                 return;
             }
 
-            object _session;
-            string _customRetMsg;
-            lock (_m_wWorld.lockObj)
+            object _session = null;
+            try
             {
-                _session = _onLogin(_conn, _req, out _customRetMsg);
-                if (null == _session)
-                {
-                    Console.WriteLine("[" + _m_sName + "] login of " + _req.userName + " (type " + _req.clientType + ") refused");
-                    _conn.writeLoginResult(false, string.Empty);
-                    _conn.close();
-                    return;
-                }
-                Console.WriteLine("[" + _m_sName + "] login of " + _req.userName + " (type " + _req.clientType + ") accepted");
-                _conn.writeLoginResult(true, _customRetMsg);
-                _onLoggedIn(_session);
-            }
-
-            while (true)
-            {
-                byte[] _package = _conn.readFrame();
-                if (null == _package)
-                    break;
                 lock (_m_wWorld.lockObj)
                 {
-                    _onPackage(_session, _package);
+                    string _customRetMsg;
+                    _session = _onLogin(_conn, _req, out _customRetMsg);
+                    if (null == _session)
+                    {
+                        Console.WriteLine("[" + _m_sName + "] login of " + _req.userName + " (type " + _req.clientType + ") refused");
+                        _conn.writeLoginResult(false, string.Empty);
+                        return;
+                    }
+                    Console.WriteLine("[" + _m_sName + "] login of " + _req.userName + " (type " + _req.clientType + ") accepted");
+                    _conn.writeLoginResult(true, _customRetMsg);
+                    _onLoggedIn(_session);
+                }
+
+                while (true)
+                {
+                    byte[] _package = _conn.readFrame();
+                    if (null == _package)
+                        break;
+                    lock (_m_wWorld.lockObj)
+                    {
+                        _onPackage(_session, _package);
+                    }
                 }
             }
-
-            lock (_m_wWorld.lockObj)
+            finally
             {
-                _onClose(_session);
+                if (null != _session)
+                {
+                    lock (_m_wWorld.lockObj)
+                    {
+                        _onClose(_session);
+                    }
+                }
+                _conn.close();
             }
-            _conn.close();
         }
     }
 }

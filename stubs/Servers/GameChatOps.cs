@@ -32,7 +32,7 @@ namespace WCG.Servers
 
         private World _m_wWorld;
 
-        public GameChatOps(World _world, MessageTable<GameSession> _table)
+        public GameChatOps(World _world, MessageTable<ClientSession> _table)
         {
             _m_wWorld = _world;
             _table.on<OBLANOR_001_022_ReqChatConnectInfo>(_onChatConnectInfo);
@@ -45,7 +45,7 @@ namespace WCG.Servers
             _table.on<OBLANOR_026_007_ReqReport>(_onReport);
         }
 
-        private void _onChatConnectInfo(GameSession _s, OBLANOR_001_022_ReqChatConnectInfo _msg)
+        private void _onChatConnectInfo(ClientSession _s, OBLANOR_001_022_ReqChatConnectInfo _msg)
         {
             ZALSALIO_001_022_RetChatConnectInfo _ret = new ZALSALIO_001_022_RetChatConnectInfo();
             _ret.setRes(null != _m_wWorld.chatServer);
@@ -60,7 +60,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onChatInfo(GameSession _s, OBLANOR_001_023_ReqChatInfo _msg)
+        private void _onChatInfo(ClientSession _s, OBLANOR_001_023_ReqChatInfo _msg)
         {
             Account _a = _s.account;
             if (_a.chatSessionIdx < 1 || _a.chatSessionIdx > ROOM_NUM)
@@ -73,7 +73,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onChgSession(GameSession _s, OBLANOR_026_006_ReqChgSession _msg)
+        private void _onChgSession(ClientSession _s, OBLANOR_026_006_ReqChgSession _msg)
         {
             Account _a = _s.account;
             ZALSALIO_026_006_RetChgSession _ret = new ZALSALIO_026_006_RetChgSession();
@@ -104,7 +104,7 @@ namespace WCG.Servers
             return ERR_NONE;
         }
 
-        private void _onPushMsg(GameSession _s, OBLANOR_026_004_ReqPushMsg _msg)
+        private void _onPushMsg(ClientSession _s, OBLANOR_026_004_ReqPushMsg _msg)
         {
             int _err = _checkHorn(_s.account, _msg.getSessionId());
             if (ERR_NONE == _err)
@@ -114,7 +114,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onPushBigHornMsg(GameSession _s, OBLANOR_026_005_ReqPushBigHornMsg _msg)
+        private void _onPushBigHornMsg(ClientSession _s, OBLANOR_026_005_ReqPushBigHornMsg _msg)
         {
             int _err = _checkHorn(_s.account, _msg.getSessionId());
             if (ERR_NONE == _err)
@@ -151,14 +151,14 @@ namespace WCG.Servers
             return _msg;
         }
 
-        private void _onTeamChat(GameSession _s, OBLANOR_013_001_ReqTeamChat _msg)
+        private void _onTeamChat(ClientSession _s, OBLANOR_013_001_ReqTeamChat _msg)
         {
             ZALSALIO_013_001_RetTeamChat _ret = new ZALSALIO_013_001_RetTeamChat();
             _ret.setErrCode(ERR_CHAT_LADDER_TEAM_NOTEXIST);
             _s.send(_ret);
         }
 
-        private void _onOtherUser(GameSession _s, OBLANOR_026_001_ReqOtherUser _msg)
+        private void _onOtherUser(ClientSession _s, OBLANOR_026_001_ReqOtherUser _msg)
         {
             Account _other = _m_wWorld.findAccount(_msg.getOtherGameUid());
             ZALSALIO_026_001_RetOtherUser _ret = new ZALSALIO_026_001_RetOtherUser();
@@ -196,7 +196,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onReport(GameSession _s, OBLANOR_026_007_ReqReport _msg)
+        private void _onReport(ClientSession _s, OBLANOR_026_007_ReqReport _msg)
         {
             Console.WriteLine("[game] uid " + _s.account.uid + " reports chat of uid " + _msg.getTargetUid() + " (type " + _msg.getReportType() + "): " + _msg.getContent());
             ZALSALIO_026_007_RetReport _ret = new ZALSALIO_026_007_RetReport();

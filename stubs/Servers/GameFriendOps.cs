@@ -37,7 +37,7 @@ namespace WCG.Servers
 
         private World _m_wWorld;
 
-        public GameFriendOps(World _world, MessageTable<GameSession> _table)
+        public GameFriendOps(World _world, MessageTable<ClientSession> _table)
         {
             _m_wWorld = _world;
             _table.on<OBLANOR_007_001_ReqFriendList>(_onFriendList);
@@ -73,7 +73,7 @@ namespace WCG.Servers
             }
         }
 
-        private void _onFriendList(GameSession _s, OBLANOR_007_001_ReqFriendList _msg)
+        private void _onFriendList(ClientSession _s, OBLANOR_007_001_ReqFriendList _msg)
         {
             ZALSALIO_007_001_RetFriendList _ret = new ZALSALIO_007_001_RetFriendList();
             foreach (KeyValuePair<long, int> _f in _s.account.friends)
@@ -93,7 +93,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onFriendAppList(GameSession _s, OBLANOR_007_002_ReqFriendAppList _msg)
+        private void _onFriendAppList(ClientSession _s, OBLANOR_007_002_ReqFriendAppList _msg)
         {
             ZALSALIO_007_002_RetFriendAppList _ret = new ZALSALIO_007_002_RetFriendAppList();
             foreach (long _uid in _s.account.friendApps)
@@ -112,7 +112,7 @@ namespace WCG.Servers
         /// Online players first, then others: not the account itself, not its friends, not those
         /// it applied to or dropped from the list.
         /// </summary>
-        private void _onRecommendList(GameSession _s, OBLANOR_007_004_ReqReCommendList _msg)
+        private void _onRecommendList(ClientSession _s, OBLANOR_007_004_ReqReCommendList _msg)
         {
             ZALSALIO_007_004_RetReCommandList _ret = new ZALSALIO_007_004_RetReCommandList();
             foreach (bool _online in new bool[] { true, false })
@@ -137,7 +137,7 @@ namespace WCG.Servers
                 && !_other.friendApps.Contains(_self.uid);
         }
 
-        private void _onApplyForAdd(GameSession _s, OBLANOR_007_005_ReqApplyForAdd _msg)
+        private void _onApplyForAdd(ClientSession _s, OBLANOR_007_005_ReqApplyForAdd _msg)
         {
             Account _target = _m_wWorld.findAccount(_msg.getUid());
             ZALSALIO_007_005_RetApplyForAdd _ret = new ZALSALIO_007_005_RetApplyForAdd();
@@ -168,7 +168,7 @@ namespace WCG.Servers
             return ERR_NONE;
         }
 
-        private void _onAcceptFriendApp(GameSession _s, OBLANOR_007_003_ReqAcceptFriendApp _msg)
+        private void _onAcceptFriendApp(ClientSession _s, OBLANOR_007_003_ReqAcceptFriendApp _msg)
         {
             Account _self = _s.account;
             Account _applicant = _m_wWorld.findAccount(_msg.getUid());
@@ -213,7 +213,7 @@ namespace WCG.Servers
             return _notify;
         }
 
-        private void _onRejectFriendApp(GameSession _s, OBLANOR_007_006_ReqRejectFriendApp _msg)
+        private void _onRejectFriendApp(ClientSession _s, OBLANOR_007_006_ReqRejectFriendApp _msg)
         {
             ZALSALIO_007_006_RetRejectFriendApp _ret = new ZALSALIO_007_006_RetRejectFriendApp();
             if (_s.account.friendApps.Remove(_msg.getUid()))
@@ -230,7 +230,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onDeleteRecommend(GameSession _s, OBLANOR_007_007_ReqDeleteRecommend _msg)
+        private void _onDeleteRecommend(ClientSession _s, OBLANOR_007_007_ReqDeleteRecommend _msg)
         {
             ZALSALIO_007_007_RetDeleteRecommend _ret = new ZALSALIO_007_007_RetDeleteRecommend();
             if (null == _m_wWorld.findAccount(_msg.getUid()))
@@ -249,7 +249,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onDeleteFriend(GameSession _s, OBLANOR_007_008_ReqDeleteFriend _msg)
+        private void _onDeleteFriend(ClientSession _s, OBLANOR_007_008_ReqDeleteFriend _msg)
         {
             ZALSALIO_007_008_RetDeleteFriend _ret = new ZALSALIO_007_008_RetDeleteFriend();
             Account _friend = _m_wWorld.findAccount(_msg.getUid());
@@ -271,7 +271,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onSearchAndApply(GameSession _s, OBLANOR_007_009_ReqSearchAndApplyForFriend _msg)
+        private void _onSearchAndApply(ClientSession _s, OBLANOR_007_009_ReqSearchAndApplyForFriend _msg)
         {
             string _name = null == _msg.getSearchTxt() ? string.Empty : _msg.getSearchTxt().Trim();
             Account _target = null;
@@ -295,7 +295,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onLoadFriendChatList(GameSession _s, OBLANOR_007_010_ReqLoadFriendChatList _msg)
+        private void _onLoadFriendChatList(ClientSession _s, OBLANOR_007_010_ReqLoadFriendChatList _msg)
         {
             ZALSALIO_007_010_RetLoadFriendChatList _ret = new ZALSALIO_007_010_RetLoadFriendChatList();
             _ret.setFuid(_msg.getFuid());
@@ -312,7 +312,7 @@ namespace WCG.Servers
         /// Each side keeps its own copy of the line: the sender's marked as sent by the player,
         /// the friend's as sent by the friend; both are told at once.
         /// </summary>
-        private void _onSendFriendChat(GameSession _s, OBLANOR_007_011_ReqSendFriendChat _msg)
+        private void _onSendFriendChat(ClientSession _s, OBLANOR_007_011_ReqSendFriendChat _msg)
         {
             Account _friend = _m_wWorld.findAccount(_msg.getFuid());
             ZALSALIO_007_011_RetSendFriendChat _ret = new ZALSALIO_007_011_RetSendFriendChat();
@@ -357,7 +357,7 @@ namespace WCG.Servers
             return _chat;
         }
 
-        private void _onSetCurrentChatFriend(GameSession _s, OBLANOR_007_012_ReqSetCurrentChatFriend _msg)
+        private void _onSetCurrentChatFriend(ClientSession _s, OBLANOR_007_012_ReqSetCurrentChatFriend _msg)
         {
             _s.account.currentChatFriend = _msg.getFuid();
             _s.account.unreadChats.Remove(_msg.getFuid());
@@ -367,7 +367,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onIsApplying(GameSession _s, OBLANOR_007_013_ReqIsApplying _msg)
+        private void _onIsApplying(ClientSession _s, OBLANOR_007_013_ReqIsApplying _msg)
         {
             Account _target = _m_wWorld.findAccount(_msg.getFuid());
             ZALSALIO_007_013_RetIsApplying _ret = new ZALSALIO_007_013_RetIsApplying();
@@ -379,7 +379,7 @@ namespace WCG.Servers
         /// <summary>
         /// Recent games are the players met in battles, which the stand-in does not run: none.
         /// </summary>
-        private void _onRecentGameList(GameSession _s, OBLANOR_007_014_ReqRecentGameList _msg)
+        private void _onRecentGameList(ClientSession _s, OBLANOR_007_014_ReqRecentGameList _msg)
         {
             _s.send(new ZALSALIO_007_014_RetRecentGameList());
         }

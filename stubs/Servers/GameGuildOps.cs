@@ -48,7 +48,7 @@ namespace WCG.Servers
 
         private World _m_wWorld;
 
-        public GameGuildOps(World _world, MessageTable<GameSession> _table)
+        public GameGuildOps(World _world, MessageTable<ClientSession> _table)
         {
             _m_wWorld = _world;
             _table.on<OBLANOR_014_001_ReqPlayerGuildInfo>(_onPlayerGuildInfo);
@@ -131,12 +131,12 @@ namespace WCG.Servers
             _sendToMembers(_guild, _update, 0);
         }
 
-        private void _onPlayerGuildInfo(GameSession _s, OBLANOR_014_001_ReqPlayerGuildInfo _msg)
+        private void _onPlayerGuildInfo(ClientSession _s, OBLANOR_014_001_ReqPlayerGuildInfo _msg)
         {
             _sendGuildInfo(_s.account);
         }
 
-        private void _onQueryGuildList(GameSession _s, OBLANOR_014_002_ReqQueryGuildList _msg)
+        private void _onQueryGuildList(ClientSession _s, OBLANOR_014_002_ReqQueryGuildList _msg)
         {
             ZALSALIO_014_002_RetQueryGuildList _ret = new ZALSALIO_014_002_RetQueryGuildList();
             foreach (Guild _guild in _m_wWorld.guilds.Values)
@@ -149,7 +149,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onRequestJoinGuildList(GameSession _s, OBLANOR_014_003_ReqRequestJoinGuildList _msg)
+        private void _onRequestJoinGuildList(ClientSession _s, OBLANOR_014_003_ReqRequestJoinGuildList _msg)
         {
             ZALSALIO_014_003_RetRequestJoinGuildList _ret = new ZALSALIO_014_003_RetRequestJoinGuildList();
             foreach (long _guildId in _s.account.guildApplies)
@@ -161,7 +161,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onSearchGuild(GameSession _s, OBLANOR_014_007_ReqSearchGuild _msg)
+        private void _onSearchGuild(ClientSession _s, OBLANOR_014_007_ReqSearchGuild _msg)
         {
             string _text = null == _msg.getSearchTxt() ? string.Empty : _msg.getSearchTxt().Trim();
             List<Common_GuildInfo> _list = new List<Common_GuildInfo>();
@@ -175,7 +175,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onJoinGuild(GameSession _s, OBLANOR_014_004_ReqJoinGuild _msg)
+        private void _onJoinGuild(ClientSession _s, OBLANOR_014_004_ReqJoinGuild _msg)
         {
             Account _a = _s.account;
             Guild _guild;
@@ -224,7 +224,7 @@ namespace WCG.Servers
             }
         }
 
-        private void _onCancelJoinGuild(GameSession _s, OBLANOR_014_005_ReqCancelJoinGuild _msg)
+        private void _onCancelJoinGuild(ClientSession _s, OBLANOR_014_005_ReqCancelJoinGuild _msg)
         {
             Guild _guild;
             int _err = ERR_NONE;
@@ -241,7 +241,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onCreateGuild(GameSession _s, OBLANOR_014_006_ReqCreateGuild _msg)
+        private void _onCreateGuild(ClientSession _s, OBLANOR_014_006_ReqCreateGuild _msg)
         {
             Account _a = _s.account;
             Common.OBLANOR_GuildBaseInfo _base = _msg.getGuildBaseInfo();
@@ -336,7 +336,7 @@ namespace WCG.Servers
             _sendUpdate(_guild);
         }
 
-        private void _onGuildMemberList(GameSession _s, OBLANOR_014_008_ReqGuildMemberList _msg)
+        private void _onGuildMemberList(ClientSession _s, OBLANOR_014_008_ReqGuildMemberList _msg)
         {
             Guild _guild = _guildOf(_s.account);
             List<Common_GuildMemberInfo> _list = new List<Common_GuildMemberInfo>();
@@ -354,13 +354,11 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onTransferGuildMaster(GameSession _s, OBLANOR_014_009_ReqTransferGuildMaster _msg)
+        private void _onTransferGuildMaster(ClientSession _s, OBLANOR_014_009_ReqTransferGuildMaster _msg)
         {
             Guild _guild = _guildOf(_s.account);
             Account _to = _m_wWorld.findAccount(_msg.getToUid());
-            int _err = _checkMaster(_guild, _s.account);
-            if (ERR_NONE == _err && (null == _to || 0 == _guild.getPost(_to.uid) || _to == _s.account))
-                _err = ERR_GUILD_NOT_IN;
+            int _err = _checkMasterOver(_guild, _s.account, _to);
             if (ERR_NONE == _err)
             {
                 _guild.setPost(_s.account.uid, POST_MEMBER);
@@ -372,13 +370,11 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onChangeMemberPost(GameSession _s, OBLANOR_014_012_ReqChangeMemberPost _msg)
+        private void _onChangeMemberPost(ClientSession _s, OBLANOR_014_012_ReqChangeMemberPost _msg)
         {
             Guild _guild = _guildOf(_s.account);
             Account _member = _m_wWorld.findAccount(_msg.getUid());
-            int _err = _checkMaster(_guild, _s.account);
-            if (ERR_NONE == _err && (null == _member || 0 == _guild.getPost(_member.uid) || _member == _s.account))
-                _err = ERR_GUILD_NOT_IN;
+            int _err = _checkMasterOver(_guild, _s.account, _member);
             if (ERR_NONE == _err && POST_MASTER == _msg.getGuildPost())
                 _err = ERR_GUILD_NO_RIGHT;
             if (ERR_NONE == _err)
@@ -403,7 +399,7 @@ namespace WCG.Servers
                 _sendGuildInfo(_member);
         }
 
-        private void _onLeaveGuild(GameSession _s, OBLANOR_014_010_ReqLeaveGuild _msg)
+        private void _onLeaveGuild(ClientSession _s, OBLANOR_014_010_ReqLeaveGuild _msg)
         {
             Guild _guild = _guildOf(_s.account);
             int _err = ERR_NONE;
@@ -422,13 +418,11 @@ namespace WCG.Servers
                 _m_wWorld.guilds.Remove(_guild.guildId);
         }
 
-        private void _onKickOutMember(GameSession _s, OBLANOR_014_011_ReqKickOutMember _msg)
+        private void _onKickOutMember(ClientSession _s, OBLANOR_014_011_ReqKickOutMember _msg)
         {
             Guild _guild = _guildOf(_s.account);
             Account _member = _m_wWorld.findAccount(_msg.getUid());
-            int _err = _checkMaster(_guild, _s.account);
-            if (ERR_NONE == _err && (null == _member || 0 == _guild.getPost(_member.uid) || _member == _s.account))
-                _err = ERR_GUILD_NOT_IN;
+            int _err = _checkMasterOver(_guild, _s.account, _member);
             if (ERR_NONE == _err)
                 _removeMember(_guild, _member, false);
             ZALSALIO_014_011_RetKickOutMember _ret = new ZALSALIO_014_011_RetKickOutMember();
@@ -436,7 +430,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onDisbandGuild(GameSession _s, OBLANOR_014_014_ReqDisbandGuild _msg)
+        private void _onDisbandGuild(ClientSession _s, OBLANOR_014_014_ReqDisbandGuild _msg)
         {
             Guild _guild = _guildOf(_s.account);
             int _err = _checkMaster(_guild, _s.account);
@@ -459,7 +453,7 @@ namespace WCG.Servers
             _m_wWorld.guilds.Remove(_guild.guildId);
         }
 
-        private void _onGuildApplyList(GameSession _s, OBLANOR_014_015_ReqGuildApplyList _msg)
+        private void _onGuildApplyList(ClientSession _s, OBLANOR_014_015_ReqGuildApplyList _msg)
         {
             Guild _guild = _guildOf(_s.account);
             List<Common_GuildApplyInfo> _list = new List<Common_GuildApplyInfo>();
@@ -477,7 +471,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onDealGuildApply(GameSession _s, OBLANOR_014_016_ReqDealGuildApply _msg)
+        private void _onDealGuildApply(ClientSession _s, OBLANOR_014_016_ReqDealGuildApply _msg)
         {
             Guild _guild = _guildOf(_s.account);
             int _err = _checkMaster(_guild, _s.account);
@@ -503,7 +497,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onLoadGuildChatList(GameSession _s, OBLANOR_014_017_ReqLoadGuildChatList _msg)
+        private void _onLoadGuildChatList(ClientSession _s, OBLANOR_014_017_ReqLoadGuildChatList _msg)
         {
             Guild _guild = _guildOf(_s.account);
             ZALSALIO_014_017_RetLoadGuildChatList _ret = new ZALSALIO_014_017_RetLoadGuildChatList();
@@ -511,7 +505,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onSendGuildChat(GameSession _s, OBLANOR_014_018_ReqSendGuildChat _msg)
+        private void _onSendGuildChat(ClientSession _s, OBLANOR_014_018_ReqSendGuildChat _msg)
         {
             Guild _guild = _guildOf(_s.account);
             _s.send(new ZALSALIO_014_018_RetSendGuildChat());
@@ -545,7 +539,7 @@ namespace WCG.Servers
         /// One of the guild setting changes (name, icon, national, join grades, join limit,
         /// manifesto), for the master only; members are sent the new info.
         /// </summary>
-        private void _changeSetting(GameSession _s, Func<int, PelneVia._IALProtocolStructure> _makeRet, object _value, Func<Guild, object, int> _change)
+        private void _changeSetting(ClientSession _s, Func<int, PelneVia._IALProtocolStructure> _makeRet, object _value, Func<Guild, object, int> _change)
         {
             Guild _guild = _guildOf(_s.account);
             int _err = _checkMaster(_guild, _s.account);
@@ -568,7 +562,7 @@ namespace WCG.Servers
             return ERR_NONE;
         }
 
-        private void _onGuildDailySign(GameSession _s, OBLANOR_014_030_ReqGuildDailySign _msg)
+        private void _onGuildDailySign(ClientSession _s, OBLANOR_014_030_ReqGuildDailySign _msg)
         {
             Guild _guild = _guildOf(_s.account);
             int _err = ERR_NONE;
@@ -595,6 +589,17 @@ namespace WCG.Servers
             if (POST_MASTER != _guild.getPost(_a.uid))
                 return ERR_GUILD_NO_RIGHT;
             return ERR_NONE;
+        }
+
+        /// <summary>
+        /// _a is the master of _guild and _other another of its members.
+        /// </summary>
+        private int _checkMasterOver(Guild _guild, Account _a, Account _other)
+        {
+            int _err = _checkMaster(_guild, _a);
+            if (ERR_NONE == _err && (null == _other || 0 == _guild.getPost(_other.uid) || _other == _a))
+                _err = ERR_GUILD_NOT_IN;
+            return _err;
         }
 
         private Account _findMaster(Guild _guild)

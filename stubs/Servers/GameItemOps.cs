@@ -34,7 +34,7 @@ namespace WCG.Servers
 
         private World _m_wWorld;
 
-        public GameItemOps(World _world, MessageTable<GameSession> _table)
+        public GameItemOps(World _world, MessageTable<ClientSession> _table)
         {
             _m_wWorld = _world;
             _table.on<OBLANOR_004_001_ReqCardList>(_onCardList);
@@ -52,14 +52,14 @@ namespace WCG.Servers
         }
 
         #region cards
-        private void _onCardList(GameSession _s, OBLANOR_004_001_ReqCardList _msg)
+        private void _onCardList(ClientSession _s, OBLANOR_004_001_ReqCardList _msg)
         {
             ZALSALIO_004_001_RetCardList _ret = new ZALSALIO_004_001_RetCardList();
             _ret.getCards().AddRange(_s.account.cards.Values);
             _s.send(_ret);
         }
 
-        private void _onGetOneCardInfo(GameSession _s, OBLANOR_004_005_ReqGetOneCardInfo _msg)
+        private void _onGetOneCardInfo(ClientSession _s, OBLANOR_004_005_ReqGetOneCardInfo _msg)
         {
             ZALSALIO_PlayerCardInfo _card;
             ZALSALIO_004_005_RetGetOneCardInfo _ret = new ZALSALIO_004_005_RetGetOneCardInfo();
@@ -111,7 +111,7 @@ namespace WCG.Servers
             return _info;
         }
 
-        private void _onShopInfo(GameSession _s, OBLANOR_005_001_ReqShopInfo _msg)
+        private void _onShopInfo(ClientSession _s, OBLANOR_005_001_ReqShopInfo _msg)
         {
             Account.ShopState _state = _shopState(_s.account, _msg.getShopType());
             List<ZALSALIO_PlayerGoodsInfo> _list = new List<ZALSALIO_PlayerGoodsInfo>();
@@ -157,14 +157,14 @@ namespace WCG.Servers
             return ERR_NONE;
         }
 
-        private void _onBuyGoods(GameSession _s, OBLANOR_005_002_ReqBuyGoods _msg)
+        private void _onBuyGoods(ClientSession _s, OBLANOR_005_002_ReqBuyGoods _msg)
         {
             ZALSALIO_005_002_RetBuyGoods _ret = new ZALSALIO_005_002_RetBuyGoods();
             _ret.setErrorCode(_buy(_s.account, _msg.getShopType(), _m_wWorld.data.findGoods(_msg.getShopType(), _msg.getSId()), _msg.getBuyNum()));
             _s.send(_ret);
         }
 
-        private void _onBuyServerGoods(GameSession _s, OBLANOR_005_003_ReqBuyServerGoods _msg)
+        private void _onBuyServerGoods(ClientSession _s, OBLANOR_005_003_ReqBuyServerGoods _msg)
         {
             ZALSALIO_005_003_RetBuyServerGoods _ret = new ZALSALIO_005_003_RetBuyServerGoods();
             _ret.setErrorCode(_buy(_s.account, _msg.getShopType(), _m_wWorld.data.findGoods(_msg.getShopType(), _msg.getSId()), 1));
@@ -173,7 +173,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onBuyCommGoods(GameSession _s, OBLANOR_005_004_ReqBuyCommGoods _msg)
+        private void _onBuyCommGoods(ClientSession _s, OBLANOR_005_004_ReqBuyCommGoods _msg)
         {
             ServerData.Goods _goods = null;
             List<ServerData.Goods> _list;
@@ -189,7 +189,7 @@ namespace WCG.Servers
         #endregion
 
         #region bag
-        private void _onBagItemList(GameSession _s, OBLANOR_019_001_ReqBagItemList _msg)
+        private void _onBagItemList(ClientSession _s, OBLANOR_019_001_ReqBagItemList _msg)
         {
             ZALSALIO_019_001_RetBagItemList _ret = new ZALSALIO_019_001_RetBagItemList();
             _ret.setBagItemInfoList(new List<ZALSALIO_BagItemInfo>(_s.account.bagItems.Values));
@@ -225,7 +225,7 @@ namespace WCG.Servers
         /// <summary>
         /// Only items the servers' item table gives a sale price can be sold.
         /// </summary>
-        private void _onBagSellItem(GameSession _s, OBLANOR_019_002_ReqBagSellItem _msg)
+        private void _onBagSellItem(ClientSession _s, OBLANOR_019_002_ReqBagSellItem _msg)
         {
             ServerData.ItemRow _row;
             if (_m_wWorld.data.itemTable.TryGetValue(_msg.getItemId(), out _row) && _row.sellPrice > 0
@@ -239,7 +239,7 @@ namespace WCG.Servers
         /// <summary>
         /// Only items the servers' item table gives contents can be used: each one used gives them.
         /// </summary>
-        private void _onBagUseItem(GameSession _s, OBLANOR_019_003_ReqBagUseItem _msg)
+        private void _onBagUseItem(ClientSession _s, OBLANOR_019_003_ReqBagUseItem _msg)
         {
             ServerData.ItemRow _row;
             if (_m_wWorld.data.itemTable.TryGetValue(_msg.getItemId(), out _row) && _row.contents.Count > 0
@@ -259,21 +259,21 @@ namespace WCG.Servers
         }
         #endregion
 
-        private void _onSummonList(GameSession _s, OBLANOR_018_001_ReqSummonList _msg)
+        private void _onSummonList(ClientSession _s, OBLANOR_018_001_ReqSummonList _msg)
         {
             ZALSALIO_018_001_RetSummonList _ret = new ZALSALIO_018_001_RetSummonList();
             _ret.setSummonInfoList(new List<ZALSALIO_SummonInfo>(_s.account.summons));
             _s.send(_ret);
         }
 
-        private void _onLimitedGoods(GameSession _s, OBLANOR_021_001_ReqLimitedGoods _msg)
+        private void _onLimitedGoods(ClientSession _s, OBLANOR_021_001_ReqLimitedGoods _msg)
         {
             ZALSALIO_021_001_RetLimitedGoods _ret = new ZALSALIO_021_001_RetLimitedGoods();
             _ret.setGoods(new List<ZALSALIO_RechargedLimitGood>());
             _s.send(_ret);
         }
 
-        private void _onQueryUnRechargedOrder(GameSession _s, OBLANOR_021_002_ReqQueryUnRechargedOrder _msg)
+        private void _onQueryUnRechargedOrder(ClientSession _s, OBLANOR_021_002_ReqQueryUnRechargedOrder _msg)
         {
             _s.send(new ZALSALIO_021_002_RetQueryUnRechargedOrder());
         }

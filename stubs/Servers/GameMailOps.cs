@@ -19,7 +19,7 @@ namespace WCG.Servers
 
         private World _m_wWorld;
 
-        public GameMailOps(World _world, MessageTable<GameSession> _table)
+        public GameMailOps(World _world, MessageTable<ClientSession> _table)
         {
             _m_wWorld = _world;
             _table.on<OBLANOR_006_001_ReqMailList>(_onMailList);
@@ -30,7 +30,7 @@ namespace WCG.Servers
             _table.on<OBLANOR_006_006_ReqQuickDelMail>(_onQuickDelMail);
         }
 
-        private void _onMailList(GameSession _s, OBLANOR_006_001_ReqMailList _msg)
+        private void _onMailList(ClientSession _s, OBLANOR_006_001_ReqMailList _msg)
         {
             _dropExpired(_s.account);
             ZALSALIO_006_001_RetMailList _ret = new ZALSALIO_006_001_RetMailList();
@@ -39,7 +39,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onReadMail(GameSession _s, OBLANOR_006_002_ReqReadMail _msg)
+        private void _onReadMail(ClientSession _s, OBLANOR_006_002_ReqReadMail _msg)
         {
             Account.Mail _mail = _find(_s.account, _msg.getMailId());
             ZALSALIO_006_002_RetReadMail _ret = new ZALSALIO_006_002_RetReadMail();
@@ -58,7 +58,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onPickUpMail(GameSession _s, OBLANOR_006_003_ReqPickUpMail _msg)
+        private void _onPickUpMail(ClientSession _s, OBLANOR_006_003_ReqPickUpMail _msg)
         {
             Account.Mail _mail = _find(_s.account, _msg.getMailId());
             int _err = ERR_NONE;
@@ -77,7 +77,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onQuickPickUpMail(GameSession _s, OBLANOR_006_004_ReqQuickPickUpMail _msg)
+        private void _onQuickPickUpMail(ClientSession _s, OBLANOR_006_004_ReqQuickPickUpMail _msg)
         {
             ZALSALIO_006_004_RetQuickPickUpMail _ret = new ZALSALIO_006_004_RetQuickPickUpMail();
             foreach (Account.Mail _mail in _s.account.mails)
@@ -91,7 +91,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onDelMail(GameSession _s, OBLANOR_006_005_ReqDelMail _msg)
+        private void _onDelMail(ClientSession _s, OBLANOR_006_005_ReqDelMail _msg)
         {
             Account.Mail _mail = _find(_s.account, _msg.getMailId());
             ZALSALIO_006_005_RetDelMail _ret = new ZALSALIO_006_005_RetDelMail();
@@ -111,7 +111,7 @@ namespace WCG.Servers
         /// <summary>
         /// Deletes the read mails that hold no items still to pick up.
         /// </summary>
-        private void _onQuickDelMail(GameSession _s, OBLANOR_006_006_ReqQuickDelMail _msg)
+        private void _onQuickDelMail(ClientSession _s, OBLANOR_006_006_ReqQuickDelMail _msg)
         {
             ZALSALIO_006_006_RetQuickDelMail _ret = new ZALSALIO_006_006_RetQuickDelMail();
             _s.account.mails.RemoveAll(_mail =>

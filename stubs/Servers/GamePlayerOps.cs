@@ -57,7 +57,7 @@ namespace WCG.Servers
 
         private World _m_wWorld;
 
-        public GamePlayerOps(World _world, MessageTable<GameSession> _table)
+        public GamePlayerOps(World _world, MessageTable<ClientSession> _table)
         {
             _m_wWorld = _world;
             _table.on<OBLANOR_001_004_ReqTutorialDataBuriedPoint>(_onTutorialDataBuriedPoint);
@@ -121,13 +121,13 @@ namespace WCG.Servers
         }
 
         #region 001
-        private void _onTutorialDataBuriedPoint(GameSession _s, OBLANOR_001_004_ReqTutorialDataBuriedPoint _msg)
+        private void _onTutorialDataBuriedPoint(ClientSession _s, OBLANOR_001_004_ReqTutorialDataBuriedPoint _msg)
         {
             Console.WriteLine("[game] uid " + _s.account.uid + " passed tutorial point " + _msg.getBuriedPointID());
             _s.send(new ZALSALIO_001_004_RetTutorialDataBuriedPoint());
         }
 
-        private void _onReqUserState(GameSession _s, OBLANOR_001_005_ReqUserState _msg)
+        private void _onReqUserState(ClientSession _s, OBLANOR_001_005_ReqUserState _msg)
         {
             ZALSALIO_001_005_RetUserState _ret = new ZALSALIO_001_005_RetUserState();
             _ret.setActionState(_s.account.actionState);
@@ -140,7 +140,7 @@ namespace WCG.Servers
         /// <summary>
         /// Unknown players get no answer (the answer has no error field).
         /// </summary>
-        private void _onLookUpOtherPlayerInfo(GameSession _s, OBLANOR_001_006_ReqLookUpOtherPlayerInfo _msg)
+        private void _onLookUpOtherPlayerInfo(ClientSession _s, OBLANOR_001_006_ReqLookUpOtherPlayerInfo _msg)
         {
             Account _other = _m_wWorld.findAccount(_msg.getTUid());
             if (null == _other)
@@ -162,7 +162,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onDealRemoteEffect(GameSession _s, OBLANOR_001_007_ReqDealRemoteEffect _msg)
+        private void _onDealRemoteEffect(ClientSession _s, OBLANOR_001_007_ReqDealRemoteEffect _msg)
         {
             ZALSALIO_001_007_RetDealRemoteEffectRes _ret = new ZALSALIO_001_007_RetDealRemoteEffectRes();
             _ret.setClientSerialize(_msg.getClientSerialize());
@@ -171,7 +171,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onSetParam(GameSession _s, OBLANOR_001_008_ReqSetParam _msg)
+        private void _onSetParam(ClientSession _s, OBLANOR_001_008_ReqSetParam _msg)
         {
             _m_wWorld.setParam(_s.account, _msg.getParamIndex(), _msg.getParamValue());
             ZALSALIO_001_008_RetSetParam _ret = new ZALSALIO_001_008_RetSetParam();
@@ -182,14 +182,14 @@ namespace WCG.Servers
         /// <summary>
         /// No qualifying (tournament) is run by the stand-in: none is listed as open.
         /// </summary>
-        private void _onQualifyingOpenState(GameSession _s, OBLANOR_001_011_ReqQualifyingOpenState _msg)
+        private void _onQualifyingOpenState(ClientSession _s, OBLANOR_001_011_ReqQualifyingOpenState _msg)
         {
             _s.send(new ZALSALIO_001_011_RetQualifyingOpenState());
         }
         #endregion
 
         #region 003
-        private void _onReqPlayerInfo(GameSession _s, OBLANOR_003_003_ReqPlayerInfo _msg)
+        private void _onReqPlayerInfo(ClientSession _s, OBLANOR_003_003_ReqPlayerInfo _msg)
         {
             Account _a = _s.account;
             ZALSALIO_003_003_RetPlayerInfo _ret = new ZALSALIO_003_003_RetPlayerInfo();
@@ -217,7 +217,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onRename(GameSession _s, OBLANOR_003_004_ReqRename _msg)
+        private void _onRename(ClientSession _s, OBLANOR_003_004_ReqRename _msg)
         {
             Account _a = _s.account;
             string _name = null == _msg.getNewName() ? string.Empty : _msg.getNewName().Trim();
@@ -251,7 +251,7 @@ namespace WCG.Servers
         /// "give UNIFORM_ID COUNT", "currency TYPE DELTA", "param INDEX VALUE",
         /// "mail TITLE [UNIFORM_ID COUNT]...", "gm UID LEVEL".
         /// </summary>
-        private void _onGmCommand(GameSession _s, OBLANOR_003_005_ReqGmCommand _msg)
+        private void _onGmCommand(ClientSession _s, OBLANOR_003_005_ReqGmCommand _msg)
         {
             ZALSALIO_003_005_RetGmCommand _ret = new ZALSALIO_003_005_RetGmCommand();
             _ret.setResult(_runGmCommand(_s.account, null == _msg.getCommand() ? string.Empty : _msg.getCommand().Trim()));
@@ -314,7 +314,7 @@ namespace WCG.Servers
             }
         }
 
-        private void _onQueryLineups(GameSession _s, OBLANOR_003_006_ReqQueryLineups _msg)
+        private void _onQueryLineups(ClientSession _s, OBLANOR_003_006_ReqQueryLineups _msg)
         {
             Account _a = _s.account;
             ZALSALIO_003_006_RetQueryLineups _ret = new ZALSALIO_003_006_RetQueryLineups();
@@ -330,7 +330,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onSaveLineup(GameSession _s, OBLANOR_003_020_ReqSaveLineup _msg)
+        private void _onSaveLineup(ClientSession _s, OBLANOR_003_020_ReqSaveLineup _msg)
         {
             Account _a = _s.account;
             Common_Lineup _lineup = _msg.getLineup();
@@ -345,7 +345,7 @@ namespace WCG.Servers
         /// <summary>
         /// One season, running to the end of the current month (UTC).
         /// </summary>
-        private void _onSeasonInfo(GameSession _s, OBLANOR_003_007_ReqSeasonInfo _msg)
+        private void _onSeasonInfo(ClientSession _s, OBLANOR_003_007_ReqSeasonInfo _msg)
         {
             DateTime _now = DateTime.UtcNow;
             DateTime _end = new DateTime(_now.Year, _now.Month, 1, 0, 0, 0, DateTimeKind.Utc).AddMonths(1);
@@ -360,7 +360,7 @@ namespace WCG.Servers
         /// <summary>
         /// Every account, by grade, star honour and legend score, from _msg.start for _msg.size.
         /// </summary>
-        private void _onSeasonRankList(GameSession _s, OBLANOR_003_008_ReqSeasonRankList _msg)
+        private void _onSeasonRankList(ClientSession _s, OBLANOR_003_008_ReqSeasonRankList _msg)
         {
             List<Account> _all = new List<Account>(_m_wWorld.accounts.Values);
             _all.Sort((a, b) =>
@@ -390,14 +390,14 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onQueryOwnedIcons(GameSession _s, OBLANOR_003_010_ReqQueryOwnedIcons _msg)
+        private void _onQueryOwnedIcons(ClientSession _s, OBLANOR_003_010_ReqQueryOwnedIcons _msg)
         {
             ZALSALIO_003_010_RetQueryOwnedIcons _ret = new ZALSALIO_003_010_RetQueryOwnedIcons();
             _ret.setIcons(new List<long>(_s.account.icons));
             _s.send(_ret);
         }
 
-        private void _onChangeIcon(GameSession _s, OBLANOR_003_011_ReqChangeIcon _msg)
+        private void _onChangeIcon(ClientSession _s, OBLANOR_003_011_ReqChangeIcon _msg)
         {
             ZALSALIO_003_011_RetChangeIcon _ret = new ZALSALIO_003_011_RetChangeIcon();
             if (!_s.account.icons.Contains(_msg.getNewIcon()))
@@ -415,14 +415,14 @@ namespace WCG.Servers
         /// <summary>
         /// The answer holds no params: each param is sent again as OnPlayerParamUpdated.
         /// </summary>
-        private void _onQueryPlayerParams(GameSession _s, OBLANOR_003_012_ReqQueryPlayerParams _msg)
+        private void _onQueryPlayerParams(ClientSession _s, OBLANOR_003_012_ReqQueryPlayerParams _msg)
         {
             foreach (KeyValuePair<int, long> _p in new List<KeyValuePair<int, long>>(_s.account.playerParams))
                 _m_wWorld.setParam(_s.account, _p.Key, _p.Value);
             _s.send(new ZALSALIO_003_012_RetQueryPlayerParams());
         }
 
-        private void _onBindingMail(GameSession _s, OBLANOR_003_014_ReqBindingMail _msg)
+        private void _onBindingMail(ClientSession _s, OBLANOR_003_014_ReqBindingMail _msg)
         {
             string _addr = null == _msg.getEmailaddr() ? string.Empty : _msg.getEmailaddr().Trim();
             int _err = ERR_NONE;
@@ -445,7 +445,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onQueryBindingInfo(GameSession _s, OBLANOR_003_015_ReqQueryBindingInfo _msg)
+        private void _onQueryBindingInfo(ClientSession _s, OBLANOR_003_015_ReqQueryBindingInfo _msg)
         {
             ZALSALIO_003_015_RetQueryBindingInfo _ret = new ZALSALIO_003_015_RetQueryBindingInfo();
             _ret.setEmailaddr(_s.account.bindingMail);
@@ -454,12 +454,12 @@ namespace WCG.Servers
 
         // No battle is recorded by the stand-in: the record lists are empty and no record id is
         // known.
-        private void _onNormalBattleRecords(GameSession _s, OBLANOR_003_001_ReqNormalBattleRecords _msg)
+        private void _onNormalBattleRecords(ClientSession _s, OBLANOR_003_001_ReqNormalBattleRecords _msg)
         {
             _s.send(new ZALSALIO_003_001_RetNormalBattleRecords());
         }
 
-        private void _onNormalBattleRecordDetail(GameSession _s, OBLANOR_003_002_ReqNormalBattleRecordDetail _msg)
+        private void _onNormalBattleRecordDetail(ClientSession _s, OBLANOR_003_002_ReqNormalBattleRecordDetail _msg)
         {
             ZALSALIO_003_002_RetNormalBattleRecordDetail _ret = new ZALSALIO_003_002_RetNormalBattleRecordDetail();
             _ret.setErrCode(ERR_BATTLERECORD_INVALID_RECORD_ID);
@@ -468,7 +468,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onEliteBattleRecords(GameSession _s, OBLANOR_003_016_ReqEliteBattleRecords _msg)
+        private void _onEliteBattleRecords(ClientSession _s, OBLANOR_003_016_ReqEliteBattleRecords _msg)
         {
             ZALSALIO_003_016_RetEliteBattleRecords _ret = new ZALSALIO_003_016_RetEliteBattleRecords();
             _ret.setType(_msg.getType());
@@ -478,7 +478,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onEliteBattleRecordDetail(GameSession _s, OBLANOR_003_017_ReqEliteBattleRecordDetail _msg)
+        private void _onEliteBattleRecordDetail(ClientSession _s, OBLANOR_003_017_ReqEliteBattleRecordDetail _msg)
         {
             ZALSALIO_003_017_RetEliteBattleRecordDetail _ret = new ZALSALIO_003_017_RetEliteBattleRecordDetail();
             _ret.setErrCode(ERR_ELITE_BATTLERECORD_INVALID);
@@ -487,28 +487,28 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onNewestPlayerBattleRecord(GameSession _s, OBLANOR_003_018_ReqNewestPlayerBattleRecord _msg)
+        private void _onNewestPlayerBattleRecord(ClientSession _s, OBLANOR_003_018_ReqNewestPlayerBattleRecord _msg)
         {
             ZALSALIO_003_018_RetNewestPlayerBattleRecord _ret = new ZALSALIO_003_018_RetNewestPlayerBattleRecord();
             _ret.setRecordId(0);
             _s.send(_ret);
         }
 
-        private void _onBattleStatList(GameSession _s, OBLANOR_003_027_ReqBattleStatList _msg)
+        private void _onBattleStatList(ClientSession _s, OBLANOR_003_027_ReqBattleStatList _msg)
         {
             ZALSALIO_003_027_RetBattleStatList _ret = new ZALSALIO_003_027_RetBattleStatList();
             _ret.setStatList(new List<ZALSALIO_BattleStatInfo>());
             _s.send(_ret);
         }
 
-        private void _onOwnSeasonRankList(GameSession _s, OBLANOR_003_028_ReqSeasonRankList _msg)
+        private void _onOwnSeasonRankList(ClientSession _s, OBLANOR_003_028_ReqSeasonRankList _msg)
         {
             ZALSALIO_003_028_RetSeasonRankList _ret = new ZALSALIO_003_028_RetSeasonRankList();
             _ret.setRankList(new List<ZALSALIO_SeasonRankInfo>());
             _s.send(_ret);
         }
 
-        private void _onSetVoiceSetting(GameSession _s, OBLANOR_003_019_ReqSetVoiceSetting _msg)
+        private void _onSetVoiceSetting(ClientSession _s, OBLANOR_003_019_ReqSetVoiceSetting _msg)
         {
             _s.account.isMicroOn = _msg.getVoiceSetting().getIsMicroOn();
             _s.account.isSpeakerOn = _msg.getVoiceSetting().getIsSpeakerOn();
@@ -521,7 +521,7 @@ namespace WCG.Servers
         /// <summary>
         /// The servers' gift codes (ServerData.giftCodes), each good once per account.
         /// </summary>
-        private void _onGetGiftByCode(GameSession _s, OBLANOR_003_022_ReqGetGiftByCode _msg)
+        private void _onGetGiftByCode(ClientSession _s, OBLANOR_003_022_ReqGetGiftByCode _msg)
         {
             string _code = null == _msg.getGiftCode() ? string.Empty : _msg.getGiftCode().Trim();
             List<ZALSALIO_UniformItem> _items;
@@ -541,7 +541,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onDailyLadderGradeReward(GameSession _s, OBLANOR_003_023_ReqDailyLadderGradeReward _msg)
+        private void _onDailyLadderGradeReward(ClientSession _s, OBLANOR_003_023_ReqDailyLadderGradeReward _msg)
         {
             ZALSALIO_003_023_RetDailyLadderGradeReward _ret = new ZALSALIO_003_023_RetDailyLadderGradeReward();
             _ret.setErrCode(ERR_NONE);
@@ -551,7 +551,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onFetchDailyLadderGradeReward(GameSession _s, OBLANOR_003_024_ReqFetchDailyLadderGradeReward _msg)
+        private void _onFetchDailyLadderGradeReward(ClientSession _s, OBLANOR_003_024_ReqFetchDailyLadderGradeReward _msg)
         {
             int _err = ERR_NONE;
             if (_s.account.dailyGradeRewardDay == today())
@@ -569,12 +569,12 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onDailyMatchFirstWinLvlReward(GameSession _s, OBLANOR_003_025_ReqDailyMatchFirstWinLvlReward _msg)
+        private void _onDailyMatchFirstWinLvlReward(ClientSession _s, OBLANOR_003_025_ReqDailyMatchFirstWinLvlReward _msg)
         {
             _s.send(_makeFirstWinInfo(_s.account));
         }
 
-        private void _onFetchDailyMatchFirstWinLvlReward(GameSession _s, OBLANOR_003_026_ReqFetchDailyMatchFirstWinLvlReward _msg)
+        private void _onFetchDailyMatchFirstWinLvlReward(ClientSession _s, OBLANOR_003_026_ReqFetchDailyMatchFirstWinLvlReward _msg)
         {
             Account _a = _s.account;
             int _err = ERR_NONE;
@@ -613,7 +613,7 @@ namespace WCG.Servers
             return _ret;
         }
 
-        private void _onIconBgkList(GameSession _s, OBLANOR_003_029_ReqIconBgkList _msg)
+        private void _onIconBgkList(ClientSession _s, OBLANOR_003_029_ReqIconBgkList _msg)
         {
             ZALSALIO_003_029_RetIconBgkList _ret = new ZALSALIO_003_029_RetIconBgkList();
             List<Common_IconBgk> _list = new List<Common_IconBgk>();
@@ -628,7 +628,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onChgIconBgk(GameSession _s, OBLANOR_003_031_ReqChgIconBgk _msg)
+        private void _onChgIconBgk(ClientSession _s, OBLANOR_003_031_ReqChgIconBgk _msg)
         {
             ZALSALIO_003_031_RetChgIconBgk _ret = new ZALSALIO_003_031_RetChgIconBgk();
             if (0 != _msg.getIconBgk() && !_s.account.iconBgks.Contains(_msg.getIconBgk()))
@@ -645,7 +645,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onReportPlayer(GameSession _s, OBLANOR_003_032_ReqReportPlayer _msg)
+        private void _onReportPlayer(ClientSession _s, OBLANOR_003_032_ReqReportPlayer _msg)
         {
             Console.WriteLine("[game] uid " + _s.account.uid + " reports uid " + _msg.getTargetUid() + " (type " + _msg.getReportType() + "): " + _msg.getContent());
             ZALSALIO_003_032_RetReportPlayer _ret = new ZALSALIO_003_032_RetReportPlayer();
@@ -653,7 +653,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onQueryClientVersion(GameSession _s, OBLANOR_003_035_ReqQueryClientVersion _msg)
+        private void _onQueryClientVersion(ClientSession _s, OBLANOR_003_035_ReqQueryClientVersion _msg)
         {
             ZALSALIO_003_035_RetQueryClientVersion _ret = new ZALSALIO_003_035_RetQueryClientVersion();
             _ret.setErr(ERR_NONE);
@@ -664,12 +664,12 @@ namespace WCG.Servers
         /// <summary>
         /// Feedback has no answer; it is logged.
         /// </summary>
-        private void _onQuickFeedBack(GameSession _s, OBLANOR_003_036_ReqQuickFeedBack _msg)
+        private void _onQuickFeedBack(ClientSession _s, OBLANOR_003_036_ReqQuickFeedBack _msg)
         {
             Console.WriteLine("[game] feedback from uid " + _s.account.uid + " (" + _msg.getContact_id() + " " + _msg.getContact_string() + "): " + _msg.getDesc());
         }
 
-        private void _onSelectRace(GameSession _s, OBLANOR_003_037_ReqSelectRace _msg)
+        private void _onSelectRace(ClientSession _s, OBLANOR_003_037_ReqSelectRace _msg)
         {
             _s.account.selectedRace = _msg.getRaceId();
             _m_wWorld.setParam(_s.account, World.PARAM_LATEST_SELECTED_RACE, _msg.getRaceId());
@@ -681,7 +681,7 @@ namespace WCG.Servers
         #endregion
 
         #region 011 client data (EWCGClientDataType: 0 tutorial, 1 PVE chapter clicks)
-        private void _onQueryClientData(GameSession _s, OBLANOR_011_001_ReqQueryClientData _msg)
+        private void _onQueryClientData(ClientSession _s, OBLANOR_011_001_ReqQueryClientData _msg)
         {
             ZALSALIO_011_001_RetQueryClientData _ret = new ZALSALIO_011_001_RetQueryClientData();
             _ret.setIndex(_msg.getIndex());
@@ -699,7 +699,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onSaveClientData(GameSession _s, OBLANOR_011_002_ReqSaveClientData _msg)
+        private void _onSaveClientData(ClientSession _s, OBLANOR_011_002_ReqSaveClientData _msg)
         {
             ZALSALIO_011_002_RetQueryClientData _ret = new ZALSALIO_011_002_RetQueryClientData();
             if (_msg.getIndex() < 0)
@@ -714,21 +714,21 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onSaveClientLog(GameSession _s, OBLANOR_011_003_ReqSaveClientLog _msg)
+        private void _onSaveClientLog(ClientSession _s, OBLANOR_011_003_ReqSaveClientLog _msg)
         {
             Console.WriteLine("[game] client log from uid " + _s.account.uid);
         }
         #endregion
 
         #region 013, 022, 025
-        private void _onBattleQuickMessageInfo(GameSession _s, OBLANOR_013_020_ReqBattleQuickMessageInfo _msg)
+        private void _onBattleQuickMessageInfo(ClientSession _s, OBLANOR_013_020_ReqBattleQuickMessageInfo _msg)
         {
             ZALSALIO_013_020_RetBattleQuickMessageInfo _ret = new ZALSALIO_013_020_RetBattleQuickMessageInfo();
             _ret.getIdList().AddRange(_s.account.battleQuickMessages);
             _s.send(_ret);
         }
 
-        private void _onChangeBattleQuickMessageInfo(GameSession _s, OBLANOR_013_021_ReqChangeBattleQuickMessageInfo _msg)
+        private void _onChangeBattleQuickMessageInfo(ClientSession _s, OBLANOR_013_021_ReqChangeBattleQuickMessageInfo _msg)
         {
             _s.account.battleQuickMessages = new List<long>(_msg.getIdList());
             ZALSALIO_013_021_RetChangeBattleQuickMessageInfo _ret = new ZALSALIO_013_021_RetChangeBattleQuickMessageInfo();
@@ -741,14 +741,14 @@ namespace WCG.Servers
         /// Buffs come from items and events the stand-in does not run: the list is the account's,
         /// empty.
         /// </summary>
-        private void _onBuffList(GameSession _s, OBLANOR_022_001_ReqBuffList _msg)
+        private void _onBuffList(ClientSession _s, OBLANOR_022_001_ReqBuffList _msg)
         {
             ZALSALIO_022_001_RetBuffList _ret = new ZALSALIO_022_001_RetBuffList();
             _ret.setBuffs(new List<ZALSALIO_BuffInfo>(_s.account.buffs));
             _s.send(_ret);
         }
 
-        private void _onAllSkinInfoList(GameSession _s, OBLANOR_025_001_ReqAllSkinInfoList _msg)
+        private void _onAllSkinInfoList(ClientSession _s, OBLANOR_025_001_ReqAllSkinInfoList _msg)
         {
             ZALSALIO_025_001_RetAllSkinInfoList _ret = new ZALSALIO_025_001_RetAllSkinInfoList();
             _ret.getAllSkinInfos().AddRange(_s.account.skins);

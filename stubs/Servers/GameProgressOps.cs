@@ -1,5 +1,6 @@
-// Stand-in for the game's game server: the player's progress (main orders 12, 15, 16, 20, 24):
-// tasks, activities and achievements, the equitable arena, the growth road and the PVE levels.
+// Stand-in for the game's game server: the player's progress (main orders 12, 15, 16, 17, 20, 24):
+// tasks, activities and achievements, the equitable arena, the casual match records, the growth
+// road and the PVE levels.
 // Tasks, activities, achievements and arena seasons are handed out by server tables and events
 // the stand-in does not run, so their lists are the account's (empty); PVE levels are entered,
 // committed (best stars kept) and left, and chapter rewards marked taken.
@@ -8,6 +9,7 @@ using Common;
 using OBLANOR.p012_TaskOp;
 using OBLANOR.p015_EquitableArenaOp;
 using OBLANOR.p016_ActivityOp;
+using OBLANOR.p017_CasualOp;
 using OBLANOR.p020_GrowthOp;
 using OBLANOR.p024_PveOp;
 using ZALSALIO.p012_TaskOp;
@@ -29,7 +31,7 @@ namespace WCG.Servers
 
         private World _m_wWorld;
 
-        public GameProgressOps(World _world, MessageTable<GameSession> _table)
+        public GameProgressOps(World _world, MessageTable<ClientSession> _table)
         {
             _m_wWorld = _world;
             _table.on<OBLANOR_012_001_ReqTaskList>(_onTaskList);
@@ -39,6 +41,7 @@ namespace WCG.Servers
             _table.on<OBLANOR_016_003_ReqActivityDone>(_onActivityDone);
             _table.on<OBLANOR_016_011_ReqAchieveData>(_onAchieveData);
             _table.on<OBLANOR_016_013_ReqAchieveDone>(_onAchieveDone);
+            _table.on<OBLANOR_017_007_ReqCasualStatList>(_onCasualStatList);
             _table.on<OBLANOR_020_001_ReqGrowthInfo>(_onGrowthInfo);
             _table.on<OBLANOR_024_001_ReqLevelList>(_onLevelList);
             _table.on<OBLANOR_024_002_ReqChapterRewardTakenList>(_onChapterRewardTakenList);
@@ -48,7 +51,7 @@ namespace WCG.Servers
             _table.on<OBLANOR_024_006_ReqLeavePVELevel>(_onLeavePVELevel);
         }
 
-        private void _onTaskList(GameSession _s, OBLANOR_012_001_ReqTaskList _msg)
+        private void _onTaskList(ClientSession _s, OBLANOR_012_001_ReqTaskList _msg)
         {
             ZALSALIO_012_001_RetTaskList _ret = new ZALSALIO_012_001_RetTaskList();
             _ret.setReaminSec(GamePlayerOps.secondsToNextDay());
@@ -56,7 +59,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onTaskActiveBoxInfo(GameSession _s, OBLANOR_012_003_ReqTaskActiveBoxInfo _msg)
+        private void _onTaskActiveBoxInfo(ClientSession _s, OBLANOR_012_003_ReqTaskActiveBoxInfo _msg)
         {
             ZALSALIO_012_003_RetTaskActiveBoxInfo _ret = new ZALSALIO_012_003_RetTaskActiveBoxInfo();
             // the week ends on Monday 00:00 UTC (1970-01-01 was a Thursday)
@@ -67,14 +70,14 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onQueryEquitableArenaInfo(GameSession _s, OBLANOR_015_001_ReqQueryEquitableArenaInfo _msg)
+        private void _onQueryEquitableArenaInfo(ClientSession _s, OBLANOR_015_001_ReqQueryEquitableArenaInfo _msg)
         {
             ZALSALIO_015_001_RetQueryEquitableArenaInfo _ret = new ZALSALIO_015_001_RetQueryEquitableArenaInfo();
             _ret.setEquitableArenaList(new List<Common_EquitableArenaInfo>(_s.account.arenas));
             _s.send(_ret);
         }
 
-        private void _onActivityData(GameSession _s, OBLANOR_016_001_ReqActivityData _msg)
+        private void _onActivityData(ClientSession _s, OBLANOR_016_001_ReqActivityData _msg)
         {
             ZALSALIO_016_001_RetActivityData _ret = new ZALSALIO_016_001_RetActivityData();
             _ret.setActivityInfoList(new List<Common_ActivityInfo>(_s.account.activities));
@@ -84,7 +87,7 @@ namespace WCG.Servers
         /// <summary>
         /// A step of an activity the account takes part in is marked done; any other is refused.
         /// </summary>
-        private void _onActivityDone(GameSession _s, OBLANOR_016_003_ReqActivityDone _msg)
+        private void _onActivityDone(ClientSession _s, OBLANOR_016_003_ReqActivityDone _msg)
         {
             Common_ActivityInfo _info = _s.account.activities.Find(_a => _a.getActivity() == _msg.getActivityId());
             ZALSALIO_016_003_RetActivityDone _ret = new ZALSALIO_016_003_RetActivityDone();
@@ -104,14 +107,14 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onAchieveData(GameSession _s, OBLANOR_016_011_ReqAchieveData _msg)
+        private void _onAchieveData(ClientSession _s, OBLANOR_016_011_ReqAchieveData _msg)
         {
             ZALSALIO_016_011_RetAchieveData _ret = new ZALSALIO_016_011_RetAchieveData();
             _ret.setAchieveInfoList(new List<Common_AchieveInfo>(_s.account.achieves));
             _s.send(_ret);
         }
 
-        private void _onAchieveDone(GameSession _s, OBLANOR_016_013_ReqAchieveDone _msg)
+        private void _onAchieveDone(ClientSession _s, OBLANOR_016_013_ReqAchieveDone _msg)
         {
             Common_AchieveInfo _info = _s.account.achieves.Find(_a => _a.getAchieveId() == _msg.getAchieveId());
             ZALSALIO_016_013_RetAchieveDone _ret = new ZALSALIO_016_013_RetAchieveDone();
@@ -130,7 +133,17 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onGrowthInfo(GameSession _s, OBLANOR_020_001_ReqGrowthInfo _msg)
+        /// <summary>
+        /// The records of the casual matches played: none are played here.
+        /// </summary>
+        private void _onCasualStatList(ClientSession _s, OBLANOR_017_007_ReqCasualStatList _msg)
+        {
+            ZALSALIO_017_007_RetCasualStatList _ret = new ZALSALIO_017_007_RetCasualStatList();
+            _ret.setStatList(new List<ZALSALIO_CasualStatInfo>());
+            _s.send(_ret);
+        }
+
+        private void _onGrowthInfo(ClientSession _s, OBLANOR_020_001_ReqGrowthInfo _msg)
         {
             ZALSALIO_020_001_RetGrowthInfo _ret = new ZALSALIO_020_001_RetGrowthInfo();
             _ret.setGrowThRefId(_m_wWorld.data.growthRefId);
@@ -140,7 +153,7 @@ namespace WCG.Servers
         }
 
         #region PVE
-        private void _onLevelList(GameSession _s, OBLANOR_024_001_ReqLevelList _msg)
+        private void _onLevelList(ClientSession _s, OBLANOR_024_001_ReqLevelList _msg)
         {
             ZALSALIO_024_001_RetLevelList _ret = new ZALSALIO_024_001_RetLevelList();
             foreach (KeyValuePair<long, int> _level in _s.account.pveLevelStars)
@@ -148,7 +161,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onChapterRewardTakenList(GameSession _s, OBLANOR_024_002_ReqChapterRewardTakenList _msg)
+        private void _onChapterRewardTakenList(ClientSession _s, OBLANOR_024_002_ReqChapterRewardTakenList _msg)
         {
             ZALSALIO_024_002_RetChapterRewardTakenList _ret = new ZALSALIO_024_002_RetChapterRewardTakenList();
             foreach (KeyValuePair<long, int> _chapter in _s.account.pveChapterRewards)
@@ -156,7 +169,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onEnterPVELevel(GameSession _s, OBLANOR_024_005_ReqEnterPVELevel _msg)
+        private void _onEnterPVELevel(ClientSession _s, OBLANOR_024_005_ReqEnterPVELevel _msg)
         {
             _s.account.curPveLevel = _msg.getLevelId();
             _setState(_s.account, STATE_PVE);
@@ -169,7 +182,7 @@ namespace WCG.Servers
         /// <summary>
         /// The result of the level being played: a pass keeps the best stars.
         /// </summary>
-        private void _onCommitLevel(GameSession _s, OBLANOR_024_003_ReqCommitLevel _msg)
+        private void _onCommitLevel(ClientSession _s, OBLANOR_024_003_ReqCommitLevel _msg)
         {
             Account _a = _s.account;
             ZALSALIO_024_003_RetCommitLevel _ret = new ZALSALIO_024_003_RetCommitLevel();
@@ -197,7 +210,7 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private void _onLeavePVELevel(GameSession _s, OBLANOR_024_006_ReqLeavePVELevel _msg)
+        private void _onLeavePVELevel(ClientSession _s, OBLANOR_024_006_ReqLeavePVELevel _msg)
         {
             ZALSALIO_024_006_RetLeavePVELevel _ret = new ZALSALIO_024_006_RetLeavePVELevel();
             _ret.setErr(0 == _s.account.curPveLevel ? ERR_PVELEVEL_NO_NOWLEVEL : ERR_NONE);
@@ -209,7 +222,7 @@ namespace WCG.Servers
         /// <summary>
         /// Chapter rewards are taken in order: _msg.index must follow the last one taken.
         /// </summary>
-        private void _onTakeChapterReward(GameSession _s, OBLANOR_024_004_ReqTakeChapterReward _msg)
+        private void _onTakeChapterReward(ClientSession _s, OBLANOR_024_004_ReqTakeChapterReward _msg)
         {
             int _taken;
             if (!_s.account.pveChapterRewards.TryGetValue(_msg.getChapterId(), out _taken))

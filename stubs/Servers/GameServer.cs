@@ -5,6 +5,7 @@
 // client's messages that the client keeps for resending (all but HeartPack, ReconnectInfo and
 // ReceivedMsg) and acknowledges each with ReceivedMsg; a relogin keeps the count, which
 // RetReconnectInfo reports back. The requests themselves are answered by the Game*Ops classes.
+// Messages sent while a client was away are not sent again after its relogin.
 using System;
 using Common;
 using ZALSALIO.p001_BasicOp;
@@ -15,14 +16,14 @@ namespace WCG.Servers
 {
     public class GameServer : FrameServer
     {
-        private MessageTable<GameSession> _m_mtTable;
+        private MessageTable<ClientSession> _m_mtTable;
         private GameFriendOps _m_foFriendOps;
         private GameGuildOps _m_goGuildOps;
 
         public GameServer(World _world)
             : base(_world, "game")
         {
-            _m_mtTable = new MessageTable<GameSession>("game", "OBLANOR_");
+            _m_mtTable = new MessageTable<ClientSession>("game", "OBLANOR_");
             _m_mtTable.on<OBLANOR_001_002_HeartPack>(_onHeartPack);
             _m_mtTable.on<OBLANOR_001_020_ReconnectInfo>(_onReconnectInfo);
             _m_mtTable.on<OBLANOR_001_021_ReceivedMsg>(_onReceivedMsg);
@@ -33,6 +34,7 @@ namespace WCG.Servers
             _m_goGuildOps = new GameGuildOps(_world, _m_mtTable);
             new GameChatOps(_world, _m_mtTable);
             new GameProgressOps(_world, _m_mtTable);
+            new GameMatchOps(_world, _m_mtTable);
         }
 
         protected override object _onLogin(FrameConnection _conn, FrameConnection.LoginRequest _req, out string _customRetMsg)
@@ -50,7 +52,6 @@ namespace WCG.Servers
                 if (_req.userPassword != _account.gateCheckCode)
                     return null;
                 // a new game session: the client starts its counts again
-                _account.gateCheckCode = null;
                 _account.receivedMsgCount = 0;
             }
             else if (1 == _req.clientType)
@@ -65,16 +66,16 @@ namespace WCG.Servers
 
             if (null != _account.session)
             {
-                GameSession _old = _account.session;
+                ClientSession _old = _account.session;
                 _account.session = null;
                 _old.conn.close();
             }
-            return new GameSession(_conn, _account);
+            return new ClientSession(_conn, _account);
         }
 
         protected override void _onLoggedIn(object _session)
         {
-            GameSession _s = (GameSession)_session;
+            ClientSession _s = (ClientSession)_session;
             Account _account = _s.account;
             bool _wasOnline = _account.isOnline;
             _account.session = _s;
@@ -97,7 +98,7 @@ namespace WCG.Servers
 
         protected override void _onPackage(object _session, byte[] _package)
         {
-            GameSession _s = (GameSession)_session;
+            ClientSession _s = (ClientSession)_session;
             if (_s.account.session != _s)
                 return;
 
@@ -117,7 +118,7 @@ namespace WCG.Servers
 
         protected override void _onClose(object _session)
         {
-            GameSession _s = (GameSession)_session;
+            ClientSession _s = (ClientSession)_session;
             if (_s.account.session != _s)
                 return;
             _s.account.session = null;
@@ -131,7 +132,7 @@ namespace WCG.Servers
             _m_goGuildOps.notifyOnlineState(_account);
         }
 
-        private void _onHeartPack(GameSession _s, OBLANOR_001_002_HeartPack _msg)
+        private void _onHeartPack(ClientSession _s, OBLANOR_001_002_HeartPack _msg)
         {
             ZALSALIO_001_002_HeartPack _ret = new ZALSALIO_001_002_HeartPack();
             _ret.setClientTimeTag(_msg.getClientTimeTag());
@@ -143,14 +144,14 @@ namespace WCG.Servers
         /// The client tells how many messages it received; the server answers how many of the
         /// client's it holds, so the client sends again the ones after that.
         /// </summary>
-        private void _onReconnectInfo(GameSession _s, OBLANOR_001_020_ReconnectInfo _msg)
+        private void _onReconnectInfo(ClientSession _s, OBLANOR_001_020_ReconnectInfo _msg)
         {
             ZALSALIO_001_020_RetReconnectInfo _ret = new ZALSALIO_001_020_RetReconnectInfo();
             _ret.setReceivedMesCount(_s.account.receivedMsgCount);
             _s.send(_ret);
         }
 
-        private void _onReceivedMsg(GameSession _s, OBLANOR_001_021_ReceivedMsg _msg)
+        private void _onReceivedMsg(ClientSession _s, OBLANOR_001_021_ReceivedMsg _msg)
         {
         }
     }

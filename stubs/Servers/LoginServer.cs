@@ -5,7 +5,6 @@
 // login token. Then ReqBasicInfo answers the account's uid, and EnterGame hands out this
 // machine's game server and a check code for logging in there.
 using System;
-using PelneVia;
 using WCGGC2LS.p001_BasicOp;
 using WCGLS2GC.p001_BasicOp;
 
@@ -13,18 +12,12 @@ namespace WCG.Servers
 {
     public class LoginServer : FrameServer
     {
-        public class Session : _IALProtocolDealer
-        {
-            public FrameConnection conn;
-            public Account account;
-        }
-
-        private MessageTable<Session> _m_mtTable;
+        private MessageTable<ClientSession> _m_mtTable;
 
         public LoginServer(World _world)
             : base(_world, "login")
         {
-            _m_mtTable = new MessageTable<Session>("login", "WCGGC2LS_");
+            _m_mtTable = new MessageTable<ClientSession>("login", "WCGGC2LS_");
             _m_mtTable.on<WCGGC2LS_001_001_ReqBasicInfo>(_onReqBasicInfo);
             _m_mtTable.on<WCGGC2LS_001_002_EnterGame>(_onEnterGame);
             _m_mtTable.on<WCGGC2LS_001_003_CancelQueue>(_onCancelQueue);
@@ -60,10 +53,7 @@ namespace WCG.Servers
             _account.loginToken = _m_wWorld.newCode();
             _customRetMsg = _account.loginToken;
 
-            Session _session = new Session();
-            _session.conn = _conn;
-            _session.account = _account;
-            return _session;
+            return new ClientSession(_conn, _account);
         }
 
         protected override void _onLoggedIn(object _session)
@@ -72,7 +62,7 @@ namespace WCG.Servers
 
         protected override void _onPackage(object _session, byte[] _package)
         {
-            Session _s = (Session)_session;
+            ClientSession _s = (ClientSession)_session;
             _m_mtTable.deal(_s, _package, _s.account.userName);
         }
 
@@ -80,7 +70,7 @@ namespace WCG.Servers
         {
         }
 
-        private void _onReqBasicInfo(Session _s, WCGGC2LS_001_001_ReqBasicInfo _msg)
+        private void _onReqBasicInfo(ClientSession _s, WCGGC2LS_001_001_ReqBasicInfo _msg)
         {
             WCGLS2GC_001_001_RetBasicInfo _ret = new WCGLS2GC_001_001_RetBasicInfo();
             _ret.setUid(_s.account.uid);
@@ -88,7 +78,7 @@ namespace WCG.Servers
             _s.conn.send(_ret);
         }
 
-        private void _onEnterGame(Session _s, WCGGC2LS_001_002_EnterGame _msg)
+        private void _onEnterGame(ClientSession _s, WCGGC2LS_001_002_EnterGame _msg)
         {
             _s.account.gateCheckCode = _m_wWorld.newCode();
             WCGLS2GC_001_002_EnterGameRes _ret = new WCGLS2GC_001_002_EnterGameRes();
@@ -102,14 +92,14 @@ namespace WCG.Servers
         /// <summary>
         /// Nobody waits in a queue here: there is nothing to cancel.
         /// </summary>
-        private void _onCancelQueue(Session _s, WCGGC2LS_001_003_CancelQueue _msg)
+        private void _onCancelQueue(ClientSession _s, WCGGC2LS_001_003_CancelQueue _msg)
         {
             WCGLS2GC_001_003_CancelQueueRes _ret = new WCGLS2GC_001_003_CancelQueueRes();
             _ret.setRes(false);
             _s.conn.send(_ret);
         }
 
-        private void _onReqQueueHeadIdx(Session _s, WCGGC2LS_001_005_ReqQueueHeadIdx _msg)
+        private void _onReqQueueHeadIdx(ClientSession _s, WCGGC2LS_001_005_ReqQueueHeadIdx _msg)
         {
             _s.conn.send(new WCGLS2GC_001_005_RetQueueHeadIdx());
         }

@@ -69,9 +69,18 @@ namespace WCG.Servers
             if (null == _m_dRequestNames)
             {
                 _m_dRequestNames = new Dictionary<int, string>();
-                foreach (Type _type in typeof(_IALProtocolStructure).Assembly.GetTypes())
+                Type[] _types;
+                try
                 {
-                    if (!_type.Name.StartsWith(_m_sRequestPrefix) || _type.IsAbstract || !typeof(_IALProtocolStructure).IsAssignableFrom(_type)
+                    _types = typeof(_IALProtocolStructure).Assembly.GetTypes();
+                }
+                catch (ReflectionTypeLoadException _e)
+                {
+                    _types = _e.Types;
+                }
+                foreach (Type _type in _types)
+                {
+                    if (null == _type || !_type.Name.StartsWith(_m_sRequestPrefix) || _type.IsAbstract || !typeof(_IALProtocolStructure).IsAssignableFrom(_type)
                         || null == _type.GetConstructor(Type.EmptyTypes))
                         continue;
                     _IALProtocolStructure _template = (_IALProtocolStructure)Activator.CreateInstance(_type);

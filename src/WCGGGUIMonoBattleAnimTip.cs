@@ -1,0 +1,17 @@
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// A destruction tip of the battle: the heads of the killer and of the destroyed one, the score
+/// logo, and the animators of the base, tower and normal building tips.
+/// </summary>
+public class WCGGGUIMonoBattleAnimTip : _AALBasicUIWndMono
+{
+    public RawImage killerHeadPic;
+    public RawImage beKillerHeadPic;
+    public GameObject scoreLogoImage;
+    public Animator baseDestroyAnim;
+    public Animator towerDestroyAnim;
+    public Animator normalBuildDestroyAnim;
+}
