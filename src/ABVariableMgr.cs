@@ -2,17 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 
-public enum EWCGABVariableCalType
-{
-    NONE,
-    ADD,
-    SUB,
-    MUL,
-    DIV,
-    MAX,
-    MIN,
-}
-
 /// <summary>
 /// 类功能：大招威力处理器管理，返回结果
 /// </summary>

@@ -1192,7 +1192,7 @@ public class WCGActorCardMgr
         protected internal CardProduce(WCGActorRefObj _actorData, int _level, WCGActorCardMgr _cardMgr, long _skinPropertyID)
 		{
 			_m_sActorData					= _actorData ;
-			_m_aqrQuality					= WCGSingleton<WCGRefCoreMgr>.instance.actorQualityMap.getRef(_m_sActorData.quality);
+			_m_aqrQuality					= WCGSingleton<WCGRefCoreMgr>.instance.actorQualityMap.getRef((int)_m_sActorData.quality);
 			
 			_m_iLevel						= _level ;
 			// A level of 0 or less falls back to the battle stage level. The building and prime

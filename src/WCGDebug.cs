@@ -1,12 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public interface IDebug
-{
-    string debugName { get; }
-    void OnGUI();
-}
-
 /// <summary>
 /// Debug page that captures errors, asserts, exceptions and warnings from Unity's log callback.
 /// Plain Log messages are ignored.

@@ -76,6 +76,10 @@ public class WCGFpsAndPingMgr
     public System.Action<EWCGPingState, long, long> pingChgDelegate { get { return _m_dPingChgDelegate; } set { _m_dPingChgDelegate = value; } }
     public System.Action<EWCGPingState, long, long> roomPingChgDelegate { get { return _m_dRoomPingChgDelegate; } set { _m_dRoomPingChgDelegate = value; } }
     public System.Action NetStateChgDelegate { get { return _m_dNetStateChgDelegate; } set { _m_dNetStateChgDelegate = value; } }
+    System.Action<int> _m_dFpsChgDelegate;
+    System.Action<EWCGPingState, long, long> _m_dPingChgDelegate;
+    System.Action<EWCGPingState, long, long> _m_dRoomPingChgDelegate;
+    System.Action _m_dNetStateChgDelegate;
 
     #endregion
     #region fps计算

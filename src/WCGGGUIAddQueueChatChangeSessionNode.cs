@@ -23,7 +23,7 @@ public class WCGGGUIAddQueueChatChangeSessionNode : WCGUIQueueBaseNode {
     }
 
     public override void QuitNode(){
-        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneChatChangeSession>.instance.hideScene();
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneChatChangeSession>.instance.hideScene(null);
     }
 
     public override void onRollBackQuit(){}

@@ -23,7 +23,7 @@ public class WCGGGUIAddQueueChatSendBigHornNode : WCGUIQueueBaseNode {
     }
 
     public override void QuitNode(){
-        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneChatSendBigHorn>.instance.hideScene();
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneChatSendBigHorn>.instance.hideScene(null);
     }
 
     public override void onRollBackQuit(){}

@@ -23,7 +23,7 @@ public class WCGGGUIAddQueueChatSendSmallHornNode : WCGUIQueueBaseNode {
     }
 
     public override void QuitNode(){
-        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneChatSendSmallHorn>.instance.hideScene();
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneChatSendSmallHorn>.instance.hideScene(null);
     }
 
     public override void onRollBackQuit(){}

@@ -116,7 +116,7 @@ public class WCGGGUIWndBattleResult : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleResult>
         {
             WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGGUIWndQueueBattleSettlementOpponentNode());
         }
-        else if (playerHonorInfo.roomType == WCGBattleRoomInfo.ERoomType.TYPE_PVP)
+        else if (playerHonorInfo.roomType == EWCGRoomType.LADDER)
         {
             WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGGUIWndQueueBattleSettlementGradeNode());
         }

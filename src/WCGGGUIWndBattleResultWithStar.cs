@@ -247,7 +247,7 @@ public class WCGGGUIWndBattleResultWithStar : _AWCGGGUIBasicWnd<WCGGGUIMonoBattl
         {
             WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGGUIWndQueueBattleSettlementOpponentNode());
         }
-        else if (playerHonorInfo.roomType == WCGBattleRoomInfo.ERoomType.TYPE_PVP)
+        else if (playerHonorInfo.roomType == EWCGRoomType.LADDER)
         {
             WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGGUIWndQueueBattleSettlementGradeNode());
         }

@@ -203,7 +203,7 @@ public class WCGGGUIWndBattleSettlementOpponent : _AWCGGGUIBasicWnd<WCGGGUIMonoB
         {
             // The argument order differs from this method's parameters: the share window takes the
             // image path last.
-            _m_wShare.setShareMsg(_title, _content, _shareUrl, _localImagePath);
+            _m_wShare.setShareMsg(_title, _content, _shareUrl, _localImagePath, null);
         }
     }
 

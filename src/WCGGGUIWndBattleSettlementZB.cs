@@ -93,7 +93,7 @@ public class WCGGGUIWndBattleSettlementZB : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleS
     {
         if (_m_wShare != null)
         {
-            _m_wShare.setShareMsg(_title, _content, _shareUrl, _localImagePath);
+            _m_wShare.setShareMsg(_title, _content, _shareUrl, _localImagePath, null);
         }
     }
 

@@ -348,7 +348,7 @@ public class WCGGGUIWndCommonActorGridItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMo
 
 		// Heroes and hero buildings use the hero frame. With no quality ref, the frame keeps
 		// whatever it had before.
-		WCGActorQualityRefObj actorQualityRef = WCGSingleton<WCGRefCoreMgr>.instance.actorQualityMap.getRef(_m_dCardInfo.actorRef.quality);
+		WCGActorQualityRefObj actorQualityRef = WCGSingleton<WCGRefCoreMgr>.instance.actorQualityMap.getRef((long)_m_dCardInfo.actorRef.quality);
 		if(actorQualityRef != null && _m_wtIconQuality != null)
 		{
 			if(_m_dCardInfo.actorRef.actor_type == EWCGActorType.HERO || _m_dCardInfo.actorRef.actor_unit_type == EWCGActorUnitType.HEROBUILDING)

@@ -317,7 +317,7 @@ public class _ATWCGGGUIWndCommonItem<T> : _AWCCGGGUIBasicSubWnd<T>
 
     }
 
-    public void setItem(ItemData _data, List<Common.ZALSALIO_UniformItemFix> uniformfixTypeList, bool _withPrefix = false)
+    public void setItem(ItemData _data, List<Common.ZALSALIO_UniformItemFix> uniformfixTypeList = null, bool _withPrefix = false)
     {
         if(_data == null)
         {

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
 
-using WCGPlayerInfo = PlayerBaseInfo;
-
 public class WCGGGUIWndPlayerInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoPlayerInfo>
 {
     /// <summary>
@@ -169,7 +167,6 @@ public class WCGGGUIWndPlayerInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoPlayerInfo>
     {
         if (_m_wGradeIcon != null)
         {
-            // The cast uses the local alias, so WCGPlayerInfo is PlayerBaseInfo.
             _m_wGradeIcon.setGrades((WCGPlayerInfo)WCGSingleton<WCGPlayerMgr>.instance.playerInfo);
         }
     }

@@ -100,7 +100,7 @@ public class WCGGGUIWndSummonOpen : _ATALBasicUIWnd<WCGGGUIMonoSummonOpen> {
 	private WCGGGUIWndCommonShare _m_wShare = null;
 	public void setShareMsg(string _localImagePath, string _title = "", string _content = "", string _shareUrl = "") {
 		if(_m_wShare != null){
-			_m_wShare.setShareMsg(_title, _content, _shareUrl, _localImagePath);
+			_m_wShare.setShareMsg(_title, _content, _shareUrl, _localImagePath, null);
 		}
 	}
 	public bool IsPressing {

@@ -39,7 +39,7 @@ public class WCGGUIWndChatBigHorn : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoChatBigHorn
     {
         if (null != wnd.monoChatItem)
         {
-            _m_wChatItemInfo = new WCGGUIWndChatItemInfo(wnd.monoChatItem as WCGGGUIMonoChatItem);
+            _m_wChatItemInfo = new WCGGUIWndChatItemInfo(wnd.monoChatItem);
         }
     }
 

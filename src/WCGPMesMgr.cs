@@ -54,14 +54,14 @@ public class WCGPMesMgr
 		// showMes feeds _m_lMesItemList.
 		WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_OneBtnNode(_mes, _btnTxt, _clickDelegate));
 	}
-	public void showTwoBtnMes(string _mes, string _leftBtnTxt, System.Action _clickLeftBtnDelegate, string _rightBtnTxt, System.Action _clickRightBtnDelegate)
+	public void showTwoBtnMes(string _mes, string _leftBtnTxt, System.Action _clickLeftBtnDelegate, string _rightBtnTxt, System.Action _clickRightBtnDelegate = null)
 	{
 		WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_TwoBtnNode(_mes, _leftBtnTxt, _clickLeftBtnDelegate, _rightBtnTxt, _clickRightBtnDelegate));
 	}
 
 	public void showTwoBtnMes(string _mes, string _leftBtnTxt, System.Action _clickLeftBtnDelegate, string _rightBtnTxt, System.Action _clickRightBtnDelegate, System.Action _cancelDelegate)
 	{
-		WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_TwoBtnNode(_mes, _leftBtnTxt, _clickLeftBtnDelegate, _rightBtnTxt, _clickRightBtnDelegate));
+		WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueWndMes_TwoBtnNode(_mes, _leftBtnTxt, _clickLeftBtnDelegate, _rightBtnTxt, _clickRightBtnDelegate, _cancelDelegate));
 	}
 	// ----------------------------------------------------
 	public void setMesShowDone()

@@ -58,7 +58,7 @@ public class WCGTaskInfo
                 continue;
             }
 
-            if (tempItemShow.subId == EWCGCurrency.ACTIVE_SCORE)
+            if ((int)tempItemShow.subId == (int)EWCGCurrency.ACTIVE_SCORE)
             {
                 int itemInt = 0;
                 // The shown amount is a string, so an amount that fails to parse adds nothing

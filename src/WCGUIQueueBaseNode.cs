@@ -1,34 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// PARENT nodes clear disabled or auto-remove nodes beneath them when added; ADDITION nodes stack
-/// on top.
-/// </summary>
-public enum EWCGUIQueueNodeType{
-    /// <summary>
-    /// 父节点
-    /// </summary>
-    PARENT  = 0,
-    /// <summary>
-    /// 附加节点
-    /// </summary>
-    ADDITION,
-}
-
-public enum EWCGUIQueueStageType{
-    NONE    = 0,
-    MAIN    = 1,
-}
-
-/// <summary>
-/// NONE means the node does not tie itself to a view, so quitToUIView does not pop it for a view
-/// mismatch.
-/// </summary>
-public enum EWCGUIQueueUIViewType{
-    NONE    = 0,
-}
-
-/// <summary>
 /// A screen in the queue. The flags below decide when the queue pops it and whether the node
 /// beneath it is shown again.
 /// </summary>

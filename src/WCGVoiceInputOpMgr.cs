@@ -194,7 +194,7 @@ public class WCGVoiceInputOpMgr : WCGSingleton<WCGVoiceInputOpMgr> {
         }
 
         if (null != onCountDown) {
-            onCountDown((int)(Math.Ceil(_m_lLeftTimeSec)));
+            onCountDown((int)(Math.Ceiling(_m_lLeftTimeSec)));
         }
     }
 }

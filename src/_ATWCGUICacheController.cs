@@ -14,6 +14,11 @@ public abstract class _ATWCGUICacheController<T, TT> : _AALUICacheController<T, 
     {
     }
 
+    protected _ATWCGUICacheController(int _minCount, int _maxCount, int _addCount)
+        : base(_minCount, _maxCount, _addCount)
+    {
+    }
+
     public List<T> usedItemList { get { return _m_lUsedItemList; } }
 
     public override T popItem()

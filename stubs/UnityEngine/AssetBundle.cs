@@ -121,6 +121,22 @@ namespace UnityEngine
                 _g_lLoaded.Remove(this);
         }
 
+        // The prefab of that name in the first loaded bundle that holds one (a scene: SceneManager),
+        // null when none does.
+        internal static GameObject _findPrefab(string _name)
+        {
+            AssetBundle[] all;
+            lock (_g_lLoaded)
+                all = _g_lLoaded.ToArray();
+            foreach (AssetBundle ab in all)
+            {
+                GameObject go = null == ab._m_vfFile ? null : ab._m_vfFile.load(_name, typeof(GameObject)) as GameObject;
+                if (go != null)
+                    return go;
+            }
+            return null;
+        }
+
         internal static void _reset()
         {
             AssetBundle[] all;

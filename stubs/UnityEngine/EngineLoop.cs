@@ -180,6 +180,7 @@ namespace UnityEngine
             Time._reset();
             Input._g_vMousePosition = Vector3.zero;
             Input._g_aMouseButtons = new bool[3];
+            Input._g_gGyro = new Gyroscope();
             Application.targetFrameRate = -1;
             Application._setPersistentDataPath(persistentDataPath);
             PlayerPrefs._reset();

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.dll): the input devices. The player here has a mouse
-// and no touch screen; the mouse is what the start program or a test sets with
+// and no touch screen and no gyroscope; the mouse is what the start program or a test sets with
 // EngineLoop.setMouse (not moved, no button held, until then).
 using System;
 
@@ -9,6 +9,7 @@ namespace UnityEngine
     {
         internal static Vector3 _g_vMousePosition = Vector3.zero;
         internal static bool[] _g_aMouseButtons = new bool[3];
+        internal static Gyroscope _g_gGyro = new Gyroscope();
 
         public static int touchCount { get { return 0; } }
 
@@ -18,6 +19,8 @@ namespace UnityEngine
         }
 
         public static Vector3 mousePosition { get { return _g_vMousePosition; } }
+
+        public static Gyroscope gyro { get { return _g_gGyro; } }
 
         // 0 left, 1 right, 2 middle.
         public static bool GetMouseButton(int button)

@@ -42,5 +42,37 @@ namespace UnityEngine
                 return 0;
             }
         }
+
+        // The battery's charge from 0 to 1 (from the first battery under /sys/class/power_supply),
+        // -1 when the machine has none.
+        public static float batteryLevel
+        {
+            get
+            {
+                const string dir = "/sys/class/power_supply";
+                try
+                {
+                    if (!Directory.Exists(dir))
+                        return -1f;
+                    foreach (string supply in Directory.GetDirectories(dir))
+                    {
+                        string type = Path.Combine(supply, "type");
+                        string capacity = Path.Combine(supply, "capacity");
+                        if (!File.Exists(type) || File.ReadAllText(type).Trim() != "Battery" || !File.Exists(capacity))
+                            continue;
+                        int percent;
+                        if (int.TryParse(File.ReadAllText(capacity).Trim(), out percent))
+                            return Math.Clamp(percent, 0, 100) / 100f;
+                    }
+                }
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+                return -1f;
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.dll): a UI text input. Setting text (cut to
-// characterLimit when that is above 0) calls onValueChanged when it changes. There is no keyboard:
-// it is never focused, so onEndEdit is only called by whoever invokes it.
+// characterLimit when that is above 0) calls onValueChanged when it changes. There is no keyboard
+// and no pointer focus: it is focused only by ActivateInputField (while active and interactable)
+// until it is disabled, nothing types into it, and onEndEdit is only called by whoever invokes it.
 using System;
 using UnityEngine.Events;
 
@@ -53,6 +54,19 @@ namespace UnityEngine.UI
             }
         }
 
-        public bool isFocused { get { return false; } }
+        bool _m_bFocused = false;
+
+        public bool isFocused { get { return _m_bFocused; } }
+
+        public void ActivateInputField()
+        {
+            if (IsActive() && interactable)
+                _m_bFocused = true;
+        }
+
+        void OnDisable()
+        {
+            _m_bFocused = false;
+        }
     }
 }

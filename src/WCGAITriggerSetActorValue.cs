@@ -1,0 +1,67 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// 设置所属队伍中该兵类的取值 (下标) to value plus the formula. Text: index:value(:formula).
+/// </summary>
+public class WCGAITriggerSetActorValue : _AWCGBasicAITrigger
+{
+    private int _m_iIndex;
+    private int _m_iValue;
+    private WCGVariableGroupObj _m_sValueVariable;
+
+    public WCGAITriggerSetActorValue()
+    {
+    }
+
+    public int Index
+    {
+        get { return _m_iIndex; }
+    }
+
+    public int Value
+    {
+        get { return _m_iValue; }
+    }
+
+    public WCGVariableGroupObj ValueVariable
+    {
+        get { return _m_sValueVariable; }
+    }
+
+    public override EWCGAITriggerType triggerType
+    {
+        get { return EWCGAITriggerType.SET_ACTOR_V; }
+    }
+
+    /// <summary>
+    /// Text with the type already taken off; the last field keeps any further ':'. A missing
+    /// field or a bad value is logged and gives null.
+    /// </summary>
+    public static WCGAITriggerSetActorValue read(string _str)
+    {
+        WCGAITriggerSetActorValue t_info = new WCGAITriggerSetActorValue();
+        string[] t_strArr = _str.Split(new char[] { ':' }, 3);
+        if (t_strArr.Length < 2)
+        {
+            Debug.LogError("ai 触发配置错误 - SET_ACTOR_V example: enum:Index:Value(:ValueVariable) Error Str: " + _str);
+            return null;
+        }
+
+        try
+        {
+            t_info._m_iIndex = int.Parse(t_strArr[0]);
+            t_info._m_iValue = int.Parse(t_strArr[1]);
+            if (t_strArr.Length > 2)
+            {
+                t_info._m_sValueVariable = WCGVariableGroupObj.readVariableGroup(t_strArr[2], "ai 触发配置错误 - SET_ACTOR_V: ");
+            }
+            return t_info;
+        }
+        catch (Exception)
+        {
+            Debug.LogError("ai 触发配置错误 - SET_ACTOR_V example: enum:Index:Value(:ValueVariable) Error Str: " + _str);
+            return null;
+        }
+    }
+}

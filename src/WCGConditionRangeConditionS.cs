@@ -1,0 +1,64 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// 范围内有满足单体条件的单位. Text: range:relation:conditions.
+/// </summary>
+public class WCGConditionRangeConditionS : _AWCGBasicSingleCondition
+{
+    private int _m_iRange;
+    private int _m_iRelationType;
+    private WCGSingleConditionGroupObj _m_cConditionList;
+
+    public WCGConditionRangeConditionS()
+    {
+    }
+
+    public int Range
+    {
+        get { return _m_iRange; }
+    }
+
+    public int RelationType
+    {
+        get { return _m_iRelationType; }
+    }
+
+    public WCGSingleConditionGroupObj ConditionList
+    {
+        get { return _m_cConditionList; }
+    }
+
+    public override EWCGSingleConditionType conditionType
+    {
+        get { return EWCGSingleConditionType.RNG_S_COND; }
+    }
+
+    /// <summary>
+    /// Text with the type already taken off; the last field keeps any further ':'. A missing
+    /// field or a bad value is logged and gives null.
+    /// </summary>
+    public static WCGConditionRangeConditionS readCond(string _str)
+    {
+        WCGConditionRangeConditionS t_info = new WCGConditionRangeConditionS();
+        string[] t_strArr = _str.Split(new char[] { ':' }, 3);
+        if (t_strArr.Length < 3)
+        {
+            Debug.LogError("条件配置错误 - RNG_S_COND example: enum:Range:RelationType:ConditionList Error Str: " + _str);
+            return null;
+        }
+
+        try
+        {
+            t_info._m_iRange = int.Parse(t_strArr[0]);
+            t_info._m_iRelationType = WCGResCommon.readRelationBitValue(t_strArr[1]);
+            t_info._m_cConditionList = WCGSingleConditionGroupObj.readConditionGroupList(t_strArr[2], "条件配置错误 - RNG_S_COND: ");
+            return t_info;
+        }
+        catch (Exception)
+        {
+            Debug.LogError("条件配置错误 - RNG_S_COND example: enum:Range:RelationType:ConditionList Error Str: " + _str);
+            return null;
+        }
+    }
+}

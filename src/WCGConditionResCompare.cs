@@ -1,0 +1,64 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// 两个高级公式结果的比较. Text: formulaA:formulaB:compare_result.
+/// </summary>
+public class WCGConditionResCompare : _AWCGBasicBothCondition
+{
+    private WCGVariableGroupObj _m_sCompareDealer;
+    private WCGVariableGroupObj _m_sCompareTargetDealer;
+    private EWCGCompareResult _m_eCompareResult;
+
+    public WCGConditionResCompare()
+    {
+    }
+
+    public WCGVariableGroupObj CompareDealer
+    {
+        get { return _m_sCompareDealer; }
+    }
+
+    public WCGVariableGroupObj CompareTargetDealer
+    {
+        get { return _m_sCompareTargetDealer; }
+    }
+
+    public EWCGCompareResult CompareResult
+    {
+        get { return _m_eCompareResult; }
+    }
+
+    public override EWCGBothConditionType conditionType
+    {
+        get { return EWCGBothConditionType.S_COMP; }
+    }
+
+    /// <summary>
+    /// Text with the type already taken off; the last field keeps any further ':'. A missing
+    /// field or a bad value is logged and gives null.
+    /// </summary>
+    public static WCGConditionResCompare readCond(string _str)
+    {
+        WCGConditionResCompare t_info = new WCGConditionResCompare();
+        string[] t_strArr = _str.Split(new char[] { ':' }, 3);
+        if (t_strArr.Length < 3)
+        {
+            Debug.LogError("条件配置错误 - S_COMP example: enum:CompareDealer:CompareTargetDealer:CompareResult Error Str: " + _str);
+            return null;
+        }
+
+        try
+        {
+            t_info._m_sCompareDealer = WCGVariableGroupObj.readVariableGroup(t_strArr[0], "条件配置错误 - S_COMP: ");
+            t_info._m_sCompareTargetDealer = WCGVariableGroupObj.readVariableGroup(t_strArr[1], "条件配置错误 - S_COMP: ");
+            t_info._m_eCompareResult = (EWCGCompareResult)Enum.Parse(typeof(EWCGCompareResult), t_strArr[2], true);
+            return t_info;
+        }
+        catch (Exception)
+        {
+            Debug.LogError("条件配置错误 - S_COMP example: enum:CompareDealer:CompareTargetDealer:CompareResult Error Str: " + _str);
+            return null;
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// 双方取值比较. Text: target_a:target_b:value_type:compare_result.
+/// </summary>
+public class WCGConditionValueCompare : _AWCGBasicBothCondition
+{
+    private EWCGEffectTargetType _m_eCompareType;
+    private EWCGEffectTargetType _m_eCompareTargetType;
+    private EWCGValueType _m_eCompareValueType;
+    private EWCGCompareResult _m_eCompareResult;
+
+    public WCGConditionValueCompare()
+    {
+    }
+
+    public EWCGEffectTargetType CompareType
+    {
+        get { return _m_eCompareType; }
+    }
+
+    public EWCGEffectTargetType CompareTargetType
+    {
+        get { return _m_eCompareTargetType; }
+    }
+
+    public EWCGValueType CompareValueType
+    {
+        get { return _m_eCompareValueType; }
+    }
+
+    public EWCGCompareResult CompareResult
+    {
+        get { return _m_eCompareResult; }
+    }
+
+    public override EWCGBothConditionType conditionType
+    {
+        get { return EWCGBothConditionType.V_COMP; }
+    }
+
+    /// <summary>
+    /// Text with the type already taken off; the last field keeps any further ':'. A missing
+    /// field or a bad value is logged and gives null.
+    /// </summary>
+    public static WCGConditionValueCompare readCond(string _str)
+    {
+        WCGConditionValueCompare t_info = new WCGConditionValueCompare();
+        string[] t_strArr = _str.Split(new char[] { ':' }, 4);
+        if (t_strArr.Length < 4)
+        {
+            Debug.LogError("条件配置错误 - V_COMP example: enum:CompareType:CompareTargetType:CompareValueType:CompareResult Error Str: " + _str);
+            return null;
+        }
+
+        try
+        {
+            t_info._m_eCompareType = (EWCGEffectTargetType)Enum.Parse(typeof(EWCGEffectTargetType), t_strArr[0], true);
+            t_info._m_eCompareTargetType = (EWCGEffectTargetType)Enum.Parse(typeof(EWCGEffectTargetType), t_strArr[1], true);
+            t_info._m_eCompareValueType = (EWCGValueType)Enum.Parse(typeof(EWCGValueType), t_strArr[2], true);
+            t_info._m_eCompareResult = (EWCGCompareResult)Enum.Parse(typeof(EWCGCompareResult), t_strArr[3], true);
+            return t_info;
+        }
+        catch (Exception)
+        {
+            Debug.LogError("条件配置错误 - V_COMP example: enum:CompareType:CompareTargetType:CompareValueType:CompareResult Error Str: " + _str);
+            return null;
+        }
+    }
+}

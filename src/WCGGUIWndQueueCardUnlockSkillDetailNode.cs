@@ -1,0 +1,37 @@
+/// <summary>
+/// Skill detail popup of the first-unlock card screen.
+/// </summary>
+public class WCGGUIWndQueueCardUnlockSkillDetailNode : WCGUIQueueBaseNode
+{
+    private long _m_lCardId;
+    private int _m_iCardLevel;
+    private LANRARIASkillRefObj _m_srSkillRef;
+    private UnityEngine.Vector2 _m_vShowPos;
+
+    public WCGGUIWndQueueCardUnlockSkillDetailNode(long _cardId, int _cardLevel, LANRARIASkillRefObj _skillRef, UnityEngine.Vector2 _showPos) : base(EWCGUIQueueStageType.NONE, EWCGUIQueueNodeType.ADDITION)
+    {
+        _m_lCardId = _cardId;
+        _m_iCardLevel = _cardLevel;
+        _m_srSkillRef = _skillRef;
+        _m_vShowPos = _showPos;
+    }
+
+    override public bool IsCanRollBackQuit   { get { return true; } }
+    override public bool NeedAutoRemove      { get { return true; } }
+    override public bool NeedEnterLastNode   { get { return false; } }
+    override public bool isEnable               { get { return true; } }
+
+
+    override public void EnterNode()
+    {
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCardFirstUnlock>.instance.showCardSkillDetail(_m_lCardId, _m_iCardLevel, _m_srSkillRef, _m_vShowPos);
+    }
+
+    override public void QuitNode()
+    {
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCardFirstUnlock>.instance.hideCardSkillDetail();
+    }
+    override public void onRollBackQuit()           { }
+    override public void onCloseQuit()              { }
+    override public WCGUIQueueBaseNode makeParentNode()  { return WCGGUIWndQueueMainNode.instance; }
+}
