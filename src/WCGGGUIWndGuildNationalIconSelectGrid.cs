@@ -1,76 +1,28 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The national icons of a guild to pick from (all of the table), the picked one selected.
+/// The national icons of a guild to pick from.
 /// </summary>
-public class WCGGGUIWndGuildNationalIconSelectGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoCommonSelectButton, WCGGGUIMonoCommonSelectButtonGrid, WCGGGUIWndGuildNationalIconSelectButton>
+public class WCGGGUIWndGuildNationalIconSelectGrid : _ATWCGGGUIWndIconSelectGrid<WCGGGUIWndGuildNationalIconSelectButton, WCGNationalIconRefObj>
 {
-    private List<WCGGGUIWndGuildNationalIconSelectButton> _m_lItemList = new List<WCGGGUIWndGuildNationalIconSelectButton>();
-
-    public Action<WCGNationalIconRefObj> clickDelegate;
-
     public WCGGGUIWndGuildNationalIconSelectGrid(WCGGGUIMonoCommonSelectButtonGrid _containerMono) : base(_containerMono) { }
 
     protected override WCGGGUIWndGuildNationalIconSelectButton _createItemWnd(WCGGGUIMonoCommonSelectButton _itemMono)
     {
-        return new WCGGGUIWndGuildNationalIconSelectButton(_itemMono);
+        WCGGGUIWndGuildNationalIconSelectButton item = new WCGGGUIWndGuildNationalIconSelectButton(_itemMono);
+        item.onClickSelectButton = _onClickItem;
+        return item;
     }
 
-    protected override void _onShowWnd() { }
-    protected override void _onHideWnd() { }
-    protected override void _onReset() { }
+    protected override List<WCGNationalIconRefObj> _refList { get { return WCGSingleton<WCGRefCoreMgr>.instance.nationalIconList; } }
 
-    protected override void _onDiscard()
+    protected override WCGNationalIconRefObj _iconRef(WCGGGUIWndGuildNationalIconSelectButton _item)
     {
-        _m_lItemList.Clear();
-        clickDelegate = null;
+        return _item.nationalIconRef;
     }
 
-    protected override void _onWndInitDone() { }
-
-    /// <summary>
-    /// One button per icon of the table (made the first time), the one of _selectId selected.
-    /// </summary>
-    public void refreshWindow(long _selectId)
+    protected override void _setItem(WCGGGUIWndGuildNationalIconSelectButton _item, WCGNationalIconRefObj _ref)
     {
-        if (0 == _m_lItemList.Count)
-        {
-            List<WCGNationalIconRefObj> refList = WCGSingleton<WCGRefCoreMgr>.instance.nationalIconList;
-            for (int i = 0; null != refList && i < refList.Count; i++)
-            {
-                if (null == refList[i])
-                {
-                    continue;
-                }
-                WCGGGUIWndGuildNationalIconSelectButton item = addItemWnd();
-                if (null == item)
-                {
-                    continue;
-                }
-                item.showWnd();
-                item.setItem(refList[i]);
-                item.onClickSelectButton = _onClickItem;
-                _m_lItemList.Add(item);
-            }
-        }
-        setSelected(_selectId);
-    }
-
-    public void setSelected(long _selectId)
-    {
-        for (int i = 0; i < _m_lItemList.Count; i++)
-        {
-            WCGNationalIconRefObj iconRef = _m_lItemList[i].nationalIconRef;
-            _m_lItemList[i].setSelected(null != iconRef && iconRef.id == _selectId);
-        }
-    }
-
-    private void _onClickItem(WCGGGUIWndGuildNationalIconSelectButton _item)
-    {
-        if (null != clickDelegate && null != _item.nationalIconRef)
-        {
-            clickDelegate(_item.nationalIconRef);
-        }
+        _item.setItem(_ref);
     }
 }
