@@ -48,6 +48,11 @@ namespace WCG.Servers
         public List<long> iconBgks = new List<long>();
         public List<ZALSALIO_BuffInfo> buffs = new List<ZALSALIO_BuffInfo>();
         public List<ZALSALIO_Skininfo> skins = new List<ZALSALIO_Skininfo>();
+        /// <summary>
+        /// When each skin held for a time runs out (seconds since 1970); a skin held for ever has
+        /// none.
+        /// </summary>
+        public Dictionary<long, int> skinEndSec = new Dictionary<long, int>();
 
         // daily rewards (days since 1970, UTC)
         public int dailyGradeRewardDay = -1;

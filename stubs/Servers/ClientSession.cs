@@ -9,6 +9,10 @@ namespace WCG.Servers
     {
         public FrameConnection conn;
         public Account account;
+        /// <summary>
+        /// The session goes on from an earlier one (a game server login with the relogin key).
+        /// </summary>
+        public bool isRelogin;
 
         public ClientSession(FrameConnection _conn, Account _account)
         {

@@ -1,20 +1,18 @@
-// Stand-in for the game's game server: what the player owns and buys (main orders 4, 5, 18, 19,
-// 21): the card list, the shops (goods, stock and prices from the servers' tables; the stock
-// refreshes each shopRefreshSec), the bag (selling and using items as the servers' item table
-// says), the summon slots and the recharge lists. Nothing is paid here: recharge goods are bought
-// through the payment service, which the stand-in never reports as paid, so no recharge order
-// exists.
+// Stand-in for the game's game server: what the player owns and buys (main orders 4, 5, 19, 21):
+// the card list, the shops (goods, stock and prices from the servers' tables; the stock refreshes
+// each shopRefreshSec; a summon bought is opened at once, see GameSummonOps), the bag (selling and
+// using items as the servers' item table says) and the recharge lists. Nothing is paid here:
+// recharge goods (and shop goods that are server goods) are bought through the payment service,
+// which the stand-in never reports as paid, so they are never given and no recharge order exists.
 using System.Collections.Generic;
 using Common;
 using OBLANOR.p004_AtlasOp;
 using OBLANOR.p005_ShopOp;
-using OBLANOR.p018_SummonOp;
 using OBLANOR.p019_BagItemOp;
 using OBLANOR.p021_RechargeOp;
 using ZALSALIO.p003_NormalOp;
 using ZALSALIO.p004_AtlasOp;
 using ZALSALIO.p005_ShopOp;
-using ZALSALIO.p018_SummonOp;
 using ZALSALIO.p019_BagItemOp;
 using ZALSALIO.p021_RechargeOp;
 
@@ -31,8 +29,12 @@ namespace WCG.Servers
         // EWCGShopType
         private const int SHOP_COMM = 8;
         private const int GAIN_SOURCE_NONE = 0;
+        // EWCGItemType
+        private const int ITEM_SUMMON = 12;
+        private const int ITEM_SERVER_GOODS = 14;
 
         private World _m_wWorld;
+        private GameSummonOps _m_soSummonOps;
 
         public GameItemOps(World _world, MessageTable<ClientSession> _table)
         {
@@ -43,12 +45,12 @@ namespace WCG.Servers
             _table.on<OBLANOR_005_002_ReqBuyGoods>(_onBuyGoods);
             _table.on<OBLANOR_005_003_ReqBuyServerGoods>(_onBuyServerGoods);
             _table.on<OBLANOR_005_004_ReqBuyCommGoods>(_onBuyCommGoods);
-            _table.on<OBLANOR_018_001_ReqSummonList>(_onSummonList);
             _table.on<OBLANOR_019_001_ReqBagItemList>(_onBagItemList);
             _table.on<OBLANOR_019_002_ReqBagSellItem>(_onBagSellItem);
             _table.on<OBLANOR_019_003_ReqBagUseItem>(_onBagUseItem);
             _table.on<OBLANOR_021_001_ReqLimitedGoods>(_onLimitedGoods);
             _table.on<OBLANOR_021_002_ReqQueryUnRechargedOrder>(_onQueryUnRechargedOrder);
+            _m_soSummonOps = new GameSummonOps(_world, _table, this);
         }
 
         #region cards
@@ -106,7 +108,7 @@ namespace WCG.Servers
             _info.setSId(_goods.sId);
             _info.setTabId(_goods.tabId);
             _info.setBuyTimes(_buyTimes);
-            _info.setAmount(_goods.amount);
+            _info.setAmount((int)_goods.count);
             _info.setGoodsId(_goods.goodsId);
             return _info;
         }
@@ -130,12 +132,17 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// Buys _buyNum of the goods: within its stock left, at its price; the items are given and
-        /// the goods' new stock sent.
+        /// Buys _buyNum of the goods: within its stock left, at its price; the items are given (a
+        /// summon is opened) and the goods' new stock sent. Server goods are bought only through
+        /// the payment service.
         /// </summary>
         private int _buy(Account _a, int _shopType, ServerData.Goods _goods, int _buyNum)
         {
             if (null == _goods)
+                return ERR_SHOP_GOODS_NOTEXISTS;
+            ServerData.Uniform _uniform;
+            _m_wWorld.data.uniforms.TryGetValue(_goods.uniformId, out _uniform);
+            if (null != _uniform && ITEM_SERVER_GOODS == _uniform.type)
                 return ERR_SHOP_GOODS_NOTEXISTS;
             Account.ShopState _state = _shopState(_a, _shopType);
             int _buyTimes;
@@ -146,11 +153,19 @@ namespace WCG.Servers
                 return ERR_SHOP_GOODS_PRICE_NOT_ENOUGH;
 
             _state.buyTimes[_goods.sId] = _buyTimes + _buyNum;
-            ZALSALIO_003_052_OnGainItemList _gain = new ZALSALIO_003_052_OnGainItemList();
-            _gain.setGetItemSource(GAIN_SOURCE_NONE);
-            _m_wWorld.grant(_a, _goods.uniformId, _goods.count * _buyNum, _gain.getItemList());
-            if (_gain.getItemList().Count > 0)
-                _a.send(_gain);
+            if (null != _uniform && ITEM_SUMMON == _uniform.type)
+            {
+                for (long i = 0; i < _goods.count * _buyNum; i++)
+                    _m_soSummonOps.openBox(_a, _uniform.subId);
+            }
+            else
+            {
+                ZALSALIO_003_052_OnGainItemList _gain = new ZALSALIO_003_052_OnGainItemList();
+                _gain.setGetItemSource(GAIN_SOURCE_NONE);
+                _m_wWorld.grant(_a, _goods.uniformId, _goods.count * _buyNum, _gain.getItemList());
+                if (_gain.getItemList().Count > 0)
+                    _a.send(_gain);
+            }
             ZALSALIO_005_020_OnUpdateGoodsInfo _update = new ZALSALIO_005_020_OnUpdateGoodsInfo();
             _update.setGoods(_makeGoodsInfo(_shopType, _goods, _state));
             _a.send(_update);
@@ -164,12 +179,32 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
+        /// <summary>
+        /// Server goods (recharge goods sold in a shop): within the stock left, the client is given
+        /// the server goods' id and a reference for its payment; nothing is taken or given until a
+        /// payment is reported, which the stand-in never does.
+        /// </summary>
         private void _onBuyServerGoods(ClientSession _s, OBLANOR_005_003_ReqBuyServerGoods _msg)
         {
+            ServerData.Goods _goods = _m_wWorld.data.findGoods(_msg.getShopType(), _msg.getSId());
+            ServerData.Uniform _uniform = null;
+            if (null != _goods)
+                _m_wWorld.data.uniforms.TryGetValue(_goods.uniformId, out _uniform);
             ZALSALIO_005_003_RetBuyServerGoods _ret = new ZALSALIO_005_003_RetBuyServerGoods();
-            _ret.setErrorCode(_buy(_s.account, _msg.getShopType(), _m_wWorld.data.findGoods(_msg.getShopType(), _msg.getSId()), 1));
-            _ret.setServerGoodsId(_msg.getSId());
             _ret.setServerExInfo(string.Empty);
+            if (null == _uniform || ITEM_SERVER_GOODS != _uniform.type)
+            {
+                _ret.setErrorCode(ERR_SHOP_GOODS_NOTEXISTS);
+            }
+            else
+            {
+                int _buyTimes;
+                _shopState(_s.account, _msg.getShopType()).buyTimes.TryGetValue(_goods.sId, out _buyTimes);
+                _ret.setErrorCode(_buyTimes < _goods.amount ? ERR_NONE : ERR_SHOP_GOODS_NUM_NOT_ENOUGH);
+                _ret.setServerGoodsId(_uniform.subId);
+                if (_buyTimes < _goods.amount)
+                    _ret.setServerExInfo(_m_wWorld.newCode());
+            }
             _s.send(_ret);
         }
 
@@ -200,7 +235,7 @@ namespace WCG.Servers
         /// Takes _count of the item out of the bag and tells the client; false when the bag holds
         /// fewer.
         /// </summary>
-        private bool _takeItem(Account _a, long _itemId, long _count)
+        public bool takeItem(Account _a, long _itemId, long _count)
         {
             ZALSALIO_BagItemInfo _item;
             if (_count <= 0 || !_a.bagItems.TryGetValue(_itemId, out _item) || _item.getItemCount() < _count)
@@ -229,7 +264,7 @@ namespace WCG.Servers
         {
             ServerData.ItemRow _row;
             if (_m_wWorld.data.itemTable.TryGetValue(_msg.getItemId(), out _row) && _row.sellPrice > 0
-                && _takeItem(_s.account, _msg.getItemId(), _msg.getItemCount()))
+                && takeItem(_s.account, _msg.getItemId(), _msg.getItemCount()))
             {
                 _m_wWorld.changeCurrency(_s.account, _row.sellCurrency, _row.sellPrice * _msg.getItemCount());
             }
@@ -243,7 +278,7 @@ namespace WCG.Servers
         {
             ServerData.ItemRow _row;
             if (_m_wWorld.data.itemTable.TryGetValue(_msg.getItemId(), out _row) && _row.contents.Count > 0
-                && _takeItem(_s.account, _msg.getItemId(), _msg.getItemCount()))
+                && takeItem(_s.account, _msg.getItemId(), _msg.getItemCount()))
             {
                 ZALSALIO_003_053_OnGainBoxItemList _gain = new ZALSALIO_003_053_OnGainBoxItemList();
                 _gain.setBoxId(_msg.getItemId());
@@ -258,13 +293,6 @@ namespace WCG.Servers
             _s.send(new ZALSALIO_019_003_RetBagUseItem());
         }
         #endregion
-
-        private void _onSummonList(ClientSession _s, OBLANOR_018_001_ReqSummonList _msg)
-        {
-            ZALSALIO_018_001_RetSummonList _ret = new ZALSALIO_018_001_RetSummonList();
-            _ret.setSummonInfoList(new List<ZALSALIO_SummonInfo>(_s.account.summons));
-            _s.send(_ret);
-        }
 
         private void _onLimitedGoods(ClientSession _s, OBLANOR_021_001_ReqLimitedGoods _msg)
         {

@@ -1,7 +1,7 @@
-// Stand-in for the game's game server: the player's own data (main orders 1, 3, 11, 13, 22, 25):
+// Stand-in for the game's game server: the player's own data (main orders 1, 3, 11, 13, 22):
 // player info, state and params, lineups, name, icon and icon frame, voice setting, mail binding,
-// gift codes, daily rewards, season and rank list, records, client data, buffs, quick messages,
-// skins and the GM commands. Each answer is made from the account's state, which the requests
+// gift codes, daily rewards, season and rank list, records, client data, buffs, quick messages
+// and the GM commands. Each answer is made from the account's state, which the requests
 // change.
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,6 @@ using OBLANOR.p003_NormalOp;
 using OBLANOR.p011_ClientDataOp;
 using OBLANOR.p013_ChatOp;
 using OBLANOR.p022_BuffOp;
-using OBLANOR.p025_SkinOp;
 using ZALSALIO;
 using ZALSALIO.p001_BasicOp;
 using ZALSALIO.p001_NormalOp;
@@ -20,7 +19,6 @@ using ZALSALIO.p006_MailOp;
 using ZALSALIO.p011_ClientDataOp;
 using ZALSALIO.p013_ChatOp;
 using ZALSALIO.p022_BuffOp;
-using ZALSALIO.p025_SkinOp;
 
 namespace WCG.Servers
 {
@@ -107,7 +105,6 @@ namespace WCG.Servers
             _table.on<OBLANOR_013_021_ReqChangeBattleQuickMessageInfo>(_onChangeBattleQuickMessageInfo);
 
             _table.on<OBLANOR_022_001_ReqBuffList>(_onBuffList);
-            _table.on<OBLANOR_025_001_ReqAllSkinInfoList>(_onAllSkinInfoList);
         }
 
         public static int secondsToNextDay()
@@ -330,15 +327,32 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
+        /// <summary>
+        /// A lineup of the account's usable cards (unlocked, or with uses left, as the client's
+        /// WCGCardInfo.isCanUse) is kept for its team config and race, and becomes the selected
+        /// one; any other is refused.
+        /// </summary>
         private void _onSaveLineup(ClientSession _s, OBLANOR_003_020_ReqSaveLineup _msg)
         {
             Account _a = _s.account;
             Common_Lineup _lineup = _msg.getLineup();
-            _a.lineups[new KeyValuePair<long, long>(_msg.getTeamConfigID(), _lineup.getRaceId())] = _lineup;
-            _a.selectedTeamConfigID = _msg.getTeamConfigID();
-            _a.selectedRace = _lineup.getRaceId();
+            int _err = ERR_NONE;
+            List<Common_ActorInfo> _actors = new List<Common_ActorInfo>(_lineup.getActorList());
+            _actors.AddRange(_lineup.getHeroActorList());
+            foreach (Common_ActorInfo _actor in _actors)
+            {
+                ZALSALIO_PlayerCardInfo _card;
+                if (null == _actor || !_a.cards.TryGetValue(_actor.getActorId(), out _card) || !(_card.getIsUnLocked() || _card.getCanUseNum() > 0))
+                    _err = ERR_UNKNOWN;
+            }
+            if (ERR_NONE == _err)
+            {
+                _a.lineups[new KeyValuePair<long, long>(_msg.getTeamConfigID(), _lineup.getRaceId())] = _lineup;
+                _a.selectedTeamConfigID = _msg.getTeamConfigID();
+                _a.selectedRace = _lineup.getRaceId();
+            }
             ZALSALIO_003_020_RetSaveLineup _ret = new ZALSALIO_003_020_RetSaveLineup();
-            _ret.setErrCode(ERR_NONE);
+            _ret.setErrCode(_err);
             _s.send(_ret);
         }
 
@@ -720,7 +734,7 @@ namespace WCG.Servers
         }
         #endregion
 
-        #region 013, 022, 025
+        #region 013, 022
         private void _onBattleQuickMessageInfo(ClientSession _s, OBLANOR_013_020_ReqBattleQuickMessageInfo _msg)
         {
             ZALSALIO_013_020_RetBattleQuickMessageInfo _ret = new ZALSALIO_013_020_RetBattleQuickMessageInfo();
@@ -745,13 +759,6 @@ namespace WCG.Servers
         {
             ZALSALIO_022_001_RetBuffList _ret = new ZALSALIO_022_001_RetBuffList();
             _ret.setBuffs(new List<ZALSALIO_BuffInfo>(_s.account.buffs));
-            _s.send(_ret);
-        }
-
-        private void _onAllSkinInfoList(ClientSession _s, OBLANOR_025_001_ReqAllSkinInfoList _msg)
-        {
-            ZALSALIO_025_001_RetAllSkinInfoList _ret = new ZALSALIO_025_001_RetAllSkinInfoList();
-            _ret.getAllSkinInfos().AddRange(_s.account.skins);
             _s.send(_ret);
         }
         #endregion

@@ -1,9 +1,12 @@
 // Stand-in for the game's game server: the player's progress (main orders 12, 15, 16, 17, 20, 24):
 // tasks, activities and achievements, the equitable arena, the casual match records, the growth
 // road and the PVE levels.
-// Tasks, activities, achievements and arena seasons are handed out by server tables and events
-// the stand-in does not run, so their lists are the account's (empty); PVE levels are entered,
-// committed (best stars kept) and left, and chapter rewards marked taken.
+// A new account has the daily tasks of servers.json's newAccount tasks, at the counts given
+// there (the stand-in runs none of the games that count); a task done (its count reaching its
+// taskTable targetNum) gives its rewards once and is removed. Activities, achievements and arena
+// seasons are handed out by server tables and events the stand-in does not run, so their lists
+// are the account's (empty); PVE levels are entered, committed (best stars kept) and left, and
+// chapter rewards marked taken.
 using System.Collections.Generic;
 using Common;
 using OBLANOR.p012_TaskOp;
@@ -25,6 +28,11 @@ namespace WCG.Servers
         private const int ERR_NONE = 0;
         private const int ERR_UNKNOWN = 4;
         private const int ERR_PVELEVEL_NO_NOWLEVEL = 1202;
+        private const int ERR_TASK_GAINPRIZE_TASK_NOTEXIST = 1600;
+        private const int ERR_TASK_GAINPRIZE_INVALID_PHASE = 1601;
+        private const int ERR_TASK_GAINPRIZE_NOTENOUGH_COMPLETECOUNT = 1603;
+        // OnGainItemList sources are the client's; the stand-in names none of its own
+        private const int GAIN_SOURCE_NONE = 0;
         // EWCGUserState
         private const int STATE_IDLE = 0;
         private const int STATE_PVE = 7;
@@ -35,6 +43,7 @@ namespace WCG.Servers
         {
             _m_wWorld = _world;
             _table.on<OBLANOR_012_001_ReqTaskList>(_onTaskList);
+            _table.on<OBLANOR_012_002_ReqPickUpTaskPrize>(_onPickUpTaskPrize);
             _table.on<OBLANOR_012_003_ReqTaskActiveBoxInfo>(_onTaskActiveBoxInfo);
             _table.on<OBLANOR_015_001_ReqQueryEquitableArenaInfo>(_onQueryEquitableArenaInfo);
             _table.on<OBLANOR_016_001_ReqActivityData>(_onActivityData);
@@ -56,6 +65,48 @@ namespace WCG.Servers
             ZALSALIO_012_001_RetTaskList _ret = new ZALSALIO_012_001_RetTaskList();
             _ret.setReaminSec(GamePlayerOps.secondsToNextDay());
             _ret.getTaskInfos().AddRange(_s.account.tasks);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// The daily tasks of a new account.
+        /// </summary>
+        public static void seedTasks(World _world, Account _a)
+        {
+            foreach (KeyValuePair<long, long> _task in _world.data.tasks)
+            {
+                ZALSALIO_TaskInfo _info = new ZALSALIO_TaskInfo();
+                _info.setInstanceId(_world.nextSerial());
+                _info.setTaskRefId(_task.Key);
+                _info.setCurCounter(_task.Value);
+                _a.tasks.Add(_info);
+            }
+        }
+
+        private void _onPickUpTaskPrize(ClientSession _s, OBLANOR_012_002_ReqPickUpTaskPrize _msg)
+        {
+            Account _a = _s.account;
+            ZALSALIO_TaskInfo _task = _a.tasks.Find(_t => _t.getInstanceId() == _msg.getInstanceId());
+            ServerData.TaskRow _row = null;
+            int _err = ERR_NONE;
+            if (null == _task)
+                _err = ERR_TASK_GAINPRIZE_TASK_NOTEXIST;
+            else if (!_m_wWorld.data.taskTable.TryGetValue(_task.getTaskRefId(), out _row))
+                _err = ERR_TASK_GAINPRIZE_INVALID_PHASE;
+            else if (_task.getCurCounter() < _row.targetNum)
+                _err = ERR_TASK_GAINPRIZE_NOTENOUGH_COMPLETECOUNT;
+
+            if (ERR_NONE == _err)
+            {
+                _a.tasks.Remove(_task);
+                _m_wWorld.grantAll(_a, _row.rewards, GAIN_SOURCE_NONE);
+                ZALSALIO_012_014_OnTaskRemoved _removed = new ZALSALIO_012_014_OnTaskRemoved();
+                _removed.setInstanceId(_task.getInstanceId());
+                _s.send(_removed);
+            }
+            ZALSALIO_012_002_RetPickUpTaskPrize _ret = new ZALSALIO_012_002_RetPickUpTaskPrize();
+            _ret.setErrCode(_err);
+            _ret.setTaskInstanceId(_msg.getInstanceId());
             _s.send(_ret);
         }
 

@@ -4,7 +4,9 @@
 // this server handed out last. It then sends RetBasicInfo and a new relogin key, counts the
 // client's messages that the client keeps for resending (all but HeartPack, ReconnectInfo and
 // ReceivedMsg) and acknowledges each with ReceivedMsg; a relogin keeps the count, which
-// RetReconnectInfo reports back. The requests themselves are answered by the Game*Ops classes.
+// RetReconnectInfo reports back (only after a relogin: a new session's messages all come on its
+// own connection, so there is nothing to send again). The requests themselves are answered by the
+// Game*Ops classes.
 // Messages sent while a client was away are not sent again after its relogin.
 using System;
 using Common;
@@ -30,11 +32,12 @@ namespace WCG.Servers
             new GamePlayerOps(_world, _m_mtTable);
             new GameMailOps(_world, _m_mtTable);
             new GameItemOps(_world, _m_mtTable);
+            new GameCardOps(_world, _m_mtTable);
             _m_foFriendOps = new GameFriendOps(_world, _m_mtTable);
             _m_goGuildOps = new GameGuildOps(_world, _m_mtTable);
             new GameChatOps(_world, _m_mtTable);
             new GameProgressOps(_world, _m_mtTable);
-            new GameMatchOps(_world, _m_mtTable);
+            new GameBattleOps(new GameMatchOps(_world, _m_mtTable), _m_mtTable);
         }
 
         protected override object _onLogin(FrameConnection _conn, FrameConnection.LoginRequest _req, out string _customRetMsg)
@@ -70,7 +73,9 @@ namespace WCG.Servers
                 _account.session = null;
                 _old.conn.close();
             }
-            return new ClientSession(_conn, _account);
+            ClientSession _session = new ClientSession(_conn, _account);
+            _session.isRelogin = 1 == _req.clientType;
+            return _session;
         }
 
         protected override void _onLoggedIn(object _session)
@@ -146,6 +151,8 @@ namespace WCG.Servers
         /// </summary>
         private void _onReconnectInfo(ClientSession _s, OBLANOR_001_020_ReconnectInfo _msg)
         {
+            if (!_s.isRelogin)
+                return;
             ZALSALIO_001_020_RetReconnectInfo _ret = new ZALSALIO_001_020_RetReconnectInfo();
             _ret.setReceivedMesCount(_s.account.receivedMsgCount);
             _s.send(_ret);

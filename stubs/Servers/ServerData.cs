@@ -47,6 +47,49 @@ namespace WCG.Servers
             public List<ZALSALIO_UniformItem> contents = new List<ZALSALIO_UniformItem>();
         }
 
+        /// <summary>
+        /// A summon stone's row: how long it unlocks, what opening it always gives (contents) and
+        /// how many more it draws, one entry each, from its pool.
+        /// </summary>
+        public class SummonRow
+        {
+            public int unlockSec;
+            public List<ZALSALIO_UniformItem> contents = new List<ZALSALIO_UniformItem>();
+            public List<ZALSALIO_UniformItem> pool = new List<ZALSALIO_UniformItem>();
+            public int draws;
+        }
+
+        /// <summary>
+        /// A card's row for one level (the client's card_up table): the chips and the price of
+        /// the upgrade from that level; chipNum -1 marks the top level.
+        /// </summary>
+        public class CardUpRow
+        {
+            public long chipNum = -1;
+            public List<ZALSALIO_UniformItem> costs = new List<ZALSALIO_UniformItem>();
+        }
+
+        /// <summary>
+        /// A skin's row (the client's skin table): the card it dresses, its price (none: it can't
+        /// be bought) and the days it lasts (0: for ever).
+        /// </summary>
+        public class SkinRow
+        {
+            public long actorId;
+            public List<ZALSALIO_UniformItem> price = new List<ZALSALIO_UniformItem>();
+            public int days;
+        }
+
+        /// <summary>
+        /// A daily task's row (the client's task table): the count that completes it and its
+        /// reward.
+        /// </summary>
+        public class TaskRow
+        {
+            public long targetNum;
+            public List<ZALSALIO_UniformItem> rewards = new List<ZALSALIO_UniformItem>();
+        }
+
         public class MailSeed
         {
             public string title;
@@ -64,6 +107,33 @@ namespace WCG.Servers
         public Dictionary<long, Uniform> uniforms = new Dictionary<long, Uniform>();
         public Dictionary<int, List<Goods>> shops = new Dictionary<int, List<Goods>>();
         public Dictionary<long, ItemRow> itemTable = new Dictionary<long, ItemRow>();
+        public Dictionary<long, SummonRow> summonTable = new Dictionary<long, SummonRow>();
+        /// <summary>
+        /// The summon stones a new account finds in its slots, from slot 0 on.
+        /// </summary>
+        public List<long> summons = new List<long>();
+        /// <summary>
+        /// Bag items that speed a summon's unlocking up: item id -> seconds each.
+        /// </summary>
+        public Dictionary<long, long> summonSpeedItems = new Dictionary<long, long>();
+        /// <summary>
+        /// Gems an unlock still running costs per minute left (the client's general table's
+        /// summon_time_price).
+        /// </summary>
+        public double summonMinutePrice = 1;
+        /// <summary>
+        /// A new account's card chips (card id -> chips), skins and daily tasks (task id -> its
+        /// count so far).
+        /// </summary>
+        public Dictionary<long, long> cardChips = new Dictionary<long, long>();
+        public List<long> skins = new List<long>();
+        public Dictionary<long, long> tasks = new Dictionary<long, long>();
+        /// <summary>
+        /// card id -> level -> its upgrade row.
+        /// </summary>
+        public Dictionary<long, Dictionary<int, CardUpRow>> cardUps = new Dictionary<long, Dictionary<int, CardUpRow>>();
+        public Dictionary<long, SkinRow> skinTable = new Dictionary<long, SkinRow>();
+        public Dictionary<long, TaskRow> taskTable = new Dictionary<long, TaskRow>();
         public Dictionary<string, List<ZALSALIO_UniformItem>> giftCodes = new Dictionary<string, List<ZALSALIO_UniformItem>>();
         public List<ZALSALIO_UniformItem> dailyGradeReward = new List<ZALSALIO_UniformItem>();
         public List<ZALSALIO_UniformItem> dailyFirstWinReward = new List<ZALSALIO_UniformItem>();
@@ -119,6 +189,15 @@ namespace WCG.Servers
                     _readIntLongMap(_e, "playerParams", _data.playerParams);
                     _readLongList(_e, "icons", _data.icons);
                     _readLongList(_e, "cards", _data.cards);
+                    _readLongList(_e, "summons", _data.summons);
+                    _readLongList(_e, "skins", _data.skins);
+                    JsonElement _map;
+                    if (_e.TryGetProperty("cardChips", out _map))
+                        foreach (JsonProperty _p in _map.EnumerateObject())
+                            _data.cardChips[long.Parse(_p.Name)] = _p.Value.GetInt64();
+                    if (_e.TryGetProperty("tasks", out _map))
+                        foreach (JsonProperty _p in _map.EnumerateObject())
+                            _data.tasks[long.Parse(_p.Name)] = _p.Value.GetInt64();
                     JsonElement _items;
                     if (_e.TryGetProperty("items", out _items))
                         foreach (JsonProperty _p in _items.EnumerateObject())
@@ -171,6 +250,68 @@ namespace WCG.Servers
                         if (_p.Value.TryGetProperty("contents", out _contents))
                             _row.contents = _readUniformItems(_contents);
                         _data.itemTable[long.Parse(_p.Name)] = _row;
+                    }
+                }
+                if (_root.TryGetProperty("summonTable", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                    {
+                        SummonRow _row = new SummonRow();
+                        _row.unlockSec = _optInt(_p.Value, "unlockSec", 0);
+                        _row.draws = _optInt(_p.Value, "draws", 0);
+                        JsonElement _items;
+                        if (_p.Value.TryGetProperty("contents", out _items))
+                            _row.contents = _readUniformItems(_items);
+                        if (_p.Value.TryGetProperty("pool", out _items))
+                            _row.pool = _readUniformItems(_items);
+                        _data.summonTable[long.Parse(_p.Name)] = _row;
+                    }
+                }
+                if (_root.TryGetProperty("summonSpeedItems", out _e))
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                        _data.summonSpeedItems[long.Parse(_p.Name)] = _p.Value.GetInt64();
+                if (_root.TryGetProperty("summonMinutePrice", out _e))
+                    _data.summonMinutePrice = _e.GetDouble();
+                if (_root.TryGetProperty("cardUps", out _e))
+                {
+                    foreach (JsonProperty _card in _e.EnumerateObject())
+                    {
+                        Dictionary<int, CardUpRow> _levels = new Dictionary<int, CardUpRow>();
+                        foreach (JsonProperty _level in _card.Value.EnumerateObject())
+                        {
+                            CardUpRow _row = new CardUpRow();
+                            _row.chipNum = _optInt(_level.Value, "chipNum", -1);
+                            JsonElement _costs;
+                            if (_level.Value.TryGetProperty("costs", out _costs))
+                                _row.costs = _readUniformItems(_costs);
+                            _levels[int.Parse(_level.Name)] = _row;
+                        }
+                        _data.cardUps[long.Parse(_card.Name)] = _levels;
+                    }
+                }
+                if (_root.TryGetProperty("skinTable", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                    {
+                        SkinRow _row = new SkinRow();
+                        _row.actorId = _p.Value.GetProperty("actorId").GetInt64();
+                        _row.days = _optInt(_p.Value, "days", 0);
+                        JsonElement _price;
+                        if (_p.Value.TryGetProperty("price", out _price))
+                            _row.price = _readUniformItems(_price);
+                        _data.skinTable[long.Parse(_p.Name)] = _row;
+                    }
+                }
+                if (_root.TryGetProperty("taskTable", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                    {
+                        TaskRow _row = new TaskRow();
+                        _row.targetNum = _optInt(_p.Value, "targetNum", 1);
+                        JsonElement _rewards;
+                        if (_p.Value.TryGetProperty("rewards", out _rewards))
+                            _row.rewards = _readUniformItems(_rewards);
+                        _data.taskTable[long.Parse(_p.Name)] = _row;
                     }
                 }
                 if (_root.TryGetProperty("giftCodes", out _e))

@@ -124,6 +124,8 @@ namespace WCG.Servers
             _account.icons.AddRange(data.icons);
             foreach (long _cardId in data.cards)
                 _unlockCard(_account, _cardId);
+            GameCardOps.seedAccount(data, _account);
+            GameProgressOps.seedTasks(this, _account);
             foreach (KeyValuePair<long, long> _item in data.items)
                 _addBagItem(_account, _item.Key, _item.Value);
             foreach (ServerData.MailSeed _mail in data.mails)
@@ -132,6 +134,7 @@ namespace WCG.Servers
             {
                 ZALSALIO_SummonInfo _slot = new ZALSALIO_SummonInfo();
                 _slot.setPos(i);
+                GameSummonOps.putStone(data, _slot, i < data.summons.Count ? data.summons[i] : 0);
                 _account.summons.Add(_slot);
             }
 
