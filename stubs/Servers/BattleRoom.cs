@@ -440,9 +440,19 @@ namespace WCG.Servers
                 }
                 if (_isWin)
                     _a.firstWinDay = GamePlayerOps.today();
+                // the settlement shows each reward as given (count) of what was earned (srcCount):
+                // the stand-in has no weekly caps, so the two are the same
                 List<ZALSALIO_UniformItemChg> _changes = new List<ZALSALIO_UniformItemChg>();
                 foreach (ZALSALIO_UniformItem _item in _isWin ? _m_bdData.winRewards : _m_bdData.loseRewards)
-                    _m_wWorld.grant(_a, _item.getUniformId(), _item.getCount(), _changes);
+                {
+                    if (!_m_wWorld.grant(_a, _item.getUniformId(), _item.getCount(), null))
+                        continue;
+                    ZALSALIO_UniformItemChg _chg = new ZALSALIO_UniformItemChg();
+                    _chg.setUniformId(_item.getUniformId());
+                    _chg.setCount(_item.getCount());
+                    _chg.setSrcCount(_item.getCount());
+                    _changes.Add(_chg);
+                }
                 _gains[_seat] = _changes;
             }
 

@@ -1,10 +1,13 @@
 // Stand-in for the game's game server: friends (main order 7). Applications go to the other
 // account (told at once when online), accepting makes both friends, friends chat through the
-// server, and friends are told when one comes online or leaves.
+// server, and friends are told when one comes online or leaves. The friends' Facebook links
+// (main order 23): no account here signs in through Facebook.
 using System.Collections.Generic;
 using Common;
 using OBLANOR.p007_FriendOp;
+using OBLANOR.p023_SocialOp;
 using ZALSALIO.p007_FriendOp;
+using ZALSALIO.p023_SocialOp;
 
 namespace WCG.Servers
 {
@@ -54,6 +57,8 @@ namespace WCG.Servers
             _table.on<OBLANOR_007_012_ReqSetCurrentChatFriend>(_onSetCurrentChatFriend);
             _table.on<OBLANOR_007_013_ReqIsApplying>(_onIsApplying);
             _table.on<OBLANOR_007_014_ReqRecentGameList>(_onRecentGameList);
+            _table.on<OBLANOR_023_001_ReqFBInfoByUidList>(_onFBInfoByUidList);
+            _table.on<OBLANOR_023_002_ReqFBInfoByFbIdList>(_onFBInfoByFbIdList);
         }
 
         /// <summary>
@@ -382,6 +387,32 @@ namespace WCG.Servers
         private void _onRecentGameList(ClientSession _s, OBLANOR_007_014_ReqRecentGameList _msg)
         {
             _s.send(new ZALSALIO_007_014_RetRecentGameList());
+        }
+
+        /// <summary>
+        /// Each known account of the list, with no Facebook id (0): none is linked to Facebook.
+        /// </summary>
+        private void _onFBInfoByUidList(ClientSession _s, OBLANOR_023_001_ReqFBInfoByUidList _msg)
+        {
+            ZALSALIO_023_001_RetFBInfoByUidList _ret = new ZALSALIO_023_001_RetFBInfoByUidList();
+            foreach (long _uid in _msg.getUids())
+            {
+                if (null == _m_wWorld.findAccount(_uid))
+                    continue;
+                ZALSALIO_FBInfo _info = new ZALSALIO_FBInfo();
+                _info.setUid(_uid);
+                _info.setFbId(0);
+                _ret.getFbInfos().Add(_info);
+            }
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// No account is linked to a Facebook id: none is found.
+        /// </summary>
+        private void _onFBInfoByFbIdList(ClientSession _s, OBLANOR_023_002_ReqFBInfoByFbIdList _msg)
+        {
+            _s.send(new ZALSALIO_023_002_RetFBInfoByFbIdList());
         }
     }
 }

@@ -66,7 +66,8 @@ namespace UnityEngine
 
         static Type _search(string _className)
         {
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            // the engine's own load context: the game loaded beside this engine, not another copy
+            foreach (Assembly a in System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(AndroidJavaClass).Assembly).Assemblies)
             {
                 Type t = a.GetType(_className, false);
                 if (null != t)

@@ -225,7 +225,8 @@ namespace UnityEngine
                 if (_g_dTypes.TryGetValue(_name, out t))
                     return t;
                 t = null;
-                Assembly[] all = AppDomain.CurrentDomain.GetAssemblies();
+                // the engine's own load context: the game loaded beside this engine, not another copy
+                Assembly[] all = System.Linq.Enumerable.ToArray(System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(ViewFile).Assembly).Assemblies);
                 Array.Sort(all, (a, b) => _rank(a).CompareTo(_rank(b)));
                 foreach (Assembly asm in all)
                 {
