@@ -88,7 +88,6 @@ public class WCGGGUIWndGuild : _AWCGGGUIBasicWnd<WCGGGUIMonoGuild>
 
     protected override void _onShowWnd()
     {
-        WinMsg.RegisterMsg(WinMsgType.ON_RET_PLAYER_GUILD_INFO, _onPlayerGuildInfo);
         WCGSingleton<WCGPlayerResourceMgr>.instance.onResourceCountChg += _onPlayerResCountChange;
 
         // The tab is chosen again by showWnd, which switches the tab view.
@@ -103,7 +102,6 @@ public class WCGGGUIWndGuild : _AWCGGGUIBasicWnd<WCGGGUIMonoGuild>
 
     protected override void _onHideWnd()
     {
-        WinMsg.UnregisterMsg(WinMsgType.ON_RET_PLAYER_GUILD_INFO, _onPlayerGuildInfo);
         WCGSingleton<WCGPlayerResourceMgr>.instance.onResourceCountChg -= _onPlayerResCountChange;
     }
 
@@ -242,23 +240,6 @@ public class WCGGGUIWndGuild : _AWCGGGUIBasicWnd<WCGGGUIMonoGuild>
                 _m_wPlayerResList[i].setItem(_nowValue);
             }
         }
-    }
-
-    /// <summary>
-    /// The player's guild arrived (a guild was joined or created): the join screen gives way to
-    /// the guild's own screen, as the lobby's guild view does.
-    /// </summary>
-    private void _onPlayerGuildInfo(params object[] _objs)
-    {
-        if (!WCGSingleton<WCGGuildMgr>.instance.HasGuild())
-        {
-            return;
-        }
-
-        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneJoinGuild>.instance.hideScene(() =>
-        {
-            _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneGuildInfo>.instance.showScene(EWCGGuildInfoTab.CHAT);
-        });
     }
 
     private void _onClickReturnButton(GameObject _go)

@@ -576,7 +576,6 @@ public class WCGGUISceneMain : _ATWCGBasicUIScene<WCGGUISceneMain>
         }
 
         _m_eViewType = _viewType;
-        UnityEngine.Debug.Log("SOCTMP enterView " + _viewType + "\n" + System.Environment.StackTrace);
         this._refreshView();
     }
 }

@@ -24,4 +24,5 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*chat_audio_download_fail', 'The voice message could not be downloaded.'),
     ('#*play_audio_fail', 'The voice message could not be played.'),
     ('#*youmepermessiontip', 'Please allow the game to use the microphone.'),
-    ('#*youmeimpermessiontip', 'Please allow the game to use the microphone.');
+    ('#*youmeimpermessiontip', 'Please allow the game to use the microphone.'),
+    ('#*client_version_lower', 'This needs a newer version of the game. Please update it.');

@@ -26,4 +26,6 @@ INSERT INTO plat_language (lang_key, EN_US) VALUES
     ('#*connectfail_tip', 'Could not connect to the server.'),
     ('#*disconnect_tip', 'The connection to the server was lost.'),
     ('#*wrongusername_tip', 'Wrong account name or password.'),
-    ('#*signin_success_tip', 'Signed in.');
+    ('#*signin_success_tip', 'Signed in.'),
+    ('#*loadshader', 'Loading shaders...'),
+    ('#*loadcommonab', 'Loading common resources...');

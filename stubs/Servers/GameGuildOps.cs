@@ -1,8 +1,10 @@
 // Stand-in for the game's game server: guilds (main order 14): create (at the servers' price),
 // list, search, join (at once, after the master's review, or refused, as the guild's join limit
 // says), cancel, members and their posts, leave, kick, transfer, disband, the guild's settings,
-// daily sign-in and guild chat. Members online are told of each change. The guild error codes
-// are the stand-in's own (the client only shows "#*guild_op_error_<code>").
+// daily sign-in and guild chat. Members online are told of each change. Card donations are not
+// taken (their requests, 033 on, are not answered), so a guild's donation requests and log are
+// empty. The guild error codes are the stand-in's own (the client only shows
+// "#*guild_op_error_<code>").
 using System;
 using System.Collections.Generic;
 using Common;
@@ -75,6 +77,8 @@ namespace WCG.Servers
             _table.on<OBLANOR_014_023_ReqChangeGuildJoinLimit>((s, m) => _changeSetting(s, e => { ZALSALIO_014_023_RetChangeGuildJoinLimit r = new ZALSALIO_014_023_RetChangeGuildJoinLimit(); r.setErrCode(e); return r; }, m.getJoinLimt(), (g, v) => { g.joinLimit = (int)v; return ERR_NONE; }));
             _table.on<OBLANOR_014_024_ReqChangeGuildManifesto>((s, m) => _changeSetting(s, e => { ZALSALIO_014_024_RetChangeGuildManifesto r = new ZALSALIO_014_024_RetChangeGuildManifesto(); r.setErrCode(e); return r; }, m.getManifesto(), (g, v) => { g.manifesto = (string)v; return ERR_NONE; }));
             _table.on<OBLANOR_014_030_ReqGuildDailySign>(_onGuildDailySign);
+            _table.on<OBLANOR_014_031_ReqGuildReqDonateList>(_onGuildReqDonateList);
+            _table.on<OBLANOR_014_032_ReqGuildDonateLogList>(_onGuildDonateLogList);
         }
 
         /// <summary>
@@ -579,6 +583,26 @@ namespace WCG.Servers
             ZALSALIO_014_030_RetGuildDailySign _ret = new ZALSALIO_014_030_RetGuildDailySign();
             _ret.setErrCode(_err);
             _ret.setNextSignRemainSec(GamePlayerOps.secondsToNextDay());
+            _s.send(_ret);
+        }
+
+        private int _checkInGuild(Account _a, long _guildId)
+        {
+            Guild _guild = _guildOf(_a);
+            return null == _guild || _guild.guildId != _guildId ? ERR_GUILD_NOT_IN : ERR_NONE;
+        }
+
+        private void _onGuildReqDonateList(ClientSession _s, OBLANOR_014_031_ReqGuildReqDonateList _msg)
+        {
+            ZALSALIO_014_031_RetGuildReqDonateList _ret = new ZALSALIO_014_031_RetGuildReqDonateList();
+            _ret.setErrCode(_checkInGuild(_s.account, _msg.getGuildId()));
+            _s.send(_ret);
+        }
+
+        private void _onGuildDonateLogList(ClientSession _s, OBLANOR_014_032_ReqGuildDonateLogList _msg)
+        {
+            ZALSALIO_014_032_RetGuildDonateLogList _ret = new ZALSALIO_014_032_RetGuildDonateLogList();
+            _ret.setErrCode(_checkInGuild(_s.account, _msg.getGuildId()));
             _s.send(_ret);
         }
 

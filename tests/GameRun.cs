@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Runtime.Loader;
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using WCG.Servers;
+using Xunit;
+
+/// <summary>
+/// The start of the game for job tests. A job test (in collection "EngineLoop") hands its body to
+/// GameRun.play, which runs it as a start of the program in a process of its own would run, with
+/// the server stand-in started on free ports and the boot scene's main camera made:
+/// <code>
+/// [Fact]
+/// public void ShopBuysGoods()
+/// {
+///     GameRun.play(_game =>
+///     {
+///         Account account = _game.login("shopper");      // login window to the main scene
+///         GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
+///         _game.runUntil(() => WCGGGUIWndShop.instance.isShow);
+///         ...
+///     });
+/// }
+/// </code>
+/// The body may not capture variables of the test (they belong to the test's own process); it
+/// reads everything through _game. A test that starts otherwise (no servers, other tables) uses
+/// GameRun.asNewProcess and GameRun.start(false) or startServers itself.
+/// </summary>
+public sealed class GameRun : IDisposable
+{
+    /// <summary>The server stand-in, or null when the game was started without it.</summary>
+    public readonly ServersMain servers;
+    /// <summary>The boot scene's main camera, holding WCGMainCameraMono.</summary>
+    public readonly GameObject mainCamera;
+    /// <summary>The exceptions the game logged since the start (runUntil fails on the first).</summary>
+    public readonly List<string> exceptions = new List<string>();
+    readonly Application.LogCallback _m_onLog;
+
+    /// <summary>
+    /// Runs _body as play's body runs, on a game started from the boot scene against the server
+    /// stand-in, and stops both afterwards.
+    /// </summary>
+    public static void play(Action<GameRun> _body)
+    {
+        _inNewProcess(_body, nameof(_playHere));
+    }
+
+    /// <summary>
+    /// Runs _body as a start of the program in a process of its own would run: in a load context
+    /// where the game's, the engine's, the stand-ins' and these tests' assemblies are loaded
+    /// afresh, so no static state of theirs (the game's singletons, windows, stages and scenes
+    /// entered, the engine's objects) is left from an earlier start in this test process.
+    /// </summary>
+    public static void asNewProcess(Action _body)
+    {
+        _inNewProcess(_body, nameof(_invokeHere));
+    }
+
+    /// <summary>
+    /// Starts the server stand-in (login, game, chat and HTTP) on free loopback ports.
+    /// </summary>
+    public static ServersMain startServers()
+    {
+        ServersMain servers = new ServersMain(ServerSettings.parse(new[] {
+            "--login-port", "0", "--game-port", "0", "--chat-port", "0", "--http-port", "0",
+            "--data", Path.Combine(AppContext.BaseDirectory, "servers.json") }));
+        servers.start();
+        return servers;
+    }
+
+    /// <summary>
+    /// Starts the game as the start program does, in this load context: the engine reset onto new
+    /// persistent data, the boot scene's main camera (its login and resource settings pointed at
+    /// the server stand-in, started first when _withServers). Frames run from runUntil on.
+    /// </summary>
+    public static GameRun start(bool _withServers = true)
+    {
+        return new GameRun(_withServers ? startServers() : null);
+    }
+
+    GameRun(ServersMain _servers)
+    {
+        servers = _servers;
+        EngineLoop.reset(Path.Combine(Path.GetTempPath(), "wcg_game_" + Guid.NewGuid().ToString("N")));
+        _m_onLog = (_condition, _stackTrace, _type) =>
+        {
+            if (_type == LogType.Exception)
+                exceptions.Add(_condition + "\n" + _stackTrace);
+        };
+        Application.logMessageReceived += _m_onLog;
+
+        AssetBundle scene = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "scenes/boot.unity"));
+        mainCamera = UnityEngine.Object.Instantiate(scene.LoadAsset<GameObject>("Main Camera"));
+        mainCamera.tag = "MainCamera";
+        scene.Unload(false);
+        if (null == servers)
+            return;
+        LANRARIAPlatLoginInfo platInfo = mainCamera.GetComponent<WCGMainCameraMono>().platInfo;
+        platInfo.port = servers.world.loginServer.port;
+        platInfo.platResURL = servers.world.httpServer.baseUrl + "/res/plat";
+        platInfo.gameResURL = servers.world.httpServer.baseUrl + "/res/game";
+    }
+
+    /// <summary>
+    /// Logs out of the game server and stops the server stand-in.
+    /// </summary>
+    public void Dispose()
+    {
+        Application.logMessageReceived -= _m_onLog;
+        if (null != WCGGSClientListener.instance)
+            WCGGSClientListener.instance.logout();
+        if (null != servers)
+            servers.stop();
+    }
+
+    /// <summary>
+    /// From the login screen (the login-way window, or the remembered-accounts one) through the
+    /// login window to the main scene. A name new to the login server makes its account.
+    /// </summary>
+    public Account login(string _name, string _password = "secret")
+    {
+        submitLogin(_name, _password);
+        runUntil(() => WCGGStageMain.instance.isInited && WCGGGUIWndMainLeftBar.instance.isShow, 60);
+        return account(_name);
+    }
+
+    /// <summary>
+    /// From the login screen: the account button, then the name and password and the login
+    /// window's enter button; the answer is left to the caller.
+    /// </summary>
+    public void submitLogin(string _name, string _password)
+    {
+        runUntil(() => isShown(WCGPGUIWndLoginWay.instance.wnd) || isShown(WCGPGUIWndLoginedSelect.instance.wnd), 60);
+        tap(isShown(WCGPGUIWndLoginWay.instance.wnd) ? WCGPGUIWndLoginWay.instance.wnd.btnMJAccount : WCGPGUIWndLoginedSelect.instance.wnd.btnOther);
+        runUntil(() => isShown(WCGPGUIWndLogin.instance.wnd));
+        WCGPGUIWndLogin.instance.wnd.userName.text = _name;
+        WCGPGUIWndLogin.instance.wnd.passWord.text = _password;
+        tap(WCGPGUIWndLogin.instance.wnd.enterBtn);
+    }
+
+    /// <summary>The server stand-in's account of that name, or null.</summary>
+    public Account account(string _name)
+    {
+        lock (servers.world.lockObj)
+        {
+            Account found;
+            servers.world.accountsByName.TryGetValue(_name, out found);
+            return found;
+        }
+    }
+
+    /// <summary>
+    /// Runs frames (1/30 s each) until _done holds, for at most _seconds of real time; fails on
+    /// an exception the game logged, or when _done still does not hold.
+    /// </summary>
+    public void runUntil(Func<bool> _done, double _seconds = 30)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!_done() && exceptions.Count == 0 && watch.Elapsed.TotalSeconds < _seconds)
+            EngineLoop.runFrame(1f / 30f);
+        Assert.True(0 == exceptions.Count, string.Join("\n", exceptions));
+        Assert.True(_done(), "not reached within " + _seconds + " s");
+    }
+
+    /// <summary>
+    /// Runs frames for _seconds of real time (the server's answers arrive meanwhile); fails on an
+    /// exception the game logged.
+    /// </summary>
+    public void runFor(double _seconds)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (exceptions.Count == 0 && watch.Elapsed.TotalSeconds < _seconds)
+            EngineLoop.runFrame(1f / 30f);
+        Assert.True(0 == exceptions.Count, string.Join("\n", exceptions));
+    }
+
+    /// <summary>
+    /// A click on the object, as the event system hands it on.
+    /// </summary>
+    public static void tap(GameObject _go)
+    {
+        ALUGUIEventTriggerListener listener = _go.GetComponent<ALUGUIEventTriggerListener>();
+        PointerEventData tap = new PointerEventData(null);
+        listener.OnPointerDown(tap);
+        listener.OnPointerUp(tap);
+        listener.OnPointerClick(tap);
+    }
+
+    public static bool isShown(MonoBehaviour _wnd)
+    {
+        return null != _wnd && _wnd.gameObject.activeInHierarchy;
+    }
+
+    #region the new process
+    /// <summary>
+    /// Loads this assembly afresh in a new load context, finds _body's method there (by its token:
+    /// the same file), and hands it to _runner of the fresh GameRun.
+    /// </summary>
+    static void _inNewProcess(Delegate _body, string _runner)
+    {
+        if (null != _body.Target && _body.Target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Length > 0)
+            throw new ArgumentException("The body captures variables of this process, which the new one can't see.");
+        NewProcessContext context = new NewProcessContext();
+        try
+        {
+            using (context.EnterContextualReflection())
+            {
+                Assembly tests = context.LoadFromAssemblyPath(typeof(GameRun).Assembly.Location);
+                MethodBase body = tests.ManifestModule.ResolveMethod(_body.Method.MetadataToken);
+                object target = null == _body.Target ? null : Activator.CreateInstance(body.DeclaringType, true);
+                MethodInfo runner = tests.GetType(typeof(GameRun).FullName).GetMethod(_runner, BindingFlags.NonPublic | BindingFlags.Static);
+                _invoke(runner, null, body, target);
+            }
+        }
+        finally
+        {
+            context.Unload();
+        }
+    }
+
+    static void _playHere(MethodBase _body, object _target)
+    {
+        using (GameRun game = start())
+            _invoke(_body, _target, game);
+    }
+
+    static void _invokeHere(MethodBase _body, object _target)
+    {
+        _invoke(_body, _target);
+    }
+
+    static void _invoke(MethodBase _method, object _target, params object[] _args)
+    {
+        try
+        {
+            _method.Invoke(_target, _args);
+        }
+        catch (TargetInvocationException e)
+        {
+            ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+        }
+    }
+
+    class NewProcessContext : AssemblyLoadContext
+    {
+        public NewProcessContext() : base(true)
+        {
+        }
+
+        protected override Assembly Load(AssemblyName _name)
+        {
+            // The test framework's assemblies are shared with the runner.
+            string path = Path.Combine(AppContext.BaseDirectory, _name.Name + ".dll");
+            if (_name.Name.StartsWith("xunit") || !File.Exists(path))
+                return null;
+            return LoadFromAssemblyPath(path);
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,205 @@
+using System.Collections.Generic;
+using GarvaFen;
+using WCG.Servers;
+using Xunit;
+
+/// <summary>
+/// The shop, summon and bag jobs, each from the program's start: login to the main scene, then the
+/// job's window, the player's taps and the server's answer; then the rules they rest on.
+/// </summary>
+[Collection("EngineLoop")]
+public class ShopJobTests
+{
+    [Fact]
+    public void ShopBuysGoodsWithACurrency()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("shopper");
+
+            // The left bar's shop button opens the shop on the daily shop, which asks for its goods.
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
+            _game.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow && LANRARIADailyShopMgr.instance.shopGoodsList.Count == 2);
+            Assert.True(WCGGGUIWndShop.instance.isShow);
+            Assert.Equal(EWCGShopType.DAILY, WCGGGUIWndShop.instance.shopType);
+            List<WCGGGUIMonoCommonShopGoods> cells = _shownCells(WCGGGUIWndDailyShopBar.instance.wnd.monoShopGrid);
+            Assert.Equal(2, cells.Count);
+            Assert.Equal("5", cells[0].canBuyNumText.text);
+
+            // 100 card coins for 500 silver: the buy bar (five can be bought), then the server's answer.
+            GameRun.tap(cells[0].goodsBtn);
+            _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+            GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+            _game.runUntil(() => 1 == LANRARIADailyShopMgr.instance.getShopGoosInfoBySid(1).buyTimeNum);
+            Assert.Equal(4500, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+            Assert.Equal(1100, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.CARD_COIN));
+            Assert.Equal(4500, account.getCurrency((int)EWCGCurrency.SILVER));
+            Assert.Equal("4", cells[0].canBuyNumText.text);
+            Assert.False(WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+        });
+    }
+
+    [Fact]
+    public void SummonStoneUnlocksAndOpensAtOnceForGems()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("summoner");
+
+            // The main view's slots: the new account's stone waits to unlock in slot 0.
+            _game.runUntil(() => WCGGGUIWndSummonStoneView.instance.isShow);
+            List<WCGGGUIMonoSummonStoneItem> slots = _shownCells(WCGGGUIWndSummonStoneView.instance.wnd.summonStoneGrid);
+            Assert.Equal(4, slots.Count);
+            SummonStoneStateInfo stone = WCGSingleton<SummonStoneMgr>.instance.getSummonStoneStateInfoByPos(0);
+            Assert.Equal(EWCGSummonStoneState.WAIT_UNLOCK, stone.GetState());
+            Assert.Equal(EWCGSummonStoneState.EMPTY, WCGSingleton<SummonStoneMgr>.instance.getSummonStoneStateInfoByPos(2).GetState());
+            Assert.True(slots[0].stateToGoListInfoList[1].goShowList[0].activeSelf);
+
+            // Its detail panel starts the unlocking; the server's new state closes the panel.
+            WCGGGUIMonoSummonStoneDetai detail = WCGGGUIWndSummonStoneView.instance.wnd.summonStoneDetail;
+            GameRun.tap(slots[0].btnClick);
+            _game.runUntil(() => detail.gameObject.activeSelf);
+            GameRun.tap(detail.btnBeginUnlock);
+            _game.runUntil(() => EWCGSummonStoneState.UNLOCKING == stone.GetState() && !detail.gameObject.activeSelf);
+            Assert.True(account.summons[0].getBeginUnlockTimeS() > 0);
+
+            // Opened at once: an hour left costs 60 gems (a gem a minute), asked first.
+            GameRun.tap(slots[0].btnClick);
+            _game.runUntil(() => detail.gameObject.activeSelf);
+            GameRun.tap(detail.btnAKeyOpen);
+            _game.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
+            GameRun.tap(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            _game.runUntil(() => WCGGGUIWndSummonOpen.instance.isShow);
+            Assert.Equal(40, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            Assert.Equal(1100, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.CARD_COIN));
+            Assert.Equal(EWCGSummonStoneState.EMPTY, WCGSingleton<SummonStoneMgr>.instance.getSummonStoneStateInfoByPos(0).GetState());
+            Assert.Equal(0, account.summons[0].getSummonId());
+            // The result window holds a card per item given: the card coins and one draw.
+            Assert.Equal(2, WCGGGUIWndSummonOpen.instance.wnd.parentCard.GetComponentsInChildren<WCGGGUIMonoSummonOpenCard>(true).Length);
+        });
+    }
+
+    [Fact]
+    public void BagListsItemsAndUsesOne()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("packer");
+
+            // The bag lists the new account's gift box, selected, in the detail bar.
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnBackpack);
+            _game.runUntil(() => WCGGGUIWndBag.instance.isShow && WCGGGUIWndBagDetailBar.instance.isShow);
+            List<WCGGGUIMonoBagGridItem> cells = _shownCells(WCGGGUIWndBag.instance.wnd.itemGrid);
+            Assert.Single(cells);
+            Assert.Equal(1, WCGSingleton<WCGBagMgr>.instance.GetItemCount(501));
+
+            // Used, it is gone from the bag and its gems are given, shown as an opened box.
+            GameRun.tap(cells[0].clickBtn);
+            GameRun.tap(WCGGGUIWndBagDetailBar.instance.wnd.useBtn);
+            _game.runUntil(() => WCGGGUIWndSummonOpen.instance.isShow);
+            Assert.Equal(110, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(501));
+            Assert.Empty(account.bagItems);
+            Assert.Empty(_shownCells(WCGGGUIWndBag.instance.wnd.itemGrid));
+        });
+    }
+
+    [Fact]
+    public void PurchaseTheCurrencyCannotPayIsNotSent()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("poorshopper");
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.changeCurrency(account, (int)EWCGCurrency.GEM, -95);
+            _game.runUntil(() => 5 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+
+            // The gift box costs 20 gems: the buy bar closes and nothing is asked of the server.
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
+            _game.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow && LANRARIADailyShopMgr.instance.shopGoodsList.Count == 2);
+            GameRun.tap(_shownCells(WCGGGUIWndDailyShopBar.instance.wnd.monoShopGrid)[1].goodsBtn);
+            _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+            GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+            _game.runFor(1);
+            Assert.False(WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+            Assert.Equal(0, LANRARIADailyShopMgr.instance.getShopGoosInfoBySid(2).buyTimeNum);
+            Assert.Equal(5, account.getCurrency((int)EWCGCurrency.GEM));
+            Assert.Equal(1, account.bagItems[501].getItemCount());
+            Assert.Empty(account.shops[(int)EWCGShopType.DAILY].buyTimes);
+        });
+    }
+
+    [Fact]
+    public void SoldOutGoodsAreNotSoldAgain()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("collector");
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
+            _game.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow && LANRARIADailyShopMgr.instance.shopGoodsList.Count == 2);
+            WCGGGUIMonoCommonShopGoods box = _shownCells(WCGGGUIWndDailyShopBar.instance.wnd.monoShopGrid)[1];
+
+            // Three gift boxes are sold before the stock refreshes.
+            for (int i = 1; i <= 3; i++)
+            {
+                GameRun.tap(box.goodsBtn);
+                _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+                GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+                _game.runUntil(() => i == LANRARIADailyShopMgr.instance.getShopGoosInfoBySid(2).buyTimeNum);
+            }
+            Assert.True(box.SoldGo.activeSelf);
+            Assert.Equal(40, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            Assert.Equal(4, WCGSingleton<WCGBagMgr>.instance.GetItemCount(501));
+
+            // A fourth tap only says it is sold out.
+            GameRun.tap(box.goodsBtn);
+            _game.runUntil(() => WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow);
+            Assert.False(WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+            Assert.Equal(3, account.shops[(int)EWCGShopType.DAILY].buyTimes[2]);
+            Assert.Equal(40, account.getCurrency((int)EWCGCurrency.GEM));
+        });
+    }
+
+    [Fact]
+    public void UnlockingAnotherSummonStonePausesTheFirst()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("patient");
+            _game.runUntil(() => WCGGGUIWndSummonStoneView.instance.isShow);
+            List<WCGGGUIMonoSummonStoneItem> slots = _shownCells(WCGGGUIWndSummonStoneView.instance.wnd.summonStoneGrid);
+            WCGGGUIMonoSummonStoneDetai detail = WCGGGUIWndSummonStoneView.instance.wnd.summonStoneDetail;
+            SummonStoneStateInfo first = WCGSingleton<SummonStoneMgr>.instance.getSummonStoneStateInfoByPos(0);
+            SummonStoneStateInfo second = WCGSingleton<SummonStoneMgr>.instance.getSummonStoneStateInfoByPos(1);
+            GameRun.tap(slots[0].btnClick);
+            _game.runUntil(() => detail.gameObject.activeSelf);
+            GameRun.tap(detail.btnBeginUnlock);
+            _game.runUntil(() => EWCGSummonStoneState.UNLOCKING == first.GetState() && !detail.gameObject.activeSelf);
+            _game.runFor(1.2);
+
+            // One stone unlocks at a time: the second one's unlocking pauses the first with its time left.
+            GameRun.tap(slots[1].btnClick);
+            _game.runUntil(() => detail.gameObject.activeSelf);
+            GameRun.tap(detail.btnBeginUnlock);
+            _game.runUntil(() => EWCGSummonStoneState.UNLOCKING == second.GetState() && EWCGSummonStoneState.PAUSE == first.GetState());
+            Assert.Equal(1, WCGSingleton<SummonStoneMgr>.instance.GetUnlockingPos());
+            Assert.Equal(-1, account.summons[0].getBeginUnlockTimeS());
+            Assert.InRange(account.summons[0].getPauseLeftSec(), 3500, 3599);
+            Assert.True(slots[0].stateToGoListInfoList[4].goShowList[0].activeSelf);
+        });
+    }
+
+    /// <summary>
+    /// The container's cells on show (the copies of its template), in their order.
+    /// </summary>
+    static List<T> _shownCells<T>(_TALUGUIMonoContainerWnd<T> _container) where T : _AALBasicUIWndMono
+    {
+        List<T> cells = new List<T>();
+        foreach (T cell in _container.GetComponentsInChildren<T>())
+        {
+            if (cell != _container.itemTemplate)
+                cells.Add(cell);
+        }
+        return cells;
+    }
+}
