@@ -1,0 +1,351 @@
+using System.Collections.Generic;
+using GarvaFen;
+using UnityEngine;
+using WCG.Servers;
+using Xunit;
+
+/// <summary>
+/// The social jobs as the player does them, each from the program's start (GameRun) through login
+/// to the main scene, then the job's window and the server stand-in's answer: the mailbox, the
+/// friends, the guild and the world chat; then the rules they rest on that no other test covers.
+/// </summary>
+[Collection("EngineLoop")]
+public class SocialJobTests
+{
+    [Fact]
+    public void MailIsReadAndItsRewardClaimed()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("tester");
+            long gems = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
+
+            // The top bar's mail button; a new account holds the servers' welcome mail (50 gems).
+            GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.mailSystemBtn);
+            _game.runUntil(() => WCGGGUIWndEmail.instance.isShow);
+            List<WCGGGUIMonoEmailItem> rows = _shownCells(WCGGGUIWndEmail.instance.wnd.emailGridMono);
+            Assert.Single(rows);
+            Assert.Equal("Welcome", rows[0].emailTitleText.text);
+
+            // Read: the server sends its details, shown in the reward panel.
+            GameRun.tap(rows[0].readEmailBtn);
+            _game.runUntil(() => null != WCGGGUIWndEmail.instance.CurEmailInfo);
+            WCGGGUIMonoRewardEmailDetail detail = WCGGGUIWndEmail.instance.wnd.rewardEmailDetailMono;
+            Assert.True(detail.gameObject.activeSelf);
+            Assert.Equal("Welcome to the test server.", detail.emailInfoText.text);
+            Assert.False(rows[0].unReadGoList[0].activeSelf);
+
+            // Claim: the server gives the gems; the mail leaves the box and its panel closes.
+            GameRun.tap(detail.ConfirmBtn);
+            _game.runUntil(() => 0 == WCGSingleton<LANRARIAEmailMgr>.instance.EmailInfo.Count);
+            Assert.Equal(gems + 50, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            Assert.False(detail.gameObject.activeSelf);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.NotEqual(0, account.mails[0].brief.getPickUpTime());
+                Assert.Equal(gems + 50, account.getCurrency((int)EWCGCurrency.GEM));
+            }
+        });
+    }
+
+    [Fact]
+    public void FriendApplicationIsAcceptedAndFriendsChat()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Account me, buddy, rival;
+            lock (world.lockObj)
+            {
+                me = world.createAccount("tester", "secret");
+                buddy = world.createAccount("buddy", "secret");
+                rival = world.createAccount("rival", "secret");
+                me.friendApps.Add(buddy.uid);
+            }
+            _game.login("tester");
+
+            GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.btnFriend);
+            _game.runUntil(() => WCGGGUIWndFriend.instance.isShow);
+            WCGGGUIMonoFriend friendWnd = WCGGGUIWndFriend.instance.wnd;
+            Assert.Empty(_shownCells(friendWnd.monoFriend));
+
+            // buddy's application, accepted in the add-friend window: both are friends.
+            GameRun.tap(friendWnd.btnAddFriend);
+            _game.runUntil(() => WCGGGUIWndAddFriend.instance.isShow);
+            WCGGGUIMonoAddFriend addWnd = WCGGGUIWndAddFriend.instance.wnd;
+            List<WCGGGUIMonoFriendAppItem> apps = _shownCells(addWnd.monoApp);
+            Assert.Single(apps);
+            GameRun.tap(apps[0].btnAgres);
+            _game.runUntil(() => 1 == WCGSingleton<WCGFriendMgr>.instance.friendList.Count);
+            Assert.Empty(WCGSingleton<WCGFriendMgr>.instance.appList);
+            _game.runUntil(() => 0 == _shownCells(addWnd.monoApp).Count);
+            lock (world.lockObj)
+                Assert.True(me.friends.ContainsKey(buddy.uid) && buddy.friends.ContainsKey(me.uid));
+
+            // rival, found by name, is applied to.
+            addWnd.inputCommond.text = "rival";
+            GameRun.tap(addWnd.btnApp);
+            _game.runUntil(() => { lock (world.lockObj) return rival.friendApps.Contains(me.uid); });
+
+            // Back in the friends, buddy selected and a line sent: each side keeps it.
+            GameRun.tap(addWnd.btnClose);
+            _game.runUntil(() => !WCGGGUIWndAddFriend.instance.isShow);
+            List<WCGGGUIMonoFriendItem> rows = _shownCells(friendWnd.monoFriend);
+            Assert.Single(rows);
+            GameRun.tap(rows[0].btnSelect);
+            _game.runUntil(() => WCGSingleton<WCGFriendMgr>.instance.friendList[0].isAlreadyReqChat);
+            friendWnd.inputText.text = "hello buddy";
+            GameRun.tap(friendWnd.btnSend);
+            _game.runUntil(() => 1 == WCGSingleton<WCGFriendMgr>.instance.friendList[0].chatInfoCount);
+            // The chat rows come from the window's pool, kept under the window.
+            List<WCGGGUIMonoFriendChatItem> lines = new List<WCGGGUIMonoFriendChatItem>(friendWnd.GetComponentsInChildren<WCGGGUIMonoFriendChatItem>());
+            lines.Remove(friendWnd.monoTempleteChat);
+            lines.Remove(friendWnd.monoChatGrid.itemTemplate);
+            Assert.Single(lines);
+            Assert.Equal("hello buddy", lines[0].monoSelfChat.txtContent.text);
+            lock (world.lockObj)
+            {
+                Assert.Equal("hello buddy", buddy.friendChats[0].getContent());
+                Assert.Equal(1, buddy.unreadChats[me.uid]);
+            }
+        });
+    }
+
+    [Fact]
+    public void GuildIsCreatedAndItsMembersChat()
+    {
+        GameRun.play(_game =>
+        {
+            Account me = _game.login("tester");
+            long gems = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
+
+            // The left bar's guild button: no guild yet, so the join screen; its create tab.
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildJoin.instance.isShow);
+            GameRun.tap(WCGGGUIWndGuild.instance.wnd.monoTabList[1].monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndGuildCreate.instance.isShow);
+            WCGGGUIWndGuildCreate.instance.wnd.inputName.text = "Knights";
+            GameRun.tap(WCGGGUIWndGuildCreate.instance.wnd.btnConfirm);
+
+            // Created at the servers' price: the guild's own screen replaces the join screen.
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && WCGGGUIWndGuildMemberChat.instance.isShow);
+            Assert.False(WCGGGUIWndGuildCreate.instance.isShow);
+            Assert.Equal("Knights", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
+            Assert.Equal(EWCGGuildPost.MASTER, WCGSingleton<WCGGuildMgr>.instance.guild.guildPost);
+            Assert.Equal(gems - 50, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+
+            // A guild chat line goes to the members through the server.
+            WCGGGUIMonoGuildMemberChat chatWnd = WCGGGUIWndGuildMemberChat.instance.wnd;
+            chatWnd.inputText.text = "hello guild";
+            GameRun.tap(chatWnd.btnSend);
+            _game.runUntil(() => 1 == _shownCells(chatWnd.monoMemChatGrid).Count);
+            Assert.Equal("hello guild", _shownCells(chatWnd.monoMemChatGrid)[0].monoSelfChatContent.txtChat.text);
+            lock (_game.servers.world.lockObj)
+                Assert.Equal("hello guild", _game.servers.world.guilds[me.guildId].chats[0].getContent());
+        });
+    }
+
+    [Fact]
+    public void WorldChatLineGoesThroughTheChatServer()
+    {
+        GameRun.play(_game =>
+        {
+            _game.login("tester");
+            // After the player's data the client asks for the chat server and joins a room.
+            _game.runUntil(() => LANRARIAChatInfo.instance.isInited());
+
+            GameRun.tap(WCGGGUIWndMainChat.instance.wnd.btnOpen);
+            _game.runUntil(() => WCGGUIWndChat.instance.isShow);
+            WCGGGUIMonoChat chatWnd = WCGGUIWndChat.instance.wnd;
+            Assert.False(chatWnd.chatConnecting.gameObject.activeSelf);
+            int count = LANRARIAChatInfo.instance.chatDataMgr.msgCount();
+
+            // The line comes back from the chat server to everyone in the room, the sender too.
+            chatWnd.inputText.text = "hello world";
+            GameRun.tap(chatWnd.btnSend);
+            _game.runUntil(() => count + 1 == LANRARIAChatInfo.instance.chatDataMgr.msgCount());
+            LANRARIAChatDataInfo line = LANRARIAChatInfo.instance.chatDataMgr.msgContent(count);
+            Assert.True(line.isSelf);
+            Assert.Equal("tester", line.name);
+            Assert.Equal("hello world", line.msgContent);
+            Assert.Contains(_shownCells(chatWnd.monoChatGrid), c => c.monoChatItemSelf.txtContent.text == "hello world");
+            Assert.Equal(string.Empty, chatWnd.inputText.text);
+        });
+    }
+
+    [Fact]
+    public void ClaimAllTakesEveryRewardAndLeavesTheOtherMails()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Account me;
+            lock (world.lockObj)
+            {
+                me = world.createAccount("tester", "secret");
+                world.addMail(me, "System", "News", "No gift today.", null);
+                world.addMail(me, "System", "Gift", "Some silver.", new List<KeyValuePair<long, long>> { new KeyValuePair<long, long>(3, 30) });
+            }
+            _game.login("tester");
+            long gems = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
+            long silver = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER);
+
+            GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.mailSystemBtn);
+            _game.runUntil(() => WCGGGUIWndEmail.instance.isShow);
+            Assert.Equal(3, _shownCells(WCGGGUIWndEmail.instance.wnd.emailGridMono).Count);
+
+            // Both reward mails are picked up (read or not) and leave the box; the news stays.
+            GameRun.tap(WCGGGUIWndEmail.instance.wnd.quickAccessBtn);
+            _game.runUntil(() => 1 == WCGSingleton<LANRARIAEmailMgr>.instance.EmailInfo.Count);
+            Assert.Equal("News", WCGSingleton<LANRARIAEmailMgr>.instance.EmailInfo[0].EmailTitle);
+            List<WCGGGUIMonoEmailItem> rows = _shownCells(WCGGGUIWndEmail.instance.wnd.emailGridMono);
+            Assert.Single(rows);
+            Assert.Equal("News", rows[0].emailTitleText.text);
+            Assert.Equal(gems + 50, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            Assert.Equal(silver + 30, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+            lock (world.lockObj)
+            {
+                Assert.Equal(0, me.mails.Find(m => m.brief.getTitle() == "News").brief.getPickUpTime());
+                Assert.True(me.mails.FindAll(m => m.brief.getIsReward()).TrueForAll(m => 0 != m.brief.getPickUpTime()));
+            }
+        });
+    }
+
+    [Fact]
+    public void FriendSearchForAnUnknownNameShowsTheServersRefusal()
+    {
+        GameRun.play(_game =>
+        {
+            Account me = _game.login("tester");
+            GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.btnFriend);
+            _game.runUntil(() => WCGGGUIWndFriend.instance.isShow);
+            GameRun.tap(WCGGGUIWndFriend.instance.wnd.btnAddFriend);
+            _game.runUntil(() => WCGGGUIWndAddFriend.instance.isShow);
+
+            WCGGGUIWndAddFriend.instance.wnd.inputCommond.text = "nobody";
+            GameRun.tap(WCGGGUIWndAddFriend.instance.wnd.btnApp);
+            WCGPGUIWndMes_OneBtn mes = WCGSingleton<WCGPGUIWndMes_OneBtn>.instance;
+            _game.runUntil(() => GameRun.isShown(mes.wnd));
+            Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*friend_error_953"), mes.wnd.textLabel.text);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Empty(me.friends);
+                foreach (Account other in _game.servers.world.accounts.Values)
+                    Assert.DoesNotContain(me.uid, other.friendApps);
+            }
+        });
+    }
+
+    [Fact]
+    public void GuildsOfOthersAreAppliedToOrJoinedFromTheJoinScreen()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Guild rangers = _makeGuild(world, "master", "Rangers", EWCGGuildJoinLimit.NONE);
+            Guild wardens = _makeGuild(world, "warden", "Wardens", EWCGGuildJoinLimit.REVIEW);
+            Account me = _game.login("tester");
+
+            // The join screen recommends the guilds with room: one to apply to, one to join.
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildJoin.instance.isShow && 2 == _shownCells(WCGGGUIWndGuildJoin.instance.wnd.monoGuildGrid).Count);
+            List<WCGGGUIMonoGuildItem> items = _shownCells(WCGGGUIWndGuildJoin.instance.wnd.monoGuildGrid);
+            WCGGGUIMonoGuildItem toJoin = items.Find(i => i.txtName.text == "Rangers");
+            WCGGGUIMonoGuildItem toApply = items.Find(i => i.txtName.text == "Wardens");
+            Assert.True(toJoin.btnJoin.activeSelf && !toJoin.btnApp.activeSelf);
+            Assert.True(toApply.btnApp.activeSelf && !toApply.btnJoin.activeSelf);
+
+            // Applying waits for the master's review.
+            GameRun.tap(toApply.btnApp);
+            _game.runUntil(() => WCGSingleton<WCGGuildMgr>.instance.isAlreadyApplyGuild(wardens.guildId));
+            Assert.False(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
+            lock (world.lockObj)
+                Assert.Contains(wardens.applies, a => a.uid == me.uid);
+
+            // Joining is at once, and drops the application elsewhere.
+            GameRun.tap(toJoin.btnJoin);
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow);
+            Assert.Equal("Rangers", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
+            Assert.Equal(EWCGGuildPost.MEMBER, WCGSingleton<WCGGuildMgr>.instance.guild.guildPost);
+            lock (world.lockObj)
+            {
+                Assert.Equal(rangers.guildId, me.guildId);
+                Assert.Equal(2, rangers.members.Count);
+                Assert.Empty(wardens.applies);
+            }
+
+            // Its members tab lists the master and the player.
+            GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.monoTabList[1].monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndGuildMember.instance.isShow && 2 == _shownCells(WCGGGUIWndGuildMember.instance.wnd.monoMemGrid).Count);
+        });
+    }
+
+    [Fact]
+    public void ChatMovesToAnotherRoomAndSpeaksThere()
+    {
+        GameRun.play(_game =>
+        {
+            Account me = _game.login("tester");
+            _game.runUntil(() => LANRARIAChatInfo.instance.isInited());
+            Assert.Equal(1, LANRARIAChatInfo.instance.sessionIdx);
+            GameRun.tap(WCGGGUIWndMainChat.instance.wnd.btnOpen);
+            _game.runUntil(() => WCGGUIWndChat.instance.isShow);
+            WCGGGUIMonoChat chatWnd = WCGGUIWndChat.instance.wnd;
+
+            // The room window: room 2 asked of the game server, joined on its answer.
+            GameRun.tap(chatWnd.btnChangeSession);
+            _game.runUntil(() => WCGGUIWndChatChangeSession.instance.isShow);
+            WCGGUIWndChatChangeSession.instance.wnd.inputText.text = "2";
+            GameRun.tap(WCGGUIWndChatChangeSession.instance.wnd.btnConfirm);
+            _game.runUntil(() => 2 == LANRARIAChatInfo.instance.sessionIdx);
+            Assert.False(WCGGUIWndChatChangeSession.instance.isShow);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal(2, me.chatSessionIdx);
+                Assert.Equal(LANRARIAChatInfo.instance.sessionId, me.chatSessionId);
+            }
+
+            // A line sent now is the new room's.
+            int count = LANRARIAChatInfo.instance.chatDataMgr.msgCount();
+            chatWnd.inputText.text = "room two";
+            GameRun.tap(chatWnd.btnSend);
+            _game.runUntil(() => count + 1 == LANRARIAChatInfo.instance.chatDataMgr.msgCount());
+            Assert.Equal("room two", LANRARIAChatInfo.instance.chatDataMgr.msgContent(count).msgContent);
+        });
+    }
+
+    /// <summary>
+    /// A guild of a new account, its master, as the server keeps it.
+    /// </summary>
+    static Guild _makeGuild(World _world, string _masterName, string _name, EWCGGuildJoinLimit _joinLimit)
+    {
+        lock (_world.lockObj)
+        {
+            Account master = _world.createAccount(_masterName, "secret");
+            Guild guild = new Guild();
+            guild.guildId = _world.nextSerial();
+            guild.name = _name;
+            guild.icon = 1;
+            guild.national = 1;
+            guild.joinLimit = (int)_joinLimit;
+            guild.setPost(master.uid, (int)EWCGGuildPost.MASTER);
+            master.guildId = guild.guildId;
+            _world.guilds[guild.guildId] = guild;
+            return guild;
+        }
+    }
+
+    /// <summary>
+    /// The container's cells on show (the copies of its template).
+    /// </summary>
+    static List<T> _shownCells<T>(_TALUGUIMonoContainerWnd<T> _container) where T : _AALBasicUIWndMono
+    {
+        List<T> cells = new List<T>();
+        foreach (T cell in _container.GetComponentsInChildren<T>())
+        {
+            if (cell != _container.itemTemplate)
+                cells.Add(cell);
+        }
+        return cells;
+    }
+}
