@@ -3,7 +3,6 @@
 // how its camps and player groups are laid out, the robots that fill a room when a searcher is
 // alone, the times of the check-ready, loading and start countdowns and of a surrender vote, and
 // what a won or lost battle gives.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -92,8 +91,8 @@ namespace WCG.Servers
                     {
                         Match _match = new Match();
                         _match.dungeonId = _p.Value.GetProperty("dungeonId").GetInt64();
-                        _match.roomType = _optInt(_p.Value, "roomType", 0);
-                        _match.battleStageLevel = _optInt(_p.Value, "battleStageLevel", 1);
+                        _match.roomType = ServerData._optInt(_p.Value, "roomType", 0);
+                        _match.battleStageLevel = ServerData._optInt(_p.Value, "battleStageLevel", 1);
                         foreach (JsonElement _c in _p.Value.GetProperty("camps").EnumerateArray())
                         {
                             Camp _camp = new Camp();
@@ -111,48 +110,29 @@ namespace WCG.Servers
                     {
                         Robot _robot = new Robot();
                         _robot.name = _r.GetProperty("name").GetString();
-                        _robot.icon = _optInt(_r, "icon", 0);
-                        _robot.iconBgk = _optInt(_r, "iconBgk", 0);
-                        _robot.aiLevel = _optInt(_r, "aiLevel", 0);
-                        _robot.grades = _optInt(_r, "grades", 0);
-                        _robot.starhoner = _optInt(_r, "starhoner", 0);
+                        _robot.icon = ServerData._optInt(_r, "icon", 0);
+                        _robot.iconBgk = ServerData._optInt(_r, "iconBgk", 0);
+                        _robot.aiLevel = ServerData._optInt(_r, "aiLevel", 0);
+                        _robot.grades = ServerData._optInt(_r, "grades", 0);
+                        _robot.starhoner = ServerData._optInt(_r, "starhoner", 0);
                         _data.robots.Add(_robot);
                     }
                 }
-                _data.matchRobotWaitSec = _optInt(_root, "matchRobotWaitSec", _data.matchRobotWaitSec);
-                _data.checkReadySec = _optInt(_root, "checkReadySec", _data.checkReadySec);
-                _data.battleLoadSec = _optInt(_root, "battleLoadSec", _data.battleLoadSec);
-                _data.battleStartSec = _optInt(_root, "battleStartSec", _data.battleStartSec);
-                _data.surrenderVoteSec = _optInt(_root, "surrenderVoteSec", _data.surrenderVoteSec);
+                _data.matchRobotWaitSec = ServerData._optInt(_root, "matchRobotWaitSec", _data.matchRobotWaitSec);
+                _data.checkReadySec = ServerData._optInt(_root, "checkReadySec", _data.checkReadySec);
+                _data.battleLoadSec = ServerData._optInt(_root, "battleLoadSec", _data.battleLoadSec);
+                _data.battleStartSec = ServerData._optInt(_root, "battleStartSec", _data.battleStartSec);
+                _data.surrenderVoteSec = ServerData._optInt(_root, "surrenderVoteSec", _data.surrenderVoteSec);
                 if (_root.TryGetProperty("battleRewards", out _e))
                 {
                     JsonElement _list;
                     if (_e.TryGetProperty("win", out _list))
-                        _data.winRewards = _readItems(_list);
+                        _data.winRewards = ServerData._readUniformItems(_list);
                     if (_e.TryGetProperty("lose", out _list))
-                        _data.loseRewards = _readItems(_list);
+                        _data.loseRewards = ServerData._readUniformItems(_list);
                 }
             }
             return _data;
-        }
-
-        private static List<ZALSALIO_UniformItem> _readItems(JsonElement _e)
-        {
-            List<ZALSALIO_UniformItem> _items = new List<ZALSALIO_UniformItem>();
-            foreach (JsonProperty _p in _e.EnumerateObject())
-            {
-                ZALSALIO_UniformItem _item = new ZALSALIO_UniformItem();
-                _item.setUniformId(long.Parse(_p.Name));
-                _item.setCount(_p.Value.GetInt64());
-                _items.Add(_item);
-            }
-            return _items;
-        }
-
-        private static int _optInt(JsonElement _e, string _name, int _default)
-        {
-            JsonElement _v;
-            return _e.TryGetProperty(_name, out _v) ? _v.GetInt32() : _default;
         }
     }
 }

@@ -364,7 +364,7 @@ namespace WCG.Servers
         /// <summary>
         /// { "uniformId": count, ... }
         /// </summary>
-        private static List<ZALSALIO_UniformItem> _readUniformItems(JsonElement _e)
+        internal static List<ZALSALIO_UniformItem> _readUniformItems(JsonElement _e)
         {
             List<ZALSALIO_UniformItem> _list = new List<ZALSALIO_UniformItem>();
             foreach (JsonProperty _p in _e.EnumerateObject())
@@ -395,7 +395,7 @@ namespace WCG.Servers
                 _list.Add(_v.GetInt64());
         }
 
-        private static int _optInt(JsonElement _parent, string _name, int _default)
+        internal static int _optInt(JsonElement _parent, string _name, int _default)
         {
             JsonElement _e;
             return _parent.TryGetProperty(_name, out _e) ? _e.GetInt32() : _default;
