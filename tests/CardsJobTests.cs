@@ -1,0 +1,488 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Common;
+using GarvaFen;
+using UnityEngine;
+using WCG.Servers;
+using Xunit;
+
+/// <summary>
+/// The cards, skins, team editing, tasks and settings jobs, each from the program's start: login to
+/// the main scene, the job's window, the player's taps and the server's answer; then the rules
+/// they rest on: a card's state from its chips, level and the currencies, a timed skin running
+/// out, the lineups the server keeps, the team editor's slots, and a task reached by its count.
+/// </summary>
+[Collection("EngineLoop")]
+public class CardsJobTests
+{
+    const long SOLDIER = 100101;
+    const long SOLDIER_2 = 100102;
+    const long HERO = 100201;
+    const long SKIN = 1001011;
+
+    #region jobs
+    [Fact]
+    public void TheAtlasListsTheCardsAndACardGoesUpALevel()
+    {
+        GameRun.play(_cardsJob);
+    }
+
+    static void _cardsJob(GameRun _game)
+    {
+        Account account = _game.login("carder");
+
+        // The left bar's atlas button: the race's soldiers (one owned, with 5 of the 2 chips
+        // its upgrade needs; one locked, with 0 of the 10 that unlock it) and its hero.
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
+        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
+        List<WCGGUIRaceCardData> grids = WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList;
+        List<WCGGGUIMonoCardAtlasItem> soldiers = _shown<WCGGGUIMonoCardAtlasItem>(grids[0].monoCardGrid);
+        Assert.Equal(new[] { "5/2", "" }, soldiers.ConvertAll(_i => _i.txtCardProgress.text));
+        Assert.Equal(new[] { "", "0/10" }, soldiers.ConvertAll(_i => _i.txtChipProgress.text));
+        Assert.Single(_shown<WCGGGUIMonoCardAtlasItem>(grids[1].monoCardGrid));
+
+        // Its details, and the upgrade for 2 chips and 100 silver.
+        GameRun.tap(soldiers[0].btnSelect);
+        _game.runUntil(() => WCGGGUIWndCardInfo.instance.isShow);
+        GameRun.tap(WCGGGUIWndCardInfo.instance.wnd.btnUpgradeCard);
+        _game.runUntil(() => WCGGGUIWndCardCardUpComplete.instance.isShow);
+        WCGCardInfo card = WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(SOLDIER);
+        Assert.Equal(2, card.cardLevel);
+        Assert.Equal(3, card.chipNum);
+        Assert.Equal(4900, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+        lock (_game.servers.world.lockObj)
+        {
+            Assert.Equal(2, account.cards[SOLDIER].getLevel());
+            Assert.Equal(3, account.cards[SOLDIER].getChipNum());
+            Assert.Equal(4900, account.getCurrency((int)EWCGCurrency.SILVER));
+        }
+
+        // Its button leads back to the atlas, where the card shows its next upgrade.
+        GameRun.tap(WCGGGUIWndCardCardUpComplete.instance.wnd.comfirmBtn);
+        _game.runUntil(() => !WCGGGUIWndCardCardUpComplete.instance.isShow && WCGGGUIWndCardAtlas.instance.isShow);
+        Assert.Equal("3/4", soldiers[0].txtCardProgress.text);
+    }
+
+    [Fact]
+    public void ACardsSkinsAreListedAndOneIsPutOn()
+    {
+        GameRun.play(_skinsJob);
+    }
+
+    static void _skinsJob(GameRun _game)
+    {
+        Account account = _game.login("dresser");
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
+        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
+        GameRun.tap(_shown<WCGGGUIMonoCardAtlasItem>(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[0].monoCardGrid)[0].btnSelect);
+        _game.runUntil(() => WCGGGUIWndCardInfo.instance.isShow);
+
+        // The card's skin (held, to put on) and its own look (worn).
+        List<WCGGGUIMonoCardSkinGridItem> looks = _shown<WCGGGUIMonoCardSkinGridItem>(WCGGGUIWndCardInfo.instance.wnd.monoCardSkin.monoSkinGrid);
+        Assert.Equal(new[] { "#*skin_1001011", "#*actor_100101" }, looks.ConvertAll(_i => _i.txtName.text));
+        Assert.True(looks[0].btnUse.activeSelf);
+        Assert.True(looks[1].goUsing.activeSelf);
+
+        GameRun.tap(looks[0].btnUse);
+        _game.runUntil(() => WCGSingleton<WCGCardSkinMgr>.instance.IsUsing(SKIN));
+        Assert.True(looks[0].goUsing.activeSelf);
+        Assert.True(looks[1].btnUse.activeSelf);
+        Assert.Equal(SKIN, WCGSingleton<WCGCardSkinMgr>.instance.getSkinByActor(SOLDIER));
+        lock (_game.servers.world.lockObj)
+            Assert.True(account.skins.Find(_s => _s.getSkinId() == SKIN).getIsUsing());
+    }
+
+    [Fact]
+    public void ATeamConfigsLineupIsChosenAndSaved()
+    {
+        GameRun.play(_teamJob);
+    }
+
+    static void _teamJob(GameRun _game)
+    {
+        Account account = _game.login("captain");
+
+        // The atlas's team config button opens the team editor on the race's owned cards.
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
+        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
+        GameRun.tap(_shown<WCGGGUIMonoTeamConfigItem>(WCGGGUIWndCardAtlas.instance.wnd.teamConfigBtnGrid)[0].btnSelect);
+        _game.runUntil(() => WCGGGUIWndTeam.instance.isShow);
+        GameRun.tap(_shownActors("tier1Grid")[0].btnSelect);
+        GameRun.tap(_shownActors("heroGrid")[0].btnSelect);
+        Assert.Single(_shownActors("teamArmsGrid"));
+        Assert.Single(_shownActors("teamHeroGrid"));
+
+        // Saved: the server keeps it as team config 1's lineup of race 1000, and the atlas
+        // shows again.
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
+        Common_Lineup saved = null;
+        _game.runUntil(() =>
+        {
+            lock (_game.servers.world.lockObj)
+                account.lineups.TryGetValue(new KeyValuePair<long, long>(1, 1000), out saved);
+            return null != saved && WCGGGUIWndCardAtlas.instance.isShow;
+        });
+        Assert.Equal(SOLDIER, saved.getActorList()[0].getActorId());
+        Assert.Equal(HERO, saved.getHeroActorList()[0].getActorId());
+        Assert.Equal(1, account.selectedTeamConfigID);
+        Assert.False(WCGGGUIWndTeam.instance.isShow);
+        Assert.Equal(new List<long> { SOLDIER, HERO }, WCGSingleton<LANRARIABattleTeamSetting>.instance.getTeamBattleInfo(1, 1000).getAllActorIds());
+    }
+
+    [Fact]
+    public void TheDailyTasksAreListedAndARewardIsClaimed()
+    {
+        GameRun.play(_tasksJob);
+    }
+
+    static void _tasksJob(GameRun _game)
+    {
+        Account account = _game.login("tasker");
+
+        // The right bar's task button: task 1, done, with its reward of 100 silver.
+        GameRun.tap(WCGGGUIWndMainRightBar.instance.wnd.btnTask);
+        _game.runUntil(() => WCGGGUIWndDailyTask.instance.isShow);
+        List<WCGGGUIMonoTaskItem> rows = _shown<WCGGGUIMonoTaskItem>(WCGGGUIWndDailyTask.instance.wnd.monoTaskGrid);
+        Assert.Single(rows);
+        Assert.True(rows[0].btnGetReward.activeSelf);
+
+        GameRun.tap(rows[0].btnGetReward);
+        _game.runUntil(() => 0 == WCGSingleton<WCGTaskMgr>.instance.taskCount
+            && 5100 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+        lock (_game.servers.world.lockObj)
+        {
+            Assert.Empty(account.tasks);
+            Assert.Equal(5100, account.getCurrency((int)EWCGCurrency.SILVER));
+        }
+    }
+
+    [Fact]
+    public void TheSettingsChangeAndAreSaved()
+    {
+        GameRun.play(_settingsJob);
+    }
+
+    static void _settingsJob(GameRun _game)
+    {
+        Account account = _game.login("setter");
+
+        // The top bar's settings button opens the basic settings; the sound switch turns the
+        // sound off, and the file read at the next start says so.
+        GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
+        _game.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow);
+        Assert.True(WCGGameSetting.instance.usingAudio);
+        GameRun.tap(WCGGGUIWndSettingsBasic.instance.wnd.audioSwitching.openingStateGO);
+        Assert.False(WCGGameSetting.instance.usingAudio);
+        Assert.Equal(0f, WCGGGUIWndSettingsBasic.instance.wnd.audioSwitching.openingStateGO.transform.localScale.x);
+        WCGGameSetting.instance.init();
+        Assert.False(WCGGameSetting.instance.usingAudio);
+    }
+    #endregion
+
+    #region rules
+    [Fact]
+    public void CardStateFollowsChipsLevelAndCurrenciesAndGatesTheUpgrade()
+    {
+        GameRun.asNewProcess(_cardStateRule);
+    }
+
+    static void _cardStateRule()
+    {
+        List<string> exceptions = _initTables();
+        WCGCardInfoMgr cards = WCGSingleton<WCGCardInfoMgr>.instance;
+        _setSilver(50);
+        cards.onGetPlayerCardInfoList(new List<ZALSALIO_PlayerCardInfo> {
+            _card(SOLDIER, true, 1, 1), _card(SOLDIER_2, false, 1, 10), _card(HERO, true, 3, 0) });
+
+        // Short of chips (2) and silver (100) for level 2; a locked card with its 10 chips can be
+        // combined; level 3 has no next level.
+        Assert.Equal(EWCGCradItemState.WHOLE_CARD_ALL_NOT_ENOUGH, cards.getCardInfo(SOLDIER).CardState);
+        Assert.Equal(EWCGCradItemState.CHIP_CAN_COMPOSITE, cards.getCardInfo(SOLDIER_2).CardState);
+        Assert.True(cards.isCardCanCombine(SOLDIER_2));
+        Assert.False(cards.isCardCanUse(SOLDIER_2));
+        Assert.Equal(EWCGCradItemState.FULL_LEVEL, cards.getCardInfo(HERO).CardState);
+        Assert.Equal(2, cards.getRaceUnlockCardNum(1000));
+        Assert.False(cards.checkHasCardCanUpdate());
+
+        // The currencies coming in change the states at once.
+        _setSilver(5000);
+        Assert.Equal(EWCGCradItemState.WHOLE_CARD_CHIP_NOT_ENOUGH, cards.getCardInfo(SOLDIER).CardState);
+
+        // The card details' upgrade button asks the server only when chips and price are there.
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCardInfo>.instance.EnterScene(cards.getCardInfo(SOLDIER));
+        _runFrames(10);
+        Assert.True(WCGGGUIWndCardInfo.instance.isShow);
+        int sent = WCGGSMsgDealer.instance.sendBackMsgCount;
+        GameRun.tap(WCGGGUIWndCardInfo.instance.wnd.btnUpgradeCard);
+        Assert.Equal(sent, WCGGSMsgDealer.instance.sendBackMsgCount);
+
+        ZALSALIO.p004_AtlasOp.ZALSALIO_004_002_OnCardInfoUpdate update = new ZALSALIO.p004_AtlasOp.ZALSALIO_004_002_OnCardInfoUpdate();
+        update.setCard(_card(SOLDIER, true, 1, 2));
+        new WCGGSSubDealer_004_002_OnCardInfoUpdate().dealProtocol(null, new PelneVia.ALProtocolBuf(update.makePackage()));
+        Assert.Equal(EWCGCradItemState.WHOLE_CARD_NOT_CARD_UP, cards.getCardInfo(SOLDIER).CardState);
+        Assert.True(cards.checkHasCardCanUpdate());
+        GameRun.tap(WCGGGUIWndCardInfo.instance.wnd.btnUpgradeCard);
+        Assert.Equal(sent + 1, WCGGSMsgDealer.instance.sendBackMsgCount);
+
+        _setSilver(50);
+        Assert.Equal(EWCGCradItemState.WHOLE_CARD_RES_NOT_ENOUGH, cards.getCardInfo(SOLDIER).CardState);
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCardInfo>.instance.quitScene();
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
+    public void ATimedSkinRunsOutAndIsAskedAboutOnce()
+    {
+        GameRun.asNewProcess(_timedSkinRule);
+    }
+
+    static void _timedSkinRule()
+    {
+        List<string> exceptions = _initTables();
+        WCGCardSkinMgr skins = WCGSingleton<WCGCardSkinMgr>.instance;
+        ZALSALIO.p025_SkinOp.ZALSALIO_025_001_RetAllSkinInfoList list = new ZALSALIO.p025_SkinOp.ZALSALIO_025_001_RetAllSkinInfoList();
+        list.getAllSkinInfos().Add(_skin(SKIN, 60, true));
+        skins.RetAllSkinInfoList(list);
+        Assert.True(skins.HasHold(SKIN));
+        Assert.Equal(SKIN, skins.getSkinByActor(SOLDIER));
+        Assert.Equal(SKIN, skins.getSkinRefByActor(SOLDIER).id);
+        Assert.Equal(0, skins.getSkinByActor(HERO));
+
+        // Its 60 seconds over, the skin is no longer held and the server is asked about it once.
+        int sent = WCGGSMsgDealer.instance.sendBackMsgCount;
+        _runFrames(1, 61f);
+        _runFrames(3);
+        Assert.False(skins.HasHold(SKIN));
+        Assert.Equal(sent + 1, WCGGSMsgDealer.instance.sendBackMsgCount);
+
+        // The server's answer that it is over is no new skin; the skin bought again is.
+        bool isNew;
+        skins.OnUpdateSkinInfo(_skinUpdate(_skin(SKIN, -2, false)), out isNew);
+        Assert.False(isNew);
+        Assert.False(skins.IsUsing(SKIN));
+        skins.OnUpdateSkinInfo(_skinUpdate(_skin(SKIN, -1, false)), out isNew);
+        Assert.True(isNew);
+        Assert.Equal(-1f, skins.GetRemainTime(SKIN));
+        Assert.True(skins.HasHold(SKIN));
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
+    public void TheServersLineupsFillTheTeamsAndFollowTheCards()
+    {
+        GameRun.asNewProcess(_lineupsRule);
+    }
+
+    static void _lineupsRule()
+    {
+        List<string> exceptions = _initTables();
+        LANRARIABattleTeamSetting teams = WCGSingleton<LANRARIABattleTeamSetting>.instance;
+        teams.reset();
+        ZALSALIO.p003_NormalOp.ZALSALIO_003_006_RetQueryLineups ret = new ZALSALIO.p003_NormalOp.ZALSALIO_003_006_RetQueryLineups();
+        ret.setSelectedTeamConfigID(1);
+        ret.setSelectedRace(1000);
+        ret.getLineups().Add(_lineupItem(99, SOLDIER_2));
+        ret.getLineups().Add(_lineupItem(1, SOLDIER));
+        teams.onGetRaceTeamList(ret);
+
+        // Config 99 is no team config of the tables: left out; the selected one is the last team.
+        LANRARIABattleTeamInfo last = teams.LastRaceTeam;
+        Assert.Same(teams.getTeamBattleInfo(1, 1000), last);
+        Assert.Equal(new List<long> { SOLDIER, HERO }, last.getAllActorIds());
+
+        // A card going up a level raises it in the lineup sent back.
+        teams.onActorUpdate(_card(SOLDIER, true, 2, 0));
+        Assert.Equal(2, last.toData().getActorList()[0].getLvl());
+        Assert.Equal(HERO, last.toData().getHeroActorList()[0].getActorId());
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
+    public void TheTeamEditorKeepsTheSlotsFullAndWantsAHero()
+    {
+        GameRun.asNewProcess(_teamEditorRule);
+    }
+
+    static void _teamEditorRule()
+    {
+        List<string> exceptions = _initTables();
+        WCGSingleton<WCGCardInfoMgr>.instance.onGetPlayerCardInfoList(new List<ZALSALIO_PlayerCardInfo> {
+            _card(SOLDIER, true, 1, 0), _card(SOLDIER_2, true, 1, 0), _card(HERO, true, 1, 0) });
+        WCGSingleton<LANRARIABattleTeamSetting>.instance.reset();
+        WCGSingleton<LANRARIABattleTeamSetting>.instance.onGetRaceTeamList(new ZALSALIO.p003_NormalOp.ZALSALIO_003_006_RetQueryLineups());
+        List<LANRARIABattleTeamInfo> saved = new List<LANRARIABattleTeamInfo>();
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>.instance.EnterScene(1, null, (LANRARIABattleTeamInfo _info) => saved.Add(_info), false);
+        _runFrames(10);
+        Assert.True(WCGGGUIWndTeam.instance.isShow);
+        List<WCGGGUIMonoCommonActorItem> soldiers = _shownActors("tier1Grid");
+        Assert.Equal(2, soldiers.Count);
+
+        // Team config 1 has one unit slot: the second soldier is refused.
+        GameRun.tap(soldiers[0].btnSelect);
+        GameRun.tap(soldiers[1].btnSelect);
+        Assert.Single(_shownActors("teamArmsGrid"));
+
+        // It has a hero slot too: no lineup is saved without a hero.
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
+        Assert.Empty(saved);
+        GameRun.tap(_shownActors("heroGrid")[0].btnSelect);
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
+        Assert.Single(saved);
+        Assert.Single(saved[0].ActorIds);
+        Assert.Equal(HERO, saved[0].HeroIds[0].actorID);
+        Assert.Same(saved[0], WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam);
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>.instance.quitScene();
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
+    public void ATaskIsReachedByItsCount()
+    {
+        GameRun.asNewProcess(_taskCountRule);
+    }
+
+    static void _taskCountRule()
+    {
+        List<string> exceptions = _initTables();
+        WCGTaskMgr tasks = WCGSingleton<WCGTaskMgr>.instance;
+        tasks.init();
+        ZALSALIO.p012_TaskOp.ZALSALIO_012_001_RetTaskList list = new ZALSALIO.p012_TaskOp.ZALSALIO_012_001_RetTaskList();
+        list.setReaminSec(3600);
+        list.getTaskInfos().Add(_task(7, 1, 0));
+        list.getTaskInfos().Add(_task(8, 99, 5));
+        tasks.onRetTaskList(list);
+
+        // Task 99 is no row of the task table: left out.
+        Assert.Equal(1, tasks.taskCount);
+        Assert.Equal(EWCGTaskState.UNREACH, tasks.getTaskByInstanceId(7).state);
+        Assert.False(tasks.checkHasReachTask());
+        tasks.onTaskCounterChged(7, 1);
+        Assert.Equal(EWCGTaskState.REACH, tasks.getTaskByInstanceId(7).state);
+        Assert.Equal(1, tasks.getFinishTaskNum());
+        tasks.onTaskRemoved(7);
+        Assert.Equal(0, tasks.taskCount);
+        Assert.Empty(exceptions);
+    }
+    #endregion
+
+    #region tables, data and taps
+    class TestMain : _AALMonoMain
+    {
+        public override int curVersionNum { get { return 1; } }
+        public override void onClickVersionLowerErr() { }
+    }
+
+    /// <summary>
+    /// The engine and the game's tables, as the boot reads them; gives the list of the exceptions
+    /// the game logs from then on.
+    /// </summary>
+    static List<string> _initTables()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "wcg_cards_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(path);
+        EngineLoop.reset(path);
+        List<string> exceptions = new List<string>();
+        Application.logMessageReceived += (_condition, _stackTrace, _type) =>
+        {
+            if (_type == LogType.Exception)
+                exceptions.Add(_condition + "\n" + _stackTrace);
+        };
+        new GameObject("main").AddComponent<TestMain>();
+        bool inited = false;
+        WCGSingleton<WCGRefCoreMgr>.instance.InitAllRefCore(() => inited = true);
+        for (int i = 0; i < 100 && !inited; i++)
+            EngineLoop.runFrame(0.02f);
+        Assert.True(inited);
+        return exceptions;
+    }
+
+    static void _runFrames(int _count, float _dt = 1f / 30f)
+    {
+        for (int i = 0; i < _count; i++)
+            EngineLoop.runFrame(_dt);
+    }
+
+    static void _setSilver(long _value)
+    {
+        WCGSingleton<WCGPlayerResourceMgr>.instance.setValue(EWCGCurrency.SILVER, _value);
+    }
+
+    static ZALSALIO_PlayerCardInfo _card(long _id, bool _unlocked, int _level, int _chips)
+    {
+        ZALSALIO_PlayerCardInfo card = new ZALSALIO_PlayerCardInfo();
+        card.setCardId(_id);
+        card.setIsUnLocked(_unlocked);
+        card.setLevel(_level);
+        card.setChipNum(_chips);
+        return card;
+    }
+
+    static ZALSALIO_Skininfo _skin(long _id, long _remainingTime, bool _isUsing)
+    {
+        ZALSALIO_Skininfo skin = new ZALSALIO_Skininfo();
+        skin.setSkinId(_id);
+        skin.setRemaniningTime(_remainingTime);
+        skin.setIsUsing(_isUsing);
+        return skin;
+    }
+
+    static ZALSALIO.p025_SkinOp.ZALSALIO_025_003_RetUpdateSkinInfo _skinUpdate(ZALSALIO_Skininfo _skin)
+    {
+        ZALSALIO.p025_SkinOp.ZALSALIO_025_003_RetUpdateSkinInfo update = new ZALSALIO.p025_SkinOp.ZALSALIO_025_003_RetUpdateSkinInfo();
+        update.setSkinInfo(_skin);
+        return update;
+    }
+
+    static ZALSALIO.p003_NormalOp.ZALSALIO_003_006_RetQueryLineupItem _lineupItem(long _teamConfigId, long _soldier)
+    {
+        Common_Lineup lineup = new Common_Lineup();
+        lineup.setRaceId(1000);
+        Common_ActorInfo soldier = new Common_ActorInfo();
+        soldier.setActorId(_soldier);
+        soldier.setLvl(1);
+        lineup.getActorList().Add(soldier);
+        Common_ActorInfo hero = new Common_ActorInfo();
+        hero.setActorId(HERO);
+        hero.setLvl(1);
+        lineup.getHeroActorList().Add(hero);
+        ZALSALIO.p003_NormalOp.ZALSALIO_003_006_RetQueryLineupItem item = new ZALSALIO.p003_NormalOp.ZALSALIO_003_006_RetQueryLineupItem();
+        item.setSelectedTeamConfigID(_teamConfigId);
+        item.setLineUp(lineup);
+        return item;
+    }
+
+    static ZALSALIO_TaskInfo _task(long _instanceId, long _refId, long _counter)
+    {
+        ZALSALIO_TaskInfo task = new ZALSALIO_TaskInfo();
+        task.setInstanceId(_instanceId);
+        task.setTaskRefId(_refId);
+        task.setCurCounter(_counter);
+        return task;
+    }
+
+    /// <summary>
+    /// The shown items of a grid (copies of its hidden template), in order.
+    /// </summary>
+    static List<T> _shown<T>(Component _grid) where T : Component
+    {
+        List<T> items = new List<T>(_grid.GetComponentsInChildren<T>());
+        items.RemoveAll(_i => _i.transform.parent != _grid.transform);
+        return items;
+    }
+
+    /// <summary>
+    /// The shown actor items of one of the team editor's grids.
+    /// </summary>
+    static List<WCGGGUIMonoCommonActorItem> _shownActors(string _gridName)
+    {
+        List<WCGGGUIMonoCommonActorItem> items = new List<WCGGGUIMonoCommonActorItem>();
+        foreach (WCGGGUIMonoCommonActorItem item in WCGGGUIWndTeam.instance.wnd.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>())
+        {
+            if (item.transform.parent.name == _gridName)
+                items.Add(item);
+        }
+        return items;
+    }
+    #endregion
+}
