@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using GarvaFen;
+using UnityEngine;
+using WCG.Servers;
+using Xunit;
+
+/// <summary>
+/// The tutorial job: a new account logs in, the out-of-combat tutorial due on the main view shows
+/// its first step, the player taps on, and the step that finishes it reports the tutorial done to
+/// the server as the account's client data; then the rules it rests on: what the server keeps is
+/// what the client reads at login, which tutorial is next, the way to its screen, and how a step
+/// waits for its trigger.
+/// </summary>
+[Collection("EngineLoop")]
+public class TutorialJobTests
+{
+    class TestMain : _AALMonoMain
+    {
+        public override int curVersionNum { get { return 1; } }
+        public override void onClickVersionLowerErr() { }
+    }
+
+    [Fact]
+    public void NewAccountIsShownTheFirstTutorialAndItsDoneIsKeptByTheServer()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("novice");
+
+            // The main view asks for a tutorial: tutorial 3, after the first one, is due.
+            WCGGGUIAddSceneOutCombatTutorial tutorialScene = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>.instance;
+            _game.runUntil(() => null != tutorialScene.currentTutorialWnd && tutorialScene.currentTutorialWnd.isShow);
+            Assert.Equal(3, WCGSingleton<WCGOutCombatTutorialMgr>.instance.curTutorial.id);
+            Assert.True(WCGSingleton<WCGGame>.instance.isInTutorial);
+            WCGGGUIMonoTutorialWnd wnd = tutorialScene.currentTutorialWnd.wnd;
+            Assert.True(wnd.stepList[0].stepGo.activeInHierarchy);
+            Assert.False(wnd.stepList[1].stepGo.activeInHierarchy);
+
+            // The player taps on: the last step marks the tutorial done and saves it on the server.
+            GameRun.tap(wnd.stepList[0].nextBtn);
+            Assert.True(wnd.stepList[1].stepGo.activeInHierarchy);
+            _game.runUntil(() => _savedDoneIds(_game, account).Contains(3));
+            Assert.True(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(3));
+
+            GameRun.tap(wnd.stepList[1].nextBtn);
+            Assert.False(tutorialScene.isEntered);
+            Assert.False(WCGSingleton<WCGGame>.instance.isInTutorial);
+            Assert.Null(WCGSingleton<WCGOutCombatTutorialMgr>.instance.curTutorial);
+        });
+    }
+
+    [Fact]
+    public void ATutorialTheServerKeepsDoneIsNotShownAtLogin()
+    {
+        GameRun.play(_game =>
+        {
+            // An account whose client data says tutorial 3 is done, as an earlier session saved it.
+            lock (_game.servers.world.lockObj)
+            {
+                Account veteran = _game.servers.world.createAccount("veteran", "secret");
+                Common.OutCombatTutorialData done = new Common.OutCombatTutorialData();
+                done.addFinishList(1L << 3);
+                veteran.clientData[(int)EWCGClientDataType.OUT_COMBAT_TUTORIAL] = done.makePackage();
+            }
+            _game.login("veteran");
+            _game.runFor(1);
+            Assert.True(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(3));
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>.instance.isEntered);
+            Assert.Null(WCGSingleton<WCGOutCombatTutorialMgr>.instance.curTutorial);
+        });
+    }
+
+    /// <summary>
+    /// Reads the tables as the game does at its start, from a patch of the shipped data set whose
+    /// tutorial and edge tables hold the given rows and whose tutorial windows are the given ones;
+    /// the player's tutorial progress is what the server returns for a new account (none done).
+    /// </summary>
+    static void _startWithTables(string _tutorialRows, string _edgeRows, string _tutorialWindows)
+    {
+        EngineLoop.reset(Path.Combine(Path.GetTempPath(), "wcg_tutorial_" + Guid.NewGuid().ToString("N")));
+        new GameObject("main").AddComponent<TestMain>();
+        EngineLoop.runFrame(0.02f);
+
+        JsonDocumentOptions options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
+        JsonNode refdata = JsonNode.Parse(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "refdata/game_refdata.unity3d")), null, options);
+        refdata["tutorial"]["fields"]["refList"] = JsonNode.Parse(_tutorialRows);
+        refdata["tutorial_edge"]["fields"]["refList"] = JsonNode.Parse(_edgeRows);
+        string folder = WCGGameResCore.instance._patchInfo.patchLocalFullPath;
+        Directory.CreateDirectory(Path.Combine(folder, "refdata"));
+        Directory.CreateDirectory(Path.Combine(folder, "gui"));
+        File.WriteAllText(Path.Combine(folder, "refdata/game_refdata.unity3d"), refdata.ToJsonString());
+        File.WriteAllText(Path.Combine(folder, "gui/tutorial_gui.unity3d"), _tutorialWindows);
+        File.WriteAllText(Path.Combine(folder, "patch_version.json"),
+            "[ { \"assetPath\": \"refdata/game_refdata.unity3d\", \"versionNum\": 1, \"fileSize\": 0 },"
+            + " { \"assetPath\": \"gui/tutorial_gui.unity3d\", \"versionNum\": 1, \"fileSize\": 0 } ]");
+        WCGGameResCore.instance.init(null);
+
+        bool loaded = false;
+        WCGSingleton<WCGRefCoreMgr>.instance.InitAllRefCore(() => loaded = true);
+        for (int i = 0; i < 100 && !loaded; ++i)
+            EngineLoop.runFrame(0.02f);
+        Assert.True(loaded);
+
+        WCGSingleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, null);
+        WCGSingleton<WCGRemarkSysMgr>.instance.initData(EWCGClientDataType.OUT_COMBAT_TUTORIAL, new byte[0]);
+        WCGSingleton<WCGOutCombatTutorialMgr>.instance.init();
+    }
+
+    /// <summary>
+    /// A screen (stage:scene:view) as the tables name it.
+    /// </summary>
+    static string _node(string _screen)
+    {
+        string[] names = _screen.Split(':');
+        return "{ \"eStageType\": \"" + names[0] + "\", \"eSceneType\": \"" + names[1] + "\", \"eViewType\": \"" + names[2] + "\" }";
+    }
+
+    static string _row(long _id, string _conditionType, string _conditionInfo, bool _disabled = false)
+    {
+        return "{ \"id\": " + _id + ", \"is_disenable\": " + (_disabled ? "true" : "false")
+            + ", \"condition_group_obj\": { \"conditionObj\": { \"conditionType\": \"" + _conditionType + "\", \"infoStr\": \"" + _conditionInfo + "\" } }"
+            + ", \"tutorial_info\": { \"assetPath\": \"gui/tutorial_gui.unity3d\", \"wndObjName\": \"t" + _id + "\" }"
+            + ", \"end_node_id\": " + _node("MAIN:MAIN:DEFAULT") + " }";
+    }
+
+    static string _edge(long _id, string _start, string _end)
+    {
+        return "{ \"id\": " + _id + ", \"start_node_id\": " + _node(_start) + ", \"end_node_id\": " + _node(_end)
+            + ", \"tutorial_info\": { \"assetPath\": \"gui/tutorial_gui.unity3d\", \"wndObjName\": \"e" + _id + "\" } }";
+    }
+
+    [Fact]
+    public void TheNextTutorialIsTheFirstInTableOrderNotDoneWhoseConditionHolds()
+    {
+        GameRun.asNewProcess(() =>
+        {
+            // Tutorial 5 waits for tutorial 6; 6 has no condition; 7 is switched off.
+            _startWithTables("[ " + _row(5, "TUTORIAL_DONE_TUTORIAL_ID", "6") + ", " + _row(6, "NONE", "") + ", "
+                + _row(7, "NONE", "", true) + " ]", "[]", "{}");
+            OutCombatTutorialInfo progress = WCGSingleton<WCGRemarkSysMgr>.instance.getTutorialInfo();
+            Assert.Equal(6, progress.getReadyTutorial().id);
+
+            progress.setTutorialEnd(6);
+            Assert.Equal(5, progress.getReadyTutorial().id);
+
+            progress.setTutorialEnd(5);
+            Assert.Null(progress.getReadyTutorial());
+            // A switched off tutorial never runs, so what waits on it counts it done.
+            Assert.True(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(7));
+        });
+    }
+
+    [Fact]
+    public void AwayFromItsScreenATutorialLeadsThereTheWayOfFewestScreens()
+    {
+        GameRun.asNewProcess(() =>
+        {
+            // main -> shop -> team is two screens; main -> card atlas -> friend -> team is three.
+            _startWithTables("[]", "[ " + _edge(1, "MAIN:MAIN:DEFAULT", "MAIN:CARD_ATLAS:DEFAULT") + ", "
+                + _edge(2, "MAIN:CARD_ATLAS:DEFAULT", "MAIN:FRIEND:DEFAULT") + ", " + _edge(3, "MAIN:FRIEND:DEFAULT", "MAIN:TEAM:DEFAULT") + ", "
+                + _edge(4, "MAIN:MAIN:DEFAULT", "MAIN:SHOP:DEFAULT") + ", " + _edge(5, "MAIN:SHOP:DEFAULT", "MAIN:TEAM:DEFAULT") + ", "
+                + _edge(6, "MAIN:TEAM:DEFAULT", "MAIN:MAIN:DEFAULT") + " ]", "{}");
+            WCGOutCombatTutorialMgr mgr = WCGSingleton<WCGOutCombatTutorialMgr>.instance;
+            WCGTutorialNodeID main = new WCGTutorialNodeID(EWCGUIStageType.MAIN, EWCGUISceneType.MAIN, EWCGUIViewType.DEFAULT);
+            WCGTutorialNodeID team = new WCGTutorialNodeID(EWCGUIStageType.MAIN, EWCGUISceneType.TEAM, EWCGUIViewType.DEFAULT);
+            WCGTutorialNodeID shop = new WCGTutorialNodeID(EWCGUIStageType.MAIN, EWCGUISceneType.SHOP, EWCGUIViewType.DEFAULT);
+            Assert.Equal(new long[] { 4, 5 }, mgr.findPath(main, team).ConvertAll(_e => _e.EdgeRef.id));
+            // Back round the circle, and no way out of a screen without edges.
+            Assert.Equal(new long[] { 6, 4 }, mgr.findPath(team, shop).ConvertAll(_e => _e.EdgeRef.id));
+            Assert.Null(mgr.findPath(new WCGTutorialNodeID(EWCGUIStageType.MAIN, EWCGUISceneType.REPLAY, EWCGUIViewType.DEFAULT), main));
+        });
+    }
+
+    [Fact]
+    public void AStepWaitingForItsTriggerMovesOnOnlyWhenThatTriggerComes()
+    {
+        GameRun.asNewProcess(() =>
+        {
+            // The first step waits for the rename to be done; the second ends on its button.
+            _startWithTables("[]", "[]", "{ \"t_rename\": { \"type\": \"WCGGGUIMonoTutorialWnd\","
+                + " \"children\": [ { \"name\": \"step0\" }, { \"name\": \"step1\", \"children\": [ { \"name\": \"btnNext\" } ] } ],"
+                + " \"fields\": { \"stepList\": ["
+                + " { \"stepGo\": \"step0\", \"nextBtn\": null, \"triggerType\": \"RENAME_DONE\", \"dragObj\": { \"dragGo\": null } },"
+                + " { \"stepGo\": \"step1\", \"nextBtn\": \"step1/btnNext\", \"dragObj\": { \"dragGo\": null } } ] } } }");
+            WCGGGUIAddSceneOutCombatTutorial tutorialScene = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>.instance;
+            WCGBattleTutorialLevelInfo info = new WCGBattleTutorialLevelInfo();
+            info.setValue("gui/tutorial_gui.unity3d", "t_rename");
+            tutorialScene.showTutorial(info);
+            for (int i = 0; i < 20 && !(null != tutorialScene.currentTutorialWnd && tutorialScene.currentTutorialWnd.isShow); ++i)
+                EngineLoop.runFrame(0.02f);
+            WCGGGUIMonoTutorialWnd wnd = tutorialScene.currentTutorialWnd.wnd;
+            Assert.True(wnd.stepList[0].stepGo.activeSelf);
+
+            // Another trigger, or the next button of a step not yet reached, leaves the step.
+            WinMsg.SendMsg(WinMsgType.CONTROL_TUROTIAL_SETP, EWCGTutorialTriggerType.FAIL);
+            WinMsg.SendMsg(WinMsgType.TUTORIAL_DEAL_NEXT_STEP_BUTTON, 1);
+            Assert.True(wnd.stepList[0].stepGo.activeSelf);
+            Assert.False(wnd.stepList[1].stepGo.activeSelf);
+
+            WinMsg.SendMsg(WinMsgType.CONTROL_TUROTIAL_SETP, EWCGTutorialTriggerType.RENAME_DONE);
+            Assert.False(wnd.stepList[0].stepGo.activeSelf);
+            Assert.True(wnd.stepList[1].stepGo.activeSelf);
+
+            // The last step's button ends the tutorial.
+            GameRun.tap(wnd.stepList[1].nextBtn);
+            Assert.False(tutorialScene.isEntered);
+            Assert.False(WCGSingleton<WCGGame>.instance.isInTutorial);
+        });
+    }
+
+    /// <summary>
+    /// The tutorial ids the server keeps done for the account: bit id%64 of word id/64 of the
+    /// out-of-combat tutorial client data.
+    /// </summary>
+    static List<long> _savedDoneIds(GameRun _game, Account _account)
+    {
+        byte[] data;
+        lock (_game.servers.world.lockObj)
+        {
+            if (!_account.clientData.TryGetValue((int)EWCGClientDataType.OUT_COMBAT_TUTORIAL, out data))
+                return new List<long>();
+        }
+        Common.OutCombatTutorialData saved = new Common.OutCombatTutorialData();
+        saved.readPackage(data);
+        List<long> ids = new List<long>();
+        for (int word = 0; word < saved.getFinishList().Count; ++word)
+            for (int bit = 0; bit < 64; ++bit)
+                if ((saved.getFinishList()[word] & (1L << bit)) != 0)
+                    ids.Add(word * 64 + bit);
+        return ids;
+    }
+}
