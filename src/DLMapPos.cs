@@ -118,11 +118,6 @@ public class DLMapPos
         return new DLMapPos(_lhs.x - _rhs.x, _lhs.z - _rhs.z);
     }
 
-    public static WCGVector operator +(DLMapPos _lhs, WCGVector _rhs)
-    {
-        return _rhs.add(_lhs);
-    }
-
     public static WCGVector operator -(DLMapPos _lhs, WCGVector _rhs)
     {
         return new WCGVector(_rhs.x.subed(_lhs.x), _rhs.z.subed(_lhs.z));

@@ -1,75 +1,15 @@
-using System;
-using UnityEngine;
-
 /// <summary>
-/// 追加显示战场提示 to the local team when it stands in the relation to the actor's team. Text: relation:assetPath:objName(:content).
+/// 追加显示战场提示 to the local team when it stands in the relation to the actor's team. Text as WCGAITriggerShowNotice.
 /// </summary>
-public class WCGAITriggerShowAddNotice : _AWCGBasicAITrigger
+public class WCGAITriggerShowAddNotice : WCGAITriggerShowNotice
 {
-    private int _m_iRelationType;
-    private WCGBattleSpecialNoticeInfo _m_nNoticeInfo;
-    private string _m_sContent = string.Empty;
-
-    public WCGAITriggerShowAddNotice()
-    {
-    }
-
-    public int RelationType
-    {
-        get { return _m_iRelationType; }
-    }
-
-    public WCGBattleSpecialNoticeInfo NoticeInfo
-    {
-        get { return _m_nNoticeInfo; }
-    }
-
-    public string Content
-    {
-        get { return _m_sContent; }
-    }
-
     public override EWCGAITriggerType triggerType
     {
         get { return EWCGAITriggerType.SHOW_ADD_NOTICE; }
     }
 
-    /// <summary>
-    /// Text with the type already taken off; the last field keeps any further ':'. A missing
-    /// field or a bad value is logged and gives null.
-    /// </summary>
-    public static WCGAITriggerShowAddNotice read(string _str)
+    public static new WCGAITriggerShowAddNotice read(string _str)
     {
-        WCGAITriggerShowAddNotice t_info = new WCGAITriggerShowAddNotice();
-        string[] t_strArr = _str.Split(new char[] { ':' }, 4);
-        if (t_strArr.Length < 3)
-        {
-            Debug.LogError("ai 触发配置错误 - SHOW_ADD_NOTICE example: enum:RelationType:assetPath:objName(:Content) Error Str: " + _str);
-            return null;
-        }
-
-        try
-        {
-            t_info._m_iRelationType = WCGResCommon.readRelationBitValue(t_strArr[0]);
-            t_info._m_nNoticeInfo = _readNotice(t_strArr[1], t_strArr[2]);
-            if (t_strArr.Length > 3)
-            {
-                t_info._m_sContent = t_strArr[3];
-            }
-            return t_info;
-        }
-        catch (Exception)
-        {
-            Debug.LogError("ai 触发配置错误 - SHOW_ADD_NOTICE example: enum:RelationType:assetPath:objName(:Content) Error Str: " + _str);
-            return null;
-        }
-    }
-
-    // "assetPath:objName" of the notice window.
-    private static WCGBattleSpecialNoticeInfo _readNotice(string _assetPath, string _objName)
-    {
-        WCGBattleSpecialNoticeInfo info = new WCGBattleSpecialNoticeInfo();
-        info.readIndex(_assetPath + ":" + _objName);
-        return info;
+        return _read(new WCGAITriggerShowAddNotice(), _str);
     }
 }

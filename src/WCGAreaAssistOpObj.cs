@@ -33,11 +33,6 @@ public class WCGAreaAssistOpObj
         get { return _m_bIsShow; }
     }
 
-    public bool areaEnable
-    {
-        get { return _m_bAreaEnable; }
-    }
-
     /// <summary>
     /// A registered mark is hidden until the marks are shown.
     /// </summary>

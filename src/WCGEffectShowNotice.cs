@@ -1,75 +1,28 @@
-using System;
-using UnityEngine;
-
 /// <summary>
 /// 显示战场提示 to the local team when it stands in the relation to the target's team. Text: relation:assetPath:objName(:content).
 /// </summary>
 public class WCGEffectShowNotice : _AWCGEffectInfo
 {
-    private int _m_iRelationType;
-    private WCGBattleSpecialNoticeInfo _m_nNoticeInfo;
-    private string _m_sContent = string.Empty;
+    private WCGBattleNoticeShowInfo _m_nShowInfo;
 
-    public WCGEffectShowNotice()
-    {
-    }
-
-    public int RelationType
-    {
-        get { return _m_iRelationType; }
-    }
-
-    public WCGBattleSpecialNoticeInfo NoticeInfo
-    {
-        get { return _m_nNoticeInfo; }
-    }
-
-    public string Content
-    {
-        get { return _m_sContent; }
-    }
+    public int RelationType { get { return _m_nShowInfo.RelationType; } }
+    public WCGBattleSpecialNoticeInfo NoticeInfo { get { return _m_nShowInfo.NoticeInfo; } }
+    public string Content { get { return _m_nShowInfo.Content; } }
 
     public override EWCGEffectType effectType
     {
         get { return EWCGEffectType.SHOW_NOTICE; }
     }
 
-    /// <summary>
-    /// Text with the type already taken off; the last field keeps any further ':'. A missing
-    /// field or a bad value is logged and gives null.
-    /// </summary>
     public static WCGEffectShowNotice readVariable(string _str)
     {
-        WCGEffectShowNotice t_info = new WCGEffectShowNotice();
-        string[] t_strArr = _str.Split(new char[] { ':' }, 4);
-        if (t_strArr.Length < 3)
-        {
-            Debug.LogError("效果配置错误 - SHOW_NOTICE example: enum:RelationType:assetPath:objName(:Content) Error Str: " + _str);
-            return null;
-        }
-
-        try
-        {
-            t_info._m_iRelationType = WCGResCommon.readRelationBitValue(t_strArr[0]);
-            t_info._m_nNoticeInfo = _readNotice(t_strArr[1], t_strArr[2]);
-            if (t_strArr.Length > 3)
-            {
-                t_info._m_sContent = t_strArr[3];
-            }
-            return t_info;
-        }
-        catch (Exception)
-        {
-            Debug.LogError("效果配置错误 - SHOW_NOTICE example: enum:RelationType:assetPath:objName(:Content) Error Str: " + _str);
-            return null;
-        }
+        return _read(new WCGEffectShowNotice(), _str);
     }
 
-    // "assetPath:objName" of the notice window.
-    private static WCGBattleSpecialNoticeInfo _readNotice(string _assetPath, string _objName)
+    // Bad text is logged and gives null.
+    protected static T _read<T>(T t_info, string _str) where T : WCGEffectShowNotice
     {
-        WCGBattleSpecialNoticeInfo info = new WCGBattleSpecialNoticeInfo();
-        info.readIndex(_assetPath + ":" + _objName);
-        return info;
+        t_info._m_nShowInfo = WCGBattleNoticeShowInfo.read(_str, "效果配置错误 - " + t_info.effectType);
+        return null == t_info._m_nShowInfo ? null : t_info;
     }
 }

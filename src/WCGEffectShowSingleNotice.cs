@@ -1,75 +1,15 @@
-using System;
-using UnityEngine;
-
 /// <summary>
-/// 显示单条战场提示 to the local team when it stands in the relation to the target's team. Text: relation:assetPath:objName(:content).
+/// 显示单条战场提示 to the local team when it stands in the relation to the target's team. Text as WCGEffectShowNotice.
 /// </summary>
-public class WCGEffectShowSingleNotice : _AWCGEffectInfo
+public class WCGEffectShowSingleNotice : WCGEffectShowNotice
 {
-    private int _m_iRelationType;
-    private WCGBattleSpecialNoticeInfo _m_nNoticeInfo;
-    private string _m_sContent = string.Empty;
-
-    public WCGEffectShowSingleNotice()
-    {
-    }
-
-    public int RelationType
-    {
-        get { return _m_iRelationType; }
-    }
-
-    public WCGBattleSpecialNoticeInfo NoticeInfo
-    {
-        get { return _m_nNoticeInfo; }
-    }
-
-    public string Content
-    {
-        get { return _m_sContent; }
-    }
-
     public override EWCGEffectType effectType
     {
         get { return EWCGEffectType.SHOW_SINGLE_NOTICE; }
     }
 
-    /// <summary>
-    /// Text with the type already taken off; the last field keeps any further ':'. A missing
-    /// field or a bad value is logged and gives null.
-    /// </summary>
-    public static WCGEffectShowSingleNotice readVariable(string _str)
+    public static new WCGEffectShowSingleNotice readVariable(string _str)
     {
-        WCGEffectShowSingleNotice t_info = new WCGEffectShowSingleNotice();
-        string[] t_strArr = _str.Split(new char[] { ':' }, 4);
-        if (t_strArr.Length < 3)
-        {
-            Debug.LogError("效果配置错误 - SHOW_SINGLE_NOTICE example: enum:RelationType:assetPath:objName(:Content) Error Str: " + _str);
-            return null;
-        }
-
-        try
-        {
-            t_info._m_iRelationType = WCGResCommon.readRelationBitValue(t_strArr[0]);
-            t_info._m_nNoticeInfo = _readNotice(t_strArr[1], t_strArr[2]);
-            if (t_strArr.Length > 3)
-            {
-                t_info._m_sContent = t_strArr[3];
-            }
-            return t_info;
-        }
-        catch (Exception)
-        {
-            Debug.LogError("效果配置错误 - SHOW_SINGLE_NOTICE example: enum:RelationType:assetPath:objName(:Content) Error Str: " + _str);
-            return null;
-        }
-    }
-
-    // "assetPath:objName" of the notice window.
-    private static WCGBattleSpecialNoticeInfo _readNotice(string _assetPath, string _objName)
-    {
-        WCGBattleSpecialNoticeInfo info = new WCGBattleSpecialNoticeInfo();
-        info.readIndex(_assetPath + ":" + _objName);
-        return info;
+        return _read(new WCGEffectShowSingleNotice(), _str);
     }
 }

@@ -36,11 +36,6 @@ public class WCGEffectSingleMove : _AWCGEffectInfo
         get { return _m_iMoveSpeed; }
     }
 
-    public int moveTimeMS
-    {
-        get { return _m_iMoveTimeMS; }
-    }
-
     public override EWCGEffectType effectType
     {
         get { return EWCGEffectType.SINGLE_MOVE; }

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// 播放音效. Text: audioId:audioId...
@@ -8,10 +6,6 @@ using UnityEngine;
 public class WCGEffectSoundPlay : _AWCGEffectInfo
 {
     private List<long> _m_lAudioIDList;
-
-    public WCGEffectSoundPlay()
-    {
-    }
 
     public List<long> AudioIDList
     {
@@ -24,40 +18,12 @@ public class WCGEffectSoundPlay : _AWCGEffectInfo
     }
 
     /// <summary>
-    /// Text with the type already taken off; the last field keeps any further ':'. A missing
-    /// field or a bad value is logged and gives null.
+    /// Text with the type already taken off. A bad id is logged and gives null.
     /// </summary>
     public static WCGEffectSoundPlay readVariable(string _str)
     {
         WCGEffectSoundPlay t_info = new WCGEffectSoundPlay();
-        string[] t_strArr = _str.Split(new char[] { ':' }, 1);
-        if (t_strArr.Length < 1)
-        {
-            Debug.LogError("效果配置错误 - SOUND_PLAY example: enum:AudioIDList Error Str: " + _str);
-            return null;
-        }
-
-        try
-        {
-            t_info._m_lAudioIDList = _readIdList(t_strArr[0]);
-            return t_info;
-        }
-        catch (Exception)
-        {
-            Debug.LogError("效果配置错误 - SOUND_PLAY example: enum:AudioIDList Error Str: " + _str);
-            return null;
-        }
-    }
-
-    // Ids separated by ':' or '$'.
-    private static List<long> _readIdList(string _str)
-    {
-        List<long> ret = new List<long>();
-        string[] ids = _str.Split(new char[] { ':', '$' }, StringSplitOptions.RemoveEmptyEntries);
-        for (int i = 0; i < ids.Length; i++)
-        {
-            ret.Add(long.Parse(ids[i]));
-        }
-        return ret;
+        t_info._m_lAudioIDList = WCGIdListReader.read(_str, "效果配置错误 - SOUND_PLAY example: enum:AudioIDList Error Str: ");
+        return null == t_info._m_lAudioIDList ? null : t_info;
     }
 }

@@ -52,36 +52,54 @@ public class WCGEffectSummon : _AWCGEffectInfo
         get { return EWCGEffectType.SUMMON; }
     }
 
-    /// <summary>
-    /// Text with the type already taken off; the last field keeps any further ':'. A missing
-    /// field or a bad value is logged and gives null.
-    /// </summary>
+    // The text's fields, as the error log shows them.
+    protected virtual string _example
+    {
+        get { return "UnitType:ActorID:Level:PosX:PosZ(:LevelVariable)"; }
+    }
+
+    // Reads the fields a subclass puts before the unit type.
+    protected virtual void _readLeadFields(string[] _strArr)
+    {
+    }
+
     public static WCGEffectSummon readVariable(string _str)
     {
-        WCGEffectSummon t_info = new WCGEffectSummon();
-        string[] t_strArr = _str.Split(new char[] { ':' }, 6);
-        if (t_strArr.Length < 5)
+        return _readSummon(new WCGEffectSummon(), _str, 0);
+    }
+
+    /// <summary>
+    /// Text with the type already taken off: _leadCount fields of the subclass, then the unit's;
+    /// the last field keeps any further ':'. A missing field or a bad value is logged and gives
+    /// null.
+    /// </summary>
+    protected static T _readSummon<T>(T t_info, string _str, int _leadCount) where T : WCGEffectSummon
+    {
+        string t_err = "效果配置错误 - " + t_info.effectType;
+        string[] t_strArr = _str.Split(new char[] { ':' }, _leadCount + 6);
+        if (t_strArr.Length < _leadCount + 5)
         {
-            Debug.LogError("效果配置错误 - SUMMON example: enum:UnitType:ActorID:Level:PosX:PosZ(:LevelVariable) Error Str: " + _str);
+            Debug.LogError(t_err + " example: enum:" + t_info._example + " Error Str: " + _str);
             return null;
         }
 
         try
         {
-            t_info._m_eUnitType = (EWCGUnitType)Enum.Parse(typeof(EWCGUnitType), t_strArr[0], true);
-            t_info._m_lActorID = long.Parse(t_strArr[1]);
-            t_info._m_iLevel = int.Parse(t_strArr[2]);
-            t_info._m_sPosX = WCGVariableGroupObj.readVariableGroup(t_strArr[3], "效果配置错误 - SUMMON: ");
-            t_info._m_sPosZ = WCGVariableGroupObj.readVariableGroup(t_strArr[4], "效果配置错误 - SUMMON: ");
-            if (t_strArr.Length > 5)
+            t_info._readLeadFields(t_strArr);
+            t_info._m_eUnitType = (EWCGUnitType)Enum.Parse(typeof(EWCGUnitType), t_strArr[_leadCount], true);
+            t_info._m_lActorID = long.Parse(t_strArr[_leadCount + 1]);
+            t_info._m_iLevel = int.Parse(t_strArr[_leadCount + 2]);
+            t_info._m_sPosX = WCGVariableGroupObj.readVariableGroup(t_strArr[_leadCount + 3], t_err + ": ");
+            t_info._m_sPosZ = WCGVariableGroupObj.readVariableGroup(t_strArr[_leadCount + 4], t_err + ": ");
+            if (t_strArr.Length > _leadCount + 5)
             {
-                t_info._m_sLevelVariable = WCGVariableGroupObj.readVariableGroup(t_strArr[5], "效果配置错误 - SUMMON: ");
+                t_info._m_sLevelVariable = WCGVariableGroupObj.readVariableGroup(t_strArr[_leadCount + 5], t_err + ": ");
             }
             return t_info;
         }
         catch (Exception)
         {
-            Debug.LogError("效果配置错误 - SUMMON example: enum:UnitType:ActorID:Level:PosX:PosZ(:LevelVariable) Error Str: " + _str);
+            Debug.LogError(t_err + " example: enum:" + t_info._example + " Error Str: " + _str);
             return null;
         }
     }

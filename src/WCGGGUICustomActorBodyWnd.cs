@@ -284,11 +284,6 @@ public class WCGGGUIBodyActorLoadInfo : _AALBasicLoadObj
 
     protected void _loadUIDelegate( bool _isSuc, ALAssetBundleObj _assetObj)
 	{
-		// Discarded while its bundle was loading: the load ends here.
-		if( !isLoading )
-		{
-			return;
-		}
 		// A failed bundle load still marks loading done, so anything waiting on this load is
 		// released.
 		if( _isSuc == false )

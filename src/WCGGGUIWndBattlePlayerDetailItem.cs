@@ -15,8 +15,6 @@ public class WCGGGUIWndBattlePlayerDetailItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
 
     public WCGGGUIWndBattlePlayerDetailItem(WCGGGUIMonoBattlePlayerDetailItem _wnd) : base(_wnd) { }
 
-    public WCGBattleTeam team { get { return _m_tTeam; } }
-
     protected override void _onShowWnd() { }
     protected override void _onHideWnd() { }
 

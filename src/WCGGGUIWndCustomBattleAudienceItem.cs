@@ -1,66 +1,33 @@
 using GarvaFen;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// A spectator seat of a custom room seen from inside it: the player on it (head, name, ready or
 /// offline), or an empty seat. The host may kick the spectator or move him; a player may take an
 /// empty seat.
 /// </summary>
-public class WCGGGUIWndCustomBattleAudienceItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomBattleAudienceItem>
+public class WCGGGUIWndCustomBattleAudienceItem : _ATWCGGGUIWndCustomBattleSeatItem<WCGGGUIMonoCustomBattleAudienceItem>
 {
-    private WCGGuiWndTexture _m_wHeadWnd = null;
-    private WCGCustomBattleSlotInfo _m_siSlotInfo = null;
-
     public WCGGGUIWndCustomBattleAudienceItem(WCGGGUIMonoCustomBattleAudienceItem _wnd) : base(_wnd) { }
 
-    protected override void _onShowWnd() { }
-    protected override void _onHideWnd() { }
-
-    protected override void _onReset()
+    protected override RawImage _headImage
     {
-        if (null != _m_wHeadWnd)
-        {
-            _m_wHeadWnd.discardTexture();
-        }
-        _m_siSlotInfo = null;
+        get { return wnd.head; }
     }
 
-    protected override void _onDiscard()
+    protected override void _initButtons()
     {
-        if (null != _m_wHeadWnd)
-        {
-            _m_wHeadWnd.discard();
-        }
-        _m_wHeadWnd = null;
-        _m_siSlotInfo = null;
-    }
-
-    protected override void _onWndInitDone()
-    {
-        if (null == wnd)
-        {
-            return;
-        }
-        if (null != wnd.head)
-        {
-            _m_wHeadWnd = new WCGGuiWndTexture(wnd.head);
-        }
         ALUGUICommon.combineBtnClick(wnd.kickBtn, _onClickKick);
         ALUGUICommon.combineBtnClick(wnd.exchangeBtn, _onClickMoveSlot);
         ALUGUICommon.combineBtnClick(wnd.seatBtn, _onClickMoveSlot);
     }
 
-    public void setSlotInfo(WCGCustomBattleSlotInfo _slotInfo)
+    protected override void _showSeat(WCGTeamMemberInfo _member)
     {
-        _m_siSlotInfo = _slotInfo;
-        if (null == wnd || null == _slotInfo)
-        {
-            return;
-        }
         WCGCustomBattleTeamMemberMgr memberMgr = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance;
-        WCGTeamMemberInfo member = _slotInfo.IsHasPlayer ? _slotInfo.TeamMemberInfo : null;
-        bool hasPlayer = null != member;
-        bool isSelf = hasPlayer && WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf(member.UID);
+        bool hasPlayer = null != _member;
+        bool isSelf = hasPlayer && WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf(_member.UID);
         bool selfIsHost = WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf(memberMgr.HostID);
 
         ALUGUICommon.setGameObjEnable(wnd.playerShowList, hasPlayer);
@@ -68,26 +35,15 @@ public class WCGGGUIWndCustomBattleAudienceItem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
         ALUGUICommon.setGameObjEnable(wnd.nullPlayerAndCanNotObShowList, !hasPlayer && memberMgr.IsSelfAudience);
         ALUGUICommon.setGameObjEnable(wnd.canKickShowList, hasPlayer && selfIsHost && !isSelf);
         ALUGUICommon.setGameObjEnable(wnd.canExchangeShowList, hasPlayer && selfIsHost && !isSelf);
-        ALUGUICommon.setGameObjEnable(wnd.PlayerReadyShowList, hasPlayer && member.IsReady);
-        ALUGUICommon.setGameObjEnable(wnd.playerNotReadyShowList, hasPlayer && !member.IsReady);
-        ALUGUICommon.setGameObjEnable(wnd.PlayerOffLineShowList, hasPlayer && member.IsOffLine);
-        ALUGUICommon.setGameObjEnable(wnd.readyGo, hasPlayer && member.IsReady);
+        ALUGUICommon.setGameObjEnable(wnd.PlayerReadyShowList, hasPlayer && _member.IsReady);
+        ALUGUICommon.setGameObjEnable(wnd.playerNotReadyShowList, hasPlayer && !_member.IsReady);
+        ALUGUICommon.setGameObjEnable(wnd.PlayerOffLineShowList, hasPlayer && _member.IsOffLine);
+        ALUGUICommon.setGameObjEnable(wnd.readyGo, hasPlayer && _member.IsReady);
         ALUGUICommon.setGameObjEnable(wnd.kickBtn, hasPlayer && selfIsHost && !isSelf);
         ALUGUICommon.setGameObjEnable(wnd.exchangeBtn, hasPlayer && selfIsHost && !isSelf);
         ALUGUICommon.setGameObjEnable(wnd.seatBtn, !hasPlayer && !memberMgr.IsSelfAudience);
 
-        ALUGUICommon.setLabelTxt(wnd.NameText, hasPlayer ? member.Name : string.Empty);
-        if (null != _m_wHeadWnd)
-        {
-            if (hasPlayer)
-            {
-                _m_wHeadWnd.setTexture(member.PlayerIcon);
-            }
-            else
-            {
-                _m_wHeadWnd.discardTexture();
-            }
-        }
+        ALUGUICommon.setLabelTxt(wnd.NameText, hasPlayer ? _member.Name : string.Empty);
     }
 
     private void _onClickKick(GameObject _go)

@@ -1,62 +1,29 @@
 using GarvaFen;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// A spectator seat of a custom room in the short list beside the fight seats: the head of the
 /// player on it and his state; a tap on a seat takes it.
 /// </summary>
-public class WCGGGUIWndCustomBattleOutAudienceItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomBattleOutAudienceItem>
+public class WCGGGUIWndCustomBattleOutAudienceItem : _ATWCGGGUIWndCustomBattleSeatItem<WCGGGUIMonoCustomBattleOutAudienceItem>
 {
-    private WCGGuiWndTexture _m_wHeadWnd = null;
-    private WCGCustomBattleSlotInfo _m_siSlotInfo = null;
-
     public WCGGGUIWndCustomBattleOutAudienceItem(WCGGGUIMonoCustomBattleOutAudienceItem _wnd) : base(_wnd) { }
 
-    protected override void _onShowWnd() { }
-    protected override void _onHideWnd() { }
-
-    protected override void _onReset()
+    protected override RawImage _headImage
     {
-        if (null != _m_wHeadWnd)
-        {
-            _m_wHeadWnd.discardTexture();
-        }
-        _m_siSlotInfo = null;
+        get { return wnd.head; }
     }
 
-    protected override void _onDiscard()
+    protected override void _initButtons()
     {
-        if (null != _m_wHeadWnd)
-        {
-            _m_wHeadWnd.discard();
-        }
-        _m_wHeadWnd = null;
-        _m_siSlotInfo = null;
-    }
-
-    protected override void _onWndInitDone()
-    {
-        if (null == wnd)
-        {
-            return;
-        }
-        if (null != wnd.head)
-        {
-            _m_wHeadWnd = new WCGGuiWndTexture(wnd.head);
-        }
         ALUGUICommon.combineBtnClick(wnd.ClickBtn, _onClick);
     }
 
-    public void setSlotInfo(WCGCustomBattleSlotInfo _slotInfo)
+    protected override void _showSeat(WCGTeamMemberInfo _member)
     {
-        _m_siSlotInfo = _slotInfo;
-        if (null == wnd || null == _slotInfo)
-        {
-            return;
-        }
-        WCGTeamMemberInfo member = _slotInfo.IsHasPlayer ? _slotInfo.TeamMemberInfo : null;
-        bool hasPlayer = null != member;
-        bool isSelf = hasPlayer && WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf(member.UID);
+        bool hasPlayer = null != _member;
+        bool isSelf = hasPlayer && WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf(_member.UID);
         bool selfIsAudience = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.IsSelfAudience;
 
         ALUGUICommon.setGameObjEnable(wnd.allShowList, true);
@@ -64,20 +31,9 @@ public class WCGGGUIWndCustomBattleOutAudienceItem : _AWCCGGGUIBasicSubWnd<WCGGG
         ALUGUICommon.setGameObjEnable(wnd.nullPlayerShowList, !hasPlayer && !selfIsAudience);
         ALUGUICommon.setGameObjEnable(wnd.nullPlayerAndCanNotObShowList, !hasPlayer && selfIsAudience);
         ALUGUICommon.setGameObjEnable(wnd.selfPlayerShowList, isSelf);
-        ALUGUICommon.setGameObjEnable(wnd.PlayerReadyShowList, hasPlayer && member.IsReady);
-        ALUGUICommon.setGameObjEnable(wnd.playerNotReadyShowList, hasPlayer && !member.IsReady);
-        ALUGUICommon.setGameObjEnable(wnd.PlayerOffLineShowList, hasPlayer && member.IsOffLine);
-        if (null != _m_wHeadWnd)
-        {
-            if (hasPlayer)
-            {
-                _m_wHeadWnd.setTexture(member.PlayerIcon);
-            }
-            else
-            {
-                _m_wHeadWnd.discardTexture();
-            }
-        }
+        ALUGUICommon.setGameObjEnable(wnd.PlayerReadyShowList, hasPlayer && _member.IsReady);
+        ALUGUICommon.setGameObjEnable(wnd.playerNotReadyShowList, hasPlayer && !_member.IsReady);
+        ALUGUICommon.setGameObjEnable(wnd.PlayerOffLineShowList, hasPlayer && _member.IsOffLine);
     }
 
     /// <summary>

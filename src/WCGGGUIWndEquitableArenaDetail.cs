@@ -8,7 +8,7 @@ using GarvaFen;
 /// run is open the player continues it (a new match); once it is over the reward box is taken. An
 /// arena with no run under way closes the panel.
 /// </summary>
-public class WCGGGUIWndEquitableArenaDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEquitableArenaDetail>
+public class WCGGGUIWndEquitableArenaDetail : _ATWCGGGUIWndEquitableArenaShow<WCGGGUIMonoEquitableArenaDetail>
 {
     /// <summary>
     /// One allowed loss of the run, marked once it is lost.
@@ -65,52 +65,24 @@ public class WCGGGUIWndEquitableArenaDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoE
         }
     }
 
-    private WCGEquitableArenaInfo _m_iInfo;
-    private WCGGuiWndTexture _m_wImage;
-    private WCGGGUIWndCommonItemGrid _m_wNextWinRewardGrid;
-    private WCGGGUIWndCommonItemGrid _m_wAlreadyHaveRewardGrid;
     private WCGGGUIWndEquitableArenaFailGrid _m_wFailGrid;
-    private WCGEquitableArenaCountDown _m_cCountDown;
 
     public WCGGGUIWndEquitableArenaDetail(WCGGGUIMonoEquitableArenaDetail _wnd) : base(_wnd)
     {
     }
 
-    protected override void _onShowWnd()
-    {
-    }
-
-    protected override void _onHideWnd()
-    {
-        if (_m_cCountDown != null)
-        {
-            _m_cCountDown.stop();
-        }
-    }
-
     protected override void _onReset()
     {
-        if (_m_wImage != null) _m_wImage.discardTexture();
-        if (_m_wNextWinRewardGrid != null) _m_wNextWinRewardGrid.resetWnd();
-        if (_m_wAlreadyHaveRewardGrid != null) _m_wAlreadyHaveRewardGrid.resetWnd();
+        base._onReset();
         if (_m_wFailGrid != null) _m_wFailGrid.resetWnd();
-        _m_iInfo = null;
     }
 
     protected override void _onDiscard()
     {
         WinMsg.UnregisterMsg(WinMsgType.EQUITABLE_INFO_REFRESH, _onRefreshEquitableInfo);
-        if (_m_cCountDown != null) _m_cCountDown.stop();
-        _m_cCountDown = null;
-        if (_m_wImage != null) _m_wImage.discard();
-        _m_wImage = null;
-        if (_m_wNextWinRewardGrid != null) _m_wNextWinRewardGrid.discard();
-        _m_wNextWinRewardGrid = null;
-        if (_m_wAlreadyHaveRewardGrid != null) _m_wAlreadyHaveRewardGrid.discard();
-        _m_wAlreadyHaveRewardGrid = null;
+        base._onDiscard();
         if (_m_wFailGrid != null) _m_wFailGrid.discard();
         _m_wFailGrid = null;
-        _m_iInfo = null;
     }
 
     protected override void _onWndInitDone()
@@ -120,11 +92,8 @@ public class WCGGGUIWndEquitableArenaDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoE
             return;
         }
 
-        if (wnd.chanllegeImage != null) _m_wImage = new WCGGuiWndTexture(wnd.chanllegeImage);
-        if (wnd.nextWinRewardGridMono != null) _m_wNextWinRewardGrid = new WCGGGUIWndCommonItemGrid(wnd.nextWinRewardGridMono);
-        if (wnd.alreadyHaveRewardGridMono != null) _m_wAlreadyHaveRewardGrid = new WCGGGUIWndCommonItemGrid(wnd.alreadyHaveRewardGridMono);
+        _initArenaParts(wnd.chanllegeImage, wnd.nextWinRewardGridMono, wnd.alreadyHaveRewardGridMono, wnd.CountDownText, wnd.onCountDownShowList, null);
         if (wnd.equitableArenaFailGridMono != null) _m_wFailGrid = new WCGGGUIWndEquitableArenaFailGrid(wnd.equitableArenaFailGridMono);
-        _m_cCountDown = new WCGEquitableArenaCountDown(wnd.CountDownText, wnd.onCountDownShowList, null);
 
         ALUGUICommon.combineBtnClick(wnd.contineFightBtn, _onClickContinueFightBtn);
         ALUGUICommon.combineBtnClick(wnd.getRewardBtn, _onClickGetRewardBtn);
@@ -148,16 +117,6 @@ public class WCGGGUIWndEquitableArenaDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoE
 
         showWnd();
 
-        if (_m_wImage != null)
-        {
-            _m_wImage.setTexture(_info.ImageIndex);
-            _m_wImage.showWnd();
-        }
-        ALUGUICommon.setLabelTxt(wnd.equitableArenaName, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_info.Name));
-        ALUGUICommon.setLabelTxt(wnd.equitableArenaDesc, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_info.Desc));
-
-        ALUGUICommon.setLabelTxt(wnd.winNumText, _info.CurWinNum);
-        ALUGUICommon.setLabelTxt(wnd.winNumScaleText, string.Format("{0}/{1}", _info.CurWinNum, _info.TargetWinNum));
         // The bar's whole length is one step per target win; its filled part one step per win.
         if (wnd.WinNumSliderRect != null)
         {
@@ -184,25 +143,11 @@ public class WCGGGUIWndEquitableArenaDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoE
                 _m_wNextWinRewardGrid.hideWnd();
             }
         }
-        if (_m_wAlreadyHaveRewardGrid != null)
-        {
-            if (_info.AlreadyGetRewardList != null)
-            {
-                _m_wAlreadyHaveRewardGrid.setItemList(true, null, _info.AlreadyGetRewardList.ToArray());
-            }
-            else
-            {
-                _m_wAlreadyHaveRewardGrid.hideWnd();
-            }
-        }
 
         ALUGUICommon.setGameObjEnable(wnd.chanllengeCompeleteShowList, _info.IsChanllengeCompelete);
         ALUGUICommon.setGameObjEnable(wnd.chanllengeNotCompeleteShowList, !_info.IsChanllengeCompelete);
 
-        if (_m_cCountDown != null)
-        {
-            _m_cCountDown.start(_info);
-        }
+        _showArena(wnd.equitableArenaName, wnd.equitableArenaDesc, wnd.winNumText, wnd.winNumScaleText);
     }
 
     /// <summary>

@@ -7,15 +7,10 @@ using GarvaFen;
 /// under way offers the fight button, which asks for confirmation; one under way offers its
 /// detail.
 /// </summary>
-public class WCGGGUIWndEquitableArenaItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEquitableArenaItem>
+public class WCGGGUIWndEquitableArenaItem : _ATWCGGGUIWndEquitableArenaShow<WCGGGUIMonoEquitableArenaItem>
 {
-    private WCGEquitableArenaInfo _m_iInfo;
-    private WCGGuiWndTexture _m_wImage;
     private WCGGuiWndSprite _m_wCurrencyIcon;
     private WCGGGUIWndCommonItemGrid _m_wMaxRewardGrid;
-    private WCGGGUIWndCommonItemGrid _m_wNextWinRewardGrid;
-    private WCGGGUIWndCommonItemGrid _m_wAlreadyHaveRewardGrid;
-    private WCGEquitableArenaCountDown _m_cCountDown;
     private Color _m_cRefColor;
 
     public WCGGGUIWndEquitableArenaItem(WCGGGUIMonoEquitableArenaItem _wnd) : base(_wnd)
@@ -24,43 +19,20 @@ public class WCGGGUIWndEquitableArenaItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEqu
 
     public WCGEquitableArenaInfo info { get { return _m_iInfo; } }
 
-    protected override void _onShowWnd()
-    {
-    }
-
-    protected override void _onHideWnd()
-    {
-        if (_m_cCountDown != null)
-        {
-            _m_cCountDown.stop();
-        }
-    }
-
     protected override void _onReset()
     {
-        if (_m_wImage != null) _m_wImage.discardTexture();
+        base._onReset();
         if (_m_wCurrencyIcon != null) _m_wCurrencyIcon.discardTexture();
         if (_m_wMaxRewardGrid != null) _m_wMaxRewardGrid.resetWnd();
-        if (_m_wNextWinRewardGrid != null) _m_wNextWinRewardGrid.resetWnd();
-        if (_m_wAlreadyHaveRewardGrid != null) _m_wAlreadyHaveRewardGrid.resetWnd();
-        _m_iInfo = null;
     }
 
     protected override void _onDiscard()
     {
-        if (_m_cCountDown != null) _m_cCountDown.stop();
-        _m_cCountDown = null;
-        if (_m_wImage != null) _m_wImage.discard();
-        _m_wImage = null;
+        base._onDiscard();
         if (_m_wCurrencyIcon != null) _m_wCurrencyIcon.discard();
         _m_wCurrencyIcon = null;
         if (_m_wMaxRewardGrid != null) _m_wMaxRewardGrid.discard();
         _m_wMaxRewardGrid = null;
-        if (_m_wNextWinRewardGrid != null) _m_wNextWinRewardGrid.discard();
-        _m_wNextWinRewardGrid = null;
-        if (_m_wAlreadyHaveRewardGrid != null) _m_wAlreadyHaveRewardGrid.discard();
-        _m_wAlreadyHaveRewardGrid = null;
-        _m_iInfo = null;
     }
 
     protected override void _onWndInitDone()
@@ -70,13 +42,10 @@ public class WCGGGUIWndEquitableArenaItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEqu
             return;
         }
 
-        if (wnd.chanllegeImage != null) _m_wImage = new WCGGuiWndTexture(wnd.chanllegeImage);
+        // A free try that comes back redraws the cost.
+        _initArenaParts(wnd.chanllegeImage, wnd.nextWinRewardGridMono, wnd.alreadyHaveRewardGridMono, wnd.CountDownText, wnd.onCountDownShowList, _showCost);
         if (wnd.currencyImage != null) _m_wCurrencyIcon = new WCGGuiWndSprite(wnd.currencyImage);
         if (wnd.maxRewardGridMono != null) _m_wMaxRewardGrid = new WCGGGUIWndCommonItemGrid(wnd.maxRewardGridMono);
-        if (wnd.nextWinRewardGridMono != null) _m_wNextWinRewardGrid = new WCGGGUIWndCommonItemGrid(wnd.nextWinRewardGridMono);
-        if (wnd.alreadyHaveRewardGridMono != null) _m_wAlreadyHaveRewardGrid = new WCGGGUIWndCommonItemGrid(wnd.alreadyHaveRewardGridMono);
-        // A free try that comes back redraws the cost.
-        _m_cCountDown = new WCGEquitableArenaCountDown(wnd.CountDownText, wnd.onCountDownShowList, _showCost);
 
         // The label's own colour is kept for an affordable cost.
         if (wnd.chanllegeText != null) _m_cRefColor = wnd.chanllegeText.color;
@@ -93,14 +62,6 @@ public class WCGGGUIWndEquitableArenaItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEqu
             return;
         }
 
-        if (_m_wImage != null)
-        {
-            _m_wImage.setTexture(_info.ImageIndex);
-            _m_wImage.showWnd();
-        }
-        ALUGUICommon.setLabelTxt(wnd.equitableArenaName, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_info.Name));
-        ALUGUICommon.setLabelTxt(wnd.equitableArenaDesc, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_info.Desc));
-
         if (_m_wMaxRewardGrid != null)
         {
             _m_wMaxRewardGrid.setItemList(true, null, _info.MaxRewardList.ToArray());
@@ -109,30 +70,14 @@ public class WCGGGUIWndEquitableArenaItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEqu
         {
             _m_wNextWinRewardGrid.setItemList(true, null, _info.NextReward.ToArray());
         }
-        if (_m_wAlreadyHaveRewardGrid != null)
-        {
-            if (_info.AlreadyGetRewardList != null)
-            {
-                _m_wAlreadyHaveRewardGrid.setItemList(true, null, _info.AlreadyGetRewardList.ToArray());
-            }
-            else
-            {
-                _m_wAlreadyHaveRewardGrid.hideWnd();
-            }
-        }
 
-        ALUGUICommon.setLabelTxt(wnd.winNumText, _info.CurWinNum);
-        ALUGUICommon.setLabelTxt(wnd.winNumScaleText, string.Format("{0}/{1}", _info.CurWinNum, _info.TargetWinNum));
         ALUGUICommon.setSliderScale(wnd.winNumSlider, _info.TargetWinNum > 0 ? (float)_info.CurWinNum / _info.TargetWinNum : 0f);
 
         ALUGUICommon.setGameObjEnable(wnd.fightBtn, !_info.IsStart);
         ALUGUICommon.setGameObjEnable(wnd.detailBtn, _info.IsStart);
 
         _showCost();
-        if (_m_cCountDown != null)
-        {
-            _m_cCountDown.start(_info);
-        }
+        _showArena(wnd.equitableArenaName, wnd.equitableArenaDesc, wnd.winNumText, wnd.winNumScaleText);
     }
 
     private void _showCost()

@@ -137,9 +137,7 @@ public class WCGGGUIWndFriendChatGrid
                 continue;
             }
             _m_lItemGroupList.Add(_newContentItem);
-            // A pooled row comes back hidden (the pool resets it), so it is shown once filled.
             _newContentItem.setChatConent(_chatInfo);
-            _newContentItem.showWnd();
         }
 
         // Scrolling waits a frame so the new items are laid out before moving to the bottom.

@@ -16,8 +16,6 @@ public class WCGGGUIWndGuildItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoGuildItem>
     {
     }
 
-    public WCGCommonGuildInfo guild { get { return _m_giGuild; } }
-
     protected override void _onShowWnd()
     {
     }

@@ -21,16 +21,6 @@ public class WCGIntRange
 		this._m_iMax = int.Parse(_maxStr);
 	}
 
-	public int min
-	{
-		get { return _m_iMin; }
-	}
-
-	public int max
-	{
-		get { return _m_iMax; }
-	}
-
 	public static bool inRange(long _value, long _min, long _max)
 	{
 		if (_min == -1L && _max == -1L)

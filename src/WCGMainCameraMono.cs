@@ -6,8 +6,9 @@ using GarvaFen;
 /// The game's main MonoBehaviour, on the main camera of the boot scene. Its fields are the build's
 /// settings (client version, platform and server addresses, debug switches). Start sets the game
 /// going: WCGGame.Init, the platform resources, strings, shared settings and tables, then the login
-/// stage; once that stage is inited come the device permissions, the login config, the SDK (when
-/// used) and the resource update, which ends on the notices and the login screen.
+/// stage; once that stage is inited come the device permissions, the login config, the client
+/// version check, the SDK (when used) and the resource update, which ends on the notices and the
+/// login screen.
 /// </summary>
 [RequireComponent(typeof(Camera))]
 public class WCGMainCameraMono : _AALMonoMain
@@ -134,14 +135,17 @@ public class WCGMainCameraMono : _AALMonoMain
         WCGSingleton<WCGPHPConfigMgr>.instance.reqDownloadPHPUrlForLoginConfig(() =>
         {
             WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMivitoPHPEventIndex.DOWNLOAD_PHPCONFIG_SUC, string.Empty, true);
-            if (isUseSDK)
+            WCGSingleton<LANRARIAClientVersionUpdateMgr>.instance.checkClientVersion(() =>
             {
-                _initSDK();
-            }
-            else
-            {
-                WCGSingleton<WCGGame>.instance.initAreaPlatRes();
-            }
+                if (isUseSDK)
+                {
+                    _initSDK();
+                }
+                else
+                {
+                    WCGSingleton<WCGGame>.instance.initAreaPlatRes();
+                }
+            });
         });
     }
 

@@ -31,16 +31,6 @@ public class WCGNewInputListener : WCGSingleton<WCGNewInputListener>
         _m_tFrameTask = null;
     }
 
-    public _AWCGInput inputObj
-    {
-        get { return _m_iInputObj; }
-    }
-
-    public bool isLock
-    {
-        get { return _m_bLock; }
-    }
-
     /// <summary>
     /// Fingers down now.
     /// </summary>

@@ -38,11 +38,6 @@ public class WCGPlayerBattleLoadingState : _AWCGBasePlayerState
         get { return _m_eRealState; }
     }
 
-    public EWCGUserClientState preState
-    {
-        get { return _m_ePreState; }
-    }
-
     public override bool canChgFrom(_AWCGBasePlayerState _curState)
     {
         return null == _curState

@@ -12,11 +12,6 @@ public class WCGPlayerVariablePlayerPro : _AWCGBasicPlayerVariableObj
     {
     }
 
-    public EWCGPlayerPropertyType PropertyType
-    {
-        get { return _m_ePropertyType; }
-    }
-
     public override EWCGPlayerVariableType variableType
     {
         get { return EWCGPlayerVariableType.PROPERTY; }

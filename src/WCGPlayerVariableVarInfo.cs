@@ -13,25 +13,6 @@ public class WCGPlayerVariableVarInfo
     }
 
     /// <summary>
-    /// Sets the figure of the type, replacing an earlier one of the same type.
-    /// </summary>
-    public void addObj(EWCGPlayerVariableVarType _type, long _value)
-    {
-        for (int i = 0; i < _m_lObjList.Count; i++)
-        {
-            if (_m_lObjList[i].type == _type)
-            {
-                _m_lObjList[i].value = _value;
-                return;
-            }
-        }
-
-        WCGPlayerVariableVarObj obj = WCGSingleton<WCGPlayerVariableObjCache>.instance.popItem();
-        obj.setInfo(_type, _value);
-        _m_lObjList.Add(obj);
-    }
-
-    /// <summary>
     /// 0 when the figure was never set.
     /// </summary>
     public long getValue(EWCGPlayerVariableVarType _type)

@@ -15,11 +15,6 @@ public class WCGRangeTagCache : _AALCacheController<_AWCGBasicRangeTagMono, _AWC
         _m_eRangeType = _rangeType;
     }
 
-    public EWCGEffectRangeType rangeType
-    {
-        get { return _m_eRangeType; }
-    }
-
     /// <summary>
     /// A null template is logged and yields no item.
     /// </summary>

@@ -18,11 +18,6 @@ public class WCGSfxGoCache : _AALCacheController<WCGSfxMono, WCGSfxMono>
         _m_tRoot = _root;
     }
 
-    public long mergeIndex
-    {
-        get { return _m_lMergeIndex; }
-    }
-
     protected override WCGSfxMono _createItem(WCGSfxMono _template)
     {
         if (null == _template)

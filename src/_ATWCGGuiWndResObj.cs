@@ -23,8 +23,6 @@ public abstract class _ATWCGGuiWndResObj<T> where T : Object
     protected abstract _ATALObjCore<T> _objCore { get; }
     protected abstract void _setShowObj(T _obj);
 
-    protected MaskableGraphic _graphic { get { return _m_mgGraphic; } }
-
     /// <summary>
     /// Loads the object (mainId, subId) and shows it once loaded; the one shown before stays until
     /// then. The unset index 0:0 shows nothing.

@@ -29,16 +29,6 @@ public abstract class _AWCGBasePlayerState
     /// </summary>
     public abstract EWCGUserState serverState { get; }
 
-    public long startTime
-    {
-        get { return _m_lStartTime; }
-    }
-
-    public WCGPlayerStateMachine machine
-    {
-        get { return _m_smMachine; }
-    }
-
     /// <summary>
     /// Seconds spent in the state: from the server's start time when both it and the server clock
     /// are known, else since the client entered it.

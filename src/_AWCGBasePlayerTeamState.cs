@@ -13,9 +13,4 @@ public abstract class _AWCGBasePlayerTeamState
     }
 
     public abstract EWCGUserTeamState state { get; }
-
-    public long startTime
-    {
-        get { return _m_lStartTime; }
-    }
 }

@@ -34,7 +34,6 @@ public abstract class _AWCGBasicTDScene
 
     public bool isEntered { get { return _m_esStateInfo.isEntered; } }
     public bool isInited { get { return _m_esStateInfo.isInited; } }
-    public WCGBasicResIndexInfo sceneIndex { get { return _m_riSceneIndex; } }
 
     public void enterScene(WCGBasicResIndexInfo _sceneIndex, Action _doneDelegate)
     {
@@ -111,11 +110,6 @@ public abstract class _AWCGBasicTDScene
     public void regInitDelegate(Action _delegate)
     {
         _m_esStateInfo.regInitDelegate(_delegate);
-    }
-
-    public void regQuitDelegate(Action _delegate)
-    {
-        _m_esStateInfo.regQuitDelegate(_delegate);
     }
 
     //------------------------------------------------------------------------------------------------------------------------

@@ -21,7 +21,6 @@ public abstract class _AWCGRemarkInfo
     protected abstract byte[] _makeData();
     protected abstract void _readData(byte[] _data);
 
-    public EWCGClientDataType dataType { get { return _m_eDataType; } }
     public bool isInit { get { return _m_bIsInit; } }
 
     public void regDelegate(Action _delegate)

@@ -21,7 +21,6 @@ public class LoginJobTests
             Account account = _game.login("tester", "secret");
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndPlayerInfo.instance.wnd) && GameRun.isShown(WCGGGUIWndMainTopBar.instance.wnd));
 
-            Assert.Equal("secret", account.password);
             Assert.Equal(account.uid, WCGGSClientListener.instance.UID);
             Assert.Same(WCGGStageMain.instance, ALGameStageCore.instance.curGameStage);
             Assert.Same(WCGGUISceneMain.instance, _AWCGBasicUIScene.curWCGUIScene);

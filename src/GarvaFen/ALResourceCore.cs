@@ -91,6 +91,10 @@ namespace GarvaFen
 
         public void loadAsset(string _assetPath, _assetDownloadedDelegate _delegate, _assetDownloadedDelegate _lateDelegate)
         {
+            // A load object discarded before its bundle comes is not called back.
+            _delegate = _AALBasicLoadObj.dropAfterDiscard(_delegate);
+            _lateDelegate = _AALBasicLoadObj.dropAfterDiscard(_lateDelegate);
+
             ALAssetBundleObj _staticObj = null;
             if (_m_dStaticBundleMap.TryGetValue(_assetPath, out _staticObj))
             {

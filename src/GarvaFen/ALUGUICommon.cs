@@ -106,12 +106,6 @@ namespace GarvaFen
         {
             setUIObjScale(_obj, new Vector2(_scale, _scale));
         }
-        public static void setUIObjScale(this _IALBasicUIWndInterface _wnd, float _scale)
-        {
-            if (null == _wnd) return;
-
-            setUIObjScale(_wnd.getGameObj(), _scale);
-        }
         public static void setUIObjScale(this List<GameObject> _goList, float _scale)
         {
             if (null == _goList) return;

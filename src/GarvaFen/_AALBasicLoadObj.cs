@@ -14,6 +14,7 @@ namespace GarvaFen
         private bool _m_bIsLoading;
         private bool _m_bIsLoaded;
         private List<Action> _m_lLoadDoneDelegateList;
+        private int _m_iDiscardCount;
 
         protected _AALBasicLoadObj()
         {
@@ -99,8 +100,22 @@ namespace GarvaFen
             _m_bIsLoading = false;
             _m_bIsLoaded = false;
             _m_lLoadDoneDelegateList.Clear();
+            _m_iDiscardCount++;
 
             _discard();
+        }
+
+        /// <summary>
+        /// The delegate, or, when it is a method of a load object, one that is not called once that
+        /// object has been discarded (its load has ended, as _setLoadDone knows).
+        /// </summary>
+        internal static _assetDownloadedDelegate dropAfterDiscard(_assetDownloadedDelegate _delegate)
+        {
+            _AALBasicLoadObj loadObj = null == _delegate ? null : _delegate.Target as _AALBasicLoadObj;
+            if (null == loadObj) return _delegate;
+
+            int discardCount = loadObj._m_iDiscardCount;
+            return (bool _isSuc, ALAssetBundleObj _assetObj) => { if (discardCount == loadObj._m_iDiscardCount) _delegate(_isSuc, _assetObj); else System.IO.File.AppendAllText("/tmp/wcg_drop.log", loadObj.GetType() + "\n"); };
         }
     }
 }

@@ -106,7 +106,6 @@ namespace GarvaFen
                 {
                     Debug.LogWarning("Cache " + _warningTxt + " has " + _m_iAliveCount + " items, more than its max " + _m_iMaxCount);
                 }
-                _resetItem(_item);
                 _m_lCacheList.Add(_item);
             }
         }

@@ -12,6 +12,7 @@ namespace GarvaFen
     public abstract class _ATALBasicUISubWnd<T> : _ATALBasicUIWnd<T> where T : _AALBasicUIWndMono
     {
         private T _m_tSubMono;
+        private bool _m_bIsShowCalled;
 
         protected _ATALBasicUISubWnd(T _wnd)
             : base(EALUIWndLayer.NONE)
@@ -32,6 +33,20 @@ namespace GarvaFen
 
             _onWndInitDone();
             _setLoadDone();
+        }
+
+        //////////////////////////////////////////////////////////////////////////
+        public override void showWnd(System.Action _delegate)
+        {
+            _m_bIsShowCalled = true;
+            base.showWnd(_delegate);
+        }
+
+        public override void hideWnd(System.Action _delegate)
+        {
+            // Before the first showWnd the window counts as hidden while the part may be active.
+            if (!_m_bIsShowCalled && null != getGameObj()) getGameObj().SetActive(false);
+            base.hideWnd(_delegate);
         }
 
         //////////////////////////////////////////////////////////////////////////

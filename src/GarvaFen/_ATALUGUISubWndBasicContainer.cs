@@ -5,7 +5,8 @@ namespace GarvaFen
     /// <summary>
     /// A sub window holding any number of item windows made from the container mono's template.
     /// The template is hidden; addItemWnd places an active copy beside it (in the scroll content
-    /// when the template has no parent) and makes its window with _createItemWnd. removeItemWnd and
+    /// when the template has no parent) and makes its window with _createItemWnd (an item window
+    /// from a pool is moved there and shown). removeItemWnd and
     /// clearAll drop items: _discardItem (the window's discard unless overridden), then
     /// _releaseItemMono (destroys the copy unless overridden). A container that takes its item
     /// windows from elsewhere (a pool) overrides the three to make and drop nothing itself.
@@ -26,12 +27,21 @@ namespace GarvaFen
 
         protected virtual _T_ITEM_MONO _instantiateItemMono(_T_ITEM_MONO _template)
         {
-            Transform itemParent = null;
-            if (null != _template && null == _template.transform.parent && null != wnd)
+            return ALUGUIContainerItemSet<_T_ITEM_MONO, _T_ITEM_WND>.instantiateTemplate(_template, _itemParent);
+        }
+
+        /// <summary>
+        /// Where the items go: beside the template, or in the scroll content (else under the
+        /// container) when the template has no parent.
+        /// </summary>
+        private Transform _itemParent
+        {
+            get
             {
-                itemParent = null != wnd.scrollRect && null != wnd.scrollRect.content ? wnd.scrollRect.content : wnd.transform;
+                if (null == wnd) return null;
+                if (null != wnd.itemTemplate && null != wnd.itemTemplate.transform.parent) return wnd.itemTemplate.transform.parent;
+                return null != wnd.scrollRect && null != wnd.scrollRect.content ? wnd.scrollRect.content : wnd.transform;
             }
-            return ALUGUIContainerItemSet<_T_ITEM_MONO, _T_ITEM_WND>.instantiateTemplate(_template, itemParent);
         }
         protected virtual void _releaseItemMono(_T_ITEM_MONO _itemMono)
         {
@@ -64,7 +74,17 @@ namespace GarvaFen
         //////////////////////////////////////////////////////////////////////////
         public _T_ITEM_WND addItemWnd()
         {
-            return _m_isItemSet.addItem(null == wnd ? null : wnd.itemTemplate);
+            _T_ITEM_WND itemWnd = _m_isItemSet.addItem(null == wnd ? null : wnd.itemTemplate);
+            // An item window taken from a pool comes with its mono elsewhere: it is placed and
+            // shown as a copy of the template would be.
+            Transform itemParent = _itemParent;
+            if (null != itemWnd && null != itemWnd.wnd && null != itemParent && itemWnd.wnd.transform.parent != itemParent)
+            {
+                itemWnd.wnd.transform.SetParent(itemParent, false);
+                itemWnd.wnd.transform.SetAsLastSibling();
+                itemWnd.showWnd();
+            }
+            return itemWnd;
         }
 
         public void removeItemWnd(_T_ITEM_WND _itemWnd)

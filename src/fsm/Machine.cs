@@ -5,8 +5,8 @@ namespace fsm {
 
 	/// <summary>
 	/// The root of a state tree: holds the current state, enters and leaves states (with their
-	/// parents up to the state shared by both), and runs the current state's checks, or the
-	/// transition under way, once a frame (update).
+	/// parents up to the state shared by both), and runs the current state's checks once a frame
+	/// (update).
 	/// </summary>
 	[Serializable]
 	public class Machine : State {
@@ -23,21 +23,11 @@ namespace fsm {
 		public Func<bool> forceDealAni = null;
 
 		private State _m_sCurState;
-		private Transition _m_tCurTransition;
 		private bool _m_bRunning;
 
 		public Machine(string _name = "", State _parent = null) : base(_name, _parent) {
 			_m_sCurState = null;
-			_m_tCurTransition = null;
 			_m_bRunning = false;
-		}
-
-		public State curState {
-			get { return _m_sCurState; }
-		}
-
-		public bool isRunning {
-			get { return _m_bRunning; }
 		}
 
 		/// <summary>
@@ -62,7 +52,6 @@ namespace fsm {
 		public void stop() {
 			if (!_m_bRunning)
 				return;
-			_m_tCurTransition = null;
 			if (_m_sCurState != null)
 				ExitStates(null, _m_sCurState);
 			_m_sCurState = null;
@@ -72,25 +61,8 @@ namespace fsm {
 		public void update() {
 			if (!_m_bRunning)
 				return;
-			if (_m_tCurTransition != null) {
-				_dealTransition();
-				return;
-			}
 			if (_m_sCurState != null)
 				_m_sCurState.CheckConditions();
-		}
-
-		/// <summary>
-		/// Begins a transition of the current state; it runs until its onTransition is done, then
-		/// the machine moves to its target.
-		/// </summary>
-		public void startTransition(Transition _transition) {
-			if (_transition == null || _transition.target == null)
-				return;
-			_m_tCurTransition = _transition;
-			if (_transition.onStart != null)
-				_transition.onStart();
-			_dealTransition();
 		}
 
 		/// <summary>
@@ -130,18 +102,6 @@ namespace fsm {
 			checkCurState = null;
 			forceDealAni = null;
 			base.discard();
-		}
-
-		private void _dealTransition() {
-			Transition _transition = _m_tCurTransition;
-			if (_transition.onTransition != null && !_transition.onTransition())
-				return;
-			_m_tCurTransition = null;
-			if (_transition.onEnd != null)
-				_transition.onEnd();
-			State _from = _m_sCurState;
-			ExitStates(_transition.target, _from);
-			EnterStates(_transition.target, _from);
 		}
 
 		// The state and its parents, the topmost first.

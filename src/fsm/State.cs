@@ -5,7 +5,7 @@ namespace fsm {
 
 	/// <summary>
 	/// A state of a hierarchical state machine: it belongs to its parent (a Machine, or another
-	/// state), is entered and left by the machine, and leaves along its transitions.
+	/// state) and is entered and left by the machine.
 	/// </summary>
 	[Serializable]
 	public class State {
@@ -24,7 +24,6 @@ namespace fsm {
 
 		protected State _m_sParent;
 		protected List<State> _m_lChildren = new List<State>();
-		protected List<Transition> _m_lTransitions = new List<Transition>();
 
 		public State(string _name, State _parent = null) {
 			name = _name;
@@ -35,10 +34,6 @@ namespace fsm {
 
 		public State parent {
 			get { return _m_sParent; }
-		}
-
-		public List<State> children {
-			get { return _m_lChildren; }
 		}
 
 		/// <summary>
@@ -59,30 +54,10 @@ namespace fsm {
 		}
 
 		/// <summary>
-		/// A transition from this state (its source is set to this state).
-		/// </summary>
-		public void addTransition(Transition _transition) {
-			if (_transition == null)
-				return;
-			_transition.source = this;
-			_m_lTransitions.Add(_transition);
-		}
-
-		/// <summary>
-		/// Run once a machine frame while the state is current: the first transition whose check
-		/// passes is started.
+		/// Run once a machine frame while the state is current; a plain state has nothing to check
+		/// (AnimState checks which state the actor should be in).
 		/// </summary>
 		public virtual void CheckConditions() {
-			Machine _machine = machine;
-			if (_machine == null)
-				return;
-			for (int i = 0; i < _m_lTransitions.Count; ++i) {
-				Transition _transition = _m_lTransitions[i];
-				if (_transition.target != null && _transition.onCheck != null && _transition.onCheck()) {
-					_machine.startTransition(_transition);
-					return;
-				}
-			}
 		}
 
 		public void enter(State _toExit) {
@@ -107,7 +82,6 @@ namespace fsm {
 			for (int i = 0; i < _children.Count; ++i)
 				_children[i].discard();
 			_m_lChildren.Clear();
-			_m_lTransitions.Clear();
 			onEnter = null;
 			onExit = null;
 		}

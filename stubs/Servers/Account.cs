@@ -106,6 +106,10 @@ namespace WCG.Servers
         public int searchMatchType;
         public int teamState;
         public long teamStateTime;
+        /// <summary>
+        /// The battles the account played or watched, oldest first.
+        /// </summary>
+        public List<BattleRecord> battleRecords = new List<BattleRecord>();
 
         // connection
         /// <summary>

@@ -2,9 +2,9 @@
 // servers' data file (servers.json, see ServerSettings): which dungeon each match type plays and
 // how its camps and player groups are laid out, the robots that fill a room when a searcher is
 // alone, the times of the check-ready, loading and start countdowns and of a surrender vote, and
-// what a won or lost battle gives.
+// what a won or lost battle gives; the dungeons a custom room can play, with the same layout, and
+// the custom rooms' audience seats, page size and countdowns.
 using System.Collections.Generic;
-using System.IO;
 using System.Text.Json;
 using Common;
 
@@ -25,10 +25,14 @@ namespace WCG.Servers
         {
             public long dungeonId;
             /// <summary>
-            /// EWCGRoomType of the rooms (0 LADDER: ranked, 6 EQUITABLE: arena).
+            /// EWCGRoomType of the rooms (0 LADDER: ranked, 1 CUSTOM_GAME, 6 EQUITABLE: arena).
             /// </summary>
             public int roomType;
             public int battleStageLevel = 1;
+            /// <summary>
+            /// A custom room's EWCGCustomMatchType (1 ONE_TO_ONE...).
+            /// </summary>
+            public int matchType;
             public List<Camp> camps = new List<Camp>();
 
             /// <summary>
@@ -67,6 +71,19 @@ namespace WCG.Servers
         public int surrenderVoteSec = 30;
         public List<ZALSALIO_UniformItem> winRewards = new List<ZALSALIO_UniformItem>();
         public List<ZALSALIO_UniformItem> loseRewards = new List<ZALSALIO_UniformItem>();
+        /// <summary>
+        /// Dungeon id -> the custom rooms that play it (matchType: EWCGCustomMatchType).
+        /// </summary>
+        public Dictionary<long, Match> customDungeons = new Dictionary<long, Match>();
+        public int customAudienceSeats = 2;
+        public int customRoomsPerPage = 6;
+        public int customStartSec = 3;
+        public int customExchangeSec = 10;
+        /// <summary>
+        /// The battle data's version (the client's general battle_data_version_num) a record is
+        /// played on.
+        /// </summary>
+        public long battleDataVersion;
 
         /// <summary>
         /// Reads the battle part of the servers' data file; a missing file or part gives no
@@ -75,34 +92,23 @@ namespace WCG.Servers
         public static BattleData read(string _path)
         {
             BattleData _data = new BattleData();
-            if (string.IsNullOrEmpty(_path) || !File.Exists(_path))
+            JsonDocument _doc = ServerData._parseFile(_path);
+            if (null == _doc)
                 return _data;
 
-            JsonDocumentOptions _options = new JsonDocumentOptions();
-            _options.CommentHandling = JsonCommentHandling.Skip;
-            _options.AllowTrailingCommas = true;
-            using (JsonDocument _doc = JsonDocument.Parse(File.ReadAllText(_path), _options))
+            using (_doc)
             {
                 JsonElement _root = _doc.RootElement;
                 JsonElement _e;
                 if (_root.TryGetProperty("matches", out _e))
                 {
                     foreach (JsonProperty _p in _e.EnumerateObject())
-                    {
-                        Match _match = new Match();
-                        _match.dungeonId = _p.Value.GetProperty("dungeonId").GetInt64();
-                        _match.roomType = ServerData._optInt(_p.Value, "roomType", 0);
-                        _match.battleStageLevel = ServerData._optInt(_p.Value, "battleStageLevel", 1);
-                        foreach (JsonElement _c in _p.Value.GetProperty("camps").EnumerateArray())
-                        {
-                            Camp _camp = new Camp();
-                            _camp.campId = _c.GetProperty("campId").GetInt32();
-                            foreach (JsonElement _g in _c.GetProperty("groups").EnumerateArray())
-                                _camp.groups.Add(_g.GetInt32());
-                            _match.camps.Add(_camp);
-                        }
-                        _data.matches[int.Parse(_p.Name)] = _match;
-                    }
+                        _data.matches[int.Parse(_p.Name)] = _readMatch(_p.Value, _p.Value.GetProperty("dungeonId").GetInt64());
+                }
+                if (_root.TryGetProperty("customDungeons", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                        _data.customDungeons[long.Parse(_p.Name)] = _readMatch(_p.Value, long.Parse(_p.Name));
                 }
                 if (_root.TryGetProperty("robots", out _e))
                 {
@@ -123,6 +129,11 @@ namespace WCG.Servers
                 _data.battleLoadSec = ServerData._optInt(_root, "battleLoadSec", _data.battleLoadSec);
                 _data.battleStartSec = ServerData._optInt(_root, "battleStartSec", _data.battleStartSec);
                 _data.surrenderVoteSec = ServerData._optInt(_root, "surrenderVoteSec", _data.surrenderVoteSec);
+                _data.customAudienceSeats = ServerData._optInt(_root, "customAudienceSeats", _data.customAudienceSeats);
+                _data.customRoomsPerPage = ServerData._optInt(_root, "customRoomsPerPage", _data.customRoomsPerPage);
+                _data.customStartSec = ServerData._optInt(_root, "customStartSec", _data.customStartSec);
+                _data.customExchangeSec = ServerData._optInt(_root, "customExchangeSec", _data.customExchangeSec);
+                _data.battleDataVersion = ServerData._optInt(_root, "battleDataVersion", 0);
                 if (_root.TryGetProperty("battleRewards", out _e))
                 {
                     JsonElement _list;
@@ -133,6 +144,24 @@ namespace WCG.Servers
                 }
             }
             return _data;
+        }
+
+        private static Match _readMatch(JsonElement _m, long _dungeonId)
+        {
+            Match _match = new Match();
+            _match.dungeonId = _dungeonId;
+            _match.roomType = ServerData._optInt(_m, "roomType", 0);
+            _match.battleStageLevel = ServerData._optInt(_m, "battleStageLevel", 1);
+            _match.matchType = ServerData._optInt(_m, "matchType", 0);
+            foreach (JsonElement _c in _m.GetProperty("camps").EnumerateArray())
+            {
+                Camp _camp = new Camp();
+                _camp.campId = _c.GetProperty("campId").GetInt32();
+                foreach (JsonElement _g in _c.GetProperty("groups").EnumerateArray())
+                    _camp.groups.Add(_g.GetInt32());
+                _match.camps.Add(_camp);
+            }
+            return _match;
         }
     }
 }

@@ -6,12 +6,15 @@
 // searcher was alone) takes no operations. The room keeps what decides its end: a camp whose every
 // group accepted a surrender loses one second (1000 ms of the timeline) after the last accept, as
 // the clients' camp logic has it, and the server then sends BattleEnd and each player's settlement
-// (OnBattleResult: the ranked stars, the rewards).
+// (OnBattleResult: the ranked stars, the rewards). Watchers (a custom room's audience) get the
+// battle's messages as its players do once they entered, and take no part. The room keeps a record
+// of the battle (BattleRecord): at its end, each player and watcher gets it.
 using System;
 using System.Collections.Generic;
 using Common;
 using PelneVia;
 using ZALSALIO.p002_MatchOp;
+using ZALSALIO.p003_NormalOp;
 using ZALSALIO.p010_BattleOp;
 
 namespace WCG.Servers
@@ -40,6 +43,40 @@ namespace WCG.Servers
             public bool isEntered;
 
             public bool isRobot { get { return null == account; } }
+
+            public static Seat ofPlayer(Account _a, Common_Lineup _lineup)
+            {
+                Seat _seat = new Seat();
+                _seat.account = _a;
+                _seat.uid = _a.uid;
+                _seat.name = _a.playerName;
+                _seat.icon = _a.getParam(World.PARAM_ICON);
+                _seat.iconBgk = _a.getParam(World.PARAM_ICON_BGK);
+                _seat.level = (int)_a.getParam(World.PARAM_LEVEL);
+                _seat.grades = _a.getParam(World.PARAM_GRADES);
+                _seat.starhoner = (int)_a.getParam(World.PARAM_STARHONER);
+                _seat.legendscore = _a.getParam(World.PARAM_LEGENDSCORE);
+                _seat.lineup = _lineup;
+                return _seat;
+            }
+
+            /// <summary>
+            /// A robot: a uid no account has.
+            /// </summary>
+            public static Seat ofRobot(BattleData.Robot _robot, long _uid, Common_Lineup _lineup)
+            {
+                Seat _seat = new Seat();
+                _seat.uid = _uid;
+                _seat.name = _robot.name;
+                _seat.icon = _robot.icon;
+                _seat.iconBgk = _robot.iconBgk;
+                _seat.level = 1;
+                _seat.grades = _robot.grades;
+                _seat.starhoner = _robot.starhoner;
+                _seat.aiLevel = _robot.aiLevel;
+                _seat.lineup = _lineup;
+                return _seat;
+            }
         }
 
         public const int CHECK_READY = 0;
@@ -83,6 +120,14 @@ namespace WCG.Servers
         private Dictionary<int, List<int>> _m_dVoteFor = new Dictionary<int, List<int>>();
         private Dictionary<int, List<int>> _m_dVoteAgainst = new Dictionary<int, List<int>>();
         private Dictionary<int, long> _m_dSurrendered = new Dictionary<int, long>();
+        private List<Account> _m_lAudience = new List<Account>();
+        private List<Account> _m_lWatching = new List<Account>();
+        private BattleRecord _m_brRecord;
+
+        /// <summary>
+        /// Called once the battle is over: after its settlement, or when the room is dropped.
+        /// </summary>
+        public Action<BattleRoom> onEnded;
 
         public BattleRoom(World _world, BattleData _data, BattleData.Match _match, long _serial, List<Seat> _seats)
         {
@@ -101,7 +146,13 @@ namespace WCG.Servers
 
         public int state { get { return _m_iState; } }
         public List<Seat> seats { get { return _m_lSeats; } }
-        public long lastTick { get { return _m_lLastTick; } }
+        public List<Account> audience { get { return _m_lAudience; } }
+
+        public void dropWatcher(Account _account)
+        {
+            _m_lAudience.Remove(_account);
+            _m_lWatching.Remove(_account);
+        }
 
         public Seat findSeat(Account _account)
         {
@@ -154,7 +205,7 @@ namespace WCG.Servers
             _ready.setUid(_seat.uid);
             _sendAll(_ready);
             if (_m_lSeats.TrueForAll(_s => _s.isReady))
-                _startLoading();
+                startLoading();
             return ERR_NONE;
         }
 
@@ -203,9 +254,12 @@ namespace WCG.Servers
         public void enter(Account _account)
         {
             Seat _seat = findSeat(_account);
-            if (null == _seat || (LOADING != _m_iState && RUNNING != _m_iState))
+            if ((null == _seat && !_m_lAudience.Contains(_account)) || (LOADING != _m_iState && RUNNING != _m_iState))
                 return;
-            _seat.isEntered = true;
+            if (null == _seat)
+                _m_lWatching.Add(_account);
+            else
+                _seat.isEntered = true;
             long _now = World.nowMs();
             if (LOADING == _m_iState && _m_lSeats.TrueForAll(_s => _s.isRobot || _s.isEntered))
             {
@@ -234,7 +288,11 @@ namespace WCG.Servers
 
             long _opTick = _m_lLastTick + TICK_MS;
             if (ERR_NONE == _err)
-                _sendEntered(_make(_seat, _opTick));
+            {
+                _IALProtocolStructure _op = _make(_seat, _opTick);
+                _sendEntered(_op);
+                _m_brRecord.add(_op);
+            }
             if (_serialize < 0)
                 return;
             ZALSALIO_010_004_ClientOpRet _ret = new ZALSALIO_010_004_ClientOpRet();
@@ -359,6 +417,8 @@ namespace WCG.Servers
             foreach (Seat _seat in _m_lSeats)
                 if (!_seat.isRobot)
                     GameMatchOps.setState(_seat.account, STATE_IDLE);
+            if (null != onEnded)
+                onEnded(this);
         }
 
         private bool _hasPlayerOnline()
@@ -382,7 +442,11 @@ namespace WCG.Servers
                     GameMatchOps.setState(_seat.account, _seat.isReady ? STATE_SEARCHING : STATE_IDLE);
         }
 
-        private void _startLoading()
+        /// <summary>
+        /// The players go to the battle and load it (all accepted the match, or a custom room's
+        /// host started it).
+        /// </summary>
+        public void startLoading()
         {
             _m_iState = LOADING;
             _m_lStartAtMS = World.nowMs() + _m_bdData.battleLoadSec * 1000L;
@@ -399,6 +463,16 @@ namespace WCG.Servers
             ZALSALIO_010_003_BattleStart _start = new ZALSALIO_010_003_BattleStart();
             _start.setCurBattleTickTime(_m_lStartTick);
             _sendEntered(_start);
+
+            _m_brRecord = new BattleRecord();
+            _m_brRecord.recordId = _m_wWorld.nextSerial();
+            _m_brRecord.roomType = _m_mMatch.roomType;
+            _m_brRecord.dungeonId = _m_mMatch.dungeonId;
+            _m_brRecord.battleResVersion = _m_bdData.battleDataVersion;
+            _m_brRecord.startMs = _now;
+            _m_brRecord.addRoom(roomInfo());
+            _m_brRecord.add(new ZALSALIO_010_001_RetBattleInitInfo());
+            _m_brRecord.add(_start);
         }
 
         /// <summary>
@@ -481,6 +555,7 @@ namespace WCG.Servers
                 _battleEnd.addCampList(_c);
             }
             _sendEntered(_battleEnd);
+            _keepRecord(_winGroups);
 
             foreach (KeyValuePair<Seat, List<ZALSALIO_UniformItemChg>> _gain in _gains)
             {
@@ -494,6 +569,49 @@ namespace WCG.Servers
                 _seat.account.send(_result);
                 GameMatchOps.setState(_seat.account, STATE_IDLE);
             }
+            if (null != onEnded)
+                onEnded(this);
+        }
+
+        /// <summary>
+        /// The record of the battle that ended: its camps with their players, the winning camp,
+        /// its times; each player and watcher keeps it.
+        /// </summary>
+        private void _keepRecord(List<int> _winGroups)
+        {
+            long _now = World.nowMs();
+            _m_brRecord.endTimeSec = _now / 1000;
+            _m_brRecord.battleTimeMs = (int)(_now - _m_brRecord.startMs);
+            foreach (BattleData.Camp _camp in _m_mMatch.camps)
+            {
+                ZALSALIO_NormalBattleRecordCamp _c = new ZALSALIO_NormalBattleRecordCamp();
+                foreach (Seat _seat in _m_lSeats)
+                {
+                    if (_seat.campId != _camp.campId)
+                        continue;
+                    ZALSALIO_NormalBattleRecordPlayerInfo _player = new ZALSALIO_NormalBattleRecordPlayerInfo();
+                    _player.setUid(_seat.uid);
+                    _player.setIcon(_seat.icon);
+                    _player.setIsRobot(_seat.isRobot);
+                    _player.setPlayerName(_seat.name);
+                    _player.setGrade((int)_seat.grades);
+                    _player.setStarHonor(_seat.starhoner);
+                    _player.setLegendScore(_seat.legendscore);
+                    _player.setLineup(_seat.lineup);
+                    _player.setIconBgk(_seat.iconBgk);
+                    _c.addPlayers(_player);
+                }
+                if (_winGroups.Exists(_g => _camp.groups.Contains(_g)))
+                    _m_brRecord.winCampIndex = _m_brRecord.camps.Count;
+                _m_brRecord.camps.Add(_c);
+            }
+            foreach (Account _watcher in _m_lWatching)
+                _m_brRecord.watcherUids.Add(_watcher.uid);
+            foreach (Seat _seat in _m_lSeats)
+                if (!_seat.isRobot)
+                    _seat.account.battleRecords.Add(_m_brRecord);
+            foreach (Account _watcher in _m_lWatching)
+                _watcher.battleRecords.Add(_m_brRecord);
         }
 
         private void _sendAll(_IALProtocolStructure _msg)
@@ -508,6 +626,8 @@ namespace WCG.Servers
             foreach (Seat _seat in _m_lSeats)
                 if (!_seat.isRobot && _seat.isEntered)
                     _seat.account.send(_msg);
+            foreach (Account _watcher in _m_lWatching)
+                _watcher.send(_msg);
         }
     }
 }

@@ -1,8 +1,9 @@
 // Stand-in for the game's HTTP services (the "PHP" config and notice service and the resource
 // CDN), an HttpListener on http://127.0.0.1:<http-port>/:
 //   /config                  the login config WCGPHPConfigMgr parses: this machine's login server,
-//                            the resource and service URLs below; newestVersion is the version the
-//                            request names ("version" or "clientVersion"), so no update is offered
+//                            the resource and service URLs below, and the client update of
+//                            servers.json ("clientUpdate": the newest client version, whether an
+//                            older client must update or is asked to, and the update URL)
 //   /Source/index/type/103   the function switches (WCGPHPGameFunctionConfigMgr), from servers.json
 //   /Source/index/type/402   the recharge goods (WCGPHPGoodsConfigMgr): [sdk goods, game goods],
 //                            from servers.json
@@ -108,10 +109,9 @@ namespace WCG.Servers
             try
             {
                 string _path = _context.Request.Url.AbsolutePath;
-                Dictionary<string, string> _params = _readParams(_context.Request);
                 Console.WriteLine("[http] " + _context.Request.HttpMethod + " " + _context.Request.Url.PathAndQuery);
                 if (_path == "/config")
-                    _writeText(_response, 200, _makeLoginConfig(_params));
+                    _writeText(_response, 200, _makeLoginConfig());
                 else if (_path == "/Source/index/type/103")
                     _writeText(_response, 200, _m_wWorld.data.functionSwitchesJson);
                 else if (_path == "/Source/index/type/402")
@@ -130,44 +130,14 @@ namespace WCG.Servers
             }
         }
 
-        /// <summary>
-        /// The query string's parameters, and a form body's.
-        /// </summary>
-        private static Dictionary<string, string> _readParams(HttpListenerRequest _request)
+        private string _makeLoginConfig()
         {
-            Dictionary<string, string> _params = new Dictionary<string, string>();
-            foreach (string _key in _request.QueryString.AllKeys)
-            {
-                if (null != _key)
-                    _params[_key] = _request.QueryString[_key];
-            }
-            if (_request.HasEntityBody)
-            {
-                string _body;
-                using (StreamReader _reader = new StreamReader(_request.InputStream, Encoding.UTF8))
-                    _body = _reader.ReadToEnd();
-                foreach (string _pair in _body.Split('&'))
-                {
-                    int _eq = _pair.IndexOf('=');
-                    if (_eq > 0)
-                        _params[Uri.UnescapeDataString(_pair.Substring(0, _eq))] = Uri.UnescapeDataString(_pair.Substring(_eq + 1).Replace('+', ' '));
-                }
-            }
-            return _params;
-        }
-
-        private string _makeLoginConfig(Dictionary<string, string> _params)
-        {
-            string _version;
-            if (!_params.TryGetValue("version", out _version) && !_params.TryGetValue("clientVersion", out _version))
-                _version = "0";
-
             Dictionary<string, object> _config = new Dictionary<string, object>();
             _config["status"] = true;
-            _config["newestVersion"] = _version;
-            _config["forceUpdate"] = false;
-            _config["updateUrl"] = string.Empty;
-            _config["ifshowUpdate"] = false;
+            _config["newestVersion"] = _m_wWorld.data.newestClientVersion;
+            _config["forceUpdate"] = _m_wWorld.data.forceUpdate;
+            _config["updateUrl"] = _m_wWorld.data.updateUrl;
+            _config["ifshowUpdate"] = _m_wWorld.data.promptUpdate;
             _config["platform"] = 1;
             _config["platUrlPath"] = "plat";
             _config["gameUrlPath"] = "game";

@@ -39,8 +39,6 @@ namespace WCG.Servers
             _m_bIsClosed = false;
         }
 
-        public bool isClosed { get { lock (_m_oWriteLock) { return _m_bIsClosed; } } }
-
         /// <summary>
         /// The login frame, or null when the stream ends or the frame can't be read.
         /// </summary>

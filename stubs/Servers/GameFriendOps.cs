@@ -1,11 +1,13 @@
 // Stand-in for the game's game server: friends (main order 7). Applications go to the other
 // account (told at once when online), accepting makes both friends, friends chat through the
-// server, and friends are told when one comes online or leaves. The friends' Facebook links
+// server, and friends are told when one comes online or leaves; the recent games list the players
+// met in the account's battles (its BattleRecords). The friends' Facebook links
 // (main order 23): no account here signs in through Facebook.
 using System.Collections.Generic;
 using Common;
 using OBLANOR.p007_FriendOp;
 using OBLANOR.p023_SocialOp;
+using ZALSALIO.p003_NormalOp;
 using ZALSALIO.p007_FriendOp;
 using ZALSALIO.p023_SocialOp;
 
@@ -382,11 +384,33 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// Recent games are the players met in battles, which the stand-in does not run: none.
+        /// The players met in the account's battles (its records), the latest first, each once.
         /// </summary>
         private void _onRecentGameList(ClientSession _s, OBLANOR_007_014_ReqRecentGameList _msg)
         {
-            _s.send(new ZALSALIO_007_014_RetRecentGameList());
+            ZALSALIO_007_014_RetRecentGameList _ret = new ZALSALIO_007_014_RetRecentGameList();
+            List<long> _met = new List<long>();
+            for (int i = _s.account.battleRecords.Count - 1; i >= 0; i--)
+            {
+                BattleRecord _record = _s.account.battleRecords[i];
+                foreach (ZALSALIO_NormalBattleRecordCamp _camp in _record.camps)
+                {
+                    foreach (ZALSALIO_NormalBattleRecordPlayerInfo _player in _camp.getPlayers())
+                    {
+                        Account _other = _m_wWorld.findAccount(_player.getUid());
+                        if (null == _other || _other == _s.account || _met.Contains(_other.uid))
+                            continue;
+                        _met.Add(_other.uid);
+                        ZALSALIO_007_014_Inner_RecentGameListItem _item = new ZALSALIO_007_014_Inner_RecentGameListItem();
+                        _item.setInfo(_m_wWorld.makeFriendBaseInfo(_other, (int)_record.endTimeSec));
+                        _item.setIsOnline(_other.isOnline);
+                        _item.setLastLogoutTime(_other.lastLogoutTimeSec);
+                        _item.setState(_other.actionState);
+                        _ret.addFriendList(_item);
+                    }
+                }
+            }
+            _s.send(_ret);
         }
 
         /// <summary>

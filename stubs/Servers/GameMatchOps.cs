@@ -4,7 +4,8 @@
 // room (BattleRoom) seat by seat in the order they came. A searcher alone for matchRobotWaitSec
 // gets robots in the free seats (names from the robots table, the searcher's own lineup). The
 // room's players go to the check-ready, accept the match, and once all did they go to the battle
-// and ask for the room. A clock (every 50 ms, under the world's lock, while there are searches or
+// and ask for the room. It also runs the battles of custom rooms (GameCustomRoomOps), seats filled
+// and watchers with them. A clock (every 50 ms, under the world's lock, while there are searches or
 // rooms) runs the searches and the rooms.
 using System;
 using System.Collections.Generic;
@@ -90,7 +91,7 @@ namespace WCG.Servers
             int _err = ERR_NONE;
             if (STATE_IDLE != _a.actionState)
                 _err = ERR_MATCH_STARTMATCH_INVALID_STATE;
-            else if (null == _lineupOf(_a))
+            else if (null == lineupOf(_a))
                 _err = ERR_MATCH_STARTMATCH_NO_DEFAULT_LINEUP;
             else if (!_m_bdData.matches.ContainsKey(_msg.getMatchType()))
                 _err = ERR_MATCH_STARTMATCH_DUNGEON_INVALID;
@@ -211,48 +212,61 @@ namespace WCG.Servers
             List<BattleRoom.Seat> _seats = new List<BattleRoom.Seat>();
             for (int i = 0; i < _groups.Count; i++)
             {
-                BattleRoom.Seat _seat = new BattleRoom.Seat();
-                _seat.groupId = _groups[i].Key;
-                _seat.campId = _groups[i].Value;
+                BattleRoom.Seat _seat;
                 if (i < _players.Count)
                 {
-                    Account _a = _players[i];
-                    _seat.account = _a;
-                    _seat.uid = _a.uid;
-                    _seat.name = _a.playerName;
-                    _seat.icon = _a.getParam(World.PARAM_ICON);
-                    _seat.iconBgk = _a.getParam(World.PARAM_ICON_BGK);
-                    _seat.level = (int)_a.getParam(World.PARAM_LEVEL);
-                    _seat.grades = _a.getParam(World.PARAM_GRADES);
-                    _seat.starhoner = (int)_a.getParam(World.PARAM_STARHONER);
-                    _seat.legendscore = _a.getParam(World.PARAM_LEGENDSCORE);
-                    _seat.lineup = _lineupOf(_a);
-                    _m_lSearchers.Remove(_a);
-                    _m_dSearchStartMS.Remove(_a);
+                    _seat = BattleRoom.Seat.ofPlayer(_players[i], lineupOf(_players[i]));
+                    _m_lSearchers.Remove(_players[i]);
+                    _m_dSearchStartMS.Remove(_players[i]);
                 }
                 else
                 {
                     // a robot: a uid no account has, and the lineup of the searcher it plays
-                    BattleData.Robot _robot = _m_bdData.robots[_m_iNextRobot++ % _m_bdData.robots.Count];
-                    _seat.uid = -i - 1;
-                    _seat.name = _robot.name;
-                    _seat.icon = _robot.icon;
-                    _seat.iconBgk = _robot.iconBgk;
-                    _seat.level = 1;
-                    _seat.grades = _robot.grades;
-                    _seat.starhoner = _robot.starhoner;
-                    _seat.aiLevel = _robot.aiLevel;
-                    _seat.lineup = _lineupOf(_players[0]);
+                    _seat = BattleRoom.Seat.ofRobot(_m_bdData.robots[_m_iNextRobot++ % _m_bdData.robots.Count], -i - 1, lineupOf(_players[0]));
                 }
+                _seat.groupId = _groups[i].Key;
+                _seat.campId = _groups[i].Value;
                 _seats.Add(_seat);
             }
 
+            _addRoom(new BattleRoom(_m_wWorld, _m_bdData, _match, _m_lNextRoomSerial++, _seats)).open();
+        }
+
+        /// <summary>
+        /// The battle of seats filled elsewhere (a custom room's), with its watchers: its players
+        /// go to load it.
+        /// </summary>
+        public BattleRoom openRoom(BattleData.Match _match, List<BattleRoom.Seat> _seats, List<Account> _audience)
+        {
             BattleRoom _room = new BattleRoom(_m_wWorld, _m_bdData, _match, _m_lNextRoomSerial++, _seats);
+            _room.audience.AddRange(_audience);
+            foreach (Account _a in _audience)
+                _m_dRoomOf[_a] = _room;
+            _addRoom(_room).startLoading();
+            if (null == _m_tClock)
+                _m_tClock = new Timer(_onClock, null, CLOCK_MS, CLOCK_MS);
+            return _room;
+        }
+
+        /// <summary>
+        /// A watcher stops watching its battle.
+        /// </summary>
+        public void dropWatcher(Account _a)
+        {
+            BattleRoom _room = findRoom(_a);
+            if (null == _room || !_room.audience.Contains(_a))
+                return;
+            _room.dropWatcher(_a);
+            _m_dRoomOf.Remove(_a);
+        }
+
+        private BattleRoom _addRoom(BattleRoom _room)
+        {
             _m_lRooms.Add(_room);
-            foreach (BattleRoom.Seat _seat in _seats)
+            foreach (BattleRoom.Seat _seat in _room.seats)
                 if (!_seat.isRobot)
                     _m_dRoomOf[_seat.account] = _room;
-            _room.open();
+            return _room;
         }
 
         private void _onClock(object _state)
@@ -279,6 +293,9 @@ namespace WCG.Servers
                             if (STATE_SEARCHING == _seat.account.actionState)
                                 _search(_seat.account);
                         }
+                        foreach (Account _watcher in _room.audience)
+                            if (findRoom(_watcher) == _room)
+                                _m_dRoomOf.Remove(_watcher);
                     }
                 }
                 catch (Exception _e)
@@ -296,7 +313,7 @@ namespace WCG.Servers
         /// <summary>
         /// The lineup the account plays: the one it selected last, else any it saved.
         /// </summary>
-        private static Common_Lineup _lineupOf(Account _a)
+        public static Common_Lineup lineupOf(Account _a)
         {
             Common_Lineup _lineup;
             if (_a.lineups.TryGetValue(new KeyValuePair<long, long>(_a.selectedTeamConfigID, _a.selectedRace), out _lineup))

@@ -1,7 +1,8 @@
 // Stand-in for the game's game server: the player's own data (main orders 1, 3, 11, 13, 22):
 // player info, state and params, lineups, name, icon and icon frame, voice setting, mail binding,
-// gift codes, daily rewards, season and rank list, records, client data, buffs, quick messages
-// and the GM commands. Each answer is made from the account's state, which the requests
+// gift codes, daily rewards, season and rank list, the battle records (the BattleRecords the
+// account keeps: their list, a record with its replay, the newest, the ranked win/lose counts),
+// client data, buffs, quick messages and the GM commands. Each answer is made from the account's state, which the requests
 // change.
 using System;
 using System.Collections.Generic;
@@ -52,6 +53,8 @@ namespace WCG.Servers
         private const int NAME_MAX_LENGTH = 16;
         // OnGainItemList sources are the client's; the stand-in names none of its own
         private const int GAIN_SOURCE_NONE = 0;
+        // EWCGRoomType
+        private const int ROOM_LADDER = 0;
 
         private World _m_wWorld;
 
@@ -466,19 +469,27 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        // No battle is recorded by the stand-in: the record lists are empty and no record id is
-        // known.
+        /// <summary>
+        /// The battles the account played or watched (BattleRecord), the newest first.
+        /// </summary>
         private void _onNormalBattleRecords(ClientSession _s, OBLANOR_003_001_ReqNormalBattleRecords _msg)
         {
-            _s.send(new ZALSALIO_003_001_RetNormalBattleRecords());
+            ZALSALIO_003_001_RetNormalBattleRecords _ret = new ZALSALIO_003_001_RetNormalBattleRecords();
+            for (int i = _s.account.battleRecords.Count - 1; i >= 0; i--)
+                _ret.addRecords(_s.account.battleRecords[i].info(_s.account.uid));
+            _s.send(_ret);
         }
 
+        /// <summary>
+        /// One of the account's records, with the battle's messages for its replay.
+        /// </summary>
         private void _onNormalBattleRecordDetail(ClientSession _s, OBLANOR_003_002_ReqNormalBattleRecordDetail _msg)
         {
+            BattleRecord _record = _s.account.battleRecords.Find(_r => _r.recordId == _msg.getRecordId());
             ZALSALIO_003_002_RetNormalBattleRecordDetail _ret = new ZALSALIO_003_002_RetNormalBattleRecordDetail();
-            _ret.setErrCode(ERR_BATTLERECORD_INVALID_RECORD_ID);
+            _ret.setErrCode(null == _record ? ERR_BATTLERECORD_INVALID_RECORD_ID : ERR_NONE);
             _ret.setRecordId(_msg.getRecordId());
-            _ret.setSRecord(string.Empty);
+            _ret.setSRecord(null == _record ? string.Empty : _record.data());
             _s.send(_ret);
         }
 
@@ -503,15 +514,41 @@ namespace WCG.Servers
 
         private void _onNewestPlayerBattleRecord(ClientSession _s, OBLANOR_003_018_ReqNewestPlayerBattleRecord _msg)
         {
+            List<BattleRecord> _records = _s.account.battleRecords;
             ZALSALIO_003_018_RetNewestPlayerBattleRecord _ret = new ZALSALIO_003_018_RetNewestPlayerBattleRecord();
-            _ret.setRecordId(0);
+            _ret.setRecordId(0 == _records.Count ? 0 : _records[_records.Count - 1].recordId);
             _s.send(_ret);
         }
 
+        /// <summary>
+        /// The account's ranked battles (its records it played), won, lost and drawn, by the
+        /// players of a camp (EBattleStastic LADDER_ONE2ONE_ALL, TWO2TWO_ALL, THREE2THREE_ALL).
+        /// </summary>
         private void _onBattleStatList(ClientSession _s, OBLANOR_003_027_ReqBattleStatList _msg)
         {
             ZALSALIO_003_027_RetBattleStatList _ret = new ZALSALIO_003_027_RetBattleStatList();
-            _ret.setStatList(new List<ZALSALIO_BattleStatInfo>());
+            List<ZALSALIO_BattleStatInfo> _stats = new List<ZALSALIO_BattleStatInfo>();
+            foreach (BattleRecord _record in _s.account.battleRecords)
+            {
+                int _camp = _record.campOf(_s.account.uid);
+                if (ROOM_LADDER != _record.roomType || _camp < 0)
+                    continue;
+                int _type = _record.camps[_camp].getPlayers().Count - 1;
+                ZALSALIO_BattleStatInfo _stat = _stats.Find(_x => _x.getStatType() == _type);
+                if (null == _stat)
+                {
+                    _stat = new ZALSALIO_BattleStatInfo();
+                    _stat.setStatType(_type);
+                    _stats.Add(_stat);
+                }
+                if (_record.winCampIndex < 0)
+                    _stat.setDraw(_stat.getDraw() + 1);
+                else if (_record.winCampIndex == _camp)
+                    _stat.setWin(_stat.getWin() + 1);
+                else
+                    _stat.setLose(_stat.getLose() + 1);
+            }
+            _ret.setStatList(_stats);
             _s.send(_ret);
         }
 

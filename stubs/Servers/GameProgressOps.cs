@@ -5,8 +5,9 @@
 // there (the stand-in runs none of the games that count); a task done (its count reaching its
 // taskTable targetNum) gives its rewards once and is removed. Activities, achievements and arena
 // seasons are handed out by server tables and events the stand-in does not run, so their lists
-// are the account's (empty); PVE levels are entered, committed (best stars kept) and left, and
-// chapter rewards marked taken.
+// are the account's (empty); PVE levels are entered, committed (best stars kept, the first pass
+// given its servers.json pveLevelRewards, the battle's result sent as the settlement's) and left,
+// and chapter rewards marked taken.
 using System.Collections.Generic;
 using Common;
 using OBLANOR.p012_TaskOp;
@@ -18,6 +19,7 @@ using OBLANOR.p024_PveOp;
 using ZALSALIO.p012_TaskOp;
 using ZALSALIO.p015_EquitableArenaOp;
 using ZALSALIO.p016_ActivityOp;
+using ZALSALIO.p010_BattleOp;
 using ZALSALIO.p020_GrowthOp;
 using ZALSALIO.p024_PveOp;
 
@@ -36,6 +38,8 @@ namespace WCG.Servers
         // EWCGUserState
         private const int STATE_IDLE = 0;
         private const int STATE_PVE = 7;
+        // EWCGRoomType
+        private const int ROOM_PVPLEVEL = 2;
 
         private World _m_wWorld;
 
@@ -231,7 +235,8 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// The result of the level being played: a pass keeps the best stars.
+        /// The result of the level being played: a pass keeps the best stars, and the first pass
+        /// gives the level's rewards; the battle's result (what it gave) goes to the settlement.
         /// </summary>
         private void _onCommitLevel(ClientSession _s, OBLANOR_024_003_ReqCommitLevel _msg)
         {
@@ -243,10 +248,29 @@ namespace WCG.Servers
                 _s.send(_ret);
                 return;
             }
+            ZALSALIO_010_036_OnBattleResult _result = new ZALSALIO_010_036_OnBattleResult();
+            _result.setRoomType(ROOM_PVPLEVEL);
+            _result.setGrades(_a.getParam(World.PARAM_GRADES));
+            _result.setStarhoner((int)_a.getParam(World.PARAM_STARHONER));
+            _result.setLegendscore(_a.getParam(World.PARAM_LEGENDSCORE));
             if (_msg.getIsPassed())
             {
                 int _stars;
-                _a.pveLevelStars.TryGetValue(_msg.getLevelId(), out _stars);
+                List<ZALSALIO_UniformItem> _rewards;
+                if (!_a.pveLevelStars.TryGetValue(_msg.getLevelId(), out _stars) && _m_wWorld.data.pveLevelRewards.TryGetValue(_msg.getLevelId(), out _rewards))
+                {
+                    // the settlement shows each reward as given (count) of what was earned (srcCount)
+                    foreach (ZALSALIO_UniformItem _item in _rewards)
+                    {
+                        if (!_m_wWorld.grant(_a, _item.getUniformId(), _item.getCount(), null))
+                            continue;
+                        ZALSALIO_UniformItemChg _chg = new ZALSALIO_UniformItemChg();
+                        _chg.setUniformId(_item.getUniformId());
+                        _chg.setCount(_item.getCount());
+                        _chg.setSrcCount(_item.getCount());
+                        _result.getItemList().Add(_chg);
+                    }
+                }
                 if (!_a.pveLevelStars.ContainsKey(_msg.getLevelId()) || _msg.getStarNum() > _stars)
                 {
                     _a.pveLevelStars[_msg.getLevelId()] = _msg.getStarNum();
@@ -255,8 +279,7 @@ namespace WCG.Servers
                     _s.send(_update);
                 }
             }
-            _a.curPveLevel = 0;
-            _setState(_a, STATE_IDLE);
+            _s.send(_result);
             _ret.setErr(ERR_NONE);
             _s.send(_ret);
         }

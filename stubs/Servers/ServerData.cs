@@ -138,6 +138,10 @@ namespace WCG.Servers
         public List<ZALSALIO_UniformItem> dailyGradeReward = new List<ZALSALIO_UniformItem>();
         public List<ZALSALIO_UniformItem> dailyFirstWinReward = new List<ZALSALIO_UniformItem>();
         /// <summary>
+        /// PVE level id -> what its first pass gives (the client's level rewardId row).
+        /// </summary>
+        public Dictionary<long, List<ZALSALIO_UniformItem>> pveLevelRewards = new Dictionary<long, List<ZALSALIO_UniformItem>>();
+        /// <summary>
         /// The first step of the growth road a new account is on (a row of the client's growth
         /// table); 0 for none.
         /// </summary>
@@ -149,6 +153,15 @@ namespace WCG.Servers
         /// [{"type", "content"}...]}]}...]).
         /// </summary>
         public string functionSwitchesJson = "[]";
+        /// <summary>
+        /// The login config's client update: the newest client version ("1_0_0_0", as the client
+        /// writes its own), whether an older client must update or is only asked to, and where
+        /// it gets the new one.
+        /// </summary>
+        public string newestClientVersion = string.Empty;
+        public bool forceUpdate = false;
+        public bool promptUpdate = false;
+        public string updateUrl = string.Empty;
         public string rechargeGoodsJson = "[[],{}]";
         public string beforeNoticesJson = "[]";
         public int gmLevel = 0;
@@ -170,16 +183,14 @@ namespace WCG.Servers
         public static ServerData read(string _path)
         {
             ServerData _data = new ServerData();
-            if (string.IsNullOrEmpty(_path) || !File.Exists(_path))
+            JsonDocument _doc = _parseFile(_path);
+            if (null == _doc)
             {
                 Console.WriteLine("[data] no server data at " + _path + ": new accounts start empty");
                 return _data;
             }
 
-            JsonDocumentOptions _options = new JsonDocumentOptions();
-            _options.CommentHandling = JsonCommentHandling.Skip;
-            _options.AllowTrailingCommas = true;
-            using (JsonDocument _doc = JsonDocument.Parse(File.ReadAllText(_path), _options))
+            using (_doc)
             {
                 JsonElement _root = _doc.RootElement;
                 JsonElement _e;
@@ -321,7 +332,18 @@ namespace WCG.Servers
                     _data.dailyGradeReward = _readUniformItems(_e);
                 if (_root.TryGetProperty("dailyFirstWinReward", out _e))
                     _data.dailyFirstWinReward = _readUniformItems(_e);
+                if (_root.TryGetProperty("pveLevelRewards", out _e))
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                        _data.pveLevelRewards[long.Parse(_p.Name)] = _readUniformItems(_p.Value);
                 _data.growthRefId = _optInt(_root, "growthRefId", 0);
+                if (_root.TryGetProperty("clientUpdate", out _e))
+                {
+                    JsonElement _v;
+                    _data.newestClientVersion = _optString(_e, "newestVersion");
+                    _data.forceUpdate = _e.TryGetProperty("forceUpdate", out _v) && _v.GetBoolean();
+                    _data.promptUpdate = _e.TryGetProperty("promptUpdate", out _v) && _v.GetBoolean();
+                    _data.updateUrl = _optString(_e, "updateUrl");
+                }
                 if (_root.TryGetProperty("functionSwitches", out _e))
                     _data.functionSwitchesJson = _e.GetRawText();
                 if (_root.TryGetProperty("rechargeGoods", out _e))
@@ -338,6 +360,20 @@ namespace WCG.Servers
                 _data.summonSlotNum = _optInt(_root, "summonSlotNum", _data.summonSlotNum);
             }
             return _data;
+        }
+
+        /// <summary>
+        /// The servers' data file as a JSON document (comments and trailing commas allowed), or
+        /// null when there is none.
+        /// </summary>
+        internal static JsonDocument _parseFile(string _path)
+        {
+            if (string.IsNullOrEmpty(_path) || !File.Exists(_path))
+                return null;
+            JsonDocumentOptions _options = new JsonDocumentOptions();
+            _options.CommentHandling = JsonCommentHandling.Skip;
+            _options.AllowTrailingCommas = true;
+            return JsonDocument.Parse(File.ReadAllText(_path), _options);
         }
 
         public Goods findGoods(int _shopType, long _sId)

@@ -29,8 +29,6 @@ namespace WCG.Servers
         public const int PARAM_GRADES = 110;
         public const int PARAM_STARHONER = 111;
         public const int PARAM_LEGENDSCORE = 112;
-        public const int PARAM_LATEST_SELECTED_TEAMCONFIG = 402;
-        public const int PARAM_LAST_LEFT_BAG_TIME = 403;
 
         public readonly object lockObj = new object();
         public ServerSettings settings;

@@ -17,10 +17,6 @@ namespace UnityEngine
         public void SetTrigger(string name) { _m_dParameters[name] = true; }
         public void ResetTrigger(string name) { _m_dParameters[name] = false; }
 
-        public bool GetBool(string name) { object v; return _m_dParameters.TryGetValue(name, out v) && v is bool && (bool)v; }
-        public int GetInteger(string name) { object v; return _m_dParameters.TryGetValue(name, out v) && v is int ? (int)v : 0; }
-        public float GetFloat(string name) { object v; return _m_dParameters.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
-
         // Steps the state machine by deltaTime; there are no states to step here.
         public void Update(float deltaTime)
         {

@@ -46,29 +46,6 @@ namespace UnityEngine
 
         internal static void _setPersistentDataPath(string _path) { _g_sPersistentDataPath = _path; }
 
-        public static RuntimePlatform platform
-        {
-            get
-            {
-                if (OperatingSystem.IsWindows())
-                    return RuntimePlatform.WindowsPlayer;
-                if (OperatingSystem.IsMacOS())
-                    return RuntimePlatform.OSXPlayer;
-                return RuntimePlatform.LinuxPlayer;
-            }
-        }
-
-        // The start program's version.
-        public static string version
-        {
-            get
-            {
-                System.Reflection.Assembly entry = System.Reflection.Assembly.GetEntryAssembly();
-                Version v = null == entry ? null : entry.GetName().Version;
-                return null == v ? "0.0" : v.ToString();
-            }
-        }
-
         public static int targetFrameRate { get; set; } = -1;
 
         public static bool runInBackground { get; set; }

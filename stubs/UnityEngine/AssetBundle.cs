@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.dll): an asset bundle. Its file is a plain JSON view
-// file (README.md, "Views and data"; see ViewFile); loads finish at once, so the async requests
-// are done when handed out.
+// file (README.md, "Views and data"; see ViewFile).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,22 +32,6 @@ namespace UnityEngine
             return null == vf ? null : new AssetBundle(vf, Path.GetFileName(path));
         }
 
-        public static AssetBundle LoadFromMemory(byte[] binary)
-        {
-            if (null == binary)
-            {
-                Debug.LogError("AssetBundle.LoadFromMemory: the data is null");
-                return null;
-            }
-            ViewFile vf = ViewFile.parse(binary, "(memory)");
-            return null == vf ? null : new AssetBundle(vf, "");
-        }
-
-        public static AssetBundleCreateRequest CreateFromMemory(byte[] binary)
-        {
-            return new AssetBundleCreateRequest(LoadFromMemory(binary));
-        }
-
         bool _usable
         {
             get
@@ -73,26 +56,6 @@ namespace UnityEngine
         public Object LoadAsset(string name, Type type)
         {
             return _usable ? _m_vfFile.load(name, type) : null;
-        }
-
-        public AssetBundleRequest LoadAssetAsync(string name)
-        {
-            return LoadAssetAsync(name, typeof(Object));
-        }
-
-        public AssetBundleRequest LoadAssetAsync<T>(string name)
-        {
-            return LoadAssetAsync(name, typeof(T));
-        }
-
-        public AssetBundleRequest LoadAssetAsync(string name, Type type)
-        {
-            return new AssetBundleRequest(LoadAsset(name, type));
-        }
-
-        public Object[] LoadAllAssets()
-        {
-            return LoadAllAssets(typeof(Object));
         }
 
         public T[] LoadAllAssets<T>() where T : Object

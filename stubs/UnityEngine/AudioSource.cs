@@ -11,9 +11,7 @@ namespace UnityEngine
         [SerializeField] bool m_Loop;
         [NonSerialized] bool _m_bPlaying;
         [NonSerialized] float _m_fStartTime;
-        [NonSerialized] float _m_fOneShotEnd;
 
-        public AudioClip clip { get { return m_Clip; } set { m_Clip = value; } }
         public float volume { get { return m_Volume; } set { m_Volume = Mathf.Clamp01(value); } }
 
         public void Play()
@@ -24,17 +22,9 @@ namespace UnityEngine
             _m_fStartTime = Time.unscaledTime;
         }
 
-        public void PlayOneShot(AudioClip clip)
-        {
-            if (clip == null)
-                return;
-            _m_fOneShotEnd = Math.Max(_m_fOneShotEnd, Time.unscaledTime + clip.length);
-        }
-
         public void Stop()
         {
             _m_bPlaying = false;
-            _m_fOneShotEnd = 0f;
         }
 
         public bool isPlaying
@@ -43,8 +33,6 @@ namespace UnityEngine
             {
                 if (!isActiveAndEnabled)
                     return false;
-                if (Time.unscaledTime < _m_fOneShotEnd)
-                    return true;
                 return _m_bPlaying && m_Clip != null && (m_Loop || Time.unscaledTime - _m_fStartTime < m_Clip.length);
             }
         }

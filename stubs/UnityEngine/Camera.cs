@@ -1,49 +1,17 @@
 // Stand-in for the Unity engine (UnityEngine.dll): a camera. Nothing is drawn; its projection
 // between world and screen (Screen.width x Screen.height) is computed for an orthographic or a
-// perspective camera. Camera.main is the first active camera tagged "MainCamera".
+// perspective camera.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public sealed class Camera : Behaviour
     {
-        static readonly List<Camera> _g_lCameras = new List<Camera>();
-
         [SerializeField] bool m_Orthographic = false;
         [SerializeField] float m_OrthographicSize = 5f;
         [SerializeField] float m_FieldOfView = 60f;
         [SerializeField] float m_NearClipPlane = 0.3f;
         [SerializeField] float m_FarClipPlane = 1000f;
-
-        public Camera()
-        {
-            lock (_g_lCameras)
-                _g_lCameras.Add(this);
-        }
-
-        public static Camera main
-        {
-            get
-            {
-                lock (_g_lCameras)
-                {
-                    _g_lCameras.RemoveAll(c => c._m_bDestroyed);
-                    foreach (Camera c in _g_lCameras)
-                    {
-                        if ((object)c.gameObject != null && !c.gameObject._m_bIsAsset && c.gameObject.tag == "MainCamera" && c.isActiveAndEnabled)
-                            return c;
-                    }
-                }
-                return null;
-            }
-        }
-
-        internal static void _reset()
-        {
-            lock (_g_lCameras)
-                _g_lCameras.Clear();
-        }
 
         public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
         public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }

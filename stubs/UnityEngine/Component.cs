@@ -22,11 +22,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return _m_goGameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return _m_goGameObject.GetComponent(type); }
-        public T[] GetComponents<T>() { return _m_goGameObject.GetComponents<T>(); }
-        public void GetComponents<T>(List<T> results) { _m_goGameObject.GetComponents<T>(results); }
-        public T GetComponentInChildren<T>() { return _m_goGameObject.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return _m_goGameObject.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return _m_goGameObject.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return _m_goGameObject.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return _m_goGameObject.GetComponentInParent<T>(); }

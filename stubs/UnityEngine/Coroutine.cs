@@ -9,7 +9,6 @@ namespace UnityEngine
         internal enum Wait
         {
             NextFrame,
-            Seconds,
             EndOfFrame,
             Routine,
             Operation
@@ -20,7 +19,6 @@ namespace UnityEngine
         internal bool _m_bDone;
         internal Wait _m_eWait;
         internal int _m_iYieldFrame;
-        internal float _m_fResumeTime;
         internal Coroutine _m_cWaitFor;
         internal AsyncOperation _m_aoWaitFor;
 

@@ -9,7 +9,6 @@ namespace UnityEngine
         static readonly object _g_lock = new object();
 
         public static void Log(object message) { _write(LogType.Log, _text(message), null); }
-        public static void LogFormat(string format, params object[] args) { _write(LogType.Log, string.Format(format, args), null); }
 
         public static void LogWarning(object message) { _write(LogType.Warning, _text(message), null); }
 

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.dll): the player's frame loop, which the start
 // program and the tests drive. Each frame: the clock advances, Start for scripts that have not
-// started, Update, due Invoke calls, coroutines, LateUpdate, coroutines waiting for the end of the
-// frame, then the objects destroyed during the frame go. Awake and OnEnable come when a script is
+// started, Update, coroutines, LateUpdate, coroutines waiting for the end of the frame, then the objects destroyed during the frame go. Awake and OnEnable come when a script is
 // added to (or instantiated in, or activates with) an active object. Messages are found by name
 // through reflection, as Unity finds them; an exception in one is logged and the loop goes on.
 using System;
@@ -18,16 +17,7 @@ namespace UnityEngine
         sealed class Messages
         {
             public MethodInfo awake, onEnable, start, update, lateUpdate, onDisable, onDestroy;
-            public MethodInfo onApplicationPause, onApplicationFocus, onApplicationQuit;
-        }
-
-        sealed class InvokeEntry
-        {
-            public MonoBehaviour owner;
-            public string method;
-            public float time;
-            public float repeatRate;
-            public bool cancelled;
+            public MethodInfo onApplicationQuit;
         }
 
         sealed class PendingDestroy
@@ -39,7 +29,6 @@ namespace UnityEngine
         static readonly List<GameObject> _g_lObjects = new List<GameObject>();
         static readonly List<MonoBehaviour> _g_lBehaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> _g_lCoroutines = new List<Coroutine>();
-        static readonly List<InvokeEntry> _g_lInvokes = new List<InvokeEntry>();
         static readonly List<PendingDestroy> _g_lPendingDestroy = new List<PendingDestroy>();
         static readonly Dictionary<Type, Messages> _g_dMessages = new Dictionary<Type, Messages>();
         static volatile bool _g_bStopRequested = false;
@@ -54,10 +43,7 @@ namespace UnityEngine
         }
 
         // ------------------------------------------------------------------ driving the loop
-        // True once Application.Quit was called (its frame ends the loop).
-        public static bool isQuitting { get { return _g_bQuitRequested; } }
-
-        // Runs one frame of deltaSeconds (real seconds; game time is scaled by Time.timeScale).
+        // Runs one frame of deltaSeconds.
         public static void runFrame(float deltaSeconds)
         {
             _g_iMainThread = Environment.CurrentManagedThreadId;
@@ -79,7 +65,6 @@ namespace UnityEngine
                 if (mb._m_bStarted && mb.isActiveAndEnabled)
                     _send(mb, _messages(mb).update, null);
             }
-            _runInvokes();
             _runCoroutines(false);
             foreach (MonoBehaviour mb in _g_lBehaviours.ToArray())
             {
@@ -139,30 +124,8 @@ namespace UnityEngine
             _g_bStopRequested = true;
         }
 
-        // Sends OnApplicationPause(paused) to every active script, as the player does when the app
-        // goes to or comes back from the background.
-        public static void sendApplicationPause(bool paused)
-        {
-            _broadcast(m => m.onApplicationPause, new object[] { paused });
-        }
-
-        public static void sendApplicationFocus(bool hasFocus)
-        {
-            _broadcast(m => m.onApplicationFocus, new object[] { hasFocus });
-        }
-
-        // The mouse as the player sees it (Input.mousePosition, Input.GetMouseButton): its
-        // position in screen pixels and whether the button (0 left, 1 right, 2 middle) is held.
-        public static void setMouse(Vector2 position, int button, bool pressed)
-        {
-            Input._g_vMousePosition = new Vector3(position.x, position.y, 0f);
-            if (button >= 0 && button < Input._g_aMouseButtons.Length)
-                Input._g_aMouseButtons[button] = pressed;
-        }
-
         // Back to a fresh start (for tests): every object is dropped without messages (it compares
-        // equal to null afterwards), the clock, loaded asset bundles, coroutines and Invoke calls
-        // are cleared; persistentDataPath is the folder given (null: the default one) and
+        // equal to null afterwards), the clock, loaded asset bundles and coroutines are cleared; persistentDataPath is the folder given (null: the default one) and
         // PlayerPrefs are read again from there.
         public static void reset(string persistentDataPath = null)
         {
@@ -172,7 +135,6 @@ namespace UnityEngine
             _g_lObjects.Clear();
             _g_lBehaviours.Clear();
             _g_lCoroutines.Clear();
-            _g_lInvokes.Clear();
             _g_lPendingDestroy.Clear();
             _g_bStopRequested = false;
             _g_bQuitRequested = false;
@@ -187,7 +149,7 @@ namespace UnityEngine
             AssetBundle._reset();
             Resources._reset();
             Canvas._reset();
-            Camera._reset();
+            Screen._reset();
         }
 
         internal static void _requestQuit()
@@ -213,8 +175,6 @@ namespace UnityEngine
             m.lateUpdate = _find(t, "LateUpdate", Type.EmptyTypes);
             m.onDisable = _find(t, "OnDisable", Type.EmptyTypes);
             m.onDestroy = _find(t, "OnDestroy", Type.EmptyTypes);
-            m.onApplicationPause = _find(t, "OnApplicationPause", new Type[] { typeof(bool) });
-            m.onApplicationFocus = _find(t, "OnApplicationFocus", new Type[] { typeof(bool) });
             m.onApplicationQuit = _find(t, "OnApplicationQuit", Type.EmptyTypes);
             lock (_g_dMessages)
                 _g_dMessages[t] = m;
@@ -380,7 +340,7 @@ namespace UnityEngine
                     else
                     {
                         _disable(mb);
-                        _stopCoroutines(mb, null, null);
+                        _stopCoroutines(mb);
                     }
                 }
             }
@@ -486,8 +446,7 @@ namespace UnityEngine
 
         static void _destroyed(MonoBehaviour _mb)
         {
-            _stopCoroutines(_mb, null, null);
-            _cancelInvoke(_mb, null);
+            _stopCoroutines(_mb);
             if (_mb._m_bAwoken)
                 _send(_mb, _messages(_mb).onDestroy, null);
         }
@@ -529,12 +488,7 @@ namespace UnityEngine
             _co._m_iYieldFrame = Time.frameCount;
             _co._m_cWaitFor = null;
             _co._m_aoWaitFor = null;
-            if (y is WaitForSeconds)
-            {
-                _co._m_eWait = Coroutine.Wait.Seconds;
-                _co._m_fResumeTime = Time.time + ((WaitForSeconds)y).m_Seconds;
-            }
-            else if (y is WaitForEndOfFrame)
+            if (y is WaitForEndOfFrame)
                 _co._m_eWait = Coroutine.Wait.EndOfFrame;
             else if (y is Coroutine)
             {
@@ -565,7 +519,6 @@ namespace UnityEngine
             switch (_co._m_eWait)
             {
                 case Coroutine.Wait.NextFrame: return _co._m_iYieldFrame < Time.frameCount;
-                case Coroutine.Wait.Seconds: return _co._m_iYieldFrame < Time.frameCount && Time.time >= _co._m_fResumeTime;
                 case Coroutine.Wait.Operation: return _co._m_aoWaitFor.isDone;
                 default: return false;
             }
@@ -599,61 +552,14 @@ namespace UnityEngine
             _g_lCoroutines.RemoveAll(c => c._m_bDone);
         }
 
-        // Stops the coroutines of _owner: the one given, those running _routine, or all.
-        internal static void _stopCoroutines(MonoBehaviour _owner, Coroutine _co, IEnumerator _routine)
+        // Stops the coroutines of _owner.
+        static void _stopCoroutines(MonoBehaviour _owner)
         {
             foreach (Coroutine co in _g_lCoroutines)
             {
-                if ((object)co._m_mbOwner != (object)_owner)
-                    continue;
-                if ((object)_co != null && (object)co != (object)_co)
-                    continue;
-                if (null != _routine && co._m_eRoutine != _routine)
-                    continue;
-                co._m_bDone = true;
+                if ((object)co._m_mbOwner == (object)_owner)
+                    co._m_bDone = true;
             }
-        }
-
-        // ------------------------------------------------------------------ Invoke
-        internal static void _addInvoke(MonoBehaviour _owner, string _method, float _time, float _repeatRate)
-        {
-            _g_lInvokes.Add(new InvokeEntry { owner = _owner, method = _method, time = Time.time + _time, repeatRate = _repeatRate });
-        }
-
-        internal static void _cancelInvoke(MonoBehaviour _owner, string _method)
-        {
-            foreach (InvokeEntry e in _g_lInvokes)
-            {
-                if ((object)e.owner == (object)_owner && (null == _method || e.method == _method))
-                    e.cancelled = true;
-            }
-        }
-
-        static void _runInvokes()
-        {
-            foreach (InvokeEntry e in _g_lInvokes.ToArray())
-            {
-                if (e.cancelled || e.owner._m_bDestroyed)
-                {
-                    e.cancelled = true;
-                    continue;
-                }
-                if (e.time > Time.time)
-                    continue;
-                if (e.repeatRate > 0f)
-                    e.time += e.repeatRate;
-                else
-                    e.cancelled = true;
-                MethodInfo mi = _find(e.owner.GetType(), e.method, Type.EmptyTypes);
-                if (null == mi)
-                {
-                    Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.method + " couldn't be called.");
-                    e.cancelled = true;
-                    continue;
-                }
-                _send(e.owner, mi, null);
-            }
-            _g_lInvokes.RemoveAll(e => e.cancelled);
         }
     }
 }

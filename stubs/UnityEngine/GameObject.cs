@@ -140,13 +140,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponents<T>()
-        {
-            List<T> list = new List<T>();
-            GetComponents<T>(list);
-            return list.ToArray();
-        }
-
         public void GetComponents<T>(List<T> results)
         {
             results.Clear();
@@ -155,11 +148,6 @@ namespace UnityEngine
                 if (c is T && !c._m_bDestroyed)
                     results.Add((T)(object)c);
             }
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            return GetComponentInChildren<T>(false);
         }
 
         public T GetComponentInChildren<T>(bool includeInactive)

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.dll): the base of the game's scripts. The engine loop
 // (EngineLoop) calls its messages (Awake, OnEnable, Start, Update, LateUpdate, OnDisable,
-// OnDestroy, OnApplicationPause/Focus/Quit) by reflection, as Unity does, and runs its coroutines
-// and Invoke calls.
+// OnDestroy, OnApplicationQuit) by reflection, as Unity does, and runs its coroutines.
 using System;
 using System.Collections;
 
@@ -28,43 +27,6 @@ namespace UnityEngine
                 return null;
             }
             return EngineLoop._startCoroutine(this, routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            EngineLoop._stopCoroutines(this, routine, null);
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            EngineLoop._stopCoroutines(this, null, routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            EngineLoop._stopCoroutines(this, null, null);
-        }
-
-        // Calls the method named methodName (of this script, any access, no arguments) after time
-        // seconds of game time.
-        public void Invoke(string methodName, float time)
-        {
-            EngineLoop._addInvoke(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            EngineLoop._addInvoke(this, methodName, time, repeatRate);
-        }
-
-        public void CancelInvoke()
-        {
-            EngineLoop._cancelInvoke(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            EngineLoop._cancelInvoke(this, methodName);
         }
     }
 }

@@ -61,20 +61,9 @@ namespace UnityEngine
             return c;
         }
 
-        // ------------------------------------------------------------------ Instantiate
-        public static Object Instantiate(Object original)
-        {
-            return ObjectCloner.clone(original, null, false);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)ObjectCloner.clone(original, null, false);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)ObjectCloner.clone(original, parent, false);
         }
 
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object

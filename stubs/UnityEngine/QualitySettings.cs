@@ -18,36 +18,26 @@ namespace UnityEngine
 
     public enum AnisotropicFiltering
     {
-        Disable = 0,
-        Enable = 1,
-        ForceEnable = 2
+        Disable = 0
     }
 
     public enum ShadowResolution
     {
-        Low = 0,
-        Medium = 1,
-        High = 2,
-        VeryHigh = 3
+        Medium = 1
     }
 
     public enum ShadowProjection
     {
-        CloseFit = 0,
-        StableFit = 1
+        CloseFit = 0
     }
 
     public enum ShadowQuality
     {
-        Disable = 0,
-        HardOnly = 1,
-        All = 2
+        HardOnly = 1
     }
 
     public enum BlendWeights
     {
-        OneBone = 1,
-        TwoBones = 2,
-        FourBones = 4
+        TwoBones = 2
     }
 }

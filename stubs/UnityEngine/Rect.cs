@@ -40,8 +40,6 @@ namespace UnityEngine
             return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
         }
 
-        public bool Contains(Vector3 point) { return Contains(new Vector2(point.x, point.y)); }
-
         public static bool operator ==(Rect lhs, Rect rhs) { return lhs.m_XMin == rhs.m_XMin && lhs.m_YMin == rhs.m_YMin && lhs.m_Width == rhs.m_Width && lhs.m_Height == rhs.m_Height; }
         public static bool operator !=(Rect lhs, Rect rhs) { return !(lhs == rhs); }
 

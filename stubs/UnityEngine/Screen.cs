@@ -1,20 +1,34 @@
-// Stand-in for the Unity engine (UnityEngine.dll): the screen, of a fixed size (1280 x 720).
+// Stand-in for the Unity engine (UnityEngine.dll): the screen. The display is 1280 x 720
+// (currentResolution); the game's view is that size until SetResolution sets another.
 namespace UnityEngine
 {
     public static class Screen
     {
-        public static int width { get { return 1280; } }
-        public static int height { get { return 720; } }
+        const int _DISPLAY_WIDTH = 1280;
+        const int _DISPLAY_HEIGHT = 720;
+
+        static int _g_iWidth = _DISPLAY_WIDTH;
+        static int _g_iHeight = _DISPLAY_HEIGHT;
+
+        public static int width { get { return _g_iWidth; } }
+        public static int height { get { return _g_iHeight; } }
 
         public static Resolution currentResolution
         {
-            get { return new Resolution { width = width, height = height }; }
+            get { return new Resolution { width = _DISPLAY_WIDTH, height = _DISPLAY_HEIGHT }; }
         }
 
-        // The size stays fixed; the request is logged.
+        // There is no window here: the size is kept (fullscreen or not).
         public static void SetResolution(int width, int height, bool fullscreen)
         {
-            Debug.Log("Screen.SetResolution(" + width + ", " + height + ", " + fullscreen + "): the screen stays " + Screen.width + "x" + Screen.height);
+            _g_iWidth = width;
+            _g_iHeight = height;
+        }
+
+        internal static void _reset()
+        {
+            _g_iWidth = _DISPLAY_WIDTH;
+            _g_iHeight = _DISPLAY_HEIGHT;
         }
     }
 }

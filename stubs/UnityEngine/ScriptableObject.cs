@@ -15,11 +15,6 @@ namespace UnityEngine
             return so;
         }
 
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            return (T)CreateInstance(typeof(T));
-        }
-
         internal override Object _cloneAsset()
         {
             ScriptableObject c = CreateInstance(GetType());

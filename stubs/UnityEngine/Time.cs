@@ -4,15 +4,13 @@ namespace UnityEngine
 {
     public static class Time
     {
-        static float _g_fTimeScale = 1f;
-
         internal static float _g_fTime;
         internal static float _g_fDeltaTime;
         internal static float _g_fUnscaledTime;
         internal static float _g_fUnscaledDeltaTime;
         internal static int _g_iFrameCount;
 
-        // Game time, scaled by timeScale.
+        // Game time (no time scale here: it runs as the unscaled time).
         public static float time { get { return _g_fTime; } }
         public static float deltaTime { get { return _g_fDeltaTime; } }
 
@@ -23,12 +21,6 @@ namespace UnityEngine
 
         public static int frameCount { get { return _g_iFrameCount; } }
 
-        public static float timeScale
-        {
-            get { return _g_fTimeScale; }
-            set { _g_fTimeScale = value < 0f ? 0f : value; }
-        }
-
         // The fixed step; FixedUpdate is not run here, the value is Unity's default.
         public static float fixedUnscaledDeltaTime { get { return 0.02f; } }
 
@@ -37,13 +29,12 @@ namespace UnityEngine
             _g_iFrameCount++;
             _g_fUnscaledDeltaTime = _delta;
             _g_fUnscaledTime += _delta;
-            _g_fDeltaTime = _delta * _g_fTimeScale;
+            _g_fDeltaTime = _delta;
             _g_fTime += _g_fDeltaTime;
         }
 
         internal static void _reset()
         {
-            _g_fTimeScale = 1f;
             _g_fTime = _g_fDeltaTime = _g_fUnscaledTime = _g_fUnscaledDeltaTime = 0f;
             _g_iFrameCount = 0;
         }

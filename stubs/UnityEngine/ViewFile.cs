@@ -72,8 +72,6 @@ namespace UnityEngine
             return new ViewFile(_name);
         }
 
-        internal IEnumerable<string> names { get { return _m_dEntries.Keys; } }
-
         // ------------------------------------------------------------------ loading
         internal Object load(string _name, Type _type)
         {

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.dll): a download. A file:// address is read at once;
 // an http(s):// address is fetched with a GET on a background task. A coroutine that yields it
-// waits until isDone. Its texture is a blank placeholder of the image's size (PNG or JPEG header;
+// waits until it is done. Its texture is a blank placeholder of the image's size (PNG or JPEG header;
 // 8 x 8 for other data), as no image is decoded here.
 using System;
 using System.IO;
@@ -15,17 +15,14 @@ namespace UnityEngine
     {
         static readonly HttpClient _g_hcClient = new HttpClient();
 
-        readonly string _m_sUrl;
         readonly CancellationTokenSource _m_ctsCancel = new CancellationTokenSource();
         volatile bool _m_bDone = false;
         byte[] _m_aBytes = new byte[0];
         string _m_sError = null;
         Texture2D _m_tTexture = null;
-        AssetBundle _m_abBundle = null;
 
         public WWW(string url)
         {
-            _m_sUrl = url;
             Uri uri;
             if (!Uri.TryCreate(url, UriKind.Absolute, out uri))
             {
@@ -75,12 +72,6 @@ namespace UnityEngine
             _m_bDone = true;
         }
 
-        public string url { get { return _m_sUrl; } }
-
-        public bool isDone { get { return _m_bDone; } }
-
-        public float progress { get { return _m_bDone ? 1f : 0f; } }
-
         public override bool keepWaiting { get { return !_m_bDone; } }
 
         // null while loading and when it succeeded.
@@ -112,18 +103,6 @@ namespace UnityEngine
                     _m_tTexture = new Texture2D(w, h);
                 }
                 return _m_tTexture;
-            }
-        }
-
-        public AssetBundle assetBundle
-        {
-            get
-            {
-                if (!_m_bDone)
-                    return null;
-                if (null == _m_abBundle)
-                    _m_abBundle = AssetBundle.LoadFromMemory(_m_aBytes);
-                return _m_abBundle;
             }
         }
 

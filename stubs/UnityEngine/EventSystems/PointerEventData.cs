@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.dll): a pointer (touch or mouse) event: where it is
-// (screen pixels), where it was pressed, and its movement since the last event.
+// (screen pixels) and where it was pressed.
 namespace UnityEngine.EventSystems
 {
     public class PointerEventData : BaseEventData
@@ -11,6 +11,5 @@ namespace UnityEngine.EventSystems
         public int pointerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 pressPosition { get; set; }
-        public Vector2 delta { get; set; }
     }
 }

@@ -7,24 +7,6 @@ using System.Collections.Generic;
 namespace UnityEngine.Events
 {
     [Serializable]
-    public class UnityEvent
-    {
-        [NonSerialized] List<UnityAction> _m_lListeners = new List<UnityAction>();
-
-        public void AddListener(UnityAction call) { _listeners.Add(call); }
-
-        public void RemoveListener(UnityAction call) { _listeners.Remove(call); }
-
-        public void Invoke()
-        {
-            foreach (UnityAction a in _listeners.ToArray())
-                a();
-        }
-
-        List<UnityAction> _listeners { get { return _m_lListeners ?? (_m_lListeners = new List<UnityAction>()); } }
-    }
-
-    [Serializable]
     public abstract class UnityEvent<T0>
     {
         [NonSerialized] List<UnityAction<T0>> _m_lListeners = new List<UnityAction<T0>>();

@@ -1,16 +1,14 @@
 // Stand-in for the Unity engine (UnityEngine.dll): a UI scroll view. The normalized positions
 // (0..1; 0 is the left and the bottom) are where the content's rect lies within the viewport's
 // (the scroll view's own rect when no viewport is set), as Unity computes them; setting one moves
-// the content. A drag moves the content by the pointer's delta (no elastic bounds or inertia: there
-// is no input device here, a drag comes only through the handler calls). A move of the content
-// calls onValueChanged with the normalized position.
+// the content. A move of the content calls onValueChanged with the normalized position.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
+    public class ScrollRect : UIBehaviour, IEndDragHandler
     {
         [Serializable]
         public class ScrollRectEvent : UnityEvent<Vector2>
@@ -39,18 +37,6 @@ namespace UnityEngine.UI
         {
             get { return _get(1); }
             set { _set(1, value); }
-        }
-
-        public virtual void OnBeginDrag(PointerEventData eventData)
-        {
-        }
-
-        public virtual void OnDrag(PointerEventData eventData)
-        {
-            if (!IsActive() || m_Content == null || eventData.delta == Vector2.zero)
-                return;
-            m_Content.anchoredPosition += eventData.delta;
-            _changed();
         }
 
         public virtual void OnEndDrag(PointerEventData eventData)

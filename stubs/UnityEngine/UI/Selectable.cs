@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.dll): the base of the UI controls; a control that is
-// not interactable ignores the pointer.
+// Stand-in for the Unity engine (UnityEngine.dll): the base of the UI controls.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -9,7 +8,5 @@ namespace UnityEngine.UI
         [SerializeField] bool m_Interactable = true;
 
         public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
-
-        internal bool _acceptsPointer { get { return IsActive() && m_Interactable; } }
     }
 }

@@ -1,24 +1,15 @@
 // Stand-in for the Unity engine (UnityEngine.dll): a UI slider. value stays within its min and
-// max (whole numbers when set so); a change calls onValueChanged.
+// max (whole numbers when set so).
 using System;
-using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
     public class Slider : Selectable
     {
-        [Serializable]
-        public class SliderEvent : UnityEvent<float>
-        {
-        }
-
         [SerializeField] float m_MinValue = 0f;
         [SerializeField] float m_MaxValue = 1f;
         [SerializeField] bool m_WholeNumbers = false;
         [SerializeField] protected float m_Value;
-        [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
-
-        public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
         public virtual float value
         {
@@ -28,10 +19,7 @@ namespace UnityEngine.UI
                 float v = Mathf.Clamp(value, m_MinValue, m_MaxValue);
                 if (m_WholeNumbers)
                     v = (float)Math.Round(v);
-                if (m_Value == v)
-                    return;
                 m_Value = v;
-                m_OnValueChanged.Invoke(v);
             }
         }
     }

@@ -18,8 +18,6 @@ namespace UnityEngine.UI
             set { m_Text = value ?? String.Empty; }
         }
 
-        public int fontSize { get { return m_FontSize; } set { m_FontSize = value; } }
-
         string[] _lines { get { return Regex.Replace(text ?? "", "<[^<>]*>", "").Split('\n'); } }
 
         public float preferredWidth
