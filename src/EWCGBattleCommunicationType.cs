@@ -4,5 +4,6 @@
 public enum EWCGBattleCommunicationType
 {
     FACE,
-    TEXT_MESSAGE
+    TEXT_MESSAGE,
+    EWCGBCT_NONE
 }

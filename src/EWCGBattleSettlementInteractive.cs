@@ -4,5 +4,6 @@
 public enum EWCGBattleSettlementInteractive
 {
     ADD_FRIEND,
-    REPORT
+    REPORT,
+    NULL
 }

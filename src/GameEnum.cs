@@ -64,6 +64,7 @@ public enum EWCGSummonStoneState
     UNLOCKING,      // 解锁中
     WAIT_OPEN,      // 等待开启
     PAUSE,          // 暂停
+    UNLOCK,
 }
 
 public enum EWCGTarInfoType
@@ -168,6 +169,7 @@ public enum EWCGTeamSkillClass
     DEF,
     SUPPORT,
     CONTROL,
+    NONE,
 }
 
 public enum EWCGTeamSkillEffectType
@@ -251,6 +253,7 @@ public enum EWCGTeamValueType
     CARD_PRODUCING_COUNT,   // 卡包在生产中的兵的数量
     INJURED,                // 受创量(相当于损失的HP)
     DAMAGE,                 // 输出量(比如造成70点伤害)
+    HUMAN_COST,
 }
 
 public enum EWCGTeamVariableType

@@ -455,6 +455,7 @@ public enum EWCGLocalPushTimeType
 	DYNAMIC,
 	//服务器时间
 	SERVER,
+	NO_NEED_TIME,
 }
 
 //锁定的功能类型
@@ -772,6 +773,7 @@ public enum EWCGModelType
 	NONE,
 	MODEL_2D,
 	MODEL_3D,
+	MODEL_CARTOON,
 }
 
 public enum EWCGMoveType
@@ -1580,6 +1582,8 @@ public enum EWCGRoomType
 	EQUITABLE = 6,
 	//休闲赛 匹配
 	CASUAL_1 = 7,
+	//未设置
+	NULL = -1,
 }
 
 public enum EWCGSDKLoginShowType

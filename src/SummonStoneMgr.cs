@@ -452,7 +452,7 @@ public class SummonStoneMgr : WCGSingleton<SummonStoneMgr>
         {
             if (
                _m_stoneStateInfos[i].GetState() == EWCGSummonStoneState.EMPTY 
-               || _m_stoneStateInfos[i].GetState() == EWCGSummonStoneState.None
+               || _m_stoneStateInfos[i].GetState() == EWCGSummonStoneState.UNLOCK
                 )
             {
                 return false;

@@ -49,11 +49,12 @@ public enum EWCGTipType
 
 public enum EWCGTutorialConPVRngType
 {
-    C_T_R_C_T,         // 今日已领任务数量
+    DAILY_T_C,         // 今日已领任务数量
     DAILY_T_RESET_T,    // 上次任务重置时间 
     SUMMON_C,           // 今日已召唤次数
     ACHIEVE_P,          // 成就进度(EM_Achievement_Index)
     SUMMON_ALL_T,       // 召唤总次数
+    C_T_R_C_T,
 };
 
 /// <summary>
@@ -518,7 +519,7 @@ public enum EWCGValueType
 {
     NONE,
     /// <summary>
-    /// Comment numbers here are off by one from the actual values: NONE is 0, LVL is 1 and HP is 2.
+    /// Comment numbers here are off by one from the actual values: NONE is 0, LEVEL is 1 and HP is 2.
     /// </summary>
     LEVEL,          // 0级    
     HP,             // 1生命
@@ -558,10 +559,12 @@ public enum EWCGValueType
 
     ATTACK_DISTANCE, // 攻击范围
 
-    RECOMMEND_CONDITION, //  主城等级
+    PC_CITY_LVL, //  主城等级
 
-    ACTOR_ID,   //服务器序号
+    SID,        //服务器序号
     COST_POPULATION,  //消耗人口
+    RECOMMEND_CONDITION,
+    ACTOR_ID,
 }
 
 public enum EWCGVariableCalType

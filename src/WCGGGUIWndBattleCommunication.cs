@@ -211,7 +211,7 @@ public class WCGGGUIWndBattleCommunication : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle
 // 战斗聊天功能窗口Tab按钮类
 public class WCGGGUIWndBattleCommunicationTab : _ATWCGGGUIWndToggleItem<WCGGGUIMonoCommonToggle> {
     #region logic_member
-    private EWCGBattleCommunicationType _m_eTabType = EWCGBattleCommunicationType.FACE;
+    private EWCGBattleCommunicationType _m_eTabType = EWCGBattleCommunicationType.EWCGBCT_NONE;
     #endregion
 
     // 回调函数 - 当此Toggle点击

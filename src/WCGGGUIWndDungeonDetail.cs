@@ -33,7 +33,7 @@ public class WCGGGUIWndDungeonDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoDungeonDetai
     // ==================================
     public class WCGGGUITeamSkillClassTab : _ATWCGGGUIWndToggleItem<WCGGGUIMonoCommonToggle> {
         // 对象成员变量
-        EWCGTeamSkillClass _m_eTabType = EWCGTeamSkillClass.ATK;
+        EWCGTeamSkillClass _m_eTabType = EWCGTeamSkillClass.NONE;
         public System.Action<WCGGGUITeamSkillClassTab> clickSelectDelegate = null;
 
         // ==================================

@@ -20,8 +20,8 @@ public class WCGGGUIWndPlayerData : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoPlayerData>
     private WCGGGUIWndBattlePlayerHonor _m_wPlayerHonor = null;
 
     //是否需要显示交互用按钮
-    private EWCGRoomType _m_eRoomType = EWCGRoomType.LADDER;
-    private EWCGBattleSettlementInteractive _m_eInteractiveType = EWCGBattleSettlementInteractive.ADD_FRIEND;
+    private EWCGRoomType _m_eRoomType = EWCGRoomType.NULL;
+    private EWCGBattleSettlementInteractive _m_eInteractiveType = EWCGBattleSettlementInteractive.NULL;
     /// <summary>
     /// Per-show click flags: once set they hide that button and turn on the matching done display;
     /// cleared on show and reset.

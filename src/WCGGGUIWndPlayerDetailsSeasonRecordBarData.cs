@@ -12,9 +12,9 @@ public class WCGGGUIPlayerDetailsRankRecordItem
     #region Property
     public EBattleStastic rankType
     {
-        // With no mono this falls back to LADDER_ONE2ONE_ALL, so it can match that type's data. setItem
+        // With no mono this falls back to BATTLE_C, so it can match that type's data. setItem
         // would still throw, because it reads the null mono.
-        get { return _m_iItemMono == null ? EBattleStastic.LADDER_ONE2ONE_ALL : _m_iItemMono.rankType; }
+        get { return _m_iItemMono == null ? EBattleStastic.BATTLE_C : _m_iItemMono.rankType; }
     }
     #endregion
 

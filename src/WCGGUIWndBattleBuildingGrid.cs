@@ -74,7 +74,7 @@ public class WCGGUIWndBattleBuildingGrid : _ATWCGGUIWndBattleGrid<WCGGGUIMonoBat
     protected override void _onTeamValueTypeChg(EWCGTeamValueType _teamValueType, long _chgValue)
     {
         // Only the human cost value changes the building entries' state.
-        if (_teamValueType == EWCGTeamValueType.POPULATION)
+        if (_teamValueType == EWCGTeamValueType.HUMAN_COST)
         {
             int nCount = _m_lChildItemList.Count;
             for (int i = 0; i < nCount; i++)

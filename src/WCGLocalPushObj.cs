@@ -58,7 +58,7 @@ public class WCGLocalPushObj
         {
             if (null == refObj)
             {
-                return EWCGLocalPushTimeType.DYNAMIC;
+                return EWCGLocalPushTimeType.NO_NEED_TIME;
             }
             return (EWCGLocalPushTimeType)refObj.timeType;
         }

@@ -747,8 +747,8 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr> {
         }
 
         directEnterDungeon(levelInfo.dungeonId);
-        // For a secret level _m_rciCurRaceInfo is null here, so this call dereferences null.
-        WCGSingleton<PveAddSceneLocationMgr>.instance.onEnterBattleFromChapter(_m_rciCurRaceInfo, _m_rciCurRaceInfo.getChaperInfo(levelInfo.chapterId), levelInfo);
+        // A secret level lies in no race, so it is entered with no race and no chapter.
+        WCGSingleton<PveAddSceneLocationMgr>.instance.onEnterBattleFromChapter(_m_rciCurRaceInfo, null == _m_rciCurRaceInfo ? null : _m_rciCurRaceInfo.getChaperInfo(levelInfo.chapterId), levelInfo);
     }
 
     public void onLevelInfoUpdated(ZALSALIO_PveLevelInfo _data) {

@@ -445,7 +445,7 @@ public class WCGPlaySfxMgr
             return null;
         }
 		//位置和容器调整放这里
-		if (EWCGModelType.MODEL_2D != _target.ActorLevel.model_type) {
+		if (EWCGModelType.MODEL_CARTOON != _target.ActorLevel.model_type) {
 			float tmp_skin_height = 0;
 			switch (_sfxRef.play_pos) {
 			case EWCGPlayPos.FOOT:

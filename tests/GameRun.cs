@@ -31,6 +31,10 @@ using Xunit;
 /// The body may not capture variables of the test (they belong to the test's own process); it
 /// reads everything through _game. A test that starts otherwise (no servers, other tables) uses
 /// GameRun.asNewProcess and GameRun.start(false) or startServers itself.
+/// The boot scene is the PC build (no platform SDK). GameRun.playOnDevice starts the game as a
+/// phone build instead (WCGMainCameraMono.isUseSDK, clientPlat ANDROID): the platform SDK's
+/// config, login and pay platforms, the IM SDK, and a login through the platform's sign-in
+/// (_game.signIn) in place of the login window.
 /// </summary>
 public sealed class GameRun : IDisposable
 {
@@ -49,6 +53,14 @@ public sealed class GameRun : IDisposable
     public static void play(Action<GameRun> _body)
     {
         _inNewProcess(_body, nameof(_playHere));
+    }
+
+    /// <summary>
+    /// Runs _body as play does, on the game started as a phone build (see start).
+    /// </summary>
+    public static void playOnDevice(Action<GameRun> _body)
+    {
+        _inNewProcess(_body, nameof(_playOnDeviceHere));
     }
 
     /// <summary>
@@ -76,15 +88,16 @@ public sealed class GameRun : IDisposable
 
     /// <summary>
     /// Starts the game as the start program does, in this load context: the engine reset onto new
-    /// persistent data, the boot scene's main camera (its login and resource settings pointed at
-    /// the server stand-in, started first when _withServers). Frames run from runUntil on.
+    /// persistent data, the boot scene's main camera (its login config, login and resource
+    /// settings pointed at the server stand-in, started first when _withServers; with _onDevice
+    /// the settings of a phone build, which uses the platform SDK). Frames run from runUntil on.
     /// </summary>
-    public static GameRun start(bool _withServers = true)
+    public static GameRun start(bool _withServers = true, bool _onDevice = false)
     {
-        return new GameRun(_withServers ? startServers() : null);
+        return new GameRun(_withServers ? startServers() : null, _onDevice);
     }
 
-    GameRun(ServersMain _servers)
+    GameRun(ServersMain _servers, bool _onDevice)
     {
         servers = _servers;
         EngineLoop.reset(Path.Combine(Path.GetTempPath(), "wcg_game_" + Guid.NewGuid().ToString("N")));
@@ -99,12 +112,19 @@ public sealed class GameRun : IDisposable
         mainCamera = UnityEngine.Object.Instantiate(scene.LoadAsset<GameObject>("Main Camera"));
         mainCamera.tag = "MainCamera";
         scene.Unload(false);
+        WCGMainCameraMono camera = mainCamera.GetComponent<WCGMainCameraMono>();
+        if (_onDevice)
+        {
+            camera.isUseSDK = true;
+            camera.clientPlat = EWCGClientPlat.ANDROID;
+        }
         if (null == servers)
             return;
-        LANRARIAPlatLoginInfo platInfo = mainCamera.GetComponent<WCGMainCameraMono>().platInfo;
+        LANRARIAPlatLoginInfo platInfo = camera.platInfo;
         platInfo.port = servers.world.loginServer.port;
         platInfo.platResURL = servers.world.httpServer.baseUrl + "/res/plat";
         platInfo.gameResURL = servers.world.httpServer.baseUrl + "/res/game";
+        platInfo.phpUrlForLoginList = new List<string> { servers.world.httpServer.baseUrl + "/config" };
     }
 
     /// <summary>
@@ -142,6 +162,19 @@ public sealed class GameRun : IDisposable
         WCGPGUIWndLogin.instance.wnd.userName.text = _name;
         WCGPGUIWndLogin.instance.wnd.passWord.text = _password;
         tap(WCGPGUIWndLogin.instance.wnd.enterBtn);
+    }
+
+    /// <summary>
+    /// On a phone build (playOnDevice): the login screen signs in by itself through the platform
+    /// SDK with the login config's one login platform (a new device gets a new platform account),
+    /// then the login server (the platform account's id as the name) and the game server; runs to
+    /// the main scene and gives the server stand-in's account.
+    /// </summary>
+    public Account signIn()
+    {
+        runUntil(() => WCGGStageMain.instance.isInited && WCGGGUIWndMainLeftBar.instance.isShow, 60);
+        lock (servers.world.lockObj)
+            return servers.world.findAccount(WCGGSClientListener.instance.UID);
     }
 
     /// <summary>The server stand-in's account of that name, or null.</summary>
@@ -227,6 +260,12 @@ public sealed class GameRun : IDisposable
     static void _playHere(MethodBase _body, object _target)
     {
         using (GameRun game = start())
+            _invoke(_body, _target, game);
+    }
+
+    static void _playOnDeviceHere(MethodBase _body, object _target)
+    {
+        using (GameRun game = start(true, true))
             _invoke(_body, _target, game);
     }
 

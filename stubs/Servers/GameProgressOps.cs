@@ -5,9 +5,10 @@
 // there (the stand-in runs none of the games that count); a task done (its count reaching its
 // taskTable targetNum) gives its rewards once and is removed. Activities, achievements and arena
 // seasons are handed out by server tables and events the stand-in does not run, so their lists
-// are the account's (empty); PVE levels are entered, committed (best stars kept, the first pass
-// given its servers.json pveLevelRewards, the battle's result sent as the settlement's) and left,
-// and chapter rewards marked taken.
+// are the account's (empty); PVE levels (servers.json's pveLevels) are entered once the level
+// before is passed, committed (best stars kept, the first pass given the level's rewards, the
+// battle's result sent as the settlement's) and left, and a chapter's star rewards (pveChapters)
+// taken once its levels' stars reach them (the account keeps a bit per reward taken).
 using System.Collections.Generic;
 using Common;
 using OBLANOR.p012_TaskOp;
@@ -29,6 +30,8 @@ namespace WCG.Servers
     {
         private const int ERR_NONE = 0;
         private const int ERR_UNKNOWN = 4;
+        private const int ERR_PVELEVEL_ID_NOTEXIST = 1200;
+        private const int ERR_PVELEVEL_PRELEVEL_NOPASS = 1201;
         private const int ERR_PVELEVEL_NO_NOWLEVEL = 1202;
         private const int ERR_TASK_GAINPRIZE_TASK_NOTEXIST = 1600;
         private const int ERR_TASK_GAINPRIZE_INVALID_PHASE = 1601;
@@ -226,11 +229,19 @@ namespace WCG.Servers
 
         private void _onEnterPVELevel(ClientSession _s, OBLANOR_024_005_ReqEnterPVELevel _msg)
         {
-            _s.account.curPveLevel = _msg.getLevelId();
-            _setState(_s.account, STATE_PVE);
             ZALSALIO_024_005_RetEnterPVELevel _ret = new ZALSALIO_024_005_RetEnterPVELevel();
-            _ret.setErr(ERR_NONE);
             _ret.setLevelId(_msg.getLevelId());
+            ServerData.PveLevelRow _row;
+            if (!_m_wWorld.data.pveLevels.TryGetValue(_msg.getLevelId(), out _row))
+                _ret.setErr(ERR_PVELEVEL_ID_NOTEXIST);
+            else if (0 != _row.preLevel && !_s.account.pveLevelStars.ContainsKey(_row.preLevel))
+                _ret.setErr(ERR_PVELEVEL_PRELEVEL_NOPASS);
+            else
+            {
+                _s.account.curPveLevel = _msg.getLevelId();
+                _setState(_s.account, STATE_PVE);
+                _ret.setErr(ERR_NONE);
+            }
             _s.send(_ret);
         }
 
@@ -256,11 +267,10 @@ namespace WCG.Servers
             if (_msg.getIsPassed())
             {
                 int _stars;
-                List<ZALSALIO_UniformItem> _rewards;
-                if (!_a.pveLevelStars.TryGetValue(_msg.getLevelId(), out _stars) && _m_wWorld.data.pveLevelRewards.TryGetValue(_msg.getLevelId(), out _rewards))
+                if (!_a.pveLevelStars.TryGetValue(_msg.getLevelId(), out _stars))
                 {
                     // the settlement shows each reward as given (count) of what was earned (srcCount)
-                    foreach (ZALSALIO_UniformItem _item in _rewards)
+                    foreach (ZALSALIO_UniformItem _item in _m_wWorld.data.pveLevels[_msg.getLevelId()].rewards)
                     {
                         if (!_m_wWorld.grant(_a, _item.getUniformId(), _item.getCount(), null))
                             continue;
@@ -294,23 +304,33 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// Chapter rewards are taken in order: _msg.index must follow the last one taken.
+        /// A chapter's star reward _msg.index is taken once, when the stars of the chapter's levels
+        /// reach it; the account keeps bit index of the chapter's taken rewards, as the client
+        /// reads them.
         /// </summary>
         private void _onTakeChapterReward(ClientSession _s, OBLANOR_024_004_ReqTakeChapterReward _msg)
         {
+            Account _a = _s.account;
             int _taken;
-            if (!_s.account.pveChapterRewards.TryGetValue(_msg.getChapterId(), out _taken))
-                _taken = -1;
+            _a.pveChapterRewards.TryGetValue(_msg.getChapterId(), out _taken);
+            int _stars = 0;
+            ServerData.PveChapterRow _row;
+            if (_m_wWorld.data.pveChapters.TryGetValue(_msg.getChapterId(), out _row))
+                foreach (long _level in _row.levels)
+                    _stars += _a.pveLevelStars.ContainsKey(_level) ? _a.pveLevelStars[_level] : 0;
             ZALSALIO_024_004_RetTakeChapterReward _ret = new ZALSALIO_024_004_RetTakeChapterReward();
-            if (_msg.getIndex() <= _taken)
+            if (null == _row || _msg.getIndex() < 0 || _msg.getIndex() >= _row.starRewards.Count
+                || 0 != (_taken & (1 << _msg.getIndex())) || _stars < _row.starRewards[_msg.getIndex()].Key)
             {
                 _ret.setErr(ERR_UNKNOWN);
             }
             else
             {
-                _s.account.pveChapterRewards[_msg.getChapterId()] = _msg.getIndex();
+                _taken |= 1 << _msg.getIndex();
+                _a.pveChapterRewards[_msg.getChapterId()] = _taken;
+                _m_wWorld.grantAll(_a, _row.starRewards[_msg.getIndex()].Value, GAIN_SOURCE_NONE);
                 ZALSALIO_024_051_OnChapterRewardInfoUpdated _update = new ZALSALIO_024_051_OnChapterRewardInfoUpdated();
-                _update.setRewardInfo(_makeChapterInfo(_msg.getChapterId(), _msg.getIndex()));
+                _update.setRewardInfo(_makeChapterInfo(_msg.getChapterId(), _taken));
                 _s.send(_update);
                 _ret.setErr(ERR_NONE);
             }
@@ -325,11 +345,11 @@ namespace WCG.Servers
             return _info;
         }
 
-        private ZALSALIO_PveChapterRewardInfo _makeChapterInfo(long _chapterId, int _index)
+        private ZALSALIO_PveChapterRewardInfo _makeChapterInfo(long _chapterId, int _taken)
         {
             ZALSALIO_PveChapterRewardInfo _info = new ZALSALIO_PveChapterRewardInfo();
             _info.setChapterId(_chapterId);
-            _info.setTakenRewardIndex(_index);
+            _info.setTakenRewardIndex(_taken);
             return _info;
         }
         #endregion

@@ -90,6 +90,26 @@ namespace WCG.Servers
             public List<ZALSALIO_UniformItem> rewards = new List<ZALSALIO_UniformItem>();
         }
 
+        /// <summary>
+        /// A PVE level's row (the client's pve_level table): the level that must be passed first
+        /// (0: none) and what its first pass gives (its rewardId row).
+        /// </summary>
+        public class PveLevelRow
+        {
+            public long preLevel;
+            public List<ZALSALIO_UniformItem> rewards = new List<ZALSALIO_UniformItem>();
+        }
+
+        /// <summary>
+        /// A PVE chapter's row (the client's pve_chapter table): its levels and its star rewards,
+        /// each the stars it needs and what it gives (star_reward_list and its reward rows).
+        /// </summary>
+        public class PveChapterRow
+        {
+            public List<long> levels = new List<long>();
+            public List<KeyValuePair<int, List<ZALSALIO_UniformItem>>> starRewards = new List<KeyValuePair<int, List<ZALSALIO_UniformItem>>>();
+        }
+
         public class MailSeed
         {
             public string title;
@@ -137,10 +157,8 @@ namespace WCG.Servers
         public Dictionary<string, List<ZALSALIO_UniformItem>> giftCodes = new Dictionary<string, List<ZALSALIO_UniformItem>>();
         public List<ZALSALIO_UniformItem> dailyGradeReward = new List<ZALSALIO_UniformItem>();
         public List<ZALSALIO_UniformItem> dailyFirstWinReward = new List<ZALSALIO_UniformItem>();
-        /// <summary>
-        /// PVE level id -> what its first pass gives (the client's level rewardId row).
-        /// </summary>
-        public Dictionary<long, List<ZALSALIO_UniformItem>> pveLevelRewards = new Dictionary<long, List<ZALSALIO_UniformItem>>();
+        public Dictionary<long, PveLevelRow> pveLevels = new Dictionary<long, PveLevelRow>();
+        public Dictionary<long, PveChapterRow> pveChapters = new Dictionary<long, PveChapterRow>();
         /// <summary>
         /// The first step of the growth road a new account is on (a row of the client's growth
         /// table); 0 for none.
@@ -332,9 +350,31 @@ namespace WCG.Servers
                     _data.dailyGradeReward = _readUniformItems(_e);
                 if (_root.TryGetProperty("dailyFirstWinReward", out _e))
                     _data.dailyFirstWinReward = _readUniformItems(_e);
-                if (_root.TryGetProperty("pveLevelRewards", out _e))
+                if (_root.TryGetProperty("pveLevels", out _e))
+                {
                     foreach (JsonProperty _p in _e.EnumerateObject())
-                        _data.pveLevelRewards[long.Parse(_p.Name)] = _readUniformItems(_p.Value);
+                    {
+                        PveLevelRow _row = new PveLevelRow();
+                        JsonElement _v;
+                        if (_p.Value.TryGetProperty("preLevel", out _v))
+                            _row.preLevel = _v.GetInt64();
+                        if (_p.Value.TryGetProperty("rewards", out _v))
+                            _row.rewards = _readUniformItems(_v);
+                        _data.pveLevels[long.Parse(_p.Name)] = _row;
+                    }
+                }
+                if (_root.TryGetProperty("pveChapters", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                    {
+                        PveChapterRow _row = new PveChapterRow();
+                        foreach (JsonElement _level in _p.Value.GetProperty("levels").EnumerateArray())
+                            _row.levels.Add(_level.GetInt64());
+                        foreach (JsonElement _reward in _p.Value.GetProperty("starRewards").EnumerateArray())
+                            _row.starRewards.Add(new KeyValuePair<int, List<ZALSALIO_UniformItem>>(_reward.GetProperty("stars").GetInt32(), _readUniformItems(_reward.GetProperty("items"))));
+                        _data.pveChapters[long.Parse(_p.Name)] = _row;
+                    }
+                }
                 _data.growthRefId = _optInt(_root, "growthRefId", 0);
                 if (_root.TryGetProperty("clientUpdate", out _e))
                 {

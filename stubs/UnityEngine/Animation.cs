@@ -41,7 +41,7 @@ namespace UnityEngine
                 _m_dStates = new Dictionary<AnimationClip, AnimationState>();
             AnimationState s;
             if (!_m_dStates.TryGetValue(_clip, out s))
-                _m_dStates[_clip] = s = new AnimationState(_clip);
+                _m_dStates[_clip] = s = new AnimationState();
             return s;
         }
 

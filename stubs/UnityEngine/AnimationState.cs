@@ -4,13 +4,6 @@ namespace UnityEngine
 {
     public sealed class AnimationState
     {
-        internal readonly AnimationClip _m_acClip;
-
-        internal AnimationState(AnimationClip _clip)
-        {
-            _m_acClip = _clip;
-        }
-
         public float speed { get; set; } = 1f;
     }
 }

@@ -4,9 +4,9 @@ namespace UnityEngine
 {
     public static class GUILayout
     {
-        public static GUILayoutOption Width(float width) { return new GUILayoutOption("width", width); }
+        public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
 
-        public static GUILayoutOption Height(float height) { return new GUILayoutOption("height", height); }
+        public static GUILayoutOption Height(float height) { return new GUILayoutOption(); }
 
         public static void Label(string text, params GUILayoutOption[] options) { }
 

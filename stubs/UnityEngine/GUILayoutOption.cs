@@ -1,15 +1,8 @@
-// Stand-in for the Unity engine (UnityEngine.dll): a size option of an immediate-mode GUI layout.
+// Stand-in for the Unity engine (UnityEngine.dll): a size option of an immediate-mode GUI layout
+// (nothing is laid out here, so it holds nothing).
 namespace UnityEngine
 {
     public sealed class GUILayoutOption
     {
-        internal readonly string _m_sKind;
-        internal readonly float _m_fValue;
-
-        internal GUILayoutOption(string _kind, float _value)
-        {
-            _m_sKind = _kind;
-            _m_fValue = _value;
-        }
     }
 }

@@ -140,16 +140,6 @@ namespace UnityEngine
             return null;
         }
 
-        public void GetComponents<T>(List<T> results)
-        {
-            results.Clear();
-            foreach (Component c in _m_lComponents)
-            {
-                if (c is T && !c._m_bDestroyed)
-                    results.Add((T)(object)c);
-            }
-        }
-
         public T GetComponentInChildren<T>(bool includeInactive)
         {
             List<T> list = new List<T>();

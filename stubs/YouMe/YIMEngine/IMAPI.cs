@@ -35,6 +35,7 @@ namespace YIMEngine
         // Speech recording.
         private bool _m_bIsRecording = false;
         private UInt64 _m_ulRecordRequestID = 0;
+        private UInt64 _m_ulLastRequestID = 0;
         private float _m_fRecordStartTime = 0f;
         private bool _m_bKeepRecordLocal = false;
 
@@ -322,8 +323,9 @@ namespace YIMEngine
             _m_fVolume = Mathf.Clamp01(volume);
         }
 
-        // Starts recording speech under requestID. When it stops, the recording is uploaded to the
-        // service; with isDownload it is also kept in the audio cache folder.
+        // Starts recording speech under a request id of its own, counted from 1 and given back in
+        // requestID. When it stops, the recording is uploaded to the service; with isDownload it
+        // is also kept in the audio cache folder.
         public ErrorCode StartAudioSpeech(ref UInt64 requestID, bool isDownload)
         {
             if (!_m_bInited)
@@ -339,6 +341,7 @@ namespace YIMEngine
                 return ErrorCode.PTT_IsRecording;
             }
             _m_bIsRecording = true;
+            requestID = ++_m_ulLastRequestID;
             _m_ulRecordRequestID = requestID;
             _m_fRecordStartTime = Time.realtimeSinceStartup;
             _m_bKeepRecordLocal = isDownload;
