@@ -276,6 +276,9 @@ public class WCGGSSubDealer_002_010_RetNormalRoomInfo : WCGSubDealer<ZALSALIO_00
             }
             else if (loadingState.realSate == EWCGUserClientState.BATTLE)
             {
+                // The battle's camps and its camp's voice room, which the battle voice joins.
+                WCGSingleton<WCGGGUIAddSceneBattlePreparation>.instance.setMatchCampData(_msg);
+                WCGSingleton<WCGBattleVoiceMgr>.instance.createVoice();
                 _ATWCGBasicUIScene<WCGGUISceneEmpty>.instance.enterScene();
                 _ATWCGBasicUIScene<WCGGUISceneEmpty>.instance.regInitDelegate(delegate ()
                 {

@@ -206,7 +206,8 @@ public class FrameworkCoreTests
         Assert.Equal(3, _pool.createCount);
         Assert.NotSame(_a, _b);
 
-        _a.isReset = false;
+        // New items are handed out as made; a pushed back one is reset.
+        Assert.False(_a.isReset || _c.isReset);
         _pool.pushBackCacheItem(_a);
         _pool.pushBackCacheItem(_a);
         Assert.True(_a.isReset);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using GarvaFen;
 using WCG.Servers;
 using Xunit;
@@ -186,6 +187,39 @@ public class ShopJobTests
             Assert.Equal(-1, account.summons[0].getBeginUnlockTimeS());
             Assert.InRange(account.summons[0].getPauseLeftSec(), 3500, 3599);
             Assert.True(slots[0].stateToGoListInfoList[4].goShowList[0].activeSelf);
+        });
+    }
+
+    /// <summary>
+    /// On a phone build the shop's recharge tab lists the goods of the login config's goods list;
+    /// buying them asks the platform's billing for an order and its purchase, which nobody pays
+    /// here: the purchase fails, and no gems are given.
+    /// </summary>
+    [Fact]
+    public void RechargePurchaseReachesTheBillingAndUnpaidGivesNothing()
+    {
+        GameRun.playOnDevice(_game =>
+        {
+            Account account = _game.signIn();
+            long gems = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
+
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
+            _game.runUntil(() => WCGGGUIWndShop.instance.isShow);
+            GameRun.tap(WCGGGUIWndShop.instance.wnd.shopTabList.Find(t => EWCGShopType.RECHARGE == t.type).monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndRechargeShopBar.instance.isShow);
+            List<WCGGGUIMonoRechargeShopGoodsItem> cells = _shownCells(WCGGGUIWndRechargeShopBar.instance.wnd.monoShopGoodsGrid);
+            Assert.Single(cells);
+            Assert.Equal("60 gems", cells[0].txtGoodsName.text);
+            Assert.Equal("6", cells[0].txtPrice.text);
+
+            // The billing gives an order, then refuses the purchase of the goods for it.
+            GameRun.tap(cells[0].btnBuy);
+            _game.runUntil(() => 1 == PlatformSDK.SDKBilling.orders.Count && null != PlatformSDK.SDKBilling.orders.Values.First());
+            Assert.Equal("gems_60", PlatformSDK.SDKBilling.orders.Values.First());
+            _game.runFor(1);
+            Assert.Equal(gems, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            lock (_game.servers.world.lockObj)
+                Assert.Equal(gems, account.getCurrency((int)EWCGCurrency.GEM));
         });
     }
 

@@ -1,13 +1,15 @@
 using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using WCG.Servers;
 using Xunit;
 
 /// <summary>
 /// The social jobs as the player does them, each from the program's start (GameRun) through login
 /// to the main scene, then the job's window and the server stand-in's answer: the mailbox, the
-/// friends, the guild and the world chat; then the rules they rest on that no other test covers.
+/// friends, the guild and the world chat (its voice messages on a phone build); then the rules they
+/// rest on that no other test covers.
 /// </summary>
 [Collection("EngineLoop")]
 public class SocialJobTests
@@ -97,12 +99,12 @@ public class SocialJobTests
             friendWnd.inputText.text = "hello buddy";
             GameRun.tap(friendWnd.btnSend);
             _game.runUntil(() => 1 == WCGSingleton<WCGFriendMgr>.instance.friendList[0].chatInfoCount);
-            // The chat rows come from the window's pool, kept under the window.
-            List<WCGGGUIMonoFriendChatItem> lines = new List<WCGGGUIMonoFriendChatItem>(friendWnd.GetComponentsInChildren<WCGGGUIMonoFriendChatItem>());
-            lines.Remove(friendWnd.monoTempleteChat);
-            lines.Remove(friendWnd.monoChatGrid.itemTemplate);
+            // The chat rows come from the window's pool and are shown in the chat grid, each with
+            // the sender's bubble only.
+            List<WCGGGUIMonoFriendChatItem> lines = _shownCells(friendWnd.monoChatGrid);
             Assert.Single(lines);
             Assert.Equal("hello buddy", lines[0].monoSelfChat.txtContent.text);
+            Assert.False(lines[0].monoOtherChat.gameObject.activeSelf);
             lock (world.lockObj)
             {
                 Assert.Equal("hello buddy", buddy.friendChats[0].getContent());
@@ -311,6 +313,47 @@ public class SocialJobTests
             GameRun.tap(chatWnd.btnSend);
             _game.runUntil(() => count + 1 == LANRARIAChatInfo.instance.chatDataMgr.msgCount());
             Assert.Equal("room two", LANRARIAChatInfo.instance.chatDataMgr.msgContent(count).msgContent);
+        });
+    }
+
+    /// <summary>
+    /// A voice message in the world chat on a phone build, whose platform SDK brings up the IM
+    /// SDK: the voice button held down records, let go the recording is uploaded and its message
+    /// comes back from the chat server; the line's play button downloads it and plays it, the
+    /// game's sound turned down meanwhile.
+    /// </summary>
+    [Fact]
+    public void WorldChatVoiceMessageIsRecordedSentAndPlayedBack()
+    {
+        GameRun.playOnDevice(_game =>
+        {
+            _game.signIn();
+            _game.runUntil(() => LANRARIAChatInfo.instance.isInited());
+            GameRun.tap(WCGGGUIWndMainChat.instance.wnd.btnOpen);
+            _game.runUntil(() => WCGGUIWndChat.instance.isShow);
+            WCGGGUIMonoChat chatWnd = WCGGUIWndChat.instance.wnd;
+            int count = LANRARIAChatInfo.instance.chatDataMgr.msgCount();
+
+            // Two seconds held down (the countdown shows meanwhile), then let go.
+            ALUGUIEventTriggerListener voiceBtn = chatWnd.monoVoiceInput.btnVoiceInput.GetComponent<ALUGUIEventTriggerListener>();
+            voiceBtn.OnPointerDown(new PointerEventData(null));
+            _game.runUntil(() => WCGGGUIWndVoiceInputProgress.instance.isShow);
+            EngineLoop.run(60, 1f / 30f);
+            voiceBtn.OnPointerUp(new PointerEventData(null));
+            _game.runUntil(() => count + 1 == LANRARIAChatInfo.instance.chatDataMgr.msgCount());
+            LANRARIAChatDataInfo line = LANRARIAChatInfo.instance.chatDataMgr.msgContent(count);
+            Assert.Equal(EWCGChatMsgType.VOICE, line.msgType);
+            Assert.True(line.isSelf);
+            Assert.Equal(2, line.voiceMsg.durationSec);
+            WCGGGUIMonoChatItemInfo cell = _shownCells(chatWnd.monoChatGrid).Find(c => c.monoChatItemSelf.txtAudioTime.text == "2 s").monoChatItemSelf;
+
+            float volume = AudioListener.volume;
+            GameRun.tap(cell.btnPlayAudio);
+            _game.runUntil(() => WCGSingleton<WCGYouMeIMMgr>.instance.isPlaying());
+            Assert.True(System.IO.File.Exists(WCGSingleton<LANRARIAYouMeIMSDKMgr>.instance.getRecvAudioFileSavePath(line.voiceMsg.id)));
+            Assert.True(AudioListener.volume < volume);
+            _game.runUntil(() => !WCGSingleton<WCGYouMeIMMgr>.instance.isPlaying());
+            Assert.Equal(volume, AudioListener.volume);
         });
     }
 

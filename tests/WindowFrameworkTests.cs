@@ -77,6 +77,17 @@ public class WindowFrameworkTests
         public void finish() { _setLoadDone(); }
     }
 
+    /// A load object asking for its bundle itself, as the game's picture and badge loads do.
+    class BundleLoadObj : _AALBasicLoadObj
+    {
+        public int loadedCount;
+        readonly ALResourceCore _m_rcCore;
+        public BundleLoadObj(ALResourceCore _core) { _m_rcCore = _core; }
+        protected override void _loadOp() { _m_rcCore.loadAsset("gui/test_gui.unity3d", _onLoaded); }
+        void _onLoaded(bool _isSuc, ALAssetBundleObj _assetObj) { loadedCount++; _setLoadDone(); }
+        protected override void _discard() { }
+    }
+
     class TestItem : _ATALUGUIBasicGridItemWnd<ItemTestMono>
     {
         public int discardCount;
@@ -226,6 +237,19 @@ public class WindowFrameworkTests
         EngineLoop.runFrame(0.02f);
         Assert.Equal(0, _lateDone);
         Assert.Null(_wnd.wnd);
+    }
+
+    [Fact]
+    public void ALoadObjectDiscardedWhileItsBundleLoadsIsNotCalledBack()
+    {
+        _startMain();
+        BundleLoadObj _obj = new BundleLoadObj(_writeGuiBundle());
+        _obj.load();
+        _obj.discard();
+        // Loaded again before the bundle comes: only the new request is answered.
+        _obj.load();
+        EngineLoop.runFrame(0.02f);
+        Assert.Equal(1, _obj.loadedCount);
     }
 
     [Fact]

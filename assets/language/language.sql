@@ -23,6 +23,7 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*voice_record_time_limited', 'The recording is too short.'),
     ('#*chat_audio_download_fail', 'The voice message could not be downloaded.'),
     ('#*play_audio_fail', 'The voice message could not be played.'),
+    ('#*timesecond', '{0} s'),
     ('#*youmepermessiontip', 'Please allow the game to use the microphone.'),
     ('#*youmeimpermessiontip', 'Please allow the game to use the microphone.'),
     ('#*client_version_lower', 'This needs a newer version of the game. Please update it.');

@@ -115,7 +115,7 @@ namespace GarvaFen
             if (null == loadObj) return _delegate;
 
             int discardCount = loadObj._m_iDiscardCount;
-            return (bool _isSuc, ALAssetBundleObj _assetObj) => { if (discardCount == loadObj._m_iDiscardCount) _delegate(_isSuc, _assetObj); else System.IO.File.AppendAllText("/tmp/wcg_drop.log", loadObj.GetType() + "\n"); };
+            return (bool _isSuc, ALAssetBundleObj _assetObj) => { if (discardCount == loadObj._m_iDiscardCount) _delegate(_isSuc, _assetObj); };
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the billing part of the game's Android SDK bridge (main id 3): a plain billing
 // service that takes no payment. It has no pay window or prices of its own, gives each purchase an
-// order id first and keeps the orders; a purchase is never paid (its request fails) unless a test
-// sets paysOrders. Checking for unfinished purchases finds none.
+// order id first and keeps the orders with the goods each purchase asked for; nobody pays here, so
+// a purchase is never paid (its request fails). Checking for unfinished purchases finds none.
 using System;
 using System.Collections.Generic;
 
@@ -9,11 +9,11 @@ namespace PlatformSDK
 {
     public static class SDKBilling
     {
-        // Whether the service pays a purchase; only a test sets it.
-        public static bool paysOrders = false;
+        // The orders given out, by id: the platform goods id a purchase asked for (null: none yet).
+        private static readonly Dictionary<string, string> _g_dicOrders = new Dictionary<string, string>();
 
-        // The orders given out, by id: whether paid.
-        private static readonly Dictionary<string, bool> _g_dicOrders = new Dictionary<string, bool>();
+        // The orders given out and the goods each purchase asked for; none is paid.
+        public static IReadOnlyDictionary<string, string> orders { get { return _g_dicOrders; } }
 
         internal static bool deal(SDKRequest _req)
         {
@@ -24,17 +24,15 @@ namespace PlatformSDK
                     return true;
                 case 2:
                     string orderId = _req.str("gameOrderId");
-                    if (!paysOrders || string.IsNullOrEmpty(orderId) || !_g_dicOrders.ContainsKey(orderId))
+                    if (!string.IsNullOrEmpty(orderId) && _g_dicOrders.ContainsKey(orderId))
                     {
-                        _req.fail(null);
-                        return true;
+                        _g_dicOrders[orderId] = _req.str("sdkProductId");
                     }
-                    _g_dicOrders[orderId] = true;
-                    _req.answer(null);
+                    _req.fail(null);
                     return true;
                 case 3:
                     string newId = Guid.NewGuid().ToString("N");
-                    _g_dicOrders[newId] = false;
+                    _g_dicOrders[newId] = null;
                     _req.answer(new { orderId = newId, sdkValue = string.Empty });
                     return true;
                 case 4:

@@ -3,7 +3,8 @@
 //   /config                  the login config WCGPHPConfigMgr parses: this machine's login server,
 //                            the resource and service URLs below, and the client update of
 //                            servers.json ("clientUpdate": the newest client version, whether an
-//                            older client must update or is asked to, and the update URL)
+//                            older client must update or is asked to, and the update URL) and
+//                            its login and pay platforms ("loginPlatforms", "payPlatforms")
 //   /Source/index/type/103   the function switches (WCGPHPGameFunctionConfigMgr), from servers.json
 //   /Source/index/type/402   the recharge goods (WCGPHPGoodsConfigMgr): [sdk goods, game goods],
 //                            from servers.json
@@ -153,8 +154,8 @@ namespace WCG.Servers
             _config["gameid"] = "1";
             _config["carrier"] = "0";
             _config["channel"] = "0";
-            _config["aosP"] = string.Empty;
-            _config["aosZ"] = string.Empty;
+            _config["aosP"] = _m_wWorld.data.loginPlatforms;
+            _config["aosZ"] = _m_wWorld.data.payPlatforms;
             _config["serverId"] = "1";
             _config["ifpushnew"] = false;
             _config["ifpushbyversion"] = false;

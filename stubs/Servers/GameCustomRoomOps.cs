@@ -10,7 +10,7 @@
 // adds and sets robots, kicks, changes the room's settings and starts: when the seats are filled
 // and every other member is ready, a countdown runs, then the room's battle (a BattleRoom of the
 // seats, robots and all, with the audience watching) is played; when it is over the members are
-// back in the room, nobody ready. A watcher who leaves the battle leaves the room.
+// idle in the room, nobody ready. A watcher who leaves the battle leaves the room.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -762,7 +762,7 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// The members are back in the room, nobody ready.
+        /// The members stay in the room, idle (the battle's players are already), nobody ready.
         /// </summary>
         private void _onBattleEnded(Room _room)
         {
@@ -771,8 +771,15 @@ namespace WCG.Servers
             {
                 if (null == _slot.member || _slot.member.isRobot)
                     continue;
+                if (STATE_IDLE != _slot.member.account.actionState)
+                    GameMatchOps.setState(_slot.member.account, STATE_IDLE);
+                if (!_slot.isReady)
+                    continue;
                 _slot.isReady = false;
-                GameMatchOps.setState(_slot.member.account, STATE_CONFIRMING);
+                ZALSALIO_008_033_OnCustomTeamMemberSetReady _unready = new ZALSALIO_008_033_OnCustomTeamMemberSetReady();
+                _unready.setUid(_slot.member.uid);
+                _unready.setIsReady(false);
+                _sendRoom(_room, _unready, null);
             }
         }
 

@@ -181,6 +181,13 @@ namespace WCG.Servers
         public bool promptUpdate = false;
         public string updateUrl = string.Empty;
         public string rechargeGoodsJson = "[[],{}]";
+        /// <summary>
+        /// The login config's login and pay platforms (the client's EWCGAppLoginPlatformType and
+        /// EWCGAppPayPlatformType names, "||" between two), which a build using the platform SDK
+        /// signs in and pays with.
+        /// </summary>
+        public string loginPlatforms = string.Empty;
+        public string payPlatforms = string.Empty;
         public string beforeNoticesJson = "[]";
         public int gmLevel = 0;
         /// <summary>
@@ -388,6 +395,8 @@ namespace WCG.Servers
                     _data.functionSwitchesJson = _e.GetRawText();
                 if (_root.TryGetProperty("rechargeGoods", out _e))
                     _data.rechargeGoodsJson = _e.GetRawText();
+                _data.loginPlatforms = _optString(_root, "loginPlatforms");
+                _data.payPlatforms = _optString(_root, "payPlatforms");
                 if (_root.TryGetProperty("beforeNotices", out _e))
                     _data.beforeNoticesJson = _e.GetRawText();
                 _data.shopRefreshSec = _optInt(_root, "shopRefreshSec", (int)_data.shopRefreshSec);

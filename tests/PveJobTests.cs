@@ -1,0 +1,182 @@
+using System.Collections.Generic;
+using Common;
+using WCG.Servers;
+using Xunit;
+
+/// <summary>
+/// The PVE (story) job from the program's start (GameRun): from the main scene the PVE button
+/// opens the races, race 1000 its chapters, a level its details, whose fight button asks the
+/// server to enter it. The battle runs in the client alone (no battle server), the enemy played by
+/// the client's auto battle; the player's building completes the level's battle task, which wins
+/// its star and the battle. The client commits the level; the server keeps the star, gives the
+/// first pass's rewards and sends the result; the settlement shows it and leads back to the
+/// chapter, the level passed and the next one open. Then the rules it rests on: the levels passed
+/// come back at login and a chapter's star reward is taken once; a secret level (in no race) is
+/// entered too.
+/// </summary>
+[Collection("EngineLoop")]
+public class PveJobTests
+{
+    [Fact]
+    public void StoryLevelIsWonWithItsStarAndOpensTheNext()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _login(_game, "story", 0);
+            _openChapter(_game);
+            GameRun.tap(_levelIcon(101).clickBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails));
+            GameRun.tap(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails.comfirmBtn);
+            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            Assert.False(_AWCGGStageBattle.instance.IsNetwork);
+            lock (_game.servers.world.lockObj)
+                Assert.Equal(101, account.curPveLevel);
+
+            // The enemy is the client's AI: its auto battle builds its soldier's barracks.
+            WCGBattleTeam enemy = battle.GetTeam(2);
+            Assert.True(enemy.Player.IsAi);
+            _game.runUntil(() => null != enemy.CardMgr.GetProduce(100101).ConditionActor);
+
+            // The player builds the barracks: the level's battle task is done, its star and the
+            // battle won.
+            WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
+            WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(new DLMapPos(8, 8), 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), battle.SelfTeam);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResultWithStar.instance.wnd));
+            Assert.Equal(EWCGTeamState.WIN, battle.SelfTeam.TeamState);
+            Assert.Equal(EWCGTeamState.LOSE, enemy.TeamState);
+            Assert.Equal(new List<int> { 0 }, WCGSingleton<BattlePVEStarMgr>.instance.taskStarIndexList);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal(1, account.pveLevelStars[101]);
+                Assert.Equal(5100, account.getCurrency((int)EWCGCurrency.SILVER));
+            }
+
+            // The settlement: the first pass's 100 silver, then the way on (the next level).
+            GameRun.tap(WCGGGUIWndBattleResultWithStar.instance.wnd.confirmBtn);
+            WCGGGUIMonoBattleSettlementPveGroup pveGroup = WCGGGUIWndBattleSettlementReward.instance.wnd.monoPve;
+            _game.runUntil(() => GameRun.isShown(pveGroup));
+            Assert.Equal(100, WCGSingleton<BattleResultMgr>.instance.BattleResultInfo.realAddSilver);
+            Assert.True(pveGroup.btnNextLevel.activeSelf);
+            GameRun.tap(pveGroup.btnClose);
+
+            // Back at the chapter: level 101 passed with its star, 102 open.
+            _game.runUntil(() => null == _AWCGGStageBattle.instance && GameRun.isShown(WCGGGUIWndNewPVEChapter.instance.wnd));
+            Assert.True(_levelIcon(101).starGO[0].activeSelf);
+            Assert.False(_levelIcon(101).starGO[1].activeSelf);
+            Assert.Equal(WCGPVEFightLevelState.PASS, WCGSingleton<WCGPVEInfoMgr>.instance.getPVELevelInfo(101).state);
+            Assert.Equal(WCGPVEFightLevelState.CHALLENGE, WCGSingleton<WCGPVEInfoMgr>.instance.getPVELevelInfo(102).state);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal(0, account.curPveLevel);
+                Assert.Equal((int)EWCGUserState.IDLE, account.actionState);
+            }
+        });
+    }
+
+    /// <summary>
+    /// A player who passed level 101 (with its star) in an earlier session finds it passed and 102
+    /// open; the chapter's star reward (one star) is taken from the chapter's reward button, once:
+    /// the server keeps a bit per reward taken, which the client reads.
+    /// </summary>
+    [Fact]
+    public void LevelsPassedComeBackAtLoginAndAChapterStarRewardIsTakenOnce()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _login(_game, "returning", 1);
+            Assert.Equal(1, WCGSingleton<WCGPVEInfoMgr>.instance.getPVELevelInfo(101).starNum);
+            Assert.Equal(WCGPVEFightLevelState.CHALLENGE, WCGSingleton<WCGPVEInfoMgr>.instance.getPVELevelInfo(102).state);
+            _openChapter(_game);
+            WCGGGUIMonoNewPVEChapterPageReward reward = WCGGGUIWndNewPVEChapter.instance.wnd.chapterReward;
+            Assert.Equal("1/6", reward.starNum.text);
+            Assert.True(reward.redTip.rectRedTip.gameObject.activeSelf);
+
+            GameRun.tap(reward.clickBtn);
+            _game.runUntil(() => !reward.redTip.rectRedTip.gameObject.activeSelf);
+            WCGPVEChapterInfo chapter = WCGSingleton<WCGPVEInfoMgr>.instance.getPVERaceInfo(1000).getChaperInfo(1);
+            Assert.True(chapter.isStarRewardTokenByIndex(0));
+            // Taken, the button only shows the rewards: nothing more is asked for or given.
+            GameRun.tap(reward.clickBtn);
+            _game.runFor(0.5);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal(1, account.pveChapterRewards[1]);
+                Assert.Equal(110, account.getCurrency((int)EWCGCurrency.GEM));
+            }
+        });
+    }
+
+    /// <summary>
+    /// A secret level (of no chapter, so of no race: a tutorial sends the player there) entered
+    /// with the server's answer is the current level and its battle loads; there is no race to
+    /// remember, and after it no level to go on to.
+    /// </summary>
+    [Fact]
+    public void ASecretLevelIsEnteredWithNoRace()
+    {
+        GameRun.play(_game =>
+        {
+            _login(_game, "explorer", 0);
+            WCGPVELevelRefObj secret = new WCGPVELevelRefObj { id = 901, chapter_id = 0, dungeon_id = 2, name = "#*pve_level_901", level_des = "",
+                ai_id_list = new List<long> { 1 }, battle_task_id_list = new List<long>() };
+            WCGSingleton<WCGRefCoreMgr>.instance.pveLevelMap.refList.Add(secret);
+            WCGPVEInfoMgr mgr = WCGSingleton<WCGPVEInfoMgr>.instance;
+            mgr.clear();
+            mgr.init();
+            Assert.True(mgr.getPVELevelInfo(901).isSecretLevel);
+
+            mgr.onRetEnterPVELevel(901);
+            Assert.Same(mgr.getPVELevelInfo(901), mgr.curPVELevelInfo);
+            Assert.Null(mgr.curChapterInfo);
+            Assert.Null(WCGSingleton<PveAddSceneLocationMgr>.instance.curLocation.race);
+            Assert.Equal(EWCGPVEContinueState.NO_NEXT, mgr.getContinueState());
+            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+        });
+    }
+
+    /// <summary>
+    /// Logs in a player whose tutorial on the main view is done and who passed level 101 with
+    /// _stars stars (none: not passed), and waits for the main window.
+    /// </summary>
+    static Account _login(GameRun _game, string _name, int _stars)
+    {
+        lock (_game.servers.world.lockObj)
+        {
+            Account account = _game.servers.world.createAccount(_name, "secret");
+            OutCombatTutorialData done = new OutCombatTutorialData();
+            done.addFinishList(1L << 3);
+            account.clientData[(int)EWCGClientDataType.OUT_COMBAT_TUTORIAL] = done.makePackage();
+            if (_stars > 0)
+                account.pveLevelStars[101] = _stars;
+        }
+        Account player = _game.login(_name);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+        return player;
+    }
+
+    /// <summary>
+    /// The main window's PVE button, then race 1000's entry: its chapter 1.
+    /// </summary>
+    static void _openChapter(GameRun _game)
+    {
+        GameRun.tap(WCGGGUIWndMain.instance.wnd.btnPVE);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVE.instance.wnd));
+        GameRun.tap(WCGGGUIWndNewPVE.instance.wnd.raceItemList[0].clickBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVEChapter.instance.wnd));
+    }
+
+    /// <summary>
+    /// The level's icon on the chapter page shown (by its name).
+    /// </summary>
+    static WCGGGUIMonoNewPVEChapterPageLevel _levelIcon(long _levelId)
+    {
+        string name = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*pve_level_" + _levelId);
+        foreach (WCGGGUIMonoNewPVEChapterPageLevel icon in WCGGGUIWndNewPVEChapter.instance.wnd.GetComponentsInChildren<WCGGGUIMonoNewPVEChapterPageLevel>(false))
+        {
+            if (icon.levelName.text == name)
+                return icon;
+        }
+        return null;
+    }
+}
