@@ -55,12 +55,12 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
     }
 
     /// <summary>
-    /// Unregisters the same three handlers that createVoice registered, then leaves the room and
-    /// resets all state.
+    /// Unregisters the same three handlers that createVoice registered, then leaves the room (also
+    /// one that createVoice joined without them) and resets all state.
     /// </summary>
     public void quitVoice()
     {
-        if (!_m_bJoinVoice)
+        if (!_m_bJoinVoice && string.IsNullOrEmpty(_m_sTeamId))
             return;
         _m_bJoinVoice = false;
         _m_bIsInitYouMeSDK = false;

@@ -156,7 +156,7 @@ public class BattleMapTests
     [Fact]
     public void ServerStateThenRoomLoadingThenBattleStartMoveThePlayerState()
     {
-        EngineLoop.reset(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wcg-battlemap-tests"));
+        EngineLoop.reset(GameRun.newDataPath());
         WCGSingleton<WCGPlayerMgr>.instance.playerInfo = new WCGPlayerInfo();
         WCGPlayerStateMachine machine = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine;
         Assert.Equal(EWCGUserClientState.IDLE, machine.curState.state);

@@ -37,10 +37,10 @@ public class CardsJobTests
         GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
         _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
         List<WCGGUIRaceCardData> grids = WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList;
-        List<WCGGGUIMonoCardAtlasItem> soldiers = _shown<WCGGGUIMonoCardAtlasItem>(grids[0].monoCardGrid);
+        List<WCGGGUIMonoCardAtlasItem> soldiers = GameRun.shownCells(grids[0].monoCardGrid);
         Assert.Equal(new[] { "5/2", "" }, soldiers.ConvertAll(_i => _i.txtCardProgress.text));
         Assert.Equal(new[] { "", "0/10" }, soldiers.ConvertAll(_i => _i.txtChipProgress.text));
-        Assert.Single(_shown<WCGGGUIMonoCardAtlasItem>(grids[1].monoCardGrid));
+        Assert.Single(GameRun.shownCells(grids[1].monoCardGrid));
 
         // Its details, and the upgrade for 2 chips and 100 silver.
         GameRun.tap(soldiers[0].btnSelect);
@@ -75,11 +75,11 @@ public class CardsJobTests
         Account account = _game.login("dresser");
         GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
         _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
-        GameRun.tap(_shown<WCGGGUIMonoCardAtlasItem>(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[0].monoCardGrid)[0].btnSelect);
+        GameRun.tap(GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[0].monoCardGrid)[0].btnSelect);
         _game.runUntil(() => WCGGGUIWndCardInfo.instance.isShow);
 
         // The card's skin (held, to put on) and its own look (worn).
-        List<WCGGGUIMonoCardSkinGridItem> looks = _shown<WCGGGUIMonoCardSkinGridItem>(WCGGGUIWndCardInfo.instance.wnd.monoCardSkin.monoSkinGrid);
+        List<WCGGGUIMonoCardSkinGridItem> looks = GameRun.shownCells(WCGGGUIWndCardInfo.instance.wnd.monoCardSkin.monoSkinGrid);
         Assert.Equal(new[] { "#*skin_1001011", "#*actor_100101" }, looks.ConvertAll(_i => _i.txtName.text));
         Assert.True(looks[0].btnUse.activeSelf);
         Assert.True(looks[1].goUsing.activeSelf);
@@ -106,7 +106,7 @@ public class CardsJobTests
         // The atlas's team config button opens the team editor on the race's owned cards.
         GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
         _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
-        GameRun.tap(_shown<WCGGGUIMonoTeamConfigItem>(WCGGGUIWndCardAtlas.instance.wnd.teamConfigBtnGrid)[0].btnSelect);
+        GameRun.tap(GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.teamConfigBtnGrid)[0].btnSelect);
         _game.runUntil(() => WCGGGUIWndTeam.instance.isShow);
         GameRun.tap(_shownActors("tier1Grid")[0].btnSelect);
         GameRun.tap(_shownActors("heroGrid")[0].btnSelect);
@@ -143,7 +143,7 @@ public class CardsJobTests
         // The right bar's task button: task 1, done, with its reward of 100 silver.
         GameRun.tap(WCGGGUIWndMainRightBar.instance.wnd.btnTask);
         _game.runUntil(() => WCGGGUIWndDailyTask.instance.isShow);
-        List<WCGGGUIMonoTaskItem> rows = _shown<WCGGGUIMonoTaskItem>(WCGGGUIWndDailyTask.instance.wnd.monoTaskGrid);
+        List<WCGGGUIMonoTaskItem> rows = GameRun.shownCells(WCGGGUIWndDailyTask.instance.wnd.monoTaskGrid);
         Assert.Single(rows);
         Assert.True(rows[0].btnGetReward.activeSelf);
 
@@ -211,7 +211,7 @@ public class CardsJobTests
 
         // The card details' upgrade button asks the server only when chips and price are there.
         _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCardInfo>.instance.EnterScene(cards.getCardInfo(SOLDIER));
-        _runFrames(10);
+        EngineLoop.run(10, 1f / 30f);
         Assert.True(WCGGGUIWndCardInfo.instance.isShow);
         int sent = WCGGSMsgDealer.instance.sendBackMsgCount;
         GameRun.tap(WCGGGUIWndCardInfo.instance.wnd.btnUpgradeCard);
@@ -251,8 +251,8 @@ public class CardsJobTests
 
         // Its 60 seconds over, the skin is no longer held and the server is asked about it once.
         int sent = WCGGSMsgDealer.instance.sendBackMsgCount;
-        _runFrames(1, 61f);
-        _runFrames(3);
+        EngineLoop.run(1, 61f);
+        EngineLoop.run(3, 1f / 30f);
         Assert.False(skins.HasHold(SKIN));
         Assert.Equal(sent + 1, WCGGSMsgDealer.instance.sendBackMsgCount);
 
@@ -313,7 +313,7 @@ public class CardsJobTests
         WCGSingleton<LANRARIABattleTeamSetting>.instance.onGetRaceTeamList(new ZALSALIO.p003_NormalOp.ZALSALIO_003_006_RetQueryLineups());
         List<LANRARIABattleTeamInfo> saved = new List<LANRARIABattleTeamInfo>();
         _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>.instance.EnterScene(1, null, (LANRARIABattleTeamInfo _info) => saved.Add(_info), false);
-        _runFrames(10);
+        EngineLoop.run(10, 1f / 30f);
         Assert.True(WCGGGUIWndTeam.instance.isShow);
         List<WCGGGUIMonoCommonActorItem> soldiers = _shownActors("tier1Grid");
         Assert.Equal(2, soldiers.Count);
@@ -367,40 +367,17 @@ public class CardsJobTests
     #endregion
 
     #region tables, data and taps
-    class TestMain : _AALMonoMain
-    {
-        public override int curVersionNum { get { return 1; } }
-        public override void onClickVersionLowerErr() { }
-    }
-
     /// <summary>
     /// The engine and the game's tables, as the boot reads them; gives the list of the exceptions
     /// the game logs from then on.
     /// </summary>
     static List<string> _initTables()
     {
-        string path = Path.Combine(Path.GetTempPath(), "wcg_cards_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(path);
-        EngineLoop.reset(path);
         List<string> exceptions = new List<string>();
-        Application.logMessageReceived += (_condition, _stackTrace, _type) =>
-        {
-            if (_type == LogType.Exception)
-                exceptions.Add(_condition + "\n" + _stackTrace);
-        };
-        new GameObject("main").AddComponent<TestMain>();
-        bool inited = false;
-        WCGSingleton<WCGRefCoreMgr>.instance.InitAllRefCore(() => inited = true);
-        for (int i = 0; i < 100 && !inited; i++)
-            EngineLoop.runFrame(0.02f);
-        Assert.True(inited);
+        GameRun.collectExceptions(exceptions);
+        GameRun.startMain();
+        GameRun.loadTables();
         return exceptions;
-    }
-
-    static void _runFrames(int _count, float _dt = 1f / 30f)
-    {
-        for (int i = 0; i < _count; i++)
-            EngineLoop.runFrame(_dt);
     }
 
     static void _setSilver(long _value)
@@ -459,16 +436,6 @@ public class CardsJobTests
         task.setTaskRefId(_refId);
         task.setCurCounter(_counter);
         return task;
-    }
-
-    /// <summary>
-    /// The shown items of a grid (copies of its hidden template), in order.
-    /// </summary>
-    static List<T> _shown<T>(Component _grid) where T : Component
-    {
-        List<T> items = new List<T>(_grid.GetComponentsInChildren<T>());
-        items.RemoveAll(_i => _i.transform.parent != _grid.transform);
-        return items;
     }
 
     /// <summary>

@@ -12,12 +12,6 @@ using Xunit;
 [Collection("EngineLoop")]
 public class FrameworkCoreTests
 {
-    class TestMain : _AALMonoMain
-    {
-        public override int curVersionNum { get { return 1; } }
-        public override void onClickVersionLowerErr() { }
-    }
-
     class TestScene : _AALBasicScene
     {
         public readonly List<string> log;
@@ -62,20 +56,6 @@ public class FrameworkCoreTests
         readonly string _m_sName;
         public RecordTask(string _name, List<string> _log) { _m_sName = _name; _m_lLog = _log; }
         public void deal() { _m_lLog.Add(_m_sName); }
-    }
-
-    static string _newDataPath()
-    {
-        string _path = Path.Combine(Path.GetTempPath(), "wcg_core_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(_path);
-        return _path;
-    }
-
-    static void _startMain()
-    {
-        EngineLoop.reset(_newDataPath());
-        new GameObject("main").AddComponent<TestMain>();
-        EngineLoop.runFrame(0.02f);
     }
 
     [Fact]
@@ -227,7 +207,7 @@ public class FrameworkCoreTests
     [Fact]
     public void MainRunsTasksInOrderNextFrameTasksAFrameLaterAndDelayedOnesWhenDue()
     {
-        _startMain();
+        GameRun.startMain();
         List<string> _log = new List<string>();
         ALMonoTaskMgr.instance.addNextFrameTask(new RecordTask("next", _log));
         ALMonoTaskMgr.instance.addMonoTask(new RecordTask("a", _log));
@@ -262,14 +242,10 @@ public class FrameworkCoreTests
     [Fact]
     public void TableLoadsFromItsPatchedScriptableObjectBundleOnTheMainLoop()
     {
-        _startMain();
-        string _folder = Path.Combine(Application.persistentDataPath, "wcg_test");
-        Directory.CreateDirectory(Path.Combine(_folder, "refdata"));
-        File.WriteAllText(Path.Combine(_folder, "refdata", "test_refdata.unity3d"),
+        GameRun.startMain();
+        GameRun.writePatch(Path.Combine(Application.persistentDataPath, "wcg_test"), ("refdata/test_refdata.unity3d",
             "{ \"quick_message\": { \"type\": \"WCGSOQuickMessageRefSet\", \"fields\": { \"refList\": ["
-            + "{ \"id\": 7, \"message_text\": \"#*gg\", \"is_default\": true }, { \"id\": 9, \"message_text\": \"#*hi\" } ] } } }");
-        File.WriteAllText(Path.Combine(_folder, "patch_version.json"),
-            "[ { \"assetPath\": \"refdata/test_refdata.unity3d\", \"versionNum\": 1, \"fileSize\": 0 } ]");
+            + "{ \"id\": 7, \"message_text\": \"#*gg\", \"is_default\": true }, { \"id\": 9, \"message_text\": \"#*hi\" } ] } } }"));
 
         ALResourceCore _core = new ALResourceCore("wcg_test");
         WCGSOQuickMessageRefSet _set = null;
@@ -295,7 +271,7 @@ public class FrameworkCoreTests
     [Fact]
     public void LoadUIPutsAWindowCopyOnItsLayerNodeInLayerOrder()
     {
-        _startMain();
+        GameRun.startMain();
         GameObject _prefab = new GameObject("tip_prefab");
         _prefab.AddComponent<WCGGGUIMonoActorToolTip>();
 
@@ -318,8 +294,8 @@ public class FrameworkCoreTests
     [Fact]
     public void RemoteVersionListPicksTheBundlesToUpdateAndAMissingListUpdatesNothing()
     {
-        _startMain();
-        string _remote = _newDataPath();
+        GameRun.startMain();
+        string _remote = GameRun.newDataPath();
         File.WriteAllText(Path.Combine(_remote, "version.json"), "{ \"versionNum\": 12, \"assetList\": ["
             + "{ \"assetPath\": \"gui/a.unity3d\", \"versionNum\": 2, \"fileSize\": 100 },"
             + "{ \"assetPath\": \"gui/b.unity3d\", \"versionNum\": 0, \"fileSize\": 50 } ] }");

@@ -6,39 +6,19 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Game data through the real classes once they are in the build: a table loaded from its data
-/// set, a game server message handed through the real dispatch to its manager, the partial sort
-/// the AI targeting rests on, and the resource update finishing only when every core has.
+/// Game data through the real classes: a table loaded from its data set, the partial sort the AI
+/// targeting rests on, and the resource update finishing only when every core has.
 /// </summary>
 [Collection("EngineLoop")]
 public class GameDataPendingTests
 {
-    class TestMain : _AALMonoMain
-    {
-        public override int curVersionNum { get { return 1; } }
-        public override void onClickVersionLowerErr() { }
-    }
-
-    static void _startMain()
-    {
-        string path = Path.Combine(Path.GetTempPath(), "wcg_data_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(path);
-        EngineLoop.reset(path);
-        new GameObject("main").AddComponent<TestMain>();
-        EngineLoop.runFrame(0.02f);
-    }
-
     [Fact]
     public void TableLoadsItsRowsByIdAndInOrderFromTheDataSet()
     {
-        _startMain();
-        string folder = Path.Combine(Application.persistentDataPath, "wcg_data_test");
-        Directory.CreateDirectory(Path.Combine(folder, "refdata"));
-        File.WriteAllText(Path.Combine(folder, "refdata", "game_refdata.unity3d"),
+        GameRun.startMain();
+        GameRun.writePatch(Path.Combine(Application.persistentDataPath, "wcg_data_test"), ("refdata/game_refdata.unity3d",
             "{ \"version_up_reward\": { \"type\": \"WCGSOVersionUpRewardRefSet\", \"fields\": { \"refList\": ["
-            + "{ \"id\": 3, \"div_num\": 100 }, null, { \"id\": 1, \"div_num\": 10 }, { \"id\": 3, \"div_num\": 1000 } ] } } }");
-        File.WriteAllText(Path.Combine(folder, "patch_version.json"),
-            "[ { \"assetPath\": \"refdata/game_refdata.unity3d\", \"versionNum\": 1, \"fileSize\": 0 } ]");
+            + "{ \"id\": 3, \"div_num\": 100 }, null, { \"id\": 1, \"div_num\": 10 }, { \"id\": 3, \"div_num\": 1000 } ] } } }"));
         ALResourceCore core = new ALResourceCore("wcg_data_test");
 
         WCGBaseMapRefCore<WCGVersionUpRewardRefObj> map = new WCGBaseMapRefCore<WCGVersionUpRewardRefObj>(core, WCGSOVersionUpRewardRefSet.assetPath, WCGSOVersionUpRewardRefSet.objName);
@@ -63,16 +43,6 @@ public class GameDataPendingTests
     }
 
     [Fact]
-    public void GmCommandResultGoesThroughTheGameDispatchToTheCheatManager()
-    {
-        ZALSALIO.p003_NormalOp.ZALSALIO_003_005_RetGmCommand msg = new ZALSALIO.p003_NormalOp.ZALSALIO_003_005_RetGmCommand();
-        msg.setResult("player level 15: ok");
-
-        Assert.True(WCGSingleton<WCGGSProtocolDispather>.instance.DealProtocol(null, msg.makeFullPackage()));
-        Assert.Equal("player level 15: ok", WCGSingleton<LANRARIACheatMgr>.instance.lastResult);
-    }
-
-    [Fact]
     public void TargetSortPutsTheSmallestFirstInOrderAndKeepsTheRest()
     {
         List<int> targets = new List<int> { 5, 3, 9, 1, 3, 7 };
@@ -86,28 +56,34 @@ public class GameDataPendingTests
     [Fact]
     public void ResourceUpdateEndsOnceStartedAndEveryCoreIsDone()
     {
-        WCGResUpdateMonitor monitor = new WCGResUpdateMonitor();
-        long shownTotal = -1;
-        int allDone = 0;
-        monitor.setProcessDelegate((_loaded, _unzip, _total, _downloading) => shownTotal = _total, () => allDone++);
-        WCGResUpdateMonitor.WCGResUpdateCoreInfo area = monitor.regCoreInfo(EWCGMivitoPHPEventIndex.V2_AREA_RES_UPDATE_PROCESS_10, EWCGMivitoPHPEventIndex.V2_AREA_RES_UPDATE_DONE);
-        WCGResUpdateMonitor.WCGResUpdateCoreInfo game = monitor.regCoreInfo(EWCGMivitoPHPEventIndex.V2_GAME_RES_UPDATE_PROCESS_10, EWCGMivitoPHPEventIndex.V2_GAME_RES_UPDATE_DONE);
+        // The update's progress is logged with the client's version, which the boot's main camera
+        // holds.
+        using (GameRun.start(false))
+        {
+            WCGSingleton<WCGGame>.instance.Init();
+            WCGResUpdateMonitor monitor = new WCGResUpdateMonitor();
+            long shownTotal = -1;
+            int allDone = 0;
+            monitor.setProcessDelegate((_loaded, _unzip, _total, _downloading) => shownTotal = _total, () => allDone++);
+            WCGResUpdateMonitor.WCGResUpdateCoreInfo area = monitor.regCoreInfo(EWCGMivitoPHPEventIndex.V2_AREA_RES_UPDATE_PROCESS_10, EWCGMivitoPHPEventIndex.V2_AREA_RES_UPDATE_DONE);
+            WCGResUpdateMonitor.WCGResUpdateCoreInfo game = monitor.regCoreInfo(EWCGMivitoPHPEventIndex.V2_GAME_RES_UPDATE_PROCESS_10, EWCGMivitoPHPEventIndex.V2_GAME_RES_UPDATE_DONE);
 
-        // The area core has nothing to fetch; the game core has 2000 bytes.
-        area.onDownloadDone();
-        int started = 0;
-        game.setTotalSize(2000);
-        game.setDealFunc(() => started++);
-        Assert.Equal(2000, monitor.calTotalSize());
-        Assert.Equal(0, allDone);
+            // The area core has nothing to fetch; the game core has 2000 bytes.
+            area.onDownloadDone();
+            int started = 0;
+            game.setTotalSize(2000);
+            game.setDealFunc(() => started++);
+            Assert.Equal(2000, monitor.calTotalSize());
+            Assert.Equal(0, allDone);
 
-        monitor.startDownload();
-        Assert.Equal(1, started);
-        game.onDownloadingProcess(1000, 500, 2000, true);
-        Assert.Equal(2000, shownTotal);
-        Assert.Equal(0, allDone);
+            monitor.startDownload();
+            Assert.Equal(1, started);
+            game.onDownloadingProcess(1000, 500, 2000, true);
+            Assert.Equal(2000, shownTotal);
+            Assert.Equal(0, allDone);
 
-        game.onDownloadDone();
-        Assert.Equal(1, allDone);
+            game.onDownloadDone();
+            Assert.Equal(1, allDone);
+        }
     }
 }

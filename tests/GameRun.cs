@@ -31,6 +31,10 @@ using Xunit;
 /// The body may not capture variables of the test (they belong to the test's own process); it
 /// reads everything through _game. A test that starts otherwise (no servers, other tables) uses
 /// GameRun.asNewProcess and GameRun.start(false) or startServers itself.
+/// GameRun.shownCells gives the items a window's container shows. Tests of the rules below the
+/// jobs that need the engine but not the game's start use GameRun.startMain (the engine with the
+/// framework's main MonoBehaviour), GameRun.writePatch (bundles of their own, as a patch) and
+/// GameRun.loadTables (the game's tables as the boot reads them).
 /// The boot scene is the PC build (no platform SDK). GameRun.playOnDevice starts the game as a
 /// phone build instead (WCGMainCameraMono.isUseSDK, clientPlat ANDROID): the platform SDK's
 /// config, login and pay platforms, the IM SDK, and a login through the platform's sign-in
@@ -100,13 +104,8 @@ public sealed class GameRun : IDisposable
     GameRun(ServersMain _servers, bool _onDevice)
     {
         servers = _servers;
-        EngineLoop.reset(Path.Combine(Path.GetTempPath(), "wcg_game_" + Guid.NewGuid().ToString("N")));
-        _m_onLog = (_condition, _stackTrace, _type) =>
-        {
-            if (_type == LogType.Exception)
-                exceptions.Add(_condition + "\n" + _stackTrace);
-        };
-        Application.logMessageReceived += _m_onLog;
+        EngineLoop.reset(newDataPath());
+        _m_onLog = collectExceptions(exceptions);
 
         AssetBundle scene = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "scenes/boot.unity"));
         mainCamera = UnityEngine.Object.Instantiate(scene.LoadAsset<GameObject>("Main Camera"));
@@ -229,6 +228,93 @@ public sealed class GameRun : IDisposable
     {
         return null != _wnd && _wnd.gameObject.activeInHierarchy;
     }
+
+    /// <summary>
+    /// The container's items on show (the copies of its hidden template), in their order.
+    /// </summary>
+    public static List<T> shownCells<T>(_TALUGUIMonoContainerWnd<T> _container) where T : _AALBasicUIWndMono
+    {
+        List<T> cells = new List<T>(_container.GetComponentsInChildren<T>());
+        cells.Remove(_container.itemTemplate);
+        return cells;
+    }
+
+    #region the engine alone
+    /// <summary>
+    /// The framework's main MonoBehaviour without the game's start (that is WCGMainCameraMono's).
+    /// </summary>
+    class TestMain : _AALMonoMain
+    {
+        public override int curVersionNum { get { return 1; } }
+        public override void onClickVersionLowerErr() { }
+    }
+
+    /// <summary>
+    /// A new empty folder in the temp folder (for persistent data, or a remote folder).
+    /// </summary>
+    public static string newDataPath()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "wcg_test_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(path);
+        return path;
+    }
+
+    /// <summary>
+    /// The engine alone: reset onto new persistent data, the framework's main MonoBehaviour made
+    /// (TestMain: its UI root and task manager, no game start) and its first frame run.
+    /// </summary>
+    public static void startMain()
+    {
+        EngineLoop.reset(newDataPath());
+        new GameObject("main").AddComponent<TestMain>();
+        EngineLoop.runFrame(0.02f);
+    }
+
+    /// <summary>
+    /// The game's tables, read as the boot reads them (WCGRefCoreMgr.InitAllRefCore); frames run
+    /// until all are in.
+    /// </summary>
+    public static void loadTables()
+    {
+        bool loaded = false;
+        WCGSingleton<WCGRefCoreMgr>.instance.InitAllRefCore(() => loaded = true);
+        for (int i = 0; i < 100 && !loaded; i++)
+            EngineLoop.runFrame(0.02f);
+        Assert.True(loaded);
+    }
+
+    /// <summary>
+    /// Writes the bundles (asset path, file text) into the patch folder of a resource set (as
+    /// ALResourceCore reads it: persistentDataPath/&lt;folder&gt;), with the patch list naming them.
+    /// </summary>
+    public static void writePatch(string _folder, params (string assetPath, string text)[] _bundles)
+    {
+        List<string> patchList = new List<string>();
+        foreach ((string assetPath, string text) in _bundles)
+        {
+            string file = Path.Combine(_folder, assetPath);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, text);
+            patchList.Add("{ \"assetPath\": \"" + assetPath + "\", \"versionNum\": 1, \"fileSize\": 0 }");
+        }
+        File.WriteAllText(Path.Combine(_folder, "patch_version.json"), "[ " + string.Join(", ", patchList) + " ]");
+    }
+
+    /// <summary>
+    /// Adds to _exceptions each exception the game logs from now on; gives the handler, which
+    /// Application.logMessageReceived -= stops.
+    /// </summary>
+    public static Application.LogCallback collectExceptions(List<string> _exceptions)
+    {
+        Application.LogCallback onLog = (_condition, _stackTrace, _type) =>
+        {
+            if (_type == LogType.Exception)
+                _exceptions.Add(_condition + "\n" + _stackTrace);
+        };
+        Application.logMessageReceived += onLog;
+        return onLog;
+    }
+    #endregion
 
     #region the new process
     /// <summary>

@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using GarvaFen;
 using UnityEngine;
 using Xunit;
 
@@ -11,17 +8,9 @@ using Xunit;
 [Collection("EngineLoop")]
 public class LanguageTests
 {
-    class TestMain : _AALMonoMain
-    {
-        public override int curVersionNum { get { return 1; } }
-        public override void onClickVersionLowerErr() { }
-    }
-
     static void _initGameLanguage()
     {
-        string dataPath = Path.Combine(Path.GetTempPath(), "wcg-language-tests", Guid.NewGuid().ToString("N"));
-        EngineLoop.reset(dataPath);
-        new GameObject("main").AddComponent<TestMain>();
+        GameRun.startMain();
         bool done = false;
         WCGLanguageSqlite.instance.initDB(() => done = true);
         for (int i = 0; i < 10 && !done; i++)

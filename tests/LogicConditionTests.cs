@@ -1,9 +1,6 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -34,21 +31,19 @@ public class LogicConditionTests
     [Fact]
     public void AITriggerSetsTheValueASingleConditionTests()
     {
-        EngineLoop.reset(Path.Combine(Path.GetTempPath(), "wcg_logic_" + Guid.NewGuid().ToString("N")));
-        AssetBundle scene = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "scenes/boot.unity"));
-        UnityEngine.Object.Instantiate(scene.LoadAsset<GameObject>("Main Camera")).tag = "MainCamera";
-        scene.Unload(false);
-        WCGSingleton<WCGGame>.instance.Init();
+        using (GameRun.start(false))
+        {
+            WCGSingleton<WCGGame>.instance.Init();
+            WCGActorLogic actor = newActor();
+            List<WCGAITriggerObj> triggers = WCGAITriggerObj.readTriggerList("SET_AI_V:1:7;CHG_AI_V:1:2");
+            WCGSingleton<WCGAITriggerDealerMgr>.instance.dealTrigger(triggers, null, actor, 0, 0);
 
-        WCGActorLogic actor = newActor();
-        List<WCGAITriggerObj> triggers = WCGAITriggerObj.readTriggerList("SET_AI_V:1:7;CHG_AI_V:1:2");
-        WCGSingleton<WCGAITriggerDealerMgr>.instance.dealTrigger(triggers, null, actor, 0, 0);
-
-        Assert.Equal(9, actor.aiValueMgr.getAIValue(1));
-        Assert.True(isEnable("ai_v_rng:1:5:-1", actor));
-        Assert.True(isEnable("ai_v_rng:1:9:9", actor));
-        Assert.False(isEnable("ai_v_rng:1:10:-1", actor));
-        Assert.False(isEnable("ai_v_rng:1:-1:8", actor));
+            Assert.Equal(9, actor.aiValueMgr.getAIValue(1));
+            Assert.True(isEnable("ai_v_rng:1:5:-1", actor));
+            Assert.True(isEnable("ai_v_rng:1:9:9", actor));
+            Assert.False(isEnable("ai_v_rng:1:10:-1", actor));
+            Assert.False(isEnable("ai_v_rng:1:-1:8", actor));
+        }
     }
 
     [Fact]

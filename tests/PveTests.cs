@@ -13,32 +13,19 @@ using Xunit;
 [Collection("EngineLoop")]
 public class PveTests
 {
-    class TestMain : _AALMonoMain
-    {
-        public override int curVersionNum { get { return 1; } }
-        public override void onClickVersionLowerErr() { }
-    }
-
     [Fact]
     public void EnteredLevelMakesItsChapterCurrentAndChapterButtonsStayInTheRace()
     {
-        string path = Path.Combine(Path.GetTempPath(), "wcg_pve_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(path);
-        EngineLoop.reset(path);
-        new GameObject("main").AddComponent<TestMain>();
-        EngineLoop.runFrame(0.02f);
+        GameRun.startMain();
 
         // Race 1 has chapters 1 and 2 with one level each; a patch of the data set holds them.
         string folder = WCGGameResCore.instance._patchInfo.patchLocalFullPath;
-        Directory.CreateDirectory(Path.Combine(folder, "refdata"));
-        File.WriteAllText(Path.Combine(folder, "refdata", "game_refdata.unity3d"),
+        GameRun.writePatch(folder, ("refdata/game_refdata.unity3d",
             "{ \"pve_chapter\": { \"type\": \"WCGSOPVEChapterRefSet\", \"fields\": { \"refList\": ["
             + "{ \"id\": 2, \"race_id\": 1, \"unlock_condition\": null }, { \"id\": 1, \"race_id\": 1, \"unlock_condition\": null } ] } },"
             + " \"pve_level\": { \"type\": \"WCGSOPVELevelRefSet\", \"fields\": { \"refList\": ["
             + "{ \"id\": 11, \"chapter_id\": 1, \"unlock_condition\": null }, { \"id\": 21, \"chapter_id\": 2, \"unlock_condition\": null } ] } },"
-            + " \"general\": { \"type\": \"WCGSOGeneralRefSet\", \"fields\": { \"refList\": [ { \"pveLevelMaxStar\": 3 } ] } } }");
-        File.WriteAllText(Path.Combine(folder, "patch_version.json"),
-            "[ { \"assetPath\": \"refdata/game_refdata.unity3d\", \"versionNum\": 1, \"fileSize\": 0 } ]");
+            + " \"general\": { \"type\": \"WCGSOGeneralRefSet\", \"fields\": { \"refList\": [ { \"pveLevelMaxStar\": 3 } ] } } }"));
         try
         {
             WCGGameResCore.instance.init(null);

@@ -18,12 +18,6 @@ using Xunit;
 [Collection("EngineLoop")]
 public class TutorialJobTests
 {
-    class TestMain : _AALMonoMain
-    {
-        public override int curVersionNum { get { return 1; } }
-        public override void onClickVersionLowerErr() { }
-    }
-
     [Fact]
     public void NewAccountIsShownTheFirstTutorialAndItsDoneIsKeptByTheServer()
     {
@@ -81,29 +75,16 @@ public class TutorialJobTests
     /// </summary>
     static void _startWithTables(string _tutorialRows, string _edgeRows, string _tutorialWindows)
     {
-        EngineLoop.reset(Path.Combine(Path.GetTempPath(), "wcg_tutorial_" + Guid.NewGuid().ToString("N")));
-        new GameObject("main").AddComponent<TestMain>();
-        EngineLoop.runFrame(0.02f);
+        GameRun.startMain();
 
         JsonDocumentOptions options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
         JsonNode refdata = JsonNode.Parse(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "refdata/game_refdata.unity3d")), null, options);
         refdata["tutorial"]["fields"]["refList"] = JsonNode.Parse(_tutorialRows);
         refdata["tutorial_edge"]["fields"]["refList"] = JsonNode.Parse(_edgeRows);
-        string folder = WCGGameResCore.instance._patchInfo.patchLocalFullPath;
-        Directory.CreateDirectory(Path.Combine(folder, "refdata"));
-        Directory.CreateDirectory(Path.Combine(folder, "gui"));
-        File.WriteAllText(Path.Combine(folder, "refdata/game_refdata.unity3d"), refdata.ToJsonString());
-        File.WriteAllText(Path.Combine(folder, "gui/tutorial_gui.unity3d"), _tutorialWindows);
-        File.WriteAllText(Path.Combine(folder, "patch_version.json"),
-            "[ { \"assetPath\": \"refdata/game_refdata.unity3d\", \"versionNum\": 1, \"fileSize\": 0 },"
-            + " { \"assetPath\": \"gui/tutorial_gui.unity3d\", \"versionNum\": 1, \"fileSize\": 0 } ]");
+        GameRun.writePatch(WCGGameResCore.instance._patchInfo.patchLocalFullPath,
+            ("refdata/game_refdata.unity3d", refdata.ToJsonString()), ("gui/tutorial_gui.unity3d", _tutorialWindows));
         WCGGameResCore.instance.init(null);
-
-        bool loaded = false;
-        WCGSingleton<WCGRefCoreMgr>.instance.InitAllRefCore(() => loaded = true);
-        for (int i = 0; i < 100 && !loaded; ++i)
-            EngineLoop.runFrame(0.02f);
-        Assert.True(loaded);
+        GameRun.loadTables();
 
         WCGSingleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, null);
         WCGSingleton<WCGRemarkSysMgr>.instance.initData(EWCGClientDataType.OUT_COMBAT_TUTORIAL, new byte[0]);

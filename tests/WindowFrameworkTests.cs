@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using GarvaFen;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -15,12 +14,6 @@ using Xunit;
 [Collection("EngineLoop")]
 public class WindowFrameworkTests
 {
-    class TestMain : _AALMonoMain
-    {
-        public override int curVersionNum { get { return 1; } }
-        public override void onClickVersionLowerErr() { }
-    }
-
     public class WndTestMono : _AALBasicUIWndMono
     {
         public Text txtTitle;
@@ -149,25 +142,12 @@ public class WindowFrameworkTests
         protected override void _onInitDone() { }
     }
 
-    static void _startMain()
-    {
-        string _path = Path.Combine(Path.GetTempPath(), "wcg_wnd_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(_path);
-        EngineLoop.reset(_path);
-        new GameObject("main").AddComponent<TestMain>();
-        EngineLoop.runFrame(0.02f);
-    }
-
     /// A resource set whose one patched bundle, gui/test_gui.unity3d, holds a window and a tag.
     static ALResourceCore _writeGuiBundle()
     {
-        string _folder = Path.Combine(Application.persistentDataPath, "wcg_gui");
-        Directory.CreateDirectory(Path.Combine(_folder, "gui"));
-        File.WriteAllText(Path.Combine(_folder, "gui", "test_gui.unity3d"),
+        GameRun.writePatch(Path.Combine(Application.persistentDataPath, "wcg_gui"), ("gui/test_gui.unity3d",
             "{ \"win_test\": { \"type\": \"WindowFrameworkTests+WndTestMono\" },"
-            + " \"tag_test\": { \"type\": \"WindowFrameworkTests+TagTestMono\" } }");
-        File.WriteAllText(Path.Combine(_folder, "patch_version.json"),
-            "[ { \"assetPath\": \"gui/test_gui.unity3d\", \"versionNum\": 1, \"fileSize\": 0 } ]");
+            + " \"tag_test\": { \"type\": \"WindowFrameworkTests+TagTestMono\" } }"));
         return new ALResourceCore("wcg_gui");
     }
 
@@ -191,7 +171,7 @@ public class WindowFrameworkTests
     [Fact]
     public void WindowGroupLoadsHiddenOnTheLayerThenShowsHidesAndIsDiscarded()
     {
-        _startMain();
+        GameRun.startMain();
         TestWnd _wnd = new TestWnd(_writeGuiBundle(), "win_test");
         TestWndMgr _mgr = new TestWndMgr(true, _wnd);
         int _doneCount = 0;
@@ -242,7 +222,7 @@ public class WindowFrameworkTests
     [Fact]
     public void ALoadObjectDiscardedWhileItsBundleLoadsIsNotCalledBack()
     {
-        _startMain();
+        GameRun.startMain();
         BundleLoadObj _obj = new BundleLoadObj(_writeGuiBundle());
         _obj.load();
         _obj.discard();
@@ -255,7 +235,7 @@ public class WindowFrameworkTests
     [Fact]
     public void AWindowMissingFromItsBundleStillEndsItsLoad()
     {
-        _startMain();
+        GameRun.startMain();
         TestWnd _wnd = new TestWnd(_writeGuiBundle(), "win_none");
         int _doneCount = 0;
         _wnd.load(() => _doneCount++);
@@ -297,7 +277,7 @@ public class WindowFrameworkTests
     [Fact]
     public void GridMakesItemsForTheRowsInViewAndMovesThemOnAsItScrolls()
     {
-        _startMain();
+        GameRun.startMain();
         GridTestMono _gridMono = _newRect("grid", null, new Vector2(100f, 100f)).gameObject.AddComponent<GridTestMono>();
         _gridMono.spaceSize = new Vector2(10f, 10f);
         _gridMono.scrollRect = _newRect("scroll", _gridMono.transform, new Vector2(100f, 100f)).gameObject.AddComponent<ScrollRect>();
@@ -349,7 +329,7 @@ public class WindowFrameworkTests
     [Fact]
     public void ContainerAddsActiveCopiesOfItsTemplateAndDropsThemAgain()
     {
-        _startMain();
+        GameRun.startMain();
         ContainerTestMono _mono = _newRect("container", null, new Vector2(100f, 100f)).gameObject.AddComponent<ContainerTestMono>();
         _mono.itemTemplate = _newItemTemplate(_mono.transform);
         TestContainer _container = new TestContainer(_mono);
@@ -389,7 +369,7 @@ public class WindowFrameworkTests
     [Fact]
     public void SubPrefabLoadsHiddenUnderItsParentAndShowsAndHidesIt()
     {
-        _startMain();
+        GameRun.startMain();
         RectTransform _parent = _newRect("parent", null, new Vector2(100f, 100f));
         TestTag _tag = new TestTag(_writeGuiBundle(), _parent);
         _tag.load(_tag.show);
@@ -412,7 +392,7 @@ public class WindowFrameworkTests
     [Fact]
     public void TapReachesEachCombinedDelegateUntilUncombinedOrTheButtonIsDisabled()
     {
-        _startMain();
+        GameRun.startMain();
         GameObject _btn = new GameObject("btn", typeof(RectTransform));
         _btn.AddComponent<Button>();
         List<GameObject> _clicked = new List<GameObject>();
@@ -420,21 +400,17 @@ public class WindowFrameworkTests
         ALUGUICommon.combineBtnClick(_btn, _onClick);
         ALUGUICommon.combineBtnClick(_btn.GetComponent<Button>(), _onClick);
 
-        ALUGUIEventTriggerListener _listener = _btn.GetComponent<ALUGUIEventTriggerListener>();
-        PointerEventData _tap = new PointerEventData(null) { pointerId = 1 };
-        Action _doTap = () => { _listener.OnPointerDown(_tap); _listener.OnPointerUp(_tap); _listener.OnPointerClick(_tap); };
-
         // Combined twice, so the tap reaches it twice, with the tapped object.
-        _doTap();
+        GameRun.tap(_btn);
         Assert.Equal(new[] { _btn, _btn }, _clicked);
 
         ALUGUICommon.setButtonEnable(_btn, false);
-        _doTap();
+        GameRun.tap(_btn);
         Assert.Equal(2, _clicked.Count);
 
         ALUGUICommon.setButtonEnable(_btn, true);
         ALUGUICommon.uncombineBtnClick(_btn, _onClick);
-        _doTap();
+        GameRun.tap(_btn);
         Assert.Equal(3, _clicked.Count);
 
         // A progress bar drawn by scale keeps its rate within 0..1.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using GarvaFen;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>
@@ -15,30 +14,6 @@ using Xunit;
 [Collection("EngineLoop")]
 public class WindowTestsA
 {
-    class TestMain : _AALMonoMain
-    {
-        public override int curVersionNum { get { return 1; } }
-        public override void onClickVersionLowerErr() { }
-    }
-
-    static void _reset()
-    {
-        string path = Path.Combine(Path.GetTempPath(), "wcg_wnda_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(path);
-        EngineLoop.reset(path);
-        new GameObject("main").AddComponent<TestMain>();
-        EngineLoop.runFrame(0.02f);
-    }
-
-    static void _tap(GameObject _go)
-    {
-        ALUGUIEventTriggerListener listener = _go.GetComponent<ALUGUIEventTriggerListener>();
-        PointerEventData tap = new PointerEventData(null);
-        listener.OnPointerDown(tap);
-        listener.OnPointerUp(tap);
-        listener.OnPointerClick(tap);
-    }
-
     static Common.Common_IconBgk _unlocked(long _id, int _leftTimeS)
     {
         Common.Common_IconBgk iconBgk = new Common.Common_IconBgk();
@@ -50,17 +25,13 @@ public class WindowTestsA
     [Fact]
     public void AvatarFramesFollowTheUnlockedListHideLockedHiddenOnesAndRunOut()
     {
-        _reset();
-        string folder = Path.Combine(Application.persistentDataPath, "wcg_uia_test");
-        Directory.CreateDirectory(Path.Combine(folder, "refdata"));
-        File.WriteAllText(Path.Combine(folder, "refdata", "game_refdata.unity3d"),
+        GameRun.startMain();
+        GameRun.writePatch(Path.Combine(Application.persistentDataPath, "wcg_uia_test"), ("refdata/game_refdata.unity3d",
             "{ \"icon_bgk\": { \"type\": \"WCGSOIconBgkRefSet\", \"fields\": { \"refList\": ["
             + "{ \"id\": 1, \"isFree\": true, \"sortId\": 30 },"
             + "{ \"id\": 2, \"sortId\": 10, \"unlockCostList\": [ { \"uniform_item_id\": 7, \"num\": 100 } ] },"
             + "{ \"id\": 3, \"sortId\": 20, \"disable_cannot_see\": true, \"unlockCostList\": [ { \"uniform_item_id\": 7, \"num\": 200 } ] },"
-            + "{ \"id\": 4, \"sortId\": 40, \"disable_cannot_see\": true } ] } } }");
-        File.WriteAllText(Path.Combine(folder, "patch_version.json"),
-            "[ { \"assetPath\": \"refdata/game_refdata.unity3d\", \"versionNum\": 1, \"fileSize\": 0 } ]");
+            + "{ \"id\": 4, \"sortId\": 40, \"disable_cannot_see\": true } ] } } }"));
 
         WCGRefCoreMgr refCore = WCGSingleton<WCGRefCoreMgr>.instance;
         WCGBaseMapRefCore<WCGSOIconBgkRefObj> gameMap = refCore.iconBgkMap;
@@ -103,7 +74,7 @@ public class WindowTestsA
     [Fact]
     public void ClientDataWaitsForTheServersAnswerAndIsSavedBack()
     {
-        _reset();
+        GameRun.startMain();
         WCGRemarkSysMgr remarkMgr = WCGSingleton<WCGRemarkSysMgr>.instance;
         remarkMgr.clear();
         int sentBefore = WCGGSMsgDealer.instance.sendBackMsgCount;
@@ -133,7 +104,7 @@ public class WindowTestsA
     [Fact]
     public void PickingGridKeepsTheNeededNumberOfPicksInOrder()
     {
-        _reset();
+        GameRun.startMain();
         GameObject gridGo = new GameObject("grid");
         WCGGGUIMonoBagSelectItemGrid gridMono = gridGo.AddComponent<WCGGGUIMonoBagSelectItemGrid>();
         GameObject itemGo = new GameObject("item");
@@ -158,28 +129,20 @@ public class WindowTestsA
             }
             grid.refreshWindow(rewards, 2);
 
-            List<WCGGGUIMonoBagSelectItemGridItem> cells = new List<WCGGGUIMonoBagSelectItemGridItem>();
-            for (int i = 0; i < gridGo.transform.childCount; i++)
-            {
-                WCGGGUIMonoBagSelectItemGridItem cell = gridGo.transform.GetChild(i).GetComponent<WCGGGUIMonoBagSelectItemGridItem>();
-                if (null != cell && cell != itemMono && cell.gameObject.activeSelf)
-                {
-                    cells.Add(cell);
-                }
-            }
+            List<WCGGGUIMonoBagSelectItemGridItem> cells = GameRun.shownCells(gridMono);
             Assert.Equal(4, cells.Count);
             Assert.Empty(grid.SelectedIndexList);
 
-            _tap(cells[0].btnSelect);
-            _tap(cells[2].btnSelect);
+            GameRun.tap(cells[0].btnSelect);
+            GameRun.tap(cells[2].btnSelect);
             Assert.Equal(new[] { 0, 2 }, grid.SelectedIndexList);
             // With two picked, a third pick replaces the earliest.
-            _tap(cells[3].btnSelect);
+            GameRun.tap(cells[3].btnSelect);
             Assert.Equal(new[] { 2, 3 }, grid.SelectedIndexList);
             Assert.False(cells[0].goSelected.activeSelf);
             Assert.True(cells[3].goSelected.activeSelf);
             // A tap on a picked one unpicks it.
-            _tap(cells[2].btnSelect);
+            GameRun.tap(cells[2].btnSelect);
             Assert.Equal(new[] { 3 }, grid.SelectedIndexList);
             Assert.False(cells[2].goSelected.activeSelf);
         }
@@ -192,22 +155,22 @@ public class WindowTestsA
     [Fact]
     public void GuardedButtonAnswersAQuickDoubleTapOnce()
     {
-        _reset();
+        GameRun.startMain();
         GameObject btn = new GameObject("btn");
         int clickCount = 0;
         WCGButton button = new WCGButton(btn, () => clickCount++, 0.5f);
 
-        _tap(btn);
-        _tap(btn);
+        GameRun.tap(btn);
+        GameRun.tap(btn);
         Assert.Equal(1, clickCount);
 
         EngineLoop.runFrame(0.6f);
-        _tap(btn);
+        GameRun.tap(btn);
         Assert.Equal(2, clickCount);
 
         button.discard();
         EngineLoop.runFrame(0.6f);
-        _tap(btn);
+        GameRun.tap(btn);
         Assert.Equal(2, clickCount);
     }
 }

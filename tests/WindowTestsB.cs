@@ -13,21 +13,6 @@ using Xunit;
 [Collection("EngineLoop")]
 public class WindowTestsB
 {
-    class TestMain : _AALMonoMain
-    {
-        public override int curVersionNum { get { return 1; } }
-        public override void onClickVersionLowerErr() { }
-    }
-
-    static void _startMain()
-    {
-        string _path = Path.Combine(Path.GetTempPath(), "wcg_wndb_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(_path);
-        EngineLoop.reset(_path);
-        new GameObject("main").AddComponent<TestMain>();
-        EngineLoop.runFrame(0.02f);
-    }
-
     static Common.ZALSALIO_MailBrief _brief(long _id, string _title, bool _read, long _createTime)
     {
         Common.ZALSALIO_MailBrief _mail = new Common.ZALSALIO_MailBrief();
@@ -40,24 +25,9 @@ public class WindowTestsB
         return _mail;
     }
 
-    /// The shown mail rows (copies of the row template), in screen order.
-    static List<WCGGGUIMonoEmailItem> _shownRows(WCGGGUIMonoEmailGrid _grid)
-    {
-        List<WCGGGUIMonoEmailItem> _rows = new List<WCGGGUIMonoEmailItem>();
-        for (int i = 0; i < _grid.transform.childCount; ++i)
-        {
-            WCGGGUIMonoEmailItem _row = _grid.transform.GetChild(i).GetComponent<WCGGGUIMonoEmailItem>();
-            if (_row != null && _row != _grid.itemTemplate && _row.gameObject.activeSelf)
-            {
-                _rows.Add(_row);
-            }
-        }
-        return _rows;
-    }
-
     static WCGGGUIWndEmail _openMailbox()
     {
-        _startMain();
+        GameRun.startMain();
         WCGSingleton<LANRARIAEmailMgr>.instance.clear();
         WCGSingleton<LANRARIAEmailMgr>.instance.addNewEmail(_brief(11, "old unread", false, 1000));
         WCGSingleton<LANRARIAEmailMgr>.instance.addNewEmail(_brief(12, "read", true, 3000));
@@ -77,7 +47,7 @@ public class WindowTestsB
         WCGGGUIWndEmail _wnd = _openMailbox();
         try
         {
-            List<WCGGGUIMonoEmailItem> _rows = _shownRows(_wnd.wnd.emailGridMono);
+            List<WCGGGUIMonoEmailItem> _rows = GameRun.shownCells(_wnd.wnd.emailGridMono);
             Assert.Equal(new[] { "new unread", "old unread", "read" }, _rows.ConvertAll(r => r.emailTitleText.text));
             Assert.Equal(new[] { true, true, false }, _rows.ConvertAll(r => r.unReadGoList[0].activeSelf));
             Assert.False(_wnd.wnd.emailGridMono.noEmailShowGOList[0].activeSelf);
@@ -87,7 +57,7 @@ public class WindowTestsB
             // A mail the manager drops (deleted or its reward taken) leaves the list at once.
             WCGSingleton<LANRARIAEmailMgr>.instance.removeEmail(11);
             EngineLoop.runFrame(0.02f);
-            Assert.Equal(new[] { "new unread", "read" }, _shownRows(_wnd.wnd.emailGridMono).ConvertAll(r => r.emailTitleText.text));
+            Assert.Equal(new[] { "new unread", "read" }, GameRun.shownCells(_wnd.wnd.emailGridMono).ConvertAll(r => r.emailTitleText.text));
         }
         finally
         {
@@ -114,7 +84,7 @@ public class WindowTestsB
             Assert.Equal("new unread", _wnd.wnd.normalEmailDetailMono.titleText.text);
             Assert.Equal("Hello hero", _wnd.wnd.normalEmailDetailMono.emailInfoText.text);
 
-            WCGGGUIMonoEmailItem _row = _shownRows(_wnd.wnd.emailGridMono).Find(r => r.emailTitleText.text == "new unread");
+            WCGGGUIMonoEmailItem _row = GameRun.shownCells(_wnd.wnd.emailGridMono).Find(r => r.emailTitleText.text == "new unread");
             Assert.False(_row.unReadGoList[0].activeSelf);
             Assert.True(_row.selectShowList[0].activeSelf);
             Assert.Equal(1, WCGSingleton<LANRARIAEmailMgr>.instance.NotReadEmailNum);
@@ -160,7 +130,7 @@ public class WindowTestsB
     [Fact]
     public void QueueStacksPopupsDropsThemForAScreenAndReturnsToTheScreenBelowOnBack()
     {
-        _startMain();
+        GameRun.startMain();
         List<string> _log = new List<string>();
         WCGGUIQueueMgr _queue = WCGSingleton<WCGGUIQueueMgr>.instance;
         _queue.Clear();

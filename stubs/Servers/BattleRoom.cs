@@ -7,7 +7,8 @@
 // group accepted a surrender loses one second (1000 ms of the timeline) after the last accept, as
 // the clients' camp logic has it, and the server then sends BattleEnd and each player's settlement
 // (OnBattleResult: the ranked stars, the rewards). Watchers (a custom room's audience) get the
-// battle's messages as its players do once they entered, and take no part. The room keeps a record
+// battle's messages as its players do once they entered, and a settlement of nothing; they take
+// no part. The room keeps a record
 // of the battle (BattleRecord): at its end, each player and watcher gets it.
 using System;
 using System.Collections.Generic;
@@ -569,6 +570,11 @@ namespace WCG.Servers
                 _seat.account.send(_result);
                 GameMatchOps.setState(_seat.account, STATE_IDLE);
             }
+            // a watcher's settlement: the battle's kind, nothing gained
+            ZALSALIO_010_036_OnBattleResult _watched = new ZALSALIO_010_036_OnBattleResult();
+            _watched.setRoomType(_m_mMatch.roomType);
+            foreach (Account _watcher in _m_lWatching)
+                _watcher.send(_watched);
             if (null != onEnded)
                 onEnded(this);
         }
