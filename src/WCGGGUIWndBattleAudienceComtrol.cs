@@ -2,7 +2,7 @@ using UnityEngine;
 using GarvaFen;
 
 /// <summary>
-/// Spectator controls: the return button leaves the watched battle.
+/// Spectator controls: the return button leaves the watched battle (and its custom room).
 /// </summary>
 public class WCGGGUIWndBattleAudienceComtrol : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleAudienceControl>
 {
@@ -39,12 +39,11 @@ public class WCGGGUIWndBattleAudienceComtrol : _AWCGGGUIBasicWnd<WCGGGUIMonoBatt
         ALUGUICommon.combineBtnClick(wnd.btnReturn, _onClickReturn);
     }
 
+    /// <summary>
+    /// Asks to stop watching; the answer (RetExitOb) leaves the room and the battle.
+    /// </summary>
     private void _onClickReturn(GameObject _go)
     {
-        if (null == _AWCGGStageBattle.instance)
-        {
-            return;
-        }
-        _AWCGGStageBattle.instance.QuitBattle();
+        WCGGSClientListener.sendMsgByLog(WCGGSWriter_008_CustomGameOp.make_008_017_ReqExitOb());
     }
 }

@@ -374,11 +374,12 @@ namespace WCG.Servers
                 _empty(_room, _slot);
                 return;
             }
+            Account _out = _slot.member.account;
             ZALSALIO_008_035_OnLeaveCustomTeam _kicked = new ZALSALIO_008_035_OnLeaveCustomTeam();
             _kicked.setSlotId(_slot.slotId);
             _kicked.setIsKicked(true);
-            _slot.member.account.send(_kicked);
-            _leave(_room, _slot.member.account);
+            _leave(_room, _out);
+            _out.send(_kicked);
         }
 
         /// <summary>

@@ -3,12 +3,16 @@
 // road and the PVE levels.
 // A new account has the daily tasks of servers.json's newAccount tasks, at the counts given
 // there (the stand-in runs none of the games that count); a task done (its count reaching its
-// taskTable targetNum) gives its rewards once and is removed. Activities, achievements and arena
-// seasons are handed out by server tables and events the stand-in does not run, so their lists
-// are the account's (empty); PVE levels (servers.json's pveLevels) are entered once the level
-// before is passed, committed (best stars kept, the first pass given the level's rewards, the
-// battle's result sent as the settlement's) and left, and a chapter's star rewards (pveChapters)
-// taken once its levels' stars reach them (the account keeps a bit per reward taken).
+// taskTable targetNum) gives its rewards once and is removed. A new account's achievements are
+// at the counts of newAccount achieves; an achievement's step whose count is reached (its
+// achieveTable targetNum) gives its rewards once, and the achievement goes on to its next step
+// (after the last, it stays on it, done). Activities and arena seasons are handed out by server
+// tables and events the stand-in does not run, so their lists are the account's (empty); every
+// account is on the growth road's stage growthRefId; PVE levels (servers.json's pveLevels) are
+// entered once the level before is passed, committed (best stars kept, the first pass given the
+// level's rewards, the battle's result sent as the settlement's) and left, and a chapter's star
+// rewards (pveChapters) taken once its levels' stars reach them (the account keeps a bit per
+// reward taken).
 using System.Collections.Generic;
 using Common;
 using OBLANOR.p012_TaskOp;
@@ -76,9 +80,10 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// The daily tasks of a new account.
+        /// The daily tasks and the achievements of a new account (an achievement on its first
+        /// step).
         /// </summary>
-        public static void seedTasks(World _world, Account _a)
+        public static void seedProgress(World _world, Account _a)
         {
             foreach (KeyValuePair<long, long> _task in _world.data.tasks)
             {
@@ -87,6 +92,21 @@ namespace WCG.Servers
                 _info.setTaskRefId(_task.Key);
                 _info.setCurCounter(_task.Value);
                 _a.tasks.Add(_info);
+            }
+            foreach (KeyValuePair<long, long> _achieve in _world.data.achieves)
+            {
+                SortedDictionary<int, ServerData.TaskRow> _steps;
+                if (!_world.data.achieveTable.TryGetValue(_achieve.Key, out _steps) || 0 == _steps.Count)
+                    continue;
+                Common_AchieveInfo _info = new Common_AchieveInfo();
+                _info.setAchieveId(_achieve.Key);
+                foreach (int _step in _steps.Keys)
+                {
+                    _info.setCurStep(_step);
+                    break;
+                }
+                _info.setCurCounter(_achieve.Value);
+                _a.achieves.Add(_info);
             }
         }
 
@@ -172,17 +192,35 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
+        /// <summary>
+        /// The reward of the achievement's current step, once its count reaches the step's; the
+        /// achievement goes on to its next step, or stays on its last one, done.
+        /// </summary>
         private void _onAchieveDone(ClientSession _s, OBLANOR_016_013_ReqAchieveDone _msg)
         {
             Common_AchieveInfo _info = _s.account.achieves.Find(_a => _a.getAchieveId() == _msg.getAchieveId());
+            SortedDictionary<int, ServerData.TaskRow> _steps;
+            ServerData.TaskRow _row = null;
             ZALSALIO_016_013_RetAchieveDone _ret = new ZALSALIO_016_013_RetAchieveDone();
-            if (null == _info)
+            if (null == _info || _info.getCurServerDoneState() || _info.getCurStep() != _msg.getStep()
+                || !_m_wWorld.data.achieveTable.TryGetValue(_info.getAchieveId(), out _steps)
+                || !_steps.TryGetValue(_info.getCurStep(), out _row) || _info.getCurCounter() < _row.targetNum)
             {
                 _ret.setErrCode(ERR_UNKNOWN);
             }
             else
             {
-                _info.setCurStep(_msg.getStep());
+                _m_wWorld.grantAll(_s.account, _row.rewards, GAIN_SOURCE_NONE);
+                _info.setCurServerDoneState(true);
+                foreach (int _next in _steps.Keys)
+                {
+                    if (_next > _info.getCurStep())
+                    {
+                        _info.setCurStep(_next);
+                        _info.setCurServerDoneState(false);
+                        break;
+                    }
+                }
                 ZALSALIO_016_041_OnAchieveDoneInfo _done = new ZALSALIO_016_041_OnAchieveDoneInfo();
                 _done.setNewAchieveInfo(_info);
                 _s.send(_done);

@@ -81,8 +81,9 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// A daily task's row (the client's task table): the count that completes it and its
-        /// reward.
+        /// A daily task's row (the client's task table), or an achievement step's (the client's
+        /// achieve table: its ACHIEVE_COUNTER complete condition): the count that completes it
+        /// and its reward.
         /// </summary>
         public class TaskRow
         {
@@ -149,11 +150,19 @@ namespace WCG.Servers
         public List<long> skins = new List<long>();
         public Dictionary<long, long> tasks = new Dictionary<long, long>();
         /// <summary>
+        /// A new account's achievement counts: achievement id -> its count so far.
+        /// </summary>
+        public Dictionary<long, long> achieves = new Dictionary<long, long>();
+        /// <summary>
         /// card id -> level -> its upgrade row.
         /// </summary>
         public Dictionary<long, Dictionary<int, CardUpRow>> cardUps = new Dictionary<long, Dictionary<int, CardUpRow>>();
         public Dictionary<long, SkinRow> skinTable = new Dictionary<long, SkinRow>();
         public Dictionary<long, TaskRow> taskTable = new Dictionary<long, TaskRow>();
+        /// <summary>
+        /// achievement id -> its steps in order (step number -> its row).
+        /// </summary>
+        public Dictionary<long, SortedDictionary<int, TaskRow>> achieveTable = new Dictionary<long, SortedDictionary<int, TaskRow>>();
         public Dictionary<string, List<ZALSALIO_UniformItem>> giftCodes = new Dictionary<string, List<ZALSALIO_UniformItem>>();
         public List<ZALSALIO_UniformItem> dailyGradeReward = new List<ZALSALIO_UniformItem>();
         public List<ZALSALIO_UniformItem> dailyFirstWinReward = new List<ZALSALIO_UniformItem>();
@@ -234,6 +243,9 @@ namespace WCG.Servers
                     if (_e.TryGetProperty("tasks", out _map))
                         foreach (JsonProperty _p in _map.EnumerateObject())
                             _data.tasks[long.Parse(_p.Name)] = _p.Value.GetInt64();
+                    if (_e.TryGetProperty("achieves", out _map))
+                        foreach (JsonProperty _p in _map.EnumerateObject())
+                            _data.achieves[long.Parse(_p.Name)] = _p.Value.GetInt64();
                     JsonElement _items;
                     if (_e.TryGetProperty("items", out _items))
                         foreach (JsonProperty _p in _items.EnumerateObject())
@@ -339,15 +351,16 @@ namespace WCG.Servers
                     }
                 }
                 if (_root.TryGetProperty("taskTable", out _e))
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                        _data.taskTable[long.Parse(_p.Name)] = _readTaskRow(_p.Value);
+                if (_root.TryGetProperty("achieveTable", out _e))
                 {
                     foreach (JsonProperty _p in _e.EnumerateObject())
                     {
-                        TaskRow _row = new TaskRow();
-                        _row.targetNum = _optInt(_p.Value, "targetNum", 1);
-                        JsonElement _rewards;
-                        if (_p.Value.TryGetProperty("rewards", out _rewards))
-                            _row.rewards = _readUniformItems(_rewards);
-                        _data.taskTable[long.Parse(_p.Name)] = _row;
+                        SortedDictionary<int, TaskRow> _steps = new SortedDictionary<int, TaskRow>();
+                        foreach (JsonProperty _step in _p.Value.EnumerateObject())
+                            _steps[int.Parse(_step.Name)] = _readTaskRow(_step.Value);
+                        _data.achieveTable[long.Parse(_p.Name)] = _steps;
                     }
                 }
                 if (_root.TryGetProperty("giftCodes", out _e))
@@ -409,6 +422,16 @@ namespace WCG.Servers
                 _data.summonSlotNum = _optInt(_root, "summonSlotNum", _data.summonSlotNum);
             }
             return _data;
+        }
+
+        private static TaskRow _readTaskRow(JsonElement _e)
+        {
+            TaskRow _row = new TaskRow();
+            _row.targetNum = _optInt(_e, "targetNum", 1);
+            JsonElement _rewards;
+            if (_e.TryGetProperty("rewards", out _rewards))
+                _row.rewards = _readUniformItems(_rewards);
+            return _row;
         }
 
         /// <summary>

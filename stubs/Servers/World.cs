@@ -123,7 +123,7 @@ namespace WCG.Servers
             foreach (long _cardId in data.cards)
                 _unlockCard(_account, _cardId);
             GameCardOps.seedAccount(data, _account);
-            GameProgressOps.seedTasks(this, _account);
+            GameProgressOps.seedProgress(this, _account);
             foreach (KeyValuePair<long, long> _item in data.items)
                 _addBagItem(_account, _item.Key, _item.Value);
             foreach (ServerData.MailSeed _mail in data.mails)
