@@ -19,18 +19,14 @@ public class ShopJobTests
             Account account = _game.login("shopper");
 
             // The left bar's shop button opens the shop on the daily shop, which asks for its goods.
-            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
-            _game.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow && LANRARIADailyShopMgr.instance.shopGoodsList.Count == 2);
+            List<WCGGGUIMonoCommonShopGoods> cells = _openDailyShop(_game);
             Assert.True(WCGGGUIWndShop.instance.isShow);
             Assert.Equal(EWCGShopType.DAILY, WCGGGUIWndShop.instance.shopType);
-            List<WCGGGUIMonoCommonShopGoods> cells = _shownCells(WCGGGUIWndDailyShopBar.instance.wnd.monoShopGrid);
             Assert.Equal(2, cells.Count);
             Assert.Equal("5", cells[0].canBuyNumText.text);
 
             // 100 card coins for 500 silver: the buy bar (five can be bought), then the server's answer.
-            GameRun.tap(cells[0].goodsBtn);
-            _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
-            GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+            _buy(_game, cells[0]);
             _game.runUntil(() => 1 == LANRARIADailyShopMgr.instance.getShopGoosInfoBySid(1).buyTimeNum);
             Assert.Equal(4500, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
             Assert.Equal(1100, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.CARD_COIN));
@@ -49,7 +45,7 @@ public class ShopJobTests
 
             // The main view's slots: the new account's stone waits to unlock in slot 0.
             _game.runUntil(() => WCGGGUIWndSummonStoneView.instance.isShow);
-            List<WCGGGUIMonoSummonStoneItem> slots = _shownCells(WCGGGUIWndSummonStoneView.instance.wnd.summonStoneGrid);
+            List<WCGGGUIMonoSummonStoneItem> slots = GameRun.shownCells(WCGGGUIWndSummonStoneView.instance.wnd.summonStoneGrid);
             Assert.Equal(4, slots.Count);
             SummonStoneStateInfo stone = WCGSingleton<SummonStoneMgr>.instance.getSummonStoneStateInfoByPos(0);
             Assert.Equal(EWCGSummonStoneState.WAIT_UNLOCK, stone.GetState());
@@ -57,14 +53,11 @@ public class ShopJobTests
             Assert.True(slots[0].stateToGoListInfoList[1].goShowList[0].activeSelf);
 
             // Its detail panel starts the unlocking; the server's new state closes the panel.
-            WCGGGUIMonoSummonStoneDetai detail = WCGGGUIWndSummonStoneView.instance.wnd.summonStoneDetail;
-            GameRun.tap(slots[0].btnClick);
-            _game.runUntil(() => detail.gameObject.activeSelf);
-            GameRun.tap(detail.btnBeginUnlock);
-            _game.runUntil(() => EWCGSummonStoneState.UNLOCKING == stone.GetState() && !detail.gameObject.activeSelf);
+            _beginUnlock(_game, slots[0], stone);
             Assert.True(account.summons[0].getBeginUnlockTimeS() > 0);
 
             // Opened at once: an hour left costs 60 gems (a gem a minute), asked first.
+            WCGGGUIMonoSummonStoneDetai detail = WCGGGUIWndSummonStoneView.instance.wnd.summonStoneDetail;
             GameRun.tap(slots[0].btnClick);
             _game.runUntil(() => detail.gameObject.activeSelf);
             GameRun.tap(detail.btnAKeyOpen);
@@ -90,7 +83,7 @@ public class ShopJobTests
             // The bag lists the new account's gift box, selected, in the detail bar.
             GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnBackpack);
             _game.runUntil(() => WCGGGUIWndBag.instance.isShow && WCGGGUIWndBagDetailBar.instance.isShow);
-            List<WCGGGUIMonoBagGridItem> cells = _shownCells(WCGGGUIWndBag.instance.wnd.itemGrid);
+            List<WCGGGUIMonoBagGridItem> cells = GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid);
             Assert.Single(cells);
             Assert.Equal(1, WCGSingleton<WCGBagMgr>.instance.GetItemCount(501));
 
@@ -101,7 +94,7 @@ public class ShopJobTests
             Assert.Equal(110, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
             Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(501));
             Assert.Empty(account.bagItems);
-            Assert.Empty(_shownCells(WCGGGUIWndBag.instance.wnd.itemGrid));
+            Assert.Empty(GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid));
         });
     }
 
@@ -116,11 +109,7 @@ public class ShopJobTests
             _game.runUntil(() => 5 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
 
             // The gift box costs 20 gems: the buy bar closes and nothing is asked of the server.
-            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
-            _game.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow && LANRARIADailyShopMgr.instance.shopGoodsList.Count == 2);
-            GameRun.tap(_shownCells(WCGGGUIWndDailyShopBar.instance.wnd.monoShopGrid)[1].goodsBtn);
-            _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
-            GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+            _buy(_game, _openDailyShop(_game)[1]);
             _game.runFor(1);
             Assert.False(WCGGGUIWndShopGoodsBuyBar.instance.isShow);
             Assert.Equal(0, LANRARIADailyShopMgr.instance.getShopGoosInfoBySid(2).buyTimeNum);
@@ -136,16 +125,12 @@ public class ShopJobTests
         GameRun.play(_game =>
         {
             Account account = _game.login("collector");
-            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
-            _game.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow && LANRARIADailyShopMgr.instance.shopGoodsList.Count == 2);
-            WCGGGUIMonoCommonShopGoods box = _shownCells(WCGGGUIWndDailyShopBar.instance.wnd.monoShopGrid)[1];
+            WCGGGUIMonoCommonShopGoods box = _openDailyShop(_game)[1];
 
             // Three gift boxes are sold before the stock refreshes.
             for (int i = 1; i <= 3; i++)
             {
-                GameRun.tap(box.goodsBtn);
-                _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
-                GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+                _buy(_game, box);
                 _game.runUntil(() => i == LANRARIADailyShopMgr.instance.getShopGoosInfoBySid(2).buyTimeNum);
             }
             Assert.True(box.SoldGo.activeSelf);
@@ -168,21 +153,15 @@ public class ShopJobTests
         {
             Account account = _game.login("patient");
             _game.runUntil(() => WCGGGUIWndSummonStoneView.instance.isShow);
-            List<WCGGGUIMonoSummonStoneItem> slots = _shownCells(WCGGGUIWndSummonStoneView.instance.wnd.summonStoneGrid);
-            WCGGGUIMonoSummonStoneDetai detail = WCGGGUIWndSummonStoneView.instance.wnd.summonStoneDetail;
+            List<WCGGGUIMonoSummonStoneItem> slots = GameRun.shownCells(WCGGGUIWndSummonStoneView.instance.wnd.summonStoneGrid);
             SummonStoneStateInfo first = WCGSingleton<SummonStoneMgr>.instance.getSummonStoneStateInfoByPos(0);
             SummonStoneStateInfo second = WCGSingleton<SummonStoneMgr>.instance.getSummonStoneStateInfoByPos(1);
-            GameRun.tap(slots[0].btnClick);
-            _game.runUntil(() => detail.gameObject.activeSelf);
-            GameRun.tap(detail.btnBeginUnlock);
-            _game.runUntil(() => EWCGSummonStoneState.UNLOCKING == first.GetState() && !detail.gameObject.activeSelf);
+            _beginUnlock(_game, slots[0], first);
             _game.runFor(1.2);
 
             // One stone unlocks at a time: the second one's unlocking pauses the first with its time left.
-            GameRun.tap(slots[1].btnClick);
-            _game.runUntil(() => detail.gameObject.activeSelf);
-            GameRun.tap(detail.btnBeginUnlock);
-            _game.runUntil(() => EWCGSummonStoneState.UNLOCKING == second.GetState() && EWCGSummonStoneState.PAUSE == first.GetState());
+            _beginUnlock(_game, slots[1], second);
+            _game.runUntil(() => EWCGSummonStoneState.PAUSE == first.GetState());
             Assert.Equal(1, WCGSingleton<SummonStoneMgr>.instance.GetUnlockingPos());
             Assert.Equal(-1, account.summons[0].getBeginUnlockTimeS());
             Assert.InRange(account.summons[0].getPauseLeftSec(), 3500, 3599);
@@ -207,7 +186,7 @@ public class ShopJobTests
             _game.runUntil(() => WCGGGUIWndShop.instance.isShow);
             GameRun.tap(WCGGGUIWndShop.instance.wnd.shopTabList.Find(t => EWCGShopType.RECHARGE == t.type).monoTab.btnSelect);
             _game.runUntil(() => WCGGGUIWndRechargeShopBar.instance.isShow);
-            List<WCGGGUIMonoRechargeShopGoodsItem> cells = _shownCells(WCGGGUIWndRechargeShopBar.instance.wnd.monoShopGoodsGrid);
+            List<WCGGGUIMonoRechargeShopGoodsItem> cells = GameRun.shownCells(WCGGGUIWndRechargeShopBar.instance.wnd.monoShopGoodsGrid);
             Assert.Single(cells);
             Assert.Equal("60 gems", cells[0].txtGoodsName.text);
             Assert.Equal("6", cells[0].txtPrice.text);
@@ -224,16 +203,36 @@ public class ShopJobTests
     }
 
     /// <summary>
-    /// The container's cells on show (the copies of its template), in their order.
+    /// The left bar's shop button, which opens the shop on the daily shop; gives the cells of its
+    /// two goods once the server's list is in.
     /// </summary>
-    static List<T> _shownCells<T>(_TALUGUIMonoContainerWnd<T> _container) where T : _AALBasicUIWndMono
+    static List<WCGGGUIMonoCommonShopGoods> _openDailyShop(GameRun _game)
     {
-        List<T> cells = new List<T>();
-        foreach (T cell in _container.GetComponentsInChildren<T>())
-        {
-            if (cell != _container.itemTemplate)
-                cells.Add(cell);
-        }
-        return cells;
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
+        _game.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow && LANRARIADailyShopMgr.instance.shopGoodsList.Count == 2);
+        return GameRun.shownCells(WCGGGUIWndDailyShopBar.instance.wnd.monoShopGrid);
+    }
+
+    /// <summary>
+    /// The goods' cell, then the buy bar's buy button; the answer is left to the caller.
+    /// </summary>
+    static void _buy(GameRun _game, WCGGGUIMonoCommonShopGoods _cell)
+    {
+        GameRun.tap(_cell.goodsBtn);
+        _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+        GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+    }
+
+    /// <summary>
+    /// The slot on the main view, then its detail panel's unlock button; runs until the server's
+    /// new state (the stone unlocking) has closed the panel.
+    /// </summary>
+    static void _beginUnlock(GameRun _game, WCGGGUIMonoSummonStoneItem _slot, SummonStoneStateInfo _stone)
+    {
+        WCGGGUIMonoSummonStoneDetai detail = WCGGGUIWndSummonStoneView.instance.wnd.summonStoneDetail;
+        GameRun.tap(_slot.btnClick);
+        _game.runUntil(() => detail.gameObject.activeSelf);
+        GameRun.tap(detail.btnBeginUnlock);
+        _game.runUntil(() => EWCGSummonStoneState.UNLOCKING == _stone.GetState() && !detail.gameObject.activeSelf);
     }
 }

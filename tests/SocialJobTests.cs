@@ -25,7 +25,7 @@ public class SocialJobTests
             // The top bar's mail button; a new account holds the servers' welcome mail (50 gems).
             GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.mailSystemBtn);
             _game.runUntil(() => WCGGGUIWndEmail.instance.isShow);
-            List<WCGGGUIMonoEmailItem> rows = _shownCells(WCGGGUIWndEmail.instance.wnd.emailGridMono);
+            List<WCGGGUIMonoEmailItem> rows = GameRun.shownCells(WCGGGUIWndEmail.instance.wnd.emailGridMono);
             Assert.Single(rows);
             Assert.Equal("Welcome", rows[0].emailTitleText.text);
 
@@ -69,18 +69,18 @@ public class SocialJobTests
             GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.btnFriend);
             _game.runUntil(() => WCGGGUIWndFriend.instance.isShow);
             WCGGGUIMonoFriend friendWnd = WCGGGUIWndFriend.instance.wnd;
-            Assert.Empty(_shownCells(friendWnd.monoFriend));
+            Assert.Empty(GameRun.shownCells(friendWnd.monoFriend));
 
             // buddy's application, accepted in the add-friend window: both are friends.
             GameRun.tap(friendWnd.btnAddFriend);
             _game.runUntil(() => WCGGGUIWndAddFriend.instance.isShow);
             WCGGGUIMonoAddFriend addWnd = WCGGGUIWndAddFriend.instance.wnd;
-            List<WCGGGUIMonoFriendAppItem> apps = _shownCells(addWnd.monoApp);
+            List<WCGGGUIMonoFriendAppItem> apps = GameRun.shownCells(addWnd.monoApp);
             Assert.Single(apps);
             GameRun.tap(apps[0].btnAgres);
             _game.runUntil(() => 1 == WCGSingleton<WCGFriendMgr>.instance.friendList.Count);
             Assert.Empty(WCGSingleton<WCGFriendMgr>.instance.appList);
-            _game.runUntil(() => 0 == _shownCells(addWnd.monoApp).Count);
+            _game.runUntil(() => 0 == GameRun.shownCells(addWnd.monoApp).Count);
             lock (world.lockObj)
                 Assert.True(me.friends.ContainsKey(buddy.uid) && buddy.friends.ContainsKey(me.uid));
 
@@ -92,7 +92,7 @@ public class SocialJobTests
             // Back in the friends, buddy selected and a line sent: each side keeps it.
             GameRun.tap(addWnd.btnClose);
             _game.runUntil(() => !WCGGGUIWndAddFriend.instance.isShow);
-            List<WCGGGUIMonoFriendItem> rows = _shownCells(friendWnd.monoFriend);
+            List<WCGGGUIMonoFriendItem> rows = GameRun.shownCells(friendWnd.monoFriend);
             Assert.Single(rows);
             GameRun.tap(rows[0].btnSelect);
             _game.runUntil(() => WCGSingleton<WCGFriendMgr>.instance.friendList[0].isAlreadyReqChat);
@@ -101,7 +101,7 @@ public class SocialJobTests
             _game.runUntil(() => 1 == WCGSingleton<WCGFriendMgr>.instance.friendList[0].chatInfoCount);
             // The chat rows come from the window's pool and are shown in the chat grid, each with
             // the sender's bubble only.
-            List<WCGGGUIMonoFriendChatItem> lines = _shownCells(friendWnd.monoChatGrid);
+            List<WCGGGUIMonoFriendChatItem> lines = GameRun.shownCells(friendWnd.monoChatGrid);
             Assert.Single(lines);
             Assert.Equal("hello buddy", lines[0].monoSelfChat.txtContent.text);
             Assert.False(lines[0].monoOtherChat.gameObject.activeSelf);
@@ -140,8 +140,8 @@ public class SocialJobTests
             WCGGGUIMonoGuildMemberChat chatWnd = WCGGGUIWndGuildMemberChat.instance.wnd;
             chatWnd.inputText.text = "hello guild";
             GameRun.tap(chatWnd.btnSend);
-            _game.runUntil(() => 1 == _shownCells(chatWnd.monoMemChatGrid).Count);
-            Assert.Equal("hello guild", _shownCells(chatWnd.monoMemChatGrid)[0].monoSelfChatContent.txtChat.text);
+            _game.runUntil(() => 1 == GameRun.shownCells(chatWnd.monoMemChatGrid).Count);
+            Assert.Equal("hello guild", GameRun.shownCells(chatWnd.monoMemChatGrid)[0].monoSelfChatContent.txtChat.text);
             lock (_game.servers.world.lockObj)
                 Assert.Equal("hello guild", _game.servers.world.guilds[me.guildId].chats[0].getContent());
         });
@@ -153,12 +153,7 @@ public class SocialJobTests
         GameRun.play(_game =>
         {
             _game.login("tester");
-            // After the player's data the client asks for the chat server and joins a room.
-            _game.runUntil(() => LANRARIAChatInfo.instance.isInited());
-
-            GameRun.tap(WCGGGUIWndMainChat.instance.wnd.btnOpen);
-            _game.runUntil(() => WCGGUIWndChat.instance.isShow);
-            WCGGGUIMonoChat chatWnd = WCGGUIWndChat.instance.wnd;
+            WCGGGUIMonoChat chatWnd = _openChat(_game);
             Assert.False(chatWnd.chatConnecting.gameObject.activeSelf);
             int count = LANRARIAChatInfo.instance.chatDataMgr.msgCount();
 
@@ -170,7 +165,7 @@ public class SocialJobTests
             Assert.True(line.isSelf);
             Assert.Equal("tester", line.name);
             Assert.Equal("hello world", line.msgContent);
-            Assert.Contains(_shownCells(chatWnd.monoChatGrid), c => c.monoChatItemSelf.txtContent.text == "hello world");
+            Assert.Contains(GameRun.shownCells(chatWnd.monoChatGrid), c => c.monoChatItemSelf.txtContent.text == "hello world");
             Assert.Equal(string.Empty, chatWnd.inputText.text);
         });
     }
@@ -194,13 +189,13 @@ public class SocialJobTests
 
             GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.mailSystemBtn);
             _game.runUntil(() => WCGGGUIWndEmail.instance.isShow);
-            Assert.Equal(3, _shownCells(WCGGGUIWndEmail.instance.wnd.emailGridMono).Count);
+            Assert.Equal(3, GameRun.shownCells(WCGGGUIWndEmail.instance.wnd.emailGridMono).Count);
 
             // Both reward mails are picked up (read or not) and leave the box; the news stays.
             GameRun.tap(WCGGGUIWndEmail.instance.wnd.quickAccessBtn);
             _game.runUntil(() => 1 == WCGSingleton<LANRARIAEmailMgr>.instance.EmailInfo.Count);
             Assert.Equal("News", WCGSingleton<LANRARIAEmailMgr>.instance.EmailInfo[0].EmailTitle);
-            List<WCGGGUIMonoEmailItem> rows = _shownCells(WCGGGUIWndEmail.instance.wnd.emailGridMono);
+            List<WCGGGUIMonoEmailItem> rows = GameRun.shownCells(WCGGGUIWndEmail.instance.wnd.emailGridMono);
             Assert.Single(rows);
             Assert.Equal("News", rows[0].emailTitleText.text);
             Assert.Equal(gems + 50, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
@@ -250,8 +245,8 @@ public class SocialJobTests
 
             // The join screen recommends the guilds with room: one to apply to, one to join.
             GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
-            _game.runUntil(() => WCGGGUIWndGuildJoin.instance.isShow && 2 == _shownCells(WCGGGUIWndGuildJoin.instance.wnd.monoGuildGrid).Count);
-            List<WCGGGUIMonoGuildItem> items = _shownCells(WCGGGUIWndGuildJoin.instance.wnd.monoGuildGrid);
+            _game.runUntil(() => WCGGGUIWndGuildJoin.instance.isShow && 2 == GameRun.shownCells(WCGGGUIWndGuildJoin.instance.wnd.monoGuildGrid).Count);
+            List<WCGGGUIMonoGuildItem> items = GameRun.shownCells(WCGGGUIWndGuildJoin.instance.wnd.monoGuildGrid);
             WCGGGUIMonoGuildItem toJoin = items.Find(i => i.txtName.text == "Rangers");
             WCGGGUIMonoGuildItem toApply = items.Find(i => i.txtName.text == "Wardens");
             Assert.True(toJoin.btnJoin.activeSelf && !toJoin.btnApp.activeSelf);
@@ -278,7 +273,7 @@ public class SocialJobTests
 
             // Its members tab lists the master and the player.
             GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.monoTabList[1].monoTab.btnSelect);
-            _game.runUntil(() => WCGGGUIWndGuildMember.instance.isShow && 2 == _shownCells(WCGGGUIWndGuildMember.instance.wnd.monoMemGrid).Count);
+            _game.runUntil(() => WCGGGUIWndGuildMember.instance.isShow && 2 == GameRun.shownCells(WCGGGUIWndGuildMember.instance.wnd.monoMemGrid).Count);
         });
     }
 
@@ -288,11 +283,8 @@ public class SocialJobTests
         GameRun.play(_game =>
         {
             Account me = _game.login("tester");
-            _game.runUntil(() => LANRARIAChatInfo.instance.isInited());
+            WCGGGUIMonoChat chatWnd = _openChat(_game);
             Assert.Equal(1, LANRARIAChatInfo.instance.sessionIdx);
-            GameRun.tap(WCGGGUIWndMainChat.instance.wnd.btnOpen);
-            _game.runUntil(() => WCGGUIWndChat.instance.isShow);
-            WCGGGUIMonoChat chatWnd = WCGGUIWndChat.instance.wnd;
 
             // The room window: room 2 asked of the game server, joined on its answer.
             GameRun.tap(chatWnd.btnChangeSession);
@@ -328,10 +320,7 @@ public class SocialJobTests
         GameRun.playOnDevice(_game =>
         {
             _game.signIn();
-            _game.runUntil(() => LANRARIAChatInfo.instance.isInited());
-            GameRun.tap(WCGGGUIWndMainChat.instance.wnd.btnOpen);
-            _game.runUntil(() => WCGGUIWndChat.instance.isShow);
-            WCGGGUIMonoChat chatWnd = WCGGUIWndChat.instance.wnd;
+            WCGGGUIMonoChat chatWnd = _openChat(_game);
             int count = LANRARIAChatInfo.instance.chatDataMgr.msgCount();
 
             // Two seconds held down (the countdown shows meanwhile), then let go.
@@ -345,7 +334,7 @@ public class SocialJobTests
             Assert.Equal(EWCGChatMsgType.VOICE, line.msgType);
             Assert.True(line.isSelf);
             Assert.Equal(2, line.voiceMsg.durationSec);
-            WCGGGUIMonoChatItemInfo cell = _shownCells(chatWnd.monoChatGrid).Find(c => c.monoChatItemSelf.txtAudioTime.text == "2 s").monoChatItemSelf;
+            WCGGGUIMonoChatItemInfo cell = GameRun.shownCells(chatWnd.monoChatGrid).Find(c => c.monoChatItemSelf.txtAudioTime.text == "2 s").monoChatItemSelf;
 
             float volume = AudioListener.volume;
             GameRun.tap(cell.btnPlayAudio);
@@ -379,16 +368,14 @@ public class SocialJobTests
     }
 
     /// <summary>
-    /// The container's cells on show (the copies of its template).
+    /// Once the client has joined its chat room (after the player's data it asks the game server
+    /// for the chat server), the main view's chat button; gives the chat window.
     /// </summary>
-    static List<T> _shownCells<T>(_TALUGUIMonoContainerWnd<T> _container) where T : _AALBasicUIWndMono
+    static WCGGGUIMonoChat _openChat(GameRun _game)
     {
-        List<T> cells = new List<T>();
-        foreach (T cell in _container.GetComponentsInChildren<T>())
-        {
-            if (cell != _container.itemTemplate)
-                cells.Add(cell);
-        }
-        return cells;
+        _game.runUntil(() => LANRARIAChatInfo.instance.isInited());
+        GameRun.tap(WCGGGUIWndMainChat.instance.wnd.btnOpen);
+        _game.runUntil(() => WCGGUIWndChat.instance.isShow);
+        return WCGGUIWndChat.instance.wnd;
     }
 }

@@ -26,7 +26,7 @@ namespace WCG.Servers
 {
     public class GameCustomRoomOps
     {
-        public class Slot
+        private class Slot
         {
             public int slotId;
             public bool isOB;
@@ -41,7 +41,7 @@ namespace WCG.Servers
             public bool isRandomRace;
         }
 
-        public class Room
+        private class Room
         {
             public long roomId;
             public BattleData.Match match;
@@ -168,7 +168,7 @@ namespace WCG.Servers
         /// <summary>
         /// The room the account is a member of, or null.
         /// </summary>
-        public Room findRoom(Account _a)
+        private Room _findRoom(Account _a)
         {
             Room _room;
             return _m_dRoomOf.TryGetValue(_a, out _room) ? _room : null;
@@ -181,7 +181,7 @@ namespace WCG.Servers
         private void _onQueryConfirmType(ClientSession _s, OBLANOR_003_021_ReqQueryConfirmType _msg)
         {
             ZALSALIO_003_021_RetQueryConfirmType _ret = new ZALSALIO_003_021_RetQueryConfirmType();
-            _ret.setConfirmType(null == findRoom(_s.account) ? CONFIRM_NONE : CONFIRM_CUSTOM_TEAMING);
+            _ret.setConfirmType(null == _findRoom(_s.account) ? CONFIRM_NONE : CONFIRM_CUSTOM_TEAMING);
             _s.send(_ret);
         }
 
@@ -189,7 +189,7 @@ namespace WCG.Servers
         {
             BattleData.Match _match = null;
             int _err = ERR_NONE;
-            if (STATE_IDLE != _s.account.actionState || null != findRoom(_s.account))
+            if (STATE_IDLE != _s.account.actionState || null != _findRoom(_s.account))
                 _err = ERR_SETUPTEAM_NOT_IDLE;
             else if (!_m_bdData.customDungeons.TryGetValue(_msg.getDungeonId(), out _match))
                 _err = ERR_SETUPTEAM_DUNGEONMAP_NOT_EXISTS;
@@ -216,7 +216,7 @@ namespace WCG.Servers
 
         private void _onSetLineup(ClientSession _s, OBLANOR_008_005_ReqSetCustomTeamLineUp _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             int _err = null == _room ? ERR_SETLINUP_NOT_TEAM_MEMBER : _room.isStarted ? ERR_SETLINUP_GAME_STARTED : ERR_NONE;
             ZALSALIO_008_005_RetSetCustomTeamLineUp _ret = new ZALSALIO_008_005_RetSetCustomTeamLineUp();
             _ret.setErrorCode(_err);
@@ -233,7 +233,7 @@ namespace WCG.Servers
 
         private void _onQuery(ClientSession _s, OBLANOR_008_006_ReqQueryCustomTeamInfo _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             ZALSALIO_008_006_RetQueryCustomTeamInfo _ret = new ZALSALIO_008_006_RetQueryCustomTeamInfo();
             if (null == _room)
             {
@@ -258,7 +258,7 @@ namespace WCG.Servers
         /// </summary>
         private void _onAddRobot(ClientSession _s, OBLANOR_008_007_ReqAddCustomTeamRobot _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             Slot _slot = null == _room ? null : _room.slots.Find(_x => _x.slotId == _msg.getSlotId());
             int _err = ERR_NONE;
             if (null == _room || _room.hostUid != _s.account.uid)
@@ -288,7 +288,7 @@ namespace WCG.Servers
 
         private void _onLeave(ClientSession _s, OBLANOR_008_008_ReqLeaveCustomTeam _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             int _err = null == _room ? ERR_LEAVE_NOT_MEMBER : _room.isStarted ? ERR_LEAVE_GAME_STARTED : ERR_NONE;
             ZALSALIO_008_008_RetLeaveCustomTeam _ret = new ZALSALIO_008_008_RetLeaveCustomTeam();
             _ret.setErrorCode(_err);
@@ -302,7 +302,7 @@ namespace WCG.Servers
         /// </summary>
         private void _onStart(ClientSession _s, OBLANOR_008_009_ReqStartCustomGame _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             int _err = ERR_NONE;
             if (null == _room)
                 _err = ERR_STARTGAME_INVALID_TEAMID;
@@ -328,7 +328,7 @@ namespace WCG.Servers
 
         private void _onSetReady(ClientSession _s, OBLANOR_008_010_ReqCustomTeamSetReady _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             Slot _slot = null == _room ? null : _slotOf(_room, _s.account);
             int _err = ERR_NONE;
             if (null == _room)
@@ -351,7 +351,7 @@ namespace WCG.Servers
 
         private void _onKick(ClientSession _s, OBLANOR_008_011_ReqKickCustomTeamMember _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             Slot _slot = null == _room ? null : _room.slots.Find(_x => _x.slotId == _msg.getSlotId());
             int _err = ERR_NONE;
             if (null == _room || _room.hostUid != _s.account.uid)
@@ -387,7 +387,7 @@ namespace WCG.Servers
         /// </summary>
         private void _onExchange(ClientSession _s, OBLANOR_008_012_ReqExchangeWithSlot _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             Slot _from = null == _room ? null : _slotOf(_room, _s.account);
             Slot _to = null == _room ? null : _room.slots.Find(_x => _x.slotId == _msg.getSlotId());
             int _err = ERR_NONE;
@@ -443,7 +443,7 @@ namespace WCG.Servers
 
         private void _onChangeRobot(ClientSession _s, OBLANOR_008_016_ReqChangeRobotSetting _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             Slot _slot = null == _room ? null : _room.slots.Find(_x => _x.slotId == _msg.getSlotId());
             int _err = ERR_NONE;
             if (null == _room || _room.hostUid != _s.account.uid)
@@ -473,7 +473,7 @@ namespace WCG.Servers
         /// </summary>
         private void _onExitOb(ClientSession _s, OBLANOR_008_017_ReqExitOb _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             Slot _slot = null == _room ? null : _slotOf(_room, _s.account);
             ZALSALIO_008_017_RetExitOb _ret = new ZALSALIO_008_017_RetExitOb();
             _ret.setErrCode(null == _slot || !_slot.isOB ? ERR_LEAVE_NOT_MEMBER : ERR_NONE);
@@ -504,7 +504,7 @@ namespace WCG.Servers
 
         private void _onConfig(ClientSession _s, OBLANOR_008_019_ReqConfigCustomRoom _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             BattleData.Match _match;
             int _err = ERR_NONE;
             if (null == _room || _room.hostUid != _s.account.uid)
@@ -581,7 +581,7 @@ namespace WCG.Servers
 
         private void _onEditState(ClientSession _s, OBLANOR_008_023_ReqNotifyEditStateOnCustom _msg)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             if (null == _room)
                 return;
             ZALSALIO_008_046_OnOtherCustomMemberEditStateChged _chged = new ZALSALIO_008_046_OnOtherCustomMemberEditStateChged();
@@ -620,7 +620,7 @@ namespace WCG.Servers
         /// </summary>
         private int _join(Account _a, Room _room)
         {
-            if (STATE_IDLE != _a.actionState || null != findRoom(_a) || _a.getParam(World.PARAM_GRADES) < _room.minGrade)
+            if (STATE_IDLE != _a.actionState || null != _findRoom(_a) || _a.getParam(World.PARAM_GRADES) < _room.minGrade)
                 return ERR_ACCEPT_INVALID_STATE;
             if (_room.isStarted)
                 return ERR_ACCEPT_GAME_STARTED;
@@ -707,7 +707,7 @@ namespace WCG.Servers
         /// </summary>
         private void _answerExchange(ClientSession _s, bool _bySource, int _reason, int _errNoSession, _IALProtocolStructure _ret, Action<_IALProtocolStructure, int> _setErr)
         {
-            Room _room = findRoom(_s.account);
+            Room _room = _findRoom(_s.account);
             Slot _slot = null == _room ? null : (_bySource ? _room.exchangeFrom : _room.exchangeTo);
             int _err = null == _slot || _slot.member.account != _s.account ? _errNoSession : ERR_NONE;
             _setErr(_ret, _err);
