@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.dll): the input devices. The player here has a mouse
-// and no touch screen and no gyroscope; the mouse is what the start program or a test sets with
-// EngineLoop.setMouse (not moved, no button held, until then).
+// and no touch screen and no gyroscope; the mouse is not moved and no button is held.
 using System;
 
 namespace UnityEngine
