@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Common;
 using GarvaFen;
 using WCG.Servers;
 using Xunit;
@@ -105,22 +104,9 @@ public class BattleJobTests
     /// </summary>
     static Account _enterBattle(GameRun _game, string _name)
     {
-        Account account;
+        Account account = _game.createAccountWithLineup(_name, false);
         lock (_game.servers.world.lockObj)
-        {
-            account = _game.servers.world.createAccount(_name, "secret");
-            Common_Lineup lineup = new Common_Lineup();
-            lineup.setRaceId(1000);
-            lineup.setCityLvl(1);
-            Common_ActorInfo card = new Common_ActorInfo();
-            card.setActorId(100101);
-            card.setLvl(1);
-            lineup.getActorList().Add(card);
-            account.lineups[new KeyValuePair<long, long>(1, 1000)] = lineup;
-            account.selectedTeamConfigID = 1;
-            account.selectedRace = 1000;
             account.playerParams[World.PARAM_STARHONER] = 2;
-        }
         _game.login(_name);
 
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Threading;
-using Common;
 using GarvaFen;
 using OBLANOR.p008_CustomGameOpt;
 using OBLANOR.p010_BattleOp;
@@ -35,8 +34,8 @@ public class CustomBattleJobTests
     {
         GameRun.play(_game =>
         {
-            Account host = _withLineup(_game, "host");
-            Account guest = _withLineup(_game, "guest");
+            Account host = _game.createAccountWithLineup("host", true);
+            Account guest = _game.createAccountWithLineup("guest", true);
             _game.login("host");
             _createRoom(_game);
             WCGCustomBattleTeamMemberMgr room = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance;
@@ -178,8 +177,8 @@ public class CustomBattleJobTests
     /// </summary>
     static Peer _watchRoomsBattle(GameRun _game)
     {
-        _withLineup(_game, "watcher");
-        Peer _peer = Peer.login(_game, _withLineup(_game, "host"));
+        _game.createAccountWithLineup("watcher", true);
+        Peer _peer = Peer.login(_game, _game.createAccountWithLineup("host", true));
         _setUpRoom(_game, _peer, string.Empty, true);
         _game.login("watcher");
         _openRoomList(_game);
@@ -210,7 +209,7 @@ public class CustomBattleJobTests
     {
         GameRun.play(_game =>
         {
-            Account player = _withLineup(_game, "player");
+            Account player = _game.createAccountWithLineup("player", true);
             using (Peer peer = Peer.login(_game, player))
             {
                 _setUpRoom(_game, peer, string.Empty, true);
@@ -253,7 +252,7 @@ public class CustomBattleJobTests
     {
         GameRun.play(_game =>
         {
-            _withLineup(_game, "player");
+            _game.createAccountWithLineup("player", true);
             _game.login("player");
             _createRoom(_game);
             WCGCustomBattleTeamMemberMgr room = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance;
@@ -400,8 +399,8 @@ public class CustomBattleJobTests
     /// </summary>
     static Peer _nextToPeersRoom(GameRun _game, string _password)
     {
-        _withLineup(_game, "member");
-        Peer peer = Peer.login(_game, _withLineup(_game, "host"));
+        _game.createAccountWithLineup("member", true);
+        Peer peer = Peer.login(_game, _game.createAccountWithLineup("host", true));
         _setUpRoom(_game, peer, _password, false);
         _game.login("member");
         _openRoomList(_game);
@@ -493,10 +492,7 @@ public class CustomBattleJobTests
     /// </summary>
     static List<WCGGGUIMonoBattleRecordItem> _shownRecords()
     {
-        WCGGGUIMonoBattleRecordGrid grid = WCGGGUIWndBattleRecord.instance.wnd.monoBattleRecordGrid;
-        List<WCGGGUIMonoBattleRecordItem> records = new List<WCGGGUIMonoBattleRecordItem>(grid.GetComponentsInChildren<WCGGGUIMonoBattleRecordItem>());
-        records.Remove(grid.itemTemplate);
-        return records;
+        return GameRun.shownCells(WCGGGUIWndBattleRecord.instance.wnd.monoBattleRecordGrid);
     }
 
     /// <summary>
@@ -504,37 +500,7 @@ public class CustomBattleJobTests
     /// </summary>
     static List<WCGGGUIMonoCustomBattleRoomItem> _shownRooms()
     {
-        WCGGGUIMonoCustomBattleRoomGrid grid = WCGGGUIWndCustomBattleRoomList.instance.wnd.monoRoomGrid;
-        List<WCGGGUIMonoCustomBattleRoomItem> rooms = new List<WCGGGUIMonoCustomBattleRoomItem>(grid.GetComponentsInChildren<WCGGGUIMonoCustomBattleRoomItem>());
-        rooms.Remove(grid.itemTemplate);
-        return rooms;
-    }
-
-    /// <summary>
-    /// An account with a saved lineup of team config 1 (race 1000): soldier 100101 and hero
-    /// 100201.
-    /// </summary>
-    static Account _withLineup(GameRun _game, string _name)
-    {
-        lock (_game.servers.world.lockObj)
-        {
-            Account account = _game.servers.world.createAccount(_name, "secret");
-            Common_Lineup lineup = new Common_Lineup();
-            lineup.setRaceId(1000);
-            lineup.setCityLvl(1);
-            Common_ActorInfo soldier = new Common_ActorInfo();
-            soldier.setActorId(100101);
-            soldier.setLvl(1);
-            lineup.getActorList().Add(soldier);
-            Common_ActorInfo hero = new Common_ActorInfo();
-            hero.setActorId(100201);
-            hero.setLvl(1);
-            lineup.getHeroActorList().Add(hero);
-            account.lineups[new KeyValuePair<long, long>(1, 1000)] = lineup;
-            account.selectedTeamConfigID = 1;
-            account.selectedRace = 1000;
-            return account;
-        }
+        return GameRun.shownCells(WCGGGUIWndCustomBattleRoomList.instance.wnd.monoRoomGrid);
     }
 
     /// <summary>

@@ -176,6 +176,37 @@ public sealed class GameRun : IDisposable
             return servers.world.findAccount(WCGGSClientListener.instance.UID);
     }
 
+    /// <summary>
+    /// Makes the server stand-in's account of that name with a saved lineup, selected, as a
+    /// player who edited a team before: team config 1 of race 1000, soldier 100101 and, with
+    /// _withHero, hero 100201.
+    /// </summary>
+    public Account createAccountWithLineup(string _name, bool _withHero)
+    {
+        lock (servers.world.lockObj)
+        {
+            Account account = servers.world.createAccount(_name, "secret");
+            Common.Common_Lineup lineup = new Common.Common_Lineup();
+            lineup.setRaceId(1000);
+            lineup.setCityLvl(1);
+            Common.Common_ActorInfo soldier = new Common.Common_ActorInfo();
+            soldier.setActorId(100101);
+            soldier.setLvl(1);
+            lineup.getActorList().Add(soldier);
+            if (_withHero)
+            {
+                Common.Common_ActorInfo hero = new Common.Common_ActorInfo();
+                hero.setActorId(100201);
+                hero.setLvl(1);
+                lineup.getHeroActorList().Add(hero);
+            }
+            account.lineups[new KeyValuePair<long, long>(1, 1000)] = lineup;
+            account.selectedTeamConfigID = 1;
+            account.selectedRace = 1000;
+            return account;
+        }
+    }
+
     /// <summary>The server stand-in's account of that name, or null.</summary>
     public Account account(string _name)
     {

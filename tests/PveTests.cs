@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using GarvaFen;
 using UnityEngine;
 using Xunit;
 

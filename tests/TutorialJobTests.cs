@@ -1,9 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using GarvaFen;
 using UnityEngine;
 using WCG.Servers;
 using Xunit;

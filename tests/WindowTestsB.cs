@@ -1,9 +1,5 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using GarvaFen;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
