@@ -4,8 +4,8 @@ using Xunit;
 
 /// <summary>
 /// The grow-up and achievement job from the program's start against the server stand-in: the
-/// main bar's achievement button opens the growth road on the stage the server names; the
-/// achievement tab lists the achievements at the steps and counts the server keeps; a finished
+/// main bar's achievement button opens the growth road on the stage the server names, whose reward
+/// is taken once; the achievement tab lists the achievements at the steps and counts the server keeps; a finished
 /// step's reward is claimed, and the achievement goes on to its next step.
 /// </summary>
 [Collection("EngineLoop")]
@@ -16,14 +16,25 @@ public class AchievementJobTests
     {
         GameRun.play(_game =>
         {
-            _game.login("achiever");
+            Account account = _game.login("achiever");
             long silver = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER);
+            long gems = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
 
             // The growth road opens on the server's stage, with that stage's task.
             GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnAchievement);
             _game.runUntil(() => WCGGGUIWndGrowUpProgress.instance.isShow);
             Assert.Equal(1, WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.CurProgressInfo.Level);
             Assert.Single(GameRun.shownCells(WCGGGUIWndGrowUpProgress.instance.wnd.monoTaskGrid));
+
+            // The stage's reward (10 gems) is taken: its button gives way to the fetched mark.
+            WCGGGUIMonoGrowUpProgress growth = WCGGGUIWndGrowUpProgress.instance.wnd;
+            GameRun.tap(growth.goLevelRewardFetch);
+            _game.runUntil(() => growth.goLevelRewardFetched.activeSelf
+                && gems + 10 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            Assert.False(growth.goLevelRewardFetch.activeSelf);
+            Assert.True(WCGSingleton<LANRARIAGrowUpProgressMgr>.instance.CurProgressInfo.IsFetched);
+            lock (_game.servers.world.lockObj)
+                Assert.Equal(new List<long> { 1 }, account.growthRewardsTaken);
 
             // Achievement 1 is on step 1, whose count (1 of 1) is reached: its reward waits.
             GameRun.tap(WCGGGUIWndGrowUpAndAchieve.instance.wnd.topTabMonoList[1].btnSelect);

@@ -153,6 +153,13 @@ public class CardsJobTests
             Assert.Empty(account.tasks);
             Assert.Equal(5100, account.getCurrency((int)EWCGCurrency.SILVER));
         }
+
+        // The day's countdown runs out with the window open: the server's refresh starts the next.
+        WCGTaskMgr tasks = WCGSingleton<WCGTaskMgr>.instance;
+        tasks.setRemainRefreshTaskRefreshTime(0);
+        _game.runUntil(() => tasks.leftDailyTaskRemainTime > 0);
+        Assert.InRange(tasks.leftDailyTaskRemainTime, 1, 86400);
+        Assert.Equal(0, tasks.getTaskRedTip());
     }
 
     [Fact]

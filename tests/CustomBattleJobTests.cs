@@ -302,6 +302,75 @@ public class CustomBattleJobTests
     }
 
     /// <summary>
+    /// The host (of a room with a password) invites the player to its other seat: the player is
+    /// asked (by whom, the room, its seats) and refuses, which the host is told. Invited again,
+    /// the player agrees: it is in the room, at that seat, with no password asked.
+    /// </summary>
+    [Fact]
+    public void InvitedPlayerRefusesThenAcceptsIntoTheRoom()
+    {
+        GameRun.play(_game =>
+        {
+            Account member = _game.createAccountWithLineup("member", true);
+            using (Peer peer = Peer.login(_game, _game.createAccountWithLineup("host", true)))
+            {
+                _setUpRoom(_game, peer, "key1", false);
+                _game.login("member");
+                WCGPGUIWndMes_TwoBtn asked = WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance;
+                _invite(_game, peer, member.uid);
+                Assert.Equal(string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*jointeamtip"), "host", 1L, 2), asked.wnd.textLabel.text);
+                GameRun.tap(asked.wnd.leftBtn);
+                peer.waitFor<ZALSALIO_008_043_OnOtherRejectJoinTeam>(_game, _m => member.uid == _m.getUid() && 0 == _m.getRejectType());
+                Assert.Empty(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.campList);
+
+                _invite(_game, peer, member.uid);
+                GameRun.tap(asked.wnd.rightBtn);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndCustomBattleReady.instance.wnd));
+                WCGCustomBattleTeamMemberMgr room = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance;
+                Assert.Equal(1, room.SelfSlotInfo.SlotId);
+                Assert.Equal(_game.account("host").uid, room.HostID);
+                peer.waitFor<ZALSALIO_008_030_OnCustomTeamMemberAdded>(_game, _m => member.uid == _m.getSlot().getPlayer().getUid());
+            }
+        });
+    }
+
+    /// <summary>
+    /// In the player's room, the invite bar's invite by id window invites another player, who
+    /// refuses: the player is told so, and may invite that player again.
+    /// </summary>
+    [Fact]
+    public void RefusedInvitationIsShownToTheInviter()
+    {
+        GameRun.play(_game =>
+        {
+            Account guest = _game.createAccountWithLineup("guest", true);
+            _game.createAccountWithLineup("host", true);
+            using (Peer peer = Peer.login(_game, guest))
+            {
+                _game.login("host");
+                _createRoom(_game);
+                WCGCustomBattleTeamMemberMgr room = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance;
+                GameRun.tap(WCGGGUIWndCustomBattleReady.instance.wnd.friendInviteListBar.btnInvitePP);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndInviteByID.instance.wnd));
+                WCGGGUIWndInviteByID.instance.wnd.IDText.text = guest.uid.ToString();
+                GameRun.tap(WCGGGUIWndInviteByID.instance.wnd.btnConfirm);
+                ZALSALIO_008_037_OnCustomGameInvited invited = peer.waitFor<ZALSALIO_008_037_OnCustomGameInvited>(_game);
+                Assert.Equal("host", invited.getInviterName());
+                _game.runUntil(() => room.isExistSendInviteMsgUIDList(guest.uid));
+
+                OBLANOR_008_003_ReqRejectJoinCustomTeam reject = new OBLANOR_008_003_ReqRejectJoinCustomTeam();
+                reject.setInviteSerialize(invited.getInviteSerialize());
+                reject.setRoomId(invited.getRoomId());
+                peer.send(reject);
+                string refused = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*rejectjointeam");
+                _game.runUntil(() => refused == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+                Assert.False(room.isExistSendInviteMsgUIDList(guest.uid));
+                Assert.Equal(1, room.getTemMemberNum());
+            }
+        });
+    }
+
+    /// <summary>
     /// The host leaves: its part goes to the player left, who can change the settings; that
     /// player leaves too (the ready window's back button), and the room is gone from the list.
     /// </summary>
@@ -405,6 +474,19 @@ public class CustomBattleJobTests
         _game.login("member");
         _openRoomList(_game);
         return peer;
+    }
+
+    /// <summary>
+    /// The peer invites the player into its room's seat 1: the player is asked.
+    /// </summary>
+    static void _invite(GameRun _game, Peer _peer, long _uid)
+    {
+        OBLANOR_008_002_ReqInviteIntoCustomTeam invite = new OBLANOR_008_002_ReqInviteIntoCustomTeam();
+        invite.setTargetUid(_uid);
+        invite.setSlotId(1);
+        _peer.send(invite);
+        _peer.waitFor<ZALSALIO_008_002_RetInviteIntoCustomTeam>(_game, _m => 0 == _m.getErrorCode());
+        _game.runUntil(() => GameRun.isShown(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd));
     }
 
     /// <summary>

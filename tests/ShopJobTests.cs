@@ -87,6 +87,15 @@ public class ShopJobTests
             Assert.Single(cells);
             Assert.Equal(1, WCGSingleton<WCGBagMgr>.instance.GetItemCount(501));
 
+            // The box is new until the bag is left; the game server keeps when that was.
+            Assert.True(cells[0].tagNew.activeSelf);
+            GameRun.tap(WCGGGUIWndBag.instance.wnd.returnBtn);
+            _game.runUntil(() => !WCGGGUIWndBag.instance.isShow && 0 < WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LAST_LEFT_BAG_TIME]);
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnBackpack);
+            _game.runUntil(() => WCGGGUIWndBag.instance.isShow && WCGGGUIWndBagDetailBar.instance.isShow);
+            cells = GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid);
+            Assert.False(cells[0].tagNew.activeSelf);
+
             // Used, it is gone from the bag and its gems are given, shown as an opened box.
             GameRun.tap(cells[0].clickBtn);
             GameRun.tap(WCGGGUIWndBagDetailBar.instance.wnd.useBtn);

@@ -278,6 +278,75 @@ public class SocialJobTests
     }
 
     [Fact]
+    public void GuildMembersAskForCardsAndGiveThemToEachOther()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Guild rangers = _makeGuild(world, "master", "Rangers", EWCGGuildJoinLimit.NONE);
+            Account master = _game.account("master");
+            lock (world.lockObj)
+            {
+                Account member = world.createAccount("tester", "secret");
+                rangers.setPost(member.uid, (int)EWCGGuildPost.MEMBER);
+                member.guildId = rangers.guildId;
+                Guild.DonateReq req = new Guild.DonateReq();
+                req.id = world.nextSerial();
+                req.uid = master.uid;
+                req.cardId = 100101;
+                req.limit = 3;
+                rangers.donateReqs.Add(req);
+                // a hero the master gave the player before, not seen yet
+                Common.Common_GuildDonateInfo given = new Common.Common_GuildDonateInfo();
+                given.setGuildMemberInfo(world.makeGuildMemberInfo(master, (int)EWCGGuildPost.MASTER));
+                given.setCardId(100201);
+                given.setDonateCount(1);
+                given.setTimeTag(World.nowSec());
+                rangers.donateLogs.Add(new KeyValuePair<long, Common.Common_GuildDonateInfo>(member.uid, given));
+            }
+            Account me = _game.login("tester");
+
+            // The guild's screen tells of the hero given, once: the server keeps that it was seen.
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && WCGGGUIWndGuildDonateNotice.instance.isShow);
+            Assert.Single(GameRun.shownCells(WCGGGUIWndGuildDonateNotice.instance.wnd.monoDonateNoticeGrid));
+            _game.runUntil(() => { lock (world.lockObj) return 0 != me.lastDonateLogTimeTag; });
+            Assert.Empty(WCGSingleton<WCGGuildMgr>.instance.getDonateLogNewestNotice());
+            GameRun.tap(WCGGGUIWndGuildDonateNotice.instance.wnd.btnClose);
+
+            // Its donate tab: the master asks for 3 of the soldier.
+            GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.monoTabList[2].monoTab.btnSelect);
+            WCGGGUIMonoGuildDonateReqGrid grid = null;
+            _game.runUntil(() => WCGGGUIWndGuildDonate.instance.isShow && 1 == GameRun.shownCells(grid = WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid).Count);
+            WCGGGUIMonoGuildDonateReqContent masters = GameRun.shownCells(grid)[0].monoOtherDonateReq;
+            Assert.Equal("0/3", masters.txtProgress.text);
+
+            // Giving one: a chip and a donate point of the player's, the reward's silver; the
+            // master gets the chip.
+            GameRun.tap(masters.btnDonate);
+            _game.runUntil(() => "1/3" == masters.txtProgress.text);
+            Assert.Equal(4, WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(100101).chipNum);
+            Assert.Equal(9, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GUILD_DONATE_POINT));
+            Assert.Equal(5100, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+            lock (world.lockObj)
+                Assert.Equal(6, master.cards[100101].getChipNum());
+
+            // Asking for the hero in the card picker: the request shows as the player's own, and
+            // the next waits for the servers' time.
+            GameRun.tap(WCGGGUIWndGuildDonate.instance.wnd.btnReqDonate);
+            _game.runUntil(() => WCGGGUIWndDonateSelectCard.instance.isShow);
+            WCGGGUIMonoDonateSelectRaceCard picker = WCGGGUIWndDonateSelectCard.instance.wnd.monoRaceCard;
+            GameRun.tap(GameRun.shownCells(picker.raceCardGridList[1].monoCardGrid)[0].btnSelect);
+            GameRun.tap(picker.btnConfirmDonate);
+            _game.runUntil(() => 2 == GameRun.shownCells(grid).Count && WCGGGUIWndGuildDonate.instance.isShow);
+            Assert.True(GameRun.isShown(GameRun.shownCells(grid)[1].monoSelfDonateReq));
+            Assert.False(WCGSingleton<WCGGuildMgr>.instance.isCanSendDonateReq());
+            lock (world.lockObj)
+                Assert.Contains(rangers.donateReqs, r => r.uid == me.uid && r.cardId == 100201);
+        });
+    }
+
+    [Fact]
     public void ChatMovesToAnotherRoomAndSpeaksThere()
     {
         GameRun.play(_game =>
@@ -305,6 +374,59 @@ public class SocialJobTests
             GameRun.tap(chatWnd.btnSend);
             _game.runUntil(() => count + 1 == LANRARIAChatInfo.instance.chatDataMgr.msgCount());
             Assert.Equal("room two", LANRARIAChatInfo.instance.chatDataMgr.msgContent(count).msgContent);
+        });
+    }
+
+    /// <summary>
+    /// Another player's chat line opens their card; reported from it (the game server allows it,
+    /// a type is chosen in the report window), the card waits out the cool-down the game server
+    /// set, also when it is opened again.
+    /// </summary>
+    [Fact]
+    public void ChatPlayerIsReportedAndThenWaitsOutTheCoolDown()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Account me = _game.login("tester");
+            WCGGGUIMonoChat chatWnd = _openChat(_game);
+            int count = LANRARIAChatInfo.instance.chatDataMgr.msgCount();
+            Account rival;
+            lock (world.lockObj)
+            {
+                rival = world.createAccount("rival", "secret");
+                Common.MCC_Common_User_Extra extra = new Common.MCC_Common_User_Extra();
+                extra.setName("rival");
+                Common.Common_Msg line = new Common.Common_Msg();
+                line.setSessionId(me.chatSessionId);
+                line.getSender().setUid(rival.uid);
+                line.getSender().setGameUid(rival.uid);
+                line.getSender().getExtraInfo().AddRange(extra.makePackage());
+                line.setContent("spam");
+                world.chatServer.pushToRoom(me.chatSessionId, line, ChatServer.FLAG_NONE);
+            }
+            _game.runUntil(() => count + 1 == LANRARIAChatInfo.instance.chatDataMgr.msgCount());
+
+            GameRun.tap(GameRun.shownCells(chatWnd.monoChatGrid).Find(c => c.monoChatItemOther.txtContent.text == "spam").monoChatItemOther.btnSelect);
+            _game.runUntil(() => WCGGUIWndChatPlayer.instance.isShow);
+            Assert.True(WCGGUIWndChatPlayer.instance.wnd.btnReportPlayer.activeSelf);
+            GameRun.tap(WCGGUIWndChatPlayer.instance.wnd.btnReportPlayer);
+            _game.runUntil(() => WCGGGUIWndReport.instance.isShow);
+            GameRun.tap(WCGGGUIWndReport.instance.wnd.monoReportItemList[0].btnSelect);
+            GameRun.tap(WCGGGUIWndReport.instance.wnd.btnConfirm);
+            _game.runUntil(() => !WCGGGUIWndReport.instance.isShow);
+            _game.runUntil(() => { lock (world.lockObj) return me.chatReportEndTimes.ContainsKey(rival.uid); });
+            _game.runFor(1);
+            Assert.True(WCGGUIWndChatPlayer.instance.wnd.btnReportPlayerCD.activeSelf);
+
+            // Closed and opened again, the card still waits.
+            GameRun.tap(WCGGUIWndChatPlayer.instance.wnd.btnQuitMask);
+            _game.runUntil(() => !WCGGUIWndChatPlayer.instance.isShow);
+            GameRun.tap(GameRun.shownCells(chatWnd.monoChatGrid).Find(c => c.monoChatItemOther.txtContent.text == "spam").monoChatItemOther.btnSelect);
+            _game.runUntil(() => WCGGUIWndChatPlayer.instance.isShow);
+            _game.runFor(1);
+            Assert.False(WCGGUIWndChatPlayer.instance.wnd.btnReportPlayer.activeSelf);
+            Assert.True(WCGGUIWndChatPlayer.instance.wnd.btnReportPlayerCD.activeSelf);
         });
     }
 

@@ -87,6 +87,11 @@ namespace WCG.Servers
         public List<long> guildApplies = new List<long>();
         public int nextJoinGuildSec;
         public int lastGuildSignDay = -1;
+        // when it may ask for cards next (seconds); the day its donate points were refilled; the
+        // time tag of the newest donation to it that its player has seen
+        public int nextDonateReqSec;
+        public int donatePointDay = -1;
+        public int lastDonateLogTimeTag;
 
         // progress
         public List<ZALSALIO_TaskInfo> tasks = new List<ZALSALIO_TaskInfo>();
@@ -94,6 +99,8 @@ namespace WCG.Servers
         public List<Common_ActivityInfo> activities = new List<Common_ActivityInfo>();
         public List<Common_AchieveInfo> achieves = new List<Common_AchieveInfo>();
         public List<Common_EquitableArenaInfo> arenas = new List<Common_EquitableArenaInfo>();
+        // the growth stages whose reward was taken
+        public List<long> growthRewardsTaken = new List<long>();
 
         // PVE
         public Dictionary<long, int> pveLevelStars = new Dictionary<long, int>();
@@ -120,6 +127,11 @@ namespace WCG.Servers
         public ClientSession chatSession;
         public long chatSessionId;
         public int chatSessionIdx;
+        /// <summary>
+        /// Players this account reported in the chat: uid -> the end (seconds) of the wait before
+        /// it may report them again.
+        /// </summary>
+        public Dictionary<long, int> chatReportEndTimes = new Dictionary<long, int>();
 
         public bool isOnline { get { return null != session; } }
 

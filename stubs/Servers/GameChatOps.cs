@@ -2,7 +2,8 @@
 // hands out this machine's chat server and a check code, puts the account in a chat room (rooms
 // 1 to ROOM_NUM; the first by default) and moves it to another, sends the small horn to the
 // room and the big horn to every room through the chat server, shows other players' cards and
-// takes reports. There are no match teams, so team chat is refused.
+// takes reports (after one, the reporter waits chatReportCDSec before reporting that player
+// again). There are no match teams, so team chat is refused.
 using System;
 using Common;
 using OBLANOR.p001_BasicOp;
@@ -39,6 +40,8 @@ namespace WCG.Servers
             _table.on<OBLANOR_001_023_ReqChatInfo>(_onChatInfo);
             _table.on<OBLANOR_013_001_ReqTeamChat>(_onTeamChat);
             _table.on<OBLANOR_026_001_ReqOtherUser>(_onOtherUser);
+            _table.on<OBLANOR_026_002_ReqChatReport>(_onChatReport);
+            _table.on<OBLANOR_026_003_ReqSetChatReportEndTime>(_onSetChatReportEndTime);
             _table.on<OBLANOR_026_004_ReqPushMsg>(_onPushMsg);
             _table.on<OBLANOR_026_005_ReqPushBigHornMsg>(_onPushBigHornMsg);
             _table.on<OBLANOR_026_006_ReqChgSession>(_onChgSession);
@@ -192,7 +195,33 @@ namespace WCG.Servers
                 _ret.setPlayerFriendType(FRIEND_TYPE_APPLYED);
             else
                 _ret.setPlayerFriendType(FRIEND_TYPE_NONE);
-            _ret.setReportEndTime(0);
+            int _reportEndTime;
+            _s.account.chatReportEndTimes.TryGetValue(_other.uid, out _reportEndTime);
+            _ret.setReportEndTime(_reportEndTime);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Asked before the report window opens: a player that exists may be reported.
+        /// </summary>
+        private void _onChatReport(ClientSession _s, OBLANOR_026_002_ReqChatReport _msg)
+        {
+            ZALSALIO_026_002_RetChatReport _ret = new ZALSALIO_026_002_RetChatReport();
+            _ret.setErrCode(null == _m_wWorld.findAccount(_msg.getReportUid()) ? ERR_NO_PLAYER : ERR_NONE);
+            _ret.setReportUid(_msg.getReportUid());
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Sent after a report: the wait before the player may be reported again starts now.
+        /// </summary>
+        private void _onSetChatReportEndTime(ClientSession _s, OBLANOR_026_003_ReqSetChatReportEndTime _msg)
+        {
+            int _endTime = World.nowSec() + _m_wWorld.data.chatReportCDSec;
+            _s.account.chatReportEndTimes[_msg.getReportUid()] = _endTime;
+            ZALSALIO_026_003_RetSetChatReportEndTime _ret = new ZALSALIO_026_003_RetSetChatReportEndTime();
+            _ret.setReportUid(_msg.getReportUid());
+            _ret.setReportEndTime(_endTime);
             _s.send(_ret);
         }
 

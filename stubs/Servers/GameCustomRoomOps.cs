@@ -1,7 +1,8 @@
 // Stand-in for the game's game server: custom rooms (main order 8). A player sets up a room for
 // one of the dungeons custom rooms play (BattleData.customDungeons: its custom match type and its
 // camps' player groups give the room's seats, a slot each; then the audience slots). Others find
-// it in the room list (by match type, a page at a time), by its id, or join the first open one;
+// it in the room list (by match type, a page at a time), by its id, or join the first open one,
+// or a member invites them (to a slot; they accept, or refuse and the inviter is told);
 // a room with a password is joined with it; one whose lowest grade is above the joiner's is not.
 // A joiner takes the first free seat, else (when the room takes spectators) the first free
 // audience slot. In the room a member is confirming (EWCGUserState) and custom teaming
@@ -66,11 +67,26 @@ namespace WCG.Servers
             public bool isStarted { get { return null != countdown || null != battle; } }
         }
 
+        /// <summary>
+        /// A player asked into a room (at a slot) by a member, until it accepts or refuses.
+        /// </summary>
+        private class Invite
+        {
+            public Room room;
+            public Account inviter;
+            public Account target;
+            public int slotId;
+        }
+
         // EWCGErrorType
         private const int ERR_NONE = 0;
         private const int ERR_SETUPTEAM_NOT_IDLE = 1000;
         private const int ERR_SETUPTEAM_DUNGEONMAP_NOT_EXISTS = 1002;
         private const int ERR_SETUPTEAM_DUNGEON_PLAYERNUM_ERROR = 1003;
+        private const int ERR_INVITE_INVALID_TEAMID = 1011;
+        private const int ERR_INVITE_GAME_STARTED = 1012;
+        private const int ERR_INVITE_TARGET_NOTONLINE = 1013;
+        private const int ERR_INVITE_TARGET_NOT_IDLE = 1015;
         private const int ERR_ACCEPT_INVALID_STATE = 1020;
         private const int ERR_ACCEPT_INVALID_TEAMID = 1021;
         private const int ERR_ACCEPT_GAME_STARTED = 1022;
@@ -98,6 +114,7 @@ namespace WCG.Servers
         private const int ERR_KICK_SLOT_EMPTY = 1094;
         private const int ERR_KICK_SLOT_INVALID = 1095;
         private const int ERR_KICK_CANNOT_KICK_SELF = 1096;
+        private const int ERR_REJECT_INVALID_TEAMID = 1097;
         private const int ERR_EXCHANGE_STARTED = 1102;
         private const int ERR_EXCHANGE_NOT_MEMBER = 1103;
         private const int ERR_EXCHANGE_TO_SELF = 1104;
@@ -135,6 +152,7 @@ namespace WCG.Servers
         private BattleData _m_bdData;
         private List<Room> _m_lRooms = new List<Room>();
         private Dictionary<Account, Room> _m_dRoomOf = new Dictionary<Account, Room>();
+        private Dictionary<long, Invite> _m_dInvites = new Dictionary<long, Invite>();
         private long _m_lNextRoomId = 1;
 
         public GameCustomRoomOps(World _world, GameMatchOps _matchOps, MessageTable<ClientSession> _table)
@@ -144,6 +162,9 @@ namespace WCG.Servers
             _m_bdData = _matchOps.data;
             _table.on<OBLANOR_003_021_ReqQueryConfirmType>(_onQueryConfirmType);
             _table.on<OBLANOR_008_001_ReqSetupCustomTeam>(_onSetup);
+            _table.on<OBLANOR_008_002_ReqInviteIntoCustomTeam>(_onInvite);
+            _table.on<OBLANOR_008_003_ReqRejectJoinCustomTeam>(_onRejectJoin);
+            _table.on<OBLANOR_008_004_ReqAcceptJoinCustomTeam>(_onAcceptJoin);
             _table.on<OBLANOR_008_005_ReqSetCustomTeamLineUp>(_onSetLineup);
             _table.on<OBLANOR_008_006_ReqQueryCustomTeamInfo>(_onQuery);
             _table.on<OBLANOR_008_007_ReqAddCustomTeamRobot>(_onAddRobot);
@@ -212,6 +233,83 @@ namespace WCG.Servers
                 _room.slots.Add(_newSlot(_room.slots.Count, true, 0, 0));
             _m_lRooms.Add(_room);
             _enter(_room, _room.slots[0], _s.account);
+        }
+
+        /// <summary>
+        /// A member asks a player (online, idle, in no room) into the room, at a slot: the player
+        /// is told of it (OnCustomGameInvited).
+        /// </summary>
+        private void _onInvite(ClientSession _s, OBLANOR_008_002_ReqInviteIntoCustomTeam _msg)
+        {
+            Room _room = _findRoom(_s.account);
+            Account _target = _m_wWorld.findAccount(_msg.getTargetUid());
+            int _err = ERR_NONE;
+            if (null == _room)
+                _err = ERR_INVITE_INVALID_TEAMID;
+            else if (_room.isStarted)
+                _err = ERR_INVITE_GAME_STARTED;
+            else if (null == _target || !_target.isOnline)
+                _err = ERR_INVITE_TARGET_NOTONLINE;
+            else if (STATE_IDLE != _target.actionState || null != _findRoom(_target))
+                _err = ERR_INVITE_TARGET_NOT_IDLE;
+            ZALSALIO_008_002_RetInviteIntoCustomTeam _ret = new ZALSALIO_008_002_RetInviteIntoCustomTeam();
+            _ret.setErrorCode(_err);
+            _ret.setTargetUid(_msg.getTargetUid());
+            _s.send(_ret);
+            if (ERR_NONE != _err)
+                return;
+
+            Invite _invite = new Invite();
+            _invite.room = _room;
+            _invite.inviter = _s.account;
+            _invite.target = _target;
+            _invite.slotId = _msg.getSlotId();
+            long _serialize = _m_wWorld.nextSerial();
+            _m_dInvites[_serialize] = _invite;
+            ZALSALIO_008_037_OnCustomGameInvited _invited = new ZALSALIO_008_037_OnCustomGameInvited();
+            _invited.setInviteSerialize(_serialize);
+            _invited.setRoomId(_room.roomId);
+            _invited.setInviterName(_s.account.playerName);
+            _invited.setDungeonId(_room.match.dungeonId);
+            _invited.setMaxPlayerNum(_room.slots.FindAll(_x => !_x.isOB).Count);
+            _target.send(_invited);
+        }
+
+        /// <summary>
+        /// The invited player refuses (its client on its own when busy): the inviter is told.
+        /// </summary>
+        private void _onRejectJoin(ClientSession _s, OBLANOR_008_003_ReqRejectJoinCustomTeam _msg)
+        {
+            Invite _invite = _takeInvite(_s.account, _msg.getInviteSerialize(), _msg.getRoomId());
+            ZALSALIO_008_003_RetRejectJoinCustomTeam _ret = new ZALSALIO_008_003_RetRejectJoinCustomTeam();
+            _ret.setErrorCode(null == _invite ? ERR_REJECT_INVALID_TEAMID : ERR_NONE);
+            _s.send(_ret);
+            if (null == _invite)
+                return;
+            ZALSALIO_008_043_OnOtherRejectJoinTeam _rejected = new ZALSALIO_008_043_OnOtherRejectJoinTeam();
+            _rejected.setUid(_s.account.uid);
+            _rejected.setPlayerName(_s.account.playerName);
+            _rejected.setRejectType(_msg.getRejectType());
+            _invite.inviter.send(_rejected);
+        }
+
+        /// <summary>
+        /// The invited player joins, at the slot it was invited to while that is free; no
+        /// password is asked.
+        /// </summary>
+        private void _onAcceptJoin(ClientSession _s, OBLANOR_008_004_ReqAcceptJoinCustomTeam _msg)
+        {
+            Invite _invite = _takeInvite(_s.account, _msg.getInviteSerialize(), _msg.getRoomId());
+            int _err;
+            if (null == _invite)
+                _err = ERR_ACCEPT_NOT_INVITED;
+            else if (!_m_lRooms.Contains(_invite.room))
+                _err = ERR_ACCEPT_INVALID_TEAMID;
+            else
+                _err = _join(_s.account, _invite.room, _invite.slotId);
+            ZALSALIO_008_004_RetAcceptJoinCustomTeam _ret = new ZALSALIO_008_004_RetAcceptJoinCustomTeam();
+            _ret.setErrorCode(_err);
+            _s.send(_ret);
         }
 
         private void _onSetLineup(ClientSession _s, OBLANOR_008_005_ReqSetCustomTeamLineUp _msg)
@@ -547,7 +645,7 @@ namespace WCG.Servers
         private void _onQuickJoin(ClientSession _s, OBLANOR_008_021_ReqQuickJoinCustomRoom _msg)
         {
             Room _room = _m_lRooms.Find(_r => !_r.isStarted && string.IsNullOrEmpty(_r.password) && _r.slots.Exists(_x => !_x.isOB && null == _x.member));
-            int _err = null == _room ? ERR_ACCEPT_INVALID_TEAMID : _join(_s.account, _room);
+            int _err = null == _room ? ERR_ACCEPT_INVALID_TEAMID : _join(_s.account, _room, -1);
             ZALSALIO_008_021_RetQuickJoinCustomRoom _ret = new ZALSALIO_008_021_RetQuickJoinCustomRoom();
             _ret.setErrCode(_err);
             _s.send(_ret);
@@ -572,7 +670,7 @@ namespace WCG.Servers
             else if (!string.IsNullOrEmpty(_room.password) && _room.password != _msg.getPassword())
                 _err = ERR_ACCEPT_NOT_INVITED;
             else
-                _err = _join(_s.account, _room);
+                _err = _join(_s.account, _room, -1);
             ZALSALIO_008_022_RetJoinCustomRoom _ret = new ZALSALIO_008_022_RetJoinCustomRoom();
             _ret.setErrCode(_err);
             _ret.setRoomId(_msg.getRoomId());
@@ -616,15 +714,30 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// The first free seat, else a free audience slot of a room that takes spectators.
+        /// The invite (serial, room) made to the account, taken off the open invites; or null.
         /// </summary>
-        private int _join(Account _a, Room _room)
+        private Invite _takeInvite(Account _a, long _serialize, long _roomId)
+        {
+            Invite _invite;
+            if (!_m_dInvites.TryGetValue(_serialize, out _invite) || _invite.target != _a || _invite.room.roomId != _roomId)
+                return null;
+            _m_dInvites.Remove(_serialize);
+            return _invite;
+        }
+
+        /// <summary>
+        /// The slot _slotId when free (a seat, or an audience slot of a room that takes
+        /// spectators), else the first free seat, else a free audience slot of such a room.
+        /// </summary>
+        private int _join(Account _a, Room _room, int _slotId)
         {
             if (STATE_IDLE != _a.actionState || null != _findRoom(_a) || _a.getParam(World.PARAM_GRADES) < _room.minGrade)
                 return ERR_ACCEPT_INVALID_STATE;
             if (_room.isStarted)
                 return ERR_ACCEPT_GAME_STARTED;
-            Slot _slot = _room.slots.Find(_x => !_x.isOB && null == _x.member);
+            Slot _slot = _room.slots.Find(_x => _x.slotId == _slotId && null == _x.member && (!_x.isOB || _room.isCanOb));
+            if (null == _slot)
+                _slot = _room.slots.Find(_x => !_x.isOB && null == _x.member);
             if (null == _slot && _room.isCanOb)
                 _slot = _room.slots.Find(_x => _x.isOB && null == _x.member);
             if (null == _slot)

@@ -1,16 +1,18 @@
 // Stand-in for the game's game server: guilds (main order 14): create (at the servers' price),
 // list, search, join (at once, after the master's review, or refused, as the guild's join limit
 // says), cancel, members and their posts, leave, kick, transfer, disband, the guild's settings,
-// daily sign-in and guild chat. Members online are told of each change. Card donations are not
-// taken (their requests, 033 on, are not answered), so a guild's donation requests and log are
-// empty. The guild error codes are the stand-in's own (the client only shows
-// "#*guild_op_error_<code>").
+// daily sign-in and guild chat. Members online are told of each change. Card donations: a member
+// asks for cards of one kind (once per servers.json's guildDonate reqCDSec), the others give one
+// card each time for the donate points of the card's row (refilled each day) and get its rewards,
+// the asker gets the card; a request is over when it has all it asked for. The guild error codes
+// are the stand-in's own (the client only shows "#*guild_op_error_<code>").
 using System;
 using System.Collections.Generic;
 using Common;
 using OBLANOR.p014_GuildOp;
 using ZALSALIO;
 using ZALSALIO.p003_NormalOp;
+using ZALSALIO.p004_AtlasOp;
 using ZALSALIO.p014_GuildOp;
 
 namespace WCG.Servers
@@ -32,6 +34,14 @@ namespace WCG.Servers
         private const int ERR_GUILD_ALREADY_SIGNED = 2911;
         private const int ERR_GUILD_NAME_EMPTY = 2912;
         private const int ERR_GUILD_REFUSE_APPLY = 2913;
+        private const int ERR_GUILD_DONATE_REQ_CD = 2914;
+        private const int ERR_GUILD_DONATE_CARD_INVALID = 2915;
+        private const int ERR_GUILD_DONATE_REQ_NOT_EXISTS = 2916;
+        private const int ERR_GUILD_DONATE_NO_CARD = 2917;
+        private const int ERR_GUILD_DONATE_NO_POINT = 2918;
+
+        // EWCGCurrency
+        private const int CURRENCY_GUILD_DONATE_POINT = 11;
 
         // EWCGGuildPost
         private const int POST_MASTER = 1;
@@ -43,6 +53,7 @@ namespace WCG.Servers
         private const int NAME_MAX_LENGTH = 16;
         private const int LIST_MAX = 50;
         private const int CHAT_KEEP = 50;
+        private const int DONATE_LOG_KEEP = 100;
         /// <summary>
         /// Seconds before a player who left a guild may join another.
         /// </summary>
@@ -79,6 +90,10 @@ namespace WCG.Servers
             _table.on<OBLANOR_014_030_ReqGuildDailySign>(_onGuildDailySign);
             _table.on<OBLANOR_014_031_ReqGuildReqDonateList>(_onGuildReqDonateList);
             _table.on<OBLANOR_014_032_ReqGuildDonateLogList>(_onGuildDonateLogList);
+            _table.on<OBLANOR_014_033_ReqSendGuildDonate>(_onSendGuildDonate);
+            _table.on<OBLANOR_014_034_ReqDoGuildDonate>(_onDoGuildDonate);
+            _table.on<OBLANOR_014_037_ReqRefreshDonateTotalTimeTag>(_onRefreshDonateTotalTimeTag);
+            _table.on<OBLANOR_014_039_ReqRefreshDonatePoint>(_onRefreshDonatePoint);
         }
 
         /// <summary>
@@ -124,6 +139,8 @@ namespace WCG.Servers
             _ret.setJoinGuildCD(Math.Max(0, _account.nextJoinGuildSec - World.nowSec()));
             _ret.setIsSigned(_account.lastGuildSignDay == GamePlayerOps.today());
             _ret.setNextSignRemainSec(GamePlayerOps.secondsToNextDay());
+            _ret.setLastGuildDonateLogTimeTag(_account.lastDonateLogTimeTag);
+            _ret.setNextDonateReqRemainSec(Math.Max(0, _account.nextDonateReqSec - World.nowSec()));
             _ret.setNextRefreshDonatePointRemainSec(GamePlayerOps.secondsToNextDay());
             _account.send(_ret);
         }
@@ -137,6 +154,7 @@ namespace WCG.Servers
 
         private void _onPlayerGuildInfo(ClientSession _s, OBLANOR_014_001_ReqPlayerGuildInfo _msg)
         {
+            _refillDonatePoints(_s.account);
             _sendGuildInfo(_s.account);
         }
 
@@ -326,6 +344,8 @@ namespace WCG.Servers
         {
             _guild.removeMember(_member.uid);
             _member.guildId = 0;
+            foreach (Guild.DonateReq _req in _guild.donateReqs.FindAll(_r => _r.uid == _member.uid))
+                _removeDonateReq(_guild, _req);
             if (_withCD)
             {
                 _member.nextJoinGuildSec = World.nowSec() + JOIN_CD_SEC;
@@ -596,6 +616,12 @@ namespace WCG.Servers
         {
             ZALSALIO_014_031_RetGuildReqDonateList _ret = new ZALSALIO_014_031_RetGuildReqDonateList();
             _ret.setErrCode(_checkInGuild(_s.account, _msg.getGuildId()));
+            Guild _guild = _guildOf(_s.account);
+            if (ERR_NONE == _ret.getErrCode())
+            {
+                foreach (Guild.DonateReq _req in _guild.donateReqs)
+                    _ret.getGuildReqDonateList().Add(_makeDonateReqInfo(_guild, _req));
+            }
             _s.send(_ret);
         }
 
@@ -603,7 +629,163 @@ namespace WCG.Servers
         {
             ZALSALIO_014_032_RetGuildDonateLogList _ret = new ZALSALIO_014_032_RetGuildDonateLogList();
             _ret.setErrCode(_checkInGuild(_s.account, _msg.getGuildId()));
+            if (ERR_NONE == _ret.getErrCode())
+            {
+                // the donations to this member's requests by those still in the guild (the
+                // client finds the giver among the members)
+                Guild _guild = _guildOf(_s.account);
+                foreach (KeyValuePair<long, Common_GuildDonateInfo> _log in _guild.donateLogs)
+                {
+                    if (_log.Key == _s.account.uid && 0 != _guild.getPost(_log.Value.getGuildMemberInfo().getUid()))
+                        _ret.getGuildDonateList().Add(_log.Value);
+                }
+            }
             _s.send(_ret);
+        }
+
+        private void _onSendGuildDonate(ClientSession _s, OBLANOR_014_033_ReqSendGuildDonate _msg)
+        {
+            Account _a = _s.account;
+            Guild _guild = _guildOf(_a);
+            ServerData.DonateRow _row = null;
+            int _err = _checkInGuild(_a, _msg.getGuildId());
+            if (ERR_NONE == _err && _a.nextDonateReqSec > World.nowSec())
+                _err = ERR_GUILD_DONATE_REQ_CD;
+            else if (ERR_NONE == _err && !_m_wWorld.data.guildDonateCards.TryGetValue(_msg.getCardId(), out _row))
+                _err = ERR_GUILD_DONATE_CARD_INVALID;
+
+            Guild.DonateReq _req = null;
+            if (ERR_NONE == _err)
+            {
+                _req = new Guild.DonateReq();
+                _req.id = _m_wWorld.nextSerial();
+                _req.uid = _a.uid;
+                _req.cardId = _msg.getCardId();
+                _req.limit = _row.reqLimit;
+                _req.timeTag = World.nowSec();
+                _guild.donateReqs.Add(_req);
+                _a.nextDonateReqSec = World.nowSec() + _m_wWorld.data.guildDonateReqCDSec;
+            }
+            ZALSALIO_014_033_RetSendGuildDonate _ret = new ZALSALIO_014_033_RetSendGuildDonate();
+            _ret.setErrCode(_err);
+            _ret.setNextDonateReqRemainSec(Math.Max(0, _a.nextDonateReqSec - World.nowSec()));
+            _s.send(_ret);
+            if (null == _req)
+                return;
+            ZALSALIO_014_035_RetGuildReqDonate _notify = new ZALSALIO_014_035_RetGuildReqDonate();
+            _notify.setGuildReqDonate(_makeDonateReqInfo(_guild, _req));
+            _sendToMembers(_guild, _notify, 0);
+        }
+
+        /// <summary>
+        /// One card from the giver to the asker, for the card's donate points; the giver gets the
+        /// card's rewards and every member the log of it.
+        /// </summary>
+        private void _onDoGuildDonate(ClientSession _s, OBLANOR_014_034_ReqDoGuildDonate _msg)
+        {
+            Account _a = _s.account;
+            Guild _guild = _guildOf(_a);
+            Guild.DonateReq _req = null;
+            ZALSALIO_PlayerCardInfo _card = null;
+            _refillDonatePoints(_a);
+            int _err = _checkInGuild(_a, _msg.getGuildId());
+            if (ERR_NONE == _err && (null == (_req = _guild.donateReqs.Find(_r => _r.id == _msg.getReqDonateId())) || _req.uid == _a.uid || _req.cardId != _msg.getCardId()))
+                _err = ERR_GUILD_DONATE_REQ_NOT_EXISTS;
+            else if (ERR_NONE == _err && (!_a.cards.TryGetValue(_req.cardId, out _card) || _card.getChipNum() < 1))
+                _err = ERR_GUILD_DONATE_NO_CARD;
+            else if (ERR_NONE == _err && !_m_wWorld.pay(_a, CURRENCY_GUILD_DONATE_POINT, _m_wWorld.data.guildDonateCards[_req.cardId].point))
+                _err = ERR_GUILD_DONATE_NO_POINT;
+
+            Common_GuildDonateInfo _log = null;
+            if (ERR_NONE == _err)
+            {
+                _m_wWorld.changeChips(_a, _req.cardId, -1);
+                Account _asker = _m_wWorld.findAccount(_req.uid);
+                _m_wWorld.changeChips(_asker, _req.cardId, 1);
+                foreach (ZALSALIO_UniformItem _item in _m_wWorld.data.guildDonateCards[_req.cardId].rewards)
+                    _m_wWorld.grant(_a, _item.getUniformId(), _item.getCount(), null);
+                int _given;
+                _req.donors.TryGetValue(_a.uid, out _given);
+                _req.donors[_a.uid] = _given + 1;
+
+                _log = new Common_GuildDonateInfo();
+                _log.setReqId(_req.id);
+                _log.setGuildMemberInfo(_m_wWorld.makeGuildMemberInfo(_a, _guild.getPost(_a.uid)));
+                _log.setCardId(_req.cardId);
+                _log.setDonateCount(1);
+                _log.setTimeTag(World.nowSec());
+                _guild.donateLogs.Add(new KeyValuePair<long, Common_GuildDonateInfo>(_req.uid, _log));
+                while (_guild.donateLogs.Count > DONATE_LOG_KEEP)
+                    _guild.donateLogs.RemoveAt(0);
+            }
+            ZALSALIO_014_034_RetDoGuildDonate _ret = new ZALSALIO_014_034_RetDoGuildDonate();
+            _ret.setErrCode(_err);
+            _ret.setGuildId(_msg.getGuildId());
+            _ret.setReqDonateId(_msg.getReqDonateId());
+            _s.send(_ret);
+            if (null == _log)
+                return;
+            ZALSALIO_014_036_RetGuildDonateLog _notify = new ZALSALIO_014_036_RetGuildDonateLog();
+            _notify.setGuildDonate(_log);
+            _sendToMembers(_guild, _notify, 0);
+            if (_req.count >= _req.limit)
+                _removeDonateReq(_guild, _req);
+        }
+
+        private void _onRefreshDonateTotalTimeTag(ClientSession _s, OBLANOR_014_037_ReqRefreshDonateTotalTimeTag _msg)
+        {
+            if (ERR_NONE == _checkInGuild(_s.account, _msg.getGuildId()))
+                _s.account.lastDonateLogTimeTag = _msg.getTimeTag();
+            _s.send(new ZALSALIO_014_037_RetRefreshDonateTotalTimeTag());
+        }
+
+        private void _onRefreshDonatePoint(ClientSession _s, OBLANOR_014_039_ReqRefreshDonatePoint _msg)
+        {
+            _refillDonatePoints(_s.account);
+            ZALSALIO_014_039_RetRefreshDonatePoint _ret = new ZALSALIO_014_039_RetRefreshDonatePoint();
+            _ret.setNextRefreshDonatePointRemainSec(GamePlayerOps.secondsToNextDay());
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// The first time in a day: the account's donate points back to the day's.
+        /// </summary>
+        private void _refillDonatePoints(Account _a)
+        {
+            if (_a.donatePointDay == GamePlayerOps.today())
+                return;
+            _a.donatePointDay = GamePlayerOps.today();
+            long _delta = _m_wWorld.data.guildDonateDailyPoints - _a.getCurrency(CURRENCY_GUILD_DONATE_POINT);
+            if (0 != _delta)
+                _m_wWorld.changeCurrency(_a, CURRENCY_GUILD_DONATE_POINT, _delta);
+        }
+
+        private void _removeDonateReq(Guild _guild, Guild.DonateReq _req)
+        {
+            _guild.donateReqs.Remove(_req);
+            ZALSALIO_014_038_ReRemoveGuildDonateReq _notify = new ZALSALIO_014_038_ReRemoveGuildDonateReq();
+            _notify.setGuildId(_guild.guildId);
+            _notify.setReqId(_req.id);
+            _sendToMembers(_guild, _notify, 0);
+        }
+
+        private Common_GuildReqDonateInfo _makeDonateReqInfo(Guild _guild, Guild.DonateReq _req)
+        {
+            Common_GuildReqDonateInfo _info = new Common_GuildReqDonateInfo();
+            _info.setId(_req.id);
+            _info.setReqGuildMemberInfo(_m_wWorld.makeGuildMemberInfo(_m_wWorld.findAccount(_req.uid), _guild.getPost(_req.uid)));
+            _info.setCardId(_req.cardId);
+            _info.setReqDonateCountLimit(_req.limit);
+            _info.setDonateCount(_req.count);
+            _info.setReqTimeTag(_req.timeTag);
+            foreach (KeyValuePair<long, int> _donor in _req.donors)
+            {
+                Common_GuildReqDonateCountInfo _count = new Common_GuildReqDonateCountInfo();
+                _count.setDonateUid(_donor.Key);
+                _count.setDonateCount(_donor.Value);
+                _info.addGuildReqDonateCountInfoList(_count);
+            }
+            return _info;
         }
 
         private int _checkMaster(Guild _guild, Account _a)

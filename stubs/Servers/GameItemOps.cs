@@ -1,7 +1,8 @@
 // Stand-in for the game's game server: what the player owns and buys (main orders 4, 5, 19, 21):
 // the card list, the shops (goods, stock and prices from the servers' tables; the stock refreshes
 // each shopRefreshSec; a summon bought is opened at once, see GameSummonOps), the bag (selling and
-// using items as the servers' item table says) and the recharge lists. Nothing is paid here:
+// using items as the servers' item table says; the time the bag was last left, before which items
+// are no longer new) and the recharge lists. Nothing is paid here:
 // recharge goods (and shop goods that are server goods) are bought through the payment service,
 // which the stand-in never reports as paid, so they are never given and no recharge order exists.
 using System.Collections.Generic;
@@ -32,6 +33,8 @@ namespace WCG.Servers
         // EWCGItemType
         private const int ITEM_SUMMON = 12;
         private const int ITEM_SERVER_GOODS = 14;
+        // EWCGPlayerParam
+        private const int PARAM_LAST_LEFT_BAG_TIME = 403;
 
         private World _m_wWorld;
         private GameSummonOps _m_soSummonOps;
@@ -48,6 +51,7 @@ namespace WCG.Servers
             _table.on<OBLANOR_019_001_ReqBagItemList>(_onBagItemList);
             _table.on<OBLANOR_019_002_ReqBagSellItem>(_onBagSellItem);
             _table.on<OBLANOR_019_003_ReqBagUseItem>(_onBagUseItem);
+            _table.on<OBLANOR_019_006_ReqLastLeftBagTime>(_onLastLeftBagTime);
             _table.on<OBLANOR_021_001_ReqLimitedGoods>(_onLimitedGoods);
             _table.on<OBLANOR_021_002_ReqQueryUnRechargedOrder>(_onQueryUnRechargedOrder);
             _m_soSummonOps = new GameSummonOps(_world, _table, this);
@@ -291,6 +295,15 @@ namespace WCG.Servers
                 _s.send(_gain);
             }
             _s.send(new ZALSALIO_019_003_RetBagUseItem());
+        }
+
+        /// <summary>
+        /// The player left the bag: its param LAST_LEFT_BAG_TIME becomes now, so the items got
+        /// before are no longer new.
+        /// </summary>
+        private void _onLastLeftBagTime(ClientSession _s, OBLANOR_019_006_ReqLastLeftBagTime _msg)
+        {
+            _m_wWorld.setParam(_s.account, PARAM_LAST_LEFT_BAG_TIME, World.nowSec());
         }
         #endregion
 

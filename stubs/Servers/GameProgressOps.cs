@@ -3,12 +3,14 @@
 // road and the PVE levels.
 // A new account has the daily tasks of servers.json's newAccount tasks, at the counts given
 // there (the stand-in runs none of the games that count); a task done (its count reaching its
-// taskTable targetNum) gives its rewards once and is removed. A new account's achievements are
+// taskTable targetNum) gives its rewards once and is removed; a refresh of the tasks only tells
+// the time to the next day's. A new account's achievements are
 // at the counts of newAccount achieves; an achievement's step whose count is reached (its
 // achieveTable targetNum) gives its rewards once, and the achievement goes on to its next step
 // (after the last, it stays on it, done). Activities and arena seasons are handed out by server
 // tables and events the stand-in does not run, so their lists are the account's (empty); every
-// account is on the growth road's stage growthRefId; PVE levels (servers.json's pveLevels) are
+// account is on the growth road's stage growthRefId, whose reward (growthRewards) it takes once;
+// PVE levels (servers.json's pveLevels) are
 // entered once the level before is passed, committed (best stars kept, the first pass given the
 // level's rewards, the battle's result sent as the settlement's) and left, and a chapter's star
 // rewards (pveChapters) taken once its levels' stars reach them (the account keeps a bit per
@@ -56,6 +58,7 @@ namespace WCG.Servers
             _table.on<OBLANOR_012_001_ReqTaskList>(_onTaskList);
             _table.on<OBLANOR_012_002_ReqPickUpTaskPrize>(_onPickUpTaskPrize);
             _table.on<OBLANOR_012_003_ReqTaskActiveBoxInfo>(_onTaskActiveBoxInfo);
+            _table.on<OBLANOR_012_007_ReqRefreshTask>(_onRefreshTask);
             _table.on<OBLANOR_015_001_ReqQueryEquitableArenaInfo>(_onQueryEquitableArenaInfo);
             _table.on<OBLANOR_016_001_ReqActivityData>(_onActivityData);
             _table.on<OBLANOR_016_003_ReqActivityDone>(_onActivityDone);
@@ -63,6 +66,7 @@ namespace WCG.Servers
             _table.on<OBLANOR_016_013_ReqAchieveDone>(_onAchieveDone);
             _table.on<OBLANOR_017_007_ReqCasualStatList>(_onCasualStatList);
             _table.on<OBLANOR_020_001_ReqGrowthInfo>(_onGrowthInfo);
+            _table.on<OBLANOR_020_002_ReqTakeReward>(_onTakeGrowthReward);
             _table.on<OBLANOR_024_001_ReqLevelList>(_onLevelList);
             _table.on<OBLANOR_024_002_ReqChapterRewardTakenList>(_onChapterRewardTakenList);
             _table.on<OBLANOR_024_003_ReqCommitLevel>(_onCommitLevel);
@@ -145,6 +149,14 @@ namespace WCG.Servers
             long _week = 7L * 86400;
             _ret.setReaminWeekSec(_week - (_now + 3L * 86400) % _week);
             _ret.setFetchedNum(_s.account.taskActiveBoxFetched);
+            _s.send(_ret);
+        }
+
+        private void _onRefreshTask(ClientSession _s, OBLANOR_012_007_ReqRefreshTask _msg)
+        {
+            ZALSALIO_012_007_RetRefreshTask _ret = new ZALSALIO_012_007_RetRefreshTask();
+            _ret.setErrCode(ERR_NONE);
+            _ret.setReaminSec(GamePlayerOps.secondsToNextDay());
             _s.send(_ret);
         }
 
@@ -243,8 +255,29 @@ namespace WCG.Servers
         {
             ZALSALIO_020_001_RetGrowthInfo _ret = new ZALSALIO_020_001_RetGrowthInfo();
             _ret.setGrowThRefId(_m_wWorld.data.growthRefId);
-            _ret.setHasTookReward(false);
+            _ret.setHasTookReward(_s.account.growthRewardsTaken.Contains(_m_wWorld.data.growthRefId));
             _ret.setSubTasks(new List<ZALSALIO_GrowthTaskInfo>());
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// The reward of the account's growth stage, once; a stage with no reward row is refused.
+        /// </summary>
+        private void _onTakeGrowthReward(ClientSession _s, OBLANOR_020_002_ReqTakeReward _msg)
+        {
+            long _stage = _m_wWorld.data.growthRefId;
+            List<ZALSALIO_UniformItem> _rewards;
+            ZALSALIO_020_002_RetTakeReward _ret = new ZALSALIO_020_002_RetTakeReward();
+            if (_s.account.growthRewardsTaken.Contains(_stage) || !_m_wWorld.data.growthRewards.TryGetValue(_stage, out _rewards))
+            {
+                _ret.setErrorCode(ERR_UNKNOWN);
+            }
+            else
+            {
+                _s.account.growthRewardsTaken.Add(_stage);
+                _m_wWorld.grantAll(_s.account, _rewards, GAIN_SOURCE_NONE);
+                _ret.setErrorCode(ERR_NONE);
+            }
             _s.send(_ret);
         }
 

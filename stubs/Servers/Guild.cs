@@ -1,5 +1,6 @@
 // Stand-in for the game's servers: one guild as the game server keeps it in memory (its info,
-// members and their posts, waiting applications, chat lines).
+// members and their posts, waiting applications, chat lines, card donation requests and the log of
+// the donations made to them).
 using System.Collections.Generic;
 using Common;
 
@@ -11,6 +12,30 @@ namespace WCG.Servers
         {
             public long sId;
             public long uid;
+        }
+
+        /// <summary>
+        /// A member's request for cards of one kind: how many it asks for and who gave how many.
+        /// </summary>
+        public class DonateReq
+        {
+            public long id;
+            public long uid;
+            public long cardId;
+            public int limit;
+            public int timeTag;
+            public Dictionary<long, int> donors = new Dictionary<long, int>();
+
+            public int count
+            {
+                get
+                {
+                    int _count = 0;
+                    foreach (int _n in donors.Values)
+                        _count += _n;
+                    return _count;
+                }
+            }
         }
 
         public long guildId;
@@ -29,6 +54,11 @@ namespace WCG.Servers
         public List<KeyValuePair<long, int>> members = new List<KeyValuePair<long, int>>();
         public List<Apply> applies = new List<Apply>();
         public List<Common_GuildChatInfo> chats = new List<Common_GuildChatInfo>();
+        public List<DonateReq> donateReqs = new List<DonateReq>();
+        /// <summary>
+        /// The donations made, each with the uid of the member who asked for it, oldest first.
+        /// </summary>
+        public List<KeyValuePair<long, Common_GuildDonateInfo>> donateLogs = new List<KeyValuePair<long, Common_GuildDonateInfo>>();
 
         public int getPost(long _uid)
         {

@@ -111,6 +111,18 @@ namespace WCG.Servers
             public List<KeyValuePair<int, List<ZALSALIO_UniformItem>>> starRewards = new List<KeyValuePair<int, List<ZALSALIO_UniformItem>>>();
         }
 
+        /// <summary>
+        /// A card's row for guild donations (the client's actor_quality row of its quality and
+        /// the exp row's quality_req_donate_num): the cards a request asks for, the donate points
+        /// one given card costs and what it gives the giver (guild_donate_reward_id's row).
+        /// </summary>
+        public class DonateRow
+        {
+            public int reqLimit;
+            public long point;
+            public List<ZALSALIO_UniformItem> rewards = new List<ZALSALIO_UniformItem>();
+        }
+
         public class MailSeed
         {
             public string title;
@@ -174,6 +186,11 @@ namespace WCG.Servers
         /// </summary>
         public long growthRefId = 0;
         /// <summary>
+        /// A growth stage's reward (the client's grow_up_progress reward_id row): stage id -> what
+        /// it gives.
+        /// </summary>
+        public Dictionary<long, List<ZALSALIO_UniformItem>> growthRewards = new Dictionary<long, List<ZALSALIO_UniformItem>>();
+        /// <summary>
         /// The HTTP service's answers, as JSON: the function switches ([{"id", "st"}...]), the
         /// recharge goods ([[sdk goods...], {game goods id: ...}]) and the notices shown before
         /// login ([{"title", "beginTime", "endTime", "noticeList": [{"subject", "content":
@@ -210,6 +227,18 @@ namespace WCG.Servers
         public int guildMaxMembers = 30;
         public int friendMaxNum = 100;
         public int summonSlotNum = 4;
+        /// <summary>
+        /// Seconds before a player reported in the chat may be reported again by the same account
+        /// (the client's general chat_report_player_cd_sec).
+        /// </summary>
+        public int chatReportCDSec = 300;
+        /// <summary>
+        /// Guild donations: card id -> its row; seconds between two requests of a member; the
+        /// donate points a day gives (the client's exp row's daily_donate_point_max_num).
+        /// </summary>
+        public Dictionary<long, DonateRow> guildDonateCards = new Dictionary<long, DonateRow>();
+        public int guildDonateReqCDSec = 0;
+        public long guildDonateDailyPoints = 0;
 
         /// <summary>
         /// Reads the file; a missing file gives empty tables.
@@ -396,6 +425,9 @@ namespace WCG.Servers
                     }
                 }
                 _data.growthRefId = _optInt(_root, "growthRefId", 0);
+                if (_root.TryGetProperty("growthRewards", out _e))
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                        _data.growthRewards[long.Parse(_p.Name)] = _readUniformItems(_p.Value);
                 if (_root.TryGetProperty("clientUpdate", out _e))
                 {
                     JsonElement _v;
@@ -420,6 +452,22 @@ namespace WCG.Servers
                 _data.guildMaxMembers = _optInt(_root, "guildMaxMembers", _data.guildMaxMembers);
                 _data.friendMaxNum = _optInt(_root, "friendMaxNum", _data.friendMaxNum);
                 _data.summonSlotNum = _optInt(_root, "summonSlotNum", _data.summonSlotNum);
+                _data.chatReportCDSec = _optInt(_root, "chatReportCDSec", _data.chatReportCDSec);
+                if (_root.TryGetProperty("guildDonate", out _e))
+                {
+                    _data.guildDonateReqCDSec = _optInt(_e, "reqCDSec", 0);
+                    _data.guildDonateDailyPoints = _optInt(_e, "dailyPoints", 0);
+                    foreach (JsonProperty _p in _e.GetProperty("cards").EnumerateObject())
+                    {
+                        DonateRow _row = new DonateRow();
+                        _row.reqLimit = _optInt(_p.Value, "reqLimit", 1);
+                        _row.point = _optInt(_p.Value, "point", 0);
+                        JsonElement _v;
+                        if (_p.Value.TryGetProperty("rewards", out _v))
+                            _row.rewards = _readUniformItems(_v);
+                        _data.guildDonateCards[long.Parse(_p.Name)] = _row;
+                    }
+                }
             }
             return _data;
         }

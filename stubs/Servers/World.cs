@@ -199,10 +199,8 @@ namespace WCG.Servers
                     break;
                 case ITEM_CARD_CHIP:
                     {
-                        ZALSALIO_PlayerCardInfo _card = _getCard(_account, _uniform.subId);
-                        _srcCount = _card.getChipNum();
-                        _card.setChipNum((int)(_card.getChipNum() + _count));
-                        _account.send(_makeCardUpdate(_card));
+                        _srcCount = _getCard(_account, _uniform.subId).getChipNum();
+                        changeChips(_account, _uniform.subId, _count);
                     }
                     break;
                 case ITEM_BAG_ITEM:
@@ -320,6 +318,16 @@ namespace WCG.Servers
             _info.setState(_account.actionState);
             _info.setGuildPost(_post);
             return _info;
+        }
+
+        /// <summary>
+        /// Adds _delta chips of the card to the account and tells its client.
+        /// </summary>
+        public void changeChips(Account _account, long _cardId, long _delta)
+        {
+            ZALSALIO_PlayerCardInfo _card = _getCard(_account, _cardId);
+            _card.setChipNum((int)(_card.getChipNum() + _delta));
+            _account.send(_makeCardUpdate(_card));
         }
 
         private ZALSALIO_PlayerCardInfo _getCard(Account _account, long _cardId)
