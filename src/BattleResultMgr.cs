@@ -14,8 +14,8 @@ public class BattleResultMgr : WCGSingleton<BattleResultMgr>
 	}
 	private ALStepCounter _m_scStepCounter;
 	/// <summary>
-	/// Settlement waits for two steps: the battle-end handling (a PVE battle's own end in its place)
-	/// and the result message.
+	/// Settlement waits for two steps: the battle-end handling and the result message, or a PVE end
+	/// in place of the result.
 	/// </summary>
 	public BattleResultMgr()
 	{

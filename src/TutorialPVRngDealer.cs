@@ -16,7 +16,7 @@ public class TutorialPVRngDealer : _AWCGBasicTutorialConditionDealer
     {
         WCGTutorialConditionPVRng _conditionPVRng = (_condition as WCGTutorialConditionPVRng);
 
-        if (_conditionPVRng.PVRngType == EWCGTutorialConPVRngType.C_T_R_C_T)
+        if (_conditionPVRng.PVRngType == EWCGTutorialConPVRngType.DAILY_T_C)
         {
             return _conditionPVRng.Range.inRange(WCGSingleton<WCGTaskMgr>.instance.taskCount);
         }

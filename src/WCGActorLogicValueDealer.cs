@@ -124,10 +124,10 @@ public class WCGActorLogicValueDealer
 		_regDealer(EWCGValueType.ATTACK_DISTANCE, (_actor)=> {
 			return _actor.ActorRef.attack_range;
 		});
-		_regDealer(EWCGValueType.RECOMMEND_CONDITION, (_actor)=> {
+		_regDealer(EWCGValueType.PC_CITY_LVL, (_actor)=> {
 			return _actor.ActorRef.recommend_condition;
 		});
-		_regDealer(EWCGValueType.ACTOR_ID, (_actor)=> {
+		_regDealer(EWCGValueType.SID, (_actor)=> {
 			return _actor.Sid;
 		});
 		_regDealer(EWCGValueType.COST_POPULATION, (_actor)=> {

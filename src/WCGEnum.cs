@@ -54,7 +54,6 @@ public enum EWCGTutorialConPVRngType
     SUMMON_C,           // 今日已召唤次数
     ACHIEVE_P,          // 成就进度(EM_Achievement_Index)
     SUMMON_ALL_T,       // 召唤总次数
-    C_T_R_C_T,
 };
 
 /// <summary>
@@ -563,8 +562,6 @@ public enum EWCGValueType
 
     SID,        //服务器序号
     COST_POPULATION,  //消耗人口
-    RECOMMEND_CONDITION,
-    ACTOR_ID,
 }
 
 public enum EWCGVariableCalType

@@ -3,7 +3,8 @@
 // starts the battle's timeline, sends its tick (BattleTickFrame) every 100 ms, and relays each
 // player's operation to every player of the room stamped with the next tick, the time at which
 // all the clients apply it; the sender also gets ClientOpRet with that time. A robot seat (when a
-// searcher was alone) takes no operations. The room keeps what decides its end: a camp whose every
+// searcher was alone) takes no operations. A casual match's room goes, once all accepted it, to its
+// confirming step (GameCasualOps), which then starts its loading. The room keeps what decides its end: a camp whose every
 // group accepted a surrender loses one second (1000 ms of the timeline) after the last accept, as
 // the clients' camp logic has it, and the server then sends BattleEnd and each player's settlement
 // (OnBattleResult: the ranked stars, the rewards). Watchers (a custom room's audience) get the
@@ -84,6 +85,7 @@ namespace WCG.Servers
         public const int LOADING = 1;
         public const int RUNNING = 2;
         public const int ENDED = 3;
+        public const int CONFIRMING = 4;
 
         // EWCGUserState
         private const int STATE_IDLE = 0;
@@ -129,6 +131,16 @@ namespace WCG.Servers
         /// Called once the battle is over: after its settlement, or when the room is dropped.
         /// </summary>
         public Action<BattleRoom> onEnded;
+        /// <summary>
+        /// When set, the room goes to its confirming step (CONFIRMING) once all accepted the
+        /// match, and this step starts its loading; else it loads at once.
+        /// </summary>
+        public Action<BattleRoom> onCheckedReady;
+        /// <summary>
+        /// Called at the battle's end for each player, won or lost, before its settlement is sent
+        /// (an arena's run counts it).
+        /// </summary>
+        public Action<Seat, bool> onSettle;
 
         public BattleRoom(World _world, BattleData _data, BattleData.Match _match, long _serial, List<Seat> _seats)
         {
@@ -148,6 +160,7 @@ namespace WCG.Servers
         public int state { get { return _m_iState; } }
         public List<Seat> seats { get { return _m_lSeats; } }
         public List<Account> audience { get { return _m_lAudience; } }
+        public BattleData.Match match { get { return _m_mMatch; } }
 
         public void dropWatcher(Account _account)
         {
@@ -205,8 +218,15 @@ namespace WCG.Servers
             ZALSALIO_002_047_OnPlayerCheckReady _ready = new ZALSALIO_002_047_OnPlayerCheckReady();
             _ready.setUid(_seat.uid);
             _sendAll(_ready);
-            if (_m_lSeats.TrueForAll(_s => _s.isReady))
+            if (!_m_lSeats.TrueForAll(_s => _s.isReady))
+                return ERR_NONE;
+            if (null == onCheckedReady)
                 startLoading();
+            else
+            {
+                _m_iState = CONFIRMING;
+                onCheckedReady(this);
+            }
             return ERR_NONE;
         }
 
@@ -388,6 +408,8 @@ namespace WCG.Servers
                         return false;
                     }
                     return true;
+                case CONFIRMING:
+                    return _hasPlayerOnline();
                 case LOADING:
                     if (_now >= _m_lStartAtMS)
                         _startBattle(_now);
@@ -515,6 +537,8 @@ namespace WCG.Servers
                 }
                 if (_isWin)
                     _a.firstWinDay = GamePlayerOps.today();
+                if (null != onSettle)
+                    onSettle(_seat, _isWin);
                 // the settlement shows each reward as given (count) of what was earned (srcCount):
                 // the stand-in has no weekly caps, so the two are the same
                 List<ZALSALIO_UniformItemChg> _changes = new List<ZALSALIO_UniformItemChg>();

@@ -4,7 +4,8 @@
 // room (BattleRoom) seat by seat in the order they came. A searcher alone for matchRobotWaitSec
 // gets robots in the free seats (names from the robots table, the searcher's own lineup). The
 // room's players go to the check-ready, accept the match, and once all did they go to the battle
-// and ask for the room. It also runs the battles of custom rooms (GameCustomRoomOps), seats filled
+// and ask for the room (a casual match's players first draft their lineups, GameCasualOps; an
+// arena's results count into the run, GameArenaOps). It also runs the battles of custom rooms (GameCustomRoomOps), seats filled
 // and watchers with them. A clock (every 50 ms, under the world's lock, while there are searches or
 // rooms) runs the searches and the rooms.
 using System;
@@ -40,6 +41,17 @@ namespace WCG.Servers
         private long _m_lNextRoomSerial;
         private int _m_iNextRobot;
         private Timer _m_tClock;
+
+        /// <summary>
+        /// The matches whose rooms, once all their players accepted, go to a step of their own
+        /// (a casual match's draft) before the battle loads.
+        /// </summary>
+        public Dictionary<BattleData.Match, Action<BattleRoom>> confirmSteps = new Dictionary<BattleData.Match, Action<BattleRoom>>();
+        /// <summary>
+        /// The matches whose results count elsewhere too (an arena's run): called for each player
+        /// at the battle's end, won or lost.
+        /// </summary>
+        public Dictionary<BattleData.Match, Action<BattleRoom.Seat, bool>> settleSteps = new Dictionary<BattleData.Match, Action<BattleRoom.Seat, bool>>();
 
         public GameMatchOps(World _world, MessageTable<ClientSession> _table)
         {
@@ -101,7 +113,15 @@ namespace WCG.Servers
             _s.send(_ret);
             if (ERR_NONE != _err)
                 return;
-            _a.searchMatchType = _msg.getMatchType();
+            search(_a, _msg.getMatchType());
+        }
+
+        /// <summary>
+        /// The account searches the match of that type (a key of the matches).
+        /// </summary>
+        public void search(Account _a, int _matchType)
+        {
+            _a.searchMatchType = _matchType;
             _search(_a);
         }
 
@@ -229,7 +249,10 @@ namespace WCG.Servers
                 _seats.Add(_seat);
             }
 
-            _addRoom(new BattleRoom(_m_wWorld, _m_bdData, _match, _m_lNextRoomSerial++, _seats)).open();
+            BattleRoom _room = new BattleRoom(_m_wWorld, _m_bdData, _match, _m_lNextRoomSerial++, _seats);
+            confirmSteps.TryGetValue(_match, out _room.onCheckedReady);
+            settleSteps.TryGetValue(_match, out _room.onSettle);
+            _addRoom(_room).open();
         }
 
         /// <summary>

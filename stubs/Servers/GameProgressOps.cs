@@ -7,8 +7,9 @@
 // the time to the next day's. A new account's achievements are
 // at the counts of newAccount achieves; an achievement's step whose count is reached (its
 // achieveTable targetNum) gives its rewards once, and the achievement goes on to its next step
-// (after the last, it stays on it, done). Activities and arena seasons are handed out by server
-// tables and events the stand-in does not run, so their lists are the account's (empty); every
+// (after the last, it stays on it, done). Activities are handed out by server tables and events
+// the stand-in does not run, so their list is the account's (empty); the arenas listed are those
+// the account opened (see GameArenaOps); every
 // account is on the growth road's stage growthRefId, whose reward (growthRewards) it takes once;
 // PVE levels (servers.json's pveLevels) are
 // entered once the level before is passed, committed (best stars kept, the first pass given the

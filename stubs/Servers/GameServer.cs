@@ -40,6 +40,8 @@ namespace WCG.Servers
             GameMatchOps _matchOps = new GameMatchOps(_world, _m_mtTable);
             new GameBattleOps(_matchOps, _m_mtTable);
             new GameCustomRoomOps(_world, _matchOps, _m_mtTable);
+            new GameCasualOps(_world, _matchOps, _m_mtTable);
+            new GameArenaOps(_world, _matchOps, _m_mtTable);
         }
 
         protected override object _onLogin(FrameConnection _conn, FrameConnection.LoginRequest _req, out string _customRetMsg)

@@ -496,6 +496,24 @@ namespace WCG.Servers
             return JsonDocument.Parse(File.ReadAllText(_path), _options);
         }
 
+        /// <summary>
+        /// Hands each entry of the data file's object _name to _read; nothing when the file or
+        /// the object is missing.
+        /// </summary>
+        internal static void _readEntries(string _path, string _name, Action<JsonProperty> _read)
+        {
+            JsonDocument _doc = _parseFile(_path);
+            if (null == _doc)
+                return;
+            using (_doc)
+            {
+                JsonElement _e;
+                if (_doc.RootElement.TryGetProperty(_name, out _e))
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                        _read(_p);
+            }
+        }
+
         public Goods findGoods(int _shopType, long _sId)
         {
             List<Goods> _list;

@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine.dll): the player's frame loop, which the start
 // program and the tests drive. Each frame: the clock advances, Start for scripts that have not
-// started, Update, coroutines, LateUpdate, coroutines waiting for the end of the frame, then the objects destroyed during the frame go. Awake and OnEnable come when a script is
-// added to (or instantiated in, or activates with) an active object. Messages are found by name
-// through reflection, as Unity finds them; an exception in one is logged and the loop goes on.
+// started, Update, coroutines, LateUpdate, coroutines waiting for the end of the frame, then the
+// objects destroyed during the frame go. Awake and OnEnable come when a script is added to (or
+// instantiated in, or activates with) an active object. Messages are found by name through
+// reflection, as Unity finds them; an exception in one is logged and the loop goes on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -125,8 +126,9 @@ namespace UnityEngine
         }
 
         // Back to a fresh start (for tests): every object is dropped without messages (it compares
-        // equal to null afterwards), the clock, loaded asset bundles and coroutines are cleared; persistentDataPath is the folder given (null: the default one) and
-        // PlayerPrefs are read again from there.
+        // equal to null afterwards), the clock, loaded asset bundles and coroutines are cleared;
+        // persistentDataPath is the folder given (null: the default one) and PlayerPrefs are read
+        // again from there.
         public static void reset(string persistentDataPath = null)
         {
             _g_iMainThread = 0;
