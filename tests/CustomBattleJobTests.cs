@@ -492,7 +492,7 @@ public class CustomBattleJobTests
     /// <summary>
     /// The peer's room battle starts: the peer goes to it.
     /// </summary>
-    static void _enterBattle(GameRun _game, Peer _peer)
+    internal static void _enterBattle(GameRun _game, Peer _peer)
     {
         _peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.BATTLE == _m.getActionState());
         _peer.send(new OBLANOR_010_001_ReqEnterBattle());
@@ -590,7 +590,7 @@ public class CustomBattleJobTests
     /// server over a connection of its own (framed as the game's client frames it), it sends
     /// requests and keeps the packages it receives.
     /// </summary>
-    sealed class Peer : IDisposable
+    internal sealed class Peer : IDisposable
     {
         readonly FrameConnection _m_conn;
         readonly List<byte[]> _m_lReceived = new List<byte[]>();

@@ -1,0 +1,90 @@
+using GarvaFen;
+using OBLANOR.p002_MatchOp;
+using OBLANOR.p010_BattleOp;
+using WCG.Servers;
+using Xunit;
+using ZALSALIO.p002_MatchOp;
+using ZALSALIO.p010_BattleOp;
+using Peer = CustomBattleJobTests.Peer;
+
+/// <summary>
+/// The battle screen's jobs from the program's start (GameRun), in a ranked battle against a
+/// second account (a client at the protocol level, Peer) that the server matches with the player:
+/// the quick messages and emotes of the battle's communication window, each relayed to both
+/// players.
+/// </summary>
+[Collection("EngineLoop")]
+public class BattleScreenJobTests
+{
+    /// <summary>
+    /// The top bar's communication button opens the window on its quick messages (the ones the
+    /// player keeps, quick message 1): tapping one sends it, the server relays it to both players
+    /// and the player's own notice shows it; its emotes tab sends the race's emote 1, which shows
+    /// on the player's side of the screen.
+    /// </summary>
+    [Fact]
+    public void QuickMessageAndEmoteReachBothPlayers()
+    {
+        GameRun.play(_game =>
+        {
+            using (Peer peer = _enterRankedBattle(_game, "talker"))
+            {
+                WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+                GameRun.tap(WCGGGUIWndBattleTopBar.instance.wnd.monoCommunication.btnSelect);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleCommunication.instance.wnd));
+                GameRun.tap(GameRun.shownCells(WCGGGUIWndBattleCommunication.instance.wnd.monoQuickMessageGrid)[0].btnSelect);
+                ZALSALIO_010_039_OnBattleQuickMessage message = peer.waitFor<ZALSALIO_010_039_OnBattleQuickMessage>(_game);
+                Assert.Equal(1, message.getMessageId());
+                Assert.Equal(battle.SelfTeam.GroupObj.id, message.getGroupId());
+                string text = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*quick_message_1");
+                _game.runUntil(() => System.Array.Exists(WCGGGUIWndBattleQuickMessageNotice.instance.wnd.monoMessageGrid.GetComponentsInChildren<WCGGGUIMonoBattleQuickMessageNoticeItem>(), _i => text == _i.txtMessage.text));
+                Assert.False(GameRun.isShown(WCGGGUIWndBattleCommunication.instance.wnd));
+
+                // Once the top bar's cooldown is over, the emotes' tab: the emote reaches the rival
+                // and shows on the player's side; the rival's own emote shows on the other side.
+                _game.runUntil(() => !WCGGGUIWndBattleTopBar.instance.wnd.btnCDTip.activeSelf);
+                GameRun.tap(WCGGGUIWndBattleTopBar.instance.wnd.monoCommunication.btnSelect);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleCommunication.instance.wnd));
+                GameRun.tap(WCGGGUIWndBattleCommunication.instance.wnd.monoTabList[1].monoTab.btnSelect);
+                GameRun.tap(GameRun.shownCells(WCGGGUIWndBattleCommunication.instance.wnd.monoFaceWnd.monoFaceGrid)[0].btnSelect);
+                Assert.Equal(1, peer.waitFor<ZALSALIO_010_035_SendBattleFace>(_game).getFaceId());
+                WCGGGUIMonoBattleFace faces = WCGGGUIWndBattleFace.instance.wnd;
+                _game.runUntil(() => 1 == faces.monoSelfCampFaceList[0].rectFace.childCount);
+                OBLANOR_010_035_SendBattleFace face = new OBLANOR_010_035_SendBattleFace();
+                face.setFaceId(1);
+                face.setClientOpSerialize(1);
+                peer.send(face);
+                _game.runUntil(() => 1 == faces.monoEnemyCampFaceList[0].rectFace.childCount);
+            }
+        });
+    }
+
+    /// <summary>
+    /// A second account ("rival", as its client would) and the player (with a saved lineup) both
+    /// search the ranked 1v1 match: the server puts them in one room; both accept it, and the
+    /// battle starts for both.
+    /// </summary>
+    static Peer _enterRankedBattle(GameRun _game, string _name)
+    {
+        _game.createAccountWithLineup(_name, true);
+        lock (_game.servers.world.lockObj)
+            _game.account(_name).battleQuickMessages.Add(1);
+        Peer peer = Peer.login(_game, _game.createAccountWithLineup("rival", true));
+        _game.login(_name);
+        GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
+
+        OBLANOR_002_001_ReqStartNormalMatch search = new OBLANOR_002_001_ReqStartNormalMatch();
+        search.setMatchType((int)EWCGMatchingType.LABER_1VS1);
+        peer.send(search);
+        GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd));
+        GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
+        peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.CHECK_READY == _m.getActionState());
+        peer.send(new OBLANOR_002_082_ReqCheckReadyConfirm());
+        CustomBattleJobTests._enterBattle(_game, peer);
+        _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+        Assert.False(_AWCGGStageBattle.instance.BattleMgr.BattleInfo.GetPlayer(2).IsAi);
+        return peer;
+    }
+}
