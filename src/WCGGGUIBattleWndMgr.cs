@@ -39,6 +39,7 @@ public class WCGGGUIBattleWndMgr : GarvaFen._AALUIWndMgr {
 		_recList.Add(WCGGGUIWndBattleWarnings.instance);
 		_recList.Add(WCGGGUIWndSelectedDispatchTip.instance);
 		_recList.Add(WCGGGUIWndBattleRecOperationBar.instance);
+		_recList.Add(WCGGGUIWndBattleAutoResurrectActorBar.instance);
 		_recList.Add(WCGGGUIWndBattleTechnologyTrees.instance);
 		_recList.Add(WCGGGUIWndBattleDragCancel.instance);
 		_recList.Add(WCGGGUIWndHeroSkill.instance);

@@ -60,6 +60,34 @@ public class BattleScreenJobTests
     }
 
     /// <summary>
+    /// A player whose client stops sending (the game runs no frames, as an app sent to the
+    /// background) is put under AI control by the server: back, the player's client shows the AI
+    /// hosting window, and the rival hears of it; the window's button leaves AI control, for both.
+    /// </summary>
+    [Fact]
+    public void SilentPlayerIsHostedByTheAIUntilItLeaves()
+    {
+        GameRun.play(_game =>
+        {
+            using (Peer peer = _enterRankedBattle(_game, "sleeper"))
+            {
+                int group = _AWCGGStageBattle.instance.BattleMgr.SelfTeam.GroupObj.id;
+                lock (_game.servers.world.lockObj)
+                    _game.servers.world.gameServer.matchOps.data.aiHostingSec = 2;
+                System.Threading.Thread.Sleep(2500);
+                Assert.Equal(1, peer.waitFor<ZALSALIO_010_040_OnBattleAIHosting>(_game, _m => group == _m.getGroupId()).getAiHosting());
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndAiHosting.instance.wnd));
+                Assert.True(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.IsAiControl);
+
+                GameRun.tap(WCGGGUIWndAiHosting.instance.wnd.quiteAIHostingBtn);
+                Assert.Equal(0, peer.waitFor<ZALSALIO_010_040_OnBattleAIHosting>(_game, _m => group == _m.getGroupId()).getAiHosting());
+                _game.runUntil(() => !GameRun.isShown(WCGGGUIWndAiHosting.instance.wnd));
+                Assert.False(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.IsAiControl);
+            }
+        });
+    }
+
+    /// <summary>
     /// A second account ("rival", as its client would) and the player (with a saved lineup) both
     /// search the ranked 1v1 match: the server puts them in one room; both accept it, and the
     /// battle starts for both.

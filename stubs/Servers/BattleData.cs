@@ -69,6 +69,11 @@ namespace WCG.Servers
         public int battleLoadSec = 60;
         public int battleStartSec = 3;
         public int surrenderVoteSec = 30;
+        /// <summary>
+        /// A player whose client sent nothing in its running battle (a battle heart beat comes
+        /// every 5 s) this long is put under AI control.
+        /// </summary>
+        public int aiHostingSec = 15;
         public List<ZALSALIO_UniformItem> winRewards = new List<ZALSALIO_UniformItem>();
         public List<ZALSALIO_UniformItem> loseRewards = new List<ZALSALIO_UniformItem>();
         /// <summary>
@@ -134,6 +139,7 @@ namespace WCG.Servers
                 _data.customStartSec = ServerData._optInt(_root, "customStartSec", _data.customStartSec);
                 _data.customExchangeSec = ServerData._optInt(_root, "customExchangeSec", _data.customExchangeSec);
                 _data.battleDataVersion = ServerData._optInt(_root, "battleDataVersion", 0);
+                _data.aiHostingSec = ServerData._optInt(_root, "aiHostingSec", _data.aiHostingSec);
                 if (_root.TryGetProperty("battleRewards", out _e))
                 {
                     JsonElement _list;

@@ -43,6 +43,12 @@ namespace WCG.Servers
             public Common_Lineup lineup;
             public bool isReady;
             public bool isEntered;
+            /// <summary>
+            /// When the player's client was last heard from in the running battle, and whether it
+            /// is under AI control since it went silent.
+            /// </summary>
+            public long heardMs;
+            public bool isAIControl;
 
             public bool isRobot { get { return null == account; } }
 
@@ -261,7 +267,7 @@ namespace WCG.Servers
                 }
                 _user.setVoiceSetting(_voice);
                 _user.setIconBgk(_seat.iconBgk);
-                _user.setIsAIControl(0);
+                _user.setIsAIControl(_seat.isAIControl ? 1 : 0);
                 _ret.addUserInfo(_user);
             }
             return _ret;
@@ -308,6 +314,8 @@ namespace WCG.Servers
                 _err = ERR_BATTLE_COMM_ERROR;
 
             long _opTick = _m_lLastTick + TICK_MS;
+            if (null != _seat)
+                _seat.heardMs = World.nowMs();
             if (ERR_NONE == _err)
             {
                 _IALProtocolStructure _op = _make(_seat, _opTick);
@@ -387,6 +395,9 @@ namespace WCG.Servers
 
         public void heartPack(Account _account, long _clientTimeTag)
         {
+            Seat _seat = findSeat(_account);
+            if (null != _seat)
+                _seat.heardMs = World.nowMs();
             ZALSALIO_010_006_BattleHeartPack _ret = new ZALSALIO_010_006_BattleHeartPack();
             _ret.setClientTimeTag(_clientTimeTag);
             _ret.setServerTimeTag(World.nowMs());
@@ -423,10 +434,27 @@ namespace WCG.Servers
                         _sendEntered(_frame);
                         _checkEnd();
                     }
+                    foreach (Seat _seat in _m_lSeats)
+                        if (RUNNING == _m_iState && !_seat.isRobot && !_seat.isAIControl && _now - _seat.heardMs >= _m_bdData.aiHostingSec * 1000L)
+                            setAIControl(_seat, true);
                     return RUNNING == _m_iState && _hasPlayerOnline();
                 default:
                     return false;
             }
+        }
+
+        /// <summary>
+        /// A player goes under AI control (its client went silent) or leaves it (its client asked
+        /// to): every player and watcher hears it.
+        /// </summary>
+        public void setAIControl(Seat _seat, bool _isAIControl)
+        {
+            _seat.isAIControl = _isAIControl;
+            _seat.heardMs = World.nowMs();
+            ZALSALIO_010_040_OnBattleAIHosting _hosting = new ZALSALIO_010_040_OnBattleAIHosting();
+            _hosting.setGroupId(_seat.groupId);
+            _hosting.setAiHosting(_isAIControl ? 1 : 0);
+            _sendEntered(_hosting);
         }
 
         /// <summary>
@@ -483,6 +511,8 @@ namespace WCG.Servers
             _m_iState = RUNNING;
             _m_lStartTick = _now;
             _m_lLastTick = _now;
+            foreach (Seat _seat in _m_lSeats)
+                _seat.heardMs = _now;
             ZALSALIO_010_003_BattleStart _start = new ZALSALIO_010_003_BattleStart();
             _start.setCurBattleTickTime(_m_lStartTick);
             _sendEntered(_start);

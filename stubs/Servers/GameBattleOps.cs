@@ -434,10 +434,8 @@ namespace WCG.Servers
             if (null == _room)
                 return;
             BattleRoom.Seat _seat = _room.findSeat(_s.account);
-            ZALSALIO_010_040_OnBattleAIHosting _ret = new ZALSALIO_010_040_OnBattleAIHosting();
-            _ret.setGroupId(_seat.groupId);
-            _ret.setAiHosting(0);
-            _room.sendEntered(_s.account, _ret, false);
+            if (null != _seat)
+                _room.setAIControl(_seat, false);
         }
     }
 }

@@ -21,6 +21,8 @@ namespace WCG.Servers
         private MessageTable<ClientSession> _m_mtTable;
         private GameFriendOps _m_foFriendOps;
         private GameGuildOps _m_goGuildOps;
+        /// <summary>The matchmaking and its battles' rooms and tables.</summary>
+        public readonly GameMatchOps matchOps;
 
         public GameServer(World _world)
             : base(_world, "game")
@@ -38,6 +40,7 @@ namespace WCG.Servers
             new GameChatOps(_world, _m_mtTable);
             new GameProgressOps(_world, _m_mtTable);
             GameMatchOps _matchOps = new GameMatchOps(_world, _m_mtTable);
+            matchOps = _matchOps;
             new GameBattleOps(_matchOps, _m_mtTable);
             new GameCustomRoomOps(_world, _matchOps, _m_mtTable);
             new GameCasualOps(_world, _matchOps, _m_mtTable);
