@@ -1,6 +1,8 @@
 using GarvaFen;
 using OBLANOR.p002_MatchOp;
 using OBLANOR.p010_BattleOp;
+using UnityEngine;
+using UnityEngine.EventSystems;
 using WCG.Servers;
 using Xunit;
 using ZALSALIO.p002_MatchOp;
@@ -60,6 +62,38 @@ public class BattleScreenJobTests
     }
 
     /// <summary>
+    /// The battle bar's team skill (the race's, which the ranked dungeon offers): a long press
+    /// shows its tooltip; dragged from the bar onto the middle of the screen, it is used on that
+    /// cell: the server relays it to both players, and the skill summons its soldier there for the
+    /// player's team.
+    /// </summary>
+    [Fact]
+    public void TeamSkillDraggedOntoTheMapIsUsedOnThatCell()
+    {
+        GameRun.play(_game =>
+        {
+            using (Peer peer = _enterRankedBattle(_game, "caster"))
+            {
+                WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+                WCGGGUIMonoTeamSkillGridItem skill = GameRun.shownCells(WCGGGUIWndBattleBar.instance.wnd.monoSkillGridByType[0])[0];
+                // A long press shows the skill's tooltip.
+                ALUGUIEventTriggerListener press = skill.btnSkill.GetComponent<ALUGUIEventTriggerListener>();
+                press.OnPointerDown(new PointerEventData(null));
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndTeamSkillToolTip.instance.wnd));
+                press.OnPointerUp(new PointerEventData(null));
+                Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*team_skill_1"), WCGGGUIWndTeamSkillToolTip.instance.wnd.txtName.text);
+
+                _drag(_game, skill.btnSkill, new Vector2(100, 100), new Vector2(Screen.width / 2f, Screen.height / 2f));
+                ZALSALIO_010_026_UseTeamSkillToPos used = peer.waitFor<ZALSALIO_010_026_UseTeamSkillToPos>(_game);
+                Assert.Equal(1, used.getSkillId());
+                Assert.Equal(battle.SelfTeam.GroupObj.id, used.getGroupId());
+                _game.runUntil(() => null != _soldierAt(battle, used.getX(), used.getY()));
+                Assert.Same(battle.SelfTeam, _soldierAt(battle, used.getX(), used.getY()).BelongTeam);
+            }
+        });
+    }
+
+    /// <summary>
     /// A player whose client stops sending (the game runs no frames, as an app sent to the
     /// background) is put under AI control by the server: back, the player's client shows the AI
     /// hosting window, and the rival hears of it; the window's button leaves AI control, for both.
@@ -85,6 +119,29 @@ public class BattleScreenJobTests
                 Assert.False(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.IsAiControl);
             }
         });
+    }
+
+    /// <summary>
+    /// Soldier 100101 standing at that cell, or null.
+    /// </summary>
+    static WCGActorLogic _soldierAt(WCGBattleMgr _battle, int _x, int _z)
+    {
+        System.Collections.Generic.List<WCGActorLogic> actors = new System.Collections.Generic.List<WCGActorLogic>();
+        _battle.GetActorList(actors);
+        return actors.Find(_a => 100101 == _a.ActorRef.id && _x == _a.CenterPos.x && _z == _a.CenterPos.z);
+    }
+
+    /// <summary>
+    /// A drag of the object from one screen point to another, as the event system hands it on.
+    /// </summary>
+    static void _drag(GameRun _game, GameObject _go, Vector2 _from, Vector2 _to)
+    {
+        ALUGUIEventPosListener listener = _go.GetComponent<ALUGUIEventPosListener>();
+        listener.OnBeginDrag(new PointerEventData(null) { position = _from });
+        _game.runFor(0.1);
+        listener.OnDrag(new PointerEventData(null) { position = _to });
+        _game.runFor(0.1);
+        listener.OnEndDrag(new PointerEventData(null) { position = _to });
     }
 
     /// <summary>
