@@ -4,6 +4,7 @@ using System.Threading;
 using System;
 using ZALSALIO.p010_BattleOp;
 using LitJson;
+using UnityEngine.SceneManagement;
 using OBLANOR.p010_BattleOp;
 using GarvaFen;
 

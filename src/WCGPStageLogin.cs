@@ -19,7 +19,6 @@ public class WCGPStageLogin : GarvaFen._AALBasicGameStage
     {
         WCGSingleton<WCGGame>.instance.mainCamera.closeFog();
 
-        UnityEngine.Debug.Log("Login stage: entering the login scene");
         _ATWCGBasicTDScene<WCGPTDSceneNormal>.instance.enterScene(WCGPLoginCommonInfo.instance.obj.loginSceneIndex, _onEnterLoadingScene);
     }
     /// <summary>
@@ -42,7 +41,6 @@ public class WCGPStageLogin : GarvaFen._AALBasicGameStage
     /// </summary>
     protected void _onEnterLoadingScene()
     {
-        UnityEngine.Debug.Log("Login stage: login scene loaded, entering the version, logo and loading overlays");
         _m_scEnterCounter.resetStepInfo();
         _m_scEnterCounter.chgTotalStepCount(3);
         _m_scEnterCounter.regAllDoneDelegate(_onStageInitStepDone);
@@ -155,7 +153,6 @@ public class WCGPStageLogin : GarvaFen._AALBasicGameStage
 
     protected void _onStageInitStepDone()
     {
-        UnityEngine.Debug.Log("Login stage: overlays shown, stage inited");
         setStageInited();           
     }
 

@@ -111,7 +111,6 @@ public class WCGPUISceneLogin : _ATWCGBasicUIScene<WCGPUISceneLogin>
     //------------------------------------------------------------------------------------------------------------------------------
     protected void _refreshView()
     {
-        UnityEngine.Debug.Log("Login screen: view " + _m_eViewType);
         if (_m_eViewType == UEWCGUISceneLoginViewEnum.DEFAULT)
         {
             WCGPGUIWndLogin.instance.hideWnd();

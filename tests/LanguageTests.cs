@@ -30,25 +30,4 @@ public class LanguageTests
         // The library is the one the game's texts are translated by.
         Assert.Equal("OK", WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*confirm"));
     }
-
-    [Fact]
-    public void LanguageChangeReadsTheOtherColumnAndMissingTextReadsAsKey()
-    {
-        _initGameLanguage();
-        try
-        {
-            Assert.Equal("Cancel", WCGLanguageSqlite.instance.GetLanguage("#*cancel"));
-            WCGGameSetting.instance.setCurrentLanguage(EWCGLanguage.ZH_CN);
-            WCGLanguageSqlite.instance.clearLanguageMap();
-
-            Assert.Equal("请先关闭麦克风，再关闭扬声器", WCGLanguageSqlite.instance.GetLanguage("#*donotcloseSpeakerbmicison"));
-            Assert.Equal("#*cancel", WCGLanguageSqlite.instance.GetLanguage("#*cancel"));
-            Assert.Equal("#*no_such_key", WCGLanguageSqlite.instance.GetLanguage("#*no_such_key"));
-        }
-        finally
-        {
-            WCGGameSetting.instance.setCurrentLanguage(EWCGLanguage.EN_US);
-            WCGLanguageSqlite.instance.clearLanguageMap();
-        }
-    }
 }

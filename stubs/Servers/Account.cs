@@ -35,7 +35,6 @@ namespace WCG.Servers
 
         // player
         public string playerName;
-        public int gmLevel;
         public long createTimeSec;
         public int lastLogoutTimeSec;
         public Dictionary<int, long> currencies = new Dictionary<int, long>();

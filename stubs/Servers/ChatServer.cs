@@ -14,11 +14,10 @@ namespace WCG.Servers
 {
     public class ChatServer : FrameServer
     {
-        // errCode of RetSendMsg / RetForbidUse
+        // errCode of RetSendMsg
         private const int ERR_NONE = 0;
         private const int ERR_NOT_IN_ROOM = 1;
         private const int ERR_BANNED = 2;
-        private const int ERR_NO_RIGHT = 3;
         // EWCGChatMsgFlag
         public const int FLAG_NONE = 0;
         public const int FLAG_SMALL_HORN = 1;
@@ -34,7 +33,6 @@ namespace WCG.Servers
             _m_mtTable = new MessageTable<ClientSession>("chat", "MCCGC2GS_");
             _m_mtTable.on<MCCGC2GS_001_001_ReqHeart>(_onHeart);
             _m_mtTable.on<MCCGC2GS_002_001_ReqSendMsg>(_onSendMsg);
-            _m_mtTable.on<MCCGC2GS_002_003_ReqForbidUser>(_onForbidUser);
         }
 
         /// <summary>
@@ -145,24 +143,6 @@ namespace WCG.Servers
                 _chat.getSender().setGameUid(_s.account.uid);
                 pushToRoom(_s.account.chatSessionId, _chat, FLAG_NONE);
             }
-        }
-
-        /// <summary>
-        /// A GM bans a player from chatting for a day.
-        /// </summary>
-        private void _onForbidUser(ClientSession _s, MCCGC2GS_002_003_ReqForbidUser _msg)
-        {
-            Account _target = _m_wWorld.findAccount(_msg.getForbidUid());
-            int _err = ERR_NONE;
-            if (_s.account.gmLevel <= 0)
-                _err = ERR_NO_RIGHT;
-            else if (null == _target)
-                _err = ERR_NOT_IN_ROOM;
-            else
-                _m_wWorld.setParam(_target, PARAM_BANNED_CHAT, World.nowSec() + 86400);
-            MCCGS2GC_002_003_RetForbidUse _ret = new MCCGS2GC_002_003_RetForbidUse();
-            _ret.setErrCode(_err);
-            _s.send(_ret);
         }
     }
 }

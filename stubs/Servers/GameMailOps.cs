@@ -1,6 +1,5 @@
 // Stand-in for the game's game server: mails (main order 6). The account's mails (from the
-// servers' tables for a new account, or sent by a GM command) are listed, read, picked up (their
-// items given) and deleted.
+// servers' tables for a new account) are listed, read, picked up (their items given) and deleted.
 using System.Collections.Generic;
 using Common;
 using OBLANOR.p006_MailOp;

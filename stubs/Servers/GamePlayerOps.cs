@@ -2,8 +2,8 @@
 // player info, state and params, lineups, name, icon and icon frame, voice setting, mail binding,
 // gift codes, daily rewards, season and rank list, the battle records (the BattleRecords the
 // account keeps: their list, a record with its replay, the newest, the ranked win/lose counts),
-// client data, buffs, quick messages and the GM commands. Each answer is made from the account's state, which the requests
-// change.
+// client data, buffs, quick messages; GM commands are refused (no account is a GM). Each answer
+// is made from the account's state, which the requests change.
 using System;
 using System.Collections.Generic;
 using Common;
@@ -195,7 +195,6 @@ namespace WCG.Servers
             ZALSALIO_003_003_RetPlayerInfo _ret = new ZALSALIO_003_003_RetPlayerInfo();
             _ret.setUid(_a.uid);
             _ret.setPlayerName(_a.playerName);
-            _ret.setGmLevel(_a.gmLevel);
             foreach (KeyValuePair<int, long> _c in _a.currencies)
             {
                 ZALSALIO_Currency _currency = new ZALSALIO_Currency();
@@ -247,71 +246,13 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// GM commands, for accounts whose GM level is above 0:
-        /// "give UNIFORM_ID COUNT", "currency TYPE DELTA", "param INDEX VALUE",
-        /// "mail TITLE [UNIFORM_ID COUNT]...", "gm UID LEVEL".
+        /// No account is a GM: every GM command is refused.
         /// </summary>
         private void _onGmCommand(ClientSession _s, OBLANOR_003_005_ReqGmCommand _msg)
         {
             ZALSALIO_003_005_RetGmCommand _ret = new ZALSALIO_003_005_RetGmCommand();
-            _ret.setResult(_runGmCommand(_s.account, null == _msg.getCommand() ? string.Empty : _msg.getCommand().Trim()));
+            _ret.setResult("refused: not a GM");
             _s.send(_ret);
-        }
-
-        private string _runGmCommand(Account _a, string _command)
-        {
-            if (_a.gmLevel <= 0)
-                return "refused: not a GM";
-
-            string[] _args = _command.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (_args.Length == 0)
-                return "empty command";
-            try
-            {
-                switch (_args[0].ToLowerInvariant())
-                {
-                    case "give":
-                        {
-                            ZALSALIO_003_052_OnGainItemList _gain = new ZALSALIO_003_052_OnGainItemList();
-                            _gain.setGetItemSource(GAIN_SOURCE_NONE);
-                            if (!_m_wWorld.grant(_a, long.Parse(_args[1]), long.Parse(_args[2]), _gain.getItemList()))
-                                return "unknown uniform item " + _args[1];
-                            _a.send(_gain);
-                            return "given";
-                        }
-                    case "currency":
-                        _m_wWorld.changeCurrency(_a, int.Parse(_args[1]), long.Parse(_args[2]));
-                        return "currency " + _args[1] + " is " + _a.getCurrency(int.Parse(_args[1]));
-                    case "param":
-                        _m_wWorld.setParam(_a, int.Parse(_args[1]), long.Parse(_args[2]));
-                        return "param " + _args[1] + " is " + _args[2];
-                    case "mail":
-                        {
-                            List<KeyValuePair<long, long>> _items = new List<KeyValuePair<long, long>>();
-                            for (int i = 2; i + 1 < _args.Length; i += 2)
-                                _items.Add(new KeyValuePair<long, long>(long.Parse(_args[i]), long.Parse(_args[i + 1])));
-                            Account.Mail _mail = _m_wWorld.addMail(_a, "GM", _args[1], string.Empty, _items);
-                            ZALSALIO_006_020_OnAddMail _add = new ZALSALIO_006_020_OnAddMail();
-                            _add.setMailInfo(_mail.brief);
-                            _a.send(_add);
-                            return "mail " + _mail.brief.getSId() + " sent";
-                        }
-                    case "gm":
-                        {
-                            Account _target = _m_wWorld.findAccount(long.Parse(_args[1]));
-                            if (null == _target)
-                                return "no account " + _args[1];
-                            _target.gmLevel = int.Parse(_args[2]);
-                            return "gm level of " + _args[1] + " is " + _args[2];
-                        }
-                    default:
-                        return "unknown command " + _args[0];
-                }
-            }
-            catch (Exception _e)
-            {
-                return "bad command: " + _e.Message;
-            }
         }
 
         private void _onQueryLineups(ClientSession _s, OBLANOR_003_006_ReqQueryLineups _msg)

@@ -215,7 +215,6 @@ namespace WCG.Servers
         public string loginPlatforms = string.Empty;
         public string payPlatforms = string.Empty;
         public string beforeNoticesJson = "[]";
-        public int gmLevel = 0;
         /// <summary>
         /// Seconds between two refreshes of a shop's stock.
         /// </summary>
@@ -279,7 +278,6 @@ namespace WCG.Servers
                     if (_e.TryGetProperty("items", out _items))
                         foreach (JsonProperty _p in _items.EnumerateObject())
                             _data.items[long.Parse(_p.Name)] = _p.Value.GetInt64();
-                    _data.gmLevel = _optInt(_e, "gmLevel", 0);
                     JsonElement _mails;
                     if (_e.TryGetProperty("mails", out _mails))
                         foreach (JsonElement _m in _mails.EnumerateArray())

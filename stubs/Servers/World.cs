@@ -118,7 +118,6 @@ namespace WCG.Servers
             foreach (KeyValuePair<int, long> _p in data.playerParams)
                 _account.playerParams[_p.Key] = _p.Value;
             _account.playerParams[PARAM_CREATE_TIME] = _account.createTimeSec;
-            _account.gmLevel = data.gmLevel;
             _account.icons.AddRange(data.icons);
             foreach (long _cardId in data.cards)
                 _unlockCard(_account, _cardId);

@@ -1,4 +1,5 @@
 using PelneVia;
+using GCGame;
 using Common;
 
 namespace ZALSALIO.p003_NormalOp

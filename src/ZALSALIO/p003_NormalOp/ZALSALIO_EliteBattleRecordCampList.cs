@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using PelneVia;
+using GCGame;
 using Common;
 
 namespace ZALSALIO.p003_NormalOp

@@ -1,0 +1,12 @@
+// A repeat kept out of the build (src/kept-out.txt): the copy that src/WCGFpsAndPingMgr.cs held, as it stood.
+// The built copy is in src/ProtoEnum.cs.
+// It stays under KEPT_OUT, a symbol that nothing defines, so that tools compiling all of src/ skip it too.
+
+#if KEPT_OUT
+public enum EWCGPingState
+{
+    Low,
+    Mid,
+    Hight
+}
+#endif
