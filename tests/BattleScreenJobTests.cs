@@ -93,6 +93,20 @@ public class BattleScreenJobTests
         });
     }
 
+    [Fact]
+    public void TechnologyTreeUpgrade()
+    {
+        GameRun.play(_game =>
+        {
+            using (Peer peer = _enterRankedBattle(_game, "scholar"))
+            {
+                GameRun.tap(WCGGGUIWndBattleRecOperationBar.instance.wnd.technologyTreesBtn);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleTechnologyTrees.instance.wnd));
+                System.Console.WriteLine("DBG subitems " + GameRun.shownCells(WCGGGUIWndBattleTechnologyTrees.instance.wnd.technologyGrid).Count);
+            }
+        });
+    }
+
     /// <summary>
     /// A player whose client stops sending (the game runs no frames, as an app sent to the
     /// background) is put under AI control by the server: back, the player's client shows the AI
