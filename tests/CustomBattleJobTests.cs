@@ -590,7 +590,7 @@ public class CustomBattleJobTests
     /// server over a connection of its own (framed as the game's client frames it), it sends
     /// requests and keeps the packages it receives.
     /// </summary>
-    sealed class Peer : IDisposable
+    internal sealed class Peer : IDisposable
     {
         readonly FrameConnection _m_conn;
         readonly List<byte[]> _m_lReceived = new List<byte[]>();

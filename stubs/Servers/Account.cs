@@ -117,6 +117,10 @@ namespace WCG.Servers
         /// The battles the account played or watched, oldest first.
         /// </summary>
         public List<BattleRecord> battleRecords = new List<BattleRecord>();
+        /// <summary>
+        /// Casual id -> the account's record of that casual match.
+        /// </summary>
+        public Dictionary<long, ZALSALIO_CasualStatInfo> casualStats = new Dictionary<long, ZALSALIO_CasualStatInfo>();
 
         // connection
         /// <summary>

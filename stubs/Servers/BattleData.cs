@@ -84,6 +84,11 @@ namespace WCG.Servers
         /// played on.
         /// </summary>
         public long battleDataVersion;
+        /// <summary>
+        /// Ranked grade id -> the stars that promote out of it (the client's grades table,
+        /// upgrade_star_honer); a grade is entered from the one below it.
+        /// </summary>
+        public Dictionary<long, int> gradeStars = new Dictionary<long, int>();
 
         /// <summary>
         /// Reads the battle part of the servers' data file; a missing file or part gives no
@@ -134,6 +139,11 @@ namespace WCG.Servers
                 _data.customStartSec = ServerData._optInt(_root, "customStartSec", _data.customStartSec);
                 _data.customExchangeSec = ServerData._optInt(_root, "customExchangeSec", _data.customExchangeSec);
                 _data.battleDataVersion = ServerData._optInt(_root, "battleDataVersion", 0);
+                if (_root.TryGetProperty("gradeStars", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                        _data.gradeStars[long.Parse(_p.Name)] = _p.Value.GetInt32();
+                }
                 if (_root.TryGetProperty("battleRewards", out _e))
                 {
                     JsonElement _list;
@@ -144,6 +154,28 @@ namespace WCG.Servers
                 }
             }
             return _data;
+        }
+
+        /// <summary>
+        /// A ranked battle's stars: a win adds one, a loss takes one. Reaching the grade's stars
+        /// promotes to the next grade, from no stars; falling below none demotes to the grade
+        /// below, one star short of its promotion. The lowest and the highest grade stay.
+        /// </summary>
+        public void moveStars(ref long _grade, ref int _stars, bool _isWin)
+        {
+            int _need;
+            _stars += _isWin ? 1 : -1;
+            if (_isWin && gradeStars.TryGetValue(_grade, out _need) && _stars >= _need && gradeStars.ContainsKey(_grade + 1))
+            {
+                _grade++;
+                _stars -= _need;
+            }
+            else if (_stars < 0 && gradeStars.TryGetValue(_grade - 1, out _need))
+            {
+                _grade--;
+                _stars = _need - 1;
+            }
+            _stars = System.Math.Max(0, _stars);
         }
 
         private static Match _readMatch(JsonElement _m, long _dungeonId)

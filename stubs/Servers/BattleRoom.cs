@@ -97,6 +97,7 @@ namespace WCG.Servers
         // EWCGErrorType
         private const int ERR_NONE = 0;
         private const int ERR_MATCH_SYS_ERR = 1;
+        private const int ERR_MATCH_READY_TIME_EXPIRED = 3;
         private const int ERR_BATTLE_COMM_ERROR = 200;
 
         public const long TICK_MS = 100;
@@ -459,10 +460,17 @@ namespace WCG.Servers
                     _unchecked.Add(_seat.uid);
             _failed.setUnCheckedUids(_unchecked);
             _sendAll(_failed);
-            // who accepted searches on; who did not is idle again
+            // who accepted searches on; who did not is idle again, told its search ended
+            ZALSALIO_002_002_NormalMatchingResult _expired = new ZALSALIO_002_002_NormalMatchingResult();
+            _expired.setErrCode(ERR_MATCH_READY_TIME_EXPIRED);
             foreach (Seat _seat in _m_lSeats)
-                if (!_seat.isRobot)
-                    GameMatchOps.setState(_seat.account, _seat.isReady ? STATE_SEARCHING : STATE_IDLE);
+            {
+                if (_seat.isRobot)
+                    continue;
+                GameMatchOps.setState(_seat.account, _seat.isReady ? STATE_SEARCHING : STATE_IDLE);
+                if (!_seat.isReady)
+                    _seat.account.send(_expired);
+            }
         }
 
         /// <summary>
@@ -531,9 +539,9 @@ namespace WCG.Servers
                 bool _isWin = _winGroups.Contains(_seat.groupId);
                 if (_isLadder)
                 {
-                    int _stars = Math.Max(0, _seat.starhoner + (_isWin ? 1 : -1));
-                    _m_wWorld.setParam(_a, World.PARAM_STARHONER, _stars);
-                    _seat.starhoner = _stars;
+                    _m_bdData.moveStars(ref _seat.grades, ref _seat.starhoner, _isWin);
+                    _m_wWorld.setParam(_a, World.PARAM_STARHONER, _seat.starhoner);
+                    _m_wWorld.setParam(_a, World.PARAM_GRADES, _seat.grades);
                 }
                 if (_isWin)
                     _a.firstWinDay = GamePlayerOps.today();

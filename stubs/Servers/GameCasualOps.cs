@@ -7,7 +7,8 @@
 // race of the casual's draft pools, then draftPicks times one of up to draftChoices cards drawn at
 // random from the race's pool and not taken yet (its camp mates hear each card taken). A player
 // whose draft is done confirms the match; once all did, the room loads the battle with the drafted
-// lineups (a robot plays the lineup of the first player).
+// lineups (a robot plays the lineup of the first player). Each player's record of the casual
+// match counts the battle's result.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -72,6 +73,8 @@ namespace WCG.Servers
                     continue;
                 _m_dCasualOf[_match] = _casual;
                 _matchOps.confirmSteps[_match] = _beginConfirm;
+                long _casualId = _casual.id;
+                _matchOps.settleSteps[_match] = (_seat, _isWin) => _count(_seat.account, _casualId, _isWin);
             }
             _table.on<OBLANOR_017_006_ReqJoinCasualMatch>(_onJoinCasualMatch);
             _table.on<OBLANOR_002_002_ReqStartCasualMatch>(_onStartCasualMatch);
@@ -79,6 +82,32 @@ namespace WCG.Servers
             _table.on<OBLANOR_017_005_ReqChooseRace>(_onChooseRace);
             _table.on<OBLANOR_017_004_ReqChooseCard>(_onChooseCard);
             _table.on<OBLANOR_002_006_ReqConfirmMatchReady>(_onConfirmMatchReady);
+        }
+
+        /// <summary>
+        /// The account's record of the casual match: its wins and losses, and how many in a row.
+        /// </summary>
+        private static void _count(Account _a, long _casualId, bool _isWin)
+        {
+            ZALSALIO_CasualStatInfo _stat;
+            if (!_a.casualStats.TryGetValue(_casualId, out _stat))
+            {
+                _stat = new ZALSALIO_CasualStatInfo();
+                _stat.setCasualId(_casualId);
+                _a.casualStats[_casualId] = _stat;
+            }
+            if (_isWin)
+            {
+                _stat.setWin(_stat.getWin() + 1);
+                _stat.setSerialWin(_stat.getSerialWin() + 1);
+                _stat.setSerialLose(0);
+            }
+            else
+            {
+                _stat.setLose(_stat.getLose() + 1);
+                _stat.setSerialLose(_stat.getSerialLose() + 1);
+                _stat.setSerialWin(0);
+            }
         }
 
         private void _onJoinCasualMatch(ClientSession _s, OBLANOR_017_006_ReqJoinCasualMatch _msg)

@@ -136,6 +136,8 @@ namespace WCG.Servers
             _m_lSearchers.Remove(_s.account);
             _m_dSearchStartMS.Remove(_s.account);
             setState(_s.account, STATE_IDLE);
+            // the search is over: the client leaves its match window
+            _s.send(new ZALSALIO_002_002_NormalMatchingResult());
         }
 
         private void _onBattleState(ClientSession _s, OBLANOR_002_004_ReqBattleState _msg)

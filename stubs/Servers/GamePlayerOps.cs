@@ -367,7 +367,7 @@ namespace WCG.Servers
             DateTime _now = DateTime.UtcNow;
             DateTime _end = new DateTime(_now.Year, _now.Month, 1, 0, 0, 0, DateTimeKind.Utc).AddMonths(1);
             ZALSALIO_003_007_RetSeasonInfo _ret = new ZALSALIO_003_007_RetSeasonInfo();
-            _ret.setSeasonId((_now.Year - 2000) * 12 + _now.Month);
+            _ret.setSeasonId(_seasonId(_now));
             _ret.setRemainSec((int)(_end - _now).TotalSeconds);
             _ret.setIsSeasonBalance(false);
             _ret.setHasGotSeasonReward(false);
@@ -552,11 +552,62 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
+        /// <summary>
+        /// Each season the account played ranked battles in: the grade, stars and legend score
+        /// its last ranked battle of the season left, and its rank among the accounts that played
+        /// that season, ordered as the rank list orders them.
+        /// </summary>
         private void _onOwnSeasonRankList(ClientSession _s, OBLANOR_003_028_ReqSeasonRankList _msg)
         {
+            List<ZALSALIO_SeasonRankInfo> _list = new List<ZALSALIO_SeasonRankInfo>();
+            foreach (KeyValuePair<int, ZALSALIO_NormalBattleRecordPlayerInfo> _own in _seasonsPlayed(_s.account))
+            {
+                ZALSALIO_NormalBattleRecordPlayerInfo _p = _own.Value;
+                int _rank = 1;
+                foreach (Account _other in _m_wWorld.accounts.Values)
+                {
+                    ZALSALIO_NormalBattleRecordPlayerInfo _o;
+                    if (_other != _s.account && _seasonsPlayed(_other).TryGetValue(_own.Key, out _o)
+                        && (_o.getGrade() != _p.getGrade() ? _o.getGrade() > _p.getGrade()
+                            : _o.getStarHonor() != _p.getStarHonor() ? _o.getStarHonor() > _p.getStarHonor()
+                            : _o.getLegendScore() != _p.getLegendScore() ? _o.getLegendScore() > _p.getLegendScore()
+                            : _other.uid < _s.account.uid))
+                        _rank++;
+                }
+                ZALSALIO_SeasonRankInfo _info = new ZALSALIO_SeasonRankInfo();
+                _info.setSeaonId(_own.Key);
+                _info.setRank(_rank);
+                _info.setGrade(_p.getGrade());
+                _info.setStar(_p.getStarHonor());
+                _info.setLegendScore((int)_p.getLegendScore());
+                _list.Add(_info);
+            }
             ZALSALIO_003_028_RetSeasonRankList _ret = new ZALSALIO_003_028_RetSeasonRankList();
-            _ret.setRankList(new List<ZALSALIO_SeasonRankInfo>());
+            _ret.setRankList(_list);
             _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Season id (as the season info names it) -> the account as its last ranked battle of
+        /// that season left it.
+        /// </summary>
+        private static Dictionary<int, ZALSALIO_NormalBattleRecordPlayerInfo> _seasonsPlayed(Account _a)
+        {
+            Dictionary<int, ZALSALIO_NormalBattleRecordPlayerInfo> _seasons = new Dictionary<int, ZALSALIO_NormalBattleRecordPlayerInfo>();
+            foreach (BattleRecord _record in _a.battleRecords)
+            {
+                int _camp = _record.campOf(_a.uid);
+                if (ROOM_LADDER != _record.roomType || _camp < 0)
+                    continue;
+                DateTime _end = DateTimeOffset.FromUnixTimeSeconds(_record.endTimeSec).UtcDateTime;
+                _seasons[_seasonId(_end)] = _record.camps[_camp].getPlayers().Find(_p => _p.getUid() == _a.uid);
+            }
+            return _seasons;
+        }
+
+        private static int _seasonId(DateTime _utc)
+        {
+            return (_utc.Year - 2000) * 12 + _utc.Month;
         }
 
         private void _onSetVoiceSetting(ClientSession _s, OBLANOR_003_019_ReqSetVoiceSetting _msg)

@@ -243,12 +243,12 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// The records of the casual matches played: none are played here.
+        /// The account's records of the casual matches it played (GameCasualOps counts them).
         /// </summary>
         private void _onCasualStatList(ClientSession _s, OBLANOR_017_007_ReqCasualStatList _msg)
         {
             ZALSALIO_017_007_RetCasualStatList _ret = new ZALSALIO_017_007_RetCasualStatList();
-            _ret.setStatList(new List<ZALSALIO_CasualStatInfo>());
+            _ret.setStatList(new List<ZALSALIO_CasualStatInfo>(_s.account.casualStats.Values));
             _s.send(_ret);
         }
 
