@@ -94,6 +94,40 @@ public class MatchJobTests
     }
 
     /// <summary>
+    /// The ranked window's daily and season grade reward buttons each list the two grades with
+    /// their rewards; its ranking button lists the players the server ranks, the higher grade
+    /// first.
+    /// </summary>
+    [Fact]
+    public void RankedWindowShowsTheGradeRewardsAndTheRanking()
+    {
+        GameRun.play(_game =>
+        {
+            Account champion = _game.createAccountWithLineup("champion", false);
+            lock (_game.servers.world.lockObj)
+                champion.playerParams[World.PARAM_GRADES] = 2;
+            _game.login("climber");
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+            GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
+
+            GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnDailyGradeReward);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndGradeReward.instance.wnd) && 2 == GameRun.shownCells(WCGGGUIWndGradeReward.instance.wnd.monoGrid).Count);
+            GameRun.tap(WCGGGUIWndGradeReward.instance.wnd.btnClose);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
+
+            GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnSeasonGradeReward);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndSeasonGradeReward.instance.wnd) && 2 == GameRun.shownCells(WCGGGUIWndSeasonGradeReward.instance.wnd.monoGrid).Count);
+            GameRun.tap(WCGGGUIWndSeasonGradeReward.instance.wnd.btnClose);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
+
+            GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnRanking);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndRanking.instance.wnd) && 2 == GameRun.shownCells(WCGGGUIWndRanking.instance.wnd.monoGrid).Count);
+            Assert.Equal(new[] { "champion", "climber" }, WCGSingleton<WCGSeasonMgr>.instance.rankList.ConvertAll(_r => _r.PlayerName));
+        });
+    }
+
+    /// <summary>
     /// From the main window, the ranked window's 1v1 match: the player searches (or is matched
     /// at once).
     /// </summary>
