@@ -128,6 +128,141 @@ public class MatchJobTests
     }
 
     /// <summary>
+    /// The arena window's normal 1v1 match, searched from the main window and accepted: alone,
+    /// the player fights a robot.
+    /// </summary>
+    [Fact]
+    public void ArenaNormalMatchIsSearchedAcceptedAndFought()
+    {
+        GameRun.play(_game =>
+        {
+            _game.createAccountWithLineup("brawler", false);
+            _game.login("brawler");
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+            GameRun.tap(WCGGGUIWndMain.instance.wnd.btnArena);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndArenaFight.instance.wnd));
+            GameRun.tap(WCGGGUIWndArenaFight.instance.wnd.btnFightList[0].btnSelect);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
+            GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
+            _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+            Assert.True(_AWCGGStageBattle.instance.BattleMgr.BattleInfo.GetPlayer(2).IsAi);
+        });
+    }
+
+    /// <summary>
+    /// The ranked window's 2v2 team button sets up a team: the team window opens with the player
+    /// as its owner. A second player, invited by its id, hears the invitation and joins; the
+    /// owner's start is refused while that member is not ready; the owner kicks it out.
+    /// </summary>
+    [Fact]
+    public void TeamIsSetUpAndAnInvitedMemberJoinsAndIsKickedOut()
+    {
+        GameRun.play(_game =>
+        {
+            Account mate = _game.createAccountWithLineup("mate", false);
+            _game.createAccountWithLineup("leader", false);
+            using (Peer peer = Peer.login(_game, mate))
+            {
+                _game.login("leader");
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+                GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
+                GameRun.tap(WCGGGUIWndQualifying.instance.wnd.monoMultiFight.multiQualifyGoList[0].BtnTeamFriend);
+                WCGTeamMemberMgr team = WCGSingleton<WCGTeamMemberMgr>.instance;
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndTeamMember.instance.wnd) && 1 == team.TeamMemberList.Count);
+                Assert.Equal(2, team.MaxPlayerNum);
+
+                GameRun.tap(WCGGGUIWndTeamMember.instance.wnd.friendInviteListBar.btnInvitePP);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndInviteByID.instance.wnd));
+                WCGGGUIWndInviteByID.instance.wnd.IDText.text = mate.uid.ToString();
+                GameRun.tap(WCGGGUIWndInviteByID.instance.wnd.btnConfirm);
+                ZALSALIO_002_009_OnMatchInvite invited = peer.waitFor<ZALSALIO_002_009_OnMatchInvite>(_game);
+                Assert.Equal("leader", invited.getInviterName());
+                peer.send(_join(invited));
+                _game.runUntil(() => 2 == team.TeamMemberList.Count);
+
+                GameRun.tap(WCGGGUIWndTeamMember.instance.wnd.btnStart);
+                string refused = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ErrorType_" + EWCGErrorType.MATCH_TEAMSTARTMATCH_NOT_ALL_READY);
+                _game.runUntil(() => refused == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+                Assert.Equal(EWCGUserClientState.IDLE, _clientState());
+
+                GameRun.tap(WCGGGUIWndTeamMember.instance.wnd.teamMemberList[1].btnKick);
+                peer.waitFor<ZALSALIO_002_015_OnLeaveMatchTeam>(_game);
+                _game.runUntil(() => 1 == team.TeamMemberList.Count);
+                lock (_game.servers.world.lockObj)
+                    Assert.Equal((int)EWCGUserTeamState.IDLE, mate.teamState);
+            }
+        });
+    }
+
+    /// <summary>
+    /// A second player sets up a 2v2 team and invites the player, who agrees in the message: the
+    /// team window opens and marks the player ready. The owner, ready too, starts the team's
+    /// match; alone, the two are filled up with robots, both accept, and the battle starts with
+    /// the team in one camp (groups 1 and 5) against the robots.
+    /// </summary>
+    [Fact]
+    public void InvitedPlayerJoinsATeamWhoseMatchIsFought()
+    {
+        GameRun.play(_game =>
+        {
+            Account captain = _game.createAccountWithLineup("captain", false);
+            Account recruit = _game.createAccountWithLineup("recruit", false);
+            _game.login("recruit");
+            using (Peer peer = Peer.login(_game, captain))
+            {
+                OBLANOR_002_007_ReqSetupMatchTeam setup = new OBLANOR_002_007_ReqSetupMatchTeam();
+                setup.setMatchType((int)EWCGMatchingType.LABER_2VS2);
+                peer.send(setup);
+                peer.send(new OBLANOR_002_014_ReqQueryMatchTeamInfo());
+                long teamId = peer.waitFor<ZALSALIO_002_014_OnMatchTeamInfoUpdate>(_game).getTeamID();
+                OBLANOR_002_008_ReqInvitePlayer invite = new OBLANOR_002_008_ReqInvitePlayer();
+                invite.setInvitedUid(recruit.uid);
+                invite.setTeamId(teamId);
+                peer.send(invite);
+
+                _game.runUntil(() => GameRun.isShown(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd));
+                GameRun.tap(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+                WCGTeamMemberMgr team = WCGSingleton<WCGTeamMemberMgr>.instance;
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndTeamMember.instance.wnd) && 2 == team.TeamMemberList.Count);
+                Assert.Equal(captain.uid, team.OwnerID);
+                peer.waitFor<ZALSALIO_002_028_OnTeamMemberSetReady>(_game, _m => recruit.uid == _m.getUid() && _m.getIsReady());
+
+                OBLANOR_002_017_ReqSetTeamReady ready = new OBLANOR_002_017_ReqSetTeamReady();
+                ready.setTeamId(teamId);
+                ready.setIsReady(true);
+                peer.send(ready);
+                OBLANOR_002_018_ReqTeamStartMatch start = new OBLANOR_002_018_ReqTeamStartMatch();
+                start.setTeamId(teamId);
+                peer.send(start);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
+                GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
+                peer.send(new OBLANOR_002_082_ReqCheckReadyConfirm());
+                peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.BATTLE == _m.getActionState());
+                peer.send(new OBLANOR_010_001_ReqEnterBattle());
+                _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+                WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+                Assert.Equal(5, battle.SelfTeam.GroupObj.id);
+                Assert.Equal("captain", battle.BattleInfo.GetPlayer(1).playerName);
+                Assert.True(battle.BattleInfo.GetPlayer(2).IsAi);
+                Assert.True(battle.BattleInfo.GetPlayer(6).IsAi);
+            }
+        });
+    }
+
+    /// <summary>
+    /// The invited player's yes to an invitation, as its client sends it.
+    /// </summary>
+    static OBLANOR_002_011_ReqJoinMatchTeam _join(ZALSALIO_002_009_OnMatchInvite _invited)
+    {
+        OBLANOR_002_011_ReqJoinMatchTeam join = new OBLANOR_002_011_ReqJoinMatchTeam();
+        join.setTeamSerial(_invited.getTeamSerialize());
+        join.setInviterUID(_invited.getInviterUID());
+        join.setIsAccept(true);
+        return join;
+    }
+
+    /// <summary>
     /// From the main window, the ranked window's 1v1 match: the player searches (or is matched
     /// at once).
     /// </summary>

@@ -904,7 +904,7 @@ namespace WCG.Servers
                     _slot.member.account.send(_msg);
         }
 
-        private static void _setTeamState(Account _a, int _state)
+        internal static void _setTeamState(Account _a, int _state)
         {
             _a.teamState = _state;
             _a.teamStateTime = World.nowMs();
