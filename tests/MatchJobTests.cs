@@ -198,7 +198,8 @@ public class MatchJobTests
     /// <summary>
     /// A second player sets up a 2v2 team and invites the player, who agrees in the message: the
     /// team window opens and marks the player ready. The owner, ready too, starts the team's
-    /// match; alone, the two are filled up with robots, both accept, and the battle starts with
+    /// match, which the player's cancel ends for both; started again, the two alone are filled
+    /// up with robots, both accept, and the battle starts with
     /// the team in one camp (groups 1 and 5) against the robots.
     /// </summary>
     [Fact]
@@ -234,6 +235,13 @@ public class MatchJobTests
                 peer.send(ready);
                 OBLANOR_002_018_ReqTeamStartMatch start = new OBLANOR_002_018_ReqTeamStartMatch();
                 start.setTeamId(teamId);
+                peer.send(start);
+                // the player's cancel ends the team's search, the owner's too; the owner starts again
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatch.instance.wnd));
+                GameRun.tap(WCGGGUIWndMatch.instance.wnd.btnCancel);
+                peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.IDLE == _m.getActionState());
+                peer.waitFor<ZALSALIO_002_027_OnCanceledSearching>(_game, _m => recruit.uid == _m.getUid());
+                _game.runUntil(() => !GameRun.isShown(WCGGGUIWndMatch.instance.wnd) && EWCGUserClientState.IDLE == _clientState());
                 peer.send(start);
                 _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
                 GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);

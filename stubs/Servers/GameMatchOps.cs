@@ -52,6 +52,10 @@ namespace WCG.Servers
         /// at the battle's end, won or lost.
         /// </summary>
         public Dictionary<BattleData.Match, Action<BattleRoom.Seat, bool>> settleSteps = new Dictionary<BattleData.Match, Action<BattleRoom.Seat, bool>>();
+        /// <summary>
+        /// Called when a searcher cancelled its search (a team's search ends with it).
+        /// </summary>
+        public Action<Account> onCancelled;
 
         public GameMatchOps(World _world, MessageTable<ClientSession> _table)
         {
@@ -133,11 +137,20 @@ namespace WCG.Servers
             _s.send(_ret);
             if (ERR_NONE != _err)
                 return;
-            _m_lSearchers.Remove(_s.account);
-            _m_dSearchStartMS.Remove(_s.account);
-            setState(_s.account, STATE_IDLE);
-            // the search is over: the client leaves its match window
-            _s.send(new ZALSALIO_002_002_NormalMatchingResult());
+            cancel(_s.account);
+            if (null != onCancelled)
+                onCancelled(_s.account);
+        }
+
+        /// <summary>
+        /// The account's search ends: it is idle, and its client leaves its match window.
+        /// </summary>
+        public void cancel(Account _a)
+        {
+            _m_lSearchers.Remove(_a);
+            _m_dSearchStartMS.Remove(_a);
+            setState(_a, STATE_IDLE);
+            _a.send(new ZALSALIO_002_002_NormalMatchingResult());
         }
 
         private void _onBattleState(ClientSession _s, OBLANOR_002_004_ReqBattleState _msg)

@@ -5,7 +5,8 @@
 // inviter hears the refusal). The members hear each member added, leaving or kicked out by the
 // owner, and each member's lineup and ready state. The owner starts the team's match once every
 // member is ready: each member then searches the match (GameMatchOps), the team's members one
-// after the other, so that a room takes them into one camp. A member who leaves, or the owner's
+// after the other, so that a room takes them into one camp; a member's cancel ends the search of
+// all. A member who leaves, or the owner's
 // leaving, hands the team on to the members left; the last one's leaving ends it.
 using System.Collections.Generic;
 using Common;
@@ -54,6 +55,7 @@ namespace WCG.Servers
         private const int ERR_KICKMEMBER_MEMBER_INVALID = 105;
         // EWCGUserState, EWCGUserTeamState
         private const int STATE_IDLE = 0;
+        private const int STATE_SEARCHING = 2;
         private const int TEAM_IDLE = 0;
         private const int TEAM_MATCHING_TEAM = 1;
 
@@ -75,6 +77,7 @@ namespace WCG.Servers
             _table.on<OBLANOR_002_017_ReqSetTeamReady>(_onSetReady);
             _table.on<OBLANOR_002_018_ReqTeamStartMatch>(_onStartMatch);
             _table.on<OBLANOR_002_019_ReqTeamKickMember>(_onKick);
+            _matchOps.onCancelled = _onSearchCancelled;
         }
 
         private void _onSetupTeam(ClientSession _s, OBLANOR_002_007_ReqSetupMatchTeam _msg)
@@ -283,6 +286,25 @@ namespace WCG.Servers
             _s.send(_ret);
             if (ERR_NONE == _err)
                 _removeMember(_team, _kicked);
+        }
+
+        /// <summary>
+        /// A member cancelled the team's search: the others' search ends too, and every member
+        /// hears who cancelled it.
+        /// </summary>
+        private void _onSearchCancelled(Account _a)
+        {
+            Team _team = _teamOf(_a);
+            if (null == _team)
+                return;
+            foreach (Account _m in _team.members)
+                if (_m != _a && STATE_SEARCHING == _m.actionState)
+                    _m_moMatchOps.cancel(_m);
+            ZALSALIO_002_027_OnCanceledSearching _cancelled = new ZALSALIO_002_027_OnCanceledSearching();
+            _cancelled.setMatchPlayerNum(_team.members.Count);
+            _cancelled.setUid(_a.uid);
+            _cancelled.setPlayerName(_a.playerName);
+            _sendTeam(_team, _cancelled);
         }
 
         private Team _teamOf(Account _a)
