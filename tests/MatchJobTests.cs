@@ -4,6 +4,7 @@ using OBLANOR.p010_BattleOp;
 using WCG.Servers;
 using Xunit;
 using ZALSALIO.p002_MatchOp;
+using ZALSALIO.p010_BattleOp;
 using Peer = CustomBattleJobTests.Peer;
 
 /// <summary>
@@ -199,8 +200,8 @@ public class MatchJobTests
     /// A second player sets up a 2v2 team and invites the player, who agrees in the message: the
     /// team window opens and marks the player ready. The owner, ready too, starts the team's
     /// match, which the player's cancel ends for both; started again, the two alone are filled
-    /// up with robots, both accept, and the battle starts with
-    /// the team in one camp (groups 1 and 5) against the robots.
+    /// up with robots, both accept, and the battle starts with the team in one camp (groups 1
+    /// and 5) against the robots; the player's surrender, accepted by the owner, loses it.
     /// </summary>
     [Fact]
     public void InvitedPlayerJoinsATeamWhoseMatchIsFought()
@@ -254,6 +255,18 @@ public class MatchJobTests
                 Assert.Equal("captain", battle.BattleInfo.GetPlayer(1).playerName);
                 Assert.True(battle.BattleInfo.GetPlayer(2).IsAi);
                 Assert.True(battle.BattleInfo.GetPlayer(6).IsAi);
+
+                // The player's surrender from the battle menu, which the owner accepts: the camp
+                // loses.
+                GameRun.tap(WCGGGUIWndBattleTopBar.instance.wnd.selfPlayerDate.headBtn);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleMenu.instance.wnd) && !WCGGGUIWndBattleMenu.instance.wnd.isDisableSurrenderBtn.activeSelf);
+                GameRun.tap(WCGGGUIWndBattleMenu.instance.wnd.surrenderBtn);
+                peer.waitFor<ZALSALIO_010_031_RetSurrender>(_game);
+                OBLANOR_010_032_ReqSetSurrenderAccept accept = new OBLANOR_010_032_ReqSetSurrenderAccept();
+                accept.setIsAccept(true);
+                peer.send(accept);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
+                Assert.Equal(EWCGTeamState.LOSE, battle.SelfTeam.TeamState);
             }
         });
     }
