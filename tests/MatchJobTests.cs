@@ -95,6 +95,38 @@ public class MatchJobTests
     }
 
     /// <summary>
+    /// A player of grade 2 with no stars loses a ranked battle (its surrender against the robot):
+    /// it falls back to grade 1, one star short of its promotion, on the server and in the
+    /// settlement.
+    /// </summary>
+    [Fact]
+    public void RankedLossBelowNoStarsDemotesTheLoser()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.createAccountWithLineup("faller", false);
+            lock (_game.servers.world.lockObj)
+                account.playerParams[World.PARAM_GRADES] = 2;
+            _game.login("faller");
+            _searchRanked(_game);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
+            GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
+            _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+            _surrender(_game);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
+            WCGBattleResultInfo result = WCGSingleton<BattleResultMgr>.instance.BattleResultInfo;
+            Assert.Equal(EWCGGradeChange.DOWN, result.getGradeChangedResult());
+            Assert.Equal(1, result.nowGradeNum);
+            Assert.Equal(2, result.nowStarNum);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal(1, account.getParam(World.PARAM_GRADES));
+                Assert.Equal(2, account.getParam(World.PARAM_STARHONER));
+            }
+        });
+    }
+
+    /// <summary>
     /// The ranked window's daily and season grade reward buttons each list the two grades with
     /// their rewards; its ranking button lists the players the server ranks, the higher grade
     /// first.
@@ -258,9 +290,7 @@ public class MatchJobTests
 
                 // The player's surrender from the battle menu, which the owner accepts: the camp
                 // loses.
-                GameRun.tap(WCGGGUIWndBattleTopBar.instance.wnd.selfPlayerDate.headBtn);
-                _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleMenu.instance.wnd) && !WCGGGUIWndBattleMenu.instance.wnd.isDisableSurrenderBtn.activeSelf);
-                GameRun.tap(WCGGGUIWndBattleMenu.instance.wnd.surrenderBtn);
+                _surrender(_game);
                 peer.waitFor<ZALSALIO_010_031_RetSurrender>(_game);
                 OBLANOR_010_032_ReqSetSurrenderAccept accept = new OBLANOR_010_032_ReqSetSurrenderAccept();
                 accept.setIsAccept(true);
@@ -294,6 +324,16 @@ public class MatchJobTests
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
         GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
         _game.runUntil(() => EWCGUserClientState.IDLE != _clientState());
+    }
+
+    /// <summary>
+    /// In the battle, the battle menu's surrender.
+    /// </summary>
+    static void _surrender(GameRun _game)
+    {
+        GameRun.tap(WCGGGUIWndBattleTopBar.instance.wnd.selfPlayerDate.headBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleMenu.instance.wnd) && !WCGGGUIWndBattleMenu.instance.wnd.isDisableSurrenderBtn.activeSelf);
+        GameRun.tap(WCGGGUIWndBattleMenu.instance.wnd.surrenderBtn);
     }
 
     static EWCGUserClientState _clientState()
