@@ -59,13 +59,7 @@ public class MatchJobTests
                 peer.send(search);
                 peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.SEARCHING == _m.getActionState());
                 _searchRanked(_game);
-                _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd));
-                GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
-                peer.send(new OBLANOR_002_082_ReqCheckReadyConfirm());
-                peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.BATTLE == _m.getActionState());
-                peer.send(new OBLANOR_010_001_ReqEnterBattle());
-                _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-                WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+                WCGBattleMgr battle = _acceptAndFight(_game, peer);
                 Assert.False(battle.BattleInfo.GetPlayer(1).IsAi);
                 Assert.Equal("loser", battle.BattleInfo.GetPlayer(1).playerName);
 
@@ -109,9 +103,7 @@ public class MatchJobTests
                 account.playerParams[World.PARAM_GRADES] = 2;
             _game.login("faller");
             _searchRanked(_game);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
-            GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
-            _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+            _acceptAndFight(_game, null);
             _surrender(_game);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
             WCGBattleResultInfo result = WCGSingleton<BattleResultMgr>.instance.BattleResultInfo;
@@ -175,10 +167,7 @@ public class MatchJobTests
             GameRun.tap(WCGGGUIWndMain.instance.wnd.btnArena);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndArenaFight.instance.wnd));
             GameRun.tap(WCGGGUIWndArenaFight.instance.wnd.btnFightList[0].btnSelect);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
-            GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
-            _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-            Assert.True(_AWCGGStageBattle.instance.BattleMgr.BattleInfo.GetPlayer(2).IsAi);
+            Assert.True(_acceptAndFight(_game, null).BattleInfo.GetPlayer(2).IsAi);
         });
     }
 
@@ -276,13 +265,7 @@ public class MatchJobTests
                 peer.waitFor<ZALSALIO_002_027_OnCanceledSearching>(_game, _m => recruit.uid == _m.getUid());
                 _game.runUntil(() => !GameRun.isShown(WCGGGUIWndMatch.instance.wnd) && EWCGUserClientState.IDLE == _clientState());
                 peer.send(start);
-                _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
-                GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
-                peer.send(new OBLANOR_002_082_ReqCheckReadyConfirm());
-                peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.BATTLE == _m.getActionState());
-                peer.send(new OBLANOR_010_001_ReqEnterBattle());
-                _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-                WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+                WCGBattleMgr battle = _acceptAndFight(_game, peer);
                 Assert.Equal(5, battle.SelfTeam.GroupObj.id);
                 Assert.Equal("captain", battle.BattleInfo.GetPlayer(1).playerName);
                 Assert.True(battle.BattleInfo.GetPlayer(2).IsAi);
@@ -324,6 +307,24 @@ public class MatchJobTests
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
         GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
         _game.runUntil(() => EWCGUserClientState.IDLE != _clientState());
+    }
+
+    /// <summary>
+    /// At the check-ready the player accepts by its button and the peer, if any, as its client
+    /// would, then goes to the battle: runs until the battle started.
+    /// </summary>
+    static WCGBattleMgr _acceptAndFight(GameRun _game, Peer _peer)
+    {
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
+        GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
+        if (null != _peer)
+        {
+            _peer.send(new OBLANOR_002_082_ReqCheckReadyConfirm());
+            _peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.BATTLE == _m.getActionState());
+            _peer.send(new OBLANOR_010_001_ReqEnterBattle());
+        }
+        _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+        return _AWCGGStageBattle.instance.BattleMgr;
     }
 
     /// <summary>
