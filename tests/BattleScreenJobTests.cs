@@ -168,22 +168,14 @@ public class BattleScreenJobTests
         _game.createAccountWithLineup(_name, true);
         lock (_game.servers.world.lockObj)
             _game.account(_name).battleQuickMessages.Add(1);
-        Peer peer = Peer.login(_game, _game.createAccountWithLineup("rival", true));
         _game.login(_name);
-        GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
-        _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
-
+        Peer peer = Peer.login(_game, _game.createAccountWithLineup("rival", true));
         OBLANOR_002_001_ReqStartNormalMatch search = new OBLANOR_002_001_ReqStartNormalMatch();
         search.setMatchType((int)EWCGMatchingType.LABER_1VS1);
         peer.send(search);
-        GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
-        _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd));
-        GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
-        peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.CHECK_READY == _m.getActionState());
-        peer.send(new OBLANOR_002_082_ReqCheckReadyConfirm());
-        CustomBattleJobTests._enterBattle(_game, peer);
-        _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-        Assert.False(_AWCGGStageBattle.instance.BattleMgr.BattleInfo.GetPlayer(2).IsAi);
+        peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.SEARCHING == _m.getActionState());
+        MatchJobTests._searchRanked(_game);
+        Assert.False(MatchJobTests._acceptAndFight(_game, peer).BattleInfo.GetPlayer(1).IsAi);
         return peer;
     }
 }

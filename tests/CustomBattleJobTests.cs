@@ -492,7 +492,7 @@ public class CustomBattleJobTests
     /// <summary>
     /// The peer's room battle starts: the peer goes to it.
     /// </summary>
-    internal static void _enterBattle(GameRun _game, Peer _peer)
+    static void _enterBattle(GameRun _game, Peer _peer)
     {
         _peer.waitFor<ZALSALIO_002_004_RetActionState>(_game, _m => (int)EWCGUserState.BATTLE == _m.getActionState());
         _peer.send(new OBLANOR_010_001_ReqEnterBattle());

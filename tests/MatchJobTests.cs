@@ -300,7 +300,7 @@ public class MatchJobTests
     /// From the main window, the ranked window's 1v1 match: the player searches (or is matched
     /// at once).
     /// </summary>
-    static void _searchRanked(GameRun _game)
+    internal static void _searchRanked(GameRun _game)
     {
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
         GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
@@ -313,7 +313,7 @@ public class MatchJobTests
     /// At the check-ready the player accepts by its button and the peer, if any, as its client
     /// would, then goes to the battle: runs until the battle started.
     /// </summary>
-    static WCGBattleMgr _acceptAndFight(GameRun _game, Peer _peer)
+    internal static WCGBattleMgr _acceptAndFight(GameRun _game, Peer _peer)
     {
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
         GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
