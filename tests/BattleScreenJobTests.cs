@@ -62,6 +62,44 @@ public class BattleScreenJobTests
     }
 
     /// <summary>
+    /// In a 2v2 battle, the player's team mate ("captain", a second account) set up the team and
+    /// invited the player. The mini map's attack remark, tapped, then a tap on the mini map: the
+    /// remark is put there, relayed to both players, and the player's mini map shows it.
+    /// </summary>
+    [Fact]
+    public void MapRemarkReachesTheTeamMate()
+    {
+        GameRun.play(_game =>
+        {
+            Account captain = _game.createAccountWithLineup("captain", false);
+            Account recruit = _game.createAccountWithLineup("recruit", false);
+            _game.login("recruit");
+            using (Peer peer = Peer.login(_game, captain))
+            {
+                long teamId = MatchJobTests._joinPeersTeam(_game, peer, recruit);
+                OBLANOR_002_017_ReqSetTeamReady ready = new OBLANOR_002_017_ReqSetTeamReady();
+                ready.setTeamId(teamId);
+                ready.setIsReady(true);
+                peer.send(ready);
+                OBLANOR_002_018_ReqTeamStartMatch start = new OBLANOR_002_018_ReqTeamStartMatch();
+                start.setTeamId(teamId);
+                peer.send(start);
+                WCGBattleMgr battle = MatchJobTests._acceptAndFight(_game, peer);
+
+                WCGGGUIMonoBattle screen = WCGGGUIWndBattle.instance.wnd;
+                System.Func<bool> remarkShown = () => System.Array.Exists(screen.miniMap.remarkParentGo.GetComponentsInChildren<WCGGGUIMonoBattleMiniMapRemark>(), _r => 1f == _r.transform.localScale.x);
+                Assert.False(remarkShown());
+                GameRun.tap(screen.monoMapRemarkList[1].btnSelect);
+                GameRun.tap(screen.miniMap.miniMapRawImage.gameObject);
+                ZALSALIO_010_029_MapRemark remark = peer.waitFor<ZALSALIO_010_029_MapRemark>(_game);
+                Assert.Equal((int)EWCGMapRemark.ATTACK, remark.getRemarkType());
+                Assert.Equal(battle.SelfTeam.GroupObj.id, remark.getGroupId());
+                _game.runUntil(remarkShown);
+            }
+        });
+    }
+
+    /// <summary>
     /// The battle bar's team skill (the race's, which the ranked dungeon offers): a long press
     /// shows its tooltip; dragged from the bar onto the middle of the screen, it is used on that
     /// cell: the server relays it to both players, and the skill summons its soldier there for the

@@ -234,20 +234,8 @@ public class MatchJobTests
             _game.login("recruit");
             using (Peer peer = Peer.login(_game, captain))
             {
-                OBLANOR_002_007_ReqSetupMatchTeam setup = new OBLANOR_002_007_ReqSetupMatchTeam();
-                setup.setMatchType((int)EWCGMatchingType.LABER_2VS2);
-                peer.send(setup);
-                peer.send(new OBLANOR_002_014_ReqQueryMatchTeamInfo());
-                long teamId = peer.waitFor<ZALSALIO_002_014_OnMatchTeamInfoUpdate>(_game).getTeamID();
-                OBLANOR_002_008_ReqInvitePlayer invite = new OBLANOR_002_008_ReqInvitePlayer();
-                invite.setInvitedUid(recruit.uid);
-                invite.setTeamId(teamId);
-                peer.send(invite);
-
-                _game.runUntil(() => GameRun.isShown(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd));
-                GameRun.tap(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+                long teamId = _joinPeersTeam(_game, peer, recruit);
                 WCGTeamMemberMgr team = WCGSingleton<WCGTeamMemberMgr>.instance;
-                _game.runUntil(() => GameRun.isShown(WCGGGUIWndTeamMember.instance.wnd) && 2 == team.TeamMemberList.Count);
                 Assert.Equal(captain.uid, team.OwnerID);
                 peer.waitFor<ZALSALIO_002_028_OnTeamMemberSetReady>(_game, _m => recruit.uid == _m.getUid() && _m.getIsReady());
 
@@ -282,6 +270,28 @@ public class MatchJobTests
                 Assert.Equal(EWCGTeamState.LOSE, battle.SelfTeam.TeamState);
             }
         });
+    }
+
+    /// <summary>
+    /// The peer sets up a 2v2 team and invites the player, who agrees in the message: the team
+    /// window opens with the two. Gives the team's id.
+    /// </summary>
+    internal static long _joinPeersTeam(GameRun _game, Peer _peer, Account _recruit)
+    {
+        OBLANOR_002_007_ReqSetupMatchTeam setup = new OBLANOR_002_007_ReqSetupMatchTeam();
+        setup.setMatchType((int)EWCGMatchingType.LABER_2VS2);
+        _peer.send(setup);
+        _peer.send(new OBLANOR_002_014_ReqQueryMatchTeamInfo());
+        long teamId = _peer.waitFor<ZALSALIO_002_014_OnMatchTeamInfoUpdate>(_game).getTeamID();
+        OBLANOR_002_008_ReqInvitePlayer invite = new OBLANOR_002_008_ReqInvitePlayer();
+        invite.setInvitedUid(_recruit.uid);
+        invite.setTeamId(teamId);
+        _peer.send(invite);
+
+        _game.runUntil(() => GameRun.isShown(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd));
+        GameRun.tap(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndTeamMember.instance.wnd) && 2 == WCGSingleton<WCGTeamMemberMgr>.instance.TeamMemberList.Count);
+        return teamId;
     }
 
     /// <summary>
