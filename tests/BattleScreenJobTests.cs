@@ -140,7 +140,9 @@ public class BattleScreenJobTests
             {
                 GameRun.tap(WCGGGUIWndBattleRecOperationBar.instance.wnd.technologyTreesBtn);
                 _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleTechnologyTrees.instance.wnd));
-                System.Console.WriteLine("DBG subitems " + GameRun.shownCells(WCGGGUIWndBattleTechnologyTrees.instance.wnd.technologyGrid).Count);
+                System.Console.WriteLine("DBG subitems " + GameRun.shownCells(WCGGGUIWndBattleTechnologyTrees.instance.wnd.technologyGrid).Count + " gold " + _AWCGGStageBattle.instance.BattleMgr.SelfTeam.ResourceMgr.GetValue(EWCGResouceType.GOLD));
+                _game.runFor(3);
+                System.Console.WriteLine("DBG gold " + _AWCGGStageBattle.instance.BattleMgr.SelfTeam.ResourceMgr.GetValue(EWCGResouceType.GOLD));
             }
         });
     }
