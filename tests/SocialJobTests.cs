@@ -469,6 +469,131 @@ public class SocialJobTests
     }
 
     /// <summary>
+    /// The join screen's search tab finds a guild by a part of its name, which is joined from the
+    /// result; its settings then let the member leave it, back to the main view.
+    /// </summary>
+    [Fact]
+    public void GuildFoundBySearchIsJoinedAndLeftFromItsSettings()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Guild rangers = _makeGuild(world, "master", "Rangers", EWCGGuildJoinLimit.NONE);
+            _makeGuild(world, "warden", "Wardens", EWCGGuildJoinLimit.NONE);
+            Account me = _game.login("tester");
+
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildJoin.instance.isShow);
+            GameRun.tap(WCGGGUIWndGuild.instance.wnd.monoTabList[2].monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndGuildSearch.instance.isShow);
+            WCGGGUIWndGuildSearch.instance.wnd.inputText.text = "rang";
+            GameRun.tap(WCGGGUIWndGuildSearch.instance.wnd.btnSearch);
+            _game.runUntil(() => 1 == GameRun.shownCells(WCGGGUIWndGuildSearch.instance.wnd.monoGuildGrid).Count);
+            WCGGGUIMonoGuildItem found = GameRun.shownCells(WCGGGUIWndGuildSearch.instance.wnd.monoGuildGrid)[0];
+            Assert.Equal("Rangers", found.txtName.text);
+            GameRun.tap(found.btnJoin);
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow);
+            lock (world.lockObj)
+                Assert.Equal(rangers.guildId, me.guildId);
+
+            // The settings show a member the leave button; leaving is confirmed first.
+            GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.btnSetting);
+            _game.runUntil(() => WCGGGUIWndGuildSetting.instance.isShow);
+            WCGGGUIMonoGuildSetting setting = WCGGGUIWndGuildSetting.instance.wnd;
+            Assert.True(setting.btnQuitGuild.activeSelf);
+            Assert.False(setting.btnNextLimit.activeSelf);
+            GameRun.tap(setting.btnQuitGuild);
+            _game.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
+            GameRun.tap(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            _game.runUntil(() => !WCGSingleton<WCGGuildMgr>.instance.HasGuild() && GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+            Assert.False(WCGGGUIWndGuildInfo.instance.isShow);
+            lock (world.lockObj)
+            {
+                Assert.Equal(0, me.guildId);
+                Assert.Equal(0, rangers.getPost(me.uid));
+            }
+        });
+    }
+
+    /// <summary>
+    /// The master's settings: the master may not leave a guild with members, and steps its join
+    /// limit on to the next, which the server keeps and the settings show.
+    /// </summary>
+    [Fact]
+    public void GuildMasterMayNotLeaveAndChangesTheJoinLimit()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Guild knights = _makeGuild(world, "tester", "Knights", EWCGGuildJoinLimit.NONE);
+            lock (world.lockObj)
+            {
+                Account member = world.createAccount("squire", "secret");
+                knights.setPost(member.uid, (int)EWCGGuildPost.MEMBER);
+                member.guildId = knights.guildId;
+            }
+            _game.login("tester");
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow);
+            GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.btnSetting);
+            _game.runUntil(() => WCGGGUIWndGuildSetting.instance.isShow);
+            WCGGGUIMonoGuildSetting setting = WCGGGUIWndGuildSetting.instance.wnd;
+            Assert.True(setting.btnNextLimit.activeSelf);
+
+            GameRun.tap(setting.btnQuitGuild);
+            WCGPGUIWndMes_OneBtn mes = WCGSingleton<WCGPGUIWndMes_OneBtn>.instance;
+            _game.runUntil(() => GameRun.isShown(mes.wnd));
+            Assert.Equal(_text("#*guild_master_can_not_leave"), mes.wnd.textLabel.text);
+            GameRun.tap(mes.wnd.btn);
+
+            Assert.Equal(_text("#*guild_join_limit_NONE"), setting.txtJoinLimit.text);
+            GameRun.tap(setting.btnNextLimit);
+            _game.runUntil(() => _text("#*guild_join_limit_NONE") != setting.txtJoinLimit.text);
+            lock (world.lockObj)
+            {
+                Assert.Equal(_text("#*guild_join_limit_" + (EWCGGuildJoinLimit)knights.joinLimit), setting.txtJoinLimit.text);
+                Assert.Equal((int)EWCGGuildPost.MASTER, knights.getPost(_game.account("tester").uid));
+            }
+        });
+    }
+
+    /// <summary>
+    /// The guild's shop tab lists the guild shop's goods; one is bought for guild coins.
+    /// </summary>
+    [Fact]
+    public void GuildShopSellsGoodsForGuildCoins()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            _makeGuild(world, "tester", "Knights", EWCGGuildJoinLimit.NONE);
+            Account me = _game.account("tester");
+            lock (world.lockObj)
+                me.currencies[(int)EWCGCurrency.GUILD_COIN] = 25;
+            _game.login("tester");
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow);
+            GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.monoTabList[3].monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndGuildShop.instance.isShow && 1 == LANRARIAGuildShopMgr.instance.shopGoodsList.Count);
+            WCGGGUIMonoCommonShopGoods cell = Assert.Single(GameRun.shownCells(WCGGGUIWndGuildShop.instance.wnd.monoShopGrid));
+
+            GameRun.tap(cell.goodsBtn);
+            _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+            GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+            _game.runUntil(() => 1 == LANRARIAGuildShopMgr.instance.getShopGoosInfoBySid(1).buyTimeNum);
+            Assert.Equal(15, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GUILD_COIN));
+            _game.runUntil(() => 1 == WCGSingleton<WCGBagMgr>.instance.GetItemCount(502));
+            lock (world.lockObj)
+                Assert.Equal(15, me.getCurrency((int)EWCGCurrency.GUILD_COIN));
+        });
+    }
+
+    static string _text(string _key)
+    {
+        return WCGSingleton<WCGTextTranslate>.instance.getLanguage(_key);
+    }
+
+    /// <summary>
     /// A guild of a new account, its master, as the server keeps it.
     /// </summary>
     static Guild _makeGuild(World _world, string _masterName, string _name, EWCGGuildJoinLimit _joinLimit)

@@ -561,7 +561,8 @@ namespace WCG.Servers
 
         /// <summary>
         /// One of the guild setting changes (name, icon, national, join grades, join limit,
-        /// manifesto), for the master only; members are sent the new info.
+        /// manifesto), for the master only; members are sent the new info, before the answer
+        /// (whose dealer shows the guild's info as it is then).
         /// </summary>
         private void _changeSetting(ClientSession _s, Func<int, PelneVia._IALProtocolStructure> _makeRet, object _value, Func<Guild, object, int> _change)
         {
@@ -569,9 +570,9 @@ namespace WCG.Servers
             int _err = _checkMaster(_guild, _s.account);
             if (ERR_NONE == _err)
                 _err = _change(_guild, _value);
-            _s.send(_makeRet(_err));
             if (ERR_NONE == _err)
                 _sendUpdate(_guild);
+            _s.send(_makeRet(_err));
         }
 
         private int _rename(Guild _guild, string _name)
