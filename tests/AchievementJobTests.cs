@@ -90,6 +90,129 @@ public class AchievementJobTests
     }
 
     /// <summary>
+    /// A player back on a new day gets the day's tasks at login; a story level won counts the
+    /// battle played and the battle won for those tasks and for the achievement, and is the day's
+    /// first win. Task 2's reward (its active score) opens the task window's activity box, whose
+    /// reward is taken.
+    /// </summary>
+    [Fact]
+    public void AWonBattleCountsTheDaysTasksAndTheAchievementAndItsActiveScoreOpensTheBox()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = PveJobTests.storyPlayer(_game, "player", 0);
+            lock (_game.servers.world.lockObj)
+                account.taskDay = GamePlayerOps.today() - 1;
+            _game.login("player");
+            WCGTaskMgr tasks = WCGSingleton<WCGTaskMgr>.instance;
+            Assert.Equal(new long[] { 1, 2 }, tasks.taskList.ConvertAll(_t => _t.refData.id));
+            Assert.False(tasks.checkHasReachTask());
+            Assert.Equal(EWCGDailyFirstWinState.NO_FINISHED, WCGSingleton<WCGClientTimeRefrshEventMgr>.instance.DailyFirstWinInfo.State);
+
+            PveJobTests.winLevel(_game, PveJobTests.enterLevel101(_game));
+            _game.runUntil(() => 2 == tasks.getFinishTaskNum() && 2 == WCGSingleton<WCGAchieveMgr>.instance.getAchimentInfo(1).Counter);
+            _game.runUntil(() => EWCGDailyFirstWinState.FINISHED == WCGSingleton<WCGClientTimeRefrshEventMgr>.instance.DailyFirstWinInfo.State);
+
+            // Back home through the settlement, the chapter and the races.
+            GameRun.tap(WCGGGUIWndBattleResultWithStar.instance.wnd.confirmBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementReward.instance.wnd.monoPve));
+            GameRun.tap(WCGGGUIWndBattleSettlementReward.instance.wnd.monoPve.btnClose);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVEChapter.instance.wnd));
+            GameRun.tap(WCGGGUIWndNewPVEChapter.instance.wnd.backBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVE.instance.wnd));
+            GameRun.tap(WCGGGUIWndNewPVE.instance.wnd.backBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMainRightBar.instance.wnd));
+
+            // Task 2 (a battle played) gives 100 active score: the first box is reached and taken.
+            GameRun.tap(WCGGGUIWndMainRightBar.instance.wnd.btnTask);
+            _game.runUntil(() => WCGGGUIWndDailyTask.instance.isShow);
+            WCGGGUIMonoTaskItem played = GameRun.shownCells(WCGGGUIWndDailyTask.instance.wnd.monoTaskGrid).Find(_r => _r.btnGetReward.activeSelf && "#*task_2" == _r.monoTaskInfo.txtTaskName.text);
+            GameRun.tap(played.btnGetReward);
+            _game.runUntil(() => WCGSingleton<WCGTaskMgr>.instance.checkHasActiveBoxReward());
+            long gems = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
+            GameRun.tap(WCGGGUIWndDailyTask.instance.wnd.monoTaskActive.monoActiveBox.btnSelect);
+            _game.runUntil(() => 1 == tasks.fetchedNum && gems + 20 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            Assert.False(tasks.checkHasActiveBoxReward());
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal(1, account.taskActiveBoxFetched);
+                Assert.Equal(2, account.achieves[0].getCurCounter());
+                Assert.Equal(GamePlayerOps.today(), account.firstWinDay);
+            }
+        });
+    }
+
+    /// <summary>
+    /// A task not begun is switched from its row: the day's free switch is confirmed, the task
+    /// offered (the first of the table the player holds none of) is taken in its place.
+    /// </summary>
+    [Fact]
+    public void ADailyTaskIsSwitchedForTheOneOffered()
+    {
+        GameRun.play(_game =>
+        {
+            Account account;
+            lock (_game.servers.world.lockObj)
+            {
+                account = _game.servers.world.createAccount("switcher", "secret");
+                account.taskDay = GamePlayerOps.today() - 1;
+            }
+            _game.login("switcher");
+            GameRun.tap(WCGGGUIWndMainRightBar.instance.wnd.btnTask);
+            _game.runUntil(() => WCGGGUIWndDailyTask.instance.isShow);
+            List<WCGGGUIMonoTaskItem> rows = GameRun.shownCells(WCGGGUIWndDailyTask.instance.wnd.monoTaskGrid);
+            Assert.Equal(2, rows.Count);
+
+            GameRun.tap(rows[1].btnReplace);
+            _game.runUntil(() => WCGGGUIWndTaskReplaceTimesCheck.instance.isShow);
+            GameRun.tap(WCGGGUIWndTaskReplaceTimesCheck.instance.wnd.rightBtn);
+            _game.runUntil(() => WCGGGUIWndTaskReplaceConfirm.instance.isShow);
+            Assert.Equal("#*task_3", WCGGGUIWndTaskReplaceConfirm.instance.wnd.monoDestTask.txtTaskName.text);
+            GameRun.tap(WCGGGUIWndTaskReplaceConfirm.instance.wnd.btnConfirm);
+            WCGTaskMgr tasks = WCGSingleton<WCGTaskMgr>.instance;
+            _game.runUntil(() => null != tasks.getFirstTaskByTaskId(3) && null == tasks.getFirstTaskByTaskId(2));
+            _game.runUntil(() => GameRun.shownCells(WCGGGUIWndDailyTask.instance.wnd.monoTaskGrid).Exists(_r => "#*task_3" == _r.monoTaskInfo.txtTaskName.text));
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal(new long[] { 1, 3 }, account.tasks.ConvertAll(_t => _t.getTaskRefId()));
+                Assert.Equal(1, account.getParam((int)EWCGPlayerParam.TASK_SWITCH_NUM));
+            }
+        });
+    }
+
+    /// <summary>
+    /// The day's first win, won before: the right bar's button takes its reward; then it opens the
+    /// first win's window, which shows the reward as taken.
+    /// </summary>
+    [Fact]
+    public void TheDaysFirstWinGivesItsRewardOnceAndShowsItTaken()
+    {
+        GameRun.play(_game =>
+        {
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.createAccount("winner", "secret").firstWinDay = GamePlayerOps.today();
+            _game.login("winner");
+            WCGGGUIMonoMainRightBar bar = WCGGGUIWndMainRightBar.instance.wnd;
+            _game.runUntil(() => bar.dailiyFirstVictoryStateInfoList[1].goShow.activeSelf);
+            long coins = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.CARD_COIN);
+
+            GameRun.tap(bar.btnDailyFirstVictory);
+            _game.runUntil(() => bar.dailiyFirstVictoryStateInfoList[2].goShow.activeSelf);
+            Assert.Equal(coins + 50, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.CARD_COIN));
+            Assert.False(WCGGGUIWndDailyFirstVictory.instance.isShow);
+
+            GameRun.tap(bar.btnDailyFirstVictory);
+            _game.runUntil(() => WCGGGUIWndDailyFirstVictory.instance.isShow);
+            WCGGGUIMonoDailyFirstVictory wnd = WCGGGUIWndDailyFirstVictory.instance.wnd;
+            Assert.Single(GameRun.shownCells(wnd.monoGrid));
+            Assert.True(wnd.goStateShowList[2].goShow.activeSelf);
+            Assert.False(wnd.goStateShowList[1].goShow.activeSelf);
+            lock (_game.servers.world.lockObj)
+                Assert.Equal(coins + 50, _game.account("winner").getCurrency((int)EWCGCurrency.CARD_COIN));
+        });
+    }
+
+    /// <summary>
     /// A growth stage the server names beyond the player's level is not shown: the stage of the
     /// player's level shows, all done.
     /// </summary>

@@ -23,12 +23,7 @@ public class PveJobTests
         GameRun.play(_game =>
         {
             Account account = _login(_game, "story", 0);
-            _openChapter(_game);
-            GameRun.tap(_levelIcon(101).clickBtn);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails));
-            GameRun.tap(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails.comfirmBtn);
-            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            WCGBattleMgr battle = enterLevel101(_game);
             Assert.False(_AWCGGStageBattle.instance.IsNetwork);
             lock (_game.servers.world.lockObj)
                 Assert.Equal(101, account.curPveLevel);
@@ -40,9 +35,7 @@ public class PveJobTests
 
             // The player builds the barracks: the level's battle task is done, its star and the
             // battle won.
-            WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
-            WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(new DLMapPos(8, 8), 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), battle.SelfTeam);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResultWithStar.instance.wnd));
+            winLevel(_game, battle);
             Assert.Equal(EWCGTeamState.WIN, battle.SelfTeam.TeamState);
             Assert.Equal(EWCGTeamState.LOSE, enemy.TeamState);
             Assert.Equal(new List<int> { 0 }, WCGSingleton<BattlePVEStarMgr>.instance.taskStarIndexList);
@@ -136,10 +129,34 @@ public class PveJobTests
     }
 
     /// <summary>
-    /// Logs in a player whose tutorial on the main view is done and who passed level 101 with
-    /// _stars stars (none: not passed), and waits for the main window.
+    /// From the main window, level 101 of chapter 1 entered from its details; gives its battle,
+    /// started.
     /// </summary>
-    static Account _login(GameRun _game, string _name, int _stars)
+    internal static WCGBattleMgr enterLevel101(GameRun _game)
+    {
+        _openChapter(_game);
+        GameRun.tap(_levelIcon(101).clickBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails));
+        GameRun.tap(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails.comfirmBtn);
+        _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+        return _AWCGGStageBattle.instance.BattleMgr;
+    }
+
+    /// <summary>
+    /// The player's barracks built: the level's battle task and the battle won, its result shown.
+    /// </summary>
+    internal static void winLevel(GameRun _game, WCGBattleMgr _battle)
+    {
+        WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
+        WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(new DLMapPos(8, 8), 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), _battle.SelfTeam);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResultWithStar.instance.wnd));
+    }
+
+    /// <summary>
+    /// The server's account of a player whose tutorial on the main view is done and who passed
+    /// level 101 with _stars stars (none: not passed).
+    /// </summary>
+    internal static Account storyPlayer(GameRun _game, string _name, int _stars)
     {
         lock (_game.servers.world.lockObj)
         {
@@ -149,7 +166,16 @@ public class PveJobTests
             account.clientData[(int)EWCGClientDataType.OUT_COMBAT_TUTORIAL] = done.makePackage();
             if (_stars > 0)
                 account.pveLevelStars[101] = _stars;
+            return account;
         }
+    }
+
+    /// <summary>
+    /// Logs in a player of storyPlayer and waits for the main window.
+    /// </summary>
+    static Account _login(GameRun _game, string _name, int _stars)
+    {
+        storyPlayer(_game, _name, _stars);
         Account player = _game.login(_name);
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
         return player;

@@ -95,6 +95,9 @@ namespace WCG.Servers
 
         // progress
         public List<ZALSALIO_TaskInfo> tasks = new List<ZALSALIO_TaskInfo>();
+        // the day its daily tasks were dealt; task instance id -> the task row offered for it
+        public int taskDay = -1;
+        public Dictionary<long, long> taskReplaces = new Dictionary<long, long>();
         public int taskActiveBoxFetched;
         public List<Common_ActivityInfo> activities = new List<Common_ActivityInfo>();
         public List<Common_AchieveInfo> achieves = new List<Common_AchieveInfo>();

@@ -535,8 +535,7 @@ namespace WCG.Servers
                     _m_wWorld.setParam(_a, World.PARAM_STARHONER, _stars);
                     _seat.starhoner = _stars;
                 }
-                if (_isWin)
-                    _a.firstWinDay = GamePlayerOps.today();
+                GameTaskOps.battleEnded(_m_wWorld, _a, _isWin);
                 if (null != onSettle)
                     onSettle(_seat, _isWin);
                 // the settlement shows each reward as given (count) of what was earned (srcCount):

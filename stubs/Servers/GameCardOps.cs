@@ -104,6 +104,7 @@ namespace WCG.Servers
             ZALSALIO_004_002_OnCardInfoUpdate _update = new ZALSALIO_004_002_OnCardInfoUpdate();
             _update.setCard(_card);
             _a.send(_update);
+            GameTaskOps.count(_m_wWorld, _a, GameTaskOps.COUNT_CARD_UP);
             return ERR_NONE;
         }
 

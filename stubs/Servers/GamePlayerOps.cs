@@ -622,7 +622,7 @@ namespace WCG.Servers
 
         private void _onDailyMatchFirstWinLvlReward(ClientSession _s, OBLANOR_003_025_ReqDailyMatchFirstWinLvlReward _msg)
         {
-            _s.send(_makeFirstWinInfo(_s.account));
+            _s.send(makeFirstWinInfo(_s.account));
         }
 
         private void _onFetchDailyMatchFirstWinLvlReward(ClientSession _s, OBLANOR_003_026_ReqFetchDailyMatchFirstWinLvlReward _msg)
@@ -644,17 +644,20 @@ namespace WCG.Servers
             _ret.setErrCode(_err);
             _s.send(_ret);
             if (ERR_NONE == _err)
-                _s.send(_makeFirstWinInfo(_a));
+                _s.send(makeFirstWinInfo(_a));
         }
 
-        private int _firstWinState(Account _a)
+        private static int _firstWinState(Account _a)
         {
             if (_a.firstWinRewardDay == today())
                 return FIRST_WIN_REWARDED;
             return _a.firstWinDay == today() ? FIRST_WIN_FINISHED : FIRST_WIN_NO_FINISHED;
         }
 
-        private ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward _makeFirstWinInfo(Account _a)
+        /// <summary>
+        /// The account's first win of the day: its state, level and the time to the next day.
+        /// </summary>
+        public static ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward makeFirstWinInfo(Account _a)
         {
             ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward _ret = new ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward();
             _ret.setErrCode(ERR_NONE);

@@ -2,9 +2,10 @@
 // tasks, activities and achievements, the equitable arena, the casual match records, the growth
 // road and the PVE levels.
 // A new account has the daily tasks of servers.json's newAccount tasks, at the counts given
-// there (the stand-in runs none of the games that count); a task done (its count reaching its
-// taskTable targetNum) gives its rewards once and is removed; a refresh of the tasks only tells
-// the time to the next day's. A new account's achievements are
+// there (play counts them, see GameTaskOps); a task done (its count reaching its
+// taskTable targetNum) gives its rewards once and is removed; the task list and a refresh of the
+// tasks deal a new day's tasks (GameTaskOps) and tell the time to the next day's. A new account's
+// achievements are
 // at the counts of newAccount achieves; an achievement's step whose count is reached (its
 // achieveTable targetNum) gives its rewards once, and the achievement goes on to its next step
 // (after the last, it stays on it, done). Activities are handed out by server tables and events
@@ -78,6 +79,7 @@ namespace WCG.Servers
 
         private void _onTaskList(ClientSession _s, OBLANOR_012_001_ReqTaskList _msg)
         {
+            GameTaskOps.renewDailyTasks(_m_wWorld, _s.account, false);
             ZALSALIO_012_001_RetTaskList _ret = new ZALSALIO_012_001_RetTaskList();
             _ret.setReaminSec(GamePlayerOps.secondsToNextDay());
             _ret.getTaskInfos().AddRange(_s.account.tasks);
@@ -90,6 +92,7 @@ namespace WCG.Servers
         /// </summary>
         public static void seedProgress(World _world, Account _a)
         {
+            _a.taskDay = GamePlayerOps.today();
             foreach (KeyValuePair<long, long> _task in _world.data.tasks)
             {
                 ZALSALIO_TaskInfo _info = new ZALSALIO_TaskInfo();
@@ -155,6 +158,7 @@ namespace WCG.Servers
 
         private void _onRefreshTask(ClientSession _s, OBLANOR_012_007_ReqRefreshTask _msg)
         {
+            GameTaskOps.renewDailyTasks(_m_wWorld, _s.account, true);
             ZALSALIO_012_007_RetRefreshTask _ret = new ZALSALIO_012_007_RetRefreshTask();
             _ret.setErrCode(ERR_NONE);
             _ret.setReaminSec(GamePlayerOps.secondsToNextDay());
@@ -361,6 +365,7 @@ namespace WCG.Servers
                     _s.send(_update);
                 }
             }
+            GameTaskOps.battleEnded(_m_wWorld, _a, _msg.getIsPassed());
             _s.send(_result);
             _ret.setErr(ERR_NONE);
             _s.send(_ret);

@@ -82,12 +82,13 @@ namespace WCG.Servers
 
         /// <summary>
         /// A daily task's row (the client's task table), or an achievement step's (the client's
-        /// achieve table: its ACHIEVE_COUNTER complete condition): the count that completes it
-        /// and its reward.
+        /// achieve table: its ACHIEVE_COUNTER complete condition): the count that completes it,
+        /// its reward and what play counts it (its counter condition, see GameTaskOps).
         /// </summary>
         public class TaskRow
         {
             public long targetNum;
+            public string counter;
             public List<ZALSALIO_UniformItem> rewards = new List<ZALSALIO_UniformItem>();
         }
 
@@ -171,6 +172,10 @@ namespace WCG.Servers
         public Dictionary<long, Dictionary<int, CardUpRow>> cardUps = new Dictionary<long, Dictionary<int, CardUpRow>>();
         public Dictionary<long, SkinRow> skinTable = new Dictionary<long, SkinRow>();
         public Dictionary<long, TaskRow> taskTable = new Dictionary<long, TaskRow>();
+        /// <summary>
+        /// The rows of the taskTable a new day deals (GameTaskOps).
+        /// </summary>
+        public List<long> dailyTasks = new List<long>();
         /// <summary>
         /// achievement id -> its steps in order (step number -> its row).
         /// </summary>
@@ -382,6 +387,7 @@ namespace WCG.Servers
                 if (_root.TryGetProperty("taskTable", out _e))
                     foreach (JsonProperty _p in _e.EnumerateObject())
                         _data.taskTable[long.Parse(_p.Name)] = _readTaskRow(_p.Value);
+                _readLongList(_root, "dailyTasks", _data.dailyTasks);
                 if (_root.TryGetProperty("achieveTable", out _e))
                 {
                     foreach (JsonProperty _p in _e.EnumerateObject())
@@ -476,6 +482,7 @@ namespace WCG.Servers
         {
             TaskRow _row = new TaskRow();
             _row.targetNum = _optInt(_e, "targetNum", 1);
+            _row.counter = _optString(_e, "counter");
             JsonElement _rewards;
             if (_e.TryGetProperty("rewards", out _rewards))
                 _row.rewards = _readUniformItems(_rewards);
