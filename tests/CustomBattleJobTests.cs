@@ -544,7 +544,7 @@ public class CustomBattleJobTests
     /// The room list's create button, and the create form's with its defaults (the one-to-one
     /// map, spectators taken): the room's ready window.
     /// </summary>
-    static void _createRoom(GameRun _game)
+    internal static void _createRoom(GameRun _game)
     {
         _openCustomBattle(_game);
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndCustomBattleRoomList.instance.wnd));
@@ -590,7 +590,7 @@ public class CustomBattleJobTests
     /// server over a connection of its own (framed as the game's client frames it), it sends
     /// requests and keeps the packages it receives.
     /// </summary>
-    sealed class Peer : IDisposable
+    internal sealed class Peer : IDisposable
     {
         readonly FrameConnection _m_conn;
         readonly List<byte[]> _m_lReceived = new List<byte[]>();

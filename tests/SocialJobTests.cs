@@ -588,6 +588,123 @@ public class SocialJobTests
         });
     }
 
+    /// <summary>
+    /// A small horn held in the bag: the chat's small horn button opens its window, and the line
+    /// sent with it (the horn taken) comes to the room as a small horn's. With no horn left, the
+    /// button only says so.
+    /// </summary>
+    [Fact]
+    public void ChatSmallHornIsSentWithItsItemAndWithoutOneIsRefused()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Account me;
+            lock (world.lockObj)
+            {
+                me = world.createAccount("tester", "secret");
+                world.grant(me, 503, 1, null);
+            }
+            _game.login("tester");
+            WCGGGUIMonoChat chatWnd = _openChat(_game);
+            Assert.Equal("1", chatWnd.txtSmallHornCount.text);
+            int count = LANRARIAChatInfo.instance.chatDataMgr.msgCount();
+
+            GameRun.tap(chatWnd.btnSmallHorn);
+            _game.runUntil(() => WCGGUIWndChatSendSmallHorn.instance.isShow);
+            WCGGUIWndChatSendSmallHorn.instance.wnd.inputText.text = "hear me";
+            GameRun.tap(WCGGUIWndChatSendSmallHorn.instance.wnd.btnSend);
+            _game.runUntil(() => count + 1 == LANRARIAChatInfo.instance.chatDataMgr.msgCount());
+            LANRARIAChatDataInfo line = LANRARIAChatInfo.instance.chatDataMgr.msgContent(count);
+            Assert.Equal(EWCGChatMsgFlag.SMALL_HORN, line.msgFlag);
+            Assert.Equal("hear me", line.msgContent);
+            _game.runUntil(() => "0" == chatWnd.txtSmallHornCount.text && !WCGGUIWndChatSendSmallHorn.instance.isShow);
+            lock (world.lockObj)
+                Assert.False(me.bagItems.ContainsKey(503));
+
+            GameRun.tap(chatWnd.btnSmallHorn);
+            _game.runUntil(() => _text("#*chat_small_horn_cost_item_list") == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            _game.runFor(0.3);
+            Assert.False(WCGGUIWndChatSendSmallHorn.instance.isShow);
+        });
+    }
+
+    /// <summary>
+    /// No big horn held: the chat's big horn button offers one for gems, and once bought its
+    /// window sends the line to every room, shown as the chat's banner.
+    /// </summary>
+    [Fact]
+    public void ChatBigHornIsBoughtAndShownAsTheBanner()
+    {
+        GameRun.play(_game =>
+        {
+            Account me = _game.login("tester");
+            WCGGGUIMonoChat chatWnd = _openChat(_game);
+            long gems = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
+
+            GameRun.tap(chatWnd.btnBigHorn);
+            _game.runUntil(() => WCGGUIWndChatGoodsBuyConfirmBarForHorn.instance.isShow);
+            GameRun.tap(WCGGUIWndChatGoodsBuyConfirmBarForHorn.instance.wnd.btnConfirmBuy);
+            _game.runUntil(() => WCGGUIWndChatSendBigHorn.instance.isShow);
+            Assert.Equal(gems - 10, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            WCGGUIWndChatSendBigHorn.instance.wnd.inputText.text = "hear us all";
+            GameRun.tap(WCGGUIWndChatSendBigHorn.instance.wnd.btnSend);
+            _game.runUntil(() => chatWnd.monoBigHorn.gameObject.activeSelf);
+            Assert.Equal("hear us all", chatWnd.monoBigHorn.monoChatItem.txtContent.text);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.False(me.bagItems.ContainsKey(504));
+                Assert.Equal(gems - 10, me.getCurrency((int)EWCGCurrency.GEM));
+            }
+        });
+    }
+
+    /// <summary>
+    /// In a custom room (one against one: the room's channel only) the quick chat's quick message
+    /// picked from its list goes to the room's players through the server, and another player's
+    /// line shows in the host's quick chat.
+    /// </summary>
+    [Fact]
+    public void QuickChatOfACustomRoomReachesItsPlayers()
+    {
+        GameRun.play(_game =>
+        {
+            Account host = _game.createAccountWithLineup("host", true);
+            Account guest = _game.createAccountWithLineup("guest", true);
+            _game.login("host");
+            CustomBattleJobTests._createRoom(_game);
+            using (CustomBattleJobTests.Peer peer = CustomBattleJobTests.Peer.login(_game, guest))
+            {
+                OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom join = new OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom();
+                join.setRoomId(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.RoomId);
+                peer.send(join);
+                _game.runUntil(() => null != WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.getSlotInfoByUID(guest.uid)
+                    && WCGGGUIWndQuickChat.instance.isShow && EWCGChatUIView.CUSTOM_BATTLE_CHAT == WCGGGUIWndQuickChat.instance.chatUIView);
+                WCGGGUIMonoQuickChat quick = WCGGGUIWndQuickChat.instance.wnd;
+                GameRun.tap(quick.chgChatTypeBtn);
+                Assert.True(quick.chatTypeList[0].gameObject.activeSelf);
+                Assert.False(quick.chatTypeList[1].gameObject.activeSelf);
+                GameRun.tap(quick.chatTypeList[0].btnSelect);
+                Assert.Equal("#*chat_type_ROOM", quick.chatType.text);
+
+                GameRun.tap(quick.monoQuickChatMsg.btnSelect);
+                _game.runUntil(() => WCGGGUIWndQuickChatMsg.instance.isShow);
+                GameRun.tap(Assert.Single(GameRun.shownCells(WCGGGUIWndQuickChatMsg.instance.wnd.monoQuickMsgGrid)).btnSelect);
+                peer.waitFor<ZALSALIO.p013_ChatOp.ZALSALIO_013_011_OnTeamChatNotify>(_game, _m => host.uid == _m.getUid() && "#*quick_chat_msg_1" == _m.getText());
+                _game.runUntil(() => 1 == GameRun.shownCells(quick.quickChatGridMono).Count);
+                Assert.False(WCGGGUIWndQuickChatMsg.instance.isShow);
+
+                OBLANOR.p013_ChatOp.OBLANOR_013_001_ReqTeamChat line = new OBLANOR.p013_ChatOp.OBLANOR_013_001_ReqTeamChat();
+                line.setLocation((int)EWCGChatUIView.CUSTOM_BATTLE_CHAT);
+                line.setType((int)EWCGChatType.ROOM);
+                line.setText("good luck");
+                peer.send(line);
+                _game.runUntil(() => 2 == GameRun.shownCells(quick.quickChatGridMono).Count);
+                Assert.Equal("guest:good luck", quick.ChatContextWithShrink.context.text);
+            }
+        });
+    }
+
     static string _text(string _key)
     {
         return WCGSingleton<WCGTextTranslate>.instance.getLanguage(_key);

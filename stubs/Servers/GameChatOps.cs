@@ -1,10 +1,15 @@
 // Stand-in for the game's game server: its chat part (main orders 1 (22, 23), 13 (1) and 26):
 // hands out this machine's chat server and a check code, puts the account in a chat room (rooms
 // 1 to ROOM_NUM; the first by default) and moves it to another, sends the small horn to the
-// room and the big horn to every room through the chat server, shows other players' cards and
+// room and the big horn to every room through the chat server, each for its horn items of the bag
+// (servers.json's chatHornCosts: bag item id -> count), shows other players' cards and
 // takes reports (after one, the reporter waits chatReportCDSec before reporting that player
-// again). There are no match teams, so team chat is refused.
+// again). A room's chat (team chat: its quick chat) goes to the players of the sender's match room
+// or custom room, as the line's place says, all of them for the room's channel, those of its camp
+// for the team's; one of no room is refused.
 using System;
+using System.Collections.Generic;
+using System.Text.Json;
 using Common;
 using OBLANOR.p001_BasicOp;
 using OBLANOR.p013_ChatOp;
@@ -23,19 +28,41 @@ namespace WCG.Servers
         private const int ERR_NONE = 0;
         private const int ERR_NOT_IN_ROOM = 1;
         private const int ERR_BANNED = 2;
+        private const int ERR_NO_HORN = 3;
         private const int ERR_NO_PLAYER = 4;
         // EWCGErrorType
         private const int ERR_CHAT_LADDER_TEAM_NOTEXIST = 1701;
+        // EWCGChatType, EWCGChatUIView
+        private const int CHAT_TYPE_TEAM = 3;
+        private const int CHAT_VIEW_QUALIFYING = 1;
+        private const int CHAT_VIEW_CUSTOM_BATTLE = 3;
         // EWCGPlayerFriendType
         private const int FRIEND_TYPE_NONE = 0;
         private const int FRIEND_TYPE_APPLYED = 1;
         private const int FRIEND_TYPE_FRIEND = 2;
 
         private World _m_wWorld;
+        private GameItemOps _m_ioItemOps;
+        private GameMatchOps _m_moMatchOps;
+        private GameCustomRoomOps _m_coCustomOps;
+        private List<ZALSALIO_UniformItem> _m_lSmallHornCost = new List<ZALSALIO_UniformItem>();
+        private List<ZALSALIO_UniformItem> _m_lBigHornCost = new List<ZALSALIO_UniformItem>();
 
-        public GameChatOps(World _world, MessageTable<ClientSession> _table)
+        public GameChatOps(World _world, GameItemOps _itemOps, GameMatchOps _matchOps, GameCustomRoomOps _customOps, MessageTable<ClientSession> _table)
         {
             _m_wWorld = _world;
+            _m_ioItemOps = _itemOps;
+            _m_moMatchOps = _matchOps;
+            _m_coCustomOps = _customOps;
+            using (JsonDocument _doc = ServerData._parseFile(_world.settings.dataFile))
+            {
+                JsonElement _e;
+                if (null != _doc && _doc.RootElement.TryGetProperty("chatHornCosts", out _e))
+                {
+                    _m_lSmallHornCost = ServerData._readUniformItems(_e.GetProperty("small"));
+                    _m_lBigHornCost = ServerData._readUniformItems(_e.GetProperty("big"));
+                }
+            }
             _table.on<OBLANOR_001_022_ReqChatConnectInfo>(_onChatConnectInfo);
             _table.on<OBLANOR_001_023_ReqChatInfo>(_onChatInfo);
             _table.on<OBLANOR_013_001_ReqTeamChat>(_onTeamChat);
@@ -98,18 +125,26 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
-        private int _checkHorn(Account _a, long _sessionId)
+        /// <summary>
+        /// A horn of the account's room, paid with its horn items (taken when all are held).
+        /// </summary>
+        private int _checkHorn(Account _a, long _sessionId, List<ZALSALIO_UniformItem> _cost)
         {
             if (null == _m_wWorld.chatServer || _a.chatSessionId <= 0 || _sessionId != _a.chatSessionId)
                 return ERR_NOT_IN_ROOM;
             if (ChatServer.isChatBanned(_a))
                 return ERR_BANNED;
+            ZALSALIO_BagItemInfo _held;
+            if (!_cost.TrueForAll(_c => _a.bagItems.TryGetValue(_c.getUniformId(), out _held) && _held.getItemCount() >= _c.getCount()))
+                return ERR_NO_HORN;
+            foreach (ZALSALIO_UniformItem _c in _cost)
+                _m_ioItemOps.takeItem(_a, _c.getUniformId(), _c.getCount());
             return ERR_NONE;
         }
 
         private void _onPushMsg(ClientSession _s, OBLANOR_026_004_ReqPushMsg _msg)
         {
-            int _err = _checkHorn(_s.account, _msg.getSessionId());
+            int _err = _checkHorn(_s.account, _msg.getSessionId(), _m_lSmallHornCost);
             if (ERR_NONE == _err)
                 _m_wWorld.chatServer.pushToRoom(_s.account.chatSessionId, _makeMsg(_s.account, _msg.getContent()), ChatServer.FLAG_SMALL_HORN);
             ZALSALIO_026_004_RetPushMsg _ret = new ZALSALIO_026_004_RetPushMsg();
@@ -119,7 +154,7 @@ namespace WCG.Servers
 
         private void _onPushBigHornMsg(ClientSession _s, OBLANOR_026_005_ReqPushBigHornMsg _msg)
         {
-            int _err = _checkHorn(_s.account, _msg.getSessionId());
+            int _err = _checkHorn(_s.account, _msg.getSessionId(), _m_lBigHornCost);
             if (ERR_NONE == _err)
                 _m_wWorld.chatServer.pushToAll(_makeMsg(_s.account, _msg.getContent()), ChatServer.FLAG_BIG_HORN);
             ZALSALIO_026_005_RetPushBigHornMsg _ret = new ZALSALIO_026_005_RetPushBigHornMsg();
@@ -156,9 +191,32 @@ namespace WCG.Servers
 
         private void _onTeamChat(ClientSession _s, OBLANOR_013_001_ReqTeamChat _msg)
         {
+            List<KeyValuePair<Account, int>> _members = null;
+            if (CHAT_VIEW_QUALIFYING == _msg.getLocation() && null != _m_moMatchOps.findRoom(_s.account))
+            {
+                _members = new List<KeyValuePair<Account, int>>();
+                foreach (BattleRoom.Seat _seat in _m_moMatchOps.findRoom(_s.account).seats)
+                    if (!_seat.isRobot)
+                        _members.Add(new KeyValuePair<Account, int>(_seat.account, _seat.campId));
+            }
+            else if (CHAT_VIEW_CUSTOM_BATTLE == _msg.getLocation())
+            {
+                _members = _m_coCustomOps.roomMembers(_s.account);
+            }
             ZALSALIO_013_001_RetTeamChat _ret = new ZALSALIO_013_001_RetTeamChat();
-            _ret.setErrCode(ERR_CHAT_LADDER_TEAM_NOTEXIST);
+            _ret.setErrCode(null == _members ? ERR_CHAT_LADDER_TEAM_NOTEXIST : ERR_NONE);
             _s.send(_ret);
+            if (null == _members)
+                return;
+            int _camp = _members.Find(_m => _m.Key == _s.account).Value;
+            ZALSALIO_013_011_OnTeamChatNotify _notify = new ZALSALIO_013_011_OnTeamChatNotify();
+            _notify.setUid(_s.account.uid);
+            _notify.setLocation(_msg.getLocation());
+            _notify.setType(_msg.getType());
+            _notify.setText(_msg.getText());
+            foreach (KeyValuePair<Account, int> _m in _members)
+                if (CHAT_TYPE_TEAM != _msg.getType() || _m.Value == _camp)
+                    _m.Key.send(_notify);
         }
 
         private void _onOtherUser(ClientSession _s, OBLANOR_026_001_ReqOtherUser _msg)

@@ -195,6 +195,22 @@ namespace WCG.Servers
             return _m_dRoomOf.TryGetValue(_a, out _room) ? _room : null;
         }
 
+        /// <summary>
+        /// The players of the account's room, each with its camp (0 in the audience); null when
+        /// it is in none.
+        /// </summary>
+        public List<KeyValuePair<Account, int>> roomMembers(Account _a)
+        {
+            Room _room = _findRoom(_a);
+            if (null == _room)
+                return null;
+            List<KeyValuePair<Account, int>> _members = new List<KeyValuePair<Account, int>>();
+            foreach (Slot _slot in _room.slots)
+                if (null != _slot.member && !_slot.member.isRobot)
+                    _members.Add(new KeyValuePair<Account, int>(_slot.member.account, _slot.isOB ? 0 : _slot.campId));
+            return _members;
+        }
+
         #region requests
         /// <summary>
         /// A member of a room is confirming its custom team; the stand-in has no other confirming.

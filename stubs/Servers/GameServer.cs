@@ -31,18 +31,18 @@ namespace WCG.Servers
             _m_mtTable.on<OBLANOR_001_021_ReceivedMsg>(_onReceivedMsg);
             new GamePlayerOps(_world, _m_mtTable);
             new GameMailOps(_world, _m_mtTable);
-            new GameItemOps(_world, _m_mtTable);
+            GameItemOps _itemOps = new GameItemOps(_world, _m_mtTable);
             new GameCardOps(_world, _m_mtTable);
             _m_foFriendOps = new GameFriendOps(_world, _m_mtTable);
             _m_goGuildOps = new GameGuildOps(_world, _m_mtTable);
-            new GameChatOps(_world, _m_mtTable);
             new GameProgressOps(_world, _m_mtTable);
             new GameTaskOps(_world, _m_mtTable);
             GameMatchOps _matchOps = new GameMatchOps(_world, _m_mtTable);
             new GameBattleOps(_matchOps, _m_mtTable);
-            new GameCustomRoomOps(_world, _matchOps, _m_mtTable);
+            GameCustomRoomOps _customOps = new GameCustomRoomOps(_world, _matchOps, _m_mtTable);
             new GameCasualOps(_world, _matchOps, _m_mtTable);
             new GameArenaOps(_world, _matchOps, _m_mtTable);
+            new GameChatOps(_world, _itemOps, _matchOps, _customOps, _m_mtTable);
         }
 
         protected override object _onLogin(FrameConnection _conn, FrameConnection.LoginRequest _req, out string _customRetMsg)
