@@ -1,5 +1,5 @@
 // Stand-in for the game's game server: the player's progress (main orders 12, 15, 16, 17, 20, 24):
-// tasks, activities and achievements, the equitable arena, the casual match records, the growth
+// tasks and achievements, the equitable arena, the casual match records, the growth
 // road and the PVE levels.
 // A new account has the daily tasks of servers.json's newAccount tasks, at the counts given
 // there (play counts them, see GameTaskOps); a task done (its count reaching its
@@ -8,8 +8,7 @@
 // achievements are
 // at the counts of newAccount achieves; an achievement's step whose count is reached (its
 // achieveTable targetNum) gives its rewards once, and the achievement goes on to its next step
-// (after the last, it stays on it, done). Activities are handed out by server tables and events
-// the stand-in does not run, so their list is the account's (empty); the arenas listed are those
+// (after the last, it stays on it, done). The activities are GameActivityOps'; the arenas listed are those
 // the account opened (see GameArenaOps); every
 // account is on the growth road's stage growthRefId, whose reward (growthRewards) it takes once;
 // PVE levels (servers.json's pveLevels) are
@@ -62,8 +61,6 @@ namespace WCG.Servers
             _table.on<OBLANOR_012_003_ReqTaskActiveBoxInfo>(_onTaskActiveBoxInfo);
             _table.on<OBLANOR_012_007_ReqRefreshTask>(_onRefreshTask);
             _table.on<OBLANOR_015_001_ReqQueryEquitableArenaInfo>(_onQueryEquitableArenaInfo);
-            _table.on<OBLANOR_016_001_ReqActivityData>(_onActivityData);
-            _table.on<OBLANOR_016_003_ReqActivityDone>(_onActivityDone);
             _table.on<OBLANOR_016_011_ReqAchieveData>(_onAchieveData);
             _table.on<OBLANOR_016_013_ReqAchieveDone>(_onAchieveDone);
             _table.on<OBLANOR_017_007_ReqCasualStatList>(_onCasualStatList);
@@ -169,36 +166,6 @@ namespace WCG.Servers
         {
             ZALSALIO_015_001_RetQueryEquitableArenaInfo _ret = new ZALSALIO_015_001_RetQueryEquitableArenaInfo();
             _ret.setEquitableArenaList(new List<Common_EquitableArenaInfo>(_s.account.arenas));
-            _s.send(_ret);
-        }
-
-        private void _onActivityData(ClientSession _s, OBLANOR_016_001_ReqActivityData _msg)
-        {
-            ZALSALIO_016_001_RetActivityData _ret = new ZALSALIO_016_001_RetActivityData();
-            _ret.setActivityInfoList(new List<Common_ActivityInfo>(_s.account.activities));
-            _s.send(_ret);
-        }
-
-        /// <summary>
-        /// A step of an activity the account takes part in is marked done; any other is refused.
-        /// </summary>
-        private void _onActivityDone(ClientSession _s, OBLANOR_016_003_ReqActivityDone _msg)
-        {
-            Common_ActivityInfo _info = _s.account.activities.Find(_a => _a.getActivity() == _msg.getActivityId());
-            ZALSALIO_016_003_RetActivityDone _ret = new ZALSALIO_016_003_RetActivityDone();
-            if (null == _info)
-            {
-                _ret.setErrCode(ERR_UNKNOWN);
-            }
-            else
-            {
-                _info.setCurStep(_msg.getStep());
-                _info.setCurStepDoneTime(_msg.getDoneTime());
-                ZALSALIO_016_031_OnActivityDoneInfo _done = new ZALSALIO_016_031_OnActivityDoneInfo();
-                _done.setNewActivityInfo(_info);
-                _s.send(_done);
-                _ret.setErrCode(ERR_NONE);
-            }
             _s.send(_ret);
         }
 

@@ -37,6 +37,7 @@ namespace WCG.Servers
             _m_goGuildOps = new GameGuildOps(_world, _m_mtTable);
             new GameProgressOps(_world, _m_mtTable);
             new GameTaskOps(_world, _m_mtTable);
+            new GameActivityOps(_world, _m_mtTable);
             GameMatchOps _matchOps = new GameMatchOps(_world, _m_mtTable);
             new GameBattleOps(_matchOps, _m_mtTable);
             GameCustomRoomOps _customOps = new GameCustomRoomOps(_world, _matchOps, _m_mtTable);

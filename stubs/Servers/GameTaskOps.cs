@@ -61,10 +61,12 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// One more of _condition for each of the account's tasks and achievements it counts.
+        /// One more of _condition for each of the account's tasks, achievements and activities it
+        /// counts.
         /// </summary>
         public static void count(World _world, Account _a, string _condition)
         {
+            GameActivityOps.count(_world, _a, _condition);
             ServerData.TaskRow _row;
             foreach (ZALSALIO_TaskInfo _task in _a.tasks)
             {

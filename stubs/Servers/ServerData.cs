@@ -93,6 +93,18 @@ namespace WCG.Servers
         }
 
         /// <summary>
+        /// An activity step's row (the client's activity table: its ACTIVITY_COUNTER complete
+        /// condition, none for a gift, can_complete_times, res_cost_list and reward): the
+        /// activity's count it needs and what counts it, the times it is taken, its price and
+        /// reward.
+        /// </summary>
+        public class ActivityStep : TaskRow
+        {
+            public int times;
+            public List<ZALSALIO_UniformItem> cost = new List<ZALSALIO_UniformItem>();
+        }
+
+        /// <summary>
         /// A PVE level's row (the client's pve_level table): the level that must be passed first
         /// (0: none) and what its first pass gives (its rewardId row).
         /// </summary>
@@ -180,6 +192,10 @@ namespace WCG.Servers
         /// achievement id -> its steps in order (step number -> its row).
         /// </summary>
         public Dictionary<long, SortedDictionary<int, TaskRow>> achieveTable = new Dictionary<long, SortedDictionary<int, TaskRow>>();
+        /// <summary>
+        /// activity id -> its steps in order (step number -> its row); every account takes part.
+        /// </summary>
+        public Dictionary<long, SortedDictionary<int, ActivityStep>> activities = new Dictionary<long, SortedDictionary<int, ActivityStep>>();
         public Dictionary<string, List<ZALSALIO_UniformItem>> giftCodes = new Dictionary<string, List<ZALSALIO_UniformItem>>();
         public List<ZALSALIO_UniformItem> dailyGradeReward = new List<ZALSALIO_UniformItem>();
         public List<ZALSALIO_UniformItem> dailyFirstWinReward = new List<ZALSALIO_UniformItem>();
@@ -396,6 +412,25 @@ namespace WCG.Servers
                         _data.achieveTable[long.Parse(_p.Name)] = _steps;
                     }
                 }
+                if (_root.TryGetProperty("activities", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                    {
+                        SortedDictionary<int, ActivityStep> _steps = new SortedDictionary<int, ActivityStep>();
+                        foreach (JsonProperty _step in _p.Value.EnumerateObject())
+                        {
+                            ActivityStep _row = new ActivityStep();
+                            _readTaskRow(_step.Value, _row);
+                            _row.targetNum = _optInt(_step.Value, "targetNum", 0);
+                            _row.times = _optInt(_step.Value, "times", 1);
+                            JsonElement _cost;
+                            if (_step.Value.TryGetProperty("cost", out _cost))
+                                _row.cost = _readUniformItems(_cost);
+                            _steps[int.Parse(_step.Name)] = _row;
+                        }
+                        _data.activities[long.Parse(_p.Name)] = _steps;
+                    }
+                }
                 if (_root.TryGetProperty("giftCodes", out _e))
                     foreach (JsonProperty _p in _e.EnumerateObject())
                         _data.giftCodes[_p.Name] = _readUniformItems(_p.Value);
@@ -476,9 +511,9 @@ namespace WCG.Servers
             return _data;
         }
 
-        private static TaskRow _readTaskRow(JsonElement _e)
+        private static TaskRow _readTaskRow(JsonElement _e, TaskRow _row = null)
         {
-            TaskRow _row = new TaskRow();
+            _row = _row ?? new TaskRow();
             _row.targetNum = _optInt(_e, "targetNum", 1);
             _row.counter = _optString(_e, "counter");
             JsonElement _rewards;
