@@ -11,7 +11,8 @@ public class ActivityJobTests
 {
     /// <summary>
     /// Activity 1's step (a card upgraded) is not reached at first; the card's upgrade in the
-    /// atlas counts it, and its reward is then taken in the activities window.
+    /// atlas counts it, and its reward is then taken in the activities window. Its experience
+    /// takes the player to level 2, whose unlocked function (the 2v2 ranked match) is shown.
     /// </summary>
     [Fact]
     public void AnActivityStepReachedByACardUpgradeGivesItsReward()
@@ -46,10 +47,16 @@ public class ActivityJobTests
             GameRun.tap(panel.getRewardBtn);
             _game.runUntil(() => panel.gotRewardDone[0].activeSelf);
             Assert.Equal(gems + 30, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            _game.runUntil(() => WCGGGUIWndUnlockFuncShow.instance.isShow && 1 == GameRun.shownCells(WCGGGUIWndUnlockFuncShow.instance.wnd.monoUnlockFuncGrid).Count);
+            Assert.Equal("2", WCGGGUIWndUnlockFuncShow.instance.wnd.levelText.text);
+            Assert.Equal(EWCGUnlockType.FIRST_UNLOCK, WCGSingleton<WCGUnlockFuncMgr>.instance.GetFuncLockType(EWCGLockFuncType.QUALIFYING_2V2));
+            GameRun.tap(WCGGGUIWndUnlockFuncShow.instance.wnd.btnClose);
+            _game.runUntil(() => !WCGGGUIWndUnlockFuncShow.instance.isShow);
             lock (_game.servers.world.lockObj)
             {
                 Assert.Equal(1, account.activities.Find(_a => 1 == _a.getActivity()).getCurStepDoneTime());
                 Assert.Equal(gems + 30, account.getCurrency((int)EWCGCurrency.GEM));
+                Assert.Equal(2, account.getParam(World.PARAM_LEVEL));
             }
         });
     }

@@ -145,6 +145,11 @@ namespace WCG.Servers
         }
 
         public Dictionary<int, long> currencies = new Dictionary<int, long>();
+        /// <summary>
+        /// Player level -> the experience (currency 4) that takes it to the next (the client's exp
+        /// rows' levle_exp).
+        /// </summary>
+        public Dictionary<int, long> levelExp = new Dictionary<int, long>();
         public Dictionary<int, long> playerParams = new Dictionary<int, long>();
         public List<long> icons = new List<long>();
         public List<long> cards = new List<long>();
@@ -402,6 +407,7 @@ namespace WCG.Servers
                     foreach (JsonProperty _p in _e.EnumerateObject())
                         _data.taskTable[long.Parse(_p.Name)] = _readTaskRow(_p.Value);
                 _readLongList(_root, "dailyTasks", _data.dailyTasks);
+                _readIntLongMap(_root, "levelExp", _data.levelExp);
                 if (_root.TryGetProperty("achieveTable", out _e))
                 {
                     foreach (JsonProperty _p in _e.EnumerateObject())

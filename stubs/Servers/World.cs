@@ -19,6 +19,9 @@ namespace WCG.Servers
         public const int ITEM_BAG_ITEM = 5;
         public const int ITEM_ICON = 8;
 
+        // EWCGCurrency
+        public const int CURRENCY_P_EXP = 4;
+
         // EWCGPlayerParam
         public const int PARAM_LATEST_SELECTED_RACE = 0;
         public const int PARAM_RENAME_COUNT = 1;
@@ -263,6 +266,22 @@ namespace WCG.Servers
             ZALSALIO_003_050_OnCurrencyUpdate _update = new ZALSALIO_003_050_OnCurrencyUpdate();
             _update.setCurrency(_currency);
             _account.send(_update);
+            if (CURRENCY_P_EXP == _type && _delta > 0)
+                _levelUp(_account);
+        }
+
+        /// <summary>
+        /// The player's experience (P_EXP) raises its level while it holds a level's whole
+        /// experience (servers.json's levelExp), which that takes.
+        /// </summary>
+        private void _levelUp(Account _account)
+        {
+            long _need;
+            while (data.levelExp.TryGetValue((int)_account.getParam(PARAM_LEVEL), out _need) && _account.getCurrency(CURRENCY_P_EXP) >= _need)
+            {
+                changeCurrency(_account, CURRENCY_P_EXP, -_need);
+                setParam(_account, PARAM_LEVEL, _account.getParam(PARAM_LEVEL) + 1);
+            }
         }
 
         /// <summary>
