@@ -144,10 +144,11 @@ public class AchievementJobTests
 
     /// <summary>
     /// A task not begun is switched from its row: the day's free switch is confirmed, the task
-    /// offered (the first of the table the player holds none of) is taken in its place.
+    /// offered (the first of the table the player holds none of) is taken in its place. A new
+    /// task the player may take is then taken from the window's button.
     /// </summary>
     [Fact]
-    public void ADailyTaskIsSwitchedForTheOneOffered()
+    public void ADailyTaskIsSwitchedForTheOneOfferedAndANewOneTaken()
     {
         GameRun.play(_game =>
         {
@@ -156,6 +157,7 @@ public class AchievementJobTests
             {
                 account = _game.servers.world.createAccount("switcher", "secret");
                 account.taskDay = GamePlayerOps.today() - 1;
+                account.playerParams[(int)EWCGPlayerParam.NEW_TASK_NUM] = 1;
             }
             _game.login("switcher");
             GameRun.tap(WCGGGUIWndMainRightBar.instance.wnd.btnTask);
@@ -177,6 +179,13 @@ public class AchievementJobTests
                 Assert.Equal(new long[] { 1, 3 }, account.tasks.ConvertAll(_t => _t.getTaskRefId()));
                 Assert.Equal(1, account.getParam((int)EWCGPlayerParam.TASK_SWITCH_NUM));
             }
+
+            // The task switched out is the one the table has left to take.
+            Assert.True(WCGGGUIWndDailyTask.instance.wnd.btnGetNewTask.activeSelf);
+            GameRun.tap(WCGGGUIWndDailyTask.instance.wnd.btnGetNewTask);
+            _game.runUntil(() => null != tasks.getFirstTaskByTaskId(2) && !WCGGGUIWndDailyTask.instance.wnd.btnGetNewTask.activeSelf);
+            lock (_game.servers.world.lockObj)
+                Assert.Equal(0, account.getParam((int)EWCGPlayerParam.NEW_TASK_NUM));
         });
     }
 
