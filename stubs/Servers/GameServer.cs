@@ -43,6 +43,7 @@ namespace WCG.Servers
             GameCustomRoomOps _customOps = new GameCustomRoomOps(_world, _matchOps, _m_mtTable);
             new GameCasualOps(_world, _matchOps, _m_mtTable);
             new GameArenaOps(_world, _matchOps, _m_mtTable);
+            new GameTeamOps(_world, _matchOps, _m_mtTable);
             new GameChatOps(_world, _itemOps, _matchOps, _customOps, _m_mtTable);
         }
 
