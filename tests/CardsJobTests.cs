@@ -63,6 +63,38 @@ public class CardsJobTests
     }
 
     [Fact]
+    public void TheCardDetailsShowTheSkillTheBuildingAndTheNextCard()
+    {
+        GameRun.play(_cardDetailsJob);
+    }
+
+    static void _cardDetailsJob(GameRun _game)
+    {
+        _game.login("reader");
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
+        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
+        GameRun.tap(GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[1].monoCardGrid)[0].btnSelect);
+        _game.runUntil(() => WCGGGUIWndCardInfo.instance.isShow && WCGGGUIWndCardInfoSkill.instance.isShow);
+
+        // The hero's active skill, and its detail.
+        WCGGGUIMonoCardInfoSkill skill = WCGGGUIWndCardInfoSkill.instance.wnd;
+        Assert.True(skill.activeSkill.activeSelf);
+        Assert.Equal("#*skill_1001", skill.txtActiveSkill.text);
+        GameRun.tap(skill.btnActiveSkill);
+        _game.runUntil(() => WCGGGUIWndCardSkillDetail.instance.isShow);
+        Assert.Equal("#*skill_1001", WCGGGUIWndCardSkillDetail.instance.wnd.txtSkillName.text);
+
+        // The building tab shows the barracks the hero needs; the next card keeps the tab.
+        WCGGGUIMonoCardInfo info = WCGGGUIWndCardInfo.instance.wnd;
+        GameRun.tap(info.monoTabList[1].btnSelect);
+        Assert.Equal("100301", info.monoCardBaseInfo.monoCommonHero.txtID.text);
+        GameRun.tap(info.btnRight);
+        _game.runFor(0.3);
+        Assert.NotEqual("#*actor_100201", info.txtName.text);
+        Assert.Equal("100301", info.monoCardBaseInfo.monoCommonActor.txtID.text);
+    }
+
+    [Fact]
     public void ACardsSkinsAreListedAndOneIsPutOn()
     {
         GameRun.play(_skinsJob);
