@@ -108,19 +108,45 @@ public class CardsJobTests
         GameRun.tap(GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[0].monoCardGrid)[0].btnSelect);
         _game.runUntil(() => WCGGGUIWndCardInfo.instance.isShow);
 
-        // The card's skin (held, to put on) and its own look (worn).
+        // The card's skins (one held, to put on) and its own look (worn).
         List<WCGGGUIMonoCardSkinGridItem> looks = GameRun.shownCells(WCGGGUIWndCardInfo.instance.wnd.monoCardSkin.monoSkinGrid);
-        Assert.Equal(new[] { "#*skin_1001011", "#*actor_100101" }, looks.ConvertAll(_i => _i.txtName.text));
+        Assert.Equal(new[] { "#*skin_1001011", "#*skin_1001012", "#*actor_100101" }, looks.ConvertAll(_i => _i.txtName.text));
         Assert.True(looks[0].btnUse.activeSelf);
-        Assert.True(looks[1].goUsing.activeSelf);
+        Assert.True(looks[2].goUsing.activeSelf);
 
         GameRun.tap(looks[0].btnUse);
         _game.runUntil(() => WCGSingleton<WCGCardSkinMgr>.instance.IsUsing(SKIN));
         Assert.True(looks[0].goUsing.activeSelf);
-        Assert.True(looks[1].btnUse.activeSelf);
+        Assert.True(looks[2].btnUse.activeSelf);
         Assert.Equal(SKIN, WCGSingleton<WCGCardSkinMgr>.instance.getSkinByActor(SOLDIER));
         lock (_game.servers.world.lockObj)
+        {
             Assert.True(account.skins.Find(_s => _s.getSkinId() == SKIN).getIsUsing());
+            _game.servers.world.changeCurrency(account, (int)EWCGCurrency.GEM, -50);
+        }
+
+        // The second skin costs 80 gems: with 50 the shortage is told and nothing is bought.
+        _game.runUntil(() => 50 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+        GameRun.tap(looks[1].btnBuy);
+        _game.runUntil(() => "Not enough gems." == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+        Assert.False(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
+
+        // With 100 it is bought once confirmed: the get window shows it over the card details.
+        lock (_game.servers.world.lockObj)
+            _game.servers.world.changeCurrency(account, (int)EWCGCurrency.GEM, 50);
+        _game.runUntil(() => 100 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+        GameRun.tap(looks[1].btnBuy);
+        _game.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
+        GameRun.tap(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+        _game.runUntil(() => WCGGGUIWndCardSkinGet.instance.isShow);
+        Assert.Equal("#*skin_1001012", WCGGGUIWndCardSkinGet.instance.wnd.nameText.text);
+        Assert.True(WCGSingleton<WCGCardSkinMgr>.instance.HasHold(1001012));
+        Assert.Equal(20, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+        Assert.True(WCGGGUIWndCardInfo.instance.isShow);
+        GameRun.tap(WCGGGUIWndCardSkinGet.instance.wnd.comfirmBtn);
+        _game.runUntil(() => !WCGGGUIWndCardSkinGet.instance.isShow);
+        Assert.True(WCGGGUIWndCardInfo.instance.isShow);
+        Assert.True(looks[1].btnUse.activeSelf);
     }
 
     [Fact]

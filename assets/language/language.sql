@@ -26,4 +26,6 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*timesecond', '{0} s'),
     ('#*youmepermessiontip', 'Please allow the game to use the microphone.'),
     ('#*youmeimpermessiontip', 'Please allow the game to use the microphone.'),
-    ('#*client_version_lower', 'This needs a newer version of the game. Please update it.');
+    ('#*client_version_lower', 'This needs a newer version of the game. Please update it.'),
+    ('#*player_res_not_enough', 'Not enough {0}.'),
+    ('#*currency_gem', 'gems');
