@@ -74,6 +74,34 @@ public class ShopJobTests
     }
 
     [Fact]
+    public void ASpeedItemShortensAnUnlockingSummonStone()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("hasty");
+            _game.runUntil(() => WCGGGUIWndSummonStoneView.instance.isShow);
+            SummonStoneStateInfo stone = WCGSingleton<SummonStoneMgr>.instance.getSummonStoneStateInfoByPos(0);
+            WCGGGUIMonoSummonStoneItem slot = GameRun.shownCells(WCGGGUIWndSummonStoneView.instance.wnd.summonStoneGrid)[0];
+            _beginUnlock(_game, slot, stone);
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.grant(account, 502, 1, null);
+            _game.runUntil(() => 1 == WCGSingleton<WCGBagMgr>.instance.GetItemCount(502));
+
+            // The stone's panel offers the item held; used, it takes its 10 minutes off the hour.
+            WCGGGUIMonoSummonStoneDetai detail = WCGGGUIWndSummonStoneView.instance.wnd.summonStoneDetail;
+            GameRun.tap(slot.btnClick);
+            _game.runUntil(() => detail.gameObject.activeSelf);
+            WCGGGUIMonoSummonSpeedItem speed = detail.monoSpeedItems[0];
+            Assert.False(speed.goNoItemMask.activeSelf);
+            GameRun.tap(speed.btnUse);
+            _game.runUntil(() => stone.GetRemainUnlockingCD() <= 3000);
+            Assert.InRange(stone.GetRemainUnlockingCD(), 2990, 3000);
+            Assert.Equal(0, WCGSingleton<WCGBagMgr>.instance.GetItemCount(502));
+            Assert.False(account.bagItems.ContainsKey(502));
+        });
+    }
+
+    [Fact]
     public void BagListsItemsAndUsesOne()
     {
         GameRun.play(_game =>
@@ -104,6 +132,51 @@ public class ShopJobTests
             Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(501));
             Assert.Empty(account.bagItems);
             Assert.Empty(GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid));
+        });
+    }
+
+    [Fact]
+    public void BagSellsAnItemAndOpensTheBoxOfTheChosenOption()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("trader");
+            lock (_game.servers.world.lockObj)
+            {
+                _game.servers.world.grant(account, 503, 1, null);
+                _game.servers.world.grant(account, 504, 1, null);
+            }
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnBackpack);
+            _game.runUntil(() => WCGGGUIWndBag.instance.isShow && 3 == GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid).Count);
+            List<WCGGGUIMonoBagGridItem> cells = GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid);
+            WCGGGUIMonoBagGridItem coin = cells.Find(c => "#*item_old_coin" == c.item.txtName.text);
+
+            // The old coin sells for its price of 50 silver.
+            GameRun.tap(coin.clickBtn);
+            WCGGGUIMonoBagDetailBar detail = WCGGGUIWndBagDetailBar.instance.wnd;
+            Assert.Equal("50", detail.priceList.priceItemMonoList[0].price.text);
+            Assert.False(detail.forbidSell.activeSelf);
+            GameRun.tap(detail.sellBtn);
+            _game.runUntil(() => WCGGGUIWndBagPopSellItem.instance.isShow);
+            GameRun.tap(WCGGGUIWndBagPopSellItem.instance.wnd.popComm.confirmBtn);
+            _game.runUntil(() => 5050 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+            Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(503));
+
+            // The choice box asks which of its two options; one's detail shows, the silver is chosen.
+            GameRun.tap(GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid).Find(c => "#*item_choice_box" == c.item.txtName.text).clickBtn);
+            GameRun.tap(detail.useBtn);
+            _game.runUntil(() => WCGGGUIWndBagSelectItem.instance.isShow);
+            List<WCGGGUIMonoBagSelectItemGridItem> options = GameRun.shownCells(WCGGGUIWndBagSelectItem.instance.wnd.monoGrid);
+            Assert.Equal(2, options.Count);
+            GameRun.tap(options[1].monoItem.btnShowDetail);
+            _game.runUntil(() => WCGGGUIWndCommonItemDetail.instance.isShow);
+            Assert.Equal("#*currency_silver", WCGGGUIWndCommonItemDetail.instance.wnd.txtName.text);
+            GameRun.tap(options[1].btnSelect);
+            GameRun.tap(WCGGGUIWndBagSelectItem.instance.wnd.btnConfirm);
+            _game.runUntil(() => 5550 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+            Assert.Equal(1000, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.CARD_COIN));
+            Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(504));
+            Assert.Equal(5550, account.getCurrency((int)EWCGCurrency.SILVER));
         });
     }
 

@@ -276,20 +276,30 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// Only items the servers' item table gives contents can be used: each one used gives them.
+        /// Only items the servers' item table gives contents, or options of which the player chose
+        /// some, can be used: each one used gives them.
         /// </summary>
         private void _onBagUseItem(ClientSession _s, OBLANOR_019_003_ReqBagUseItem _msg)
         {
             ServerData.ItemRow _row;
-            if (_m_wWorld.data.itemTable.TryGetValue(_msg.getItemId(), out _row) && _row.contents.Count > 0
-                && takeItem(_s.account, _msg.getItemId(), _msg.getItemCount()))
+            List<ZALSALIO_UniformItem> _given = new List<ZALSALIO_UniformItem>();
+            if (_m_wWorld.data.itemTable.TryGetValue(_msg.getItemId(), out _row))
+            {
+                _given.AddRange(_row.contents);
+                foreach (int _idx in _msg.getSelectedIdx())
+                {
+                    if (_idx >= 0 && _idx < _row.options.Count)
+                        _given.Add(_row.options[_idx]);
+                }
+            }
+            if (_given.Count > 0 && takeItem(_s.account, _msg.getItemId(), _msg.getItemCount()))
             {
                 ZALSALIO_003_053_OnGainBoxItemList _gain = new ZALSALIO_003_053_OnGainBoxItemList();
                 _gain.setBoxId(_msg.getItemId());
                 _gain.setGetItemSource(GAIN_SOURCE_NONE);
                 for (long i = 0; i < _msg.getItemCount(); i++)
                 {
-                    foreach (ZALSALIO_UniformItem _item in _row.contents)
+                    foreach (ZALSALIO_UniformItem _item in _given)
                         _m_wWorld.grant(_s.account, _item.getUniformId(), _item.getCount(), _gain.getItemList());
                 }
                 _s.send(_gain);

@@ -45,6 +45,7 @@ namespace WCG.Servers
             public int sellCurrency = 3;
             public long sellPrice;
             public List<ZALSALIO_UniformItem> contents = new List<ZALSALIO_UniformItem>();
+            public List<ZALSALIO_UniformItem> options = new List<ZALSALIO_UniformItem>();
         }
 
         /// <summary>
@@ -326,6 +327,8 @@ namespace WCG.Servers
                         JsonElement _contents;
                         if (_p.Value.TryGetProperty("contents", out _contents))
                             _row.contents = _readUniformItems(_contents);
+                        if (_p.Value.TryGetProperty("options", out _contents))
+                            _row.options = _readUniformItems(_contents);
                         _data.itemTable[long.Parse(_p.Name)] = _row;
                     }
                 }
