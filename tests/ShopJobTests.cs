@@ -37,6 +37,32 @@ public class ShopJobTests
     }
 
     [Fact]
+    public void TheSilverAndGiftShopsSellTheirGoods()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("browser");
+            _openDailyShop(_game);
+
+            // The silver tab: a chip of the locked card 100102 for 200 silver.
+            GameRun.tap(WCGGGUIWndShop.instance.wnd.shopTabList.Find(t => EWCGShopType.GEM == t.type).monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndSilverShopBar.instance.isShow && 1 == LANRARIASilverShopMgr.instance.shopGoodsList.Count);
+            _buy(_game, GameRun.shownCells(WCGGGUIWndSilverShopBar.instance.wnd.monoShopGrid)[0]);
+            _game.runUntil(() => 1 == WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(100102).chipNum);
+            Assert.Equal(4800, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+
+            // The gift tab: two gift boxes for 30 gems, one pack at a time (the confirm bar).
+            GameRun.tap(WCGGGUIWndShop.instance.wnd.shopTabList.Find(t => EWCGShopType.GIFT == t.type).monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndGiftShopBar.instance.isShow && 1 == LANRARIAGiftShopMgr.instance.shopGoodsList.Count);
+            GameRun.tap(GameRun.shownCells(WCGGGUIWndGiftShopBar.instance.wnd.monoShopGrid)[0].goodsBtn);
+            _game.runUntil(() => WCGGGUIWndShopGoodsConfirmBuyBar.instance.isShow);
+            GameRun.tap(WCGGGUIWndShopGoodsConfirmBuyBar.instance.wnd.btnConfirmBuy);
+            _game.runUntil(() => 3 == WCGSingleton<WCGBagMgr>.instance.GetItemCount(501));
+            Assert.Equal(70, account.getCurrency((int)EWCGCurrency.GEM));
+        });
+    }
+
+    [Fact]
     public void SummonStoneUnlocksAndOpensAtOnceForGems()
     {
         GameRun.play(_game =>
@@ -273,8 +299,10 @@ public class ShopJobTests
             Assert.Equal("60 gems", cells[0].txtGoodsName.text);
             Assert.Equal("6", cells[0].txtPrice.text);
 
-            // The billing gives an order, then refuses the purchase of the goods for it.
+            // The billing gives an order, then refuses the purchase of the goods for it; the wait
+            // window shows until another may be asked.
             GameRun.tap(cells[0].btnBuy);
+            _game.runUntil(() => WCGGGUIWndRechargeCD.instance.isShow);
             _game.runUntil(() => 1 == PlatformSDK.SDKBilling.orders.Count && null != PlatformSDK.SDKBilling.orders.Values.First());
             Assert.Equal("gems_60", PlatformSDK.SDKBilling.orders.Values.First());
             _game.runFor(1);
