@@ -187,6 +187,47 @@ public class CardsJobTests
     }
 
     [Fact]
+    public void ASecondTeamConfigKeepsALineupOfAnotherRace()
+    {
+        GameRun.play(_secondTeamJob);
+    }
+
+    static void _secondTeamJob(GameRun _game)
+    {
+        Account account = _game.login("switcher");
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
+        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
+        List<WCGGGUIMonoTeamConfigItem> configs = GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.teamConfigBtnGrid);
+        Assert.Equal(2, configs.Count);
+
+        // Team config 2, switched to race 2000: its soldier, and no hero needed.
+        GameRun.tap(configs[1].btnSelect);
+        _game.runUntil(() => WCGGGUIWndTeam.instance.isShow);
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.raceTabList[1].btnSelect);
+        List<WCGGGUIMonoCommonActorItem> soldiers = _shownActors("tier1Grid");
+        Assert.Equal("200101", Assert.Single(soldiers).txtID.text);
+        GameRun.tap(soldiers[0].btnSelect);
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
+        Common_Lineup saved = null;
+        _game.runUntil(() =>
+        {
+            lock (_game.servers.world.lockObj)
+                account.lineups.TryGetValue(new KeyValuePair<long, long>(2, 2000), out saved);
+            return null != saved && WCGGGUIWndCardAtlas.instance.isShow;
+        });
+        Assert.Equal(200101, saved.getActorList()[0].getActorId());
+        Assert.Equal(2, account.selectedTeamConfigID);
+        Assert.Equal(2000, account.selectedRace);
+        Assert.False(account.lineups.ContainsKey(new KeyValuePair<long, long>(1, 1000)));
+
+        // Team config 1 opens on race 1000's cards again.
+        GameRun.tap(configs[0].btnSelect);
+        _game.runUntil(() => WCGGGUIWndTeam.instance.isShow);
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.raceTabList[0].btnSelect);
+        Assert.Equal("100101", _shownActors("tier1Grid")[0].txtID.text);
+    }
+
+    [Fact]
     public void TheDailyTasksAreListedAndARewardIsClaimed()
     {
         GameRun.play(_tasksJob);
