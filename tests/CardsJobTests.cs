@@ -71,10 +71,7 @@ public class CardsJobTests
     static void _cardDetailsJob(GameRun _game)
     {
         _game.login("reader");
-        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
-        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
-        GameRun.tap(GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[1].monoCardGrid)[0].btnSelect);
-        _game.runUntil(() => WCGGGUIWndCardInfo.instance.isShow && WCGGGUIWndCardInfoSkill.instance.isShow);
+        _openCardInfo(_game, 1);
 
         // The hero's active skill, and its detail.
         WCGGGUIMonoCardInfoSkill skill = WCGGGUIWndCardInfoSkill.instance.wnd;
@@ -103,10 +100,7 @@ public class CardsJobTests
     static void _skinsJob(GameRun _game)
     {
         Account account = _game.login("dresser");
-        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
-        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
-        GameRun.tap(GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[0].monoCardGrid)[0].btnSelect);
-        _game.runUntil(() => WCGGGUIWndCardInfo.instance.isShow);
+        _openCardInfo(_game, 0);
 
         // The card's skins (one held, to put on) and its own look (worn).
         List<WCGGGUIMonoCardSkinGridItem> looks = GameRun.shownCells(WCGGGUIWndCardInfo.instance.wnd.monoCardSkin.monoSkinGrid);
@@ -171,14 +165,7 @@ public class CardsJobTests
 
         // Saved: the server keeps it as team config 1's lineup of race 1000, and the atlas
         // shows again.
-        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
-        Common_Lineup saved = null;
-        _game.runUntil(() =>
-        {
-            lock (_game.servers.world.lockObj)
-                account.lineups.TryGetValue(new KeyValuePair<long, long>(1, 1000), out saved);
-            return null != saved && WCGGGUIWndCardAtlas.instance.isShow;
-        });
+        Common_Lineup saved = _saveLineup(_game, account, 1, 1000);
         Assert.Equal(SOLDIER, saved.getActorList()[0].getActorId());
         Assert.Equal(HERO, saved.getHeroActorList()[0].getActorId());
         Assert.Equal(1, account.selectedTeamConfigID);
@@ -207,14 +194,7 @@ public class CardsJobTests
         List<WCGGGUIMonoCommonActorItem> soldiers = _shownActors("tier1Grid");
         Assert.Equal("200101", Assert.Single(soldiers).txtID.text);
         GameRun.tap(soldiers[0].btnSelect);
-        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
-        Common_Lineup saved = null;
-        _game.runUntil(() =>
-        {
-            lock (_game.servers.world.lockObj)
-                account.lineups.TryGetValue(new KeyValuePair<long, long>(2, 2000), out saved);
-            return null != saved && WCGGGUIWndCardAtlas.instance.isShow;
-        });
+        Common_Lineup saved = _saveLineup(_game, account, 2, 2000);
         Assert.Equal(200101, saved.getActorList()[0].getActorId());
         Assert.Equal(2, account.selectedTeamConfigID);
         Assert.Equal(2000, account.selectedRace);
@@ -540,6 +520,35 @@ public class CardsJobTests
         task.setTaskRefId(_refId);
         task.setCurCounter(_counter);
         return task;
+    }
+
+    /// <summary>
+    /// The left bar's atlas button, then the first card of one of its grids (0 the units, 1 the
+    /// heroes); runs until the card details and their skills show.
+    /// </summary>
+    static void _openCardInfo(GameRun _game, int _grid)
+    {
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
+        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
+        GameRun.tap(GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[_grid].monoCardGrid)[0].btnSelect);
+        _game.runUntil(() => WCGGGUIWndCardInfo.instance.isShow && WCGGGUIWndCardInfoSkill.instance.isShow);
+    }
+
+    /// <summary>
+    /// The team editor's save button; runs until the server keeps the lineup of that team config
+    /// and race and the atlas shows again, and gives the lineup.
+    /// </summary>
+    static Common_Lineup _saveLineup(GameRun _game, Account _account, long _teamConfigId, long _raceId)
+    {
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
+        Common_Lineup saved = null;
+        _game.runUntil(() =>
+        {
+            lock (_game.servers.world.lockObj)
+                _account.lineups.TryGetValue(new KeyValuePair<long, long>(_teamConfigId, _raceId), out saved);
+            return null != saved && WCGGGUIWndCardAtlas.instance.isShow;
+        });
+        return saved;
     }
 
     /// <summary>
