@@ -51,11 +51,12 @@ public class WCGPlayerGetItemNoticeMgr {
             }
             return;
         }
-        // The popup node gets the same list object that clearData empties just after. Whether the
-        // popup copied it first is not shown here.
+        // The popup node keeps this list (its window is filled once loaded); the next gains
+        // gather in a new one.
         WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueGetItemNode(_m_lGetItemNoticeInfoList, _m_eGetItemSource));
         _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneGetItem>.instance.regQuitDelegate(_doneAction);
 
+        _m_lGetItemNoticeInfoList = new ZALSALIO_003_052_OnGainItemList();
         clearData();
     }
 

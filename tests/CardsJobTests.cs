@@ -81,8 +81,14 @@ public class CardsJobTests
         _game.runUntil(() => WCGGGUIWndCardSkillDetail.instance.isShow);
         Assert.Equal("#*skill_1001", WCGGGUIWndCardSkillDetail.instance.wnd.txtSkillName.text);
 
-        // The building tab shows the barracks the hero needs; the next card keeps the tab.
+        // Its hit points, and their detail.
         WCGGGUIMonoCardInfo info = WCGGGUIWndCardInfo.instance.wnd;
+        WCGGGUIMonoCardPropertyItem hp = Assert.Single(GameRun.shownCells(info.monoCardBaseInfo.monoPropertyGrid));
+        Assert.Equal("100", hp.txtPropValue.text);
+        GameRun.tap(hp.btnIcon);
+        _game.runUntil(() => WCGGGUIWndCardPropertyDetail.instance.isShow);
+
+        // The building tab shows the barracks the hero needs; the next card keeps the tab.
         GameRun.tap(info.monoTabList[1].btnSelect);
         Assert.Equal("100301", info.monoCardBaseInfo.monoCommonHero.txtID.text);
         GameRun.tap(info.btnRight);

@@ -44,12 +44,24 @@ public class ShopJobTests
             Account account = _game.login("browser");
             _openDailyShop(_game);
 
-            // The silver tab: a chip of the locked card 100102 for 200 silver.
+            // The silver tab: a chip of the locked card 100102 for 200 silver, which becomes the
+            // card. Its first unlock shows with its talent, whose detail opens.
             GameRun.tap(WCGGGUIWndShop.instance.wnd.shopTabList.Find(t => EWCGShopType.GEM == t.type).monoTab.btnSelect);
             _game.runUntil(() => WCGGGUIWndSilverShopBar.instance.isShow && 1 == LANRARIASilverShopMgr.instance.shopGoodsList.Count);
             _buy(_game, GameRun.shownCells(WCGGGUIWndSilverShopBar.instance.wnd.monoShopGrid)[0]);
-            _game.runUntil(() => 1 == WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(100102).chipNum);
+            _game.runUntil(() => WCGGGUIWndCardFirstUnlock.instance.isShow && WCGGGUIWndCardFirstUnlockSkillInfo.instance.isShow);
+            Assert.True(WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(100102).isUnlocked);
+            Assert.Equal(0, WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(100102).chipNum);
             Assert.Equal(4800, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+            GameRun.tap(GameRun.shownCells(WCGGGUIWndCardFirstUnlockSkillInfo.instance.wnd.monoTalentGrid)[0].btnSelect);
+            _game.runUntil(() => WCGGGUIWndCardFirstUnlockSkillDetail.instance.isShow);
+            Assert.Equal("#*skill_1002", WCGGGUIWndCardFirstUnlockSkillDetail.instance.wnd.txtSkillName.text);
+            GameRun.tap(WCGGGUIWndCardFirstUnlockSkillDetail.instance.wnd.btnClose);
+            _game.runUntil(() => !WCGGGUIWndCardFirstUnlockSkillDetail.instance.isShow);
+            GameRun.tap(WCGGGUIWndCardFirstUnlock.instance.wnd.btnClose);
+            _game.runUntil(() => !WCGGGUIWndCardFirstUnlock.instance.isShow);
+            lock (_game.servers.world.lockObj)
+                Assert.True(account.cards[100102].getIsUnLocked());
 
             // The gift tab: two gift boxes for 30 gems, one pack at a time (the confirm bar).
             GameRun.tap(WCGGGUIWndShop.instance.wnd.shopTabList.Find(t => EWCGShopType.GIFT == t.type).monoTab.btnSelect);

@@ -173,8 +173,9 @@ namespace WCG.Servers
 
         /// <summary>
         /// Gives _count of the uniform item to the account, tells its client what changed, and
-        /// adds the change to _changes (for the OnGainItemList that follows). False for an id the
-        /// uniform table does not know (nothing is given).
+        /// adds the change to _changes (for the OnGainItemList that follows: what was given, count,
+        /// of what was earned, srcCount). The first chips of a locked card unlock it, one of them
+        /// becoming the card. False for an id the uniform table does not know (nothing is given).
         /// </summary>
         public bool grant(Account _account, long _uniformId, long _count, List<ZALSALIO_UniformItemChg> _changes)
         {
@@ -185,11 +186,10 @@ namespace WCG.Servers
                 return false;
             }
 
-            long _srcCount = 0;
+            long _given = _count;
             switch (_uniform.type)
             {
                 case ITEM_CURRENCY:
-                    _srcCount = _account.getCurrency((int)_uniform.subId);
                     changeCurrency(_account, (int)_uniform.subId, _count);
                     break;
                 case ITEM_CARD:
@@ -198,16 +198,17 @@ namespace WCG.Servers
                     break;
                 case ITEM_CARD_CHIP:
                     {
-                        _srcCount = _getCard(_account, _uniform.subId).getChipNum();
-                        changeChips(_account, _uniform.subId, _count);
+                        if (!_getCard(_account, _uniform.subId).getIsUnLocked())
+                        {
+                            _unlockCard(_account, _uniform.subId);
+                            _given = _count - 1;
+                        }
+                        changeChips(_account, _uniform.subId, _given);
                     }
                     break;
                 case ITEM_BAG_ITEM:
                     {
-                        ZALSALIO_BagItemInfo _item;
-                        if (_account.bagItems.TryGetValue(_uniform.subId, out _item))
-                            _srcCount = _item.getItemCount();
-                        _item = _addBagItem(_account, _uniform.subId, _count);
+                        ZALSALIO_BagItemInfo _item = _addBagItem(_account, _uniform.subId, _count);
                         ZALSALIO_019_004_RetUpdateBagItem _update = new ZALSALIO_019_004_RetUpdateBagItem();
                         _update.setBagItemInfo(_item);
                         _account.send(_update);
@@ -231,8 +232,8 @@ namespace WCG.Servers
             {
                 ZALSALIO_UniformItemChg _chg = new ZALSALIO_UniformItemChg();
                 _chg.setUniformId(_uniformId);
-                _chg.setCount(_count);
-                _chg.setSrcCount(_srcCount);
+                _chg.setCount(_given);
+                _chg.setSrcCount(_count);
                 _changes.Add(_chg);
             }
             return true;
