@@ -214,6 +214,33 @@ public class CardsJobTests
     }
 
     [Fact]
+    public void ARoomSeatsChangeButtonEditsTheLineupBesideTheTeammates()
+    {
+        GameRun.play(_roomLineupJob);
+    }
+
+    static void _roomLineupJob(GameRun _game)
+    {
+        _game.createAccountWithLineup("roomer", true);
+        _game.login("roomer");
+        CustomBattleJobTests._createRoom(_game);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndCustomBattlePKBar.instance.wnd)
+            && 1 == GameRun.shownCells(WCGGGUIWndCustomBattlePKBar.instance.wnd.team1).Count);
+
+        // The own seat's change button: the team editor on the room's team config, beside the
+        // lineups of the player's teammates (none in a one-to-one room).
+        GameRun.tap(GameRun.shownCells(WCGGGUIWndCustomBattlePKBar.instance.wnd.team1)[0].teamMember.btnChange);
+        _game.runUntil(() => WCGGGUIWndTeam.instance.isShow && WCGGGUIWndCommonLineupInfoBar.instance.isShow);
+        Assert.Empty(GameRun.shownCells(WCGGGUIWndCommonLineupInfoBar.instance.wnd.lineupInfoGrid));
+        Assert.Single(_shownActors("teamArmsGrid"));
+
+        // Saved, the room shows again without the lineups.
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
+        _game.runUntil(() => !WCGGGUIWndTeam.instance.isShow && GameRun.isShown(WCGGGUIWndCustomBattleReady.instance.wnd));
+        Assert.False(WCGGGUIWndCommonLineupInfoBar.instance.isShow);
+    }
+
+    [Fact]
     public void TheDailyTasksAreListedAndARewardIsClaimed()
     {
         GameRun.play(_tasksJob);

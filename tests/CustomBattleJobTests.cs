@@ -544,7 +544,7 @@ public class CustomBattleJobTests
     /// The room list's create button, and the create form's with its defaults (the one-to-one
     /// map, spectators taken): the room's ready window.
     /// </summary>
-    static void _createRoom(GameRun _game)
+    internal static void _createRoom(GameRun _game)
     {
         _openCustomBattle(_game);
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndCustomBattleRoomList.instance.wnd));
