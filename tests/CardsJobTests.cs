@@ -98,6 +98,28 @@ public class CardsJobTests
     }
 
     [Fact]
+    public void TheGrowthRoadShowsACardsDetails()
+    {
+        GameRun.play(_growthCardJob);
+    }
+
+    static void _growthCardJob(GameRun _game)
+    {
+        // The growth road's stage shows the card it gives: its name and its talent.
+        _game.login("grower");
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnAchievement);
+        _game.runUntil(() => WCGGGUIWndGrowUpProgress.instance.isShow);
+        // (the grid's node templates stand beside the node made from them, the last one)
+        List<WCGGGUIMonoGrowUpProgressNodeItem> nodes = GameRun.shownCells(WCGGGUIWndGrowUpProgress.instance.wnd.monoNodeGrid);
+        WCGGGUIMonoGrowUpProgressNodeItem stage = nodes[nodes.Count - 1];
+        GameRun.tap(stage.btnShowGoToPanel);
+        GameRun.tap(stage.monoGoToPanel.transParentForSmallItem.gameObject.GetComponentInChildren<WCGGGUIMonoGrowUpProgressNodeGoToPanelItem>(false).btnShowPrefab);
+        _game.runUntil(() => WCGGGUIWndCardInfoSimple.instance.isShow && WCGGGUIWndCardInfoSkillSimple.instance.isShow);
+        Assert.Equal("#*actor_100102", WCGGGUIWndCardInfoSimple.instance.wnd.txtName.text);
+        Assert.Equal("#*skill_1002", Assert.Single(GameRun.shownCells(WCGGGUIWndCardInfoSkillSimple.instance.wnd.monoTalentGrid)).txtName.text);
+    }
+
+    [Fact]
     public void ACardsSkinsAreListedAndOneIsPutOn()
     {
         GameRun.play(_skinsJob);
