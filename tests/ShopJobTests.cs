@@ -181,8 +181,8 @@ public class ShopJobTests
             Account account = _game.login("trader");
             lock (_game.servers.world.lockObj)
             {
-                _game.servers.world.grant(account, 503, 1, null);
-                _game.servers.world.grant(account, 504, 1, null);
+                _game.servers.world.grant(account, 505, 1, null);
+                _game.servers.world.grant(account, 506, 1, null);
             }
             GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnBackpack);
             _game.runUntil(() => WCGGGUIWndBag.instance.isShow && 3 == GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid).Count);
@@ -198,7 +198,7 @@ public class ShopJobTests
             _game.runUntil(() => WCGGGUIWndBagPopSellItem.instance.isShow);
             GameRun.tap(WCGGGUIWndBagPopSellItem.instance.wnd.popComm.confirmBtn);
             _game.runUntil(() => 5050 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
-            Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(503));
+            Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(505));
 
             // The choice box asks which of its two options; one's detail shows, the silver is chosen.
             GameRun.tap(GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid).Find(c => "#*item_choice_box" == c.item.txtName.text).clickBtn);
@@ -213,7 +213,7 @@ public class ShopJobTests
             GameRun.tap(WCGGGUIWndBagSelectItem.instance.wnd.btnConfirm);
             _game.runUntil(() => 5550 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
             Assert.Equal(1000, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.CARD_COIN));
-            Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(504));
+            Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(506));
             Assert.Equal(5550, account.getCurrency((int)EWCGCurrency.SILVER));
         });
     }

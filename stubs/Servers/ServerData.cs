@@ -83,13 +83,26 @@ namespace WCG.Servers
 
         /// <summary>
         /// A daily task's row (the client's task table), or an achievement step's (the client's
-        /// achieve table: its ACHIEVE_COUNTER complete condition): the count that completes it
-        /// and its reward.
+        /// achieve table: its ACHIEVE_COUNTER complete condition): the count that completes it,
+        /// its reward and what play counts it (its counter condition, see GameTaskOps).
         /// </summary>
         public class TaskRow
         {
             public long targetNum;
+            public string counter;
             public List<ZALSALIO_UniformItem> rewards = new List<ZALSALIO_UniformItem>();
+        }
+
+        /// <summary>
+        /// An activity step's row (the client's activity table: its ACTIVITY_COUNTER complete
+        /// condition, none for a gift, can_complete_times, res_cost_list and reward): the
+        /// activity's count it needs and what counts it, the times it is taken, its price and
+        /// reward.
+        /// </summary>
+        public class ActivityStep : TaskRow
+        {
+            public int times;
+            public List<ZALSALIO_UniformItem> cost = new List<ZALSALIO_UniformItem>();
         }
 
         /// <summary>
@@ -133,6 +146,11 @@ namespace WCG.Servers
         }
 
         public Dictionary<int, long> currencies = new Dictionary<int, long>();
+        /// <summary>
+        /// Player level -> the experience (currency 4) that takes it to the next (the client's exp
+        /// rows' levle_exp).
+        /// </summary>
+        public Dictionary<int, long> levelExp = new Dictionary<int, long>();
         public Dictionary<int, long> playerParams = new Dictionary<int, long>();
         public List<long> icons = new List<long>();
         public List<long> cards = new List<long>();
@@ -173,9 +191,17 @@ namespace WCG.Servers
         public Dictionary<long, SkinRow> skinTable = new Dictionary<long, SkinRow>();
         public Dictionary<long, TaskRow> taskTable = new Dictionary<long, TaskRow>();
         /// <summary>
+        /// The rows of the taskTable a new day deals (GameTaskOps).
+        /// </summary>
+        public List<long> dailyTasks = new List<long>();
+        /// <summary>
         /// achievement id -> its steps in order (step number -> its row).
         /// </summary>
         public Dictionary<long, SortedDictionary<int, TaskRow>> achieveTable = new Dictionary<long, SortedDictionary<int, TaskRow>>();
+        /// <summary>
+        /// activity id -> its steps in order (step number -> its row); every account takes part.
+        /// </summary>
+        public Dictionary<long, SortedDictionary<int, ActivityStep>> activities = new Dictionary<long, SortedDictionary<int, ActivityStep>>();
         public Dictionary<string, List<ZALSALIO_UniformItem>> giftCodes = new Dictionary<string, List<ZALSALIO_UniformItem>>();
         public List<ZALSALIO_UniformItem> dailyGradeReward = new List<ZALSALIO_UniformItem>();
         public List<ZALSALIO_UniformItem> dailyFirstWinReward = new List<ZALSALIO_UniformItem>();
@@ -383,6 +409,8 @@ namespace WCG.Servers
                 if (_root.TryGetProperty("taskTable", out _e))
                     foreach (JsonProperty _p in _e.EnumerateObject())
                         _data.taskTable[long.Parse(_p.Name)] = _readTaskRow(_p.Value);
+                _readLongList(_root, "dailyTasks", _data.dailyTasks);
+                _readIntLongMap(_root, "levelExp", _data.levelExp);
                 if (_root.TryGetProperty("achieveTable", out _e))
                 {
                     foreach (JsonProperty _p in _e.EnumerateObject())
@@ -391,6 +419,25 @@ namespace WCG.Servers
                         foreach (JsonProperty _step in _p.Value.EnumerateObject())
                             _steps[int.Parse(_step.Name)] = _readTaskRow(_step.Value);
                         _data.achieveTable[long.Parse(_p.Name)] = _steps;
+                    }
+                }
+                if (_root.TryGetProperty("activities", out _e))
+                {
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                    {
+                        SortedDictionary<int, ActivityStep> _steps = new SortedDictionary<int, ActivityStep>();
+                        foreach (JsonProperty _step in _p.Value.EnumerateObject())
+                        {
+                            ActivityStep _row = new ActivityStep();
+                            _readTaskRow(_step.Value, _row);
+                            _row.targetNum = _optInt(_step.Value, "targetNum", 0);
+                            _row.times = _optInt(_step.Value, "times", 1);
+                            JsonElement _cost;
+                            if (_step.Value.TryGetProperty("cost", out _cost))
+                                _row.cost = _readUniformItems(_cost);
+                            _steps[int.Parse(_step.Name)] = _row;
+                        }
+                        _data.activities[long.Parse(_p.Name)] = _steps;
                     }
                 }
                 if (_root.TryGetProperty("giftCodes", out _e))
@@ -473,10 +520,11 @@ namespace WCG.Servers
             return _data;
         }
 
-        private static TaskRow _readTaskRow(JsonElement _e)
+        private static TaskRow _readTaskRow(JsonElement _e, TaskRow _row = null)
         {
-            TaskRow _row = new TaskRow();
+            _row = _row ?? new TaskRow();
             _row.targetNum = _optInt(_e, "targetNum", 1);
+            _row.counter = _optString(_e, "counter");
             JsonElement _rewards;
             if (_e.TryGetProperty("rewards", out _rewards))
                 _row.rewards = _readUniformItems(_rewards);
