@@ -4,6 +4,7 @@ using OBLANOR.p010_BattleOp;
 using WCG.Servers;
 using Xunit;
 using ZALSALIO.p002_MatchOp;
+using ZALSALIO.p003_NormalOp;
 using ZALSALIO.p010_BattleOp;
 using Peer = CustomBattleJobTests.Peer;
 
@@ -282,6 +283,76 @@ public class MatchJobTests
                 Assert.Equal(EWCGTeamState.LOSE, battle.SelfTeam.TeamState);
             }
         });
+    }
+
+    /// <summary>
+    /// A player who ended season 1 (over, in servers.json) in grade 2 with 1 star, second to
+    /// another: the main window's season info balances it and its client picks up the season's
+    /// reward; the settlement shows the rank, the rank reward, the grade, the grade reward and
+    /// the new season's grade, each closed by its button. The grades start again at grade 1 with
+    /// no stars; the rewards are given once (the ranked window's season info gives nothing more).
+    /// </summary>
+    [Fact]
+    public void SeasonEndIsSettledAndItsRewardGivenOnce()
+    {
+        GameRun.play(_game =>
+        {
+            Account veteran = _game.createAccountWithLineup("veteran", false);
+            Account champion = _game.createAccountWithLineup("champion", false);
+            long gems;
+            lock (_game.servers.world.lockObj)
+            {
+                veteran.playerParams[World.PARAM_GRADES] = 2;
+                veteran.playerParams[World.PARAM_STARHONER] = 1;
+                veteran.battleRecords.Add(_seasonOneRecord(veteran, 1));
+                champion.battleRecords.Add(_seasonOneRecord(champion, 2));
+                gems = veteran.getCurrency(1);
+            }
+            _game.login("veteran");
+            WCGGGUIMonoQualifyingSettlement settlement = null;
+            _game.runUntil(() => GameRun.isShown(settlement = WCGGGUIWndQualifyingSettlement.instance.wnd) && GameRun.isShown(settlement.monoRankingSettlement));
+            Assert.Equal("2", settlement.monoRankingSettlement.txtRanking.text);
+            GameRun.tap(settlement.monoRankingSettlement.btnClose);
+            Assert.Single(GameRun.shownCells(settlement.monoRankingReward.monoRewardGrid));
+            GameRun.tap(settlement.monoRankingReward.btnClose);
+            Assert.True(GameRun.isShown(settlement.monoGradeSettlement));
+            GameRun.tap(settlement.monoGradeSettlement.btnClose);
+            Assert.Single(GameRun.shownCells(settlement.monoGradeReward.monoRewardGrid));
+            GameRun.tap(settlement.monoGradeReward.btnClose);
+            Assert.True(GameRun.isShown(settlement.monoSeasonReset));
+            GameRun.tap(settlement.monoSeasonReset.btnClose);
+            _game.runUntil(() => !GameRun.isShown(WCGGGUIWndQualifyingSettlement.instance.wnd));
+            Assert.Equal(1, WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.GRADES]);
+
+            GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
+            _game.runFor(1);
+            Assert.False(GameRun.isShown(WCGGGUIWndQualifyingSettlement.instance.wnd));
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal(gems + 30, veteran.getCurrency(1));
+                Assert.Equal(1, veteran.getParam(World.PARAM_GRADES));
+                Assert.Equal(0, veteran.getParam(World.PARAM_STARHONER));
+            }
+        });
+    }
+
+    /// <summary>
+    /// A ranked battle of season 1 as the server keeps it, which left the account in grade 2
+    /// with _stars.
+    /// </summary>
+    static BattleRecord _seasonOneRecord(Account _a, int _stars)
+    {
+        ZALSALIO_NormalBattleRecordPlayerInfo player = new ZALSALIO_NormalBattleRecordPlayerInfo();
+        player.setUid(_a.uid);
+        player.setGrade(2);
+        player.setStarHonor(_stars);
+        ZALSALIO_NormalBattleRecordCamp camp = new ZALSALIO_NormalBattleRecordCamp();
+        camp.addPlayers(player);
+        BattleRecord record = new BattleRecord();
+        record.endTimeSec = 1700000000;
+        record.camps.Add(camp);
+        return record;
     }
 
     /// <summary>

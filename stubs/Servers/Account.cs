@@ -59,6 +59,11 @@ namespace WCG.Servers
         public int firstWinRewardDay = -1;
         public long firstWinLvl = 1;
 
+        // ranked seasons: the last ended season that reset the account's grades, and the last
+        // whose reward it took
+        public int seasonReset;
+        public int seasonRewardTaken;
+
         // lineups: (teamConfigID, raceId) -> lineup
         public long selectedRace;
         public long selectedTeamConfigID;

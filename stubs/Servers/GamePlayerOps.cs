@@ -1,6 +1,6 @@
 // Stand-in for the game's game server: the player's own data (main orders 1, 3, 11, 13, 22):
 // player info, state and params, lineups, name, icon and icon frame, voice setting, mail binding,
-// gift codes, daily rewards, season and rank list, the battle records (the BattleRecords the
+// gift codes, daily rewards, the season rank lists, the battle records (the BattleRecords the
 // account keeps: their list, a record with its replay, the newest, the ranked win/lose counts),
 // client data, buffs, quick messages; GM commands are refused (no account is a GM). Each answer
 // is made from the account's state, which the requests change.
@@ -74,7 +74,6 @@ namespace WCG.Servers
             _table.on<OBLANOR_003_004_ReqRename>(_onRename);
             _table.on<OBLANOR_003_005_ReqGmCommand>(_onGmCommand);
             _table.on<OBLANOR_003_006_ReqQueryLineups>(_onQueryLineups);
-            _table.on<OBLANOR_003_007_ReqSeasonInfo>(_onSeasonInfo);
             _table.on<OBLANOR_003_008_ReqSeasonRankList>(_onSeasonRankList);
             _table.on<OBLANOR_003_010_ReqQueryOwnedIcons>(_onQueryOwnedIcons);
             _table.on<OBLANOR_003_011_ReqChangeIcon>(_onChangeIcon);
@@ -301,21 +300,6 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// One season, running to the end of the current month (UTC).
-        /// </summary>
-        private void _onSeasonInfo(ClientSession _s, OBLANOR_003_007_ReqSeasonInfo _msg)
-        {
-            DateTime _now = DateTime.UtcNow;
-            DateTime _end = new DateTime(_now.Year, _now.Month, 1, 0, 0, 0, DateTimeKind.Utc).AddMonths(1);
-            ZALSALIO_003_007_RetSeasonInfo _ret = new ZALSALIO_003_007_RetSeasonInfo();
-            _ret.setSeasonId(_seasonId(_now));
-            _ret.setRemainSec((int)(_end - _now).TotalSeconds);
-            _ret.setIsSeasonBalance(false);
-            _ret.setHasGotSeasonReward(false);
-            _s.send(_ret);
-        }
-
-        /// <summary>
         /// Every account, by grade, star honour and legend score, from _msg.start for _msg.size.
         /// </summary>
         private void _onSeasonRankList(ClientSession _s, OBLANOR_003_008_ReqSeasonRankList _msg)
@@ -501,23 +485,12 @@ namespace WCG.Servers
         private void _onOwnSeasonRankList(ClientSession _s, OBLANOR_003_028_ReqSeasonRankList _msg)
         {
             List<ZALSALIO_SeasonRankInfo> _list = new List<ZALSALIO_SeasonRankInfo>();
-            foreach (KeyValuePair<int, ZALSALIO_NormalBattleRecordPlayerInfo> _own in _seasonsPlayed(_s.account))
+            foreach (KeyValuePair<int, ZALSALIO_NormalBattleRecordPlayerInfo> _own in _seasonsPlayed(_m_wWorld, _s.account))
             {
                 ZALSALIO_NormalBattleRecordPlayerInfo _p = _own.Value;
-                int _rank = 1;
-                foreach (Account _other in _m_wWorld.accounts.Values)
-                {
-                    ZALSALIO_NormalBattleRecordPlayerInfo _o;
-                    if (_other != _s.account && _seasonsPlayed(_other).TryGetValue(_own.Key, out _o)
-                        && (_o.getGrade() != _p.getGrade() ? _o.getGrade() > _p.getGrade()
-                            : _o.getStarHonor() != _p.getStarHonor() ? _o.getStarHonor() > _p.getStarHonor()
-                            : _o.getLegendScore() != _p.getLegendScore() ? _o.getLegendScore() > _p.getLegendScore()
-                            : _other.uid < _s.account.uid))
-                        _rank++;
-                }
                 ZALSALIO_SeasonRankInfo _info = new ZALSALIO_SeasonRankInfo();
                 _info.setSeaonId(_own.Key);
-                _info.setRank(_rank);
+                _info.setRank(_seasonRank(_m_wWorld, _s.account, _own.Key, _p));
                 _info.setGrade(_p.getGrade());
                 _info.setStar(_p.getStarHonor());
                 _info.setLegendScore((int)_p.getLegendScore());
@@ -529,10 +502,10 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// Season id (as the season info names it) -> the account as its last ranked battle of
-        /// that season left it.
+        /// Season id (servers.json's seasons) -> the account as its last ranked battle of that
+        /// season left it.
         /// </summary>
-        private static Dictionary<int, ZALSALIO_NormalBattleRecordPlayerInfo> _seasonsPlayed(Account _a)
+        internal static Dictionary<int, ZALSALIO_NormalBattleRecordPlayerInfo> _seasonsPlayed(World _world, Account _a)
         {
             Dictionary<int, ZALSALIO_NormalBattleRecordPlayerInfo> _seasons = new Dictionary<int, ZALSALIO_NormalBattleRecordPlayerInfo>();
             foreach (BattleRecord _record in _a.battleRecords)
@@ -540,15 +513,29 @@ namespace WCG.Servers
                 int _camp = _record.campOf(_a.uid);
                 if (ROOM_LADDER != _record.roomType || _camp < 0)
                     continue;
-                DateTime _end = DateTimeOffset.FromUnixTimeSeconds(_record.endTimeSec).UtcDateTime;
-                _seasons[_seasonId(_end)] = _record.camps[_camp].getPlayers().Find(_p => _p.getUid() == _a.uid);
+                _seasons[_world.data.seasonAt(_record.endTimeSec)] = _record.camps[_camp].getPlayers().Find(_p => _p.getUid() == _a.uid);
             }
             return _seasons;
         }
 
-        private static int _seasonId(DateTime _utc)
+        /// <summary>
+        /// The rank of _a (_p: as the season left it) among the accounts that played the season,
+        /// ordered as the rank list orders them.
+        /// </summary>
+        internal static int _seasonRank(World _world, Account _a, int _season, ZALSALIO_NormalBattleRecordPlayerInfo _p)
         {
-            return (_utc.Year - 2000) * 12 + _utc.Month;
+            int _rank = 1;
+            foreach (Account _other in _world.accounts.Values)
+            {
+                ZALSALIO_NormalBattleRecordPlayerInfo _o;
+                if (_other != _a && _seasonsPlayed(_world, _other).TryGetValue(_season, out _o)
+                    && (_o.getGrade() != _p.getGrade() ? _o.getGrade() > _p.getGrade()
+                        : _o.getStarHonor() != _p.getStarHonor() ? _o.getStarHonor() > _p.getStarHonor()
+                        : _o.getLegendScore() != _p.getLegendScore() ? _o.getLegendScore() > _p.getLegendScore()
+                        : _other.uid < _a.uid))
+                    _rank++;
+            }
+            return _rank;
         }
 
         private void _onSetVoiceSetting(ClientSession _s, OBLANOR_003_019_ReqSetVoiceSetting _msg)

@@ -44,6 +44,7 @@ namespace WCG.Servers
             new GameCasualOps(_world, _matchOps, _m_mtTable);
             new GameArenaOps(_world, _matchOps, _m_mtTable);
             new GameTeamOps(_world, _matchOps, _m_mtTable);
+            new GameSeasonOps(_world, _m_mtTable);
             new GameChatOps(_world, _itemOps, _matchOps, _customOps, _m_mtTable);
         }
 

@@ -264,6 +264,11 @@ namespace WCG.Servers
         public Dictionary<long, DonateRow> guildDonateCards = new Dictionary<long, DonateRow>();
         public int guildDonateReqCDSec = 0;
         public long guildDonateDailyPoints = 0;
+        /// <summary>
+        /// The ranked seasons: season id -> its end (seconds since 1970); each runs from the end
+        /// of the one before.
+        /// </summary>
+        public SortedDictionary<int, long> seasons = new SortedDictionary<int, long>();
 
         /// <summary>
         /// Reads the file; a missing file gives empty tables.
@@ -513,6 +518,9 @@ namespace WCG.Servers
                         _data.guildDonateCards[long.Parse(_p.Name)] = _row;
                     }
                 }
+                if (_root.TryGetProperty("seasons", out _e))
+                    foreach (JsonProperty _p in _e.EnumerateObject())
+                        _data.seasons[int.Parse(_p.Name)] = _p.Value.GetInt64();
             }
             return _data;
         }
@@ -558,6 +566,22 @@ namespace WCG.Servers
                     foreach (JsonProperty _p in _e.EnumerateObject())
                         _read(_p);
             }
+        }
+
+        /// <summary>
+        /// The season running at _sec (seconds since 1970): the first one not ended by then; past
+        /// the last one's end, the last one; 0 when there are no seasons.
+        /// </summary>
+        public int seasonAt(long _sec)
+        {
+            int _season = 0;
+            foreach (KeyValuePair<int, long> _s in seasons)
+            {
+                _season = _s.Key;
+                if (_sec < _s.Value)
+                    break;
+            }
+            return _season;
         }
 
         public Goods findGoods(int _shopType, long _sId)
