@@ -63,6 +63,63 @@ public class CardsJobTests
     }
 
     [Fact]
+    public void TheCardDetailsShowTheSkillTheBuildingAndTheNextCard()
+    {
+        GameRun.play(_cardDetailsJob);
+    }
+
+    static void _cardDetailsJob(GameRun _game)
+    {
+        _game.login("reader");
+        _openCardInfo(_game, 1);
+
+        // The hero's active skill, and its detail.
+        WCGGGUIMonoCardInfoSkill skill = WCGGGUIWndCardInfoSkill.instance.wnd;
+        Assert.True(skill.activeSkill.activeSelf);
+        Assert.Equal("#*skill_1001", skill.txtActiveSkill.text);
+        GameRun.tap(skill.btnActiveSkill);
+        _game.runUntil(() => WCGGGUIWndCardSkillDetail.instance.isShow);
+        Assert.Equal("#*skill_1001", WCGGGUIWndCardSkillDetail.instance.wnd.txtSkillName.text);
+
+        // Its hit points, and their detail.
+        WCGGGUIMonoCardInfo info = WCGGGUIWndCardInfo.instance.wnd;
+        WCGGGUIMonoCardPropertyItem hp = Assert.Single(GameRun.shownCells(info.monoCardBaseInfo.monoPropertyGrid));
+        Assert.Equal("100", hp.txtPropValue.text);
+        GameRun.tap(hp.btnIcon);
+        _game.runUntil(() => WCGGGUIWndCardPropertyDetail.instance.isShow);
+
+        // The building tab shows the barracks the hero needs; the next card keeps the tab.
+        GameRun.tap(info.monoTabList[1].btnSelect);
+        Assert.Equal("100301", info.monoCardBaseInfo.monoCommonHero.txtID.text);
+        GameRun.tap(info.btnRight);
+        _game.runFor(0.3);
+        Assert.NotEqual("#*actor_100201", info.txtName.text);
+        Assert.Equal("100301", info.monoCardBaseInfo.monoCommonActor.txtID.text);
+    }
+
+    [Fact]
+    public void TheGrowthRoadShowsACardsDetails()
+    {
+        GameRun.play(_growthCardJob);
+    }
+
+    static void _growthCardJob(GameRun _game)
+    {
+        // The growth road's stage shows the card it gives: its name and its talent.
+        _game.login("grower");
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnAchievement);
+        _game.runUntil(() => WCGGGUIWndGrowUpProgress.instance.isShow);
+        // (the grid's node templates stand beside the node made from them, the last one)
+        List<WCGGGUIMonoGrowUpProgressNodeItem> nodes = GameRun.shownCells(WCGGGUIWndGrowUpProgress.instance.wnd.monoNodeGrid);
+        WCGGGUIMonoGrowUpProgressNodeItem stage = nodes[nodes.Count - 1];
+        GameRun.tap(stage.btnShowGoToPanel);
+        GameRun.tap(stage.monoGoToPanel.transParentForSmallItem.gameObject.GetComponentInChildren<WCGGGUIMonoGrowUpProgressNodeGoToPanelItem>(false).btnShowPrefab);
+        _game.runUntil(() => WCGGGUIWndCardInfoSimple.instance.isShow && WCGGGUIWndCardInfoSkillSimple.instance.isShow);
+        Assert.Equal("#*actor_100102", WCGGGUIWndCardInfoSimple.instance.wnd.txtName.text);
+        Assert.Equal("#*skill_1002", Assert.Single(GameRun.shownCells(WCGGGUIWndCardInfoSkillSimple.instance.wnd.monoTalentGrid)).txtName.text);
+    }
+
+    [Fact]
     public void ACardsSkinsAreListedAndOneIsPutOn()
     {
         GameRun.play(_skinsJob);
@@ -71,24 +128,47 @@ public class CardsJobTests
     static void _skinsJob(GameRun _game)
     {
         Account account = _game.login("dresser");
-        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
-        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
-        GameRun.tap(GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[0].monoCardGrid)[0].btnSelect);
-        _game.runUntil(() => WCGGGUIWndCardInfo.instance.isShow);
+        _openCardInfo(_game, 0);
 
-        // The card's skin (held, to put on) and its own look (worn).
+        // The card's skins (one held, to put on) and its own look (worn).
         List<WCGGGUIMonoCardSkinGridItem> looks = GameRun.shownCells(WCGGGUIWndCardInfo.instance.wnd.monoCardSkin.monoSkinGrid);
-        Assert.Equal(new[] { "#*skin_1001011", "#*actor_100101" }, looks.ConvertAll(_i => _i.txtName.text));
+        Assert.Equal(new[] { "#*skin_1001011", "#*skin_1001012", "#*actor_100101" }, looks.ConvertAll(_i => _i.txtName.text));
         Assert.True(looks[0].btnUse.activeSelf);
-        Assert.True(looks[1].goUsing.activeSelf);
+        Assert.True(looks[2].goUsing.activeSelf);
 
         GameRun.tap(looks[0].btnUse);
         _game.runUntil(() => WCGSingleton<WCGCardSkinMgr>.instance.IsUsing(SKIN));
         Assert.True(looks[0].goUsing.activeSelf);
-        Assert.True(looks[1].btnUse.activeSelf);
+        Assert.True(looks[2].btnUse.activeSelf);
         Assert.Equal(SKIN, WCGSingleton<WCGCardSkinMgr>.instance.getSkinByActor(SOLDIER));
         lock (_game.servers.world.lockObj)
+        {
             Assert.True(account.skins.Find(_s => _s.getSkinId() == SKIN).getIsUsing());
+            _game.servers.world.changeCurrency(account, (int)EWCGCurrency.GEM, -50);
+        }
+
+        // The second skin costs 80 gems: with 50 the shortage is told and nothing is bought.
+        _game.runUntil(() => 50 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+        GameRun.tap(looks[1].btnBuy);
+        _game.runUntil(() => "Not enough gems." == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+        Assert.False(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
+
+        // With 100 it is bought once confirmed: the get window shows it over the card details.
+        lock (_game.servers.world.lockObj)
+            _game.servers.world.changeCurrency(account, (int)EWCGCurrency.GEM, 50);
+        _game.runUntil(() => 100 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+        GameRun.tap(looks[1].btnBuy);
+        _game.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
+        GameRun.tap(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+        _game.runUntil(() => WCGGGUIWndCardSkinGet.instance.isShow);
+        Assert.Equal("#*skin_1001012", WCGGGUIWndCardSkinGet.instance.wnd.nameText.text);
+        Assert.True(WCGSingleton<WCGCardSkinMgr>.instance.HasHold(1001012));
+        Assert.Equal(20, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+        Assert.True(WCGGGUIWndCardInfo.instance.isShow);
+        GameRun.tap(WCGGGUIWndCardSkinGet.instance.wnd.comfirmBtn);
+        _game.runUntil(() => !WCGGGUIWndCardSkinGet.instance.isShow);
+        Assert.True(WCGGGUIWndCardInfo.instance.isShow);
+        Assert.True(looks[1].btnUse.activeSelf);
     }
 
     [Fact]
@@ -113,19 +193,73 @@ public class CardsJobTests
 
         // Saved: the server keeps it as team config 1's lineup of race 1000, and the atlas
         // shows again.
-        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
-        Common_Lineup saved = null;
-        _game.runUntil(() =>
-        {
-            lock (_game.servers.world.lockObj)
-                account.lineups.TryGetValue(new KeyValuePair<long, long>(1, 1000), out saved);
-            return null != saved && WCGGGUIWndCardAtlas.instance.isShow;
-        });
+        Common_Lineup saved = _saveLineup(_game, account, 1, 1000);
         Assert.Equal(SOLDIER, saved.getActorList()[0].getActorId());
         Assert.Equal(HERO, saved.getHeroActorList()[0].getActorId());
         Assert.Equal(1, account.selectedTeamConfigID);
         Assert.False(WCGGGUIWndTeam.instance.isShow);
         Assert.Equal(new List<long> { SOLDIER, HERO }, WCGSingleton<LANRARIABattleTeamSetting>.instance.getTeamBattleInfo(1, 1000).getAllActorIds());
+    }
+
+    [Fact]
+    public void ASecondTeamConfigKeepsALineupOfAnotherRace()
+    {
+        GameRun.play(_secondTeamJob);
+    }
+
+    static void _secondTeamJob(GameRun _game)
+    {
+        Account account = _game.login("switcher");
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
+        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
+        List<WCGGGUIMonoTeamConfigItem> configs = GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.teamConfigBtnGrid);
+        Assert.Equal(2, configs.Count);
+
+        // Team config 2, switched to race 2000: its soldier, and no hero needed.
+        GameRun.tap(configs[1].btnSelect);
+        _game.runUntil(() => WCGGGUIWndTeam.instance.isShow);
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.raceTabList[1].btnSelect);
+        List<WCGGGUIMonoCommonActorItem> soldiers = _shownActors("tier1Grid");
+        Assert.Equal("200101", Assert.Single(soldiers).txtID.text);
+        GameRun.tap(soldiers[0].btnSelect);
+        Common_Lineup saved = _saveLineup(_game, account, 2, 2000);
+        Assert.Equal(200101, saved.getActorList()[0].getActorId());
+        Assert.Equal(2, account.selectedTeamConfigID);
+        Assert.Equal(2000, account.selectedRace);
+        Assert.False(account.lineups.ContainsKey(new KeyValuePair<long, long>(1, 1000)));
+
+        // Team config 1 opens on race 1000's cards again.
+        GameRun.tap(configs[0].btnSelect);
+        _game.runUntil(() => WCGGGUIWndTeam.instance.isShow);
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.raceTabList[0].btnSelect);
+        Assert.Equal("100101", _shownActors("tier1Grid")[0].txtID.text);
+    }
+
+    [Fact]
+    public void ARoomSeatsChangeButtonEditsTheLineupBesideTheTeammates()
+    {
+        GameRun.play(_roomLineupJob);
+    }
+
+    static void _roomLineupJob(GameRun _game)
+    {
+        _game.createAccountWithLineup("roomer", true);
+        _game.login("roomer");
+        CustomBattleJobTests._createRoom(_game);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndCustomBattlePKBar.instance.wnd)
+            && 1 == GameRun.shownCells(WCGGGUIWndCustomBattlePKBar.instance.wnd.team1).Count);
+
+        // The own seat's change button: the team editor on the room's team config, beside the
+        // lineups of the player's teammates (none in a one-to-one room).
+        GameRun.tap(GameRun.shownCells(WCGGGUIWndCustomBattlePKBar.instance.wnd.team1)[0].teamMember.btnChange);
+        _game.runUntil(() => WCGGGUIWndTeam.instance.isShow && WCGGGUIWndCommonLineupInfoBar.instance.isShow);
+        Assert.Empty(GameRun.shownCells(WCGGGUIWndCommonLineupInfoBar.instance.wnd.lineupInfoGrid));
+        Assert.Single(_shownActors("teamArmsGrid"));
+
+        // Saved, the room shows again without the lineups.
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
+        _game.runUntil(() => !WCGGGUIWndTeam.instance.isShow && GameRun.isShown(WCGGGUIWndCustomBattleReady.instance.wnd));
+        Assert.False(WCGGGUIWndCommonLineupInfoBar.instance.isShow);
     }
 
     [Fact]
@@ -441,6 +575,35 @@ public class CardsJobTests
         task.setTaskRefId(_refId);
         task.setCurCounter(_counter);
         return task;
+    }
+
+    /// <summary>
+    /// The left bar's atlas button, then the first card of one of its grids (0 the units, 1 the
+    /// heroes); runs until the card details and their skills show.
+    /// </summary>
+    static void _openCardInfo(GameRun _game, int _grid)
+    {
+        GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
+        _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
+        GameRun.tap(GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[_grid].monoCardGrid)[0].btnSelect);
+        _game.runUntil(() => WCGGGUIWndCardInfo.instance.isShow && WCGGGUIWndCardInfoSkill.instance.isShow);
+    }
+
+    /// <summary>
+    /// The team editor's save button; runs until the server keeps the lineup of that team config
+    /// and race and the atlas shows again, and gives the lineup.
+    /// </summary>
+    static Common_Lineup _saveLineup(GameRun _game, Account _account, long _teamConfigId, long _raceId)
+    {
+        GameRun.tap(WCGGGUIWndTeam.instance.wnd.btnSave);
+        Common_Lineup saved = null;
+        _game.runUntil(() =>
+        {
+            lock (_game.servers.world.lockObj)
+                _account.lineups.TryGetValue(new KeyValuePair<long, long>(_teamConfigId, _raceId), out saved);
+            return null != saved && WCGGGUIWndCardAtlas.instance.isShow;
+        });
+        return saved;
     }
 
     /// <summary>
