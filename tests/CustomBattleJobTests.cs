@@ -42,6 +42,8 @@ public class CustomBattleJobTests
             Assert.Equal(host.uid, room.HostID);
             Assert.Equal(1, room.DungeonId);
             Assert.Equal(0, room.SelfSlotInfo.SlotId);
+            // The host sees the room's id, to pass on.
+            Assert.Equal("Room ID: " + room.RoomId, WCGGGUIWndCustomBattleReady.instance.wnd.text_roomid.text);
 
             using (Peer peer = Peer.login(_game, guest))
             {

@@ -124,6 +124,12 @@ public sealed class GameRun : IDisposable
         platInfo.platResURL = servers.world.httpServer.baseUrl + "/res/plat";
         platInfo.gameResURL = servers.world.httpServer.baseUrl + "/res/game";
         platInfo.phpUrlForLoginList = new List<string> { servers.world.httpServer.baseUrl + "/config" };
+        // The jobs start from the main scene: the accounts made from now on have played the first
+        // tutorial (general.first_tutorial_id 2), whose battle a new account's first login enters;
+        // a test of that first login clears servers.world.data.clientData.
+        Common.OutCombatTutorialData firstTutorial = new Common.OutCombatTutorialData();
+        firstTutorial.addFinishList(1L << 2);
+        servers.world.data.clientData[(int)EWCGClientDataType.OUT_COMBAT_TUTORIAL] = firstTutorial.makePackage();
     }
 
     /// <summary>

@@ -10,9 +10,10 @@ using Xunit;
 /// the client's auto battle; the player's building completes the level's battle task, which wins
 /// its star and the battle. The client commits the level; the server keeps the star, gives the
 /// first pass's rewards and sends the result; the settlement shows it and leads back to the
-/// chapter, the level passed and the next one open. Then the rules it rests on: the levels passed
-/// come back at login and a chapter's star reward is taken once; a secret level (in no race) is
-/// entered too.
+/// chapter, the level passed and the next one open; the level icons show their states (locked,
+/// selected, passed, open). Then the rules it rests on: the levels passed come back at login and a
+/// chapter's star reward is taken once; a new account's first login enters a secret level (in no
+/// race).
 /// </summary>
 [Collection("EngineLoop")]
 public class PveJobTests
@@ -24,7 +25,9 @@ public class PveJobTests
         {
             Account account = _login(_game, "story", 0);
             _openChapter(_game);
+            Assert.True(_levelIcon(102).lockGO[0].activeSelf);
             GameRun.tap(_levelIcon(101).clickBtn);
+            Assert.True(_levelIcon(101).selectedGO[0].activeSelf);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails));
             GameRun.tap(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails.comfirmBtn);
             _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
@@ -88,6 +91,8 @@ public class PveJobTests
             Assert.Equal(1, WCGSingleton<WCGPVEInfoMgr>.instance.getPVELevelInfo(101).starNum);
             Assert.Equal(WCGPVEFightLevelState.CHALLENGE, WCGSingleton<WCGPVEInfoMgr>.instance.getPVELevelInfo(102).state);
             _openChapter(_game);
+            Assert.True(_levelIcon(101).clearanceGO[0].activeSelf && _levelIcon(102).unlockButNotClearanceGO[0].activeSelf);
+            Assert.False(_levelIcon(101).unlockButNotClearanceGO[0].activeSelf || _levelIcon(102).lockGO[0].activeSelf);
             WCGGGUIMonoNewPVEChapterPageReward reward = WCGGGUIWndNewPVEChapter.instance.wnd.chapterReward;
             Assert.Equal("1/6", reward.starNum.text);
             Assert.True(reward.redTip.rectRedTip.gameObject.activeSelf);
@@ -108,30 +113,27 @@ public class PveJobTests
     }
 
     /// <summary>
-    /// A secret level (of no chapter, so of no race: a tutorial sends the player there) entered
-    /// with the server's answer is the current level and its battle loads; there is no race to
-    /// remember, and after it no level to go on to.
+    /// A new account's first login enters the first tutorial's level (1001) through the server:
+    /// a secret level, of no chapter, so of no race; there is no race to remember, and after it no
+    /// level to go on to.
     /// </summary>
     [Fact]
     public void ASecretLevelIsEnteredWithNoRace()
     {
         GameRun.play(_game =>
         {
-            _login(_game, "explorer", 0);
-            WCGPVELevelRefObj secret = new WCGPVELevelRefObj { id = 901, chapter_id = 0, dungeon_id = 2, name = "#*pve_level_901", level_des = "",
-                ai_id_list = new List<long> { 1 }, battle_task_id_list = new List<long>() };
-            WCGSingleton<WCGRefCoreMgr>.instance.pveLevelMap.refList.Add(secret);
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.data.clientData.Clear();
+            _game.submitLogin("explorer", "secret");
+            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
             WCGPVEInfoMgr mgr = WCGSingleton<WCGPVEInfoMgr>.instance;
-            mgr.clear();
-            mgr.init();
-            Assert.True(mgr.getPVELevelInfo(901).isSecretLevel);
-
-            mgr.onRetEnterPVELevel(901);
-            Assert.Same(mgr.getPVELevelInfo(901), mgr.curPVELevelInfo);
+            Assert.Equal(1001, mgr.curPVELevelInfo.levelId);
+            Assert.True(mgr.curPVELevelInfo.isSecretLevel);
             Assert.Null(mgr.curChapterInfo);
             Assert.Null(WCGSingleton<PveAddSceneLocationMgr>.instance.curLocation.race);
             Assert.Equal(EWCGPVEContinueState.NO_NEXT, mgr.getContinueState());
-            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+            lock (_game.servers.world.lockObj)
+                Assert.Equal(1001, _game.account("explorer").curPveLevel);
         });
     }
 
@@ -145,7 +147,7 @@ public class PveJobTests
         {
             Account account = _game.servers.world.createAccount(_name, "secret");
             OutCombatTutorialData done = new OutCombatTutorialData();
-            done.addFinishList(1L << 3);
+            done.addFinishList(1L << 2 | 1L << 3);
             account.clientData[(int)EWCGClientDataType.OUT_COMBAT_TUTORIAL] = done.makePackage();
             if (_stars > 0)
                 account.pveLevelStars[101] = _stars;

@@ -17,7 +17,7 @@ using Xunit;
 public class TutorialJobTests
 {
     [Fact]
-    public void NewAccountIsShownTheFirstTutorialAndItsDoneIsKeptByTheServer()
+    public void NewAccountChoosesItsRaceInTheFirstTutorialOfTheMainView()
     {
         GameRun.play(_game =>
         {
@@ -30,15 +30,30 @@ public class TutorialJobTests
             Assert.True(WCGSingleton<WCGGame>.instance.isInTutorial);
             WCGGGUIMonoTutorialWnd wnd = tutorialScene.currentTutorialWnd.wnd;
             Assert.True(wnd.stepList[0].stepGo.activeInHierarchy);
-            Assert.False(wnd.stepList[1].stepGo.activeInHierarchy);
 
-            // The player taps on: the last step marks the tutorial done and saves it on the server.
+            // The next step opens the race's choice: race 1000's tab, then its fight button.
             GameRun.tap(wnd.stepList[0].nextBtn);
-            Assert.True(wnd.stepList[1].stepGo.activeInHierarchy);
-            _game.runUntil(() => _savedDoneIds(_game, account).Contains(3));
-            Assert.True(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(3));
+            WCGGGUIWndFirstTimesSelectRace select = WCGGGUIWndFirstTimesSelectRace.instance;
+            _game.runUntil(() => GameRun.isShown(select.wnd));
+            Assert.False(select.wnd.btnFight.activeSelf);
+            GameRun.tap(select.wnd.monoTabList[0].btnSelect);
+            GameRun.tap(select.wnd.btnFight);
 
-            GameRun.tap(wnd.stepList[1].nextBtn);
+            // The server keeps the race as the first chosen and gives its card, which the window
+            // shows after the race's animation.
+            _game.runUntil(() => 1 == GameRun.shownCells(select.wnd.monoItemGrid).Count);
+            Assert.Equal(1000, WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ORIGINAL_SELECT_RACE]);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal(1000, account.selectedRace);
+                Assert.True(account.cards[100102].getIsUnLocked());
+            }
+
+            // Closed, the tutorial goes on: its last step marks it done and saves it on the server.
+            GameRun.tap(select.wnd.btnClose);
+            Assert.True(wnd.stepList[2].stepGo.activeInHierarchy);
+            _game.runUntil(() => _savedDoneIds(_game, account).Contains(3) && !GameRun.isShown(select.wnd));
+            GameRun.tap(wnd.stepList[2].nextBtn);
             Assert.False(tutorialScene.isEntered);
             Assert.False(WCGSingleton<WCGGame>.instance.isInTutorial);
             Assert.Null(WCGSingleton<WCGOutCombatTutorialMgr>.instance.curTutorial);
@@ -55,7 +70,7 @@ public class TutorialJobTests
             {
                 Account veteran = _game.servers.world.createAccount("veteran", "secret");
                 Common.OutCombatTutorialData done = new Common.OutCombatTutorialData();
-                done.addFinishList(1L << 3);
+                done.addFinishList(1L << 2 | 1L << 3);
                 veteran.clientData[(int)EWCGClientDataType.OUT_COMBAT_TUTORIAL] = done.makePackage();
             }
             _game.login("veteran");

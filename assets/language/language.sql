@@ -26,4 +26,5 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*timesecond', '{0} s'),
     ('#*youmepermessiontip', 'Please allow the game to use the microphone.'),
     ('#*youmeimpermessiontip', 'Please allow the game to use the microphone.'),
-    ('#*client_version_lower', 'This needs a newer version of the game. Please update it.');
+    ('#*client_version_lower', 'This needs a newer version of the game. Please update it.'),
+    ('#*custom_battle_ready_roomId', 'Room ID: {0}');

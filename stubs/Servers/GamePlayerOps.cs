@@ -1,6 +1,6 @@
 // Stand-in for the game's game server: the player's own data (main orders 1, 3, 11, 13, 22):
-// player info, state and params, lineups, name, icon and icon frame, voice setting, mail binding,
-// gift codes, daily rewards, season and rank list, the battle records (the BattleRecords the
+// player info, state and params, lineups, the first race chosen (its rewards), name, icon and
+// icon frame, voice setting, mail binding, gift codes, daily rewards, season and rank list, the battle records (the BattleRecords the
 // account keeps: their list, a record with its replay, the newest, the ranked win/lose counts),
 // client data, buffs, quick messages and the GM commands. Each answer is made from the account's state, which the requests
 // change.
@@ -53,14 +53,21 @@ namespace WCG.Servers
         private const int NAME_MAX_LENGTH = 16;
         // OnGainItemList sources are the client's; the stand-in names none of its own
         private const int GAIN_SOURCE_NONE = 0;
+        // EWCGGainRewardSource
+        private const int GAIN_SOURCE_SELECT_RACE = 0;
+        // EWCGPlayerParam
+        private const int PARAM_ORIGINAL_SELECT_RACE = 16;
         // EWCGRoomType
         private const int ROOM_LADDER = 0;
 
         private World _m_wWorld;
+        // race id -> what choosing it first gives (servers.json's selectRaceRewards)
+        private Dictionary<long, List<ZALSALIO_UniformItem>> _m_dSelectRaceRewards = new Dictionary<long, List<ZALSALIO_UniformItem>>();
 
         public GamePlayerOps(World _world, MessageTable<ClientSession> _table)
         {
             _m_wWorld = _world;
+            ServerData._readEntries(_world.settings.dataFile, "selectRaceRewards", _p => _m_dSelectRaceRewards[long.Parse(_p.Name)] = ServerData._readUniformItems(_p.Value));
             _table.on<OBLANOR_001_004_ReqTutorialDataBuriedPoint>(_onTutorialDataBuriedPoint);
             _table.on<OBLANOR_001_005_ReqUserState>(_onReqUserState);
             _table.on<OBLANOR_001_006_ReqLookUpOtherPlayerInfo>(_onLookUpOtherPlayerInfo);
@@ -720,14 +727,32 @@ namespace WCG.Servers
             Console.WriteLine("[game] feedback from uid " + _s.account.uid + " (" + _msg.getContact_id() + " " + _msg.getContact_string() + "): " + _msg.getDesc());
         }
 
+        /// <summary>
+        /// The account's first choice of a race (its ORIGINAL_SELECT_RACE still 0) keeps the race as
+        /// the original one and gives what selectRaceRewards lists for it, in one OnGainItemList of
+        /// source SELECT_RACE; a race the table lacks, or a second choice, is refused.
+        /// </summary>
         private void _onSelectRace(ClientSession _s, OBLANOR_003_037_ReqSelectRace _msg)
         {
+            ZALSALIO_003_037_RetSelectRace _ret = new ZALSALIO_003_037_RetSelectRace();
+            _ret.setRaceId(_msg.getRaceId());
+            List<ZALSALIO_UniformItem> _rewards;
+            if (0 != _s.account.getParam(PARAM_ORIGINAL_SELECT_RACE) || !_m_dSelectRaceRewards.TryGetValue(_msg.getRaceId(), out _rewards))
+            {
+                _ret.setErrCode(ERR_UNKNOWN);
+                _s.send(_ret);
+                return;
+            }
             _s.account.selectedRace = _msg.getRaceId();
             _m_wWorld.setParam(_s.account, World.PARAM_LATEST_SELECTED_RACE, _msg.getRaceId());
-            ZALSALIO_003_037_RetSelectRace _ret = new ZALSALIO_003_037_RetSelectRace();
+            _m_wWorld.setParam(_s.account, PARAM_ORIGINAL_SELECT_RACE, _msg.getRaceId());
             _ret.setErrCode(ERR_NONE);
-            _ret.setRaceId(_msg.getRaceId());
             _s.send(_ret);
+            ZALSALIO_003_062_OnGainItemList _gain = new ZALSALIO_003_062_OnGainItemList();
+            _gain.setResource(GAIN_SOURCE_SELECT_RACE);
+            foreach (ZALSALIO_UniformItem _item in _rewards)
+                _m_wWorld.grant(_s.account, _item.getUniformId(), _item.getCount(), _gain.getItemList());
+            _s.send(_gain);
         }
         #endregion
 

@@ -137,6 +137,11 @@ namespace WCG.Servers
         public List<long> cards = new List<long>();
         public Dictionary<long, long> items = new Dictionary<long, long>();
         public List<MailSeed> mails = new List<MailSeed>();
+        /// <summary>
+        /// The client data a new account starts with (EWCGClientDataType -> its package); none from
+        /// servers.json, so a new account has played no tutorial.
+        /// </summary>
+        public Dictionary<int, byte[]> clientData = new Dictionary<int, byte[]>();
         public Dictionary<long, Uniform> uniforms = new Dictionary<long, Uniform>();
         public Dictionary<int, List<Goods>> shops = new Dictionary<int, List<Goods>>();
         public Dictionary<long, ItemRow> itemTable = new Dictionary<long, ItemRow>();

@@ -126,6 +126,8 @@ namespace WCG.Servers
             GameProgressOps.seedProgress(this, _account);
             foreach (KeyValuePair<long, long> _item in data.items)
                 _addBagItem(_account, _item.Key, _item.Value);
+            foreach (KeyValuePair<int, byte[]> _d in data.clientData)
+                _account.clientData[_d.Key] = _d.Value;
             foreach (ServerData.MailSeed _mail in data.mails)
                 addMail(_account, _mail.senderName, _mail.title, _mail.content, _mail.items);
             for (int i = 0; i < data.summonSlotNum; i++)
