@@ -79,6 +79,8 @@ public class WCGGame : WCGSingleton<WCGGame>
         WCGFriendChatSetting.instance.init();
         WCGSDKLocalAllLoginData.instance.init();
         WCGAIExportSetting.instance.init();
+        // The battle effects' texts are read by the global effect parser.
+        _AWCGEffectInfo.regReadFunc(new G_WCGEffectMgr().readEffectInfo);
     }
 
     public void setTargetFrameRate( bool _highFrame )

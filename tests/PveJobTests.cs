@@ -12,8 +12,8 @@ using Xunit;
 /// first pass's rewards and sends the result; the settlement shows it and leads back to the
 /// chapter, the level passed and the next one open; the level icons show their states (locked,
 /// selected, passed, open). Then the rules it rests on: the levels passed come back at login and a
-/// chapter's star reward is taken once; a new account's first login enters a secret level (in no
-/// race).
+/// chapter's star reward is taken once. (A secret level, of no race, is the first tutorial's:
+/// TutorialJobTests.)
 /// </summary>
 [Collection("EngineLoop")]
 public class PveJobTests
@@ -109,31 +109,6 @@ public class PveJobTests
                 Assert.Equal(1, account.pveChapterRewards[1]);
                 Assert.Equal(110, account.getCurrency((int)EWCGCurrency.GEM));
             }
-        });
-    }
-
-    /// <summary>
-    /// A new account's first login enters the first tutorial's level (1001) through the server:
-    /// a secret level, of no chapter, so of no race; there is no race to remember, and after it no
-    /// level to go on to.
-    /// </summary>
-    [Fact]
-    public void ASecretLevelIsEnteredWithNoRace()
-    {
-        GameRun.play(_game =>
-        {
-            lock (_game.servers.world.lockObj)
-                _game.servers.world.data.clientData.Clear();
-            _game.submitLogin("explorer", "secret");
-            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-            WCGPVEInfoMgr mgr = WCGSingleton<WCGPVEInfoMgr>.instance;
-            Assert.Equal(1001, mgr.curPVELevelInfo.levelId);
-            Assert.True(mgr.curPVELevelInfo.isSecretLevel);
-            Assert.Null(mgr.curChapterInfo);
-            Assert.Null(WCGSingleton<PveAddSceneLocationMgr>.instance.curLocation.race);
-            Assert.Equal(EWCGPVEContinueState.NO_NEXT, mgr.getContinueState());
-            lock (_game.servers.world.lockObj)
-                Assert.Equal(1001, _game.account("explorer").curPveLevel);
         });
     }
 

@@ -7,31 +7,64 @@ using WCG.Servers;
 using Xunit;
 
 /// <summary>
-/// The tutorial job: a new account logs in, the out-of-combat tutorial due on the main view shows
-/// its first step, the player taps on, and the step that finishes it reports the tutorial done to
-/// the server as the account's client data; then the rules it rests on: what the server keeps is
-/// what the client reads at login, which tutorial is next, the way to its screen, and how a step
-/// waits for its trigger.
+/// The tutorial job: a new account's first login enters the first tutorial's battle (a secret
+/// level, through the server), whose tutorial window the player taps and drags through; its end is
+/// saved on the server as the account's client data and wins the battle. Back on the main view,
+/// tutorial 3 leads to the race's choice, whose card the server gives; its last step saves it done.
+/// Then the rules it rests on: what the server keeps (tutorials done, the race chosen) decides the
+/// tutorials at login, which tutorial is next, the way to its screen, and how a step waits for its
+/// trigger.
 /// </summary>
 [Collection("EngineLoop")]
 public class TutorialJobTests
 {
     [Fact]
-    public void NewAccountChoosesItsRaceInTheFirstTutorialOfTheMainView()
+    public void NewAccountPlaysTheFirstTutorialBattleThenChoosesItsRace()
     {
         GameRun.play(_game =>
         {
-            Account account = _game.login("novice");
+            // The first login enters the first tutorial's level through the server: a secret
+            // level, of no race, with no level after it.
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.data.clientData.Clear();
+            _game.submitLogin("novice", "secret");
+            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+            Account account = _game.account("novice");
+            WCGPVEInfoMgr pve = WCGSingleton<WCGPVEInfoMgr>.instance;
+            Assert.True(pve.curPVELevelInfo.isSecretLevel);
+            Assert.Null(pve.curChapterInfo);
+            Assert.Null(WCGSingleton<PveAddSceneLocationMgr>.instance.curLocation.race);
+            Assert.Equal(EWCGPVEContinueState.NO_NEXT, pve.getContinueState());
+            lock (_game.servers.world.lockObj)
+                Assert.Equal(1001, account.curPveLevel);
 
-            // The main view asks for a tutorial: tutorial 3, after the first one, is due.
+            // The player's first unit shows the battle's tutorial. Past its greeting, the player
+            // builds the barracks with the soldier's card; the camera goes there, and the last
+            // step's button ends the tutorial, saved on the server, and wins the battle.
+            WCGGGUIAddSceneTutorial battleTutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTutorial>.instance;
+            _game.runUntil(() => null != battleTutorial.CurtutorialWnd && battleTutorial.CurtutorialWnd.isShow);
+            WCGGGUIMonoTutorialWnd battleSteps = battleTutorial.CurtutorialWnd.wnd;
+            GameRun.tap(battleSteps.stepList[0].nextBtn);
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
+            WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(new DLMapPos(8, 8), 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), battle.SelfTeam);
+            _game.runUntil(() => battleSteps.stepList[2].stepGo.activeInHierarchy);
+            GameRun.tap(battleSteps.stepList[2].nextBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResultWithStar.instance.wnd) && _savedDoneIds(_game, account).Contains(2));
+            Assert.Equal(EWCGTeamState.WIN, battle.SelfTeam.TeamState);
+
+            // Through the settlement to the main view, where tutorial 3 is due.
+            GameRun.tap(WCGGGUIWndBattleResultWithStar.instance.wnd.confirmBtn);
+            WCGGGUIMonoBattleSettlementPveGroup pveGroup = WCGGGUIWndBattleSettlementReward.instance.wnd.monoPve;
+            _game.runUntil(() => GameRun.isShown(pveGroup));
+            GameRun.tap(pveGroup.btnClose);
             WCGGGUIAddSceneOutCombatTutorial tutorialScene = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>.instance;
-            _game.runUntil(() => null != tutorialScene.currentTutorialWnd && tutorialScene.currentTutorialWnd.isShow);
+            _game.runUntil(() => null == _AWCGGStageBattle.instance && null != tutorialScene.currentTutorialWnd && tutorialScene.currentTutorialWnd.isShow);
             Assert.Equal(3, WCGSingleton<WCGOutCombatTutorialMgr>.instance.curTutorial.id);
             Assert.True(WCGSingleton<WCGGame>.instance.isInTutorial);
             WCGGGUIMonoTutorialWnd wnd = tutorialScene.currentTutorialWnd.wnd;
-            Assert.True(wnd.stepList[0].stepGo.activeInHierarchy);
 
-            // The next step opens the race's choice: race 1000's tab, then its fight button.
+            // Its next step opens the race's choice: race 1000's tab, then its fight button.
             GameRun.tap(wnd.stepList[0].nextBtn);
             WCGGGUIWndFirstTimesSelectRace select = WCGGGUIWndFirstTimesSelectRace.instance;
             _game.runUntil(() => GameRun.isShown(select.wnd));
@@ -61,21 +94,19 @@ public class TutorialJobTests
     }
 
     [Fact]
-    public void ATutorialTheServerKeepsDoneIsNotShownAtLogin()
+    public void AnAccountWhoseRaceIsChosenIsNotAskedAgainAtLogin()
     {
         GameRun.play(_game =>
         {
-            // An account whose client data says tutorial 3 is done, as an earlier session saved it.
+            // An account that played the first tutorial (its client data, as GameRun gives it) and
+            // chose race 1000 (kept by the server as its original race), whose tutorial 3 was
+            // never saved done.
             lock (_game.servers.world.lockObj)
-            {
-                Account veteran = _game.servers.world.createAccount("veteran", "secret");
-                Common.OutCombatTutorialData done = new Common.OutCombatTutorialData();
-                done.addFinishList(1L << 2 | 1L << 3);
-                veteran.clientData[(int)EWCGClientDataType.OUT_COMBAT_TUTORIAL] = done.makePackage();
-            }
+                _game.servers.world.createAccount("veteran", "secret").playerParams[(int)EWCGPlayerParam.ORIGINAL_SELECT_RACE] = 1000;
             _game.login("veteran");
             _game.runFor(1);
-            Assert.True(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(3));
+            Assert.True(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(2));
+            Assert.False(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(3));
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>.instance.isEntered);
             Assert.Null(WCGSingleton<WCGOutCombatTutorialMgr>.instance.curTutorial);
         });
