@@ -469,6 +469,248 @@ public class SocialJobTests
     }
 
     /// <summary>
+    /// The join screen's search tab finds a guild by a part of its name, which is joined from the
+    /// result; its settings then let the member leave it, back to the main view.
+    /// </summary>
+    [Fact]
+    public void GuildFoundBySearchIsJoinedAndLeftFromItsSettings()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Guild rangers = _makeGuild(world, "master", "Rangers", EWCGGuildJoinLimit.NONE);
+            _makeGuild(world, "warden", "Wardens", EWCGGuildJoinLimit.NONE);
+            Account me = _game.login("tester");
+
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildJoin.instance.isShow);
+            GameRun.tap(WCGGGUIWndGuild.instance.wnd.monoTabList[2].monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndGuildSearch.instance.isShow);
+            WCGGGUIWndGuildSearch.instance.wnd.inputText.text = "rang";
+            GameRun.tap(WCGGGUIWndGuildSearch.instance.wnd.btnSearch);
+            _game.runUntil(() => 1 == GameRun.shownCells(WCGGGUIWndGuildSearch.instance.wnd.monoGuildGrid).Count);
+            WCGGGUIMonoGuildItem found = GameRun.shownCells(WCGGGUIWndGuildSearch.instance.wnd.monoGuildGrid)[0];
+            Assert.Equal("Rangers", found.txtName.text);
+            GameRun.tap(found.btnJoin);
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow);
+            lock (world.lockObj)
+                Assert.Equal(rangers.guildId, me.guildId);
+
+            // The settings show a member the leave button; leaving is confirmed first.
+            GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.btnSetting);
+            _game.runUntil(() => WCGGGUIWndGuildSetting.instance.isShow);
+            WCGGGUIMonoGuildSetting setting = WCGGGUIWndGuildSetting.instance.wnd;
+            Assert.True(setting.btnQuitGuild.activeSelf);
+            Assert.False(setting.btnNextLimit.activeSelf);
+            GameRun.tap(setting.btnQuitGuild);
+            _game.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
+            GameRun.tap(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            _game.runUntil(() => !WCGSingleton<WCGGuildMgr>.instance.HasGuild() && GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+            Assert.False(WCGGGUIWndGuildInfo.instance.isShow);
+            lock (world.lockObj)
+            {
+                Assert.Equal(0, me.guildId);
+                Assert.Equal(0, rangers.getPost(me.uid));
+            }
+        });
+    }
+
+    /// <summary>
+    /// The master's settings: the master may not leave a guild with members, and steps its join
+    /// limit on to the next, which the server keeps and the settings show.
+    /// </summary>
+    [Fact]
+    public void GuildMasterMayNotLeaveAndChangesTheJoinLimit()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Guild knights = _makeGuild(world, "tester", "Knights", EWCGGuildJoinLimit.NONE);
+            lock (world.lockObj)
+            {
+                Account member = world.createAccount("squire", "secret");
+                knights.setPost(member.uid, (int)EWCGGuildPost.MEMBER);
+                member.guildId = knights.guildId;
+            }
+            _game.login("tester");
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow);
+            GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.btnSetting);
+            _game.runUntil(() => WCGGGUIWndGuildSetting.instance.isShow);
+            WCGGGUIMonoGuildSetting setting = WCGGGUIWndGuildSetting.instance.wnd;
+            Assert.True(setting.btnNextLimit.activeSelf);
+
+            GameRun.tap(setting.btnQuitGuild);
+            WCGPGUIWndMes_OneBtn mes = WCGSingleton<WCGPGUIWndMes_OneBtn>.instance;
+            _game.runUntil(() => GameRun.isShown(mes.wnd));
+            Assert.Equal(_text("#*guild_master_can_not_leave"), mes.wnd.textLabel.text);
+            GameRun.tap(mes.wnd.btn);
+
+            Assert.Equal(_text("#*guild_join_limit_NONE"), setting.txtJoinLimit.text);
+            GameRun.tap(setting.btnNextLimit);
+            _game.runUntil(() => _text("#*guild_join_limit_NONE") != setting.txtJoinLimit.text);
+            lock (world.lockObj)
+            {
+                Assert.Equal(_text("#*guild_join_limit_" + (EWCGGuildJoinLimit)knights.joinLimit), setting.txtJoinLimit.text);
+                Assert.Equal((int)EWCGGuildPost.MASTER, knights.getPost(_game.account("tester").uid));
+            }
+        });
+    }
+
+    /// <summary>
+    /// The guild's shop tab lists the guild shop's goods; one is bought for guild coins.
+    /// </summary>
+    [Fact]
+    public void GuildShopSellsGoodsForGuildCoins()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            _makeGuild(world, "tester", "Knights", EWCGGuildJoinLimit.NONE);
+            Account me = _game.account("tester");
+            lock (world.lockObj)
+                me.currencies[(int)EWCGCurrency.GUILD_COIN] = 25;
+            _game.login("tester");
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow);
+            GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.monoTabList[3].monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndGuildShop.instance.isShow && 1 == LANRARIAGuildShopMgr.instance.shopGoodsList.Count);
+            WCGGGUIMonoCommonShopGoods cell = Assert.Single(GameRun.shownCells(WCGGGUIWndGuildShop.instance.wnd.monoShopGrid));
+
+            GameRun.tap(cell.goodsBtn);
+            _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+            GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+            _game.runUntil(() => 1 == LANRARIAGuildShopMgr.instance.getShopGoosInfoBySid(1).buyTimeNum);
+            Assert.Equal(15, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GUILD_COIN));
+            _game.runUntil(() => 1 == WCGSingleton<WCGBagMgr>.instance.GetItemCount(502));
+            lock (world.lockObj)
+                Assert.Equal(15, me.getCurrency((int)EWCGCurrency.GUILD_COIN));
+        });
+    }
+
+    /// <summary>
+    /// A small horn held in the bag: the chat's small horn button opens its window, and the line
+    /// sent with it (the horn taken) comes to the room as a small horn's. With no horn left, the
+    /// button only says so.
+    /// </summary>
+    [Fact]
+    public void ChatSmallHornIsSentWithItsItemAndWithoutOneIsRefused()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Account me;
+            lock (world.lockObj)
+            {
+                me = world.createAccount("tester", "secret");
+                world.grant(me, 503, 1, null);
+            }
+            _game.login("tester");
+            WCGGGUIMonoChat chatWnd = _openChat(_game);
+            Assert.Equal("1", chatWnd.txtSmallHornCount.text);
+            int count = LANRARIAChatInfo.instance.chatDataMgr.msgCount();
+
+            GameRun.tap(chatWnd.btnSmallHorn);
+            _game.runUntil(() => WCGGUIWndChatSendSmallHorn.instance.isShow);
+            WCGGUIWndChatSendSmallHorn.instance.wnd.inputText.text = "hear me";
+            GameRun.tap(WCGGUIWndChatSendSmallHorn.instance.wnd.btnSend);
+            _game.runUntil(() => count + 1 == LANRARIAChatInfo.instance.chatDataMgr.msgCount());
+            LANRARIAChatDataInfo line = LANRARIAChatInfo.instance.chatDataMgr.msgContent(count);
+            Assert.Equal(EWCGChatMsgFlag.SMALL_HORN, line.msgFlag);
+            Assert.Equal("hear me", line.msgContent);
+            _game.runUntil(() => "0" == chatWnd.txtSmallHornCount.text && !WCGGUIWndChatSendSmallHorn.instance.isShow);
+            lock (world.lockObj)
+                Assert.False(me.bagItems.ContainsKey(503));
+
+            GameRun.tap(chatWnd.btnSmallHorn);
+            _game.runUntil(() => _text("#*chat_small_horn_cost_item_list") == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            _game.runFor(0.3);
+            Assert.False(WCGGUIWndChatSendSmallHorn.instance.isShow);
+        });
+    }
+
+    /// <summary>
+    /// No big horn held: the chat's big horn button offers one for gems, and once bought its
+    /// window sends the line to every room, shown as the chat's banner.
+    /// </summary>
+    [Fact]
+    public void ChatBigHornIsBoughtAndShownAsTheBanner()
+    {
+        GameRun.play(_game =>
+        {
+            Account me = _game.login("tester");
+            WCGGGUIMonoChat chatWnd = _openChat(_game);
+            long gems = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
+
+            GameRun.tap(chatWnd.btnBigHorn);
+            _game.runUntil(() => WCGGUIWndChatGoodsBuyConfirmBarForHorn.instance.isShow);
+            GameRun.tap(WCGGUIWndChatGoodsBuyConfirmBarForHorn.instance.wnd.btnConfirmBuy);
+            _game.runUntil(() => WCGGUIWndChatSendBigHorn.instance.isShow);
+            Assert.Equal(gems - 10, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+            WCGGUIWndChatSendBigHorn.instance.wnd.inputText.text = "hear us all";
+            GameRun.tap(WCGGUIWndChatSendBigHorn.instance.wnd.btnSend);
+            _game.runUntil(() => chatWnd.monoBigHorn.gameObject.activeSelf);
+            Assert.Equal("hear us all", chatWnd.monoBigHorn.monoChatItem.txtContent.text);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.False(me.bagItems.ContainsKey(504));
+                Assert.Equal(gems - 10, me.getCurrency((int)EWCGCurrency.GEM));
+            }
+        });
+    }
+
+    /// <summary>
+    /// In a custom room (one against one: the room's channel only) the quick chat's quick message
+    /// picked from its list goes to the room's players through the server, and another player's
+    /// line shows in the host's quick chat.
+    /// </summary>
+    [Fact]
+    public void QuickChatOfACustomRoomReachesItsPlayers()
+    {
+        GameRun.play(_game =>
+        {
+            Account host = _game.createAccountWithLineup("host", true);
+            Account guest = _game.createAccountWithLineup("guest", true);
+            _game.login("host");
+            CustomBattleJobTests._createRoom(_game);
+            using (CustomBattleJobTests.Peer peer = CustomBattleJobTests.Peer.login(_game, guest))
+            {
+                OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom join = new OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom();
+                join.setRoomId(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.RoomId);
+                peer.send(join);
+                _game.runUntil(() => null != WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.getSlotInfoByUID(guest.uid)
+                    && WCGGGUIWndQuickChat.instance.isShow && EWCGChatUIView.CUSTOM_BATTLE_CHAT == WCGGGUIWndQuickChat.instance.chatUIView);
+                WCGGGUIMonoQuickChat quick = WCGGGUIWndQuickChat.instance.wnd;
+                GameRun.tap(quick.chgChatTypeBtn);
+                Assert.True(quick.chatTypeList[0].gameObject.activeSelf);
+                Assert.False(quick.chatTypeList[1].gameObject.activeSelf);
+                GameRun.tap(quick.chatTypeList[0].btnSelect);
+                Assert.Equal("#*chat_type_ROOM", quick.chatType.text);
+
+                GameRun.tap(quick.monoQuickChatMsg.btnSelect);
+                _game.runUntil(() => WCGGGUIWndQuickChatMsg.instance.isShow);
+                GameRun.tap(Assert.Single(GameRun.shownCells(WCGGGUIWndQuickChatMsg.instance.wnd.monoQuickMsgGrid)).btnSelect);
+                peer.waitFor<ZALSALIO.p013_ChatOp.ZALSALIO_013_011_OnTeamChatNotify>(_game, _m => host.uid == _m.getUid() && "#*quick_chat_msg_1" == _m.getText());
+                _game.runUntil(() => 1 == GameRun.shownCells(quick.quickChatGridMono).Count);
+                Assert.False(WCGGGUIWndQuickChatMsg.instance.isShow);
+
+                OBLANOR.p013_ChatOp.OBLANOR_013_001_ReqTeamChat line = new OBLANOR.p013_ChatOp.OBLANOR_013_001_ReqTeamChat();
+                line.setLocation((int)EWCGChatUIView.CUSTOM_BATTLE_CHAT);
+                line.setType((int)EWCGChatType.ROOM);
+                line.setText("good luck");
+                peer.send(line);
+                _game.runUntil(() => 2 == GameRun.shownCells(quick.quickChatGridMono).Count);
+                Assert.Equal("guest:good luck", quick.ChatContextWithShrink.context.text);
+            }
+        });
+    }
+
+    static string _text(string _key)
+    {
+        return WCGSingleton<WCGTextTranslate>.instance.getLanguage(_key);
+    }
+
+    /// <summary>
     /// A guild of a new account, its master, as the server keeps it.
     /// </summary>
     static Guild _makeGuild(World _world, string _masterName, string _name, EWCGGuildJoinLimit _joinLimit)
