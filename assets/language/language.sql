@@ -27,4 +27,6 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*youmepermessiontip', 'Please allow the game to use the microphone.'),
     ('#*youmeimpermessiontip', 'Please allow the game to use the microphone.'),
     ('#*client_version_lower', 'This needs a newer version of the game. Please update it.'),
-    ('#*custom_battle_ready_roomId', 'Room ID: {0}');
+    ('#*custom_battle_ready_roomId', 'Room ID: {0}'),
+    ('#*player_res_not_enough', 'Not enough {0}.'),
+    ('#*currency_gem', 'gems');
