@@ -255,6 +255,36 @@ public sealed class GameRun : IDisposable
         listener.OnPointerClick(tap);
     }
 
+    /// <summary>
+    /// A finger pressed on the object at _from (screen pixels), moved to _to in _steps moves, a
+    /// frame apart, and lifted there, as the event system hands a drag on: the press, the drag's
+    /// begin, each move and, at the lift, the release and the drag's end, each to the handlers
+    /// of its kind on the object.
+    /// </summary>
+    public void drag(GameObject _go, Vector2 _from, Vector2 _to, int _steps = 4)
+    {
+        PointerEventData data = new PointerEventData(null) { position = _from, pressPosition = _from };
+        _handOn<IPointerDownHandler>(_go, _h => _h.OnPointerDown(data));
+        _handOn<IBeginDragHandler>(_go, _h => _h.OnBeginDrag(data));
+        for (int i = 1; i <= _steps; i++)
+        {
+            EngineLoop.runFrame(1f / 30f);
+            data.position = _from + (_to - _from) * ((float)i / _steps);
+            _handOn<IDragHandler>(_go, _h => _h.OnDrag(data));
+        }
+        _handOn<IPointerUpHandler>(_go, _h => _h.OnPointerUp(data));
+        _handOn<IEndDragHandler>(_go, _h => _h.OnEndDrag(data));
+    }
+
+    static void _handOn<T>(GameObject _go, Action<T> _event)
+    {
+        foreach (T handler in _go.GetComponentsInChildren<T>(true))
+        {
+            if (((Component)(object)handler).gameObject == _go)
+                _event(handler);
+        }
+    }
+
     public static bool isShown(MonoBehaviour _wnd)
     {
         return null != _wnd && _wnd.gameObject.activeInHierarchy;
