@@ -79,6 +79,7 @@ public class WCGGame : WCGSingleton<WCGGame>
         WCGFriendChatSetting.instance.init();
         WCGSDKLocalAllLoginData.instance.init();
         WCGAIExportSetting.instance.init();
+        _AWCGEffectInfo.regReadFunc(new G_WCGEffectMgr().readEffectInfo);
     }
 
     public void setTargetFrameRate( bool _highFrame )

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GarvaFen;
+using UnityEngine;
 using WCG.Servers;
 using Xunit;
 
@@ -7,14 +8,16 @@ using Xunit;
 /// The matchmaking and battle job from the program's start (GameRun): from the main scene the
 /// ranked window's 1v1 match, the search that the server stand-in fills with a robot when the
 /// player is alone, the check-ready, the battle loaded from its tables and started at the server's
-/// tick, the battle's lockstep (the player's operations run when the server relays them), the
-/// surrender from the battle menu, the server's end and settlement, and back to the main scene.
+/// tick, the battle played from the bar by drags and taps (buildings, soldiers and the hero), the
+/// battle's lockstep (the player's operations run when the server relays them), the units acting,
+/// the surrender from the battle menu, the server's end and settlement, and back to the main
+/// scene.
 /// </summary>
 [Collection("EngineLoop")]
 public class BattleJobTests
 {
     [Fact]
-    public void RankedMatchAgainstARobotPlaysAnOperationAndEndsInTheSettlement()
+    public void RankedMatchAgainstARobotIsPlayedFromTheBarAndEndsInTheSettlement()
     {
         GameRun.play(_game =>
         {
@@ -29,11 +32,39 @@ public class BattleJobTests
             Assert.Equal("Robot", robot.playerName);
             Assert.Equal(1000, robot.raceId);
 
-            // The soldier card's barracks, placed: the server relays it and the battle builds it.
+            // The soldier card's barracks, dragged from the bar onto the player's half: the server
+            // relays it and the battle builds it there, a while later.
             long placedAt = battle._logicTimeMS;
-            WCGActorLogic barracks = _placeBarracks(_game, battle, new DLMapPos(8, 8));
+            WCGActorLogic barracks = _placeBarracks(_game, battle, 8, 8);
             Assert.Same(battle.SelfTeam, barracks.BelongTeam);
             Assert.True(battle._logicTimeMS > placedAt);
+
+            // Two soldiers ordered on the soldier card and one taken back: one is raised.
+            WCGActorCardMgr.CardProduce soldiers = battle.SelfTeam.CardMgr.GetProduce(100101);
+            _game.runUntil(() => null != WCGGGUIWndBattleBar.instance.ArmsSubWnd.getItemWithActorRef(100101));
+            WCGGGUIMonoBattleGridActorItem soldierCard = WCGGGUIWndBattleBar.instance.ArmsSubWnd.getItemWithActorRef(100101).wnd;
+            GameRun.tap(soldierCard.btnMore);
+            GameRun.tap(soldierCard.btnMore);
+            _game.runUntil(() => 2 == soldiers.ViewProduceCount);
+            GameRun.tap(soldierCard.btnLess);
+            _game.runUntil(() => 1 == soldiers.ViewHaveCount && 0 == soldiers.ViewProduceCount);
+
+            // The soldier dragged onto the field walks to the robot's base and destroys it.
+            WCGActorLogic robotBase = _actorsOf(battle, 100401).Find(_a => _a.BelongTeam.GroupObj.id == 2);
+            _game.drag(soldierCard.dragOpGo, GameRun.screenPoint(10, 13));
+            _game.runUntil(() => 0 == soldiers.ViewHaveCount);
+            _game.runUntil(() => robotBase.IsDeath());
+
+            // The hero card: dragged once, it puts up the hero's altar, then the hero itself.
+            WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr[0];
+            GameObject heroCard = WCGGGUIWndBattleBar.instance.HeroSubWnd.getItemWithID(100302).wnd.dragOpGo;
+            _game.drag(heroCard, GameRun.screenPoint(4, 10));
+            // The hero waits in its altar; the card takes its news in a frame (a hero's news drops
+            // a drag in progress), then the hero is dragged out.
+            _game.runUntil(() => null != hero.actorLogic);
+            _game.runFor(0.5);
+            _game.drag(heroCard, GameRun.screenPoint(6, 13));
+            _game.runUntil(() => EWCGHeroState.DISPATCHED == hero.heroState);
 
             // The battle menu's surrender (its cooldown is over at the start on this map): the
             // camp loses a second of battle time later, and the server ends the battle.
@@ -72,39 +103,49 @@ public class BattleJobTests
     }
 
     /// <summary>
-    /// The battle's logic runs in each client from the operations the server relays, each at the
-    /// battle tick the server stamped it with. Two placements of one card's building sent at once
-    /// run in the order the server relayed them (a tick's operations keep their order): the first
-    /// is built, and the second finds the building there and builds nothing.
+    /// The bar's placements: a building dropped on the robot's half or on the cancel area is
+    /// refused, and nothing is sent. The battle's logic runs in each client from the operations
+    /// the server relays, each at the battle tick the server stamped it with: two placements of
+    /// the card's building dropped at once run in the order the server relayed them (a tick's
+    /// operations keep their order): the first is built, and the second finds the building there
+    /// and builds nothing.
     /// </summary>
     [Fact]
-    public void OperationsRelayedByTheServerRunInTheOrderItRelayedThem()
+    public void MisplacedDropsAreRefusedAndRelayedPlacementsRunInTheRelayedOrder()
     {
         GameRun.play(_game =>
         {
             _enterBattle(_game, "builder");
             WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
-            WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
-            WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(new DLMapPos(20, 8), 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), battle.SelfTeam);
-            WCGActorLogic barracks = _placeBarracks(_game, battle, new DLMapPos(8, 20));
+            GameObject barracksCard = WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo;
+            _game.drag(barracksCard, GameRun.screenPoint(8, 26));
+            Assert.Equal("#*CANNOTBELOCATED", WCGGGUIWndBattleTips.instance.wnd.txtInfoObj.text.text);
+            RectTransform cancelArea = WCGGGUIWndBattleDragCancel.instance.wnd.dragBuildingCancelItem.cancelRect;
+            _game.drag(barracksCard, GameRun.screenPoint(cancelArea.gameObject));
+            _game.runFor(0.5);
+            Assert.Empty(_actorsOf(battle, 100301));
 
+            // Both sent (the bar's checks pass: no new notice), before the first comes back.
+            _game.drag(barracksCard, GameRun.screenPoint(20, 8));
+            _game.drag(barracksCard, GameRun.screenPoint(8, 12));
+            Assert.Equal("#*CANNOTBELOCATED", WCGGGUIWndBattleTips.instance.wnd.txtInfoObj.text.text);
+            _game.runUntil(() => 1 == _actorsOf(battle, 100301).Count);
             // Both were relayed by now; a few more ticks pass and the second never gets built.
             _game.runFor(0.5);
-            Assert.Single(_barracksOf(battle));
+            WCGActorLogic barracks = Assert.Single(_actorsOf(battle, 100301));
             Assert.Equal(20, barracks.CenterPos.x);
             Assert.Equal(8, barracks.CenterPos.z);
-            Assert.Same(barracks, _barracksOf(battle)[0]);
         });
     }
 
     /// <summary>
-    /// A player with a saved lineup (race 1000, soldier 100101) and 2 ranked stars logs in, opens
+    /// A player with a saved lineup (race 1000, soldier 100101, hero 100201) and 2 ranked stars logs in, opens
     /// the ranked window from the main window, starts the 1v1 match, accepts it at the check-ready
     /// (alone, the server fills the room with a robot) and waits for the battle to start.
     /// </summary>
     static Account _enterBattle(GameRun _game, string _name)
     {
-        Account account = _game.createAccountWithLineup(_name, false);
+        Account account = _game.createAccountWithLineup(_name, true);
         lock (_game.servers.world.lockObj)
             account.playerParams[World.PARAM_STARHONER] = 2;
         _game.login(_name);
@@ -122,25 +163,26 @@ public class BattleJobTests
     }
 
     /// <summary>
-    /// Places the soldier card's barracks as the battle's building placement does, and runs until
-    /// the battle (on its own thread) has built it: the card then raises its soldiers there.
+    /// Drags the soldier card's barracks from the bar onto the map cell, and runs until the
+    /// battle (on its own thread) has built it: the card then raises its soldiers there.
     /// </summary>
-    static WCGActorLogic _placeBarracks(GameRun _game, WCGBattleMgr _battle, DLMapPos _pos)
+    static WCGActorLogic _placeBarracks(GameRun _game, WCGBattleMgr _battle, int _x, int _z)
     {
-        WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
-        WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(_pos, 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), _battle.SelfTeam);
+        _game.drag(WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(_x, _z));
         WCGActorCardMgr.CardProduce card = _battle.SelfTeam.CardMgr.GetProduce(100101);
         _game.runUntil(() => null != card.ConditionActor);
+        Assert.Equal(_x, card.ConditionActor.CenterPos.x);
+        Assert.Equal(_z, card.ConditionActor.CenterPos.z);
         return card.ConditionActor;
     }
 
     /// <summary>
-    /// The battle's barracks; read once the battle makes no more actors.
+    /// The battle's actors of that id; read once the battle makes no more actors.
     /// </summary>
-    static List<WCGActorLogic> _barracksOf(WCGBattleMgr _battle)
+    static List<WCGActorLogic> _actorsOf(WCGBattleMgr _battle, long _actorId)
     {
         List<WCGActorLogic> actors = new List<WCGActorLogic>();
         _battle.GetActorList(actors);
-        return actors.FindAll(_a => 100301 == _a.ActorRef.id);
+        return actors.FindAll(_a => _actorId == _a.ActorRef.id);
     }
 }

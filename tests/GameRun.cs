@@ -256,24 +256,38 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>
-    /// A finger pressed on the object at _from (screen pixels), moved to _to in _steps moves, a
-    /// frame apart, and lifted there, as the event system hands a drag on: the press, the drag's
-    /// begin, each move and, at the lift, the release and the drag's end, each to the handlers
-    /// of its kind on the object.
+    /// A finger pressed on the object where it shows, moved to _to (screen pixels) in _steps
+    /// moves, a frame apart, and lifted there, as the event system hands a drag on: the press, the
+    /// drag's begin, each move and, at the lift, the release and the drag's end, each to the
+    /// handlers of its kind on the object.
     /// </summary>
-    public void drag(GameObject _go, Vector2 _from, Vector2 _to, int _steps = 4)
+    public void drag(GameObject _go, Vector2 _to, int _steps = 4)
     {
-        PointerEventData data = new PointerEventData(null) { position = _from, pressPosition = _from };
+        Vector2 from = screenPoint(_go);
+        PointerEventData data = new PointerEventData(null) { position = from, pressPosition = from };
         _handOn<IPointerDownHandler>(_go, _h => _h.OnPointerDown(data));
         _handOn<IBeginDragHandler>(_go, _h => _h.OnBeginDrag(data));
         for (int i = 1; i <= _steps; i++)
         {
             EngineLoop.runFrame(1f / 30f);
-            data.position = _from + (_to - _from) * ((float)i / _steps);
+            data.position = from + (_to - from) * ((float)i / _steps);
             _handOn<IDragHandler>(_go, _h => _h.OnDrag(data));
         }
         _handOn<IPointerUpHandler>(_go, _h => _h.OnPointerUp(data));
         _handOn<IEndDragHandler>(_go, _h => _h.OnEndDrag(data));
+    }
+
+    /// <summary>Where a window's part shows on the screen.</summary>
+    public static Vector2 screenPoint(GameObject _go)
+    {
+        return RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera, _go.transform.position);
+    }
+
+    /// <summary>Where the battle's camera shows the ground of the map's cell (x, z).</summary>
+    public static Vector2 screenPoint(int _x, int _z)
+    {
+        Vector3 point = WCGCameraController.instance.controlCamera.WorldToScreenPoint(new Vector3(_x, 0, _z));
+        return new Vector2(point.x, point.y);
     }
 
     static void _handOn<T>(GameObject _go, Action<T> _event)

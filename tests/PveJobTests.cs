@@ -7,8 +7,9 @@ using Xunit;
 /// The PVE (story) job from the program's start (GameRun): from the main scene the PVE button
 /// opens the races, race 1000 its chapters, a level its details, whose fight button asks the
 /// server to enter it. The battle runs in the client alone (no battle server), the enemy played by
-/// the client's auto battle; the player's building completes the level's battle task, which wins
-/// its star and the battle. The client commits the level; the server keeps the star, gives the
+/// the client's auto battle; the player's building, dragged from the battle bar, completes the
+/// level's battle task, which wins its star, and its soldier destroys the enemy's base, which wins
+/// the battle. The client commits the level; the server keeps the star, gives the
 /// first pass's rewards and sends the result; the settlement shows it and leads back to the
 /// chapter, the level passed and the next one open. Then the rules it rests on: the levels passed
 /// come back at login and a chapter's star reward is taken once; a secret level (in no race) is
@@ -38,10 +39,20 @@ public class PveJobTests
             Assert.True(enemy.Player.IsAi);
             _game.runUntil(() => null != enemy.CardMgr.GetProduce(100101).ConditionActor);
 
-            // The player builds the barracks: the level's battle task is done, its star and the
-            // battle won.
-            WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
-            WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(new DLMapPos(8, 8), 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), battle.SelfTeam);
+            // The player drags the barracks from the bar onto its half: the level's battle task is
+            // done, its star won.
+            WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+            _game.drag(bar.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(8, 8));
+            _game.runUntil(() => 1 == WCGSingleton<BattlePVEStarMgr>.instance.taskStarIndexList.Count);
+            Assert.Equal(EWCGTeamState.FIGHTING, battle.SelfTeam.TeamState);
+
+            // A soldier raised there and dragged onto the field fights its way to the enemy's base:
+            // the base destroyed, the enemy team loses and the battle is won.
+            _game.runUntil(() => null != bar.ArmsSubWnd.getItemWithActorRef(100101));
+            WCGGGUIMonoBattleGridActorItem soldierCard = bar.ArmsSubWnd.getItemWithActorRef(100101).wnd;
+            GameRun.tap(soldierCard.btnMore);
+            _game.runUntil(() => 1 == battle.SelfTeam.CardMgr.GetProduce(100101).ViewHaveCount);
+            _game.drag(soldierCard.dragOpGo, GameRun.screenPoint(10, 13));
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResultWithStar.instance.wnd));
             Assert.Equal(EWCGTeamState.WIN, battle.SelfTeam.TeamState);
             Assert.Equal(EWCGTeamState.LOSE, enemy.TeamState);
