@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common;
 using GarvaFen;
 using UnityEngine;
 using WCG.Servers;
@@ -139,15 +140,50 @@ public class BattleJobTests
     }
 
     /// <summary>
+    /// The barracks card, tapped, offers its replace button: the replace window lists the cards
+    /// of the same tier that the player holds and has not brought (soldier 100102), and the one
+    /// tapped takes the soldier card's place in the battle (the server relays the exchange).
+    /// </summary>
+    [Fact]
+    public void ABarCardIsReplacedFromTheReplaceWindow()
+    {
+        GameRun.play(_game =>
+        {
+            _enterBattle(_game, "swapper", 100102);
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            WCGGGUIMonoBattleGridBuildingItem barracksCard = WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(100301).wnd;
+            GameRun.tap(barracksCard.btnSelect);
+            GameRun.tap(barracksCard.btnReplace);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBuildingReplace.instance.wnd));
+            WCGGGUIMonoCommonActorItem offered = Assert.Single(GameRun.shownCells(WCGGGUIWndBuildingReplace.instance.wnd.monoRaceArmsGrid));
+            GameRun.tap(offered.btnSelect);
+            _game.runUntil(() => null != battle.SelfTeam.CardMgr.GetProduce(100102));
+            Assert.Null(battle.SelfTeam.CardMgr.GetProduce(100101));
+            Assert.False(GameRun.isShown(WCGGGUIWndBuildingReplace.instance.wnd));
+        });
+    }
+
+    /// <summary>
     /// A player with a saved lineup (race 1000, soldier 100101, hero 100201) and 2 ranked stars logs in, opens
     /// the ranked window from the main window, starts the 1v1 match, accepts it at the check-ready
-    /// (alone, the server fills the room with a robot) and waits for the battle to start.
+    /// (alone, the server fills the room with a robot) and waits for the battle to start. It holds
+    /// the further cards given besides.
     /// </summary>
-    static Account _enterBattle(GameRun _game, string _name)
+    static Account _enterBattle(GameRun _game, string _name, params long[] _moreCards)
     {
         Account account = _game.createAccountWithLineup(_name, true);
         lock (_game.servers.world.lockObj)
+        {
             account.playerParams[World.PARAM_STARHONER] = 2;
+            foreach (long cardId in _moreCards)
+            {
+                ZALSALIO_PlayerCardInfo card = new ZALSALIO_PlayerCardInfo();
+                card.setCardId(cardId);
+                card.setIsUnLocked(true);
+                card.setLevel(1);
+                account.cards[cardId] = card;
+            }
+        }
         _game.login(_name);
 
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
