@@ -24,12 +24,7 @@ public class PveJobTests
         GameRun.play(_game =>
         {
             Account account = _login(_game, "story", 0);
-            _openChapter(_game);
-            GameRun.tap(_levelIcon(101).clickBtn);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails));
-            GameRun.tap(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails.comfirmBtn);
-            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            WCGBattleMgr battle = enterLevel101(_game);
             Assert.False(_AWCGGStageBattle.instance.IsNetwork);
             lock (_game.servers.world.lockObj)
                 Assert.Equal(101, account.curPveLevel);
@@ -39,21 +34,11 @@ public class PveJobTests
             Assert.True(enemy.Player.IsAi);
             _game.runUntil(() => null != enemy.CardMgr.GetProduce(100101).ConditionActor);
 
-            // The player drags the barracks from the bar onto its half: the level's battle task is
-            // done, its star won.
-            WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
-            _game.drag(bar.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(8, 8));
-            _game.runUntil(() => 1 == WCGSingleton<BattlePVEStarMgr>.instance.taskStarIndexList.Count);
-            Assert.Equal(EWCGTeamState.FIGHTING, battle.SelfTeam.TeamState);
-
-            // A soldier raised there and dragged onto the field fights its way to the enemy's base:
-            // the base destroyed, the enemy team loses and the battle is won.
-            _game.runUntil(() => null != bar.ArmsSubWnd.getItemWithActorRef(100101));
-            WCGGGUIMonoBattleGridActorItem soldierCard = bar.ArmsSubWnd.getItemWithActorRef(100101).wnd;
-            GameRun.tap(soldierCard.btnMore);
-            _game.runUntil(() => 1 == battle.SelfTeam.CardMgr.GetProduce(100101).ViewHaveCount);
-            _game.drag(soldierCard.dragOpGo, GameRun.screenPoint(10, 13));
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResultWithStar.instance.wnd));
+            // The player drags the barracks from the bar onto its half (the level's battle task
+            // done, its star won), then sends a soldier raised there onto the field: it fights its
+            // way to the enemy's base, the base destroyed, the enemy team loses and the battle is
+            // won.
+            winLevel(_game, battle);
             Assert.Equal(EWCGTeamState.WIN, battle.SelfTeam.TeamState);
             Assert.Equal(EWCGTeamState.LOSE, enemy.TeamState);
             Assert.Equal(new List<int> { 0 }, WCGSingleton<BattlePVEStarMgr>.instance.taskStarIndexList);
@@ -147,10 +132,43 @@ public class PveJobTests
     }
 
     /// <summary>
-    /// Logs in a player whose tutorial on the main view is done and who passed level 101 with
-    /// _stars stars (none: not passed), and waits for the main window.
+    /// From the main window, level 101 of chapter 1 entered from its details; gives its battle,
+    /// started.
     /// </summary>
-    static Account _login(GameRun _game, string _name, int _stars)
+    internal static WCGBattleMgr enterLevel101(GameRun _game)
+    {
+        _openChapter(_game);
+        GameRun.tap(_levelIcon(101).clickBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails));
+        GameRun.tap(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails.comfirmBtn);
+        _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+        return _AWCGGStageBattle.instance.BattleMgr;
+    }
+
+    /// <summary>
+    /// The player's barracks dragged from the bar onto its half: the level's battle task done;
+    /// then a soldier ordered there and dragged onto the field destroys the enemy's base: the
+    /// battle won, its result shown.
+    /// </summary>
+    internal static void winLevel(GameRun _game, WCGBattleMgr _battle)
+    {
+        WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+        _game.drag(bar.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(8, 8));
+        _game.runUntil(() => 1 == WCGSingleton<BattlePVEStarMgr>.instance.taskStarIndexList.Count);
+        Assert.Equal(EWCGTeamState.FIGHTING, _battle.SelfTeam.TeamState);
+        _game.runUntil(() => null != bar.ArmsSubWnd.getItemWithActorRef(100101));
+        WCGGGUIMonoBattleGridActorItem soldierCard = bar.ArmsSubWnd.getItemWithActorRef(100101).wnd;
+        GameRun.tap(soldierCard.btnMore);
+        _game.runUntil(() => 1 == _battle.SelfTeam.CardMgr.GetProduce(100101).ViewHaveCount);
+        _game.drag(soldierCard.dragOpGo, GameRun.screenPoint(10, 13));
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResultWithStar.instance.wnd));
+    }
+
+    /// <summary>
+    /// The server's account of a player whose tutorial on the main view is done and who passed
+    /// level 101 with _stars stars (none: not passed).
+    /// </summary>
+    internal static Account storyPlayer(GameRun _game, string _name, int _stars)
     {
         lock (_game.servers.world.lockObj)
         {
@@ -160,7 +178,16 @@ public class PveJobTests
             account.clientData[(int)EWCGClientDataType.OUT_COMBAT_TUTORIAL] = done.makePackage();
             if (_stars > 0)
                 account.pveLevelStars[101] = _stars;
+            return account;
         }
+    }
+
+    /// <summary>
+    /// Logs in a player of storyPlayer and waits for the main window.
+    /// </summary>
+    static Account _login(GameRun _game, string _name, int _stars)
+    {
+        storyPlayer(_game, _name, _stars);
         Account player = _game.login(_name);
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
         return player;

@@ -35,7 +35,6 @@ namespace WCG.Servers
 
         // player
         public string playerName;
-        public int gmLevel;
         public long createTimeSec;
         public int lastLogoutTimeSec;
         public Dictionary<int, long> currencies = new Dictionary<int, long>();
@@ -95,6 +94,9 @@ namespace WCG.Servers
 
         // progress
         public List<ZALSALIO_TaskInfo> tasks = new List<ZALSALIO_TaskInfo>();
+        // the day its daily tasks were dealt; task instance id -> the task row offered for it
+        public int taskDay = -1;
+        public Dictionary<long, long> taskReplaces = new Dictionary<long, long>();
         public int taskActiveBoxFetched;
         public List<Common_ActivityInfo> activities = new List<Common_ActivityInfo>();
         public List<Common_AchieveInfo> achieves = new List<Common_AchieveInfo>();
@@ -117,6 +119,10 @@ namespace WCG.Servers
         /// The battles the account played or watched, oldest first.
         /// </summary>
         public List<BattleRecord> battleRecords = new List<BattleRecord>();
+        /// <summary>
+        /// Casual id -> the account's record of that casual match.
+        /// </summary>
+        public Dictionary<long, ZALSALIO_CasualStatInfo> casualStats = new Dictionary<long, ZALSALIO_CasualStatInfo>();
 
         // connection
         /// <summary>
