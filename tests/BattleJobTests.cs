@@ -164,10 +164,10 @@ public class BattleJobTests
     }
 
     /// <summary>
-    /// A player with a saved lineup (race 1000, soldier 100101, hero 100201) and 2 ranked stars logs in, opens
-    /// the ranked window from the main window, starts the 1v1 match, accepts it at the check-ready
-    /// (alone, the server fills the room with a robot) and waits for the battle to start. It holds
-    /// the further cards given besides.
+    /// A player with a saved lineup (race 1000, soldier 100101, hero 100201) and 2 ranked stars,
+    /// holding the further cards given besides, logs in, opens the ranked window from the main
+    /// window, starts the 1v1 match, accepts it at the check-ready (alone, the server fills the
+    /// room with a robot) and waits for the battle to start and its bar to show the cards.
     /// </summary>
     static Account _enterBattle(GameRun _game, string _name, params long[] _moreCards)
     {
@@ -195,6 +195,8 @@ public class BattleJobTests
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd));
         GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
         _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+        WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+        _game.runUntil(() => null != bar.BuildingSubWnd && null != bar.BuildingSubWnd.getItemWithID(100301));
         return account;
     }
 

@@ -153,6 +153,7 @@ public class PveJobTests
     internal static void winLevel(GameRun _game, WCGBattleMgr _battle)
     {
         WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+        _game.runUntil(() => null != bar.BuildingSubWnd && null != bar.BuildingSubWnd.getItemWithID(100301));
         _game.drag(bar.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(8, 8));
         _game.runUntil(() => 1 == WCGSingleton<BattlePVEStarMgr>.instance.taskStarIndexList.Count);
         Assert.Equal(EWCGTeamState.FIGHTING, _battle.SelfTeam.TeamState);
