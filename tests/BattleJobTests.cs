@@ -75,6 +75,8 @@ public class BattleJobTests
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
             Assert.Equal(EWCGTeamState.LOSE, battle.SelfTeam.TeamState);
             Assert.Equal(EWCGTeamState.WIN, battle.GetTeam(2).TeamState);
+            List<string> standing = _standing(battle);
+            Assert.DoesNotContain("2:100401@28,28", standing);
 
             // The server's settlement: a ranked loss takes a star, a lost battle gives 30 silver.
             WCGBattleResultInfo result = WCGSingleton<BattleResultMgr>.instance.BattleResultInfo;
@@ -88,12 +90,20 @@ public class BattleJobTests
                 Assert.Equal(5030, account.getCurrency((int)EWCGCurrency.SILVER));
             }
 
-            // The settlement's steps: the result, the grade, the rewards, the players; then home.
+            // The settlement's steps: the result, the grade, the rewards, the players; its replay
+            // runs the battle again from the operations the server relayed, to the same end; then
+            // home.
             GameRun.tap(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementGrade.instance.wnd));
             GameRun.tap(WCGGGUIWndBattleSettlementGrade.instance.wnd.btnContinue);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementReward.instance.wnd) && WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue.activeInHierarchy);
             GameRun.tap(WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
+            GameRun.tap(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnReplay);
+            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleReplay && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd), 60);
+            Assert.Equal(standing, _standing(_AWCGGStageBattle.instance.BattleMgr));
+            GameRun.tap(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
             GameRun.tap(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
             _game.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage == WCGGStageMain.instance && GameRun.isShown(WCGGGUIWndMain.instance.wnd));
@@ -212,6 +222,18 @@ public class BattleJobTests
         Assert.Equal(_x, card.ConditionActor.CenterPos.x);
         Assert.Equal(_z, card.ConditionActor.CenterPos.z);
         return card.ConditionActor;
+    }
+
+    /// <summary>
+    /// The battle's living actors, each as "group:actor@x,z", in order; read once it is over.
+    /// </summary>
+    static List<string> _standing(WCGBattleMgr _battle)
+    {
+        List<WCGActorLogic> actors = new List<WCGActorLogic>();
+        _battle.GetActorList(actors);
+        List<string> standing = actors.FindAll(_a => !_a.IsDeath()).ConvertAll(_a => _a.BelongTeam.GroupObj.id + ":" + _a.ActorRef.id + "@" + _a.CenterPos.x + "," + _a.CenterPos.z);
+        standing.Sort();
+        return standing;
     }
 
     /// <summary>
