@@ -33,15 +33,24 @@ public class BattleJobTests
             Assert.Equal("Robot", robot.playerName);
             Assert.Equal(1000, robot.raceId);
 
-            // The soldier card's barracks, dragged from the bar onto the player's half: the server
-            // relays it and the battle builds it there, a while later.
-            long placedAt = battle._logicTimeMS;
-            WCGActorLogic barracks = _placeBarracks(_game, battle, 8, 8);
-            Assert.Same(battle.SelfTeam, barracks.BelongTeam);
-            Assert.True(battle._logicTimeMS > placedAt);
-
-            // Two soldiers ordered on the soldier card and one taken back: one is raised.
+            // The hero card, dragged from the bar onto the player's half, puts up the barracks the
+            // hero needs: the server relays it and the battle builds it there, a while later. The
+            // hero waits in it; the card takes the news in a frame (a hero's news drops a drag in
+            // progress).
+            WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr[0];
             WCGActorCardMgr.CardProduce soldiers = battle.SelfTeam.CardMgr.GetProduce(100101);
+            GameObject heroCard = WCGGGUIWndBattleBar.instance.HeroSubWnd.getItemWithID(100301).wnd.dragOpGo;
+            long placedAt = battle._logicTimeMS;
+            _game.drag(heroCard, GameRun.screenPoint(8, 8));
+            _game.runUntil(() => null != soldiers.ConditionActor && null != hero.actorLogic);
+            Assert.True(battle._logicTimeMS > placedAt);
+            WCGActorLogic barracks = soldiers.ConditionActor;
+            Assert.Same(battle.SelfTeam, barracks.BelongTeam);
+            Assert.Equal(8, barracks.CenterPos.x);
+            Assert.Equal(8, barracks.CenterPos.z);
+            _game.runFor(0.5);
+
+            // Two soldiers ordered there on the soldier card and one taken back: one is raised.
             _game.runUntil(() => null != WCGGGUIWndBattleBar.instance.ArmsSubWnd.getItemWithActorRef(100101));
             WCGGGUIMonoBattleGridActorItem soldierCard = WCGGGUIWndBattleBar.instance.ArmsSubWnd.getItemWithActorRef(100101).wnd;
             GameRun.tap(soldierCard.btnMore);
@@ -50,22 +59,14 @@ public class BattleJobTests
             GameRun.tap(soldierCard.btnLess);
             _game.runUntil(() => 1 == soldiers.ViewHaveCount && 0 == soldiers.ViewProduceCount);
 
-            // The soldier dragged onto the field walks to the robot's base and destroys it.
+            // The soldier dragged onto the field walks to the robot's base and destroys it; the
+            // hero dragged out of the barracks follows.
             WCGActorLogic robotBase = _actorsOf(battle, 100401).Find(_a => _a.BelongTeam.GroupObj.id == 2);
             _game.drag(soldierCard.dragOpGo, GameRun.screenPoint(10, 13));
             _game.runUntil(() => 0 == soldiers.ViewHaveCount);
-            _game.runUntil(() => robotBase.IsDeath());
-
-            // The hero card: dragged once, it puts up the hero's altar, then the hero itself.
-            WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr[0];
-            GameObject heroCard = WCGGGUIWndBattleBar.instance.HeroSubWnd.getItemWithID(100302).wnd.dragOpGo;
-            _game.drag(heroCard, GameRun.screenPoint(4, 10));
-            // The hero waits in its altar; the card takes its news in a frame (a hero's news drops
-            // a drag in progress), then the hero is dragged out.
-            _game.runUntil(() => null != hero.actorLogic);
-            _game.runFor(0.5);
             _game.drag(heroCard, GameRun.screenPoint(6, 13));
             _game.runUntil(() => EWCGHeroState.DISPATCHED == hero.heroState);
+            _game.runUntil(() => robotBase.IsDeath());
 
             // The battle menu's surrender (its cooldown is over at the start on this map): the
             // camp loses a second of battle time later, and the server ends the battle.
@@ -208,20 +209,6 @@ public class BattleJobTests
         WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
         _game.runUntil(() => null != bar.BuildingSubWnd && null != bar.BuildingSubWnd.getItemWithID(100301));
         return account;
-    }
-
-    /// <summary>
-    /// Drags the soldier card's barracks from the bar onto the map cell, and runs until the
-    /// battle (on its own thread) has built it: the card then raises its soldiers there.
-    /// </summary>
-    static WCGActorLogic _placeBarracks(GameRun _game, WCGBattleMgr _battle, int _x, int _z)
-    {
-        _game.drag(WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(_x, _z));
-        WCGActorCardMgr.CardProduce card = _battle.SelfTeam.CardMgr.GetProduce(100101);
-        _game.runUntil(() => null != card.ConditionActor);
-        Assert.Equal(_x, card.ConditionActor.CenterPos.x);
-        Assert.Equal(_z, card.ConditionActor.CenterPos.z);
-        return card.ConditionActor;
     }
 
     /// <summary>
