@@ -31,10 +31,12 @@ using Xunit;
 /// The body may not capture variables of the test (they belong to the test's own process); it
 /// reads everything through _game. A test that starts otherwise (no servers, other tables) uses
 /// GameRun.asNewProcess and GameRun.start(false) or startServers itself.
-/// GameRun.shownCells gives the items a window's container shows. Tests of the rules below the
-/// jobs that need the engine but not the game's start use GameRun.startMain (the engine with the
-/// framework's main MonoBehaviour), GameRun.writePatch (bundles of their own, as a patch) and
-/// GameRun.loadTables (the game's tables as the boot reads them).
+/// GameRun.shownCells gives the items a window's container shows; _game.drag drags a window's part
+/// (a battle bar's card) to a point of the screen, GameRun.screenPoint where a part or a map cell
+/// shows. Tests of the rules below the jobs that need the engine but not the game's start use
+/// GameRun.startMain (the engine with the framework's main MonoBehaviour), GameRun.writePatch
+/// (bundles of their own, as a patch) and GameRun.loadTables (the game's tables as the boot reads
+/// them).
 /// The boot scene is the PC build (no platform SDK). GameRun.playOnDevice starts the game as a
 /// phone build instead (WCGMainCameraMono.isUseSDK, clientPlat ANDROID): the platform SDK's
 /// config, login and pay platforms, the IM SDK, and a login through the platform's sign-in
