@@ -58,4 +58,30 @@ public class LoginJobTests
             Assert.False(WCGGStageMain.instance.isEntered);
         });
     }
+
+    /// <summary>
+    /// A notice on the HTTP service's list (type 501) is fetched at the boot and shown before the
+    /// login screen, a page at a time: its close button turns to the next page and, after the
+    /// last, leaves for the login screen.
+    /// </summary>
+    [Fact]
+    public void NoticeBeforeLoginIsPagedAndClosedToTheLoginScreen()
+    {
+        GameRun.play(_game =>
+        {
+            _game.servers.world.data.beforeNoticesJson = "[ { \"beginTime\": \"2000-01-01 00:00:00\", \"endTime\": \"2999-01-01 00:00:00\", \"title\": \"Notice\","
+                + " \"noticeList\": [ { \"subject\": \"Maintenance\", \"content\": [ { \"type\": \"text\", \"content\": \"Page one\" }, { \"type\": \"text\", \"content\": \"Page two\" } ] } ] } ]";
+            WCGPGUIMonoNotice notice = null;
+            _game.runUntil(() => GameRun.isShown(notice = WCGPGUIWndNotice.instance.wnd), 60);
+            Assert.Equal("Maintenance", notice.monoNoticeInfo.txtTitle.text);
+            Assert.Equal("Page one", notice.monoNoticeInfo.txtContent.text);
+            Assert.False(GameRun.isShown(WCGPGUIWndLoginWay.instance.wnd));
+
+            GameRun.tap(notice.btnClose);
+            _game.runUntil(() => "Page two" == notice.monoNoticeInfo.txtContent.text && GameRun.isShown(notice));
+            GameRun.tap(notice.btnClose);
+            _game.runUntil(() => GameRun.isShown(WCGPGUIWndLoginWay.instance.wnd));
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBefroeNotice>.instance.isEntered);
+        });
+    }
 }
