@@ -10,13 +10,16 @@ using SQLite4Unity3d;
 /// bundle _resPath (of _resCore). Its table, named after that object, has the key column lang_key
 /// (the key as the code writes it, e.g. "#*confirm") and one text column per language, named as
 /// EWCGLanguage (EN_US, ZH_CN, ...). Strings are read for the current language and kept in a map
-/// until the language changes.
+/// until the language changes. The library opened last is the one WCGTextTranslate asks; a key it
+/// lacks is read from the libraries opened before it (the game's strings, then the platform's).
 /// </summary>
 public abstract class WCGLanguageSqliteBase : _IWCGLanguageSqliteInterface
 {
     private SQLiteConnection _m_scConnection = null;
     // 当前语言已读出的字符串
     private Dictionary<string, string> _m_dicLanguageMap = new Dictionary<string, string>();
+    // 已打开的字符串库, the last opened first
+    private static List<WCGLanguageSqliteBase> _g_openedList = new List<WCGLanguageSqliteBase>();
 
     // 读取资源包的资源核心
     protected virtual ALResourceCore _resCore {
@@ -77,6 +80,8 @@ public abstract class WCGLanguageSqliteBase : _IWCGLanguageSqliteInterface
         File.WriteAllBytes(dbPath, _dbBytes);
         _m_scConnection = new SQLiteConnection(dbPath, SQLiteOpenFlags.ReadOnly);
         clearLanguageMap();
+        _g_openedList.Remove(this);
+        _g_openedList.Insert(0, this);
         WCGSingleton<WCGTextTranslate>.instance.regTranslateObj(this);
     }
 
@@ -86,7 +91,8 @@ public abstract class WCGLanguageSqliteBase : _IWCGLanguageSqliteInterface
     }
 
     /// <summary>
-    /// The text of _key in the current language; a key with no text reads as itself.
+    /// The text of _key in the current language, from this library or else from one opened before
+    /// it; a key with no text reads as itself.
     /// </summary>
     public string GetLanguage(string _key)
     {
@@ -99,14 +105,31 @@ public abstract class WCGLanguageSqliteBase : _IWCGLanguageSqliteInterface
         {
             return text;
         }
-        string column = WCGGameSetting.instance.getCurrentLanguage().ToString();
-        text = _m_scConnection.ExecuteScalar<string>("SELECT " + column + " FROM " + _objName + " WHERE lang_key = ?", _key);
+        text = _readText(_key);
+        for (int i = 0; null == text && i < _g_openedList.Count; i++)
+        {
+            if (_g_openedList[i] != this)
+            {
+                text = _g_openedList[i]._readText(_key);
+            }
+        }
         if (null == text)
         {
             text = _key;
         }
         _m_dicLanguageMap[_key] = text;
         return text;
+    }
+
+    // 本库中 _key 的当前语言文字, null when it has none
+    private string _readText(string _key)
+    {
+        if (null == _m_scConnection)
+        {
+            return null;
+        }
+        string column = WCGGameSetting.instance.getCurrentLanguage().ToString();
+        return _m_scConnection.ExecuteScalar<string>("SELECT " + column + " FROM " + _objName + " WHERE lang_key = ?", _key);
     }
 
     /// <summary>

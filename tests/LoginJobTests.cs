@@ -48,7 +48,8 @@ public class LoginJobTests
             _game.submitLogin("tester", "wrong");
             WCGPGUIWndMes_OneBtn mes = WCGSingleton<WCGPGUIWndMes_OneBtn>.instance;
             _game.runUntil(() => GameRun.isShown(mes.wnd));
-            Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*wrongusername_tip"), mes.wnd.textLabel.text);
+            // The platform's text, read after the game's own strings have opened.
+            Assert.Equal("Wrong account name or password.", mes.wnd.textLabel.text);
 
             // Its button leads back to the name and password; no game server was reached.
             GameRun.tap(mes.wnd.btn);
