@@ -85,4 +85,29 @@ public class LoginJobTests
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBefroeNotice>.instance.isEntered);
         });
     }
+
+    /// <summary>
+    /// On a phone build the platform's account signs in again after signing out: the settings'
+    /// sign-out and its confirmation lead to the login screen, which signs in with the platform;
+    /// the platform gives a new token, and the login server takes the platform account with it.
+    /// </summary>
+    [Fact]
+    public void PlatformAccountSignsInAgainAfterSigningOut()
+    {
+        GameRun.playOnDevice(_game =>
+        {
+            Account account = _game.signIn();
+            GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
+            _game.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow);
+            GameRun.tap(WCGGGUIWndSettingsBasic.instance.wnd.signOutbtn);
+            WCGPGUIWndMes_TwoBtn mes = WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance;
+            _game.runUntil(() => GameRun.isShown(mes.wnd));
+            GameRun.tap(mes.wnd.leftBtn);
+
+            // The login screen signs in with the platform again, which gives a new token.
+            _game.runUntil(() => WCGPStageLogin.instance == ALGameStageCore.instance.curGameStage);
+            Account again = _game.signIn();
+            Assert.Same(account, again);
+        });
+    }
 }
