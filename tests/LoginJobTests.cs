@@ -110,4 +110,27 @@ public class LoginJobTests
             Assert.Same(account, again);
         });
     }
+
+    /// <summary>
+    /// An account that the login server's data marks as needing an activation code is asked for
+    /// one on the loading screen once its login is accepted, and goes no further: no code
+    /// activates it, so the game server is never reached.
+    /// </summary>
+    [Fact]
+    public void AccountNeedingAnActivationCodeStopsAtTheCodePanel()
+    {
+        GameRun.play(_game =>
+        {
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.data.activationCodeAccounts.Add("invited");
+
+            _game.submitLogin("invited", "secret");
+            _game.runUntil(() => GameRun.isShown(WCGPGUIWndActivationCodeVerification.instance.wnd));
+            Assert.False(WCGPGUIWndActivationCodeVerification.instance.wnd.codeErrorTip.activeSelf);
+            _game.runFor(1);
+            Assert.Null(WCGGSClientListener.instance);
+            Assert.False(WCGGStageMain.instance.isEntered);
+            Assert.NotNull(_game.account("invited"));
+        });
+    }
 }

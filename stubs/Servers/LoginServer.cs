@@ -5,7 +5,9 @@
 // under the platform account's id with the new token that sign-in gave, which the account keeps;
 // 2 (and 6) name and the login token the last login handed out. An accepted login answers a new
 // login token. Then ReqBasicInfo answers the account's uid, and EnterGame hands out this
-// machine's game server and a check code for logging in there.
+// machine's game server and a check code for logging in there. An account of
+// "activationCodeAccounts" is asked for an activation code (OnNotifyNeedCheckSN) once logged in,
+// and, as no code activates it, its requests go unanswered.
 using System;
 using WCGGC2LS.p001_BasicOp;
 using WCGLS2GC.p001_BasicOp;
@@ -62,11 +64,21 @@ namespace WCG.Servers
 
         protected override void _onLoggedIn(object _session)
         {
+            ClientSession _s = (ClientSession)_session;
+            if (_needsActivationCode(_s))
+                _s.conn.send(new WCGLS2GC_001_050_OnNotifyNeedCheckSN());
+        }
+
+        private bool _needsActivationCode(ClientSession _s)
+        {
+            return _m_wWorld.data.activationCodeAccounts.Contains(_s.account.userName);
         }
 
         protected override void _onPackage(object _session, byte[] _package)
         {
             ClientSession _s = (ClientSession)_session;
+            if (_needsActivationCode(_s))
+                return;
             _m_mtTable.deal(_s, _package, _s.account.userName);
         }
 

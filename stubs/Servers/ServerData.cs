@@ -215,6 +215,10 @@ namespace WCG.Servers
         public string loginPlatforms = string.Empty;
         public string payPlatforms = string.Empty;
         public string beforeNoticesJson = "[]";
+        /// <summary>
+        /// The login names that need an activation code, which the login server asks for.
+        /// </summary>
+        public List<string> activationCodeAccounts = new List<string>();
         public int gmLevel = 0;
         /// <summary>
         /// Seconds between two refreshes of a shop's stock.
@@ -444,6 +448,9 @@ namespace WCG.Servers
                 _data.payPlatforms = _optString(_root, "payPlatforms");
                 if (_root.TryGetProperty("beforeNotices", out _e))
                     _data.beforeNoticesJson = _e.GetRawText();
+                if (_root.TryGetProperty("activationCodeAccounts", out _e))
+                    foreach (JsonElement _name in _e.EnumerateArray())
+                        _data.activationCodeAccounts.Add(_name.GetString());
                 _data.shopRefreshSec = _optInt(_root, "shopRefreshSec", (int)_data.shopRefreshSec);
                 _data.renameCurrency = _optInt(_root, "renameCurrency", _data.renameCurrency);
                 _data.renamePrice = _optInt(_root, "renamePrice", (int)_data.renamePrice);
