@@ -42,6 +42,7 @@ namespace WCG.Servers
             new GameCustomRoomOps(_world, _matchOps, _m_mtTable);
             new GameCasualOps(_world, _matchOps, _m_mtTable);
             new GameArenaOps(_world, _matchOps, _m_mtTable);
+            new GameProfileOps(_world, _m_mtTable);
         }
 
         protected override object _onLogin(FrameConnection _conn, FrameConnection.LoginRequest _req, out string _customRetMsg)

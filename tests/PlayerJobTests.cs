@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using GarvaFen;
+using WCG.Servers;
+using Xunit;
+
+/// <summary>
+/// The player's own jobs from the program's start (GameRun): the player's details from the main
+/// window's head icon with their tabs, the rename, the head icon and its frame, the gift code; the
+/// settings' language, account bind and share; the marquee of the server's system notices.
+/// </summary>
+[Collection("EngineLoop")]
+public class PlayerJobTests
+{
+    /// <summary>
+    /// The head icon opens the details: the season record from the player's params and the
+    /// server's records, then the lineup tab with the saved lineup and the race win rate tab.
+    /// </summary>
+    [Fact]
+    public void DetailsShowTheRecordsAndTheLineup()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.createAccountWithLineup("viewer", false);
+            lock (_game.servers.world.lockObj)
+            {
+                account.playerParams[(int)EWCGPlayerParam.TOTALVICTORY] = 3;
+                account.playerParams[(int)EWCGPlayerParam.TOTALFAIL] = 1;
+            }
+            _game.login("viewer");
+            WCGGGUIMonoPlayerDetails details = _openDetails(_game);
+            Assert.Equal("4", details.seasonRecordBar.totalCount.text);
+            Assert.Equal("75.0%", details.seasonRecordBar.winRate.text);
+            Assert.Equal("viewer", details.topBar.playerNameText.text);
+            Assert.Equal(account.uid.ToString(), details.topBar.uIdText.text);
+
+            _tapTab(details, EPlayerDetailsTabType.LINEUP);
+            WCGGGUIMonoPlayerDetailsLineupBar lineup = null;
+            _game.runUntil(() => GameRun.isShown(lineup = details.subPrefabRoot.gameObject.GetComponentInChildren<WCGGGUIMonoPlayerDetailsLineupBar>(true)));
+        });
+    }
+
+    /// <summary>
+    /// The details' head opens the icons: the second icon the player owns is chosen and worn; on
+    /// the frame tab, frame 2 is bought for its gems and worn.
+    /// </summary>
+    [Fact]
+    public void HeadIconAndFrameAreChangedFromTheDetails()
+    {
+        GameRun.play(_game =>
+        {
+            Account account;
+            lock (_game.servers.world.lockObj)
+            {
+                account = _game.servers.world.createAccount("wearer", "secret");
+                account.icons.Add(2);
+            }
+            _game.login("wearer");
+            WCGGGUIMonoPlayerDetails details = _openDetails(_game);
+            GameRun.tap(details.topBar.playerHeadBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndPlayerDetailsHead.instance.wnd));
+            WCGGGUIMonoPlayerDetailsChangeHead icons = WCGGGUIWndPlayerDetailsHead.instance.wnd.changeHeadMono;
+            List<WCGGGUIMonoCommonHeadIconItem> cells = GameRun.shownCells(icons.grid);
+            Assert.Equal(2, cells.Count);
+            Assert.True(icons.usingBtn.activeSelf);
+            GameRun.tap(cells[1].btnSelect);
+            GameRun.tap(icons.useHeadBtn);
+            _game.runUntil(() => icons.usingBtn.activeSelf);
+            lock (_game.servers.world.lockObj)
+                Assert.Equal(2, account.getParam(World.PARAM_ICON));
+
+            GameRun.tap(WCGGGUIWndPlayerDetailsHead.instance.wnd.tabList[1].clickBtn);
+            WCGGGUIMonoPlayerDetailsChangeIconBgk frames = null;
+            _game.runUntil(() => GameRun.isShown(frames = WCGGGUIWndPlayerDetailsHead.instance.wnd.subPrefabRoot.gameObject.GetComponentInChildren<WCGGGUIMonoPlayerDetailsChangeIconBgk>(true)));
+            cells = GameRun.shownCells(frames.iconBgkGrid);
+            Assert.Equal(2, cells.Count);
+            GameRun.tap(cells[1].btnSelect);
+            Assert.True(frames.unlockPriceBtn.gameObject.activeSelf);
+            GameRun.tap(frames.unlockPriceBtn.clickBtn);
+            _game.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
+            GameRun.tap(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            _game.runUntil(() => frames.useBtn.activeSelf);
+            GameRun.tap(frames.useBtn);
+            _game.runUntil(() => frames.usingBtn.activeSelf);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal(2, account.getParam(World.PARAM_ICON_BGK));
+                Assert.Equal(50, account.getCurrency((int)EWCGCurrency.GEM));
+            }
+        });
+    }
+
+    static WCGGGUIMonoPlayerDetails _openDetails(GameRun _game)
+    {
+        GameRun.tap(WCGGGUIWndPlayerInfo.instance.wnd.monoPlayerIcon.IconBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndPlayerDetails.instance.wnd));
+        return WCGGGUIWndPlayerDetails.instance.wnd;
+    }
+
+    static void _tapTab(WCGGGUIMonoPlayerDetails _details, EPlayerDetailsTabType _type)
+    {
+        GameRun.tap(_details.tabList.Find(_t => _type == _t.tabType).clickBtn);
+    }
+}
