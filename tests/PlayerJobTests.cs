@@ -89,6 +89,54 @@ public class PlayerJobTests
         });
     }
 
+    /// <summary>
+    /// The top bar's rename: the first is free; then each costs its gems, confirmed first, and the
+    /// server refuses a taken, a too long and an empty name with its codes, taking nothing.
+    /// </summary>
+    [Fact]
+    public void RenameIsFreeOnceThenPaidAndRefusesTakenLongAndEmptyNames()
+    {
+        GameRun.play(_game =>
+        {
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.createAccount("taken", "secret");
+            Account account = _game.login("renamer");
+            WCGGGUIMonoPlayerDetails details = _openDetails(_game);
+            _rename(_game, details, "Newcomer", false);
+            _game.runUntil(() => "Newcomer" == details.topBar.playerNameText.text);
+            Assert.Equal("Newcomer", WCGGGUIWndPlayerInfo.instance.wnd.monoPlayerIcon.txtName.text);
+
+            foreach ((string name, string refused) in new[] { ("taken", "That name is taken."), (new string('x', 17), "The name is too long."), (" ", "The name is empty.") })
+            {
+                _rename(_game, details, name, true);
+                _game.runUntil(() => refused == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            }
+            _rename(_game, details, "Veteran", true);
+            _game.runUntil(() => "Veteran" == details.topBar.playerNameText.text);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.Equal("Veteran", account.playerName);
+                Assert.Equal(50, account.getCurrency((int)EWCGCurrency.GEM));
+            }
+        });
+    }
+
+    /// <summary>
+    /// The top bar's rename button, the name typed and the confirm button, then, for a rename that
+    /// costs, the payment's confirmation.
+    /// </summary>
+    static void _rename(GameRun _game, WCGGGUIMonoPlayerDetails _details, string _name, bool _paid)
+    {
+        GameRun.tap(_details.topBar.changeNameBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndChangePlayerName.instance.wnd));
+        WCGGGUIWndChangePlayerName.instance.wnd.userName.text = _name;
+        GameRun.tap(WCGGGUIWndChangePlayerName.instance.wnd.comfirmBtn);
+        if (!_paid)
+            return;
+        _game.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
+        GameRun.tap(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+    }
+
     static WCGGGUIMonoPlayerDetails _openDetails(GameRun _game)
     {
         GameRun.tap(WCGGGUIWndPlayerInfo.instance.wnd.monoPlayerIcon.IconBtn);

@@ -26,4 +26,14 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*timesecond', '{0} s'),
     ('#*youmepermessiontip', 'Please allow the game to use the microphone.'),
     ('#*youmeimpermessiontip', 'Please allow the game to use the microphone.'),
-    ('#*client_version_lower', 'This needs a newer version of the game. Please update it.');
+    ('#*client_version_lower', 'This needs a newer version of the game. Please update it.'),
+    ('#*rename_free', 'The first rename is free.'),
+    ('#*changeNameSuccess', 'Your name has been changed.'),
+    ('#*rename_failed_400', 'The name is empty.'),
+    ('#*rename_failed_401', 'The name is too long.'),
+    ('#*rename_failed_403', 'That name is taken.'),
+    ('#*rename_failed_404', 'Not enough gems.'),
+    ('#*name_can_not_be_null', 'Please enter a name.'),
+    ('#*new_name_same_old_name', 'That is your name already.'),
+    ('#*confirm_payment_purchase', 'Pay {0} {1}?'),
+    ('#*GEM', 'gems');
