@@ -122,6 +122,34 @@ public class PlayerJobTests
     }
 
     /// <summary>
+    /// The gift code tab: a wrong code is refused, the servers' code gives its gems once and is
+    /// refused as used the second time.
+    /// </summary>
+    [Fact]
+    public void GiftCodeGivesItsGiftOnceAndWrongCodesAreRefused()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("gifted");
+            WCGGGUIMonoPlayerDetails details = _openDetails(_game);
+            _tapTab(details, EPlayerDetailsTabType.GIFT_KEY);
+            WCGGGUIMonoPlayerDetailsGiftKeyBar bar = null;
+            _game.runUntil(() => GameRun.isShown(bar = details.subPrefabRoot.gameObject.GetComponentInChildren<WCGGGUIMonoPlayerDetailsGiftKeyBar>(true)));
+            foreach ((string code, string tip) in new[] { ("NOSUCHCODE", "This code is not valid."), ("WELCOME", null), ("WELCOME", "This code has been used.") })
+            {
+                bar.keyInputField.text = code;
+                GameRun.tap(bar.exchangedBtn);
+                if (null == tip)
+                    _game.runUntil(() => 120 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
+                else
+                    _game.runUntil(() => tip == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            }
+            lock (_game.servers.world.lockObj)
+                Assert.Equal(120, account.getCurrency((int)EWCGCurrency.GEM));
+        });
+    }
+
+    /// <summary>
     /// The top bar's rename button, the name typed and the confirm button, then, for a rename that
     /// costs, the payment's confirmation.
     /// </summary>

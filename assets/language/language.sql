@@ -36,4 +36,7 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*name_can_not_be_null', 'Please enter a name.'),
     ('#*new_name_same_old_name', 'That is your name already.'),
     ('#*confirm_payment_purchase', 'Pay {0} {1}?'),
-    ('#*GEM', 'gems');
+    ('#*GEM', 'gems'),
+    ('#*redeem_empty', 'Please enter a code.'),
+    ('#*redeem_invalid', 'This code is not valid.'),
+    ('#*redeem_used', 'This code has been used.');
