@@ -12,8 +12,8 @@ using Xunit;
 public class PlayerJobTests
 {
     /// <summary>
-    /// The head icon opens the details: the season record from the player's params and the
-    /// server's records, then the lineup tab with the saved lineup and the race win rate tab.
+    /// The head icon opens the details: the season record from the player's params, then the
+    /// lineup tab with the saved 1v1 lineup and the race win rate tab with its ranked record.
     /// </summary>
     [Fact]
     public void DetailsShowTheRecordsAndTheLineup()
@@ -36,6 +36,14 @@ public class PlayerJobTests
             _tapTab(details, EPlayerDetailsTabType.LINEUP);
             WCGGGUIMonoPlayerDetailsLineupBar lineup = null;
             _game.runUntil(() => GameRun.isShown(lineup = details.subPrefabRoot.gameObject.GetComponentInChildren<WCGGGUIMonoPlayerDetailsLineupBar>(true)));
+            Assert.Single(GameRun.shownCells(lineup._m_wActorGrid_1_VS_1));
+            Assert.Empty(GameRun.shownCells(lineup._m_wActorGrid_3_VS_3));
+
+            _tapTab(details, EPlayerDetailsTabType.RACE_WIN_RATE);
+            WCGGGUIMonoPlayerDetailsRaceRecordBar races = null;
+            _game.runUntil(() => GameRun.isShown(races = details.subPrefabRoot.gameObject.GetComponentInChildren<WCGGGUIMonoPlayerDetailsRaceRecordBar>(true)));
+            Assert.False(GameRun.isShown(lineup));
+            Assert.Equal("0%", races.raceItemList[0].winRate.text);
         });
     }
 
