@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using GarvaFen;
+using WCG.Servers;
+using Xunit;
+
+/// <summary>
+/// The data analysis of a battle from the program's start (GameRun): a ranked battle against a
+/// robot, surrendered as the battle job does, then the settlement's data button.
+/// </summary>
+[Collection("EngineLoop")]
+public class BattleDataAnalysisJobTests
+{
+    /// <summary>
+    /// The settlement's data button opens the data analysis on the units' grid, a row for each
+    /// camp's team; its tabs turn to the other grids, and its close button back to the
+    /// settlement.
+    /// </summary>
+    [Fact]
+    public void SettlementDataButtonShowsTheBattleAnalysis()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.createAccountWithLineup("analyst", false);
+            _game.login("analyst");
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+            GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
+            GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
+            GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
+            _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+
+            GameRun.tap(WCGGGUIWndBattleTopBar.instance.wnd.selfPlayerDate.headBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleMenu.instance.wnd) && !WCGGGUIWndBattleMenu.instance.wnd.isDisableSurrenderBtn.activeSelf);
+            GameRun.tap(WCGGGUIWndBattleMenu.instance.wnd.surrenderBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
+            GameRun.tap(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementGrade.instance.wnd));
+            GameRun.tap(WCGGGUIWndBattleSettlementGrade.instance.wnd.btnContinue);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementReward.instance.wnd) && WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue.activeInHierarchy);
+            GameRun.tap(WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
+
+            GameRun.tap(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnViewData);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndDataAnalysis.instance.wnd));
+            WCGGGUIMonoDataAnalysis analysis = WCGGGUIWndDataAnalysis.instance.wnd;
+            Assert.True(GameRun.isShown(analysis.actorDataAnalysisGrid));
+            Assert.False(GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
+            List<WCGGGUIMonoCommonActorAnalysisItem> rows = GameRun.shownCells(analysis.actorDataAnalysisGrid);
+            Assert.Equal(new[] { "analyst", "Robot" }, rows.ConvertAll(_r => _r.analysisItemName.text));
+            Assert.Equal("0", rows[0].itemList[0].itemInfoText.text);
+
+            GameRun.tap(analysis._m_lDataAnalysisTabList[1].btnSelect);
+            Assert.True(GameRun.isShown(analysis.heroDataAnalysisGrid));
+            Assert.False(GameRun.isShown(analysis.actorDataAnalysisGrid));
+            Assert.Equal(2, GameRun.shownCells(analysis.heroDataAnalysisGrid).Count);
+            GameRun.tap(analysis.closeBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneDataAnalysis>.instance.isEntered);
+        });
+    }
+}
