@@ -158,6 +158,40 @@ public class PlayerJobTests
     }
 
     /// <summary>
+    /// The settings' language button lists the languages; the one chosen is kept, the game logs
+    /// in again and its texts read in that language.
+    /// </summary>
+    [Fact]
+    public void LanguageChosenInTheSettingsRereadsTheTexts()
+    {
+        GameRun.play(_game =>
+        {
+            _game.login("speaker");
+            Assert.Equal("English", _openSettings(_game).languageText.text);
+            GameRun.tap(WCGGGUIWndSettingsBasic.instance.wnd.languageBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndLanguageSelect.instance.wnd));
+            List<WCGGGUIMonoCommonSelectButton> languages = GameRun.shownCells(WCGGGUIWndLanguageSelect.instance.wnd.monoGrid);
+            Assert.Equal(new[] { "English", "简体中文" }, languages.ConvertAll(_l => _l.txtTogBg.text));
+            GameRun.tap(languages[1].btnSelect);
+
+            _game.runUntil(() => WCGPStageLogin.instance == ALGameStageCore.instance.curGameStage);
+            Assert.Equal(EWCGLanguage.ZH_CN, WCGGameSetting.instance.getCurrentLanguage());
+            _game.login("speaker");
+            Assert.Equal("简体中文", _openSettings(_game).languageText.text);
+        });
+    }
+
+    /// <summary>
+    /// The top bar's settings button; gives the basic settings once shown.
+    /// </summary>
+    static WCGGGUIMonoSettingsBasic _openSettings(GameRun _game)
+    {
+        GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
+        _game.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow);
+        return WCGGGUIWndSettingsBasic.instance.wnd;
+    }
+
+    /// <summary>
     /// The top bar's rename button, the name typed and the confirm button, then, for a rename that
     /// costs, the payment's confirmation.
     /// </summary>

@@ -40,3 +40,8 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*redeem_empty', 'Please enter a code.'),
     ('#*redeem_invalid', 'This code is not valid.'),
     ('#*redeem_used', 'This code has been used.');
+INSERT INTO language (lang_key, EN_US, ZH_CN) VALUES
+    ('#*EN_US_name', 'English', 'English'),
+    ('#*ZH_CN_name', '简体中文', '简体中文'),
+    ('#*language_name_EN_US', 'English', 'English'),
+    ('#*language_name_ZH_CN', '简体中文', '简体中文');
