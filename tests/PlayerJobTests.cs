@@ -182,6 +182,38 @@ public class PlayerJobTests
     }
 
     /// <summary>
+    /// On a phone build whose login config offers the guest and a platform, a guest's settings
+    /// offer the account bind: the bind window lists the platform, and binding it goes through
+    /// the platform's sign-in service; the account is no longer a guest's.
+    /// </summary>
+    [Fact]
+    public void GuestBindsItsAccountToAPlatformFromTheSettings()
+    {
+        GameRun.playOnDevice(_game =>
+        {
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.data.loginPlatforms = "GUEST||GOOGLE";
+            // The login screen offers both; the player signs in as a guest.
+            _game.runUntil(() => GameRun.isShown(WCGPGUIWndSDKLogin.instance.wnd), 60);
+            GameRun.tap(GameRun.shownCells(WCGPGUIWndSDKLogin.instance.wnd.loginGrid).Find(_p => "Guest" == _p.txtName.text).btnLogin);
+            _game.signIn();
+            Assert.Equal(EWCGAppLoginPlatformType.GUEST, WCGSingleton<WCGSDKDataMgr>.instance.nowLoginType);
+
+            GameRun.tap(_openSettings(_game).bindAccountBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndSDKBind.instance.wnd));
+            List<WCGGGUIMonoSDKBindGridItem> platforms = GameRun.shownCells(WCGGGUIWndSDKBind.instance.wnd.bindGrid);
+            Assert.Single(platforms);
+            GameRun.tap(platforms[0].btnLogin);
+            WCGPGUIWndMes_OneBtn mes = WCGSingleton<WCGPGUIWndMes_OneBtn>.instance;
+            _game.runUntil(() => GameRun.isShown(mes.wnd));
+            Assert.Equal("The account is bound.", mes.wnd.textLabel.text);
+            Assert.Equal(EWCGAppLoginPlatformType.GOOGLE, WCGSingleton<WCGSDKDataMgr>.instance.nowLoginType);
+            Assert.False(WCGSingleton<WCGSDKBindMgr>.instance.isBindGuest());
+            Assert.False(GameRun.isShown(WCGGGUIWndSDKBind.instance.wnd));
+        });
+    }
+
+    /// <summary>
     /// The top bar's settings button; gives the basic settings once shown.
     /// </summary>
     static WCGGGUIMonoSettingsBasic _openSettings(GameRun _game)

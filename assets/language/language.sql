@@ -39,7 +39,8 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*GEM', 'gems'),
     ('#*redeem_empty', 'Please enter a code.'),
     ('#*redeem_invalid', 'This code is not valid.'),
-    ('#*redeem_used', 'This code has been used.');
+    ('#*redeem_used', 'This code has been used.'),
+    ('#*bindsuc', 'The account is bound.');
 INSERT INTO language (lang_key, EN_US, ZH_CN) VALUES
     ('#*EN_US_name', 'English', 'English'),
     ('#*ZH_CN_name', '简体中文', '简体中文'),
