@@ -214,6 +214,31 @@ public class PlayerJobTests
     }
 
     /// <summary>
+    /// On a phone build the arena window's share button opens the share bar with the platform's
+    /// share platforms; sharing to one captures the screen and hands the picture to the platform,
+    /// which records the share.
+    /// </summary>
+    [Fact]
+    public void ShareBarSharesAScreenCaptureToAPlatform()
+    {
+        GameRun.playOnDevice(_game =>
+        {
+            _game.signIn();
+            GameRun.tap(WCGGGUIWndMain.instance.wnd.equitableArenaBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndEquitableArena.instance.wnd));
+            GameRun.tap(WCGGGUIWndEquitableArena.instance.wnd.share.btnShare);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndCommonShareBar.instance.wnd));
+            List<WCGGGUIMonoCommonShareBarItem> platforms = WCGGGUIWndCommonShareBar.instance.wnd.sharePlatformList;
+            Assert.True(platforms.TrueForAll(_p => _p.gameObject.activeSelf));
+            GameRun.tap(platforms[1].shareBtn);
+            _game.runUntil(() => 1 == PlatformSDK.SDKShare.shares.Count);
+            Assert.Equal((int)EWCGAppSharePlatformType.VK, PlatformSDK.SDKShare.shares[0].platform);
+            Assert.True(System.IO.File.Exists(PlatformSDK.SDKShare.shares[0].localImageUrl));
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneShareBar>.instance.isEntered);
+        });
+    }
+
+    /// <summary>
     /// The top bar's settings button; gives the basic settings once shown.
     /// </summary>
     static WCGGGUIMonoSettingsBasic _openSettings(GameRun _game)

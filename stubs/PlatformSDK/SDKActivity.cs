@@ -4,9 +4,9 @@
 // UnityPlayer.UnitySendMessage to the connectSDKToUnity method of the script on the GameObject
 // named unityObjectName, in a later frame. Requests sent without a callback (0 or below) get no
 // answer. The platform here has the app system (main id 1, SDKApp), accounts (2, SDKAccounts),
-// billing (3, SDKBilling), event tracking (4, SDKTracking) and the device (5, SDKDevice); it has no
-// remote push, sharing, Google game services or help desk (7 to 10): those requests, as any it
-// does not know, fail.
+// billing (3, SDKBilling), event tracking (4, SDKTracking), the device (5, SDKDevice) and sharing
+// (8, SDKShare); it has no remote push, Google game services or help desk (7, 9, 10): those
+// requests, as any it does not know, fail.
 using System;
 using com.unity3d.player;
 using UnityEngine;
@@ -40,6 +40,7 @@ namespace PlatformSDK
                     case 3: isKnown = SDKBilling.deal(request); break;
                     case 4: isKnown = SDKTracking.deal(request); break;
                     case 5: isKnown = SDKDevice.deal(request); break;
+                    case 8: isKnown = SDKShare.deal(request); break;
                     default: isKnown = false; break;
                 }
             }
