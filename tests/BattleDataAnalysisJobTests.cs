@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GarvaFen;
-using WCG.Servers;
 using Xunit;
 
 /// <summary>
@@ -20,16 +19,7 @@ public class BattleDataAnalysisJobTests
     {
         GameRun.play(_game =>
         {
-            Account account = _game.createAccountWithLineup("analyst", false);
-            _game.login("analyst");
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
-            GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
-            GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
-            GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
-            _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-
+            BattleJobTests._enterBattle(_game, "analyst");
             GameRun.tap(WCGGGUIWndBattleTopBar.instance.wnd.selfPlayerDate.headBtn);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleMenu.instance.wnd) && !WCGGGUIWndBattleMenu.instance.wnd.isDisableSurrenderBtn.activeSelf);
             GameRun.tap(WCGGGUIWndBattleMenu.instance.wnd.surrenderBtn);

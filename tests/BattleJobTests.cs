@@ -102,13 +102,22 @@ public class BattleJobTests
     /// the ranked window from the main window, starts the 1v1 match, accepts it at the check-ready
     /// (alone, the server fills the room with a robot) and waits for the battle to start.
     /// </summary>
-    static Account _enterBattle(GameRun _game, string _name)
+    internal static Account _enterBattle(GameRun _game, string _name)
     {
         Account account = _game.createAccountWithLineup(_name, false);
         lock (_game.servers.world.lockObj)
             account.playerParams[World.PARAM_STARHONER] = 2;
         _game.login(_name);
+        _startRankedMatch(_game);
+        return account;
+    }
 
+    /// <summary>
+    /// From the main scene: the ranked window's 1v1 match, accepted at the check-ready, until the
+    /// battle has started.
+    /// </summary>
+    internal static void _startRankedMatch(GameRun _game)
+    {
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
         GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
@@ -118,7 +127,6 @@ public class BattleJobTests
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd));
         GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
         _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-        return account;
     }
 
     /// <summary>

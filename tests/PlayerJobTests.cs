@@ -239,6 +239,41 @@ public class PlayerJobTests
     }
 
     /// <summary>
+    /// The server's system notices reach the players logged in: the marquee shows the notice and
+    /// scrolls it through its mask, on the main scene and in a battle.
+    /// </summary>
+    [Fact]
+    public void MarqueeScrollsTheServersNoticeOnTheMainSceneAndInBattle()
+    {
+        GameRun.play(_game =>
+        {
+            lock (_game.servers.world.lockObj)
+            {
+                ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice notice = new ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice();
+                notice.setClientType((int)EWCGNoticeClientType.MARQUEE);
+                notice.setContent("Maintenance at {0}");
+                notice.addParam("noon");
+                _game.servers.world.data.systemNotices.Add(notice);
+                _game.servers.world.data.systemNoticeSec = 1;
+            }
+            _game.createAccountWithLineup("listener", false);
+            _game.login("listener");
+            _waitForScrolling(_game, WCGGGUIWndHorseRaceLamp.instance);
+
+            BattleJobTests._startRankedMatch(_game);
+            _waitForScrolling(_game, WCGGGUIWndBattleHorseRaceLamp.instance);
+        });
+    }
+
+    /// <summary>
+    /// Runs until the marquee shows the notice moved left of where it starts.
+    /// </summary>
+    static void _waitForScrolling(GameRun _game, _ATWCGGGUIWndBaseRaceLamp _lamp)
+    {
+        _game.runUntil(() => GameRun.isShown(_lamp.wnd) && "Maintenance at noon" == _lamp.wnd.text.text && _lamp.wnd.text.rectTransform.localPosition.x < 0);
+    }
+
+    /// <summary>
     /// The top bar's settings button; gives the basic settings once shown.
     /// </summary>
     static WCGGGUIMonoSettingsBasic _openSettings(GameRun _game)

@@ -21,6 +21,8 @@ namespace WCG.Servers
         private MessageTable<ClientSession> _m_mtTable;
         private GameFriendOps _m_foFriendOps;
         private GameGuildOps _m_goGuildOps;
+        // kept, as its clock is
+        private GameNoticeOps _m_noNoticeOps;
 
         public GameServer(World _world)
             : base(_world, "game")
@@ -43,6 +45,7 @@ namespace WCG.Servers
             new GameCasualOps(_world, _matchOps, _m_mtTable);
             new GameArenaOps(_world, _matchOps, _m_mtTable);
             new GameProfileOps(_world, _m_mtTable);
+            _m_noNoticeOps = new GameNoticeOps(_world);
         }
 
         protected override object _onLogin(FrameConnection _conn, FrameConnection.LoginRequest _req, out string _customRetMsg)

@@ -219,6 +219,11 @@ namespace WCG.Servers
         /// The login names that need an activation code, which the login server asks for.
         /// </summary>
         public List<string> activationCodeAccounts = new List<string>();
+        /// <summary>
+        /// The system notices sent to the players logged in every systemNoticeSec seconds.
+        /// </summary>
+        public List<ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice> systemNotices = new List<ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice>();
+        public int systemNoticeSec = 60;
         public int gmLevel = 0;
         /// <summary>
         /// Seconds between two refreshes of a shop's stock.
@@ -451,6 +456,21 @@ namespace WCG.Servers
                 if (_root.TryGetProperty("activationCodeAccounts", out _e))
                     foreach (JsonElement _name in _e.EnumerateArray())
                         _data.activationCodeAccounts.Add(_name.GetString());
+                if (_root.TryGetProperty("systemNotices", out _e))
+                {
+                    foreach (JsonElement _n in _e.EnumerateArray())
+                    {
+                        ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice _notice = new ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice();
+                        _notice.setClientType(_optInt(_n, "clientType", 0));
+                        _notice.setContent(_optString(_n, "content"));
+                        JsonElement _params;
+                        if (_n.TryGetProperty("params", out _params))
+                            foreach (JsonElement _param in _params.EnumerateArray())
+                                _notice.addParam(_param.GetString());
+                        _data.systemNotices.Add(_notice);
+                    }
+                }
+                _data.systemNoticeSec = _optInt(_root, "systemNoticeSec", _data.systemNoticeSec);
                 _data.shopRefreshSec = _optInt(_root, "shopRefreshSec", (int)_data.shopRefreshSec);
                 _data.renameCurrency = _optInt(_root, "renameCurrency", _data.renameCurrency);
                 _data.renamePrice = _optInt(_root, "renamePrice", (int)_data.renamePrice);
