@@ -24,12 +24,7 @@ public class BattleDataAnalysisJobTests
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleMenu.instance.wnd) && !WCGGGUIWndBattleMenu.instance.wnd.isDisableSurrenderBtn.activeSelf);
             GameRun.tap(WCGGGUIWndBattleMenu.instance.wnd.surrenderBtn);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
-            GameRun.tap(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementGrade.instance.wnd));
-            GameRun.tap(WCGGGUIWndBattleSettlementGrade.instance.wnd.btnContinue);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementReward.instance.wnd) && WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue.activeInHierarchy);
-            GameRun.tap(WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
+            BattleJobTests._toTheSettlementPlayers(_game);
 
             GameRun.tap(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnViewData);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndDataAnalysis.instance.wnd));

@@ -57,12 +57,7 @@ public class BattleJobTests
             }
 
             // The settlement's steps: the result, the grade, the rewards, the players; then home.
-            GameRun.tap(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementGrade.instance.wnd));
-            GameRun.tap(WCGGGUIWndBattleSettlementGrade.instance.wnd.btnContinue);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementReward.instance.wnd) && WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue.activeInHierarchy);
-            GameRun.tap(WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
+            _toTheSettlementPlayers(_game);
             GameRun.tap(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
             _game.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage == WCGGStageMain.instance && GameRun.isShown(WCGGGUIWndMain.instance.wnd));
             Assert.Equal(EWCGUserClientState.IDLE, WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.state);
@@ -127,6 +122,20 @@ public class BattleJobTests
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd));
         GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
         _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+    }
+
+    /// <summary>
+    /// From the battle's result: its confirm button, the grade's and the rewards' continue buttons,
+    /// until the players' settlement shows.
+    /// </summary>
+    internal static void _toTheSettlementPlayers(GameRun _game)
+    {
+        GameRun.tap(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementGrade.instance.wnd));
+        GameRun.tap(WCGGGUIWndBattleSettlementGrade.instance.wnd.btnContinue);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementReward.instance.wnd) && WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue.activeInHierarchy);
+        GameRun.tap(WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
     }
 
     /// <summary>

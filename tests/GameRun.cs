@@ -177,6 +177,20 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>
+    /// From the main scene: the settings' sign-out and its confirmation, which leave for the login
+    /// stage.
+    /// </summary>
+    public void signOut()
+    {
+        tap(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
+        runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow);
+        tap(WCGGGUIWndSettingsBasic.instance.wnd.signOutbtn);
+        WCGPGUIWndMes_TwoBtn confirm = WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance;
+        runUntil(() => isShown(confirm.wnd));
+        tap(confirm.wnd.leftBtn);
+    }
+
+    /// <summary>
     /// Makes the server stand-in's account of that name with a saved lineup, selected, as a
     /// player who edited a team before: team config 1 of race 1000, soldier 100101 and, with
     /// _withHero, hero 100201.

@@ -97,12 +97,7 @@ public class LoginJobTests
         GameRun.playOnDevice(_game =>
         {
             Account account = _game.signIn();
-            GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
-            _game.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow);
-            GameRun.tap(WCGGGUIWndSettingsBasic.instance.wnd.signOutbtn);
-            WCGPGUIWndMes_TwoBtn mes = WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance;
-            _game.runUntil(() => GameRun.isShown(mes.wnd));
-            GameRun.tap(mes.wnd.leftBtn);
+            _game.signOut();
 
             // The login screen signs in with the platform again, which gives a new token.
             _game.runUntil(() => WCGPStageLogin.instance == ALGameStageCore.instance.curGameStage);

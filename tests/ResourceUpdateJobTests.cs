@@ -63,16 +63,11 @@ public class ResourceUpdateJobTests
             _putPatch(resFolder, "game/android", "language/language.unity3d",
                 File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "language/language.unity3d")));
 
-            GameRun.tap(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
-            _game.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow);
-            GameRun.tap(WCGGGUIWndSettingsBasic.instance.wnd.signOutbtn);
-            WCGPGUIWndMes_TwoBtn confirm = WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance;
-            _game.runUntil(() => GameRun.isShown(confirm.wnd));
-            GameRun.tap(confirm.wnd.leftBtn);
+            _game.signOut();
 
             WCGPGUIWndMes_OneBtn mes = WCGSingleton<WCGPGUIWndMes_OneBtn>.instance;
             _game.runUntil(() => GameRun.isShown(mes.wnd), 60);
-            Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*new_res"), mes.wnd.textLabel.text);
+            Assert.Equal("New resources are available. Please restart the game.", mes.wnd.textLabel.text);
             Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "wcg_game/language/language.unity3d")));
         });
     }
