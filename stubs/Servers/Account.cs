@@ -35,7 +35,6 @@ namespace WCG.Servers
 
         // player
         public string playerName;
-        public int gmLevel;
         public long createTimeSec;
         public int lastLogoutTimeSec;
         public Dictionary<int, long> currencies = new Dictionary<int, long>();
@@ -117,6 +116,10 @@ namespace WCG.Servers
         /// The battles the account played or watched, oldest first.
         /// </summary>
         public List<BattleRecord> battleRecords = new List<BattleRecord>();
+        /// <summary>
+        /// Casual id -> the account's record of that casual match.
+        /// </summary>
+        public Dictionary<long, ZALSALIO_CasualStatInfo> casualStats = new Dictionary<long, ZALSALIO_CasualStatInfo>();
 
         // connection
         /// <summary>

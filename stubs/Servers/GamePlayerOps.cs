@@ -2,8 +2,8 @@
 // player info, state and params, lineups, name, icon and icon frame, voice setting, mail binding,
 // gift codes, daily rewards, season and rank list, the battle records (the BattleRecords the
 // account keeps: their list, a record with its replay, the newest, the ranked win/lose counts),
-// client data, buffs, quick messages and the GM commands. Each answer is made from the account's state, which the requests
-// change.
+// client data, buffs, quick messages; GM commands are refused (no account is a GM). Each answer
+// is made from the account's state, which the requests change.
 using System;
 using System.Collections.Generic;
 using Common;
@@ -195,7 +195,6 @@ namespace WCG.Servers
             ZALSALIO_003_003_RetPlayerInfo _ret = new ZALSALIO_003_003_RetPlayerInfo();
             _ret.setUid(_a.uid);
             _ret.setPlayerName(_a.playerName);
-            _ret.setGmLevel(_a.gmLevel);
             foreach (KeyValuePair<int, long> _c in _a.currencies)
             {
                 ZALSALIO_Currency _currency = new ZALSALIO_Currency();
@@ -247,71 +246,13 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// GM commands, for accounts whose GM level is above 0:
-        /// "give UNIFORM_ID COUNT", "currency TYPE DELTA", "param INDEX VALUE",
-        /// "mail TITLE [UNIFORM_ID COUNT]...", "gm UID LEVEL".
+        /// No account is a GM: every GM command is refused.
         /// </summary>
         private void _onGmCommand(ClientSession _s, OBLANOR_003_005_ReqGmCommand _msg)
         {
             ZALSALIO_003_005_RetGmCommand _ret = new ZALSALIO_003_005_RetGmCommand();
-            _ret.setResult(_runGmCommand(_s.account, null == _msg.getCommand() ? string.Empty : _msg.getCommand().Trim()));
+            _ret.setResult("refused: not a GM");
             _s.send(_ret);
-        }
-
-        private string _runGmCommand(Account _a, string _command)
-        {
-            if (_a.gmLevel <= 0)
-                return "refused: not a GM";
-
-            string[] _args = _command.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (_args.Length == 0)
-                return "empty command";
-            try
-            {
-                switch (_args[0].ToLowerInvariant())
-                {
-                    case "give":
-                        {
-                            ZALSALIO_003_052_OnGainItemList _gain = new ZALSALIO_003_052_OnGainItemList();
-                            _gain.setGetItemSource(GAIN_SOURCE_NONE);
-                            if (!_m_wWorld.grant(_a, long.Parse(_args[1]), long.Parse(_args[2]), _gain.getItemList()))
-                                return "unknown uniform item " + _args[1];
-                            _a.send(_gain);
-                            return "given";
-                        }
-                    case "currency":
-                        _m_wWorld.changeCurrency(_a, int.Parse(_args[1]), long.Parse(_args[2]));
-                        return "currency " + _args[1] + " is " + _a.getCurrency(int.Parse(_args[1]));
-                    case "param":
-                        _m_wWorld.setParam(_a, int.Parse(_args[1]), long.Parse(_args[2]));
-                        return "param " + _args[1] + " is " + _args[2];
-                    case "mail":
-                        {
-                            List<KeyValuePair<long, long>> _items = new List<KeyValuePair<long, long>>();
-                            for (int i = 2; i + 1 < _args.Length; i += 2)
-                                _items.Add(new KeyValuePair<long, long>(long.Parse(_args[i]), long.Parse(_args[i + 1])));
-                            Account.Mail _mail = _m_wWorld.addMail(_a, "GM", _args[1], string.Empty, _items);
-                            ZALSALIO_006_020_OnAddMail _add = new ZALSALIO_006_020_OnAddMail();
-                            _add.setMailInfo(_mail.brief);
-                            _a.send(_add);
-                            return "mail " + _mail.brief.getSId() + " sent";
-                        }
-                    case "gm":
-                        {
-                            Account _target = _m_wWorld.findAccount(long.Parse(_args[1]));
-                            if (null == _target)
-                                return "no account " + _args[1];
-                            _target.gmLevel = int.Parse(_args[2]);
-                            return "gm level of " + _args[1] + " is " + _args[2];
-                        }
-                    default:
-                        return "unknown command " + _args[0];
-                }
-            }
-            catch (Exception _e)
-            {
-                return "bad command: " + _e.Message;
-            }
         }
 
         private void _onQueryLineups(ClientSession _s, OBLANOR_003_006_ReqQueryLineups _msg)
@@ -367,7 +308,7 @@ namespace WCG.Servers
             DateTime _now = DateTime.UtcNow;
             DateTime _end = new DateTime(_now.Year, _now.Month, 1, 0, 0, 0, DateTimeKind.Utc).AddMonths(1);
             ZALSALIO_003_007_RetSeasonInfo _ret = new ZALSALIO_003_007_RetSeasonInfo();
-            _ret.setSeasonId((_now.Year - 2000) * 12 + _now.Month);
+            _ret.setSeasonId(_seasonId(_now));
             _ret.setRemainSec((int)(_end - _now).TotalSeconds);
             _ret.setIsSeasonBalance(false);
             _ret.setHasGotSeasonReward(false);
@@ -552,11 +493,62 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
+        /// <summary>
+        /// Each season the account played ranked battles in: the grade, stars and legend score
+        /// its last ranked battle of the season left, and its rank among the accounts that played
+        /// that season, ordered as the rank list orders them.
+        /// </summary>
         private void _onOwnSeasonRankList(ClientSession _s, OBLANOR_003_028_ReqSeasonRankList _msg)
         {
+            List<ZALSALIO_SeasonRankInfo> _list = new List<ZALSALIO_SeasonRankInfo>();
+            foreach (KeyValuePair<int, ZALSALIO_NormalBattleRecordPlayerInfo> _own in _seasonsPlayed(_s.account))
+            {
+                ZALSALIO_NormalBattleRecordPlayerInfo _p = _own.Value;
+                int _rank = 1;
+                foreach (Account _other in _m_wWorld.accounts.Values)
+                {
+                    ZALSALIO_NormalBattleRecordPlayerInfo _o;
+                    if (_other != _s.account && _seasonsPlayed(_other).TryGetValue(_own.Key, out _o)
+                        && (_o.getGrade() != _p.getGrade() ? _o.getGrade() > _p.getGrade()
+                            : _o.getStarHonor() != _p.getStarHonor() ? _o.getStarHonor() > _p.getStarHonor()
+                            : _o.getLegendScore() != _p.getLegendScore() ? _o.getLegendScore() > _p.getLegendScore()
+                            : _other.uid < _s.account.uid))
+                        _rank++;
+                }
+                ZALSALIO_SeasonRankInfo _info = new ZALSALIO_SeasonRankInfo();
+                _info.setSeaonId(_own.Key);
+                _info.setRank(_rank);
+                _info.setGrade(_p.getGrade());
+                _info.setStar(_p.getStarHonor());
+                _info.setLegendScore((int)_p.getLegendScore());
+                _list.Add(_info);
+            }
             ZALSALIO_003_028_RetSeasonRankList _ret = new ZALSALIO_003_028_RetSeasonRankList();
-            _ret.setRankList(new List<ZALSALIO_SeasonRankInfo>());
+            _ret.setRankList(_list);
             _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Season id (as the season info names it) -> the account as its last ranked battle of
+        /// that season left it.
+        /// </summary>
+        private static Dictionary<int, ZALSALIO_NormalBattleRecordPlayerInfo> _seasonsPlayed(Account _a)
+        {
+            Dictionary<int, ZALSALIO_NormalBattleRecordPlayerInfo> _seasons = new Dictionary<int, ZALSALIO_NormalBattleRecordPlayerInfo>();
+            foreach (BattleRecord _record in _a.battleRecords)
+            {
+                int _camp = _record.campOf(_a.uid);
+                if (ROOM_LADDER != _record.roomType || _camp < 0)
+                    continue;
+                DateTime _end = DateTimeOffset.FromUnixTimeSeconds(_record.endTimeSec).UtcDateTime;
+                _seasons[_seasonId(_end)] = _record.camps[_camp].getPlayers().Find(_p => _p.getUid() == _a.uid);
+            }
+            return _seasons;
+        }
+
+        private static int _seasonId(DateTime _utc)
+        {
+            return (_utc.Year - 2000) * 12 + _utc.Month;
         }
 
         private void _onSetVoiceSetting(ClientSession _s, OBLANOR_003_019_ReqSetVoiceSetting _msg)

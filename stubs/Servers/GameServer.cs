@@ -44,6 +44,7 @@ namespace WCG.Servers
             new GameCustomRoomOps(_world, _matchOps, _m_mtTable);
             new GameCasualOps(_world, _matchOps, _m_mtTable);
             new GameArenaOps(_world, _matchOps, _m_mtTable);
+            new GameTeamOps(_world, _matchOps, _m_mtTable);
             new GameProfileOps(_world, _m_mtTable);
             _m_noNoticeOps = new GameNoticeOps(_world);
         }

@@ -224,7 +224,6 @@ namespace WCG.Servers
         /// </summary>
         public List<ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice> systemNotices = new List<ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice>();
         public int systemNoticeSec = 60;
-        public int gmLevel = 0;
         /// <summary>
         /// Seconds between two refreshes of a shop's stock.
         /// </summary>
@@ -288,7 +287,6 @@ namespace WCG.Servers
                     if (_e.TryGetProperty("items", out _items))
                         foreach (JsonProperty _p in _items.EnumerateObject())
                             _data.items[long.Parse(_p.Name)] = _p.Value.GetInt64();
-                    _data.gmLevel = _optInt(_e, "gmLevel", 0);
                     JsonElement _mails;
                     if (_e.TryGetProperty("mails", out _mails))
                         foreach (JsonElement _m in _mails.EnumerateArray())
