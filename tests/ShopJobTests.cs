@@ -37,6 +37,44 @@ public class ShopJobTests
     }
 
     [Fact]
+    public void TheSilverAndGiftShopsSellTheirGoods()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("browser");
+            _openDailyShop(_game);
+
+            // The silver tab: a chip of the locked card 100102 for 200 silver, which becomes the
+            // card. Its first unlock shows with its talent, whose detail opens.
+            GameRun.tap(WCGGGUIWndShop.instance.wnd.shopTabList.Find(t => EWCGShopType.GEM == t.type).monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndSilverShopBar.instance.isShow && 1 == LANRARIASilverShopMgr.instance.shopGoodsList.Count);
+            _buy(_game, GameRun.shownCells(WCGGGUIWndSilverShopBar.instance.wnd.monoShopGrid)[0]);
+            _game.runUntil(() => WCGGGUIWndCardFirstUnlock.instance.isShow && WCGGGUIWndCardFirstUnlockSkillInfo.instance.isShow);
+            Assert.True(WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(100102).isUnlocked);
+            Assert.Equal(0, WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(100102).chipNum);
+            Assert.Equal(4800, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+            GameRun.tap(GameRun.shownCells(WCGGGUIWndCardFirstUnlockSkillInfo.instance.wnd.monoTalentGrid)[0].btnSelect);
+            _game.runUntil(() => WCGGGUIWndCardFirstUnlockSkillDetail.instance.isShow);
+            Assert.Equal("#*skill_1002", WCGGGUIWndCardFirstUnlockSkillDetail.instance.wnd.txtSkillName.text);
+            GameRun.tap(WCGGGUIWndCardFirstUnlockSkillDetail.instance.wnd.btnClose);
+            _game.runUntil(() => !WCGGGUIWndCardFirstUnlockSkillDetail.instance.isShow);
+            GameRun.tap(WCGGGUIWndCardFirstUnlock.instance.wnd.btnClose);
+            _game.runUntil(() => !WCGGGUIWndCardFirstUnlock.instance.isShow);
+            lock (_game.servers.world.lockObj)
+                Assert.True(account.cards[100102].getIsUnLocked());
+
+            // The gift tab: two gift boxes for 30 gems, one pack at a time (the confirm bar).
+            GameRun.tap(WCGGGUIWndShop.instance.wnd.shopTabList.Find(t => EWCGShopType.GIFT == t.type).monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndGiftShopBar.instance.isShow && 1 == LANRARIAGiftShopMgr.instance.shopGoodsList.Count);
+            GameRun.tap(GameRun.shownCells(WCGGGUIWndGiftShopBar.instance.wnd.monoShopGrid)[0].goodsBtn);
+            _game.runUntil(() => WCGGGUIWndShopGoodsConfirmBuyBar.instance.isShow);
+            GameRun.tap(WCGGGUIWndShopGoodsConfirmBuyBar.instance.wnd.btnConfirmBuy);
+            _game.runUntil(() => 3 == WCGSingleton<WCGBagMgr>.instance.GetItemCount(501));
+            Assert.Equal(70, account.getCurrency((int)EWCGCurrency.GEM));
+        });
+    }
+
+    [Fact]
     public void SummonStoneUnlocksAndOpensAtOnceForGems()
     {
         GameRun.play(_game =>
@@ -74,6 +112,34 @@ public class ShopJobTests
     }
 
     [Fact]
+    public void ASpeedItemShortensAnUnlockingSummonStone()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("hasty");
+            _game.runUntil(() => WCGGGUIWndSummonStoneView.instance.isShow);
+            SummonStoneStateInfo stone = WCGSingleton<SummonStoneMgr>.instance.getSummonStoneStateInfoByPos(0);
+            WCGGGUIMonoSummonStoneItem slot = GameRun.shownCells(WCGGGUIWndSummonStoneView.instance.wnd.summonStoneGrid)[0];
+            _beginUnlock(_game, slot, stone);
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.grant(account, 502, 1, null);
+            _game.runUntil(() => 1 == WCGSingleton<WCGBagMgr>.instance.GetItemCount(502));
+
+            // The stone's panel offers the item held; used, it takes its 10 minutes off the hour.
+            WCGGGUIMonoSummonStoneDetai detail = WCGGGUIWndSummonStoneView.instance.wnd.summonStoneDetail;
+            GameRun.tap(slot.btnClick);
+            _game.runUntil(() => detail.gameObject.activeSelf);
+            WCGGGUIMonoSummonSpeedItem speed = detail.monoSpeedItems[0];
+            Assert.False(speed.goNoItemMask.activeSelf);
+            GameRun.tap(speed.btnUse);
+            _game.runUntil(() => stone.GetRemainUnlockingCD() <= 3000);
+            Assert.InRange(stone.GetRemainUnlockingCD(), 2990, 3000);
+            Assert.Equal(0, WCGSingleton<WCGBagMgr>.instance.GetItemCount(502));
+            Assert.False(account.bagItems.ContainsKey(502));
+        });
+    }
+
+    [Fact]
     public void BagListsItemsAndUsesOne()
     {
         GameRun.play(_game =>
@@ -104,6 +170,51 @@ public class ShopJobTests
             Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(501));
             Assert.Empty(account.bagItems);
             Assert.Empty(GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid));
+        });
+    }
+
+    [Fact]
+    public void BagSellsAnItemAndOpensTheBoxOfTheChosenOption()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("trader");
+            lock (_game.servers.world.lockObj)
+            {
+                _game.servers.world.grant(account, 505, 1, null);
+                _game.servers.world.grant(account, 506, 1, null);
+            }
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnBackpack);
+            _game.runUntil(() => WCGGGUIWndBag.instance.isShow && 3 == GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid).Count);
+            List<WCGGGUIMonoBagGridItem> cells = GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid);
+            WCGGGUIMonoBagGridItem coin = cells.Find(c => "#*item_old_coin" == c.item.txtName.text);
+
+            // The old coin sells for its price of 50 silver.
+            GameRun.tap(coin.clickBtn);
+            WCGGGUIMonoBagDetailBar detail = WCGGGUIWndBagDetailBar.instance.wnd;
+            Assert.Equal("50", detail.priceList.priceItemMonoList[0].price.text);
+            Assert.False(detail.forbidSell.activeSelf);
+            GameRun.tap(detail.sellBtn);
+            _game.runUntil(() => WCGGGUIWndBagPopSellItem.instance.isShow);
+            GameRun.tap(WCGGGUIWndBagPopSellItem.instance.wnd.popComm.confirmBtn);
+            _game.runUntil(() => 5050 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+            Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(505));
+
+            // The choice box asks which of its two options; one's detail shows, the silver is chosen.
+            GameRun.tap(GameRun.shownCells(WCGGGUIWndBag.instance.wnd.itemGrid).Find(c => "#*item_choice_box" == c.item.txtName.text).clickBtn);
+            GameRun.tap(detail.useBtn);
+            _game.runUntil(() => WCGGGUIWndBagSelectItem.instance.isShow);
+            List<WCGGGUIMonoBagSelectItemGridItem> options = GameRun.shownCells(WCGGGUIWndBagSelectItem.instance.wnd.monoGrid);
+            Assert.Equal(2, options.Count);
+            GameRun.tap(options[1].monoItem.btnShowDetail);
+            _game.runUntil(() => WCGGGUIWndCommonItemDetail.instance.isShow);
+            Assert.Equal("#*currency_silver", WCGGGUIWndCommonItemDetail.instance.wnd.txtName.text);
+            GameRun.tap(options[1].btnSelect);
+            GameRun.tap(WCGGGUIWndBagSelectItem.instance.wnd.btnConfirm);
+            _game.runUntil(() => 5550 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
+            Assert.Equal(1000, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.CARD_COIN));
+            Assert.Null(WCGSingleton<WCGBagMgr>.instance.GetItem(506));
+            Assert.Equal(5550, account.getCurrency((int)EWCGCurrency.SILVER));
         });
     }
 
@@ -200,8 +311,10 @@ public class ShopJobTests
             Assert.Equal("60 gems", cells[0].txtGoodsName.text);
             Assert.Equal("6", cells[0].txtPrice.text);
 
-            // The billing gives an order, then refuses the purchase of the goods for it.
+            // The billing gives an order, then refuses the purchase of the goods for it; the wait
+            // window shows until another may be asked.
             GameRun.tap(cells[0].btnBuy);
+            _game.runUntil(() => WCGGGUIWndRechargeCD.instance.isShow);
             _game.runUntil(() => 1 == PlatformSDK.SDKBilling.orders.Count && null != PlatformSDK.SDKBilling.orders.Values.First());
             Assert.Equal("gems_60", PlatformSDK.SDKBilling.orders.Values.First());
             _game.runFor(1);

@@ -27,6 +27,8 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*youmepermessiontip', 'Please allow the game to use the microphone.'),
     ('#*youmeimpermessiontip', 'Please allow the game to use the microphone.'),
     ('#*client_version_lower', 'This needs a newer version of the game. Please update it.'),
+    ('#*player_res_not_enough', 'Not enough {0}.'),
+    ('#*currency_gem', 'gems'),
     ('#*rename_free', 'The first rename is free.'),
     ('#*changeNameSuccess', 'Your name has been changed.'),
     ('#*rename_failed_400', 'The name is empty.'),
