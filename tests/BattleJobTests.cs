@@ -94,12 +94,7 @@ public class BattleJobTests
             // The settlement's steps: the result, the grade, the rewards, the players; its replay
             // runs the battle again from the operations the server relayed, to the same end; then
             // home.
-            GameRun.tap(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementGrade.instance.wnd));
-            GameRun.tap(WCGGGUIWndBattleSettlementGrade.instance.wnd.btnContinue);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementReward.instance.wnd) && WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue.activeInHierarchy);
-            GameRun.tap(WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
+            _toTheSettlementPlayers(_game);
             GameRun.tap(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnReplay);
             _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleReplay && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd), 60);
@@ -180,7 +175,7 @@ public class BattleJobTests
     /// window, starts the 1v1 match, accepts it at the check-ready (alone, the server fills the
     /// room with a robot) and waits for the battle to start and its bar to show the cards.
     /// </summary>
-    static Account _enterBattle(GameRun _game, string _name, params long[] _moreCards)
+    internal static Account _enterBattle(GameRun _game, string _name, params long[] _moreCards)
     {
         Account account = _game.createAccountWithLineup(_name, true);
         lock (_game.servers.world.lockObj)
@@ -196,7 +191,18 @@ public class BattleJobTests
             }
         }
         _game.login(_name);
+        _startRankedMatch(_game);
+        WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+        _game.runUntil(() => null != bar.BuildingSubWnd && null != bar.BuildingSubWnd.getItemWithID(100301));
+        return account;
+    }
 
+    /// <summary>
+    /// From the main scene: the ranked window's 1v1 match, accepted at the check-ready, until the
+    /// battle has started.
+    /// </summary>
+    internal static void _startRankedMatch(GameRun _game)
+    {
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
         GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
@@ -206,9 +212,20 @@ public class BattleJobTests
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd));
         GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
         _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-        WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
-        _game.runUntil(() => null != bar.BuildingSubWnd && null != bar.BuildingSubWnd.getItemWithID(100301));
-        return account;
+    }
+
+    /// <summary>
+    /// From the battle's result: its confirm button, the grade's and the rewards' continue buttons,
+    /// until the players' settlement shows.
+    /// </summary>
+    internal static void _toTheSettlementPlayers(GameRun _game)
+    {
+        GameRun.tap(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementGrade.instance.wnd));
+        GameRun.tap(WCGGGUIWndBattleSettlementGrade.instance.wnd.btnContinue);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementReward.instance.wnd) && WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue.activeInHierarchy);
+        GameRun.tap(WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
     }
 
     /// <summary>
