@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using Common;
 using GarvaFen;
+using UnityEngine;
 using WCG.Servers;
 using Xunit;
 
@@ -7,14 +9,16 @@ using Xunit;
 /// The matchmaking and battle job from the program's start (GameRun): from the main scene the
 /// ranked window's 1v1 match, the search that the server stand-in fills with a robot when the
 /// player is alone, the check-ready, the battle loaded from its tables and started at the server's
-/// tick, the battle's lockstep (the player's operations run when the server relays them), the
-/// surrender from the battle menu, the server's end and settlement, and back to the main scene.
+/// tick, the battle played from the bar by drags and taps (buildings, soldiers and the hero), the
+/// battle's lockstep (the player's operations run when the server relays them), the units acting,
+/// the surrender from the battle menu, the server's end and settlement, and back to the main
+/// scene.
 /// </summary>
 [Collection("EngineLoop")]
 public class BattleJobTests
 {
     [Fact]
-    public void RankedMatchAgainstARobotPlaysAnOperationAndEndsInTheSettlement()
+    public void RankedMatchAgainstARobotIsPlayedFromTheBarAndEndsInTheSettlement()
     {
         GameRun.play(_game =>
         {
@@ -29,11 +33,40 @@ public class BattleJobTests
             Assert.Equal("Robot", robot.playerName);
             Assert.Equal(1000, robot.raceId);
 
-            // The soldier card's barracks, placed: the server relays it and the battle builds it.
+            // The hero card, dragged from the bar onto the player's half, puts up the barracks the
+            // hero needs: the server relays it and the battle builds it there, a while later. The
+            // hero waits in it; the card takes the news in a frame (a hero's news drops a drag in
+            // progress).
+            WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr[0];
+            WCGActorCardMgr.CardProduce soldiers = battle.SelfTeam.CardMgr.GetProduce(100101);
+            GameObject heroCard = WCGGGUIWndBattleBar.instance.HeroSubWnd.getItemWithID(100301).wnd.dragOpGo;
             long placedAt = battle._logicTimeMS;
-            WCGActorLogic barracks = _placeBarracks(_game, battle, new DLMapPos(8, 8));
-            Assert.Same(battle.SelfTeam, barracks.BelongTeam);
+            _game.drag(heroCard, GameRun.screenPoint(8, 8));
+            _game.runUntil(() => null != soldiers.ConditionActor && null != hero.actorLogic);
             Assert.True(battle._logicTimeMS > placedAt);
+            WCGActorLogic barracks = soldiers.ConditionActor;
+            Assert.Same(battle.SelfTeam, barracks.BelongTeam);
+            Assert.Equal(8, barracks.CenterPos.x);
+            Assert.Equal(8, barracks.CenterPos.z);
+            _game.runFor(0.5);
+
+            // Two soldiers ordered there on the soldier card and one taken back: one is raised.
+            _game.runUntil(() => null != WCGGGUIWndBattleBar.instance.ArmsSubWnd.getItemWithActorRef(100101));
+            WCGGGUIMonoBattleGridActorItem soldierCard = WCGGGUIWndBattleBar.instance.ArmsSubWnd.getItemWithActorRef(100101).wnd;
+            GameRun.tap(soldierCard.btnMore);
+            GameRun.tap(soldierCard.btnMore);
+            _game.runUntil(() => 2 == soldiers.ViewProduceCount);
+            GameRun.tap(soldierCard.btnLess);
+            _game.runUntil(() => 1 == soldiers.ViewHaveCount && 0 == soldiers.ViewProduceCount);
+
+            // The soldier dragged onto the field walks to the robot's base and destroys it; the
+            // hero dragged out of the barracks follows.
+            WCGActorLogic robotBase = _actorsOf(battle, 100401).Find(_a => _a.BelongTeam.GroupObj.id == 2);
+            _game.drag(soldierCard.dragOpGo, GameRun.screenPoint(10, 13));
+            _game.runUntil(() => 0 == soldiers.ViewHaveCount);
+            _game.drag(heroCard, GameRun.screenPoint(6, 13));
+            _game.runUntil(() => EWCGHeroState.DISPATCHED == hero.heroState);
+            _game.runUntil(() => robotBase.IsDeath());
 
             // The battle menu's surrender (its cooldown is over at the start on this map): the
             // camp loses a second of battle time later, and the server ends the battle.
@@ -43,6 +76,8 @@ public class BattleJobTests
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
             Assert.Equal(EWCGTeamState.LOSE, battle.SelfTeam.TeamState);
             Assert.Equal(EWCGTeamState.WIN, battle.GetTeam(2).TeamState);
+            List<string> standing = _standing(battle);
+            Assert.DoesNotContain("2:100401@28,28", standing);
 
             // The server's settlement: a ranked loss takes a star, a lost battle gives 30 silver.
             WCGBattleResultInfo result = WCGSingleton<BattleResultMgr>.instance.BattleResultInfo;
@@ -56,12 +91,15 @@ public class BattleJobTests
                 Assert.Equal(5030, account.getCurrency((int)EWCGCurrency.SILVER));
             }
 
-            // The settlement's steps: the result, the grade, the rewards, the players; then home.
+            // The settlement's steps: the result, the grade, the rewards, the players; its replay
+            // runs the battle again from the operations the server relayed, to the same end; then
+            // home.
+            _toTheSettlementPlayers(_game);
+            GameRun.tap(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnReplay);
+            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleReplay && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd), 60);
+            Assert.Equal(standing, _standing(_AWCGGStageBattle.instance.BattleMgr));
             GameRun.tap(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementGrade.instance.wnd));
-            GameRun.tap(WCGGGUIWndBattleSettlementGrade.instance.wnd.btnContinue);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementReward.instance.wnd) && WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue.activeInHierarchy);
-            GameRun.tap(WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
             GameRun.tap(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
             _game.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage == WCGGStageMain.instance && GameRun.isShown(WCGGGUIWndMain.instance.wnd));
@@ -72,43 +110,99 @@ public class BattleJobTests
     }
 
     /// <summary>
-    /// The battle's logic runs in each client from the operations the server relays, each at the
-    /// battle tick the server stamped it with. Two placements of one card's building sent at once
-    /// run in the order the server relayed them (a tick's operations keep their order): the first
-    /// is built, and the second finds the building there and builds nothing.
+    /// The bar's placements: a building dropped on the robot's half or on the cancel area is
+    /// refused, and nothing is sent. The battle's logic runs in each client from the operations
+    /// the server relays, each at the battle tick the server stamped it with: two placements of
+    /// the card's building dropped at once run in the order the server relayed them (a tick's
+    /// operations keep their order): the first is built, and the second finds the building there
+    /// and builds nothing.
     /// </summary>
     [Fact]
-    public void OperationsRelayedByTheServerRunInTheOrderItRelayedThem()
+    public void MisplacedDropsAreRefusedAndRelayedPlacementsRunInTheRelayedOrder()
     {
         GameRun.play(_game =>
         {
             _enterBattle(_game, "builder");
             WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
-            WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
-            WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(new DLMapPos(20, 8), 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), battle.SelfTeam);
-            WCGActorLogic barracks = _placeBarracks(_game, battle, new DLMapPos(8, 20));
+            GameObject barracksCard = WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo;
+            _game.drag(barracksCard, GameRun.screenPoint(8, 26));
+            Assert.Equal("#*CANNOTBELOCATED", WCGGGUIWndBattleTips.instance.wnd.txtInfoObj.text.text);
+            RectTransform cancelArea = WCGGGUIWndBattleDragCancel.instance.wnd.dragBuildingCancelItem.cancelRect;
+            _game.drag(barracksCard, GameRun.screenPoint(cancelArea.gameObject));
+            _game.runFor(0.5);
+            Assert.Empty(_actorsOf(battle, 100301));
 
+            // Both sent (the bar's checks pass: no new notice), before the first comes back.
+            _game.drag(barracksCard, GameRun.screenPoint(20, 8));
+            _game.drag(barracksCard, GameRun.screenPoint(8, 12));
+            Assert.Equal("#*CANNOTBELOCATED", WCGGGUIWndBattleTips.instance.wnd.txtInfoObj.text.text);
+            _game.runUntil(() => 1 == _actorsOf(battle, 100301).Count);
             // Both were relayed by now; a few more ticks pass and the second never gets built.
             _game.runFor(0.5);
-            Assert.Single(_barracksOf(battle));
+            WCGActorLogic barracks = Assert.Single(_actorsOf(battle, 100301));
             Assert.Equal(20, barracks.CenterPos.x);
             Assert.Equal(8, barracks.CenterPos.z);
-            Assert.Same(barracks, _barracksOf(battle)[0]);
         });
     }
 
     /// <summary>
-    /// A player with a saved lineup (race 1000, soldier 100101) and 2 ranked stars logs in, opens
-    /// the ranked window from the main window, starts the 1v1 match, accepts it at the check-ready
-    /// (alone, the server fills the room with a robot) and waits for the battle to start.
+    /// The barracks card, tapped, offers its replace button: the replace window lists the cards
+    /// of the same tier that the player holds and has not brought (soldier 100102), and the one
+    /// tapped takes the soldier card's place in the battle (the server relays the exchange).
     /// </summary>
-    static Account _enterBattle(GameRun _game, string _name)
+    [Fact]
+    public void ABarCardIsReplacedFromTheReplaceWindow()
     {
-        Account account = _game.createAccountWithLineup(_name, false);
-        lock (_game.servers.world.lockObj)
-            account.playerParams[World.PARAM_STARHONER] = 2;
-        _game.login(_name);
+        GameRun.play(_game =>
+        {
+            _enterBattle(_game, "swapper", 100102);
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            WCGGGUIMonoBattleGridBuildingItem barracksCard = WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(100301).wnd;
+            GameRun.tap(barracksCard.btnSelect);
+            GameRun.tap(barracksCard.btnReplace);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBuildingReplace.instance.wnd));
+            WCGGGUIMonoCommonActorItem offered = Assert.Single(GameRun.shownCells(WCGGGUIWndBuildingReplace.instance.wnd.monoRaceArmsGrid));
+            GameRun.tap(offered.btnSelect);
+            _game.runUntil(() => null != battle.SelfTeam.CardMgr.GetProduce(100102));
+            Assert.Null(battle.SelfTeam.CardMgr.GetProduce(100101));
+            Assert.False(GameRun.isShown(WCGGGUIWndBuildingReplace.instance.wnd));
+        });
+    }
 
+    /// <summary>
+    /// A player with a saved lineup (race 1000, soldier 100101, hero 100201) and 2 ranked stars,
+    /// holding the further cards given besides, logs in, opens the ranked window from the main
+    /// window, starts the 1v1 match, accepts it at the check-ready (alone, the server fills the
+    /// room with a robot) and waits for the battle to start and its bar to show the cards.
+    /// </summary>
+    internal static Account _enterBattle(GameRun _game, string _name, params long[] _moreCards)
+    {
+        Account account = _game.createAccountWithLineup(_name, true);
+        lock (_game.servers.world.lockObj)
+        {
+            account.playerParams[World.PARAM_STARHONER] = 2;
+            foreach (long cardId in _moreCards)
+            {
+                ZALSALIO_PlayerCardInfo card = new ZALSALIO_PlayerCardInfo();
+                card.setCardId(cardId);
+                card.setIsUnLocked(true);
+                card.setLevel(1);
+                account.cards[cardId] = card;
+            }
+        }
+        _game.login(_name);
+        _startRankedMatch(_game);
+        WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+        _game.runUntil(() => null != bar.BuildingSubWnd && null != bar.BuildingSubWnd.getItemWithID(100301));
+        return account;
+    }
+
+    /// <summary>
+    /// From the main scene: the ranked window's 1v1 match, accepted at the check-ready, until the
+    /// battle has started.
+    /// </summary>
+    internal static void _startRankedMatch(GameRun _game)
+    {
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
         GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
@@ -118,29 +212,41 @@ public class BattleJobTests
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd));
         GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
         _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-        return account;
     }
 
     /// <summary>
-    /// Places the soldier card's barracks as the battle's building placement does, and runs until
-    /// the battle (on its own thread) has built it: the card then raises its soldiers there.
+    /// From the battle's result: its confirm button, the grade's and the rewards' continue buttons,
+    /// until the players' settlement shows.
     /// </summary>
-    static WCGActorLogic _placeBarracks(GameRun _game, WCGBattleMgr _battle, DLMapPos _pos)
+    internal static void _toTheSettlementPlayers(GameRun _game)
     {
-        WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
-        WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(_pos, 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), _battle.SelfTeam);
-        WCGActorCardMgr.CardProduce card = _battle.SelfTeam.CardMgr.GetProduce(100101);
-        _game.runUntil(() => null != card.ConditionActor);
-        return card.ConditionActor;
+        GameRun.tap(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementGrade.instance.wnd));
+        GameRun.tap(WCGGGUIWndBattleSettlementGrade.instance.wnd.btnContinue);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementReward.instance.wnd) && WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue.activeInHierarchy);
+        GameRun.tap(WCGGGUIWndBattleSettlementReward.instance.wnd.btnContinue);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleSettlementOpponent.instance.wnd));
     }
 
     /// <summary>
-    /// The battle's barracks; read once the battle makes no more actors.
+    /// The battle's living actors, each as "group:actor@x,z", in order; read once it is over.
     /// </summary>
-    static List<WCGActorLogic> _barracksOf(WCGBattleMgr _battle)
+    static List<string> _standing(WCGBattleMgr _battle)
     {
         List<WCGActorLogic> actors = new List<WCGActorLogic>();
         _battle.GetActorList(actors);
-        return actors.FindAll(_a => 100301 == _a.ActorRef.id);
+        List<string> standing = actors.FindAll(_a => !_a.IsDeath()).ConvertAll(_a => _a.BelongTeam.GroupObj.id + ":" + _a.ActorRef.id + "@" + _a.CenterPos.x + "," + _a.CenterPos.z);
+        standing.Sort();
+        return standing;
+    }
+
+    /// <summary>
+    /// The battle's actors of that id; read once the battle makes no more actors.
+    /// </summary>
+    static List<WCGActorLogic> _actorsOf(WCGBattleMgr _battle, long _actorId)
+    {
+        List<WCGActorLogic> actors = new List<WCGActorLogic>();
+        _battle.GetActorList(actors);
+        return actors.FindAll(_a => _actorId == _a.ActorRef.id);
     }
 }

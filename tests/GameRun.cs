@@ -31,10 +31,12 @@ using Xunit;
 /// The body may not capture variables of the test (they belong to the test's own process); it
 /// reads everything through _game. A test that starts otherwise (no servers, other tables) uses
 /// GameRun.asNewProcess and GameRun.start(false) or startServers itself.
-/// GameRun.shownCells gives the items a window's container shows. Tests of the rules below the
-/// jobs that need the engine but not the game's start use GameRun.startMain (the engine with the
-/// framework's main MonoBehaviour), GameRun.writePatch (bundles of their own, as a patch) and
-/// GameRun.loadTables (the game's tables as the boot reads them).
+/// GameRun.shownCells gives the items a window's container shows; _game.drag drags a window's part
+/// (a battle bar's card) to a point of the screen, GameRun.screenPoint where a part or a map cell
+/// shows. Tests of the rules below the jobs that need the engine but not the game's start use
+/// GameRun.startMain (the engine with the framework's main MonoBehaviour), GameRun.writePatch
+/// (bundles of their own, as a patch) and GameRun.loadTables (the game's tables as the boot reads
+/// them).
 /// The boot scene is the PC build (no platform SDK). GameRun.playOnDevice starts the game as a
 /// phone build instead (WCGMainCameraMono.isUseSDK, clientPlat ANDROID): the platform SDK's
 /// config, login and pay platforms, the IM SDK, and a login through the platform's sign-in
@@ -183,6 +185,20 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>
+    /// From the main scene: the settings' sign-out and its confirmation, which leave for the login
+    /// stage.
+    /// </summary>
+    public void signOut()
+    {
+        tap(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
+        runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow);
+        tap(WCGGGUIWndSettingsBasic.instance.wnd.signOutbtn);
+        WCGPGUIWndMes_TwoBtn confirm = WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance;
+        runUntil(() => isShown(confirm.wnd));
+        tap(confirm.wnd.leftBtn);
+    }
+
+    /// <summary>
     /// Makes the server stand-in's account of that name with a saved lineup, selected, as a
     /// player who edited a team before: team config 1 of race 1000, soldier 100101 and, with
     /// _withHero, hero 100201.
@@ -259,6 +275,50 @@ public sealed class GameRun : IDisposable
         listener.OnPointerDown(tap);
         listener.OnPointerUp(tap);
         listener.OnPointerClick(tap);
+    }
+
+    /// <summary>
+    /// A finger pressed on the object where it shows, moved to _to (screen pixels) in _steps
+    /// moves, a frame apart, and lifted there, as the event system hands a drag on: the press, the
+    /// drag's begin, each move and, at the lift, the release and the drag's end, each to the
+    /// handlers of its kind on the object.
+    /// </summary>
+    public void drag(GameObject _go, Vector2 _to, int _steps = 4)
+    {
+        Vector2 from = screenPoint(_go);
+        PointerEventData data = new PointerEventData(null) { position = from, pressPosition = from };
+        _handOn<IPointerDownHandler>(_go, _h => _h.OnPointerDown(data));
+        _handOn<IBeginDragHandler>(_go, _h => _h.OnBeginDrag(data));
+        for (int i = 1; i <= _steps; i++)
+        {
+            EngineLoop.runFrame(1f / 30f);
+            data.position = from + (_to - from) * ((float)i / _steps);
+            _handOn<IDragHandler>(_go, _h => _h.OnDrag(data));
+        }
+        _handOn<IPointerUpHandler>(_go, _h => _h.OnPointerUp(data));
+        _handOn<IEndDragHandler>(_go, _h => _h.OnEndDrag(data));
+    }
+
+    /// <summary>Where a window's part shows on the screen.</summary>
+    public static Vector2 screenPoint(GameObject _go)
+    {
+        return RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera, _go.transform.position);
+    }
+
+    /// <summary>Where the battle's camera shows the ground of the map's cell (x, z).</summary>
+    public static Vector2 screenPoint(int _x, int _z)
+    {
+        Vector3 point = WCGCameraController.instance.controlCamera.WorldToScreenPoint(new Vector3(_x, 0, _z));
+        return new Vector2(point.x, point.y);
+    }
+
+    static void _handOn<T>(GameObject _go, Action<T> _event)
+    {
+        foreach (T handler in _go.GetComponentsInChildren<T>(true))
+        {
+            if (((Component)(object)handler).gameObject == _go)
+                _event(handler);
+        }
     }
 
     public static bool isShown(MonoBehaviour _wnd)

@@ -48,7 +48,8 @@ public class LoginJobTests
             _game.submitLogin("tester", "wrong");
             WCGPGUIWndMes_OneBtn mes = WCGSingleton<WCGPGUIWndMes_OneBtn>.instance;
             _game.runUntil(() => GameRun.isShown(mes.wnd));
-            Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*wrongusername_tip"), mes.wnd.textLabel.text);
+            // The platform's text, read after the game's own strings have opened.
+            Assert.Equal("Wrong account name or password.", mes.wnd.textLabel.text);
 
             // Its button leads back to the name and password; no game server was reached.
             GameRun.tap(mes.wnd.btn);
@@ -56,6 +57,75 @@ public class LoginJobTests
             Assert.Same(WCGPStageLogin.instance, ALGameStageCore.instance.curGameStage);
             Assert.Null(WCGGSClientListener.instance);
             Assert.False(WCGGStageMain.instance.isEntered);
+        });
+    }
+
+    /// <summary>
+    /// A notice on the HTTP service's list (type 501) is fetched at the boot and shown before the
+    /// login screen, a page at a time: its close button turns to the next page and, after the
+    /// last, leaves for the login screen.
+    /// </summary>
+    [Fact]
+    public void NoticeBeforeLoginIsPagedAndClosedToTheLoginScreen()
+    {
+        GameRun.play(_game =>
+        {
+            _game.servers.world.data.beforeNoticesJson = "[ { \"beginTime\": \"2000-01-01 00:00:00\", \"endTime\": \"2999-01-01 00:00:00\", \"title\": \"Notice\","
+                + " \"noticeList\": [ { \"subject\": \"Maintenance\", \"content\": [ { \"type\": \"text\", \"content\": \"Page one\" }, { \"type\": \"text\", \"content\": \"Page two\" } ] } ] } ]";
+            WCGPGUIMonoNotice notice = null;
+            _game.runUntil(() => GameRun.isShown(notice = WCGPGUIWndNotice.instance.wnd), 60);
+            Assert.Equal("Maintenance", notice.monoNoticeInfo.txtTitle.text);
+            Assert.Equal("Page one", notice.monoNoticeInfo.txtContent.text);
+            Assert.False(GameRun.isShown(WCGPGUIWndLoginWay.instance.wnd));
+
+            GameRun.tap(notice.btnClose);
+            _game.runUntil(() => "Page two" == notice.monoNoticeInfo.txtContent.text && GameRun.isShown(notice));
+            GameRun.tap(notice.btnClose);
+            _game.runUntil(() => GameRun.isShown(WCGPGUIWndLoginWay.instance.wnd));
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBefroeNotice>.instance.isEntered);
+        });
+    }
+
+    /// <summary>
+    /// On a phone build the platform's account signs in again after signing out: the settings'
+    /// sign-out and its confirmation lead to the login screen, which signs in with the platform;
+    /// the platform gives a new token, and the login server takes the platform account with it.
+    /// </summary>
+    [Fact]
+    public void PlatformAccountSignsInAgainAfterSigningOut()
+    {
+        GameRun.playOnDevice(_game =>
+        {
+            Account account = _game.signIn();
+            _game.signOut();
+
+            // The login screen signs in with the platform again, which gives a new token.
+            _game.runUntil(() => WCGPStageLogin.instance == ALGameStageCore.instance.curGameStage);
+            Account again = _game.signIn();
+            Assert.Same(account, again);
+        });
+    }
+
+    /// <summary>
+    /// An account that the login server's data marks as needing an activation code is asked for
+    /// one on the loading screen once its login is accepted, and goes no further: no code
+    /// activates it, so the game server is never reached.
+    /// </summary>
+    [Fact]
+    public void AccountNeedingAnActivationCodeStopsAtTheCodePanel()
+    {
+        GameRun.play(_game =>
+        {
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.data.activationCodeAccounts.Add("invited");
+
+            _game.submitLogin("invited", "secret");
+            _game.runUntil(() => GameRun.isShown(WCGPGUIWndActivationCodeVerification.instance.wnd));
+            Assert.False(WCGPGUIWndActivationCodeVerification.instance.wnd.codeErrorTip.activeSelf);
+            _game.runFor(1);
+            Assert.Null(WCGGSClientListener.instance);
+            Assert.False(WCGGStageMain.instance.isEntered);
+            Assert.NotNull(_game.account("invited"));
         });
     }
 }

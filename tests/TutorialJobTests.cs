@@ -38,17 +38,21 @@ public class TutorialJobTests
             lock (_game.servers.world.lockObj)
                 Assert.Equal(1001, account.curPveLevel);
 
-            // The player's first unit shows the battle's tutorial. Past its greeting, the player
-            // builds the barracks with the soldier's card; the camera goes there, and the last
-            // step's button ends the tutorial, saved on the server, and wins the battle.
+            // The player's base shows the battle's tutorial. Past its greeting, the player drags
+            // the barracks from the battle bar onto the map: the level's star is won and the camera
+            // goes there; the last step's button ends the tutorial, saved on the server, and wins
+            // the battle.
             WCGGGUIAddSceneTutorial battleTutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTutorial>.instance;
             _game.runUntil(() => null != battleTutorial.CurtutorialWnd && battleTutorial.CurtutorialWnd.isShow);
             WCGGGUIMonoTutorialWnd battleSteps = battleTutorial.CurtutorialWnd.wnd;
             GameRun.tap(battleSteps.stepList[0].nextBtn);
-            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
-            WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
-            WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(new DLMapPos(8, 8), 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), battle.SelfTeam);
+            Assert.True(battleSteps.stepList[1].stepGo.activeInHierarchy);
+            WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+            _game.runUntil(() => GameRun.isShown(bar.wnd) && null != bar.BuildingSubWnd.getItemWithID(100301));
+            _game.drag(bar.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(8, 8));
             _game.runUntil(() => battleSteps.stepList[2].stepGo.activeInHierarchy);
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            Assert.Equal(new List<int> { 0 }, WCGSingleton<BattlePVEStarMgr>.instance.taskStarIndexList);
             GameRun.tap(battleSteps.stepList[2].nextBtn);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResultWithStar.instance.wnd) && _savedDoneIds(_game, account).Contains(2));
             Assert.Equal(EWCGTeamState.WIN, battle.SelfTeam.TeamState);

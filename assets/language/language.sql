@@ -29,4 +29,23 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*client_version_lower', 'This needs a newer version of the game. Please update it.'),
     ('#*custom_battle_ready_roomId', 'Room ID: {0}'),
     ('#*player_res_not_enough', 'Not enough {0}.'),
-    ('#*currency_gem', 'gems');
+    ('#*currency_gem', 'gems'),
+    ('#*rename_free', 'The first rename is free.'),
+    ('#*changeNameSuccess', 'Your name has been changed.'),
+    ('#*rename_failed_400', 'The name is empty.'),
+    ('#*rename_failed_401', 'The name is too long.'),
+    ('#*rename_failed_403', 'That name is taken.'),
+    ('#*rename_failed_404', 'Not enough gems.'),
+    ('#*name_can_not_be_null', 'Please enter a name.'),
+    ('#*new_name_same_old_name', 'That is your name already.'),
+    ('#*confirm_payment_purchase', 'Pay {0} {1}?'),
+    ('#*GEM', 'gems'),
+    ('#*redeem_empty', 'Please enter a code.'),
+    ('#*redeem_invalid', 'This code is not valid.'),
+    ('#*redeem_used', 'This code has been used.'),
+    ('#*bindsuc', 'The account is bound.');
+INSERT INTO language (lang_key, EN_US, ZH_CN) VALUES
+    ('#*EN_US_name', 'English', 'English'),
+    ('#*ZH_CN_name', '简体中文', '简体中文'),
+    ('#*language_name_EN_US', 'English', 'English'),
+    ('#*language_name_ZH_CN', '简体中文', '简体中文');
