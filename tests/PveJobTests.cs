@@ -7,12 +7,14 @@ using Xunit;
 /// The PVE (story) job from the program's start (GameRun): from the main scene the PVE button
 /// opens the races, race 1000 its chapters, a level its details, whose fight button asks the
 /// server to enter it. The battle runs in the client alone (no battle server), the enemy played by
-/// the client's auto battle; the player's building completes the level's battle task, which wins
-/// its star and the battle. The client commits the level; the server keeps the star, gives the
+/// the client's auto battle; the player's building, dragged from the battle bar, completes the
+/// level's battle task, which wins its star, and its soldier destroys the enemy's base, which wins
+/// the battle. The client commits the level; the server keeps the star, gives the
 /// first pass's rewards and sends the result; the settlement shows it and leads back to the
-/// chapter, the level passed and the next one open. Then the rules it rests on: the levels passed
-/// come back at login and a chapter's star reward is taken once; a secret level (in no race) is
-/// entered too.
+/// chapter, the level passed and the next one open; the level icons show their states (locked,
+/// selected, passed, open). Then the rules it rests on: the levels passed come back at login and a
+/// chapter's star reward is taken once. (A secret level, of no race, is the first tutorial's:
+/// TutorialJobTests.)
 /// </summary>
 [Collection("EngineLoop")]
 public class PveJobTests
@@ -33,8 +35,10 @@ public class PveJobTests
             Assert.True(enemy.Player.IsAi);
             _game.runUntil(() => null != enemy.CardMgr.GetProduce(100101).ConditionActor);
 
-            // The player builds the barracks: the level's battle task is done, its star and the
-            // battle won.
+            // The player drags the barracks from the bar onto its half (the level's battle task
+            // done, its star won), then sends a soldier raised there onto the field: it fights its
+            // way to the enemy's base, the base destroyed, the enemy team loses and the battle is
+            // won.
             winLevel(_game, battle);
             Assert.Equal(EWCGTeamState.WIN, battle.SelfTeam.TeamState);
             Assert.Equal(EWCGTeamState.LOSE, enemy.TeamState);
@@ -81,6 +85,8 @@ public class PveJobTests
             Assert.Equal(1, WCGSingleton<WCGPVEInfoMgr>.instance.getPVELevelInfo(101).starNum);
             Assert.Equal(WCGPVEFightLevelState.CHALLENGE, WCGSingleton<WCGPVEInfoMgr>.instance.getPVELevelInfo(102).state);
             _openChapter(_game);
+            Assert.True(_levelIcon(101).clearanceGO[0].activeSelf && _levelIcon(102).unlockButNotClearanceGO[0].activeSelf);
+            Assert.False(_levelIcon(101).unlockButNotClearanceGO[0].activeSelf || _levelIcon(102).lockGO[0].activeSelf);
             WCGGGUIMonoNewPVEChapterPageReward reward = WCGGGUIWndNewPVEChapter.instance.wnd.chapterReward;
             Assert.Equal("1/6", reward.starNum.text);
             Assert.True(reward.redTip.rectRedTip.gameObject.activeSelf);
@@ -101,41 +107,15 @@ public class PveJobTests
     }
 
     /// <summary>
-    /// A secret level (of no chapter, so of no race: a tutorial sends the player there) entered
-    /// with the server's answer is the current level and its battle loads; there is no race to
-    /// remember, and after it no level to go on to.
-    /// </summary>
-    [Fact]
-    public void ASecretLevelIsEnteredWithNoRace()
-    {
-        GameRun.play(_game =>
-        {
-            _login(_game, "explorer", 0);
-            WCGPVELevelRefObj secret = new WCGPVELevelRefObj { id = 901, chapter_id = 0, dungeon_id = 2, name = "#*pve_level_901", level_des = "",
-                ai_id_list = new List<long> { 1 }, battle_task_id_list = new List<long>() };
-            WCGSingleton<WCGRefCoreMgr>.instance.pveLevelMap.refList.Add(secret);
-            WCGPVEInfoMgr mgr = WCGSingleton<WCGPVEInfoMgr>.instance;
-            mgr.clear();
-            mgr.init();
-            Assert.True(mgr.getPVELevelInfo(901).isSecretLevel);
-
-            mgr.onRetEnterPVELevel(901);
-            Assert.Same(mgr.getPVELevelInfo(901), mgr.curPVELevelInfo);
-            Assert.Null(mgr.curChapterInfo);
-            Assert.Null(WCGSingleton<PveAddSceneLocationMgr>.instance.curLocation.race);
-            Assert.Equal(EWCGPVEContinueState.NO_NEXT, mgr.getContinueState());
-            _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
-        });
-    }
-
-    /// <summary>
-    /// From the main window, level 101 of chapter 1 entered from its details; gives its battle,
-    /// started.
+    /// From the main window, level 101 of chapter 1 (of a player who passed none: 102 locked)
+    /// selected and entered from its details; gives its battle, started.
     /// </summary>
     internal static WCGBattleMgr enterLevel101(GameRun _game)
     {
         _openChapter(_game);
+        Assert.True(_levelIcon(102).lockGO[0].activeSelf);
         GameRun.tap(_levelIcon(101).clickBtn);
+        Assert.True(_levelIcon(101).selectedGO[0].activeSelf);
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails));
         GameRun.tap(WCGGGUIWndNewPVEChapter.instance.wnd.levelDetails.comfirmBtn);
         _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
@@ -143,12 +123,22 @@ public class PveJobTests
     }
 
     /// <summary>
-    /// The player's barracks built: the level's battle task and the battle won, its result shown.
+    /// The player's barracks dragged from the bar onto its half: the level's battle task done;
+    /// then a soldier ordered there and dragged onto the field destroys the enemy's base: the
+    /// battle won, its result shown.
     /// </summary>
     internal static void winLevel(GameRun _game, WCGBattleMgr _battle)
     {
-        WCGActorRefObj barracksRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100301);
-        WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(new DLMapPos(8, 8), 100101, barracksRef, 1, barracksRef.GetLevelInfo(1), _battle.SelfTeam);
+        WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+        _game.runUntil(() => null != bar.BuildingSubWnd && null != bar.BuildingSubWnd.getItemWithID(100301));
+        _game.drag(bar.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(8, 8));
+        _game.runUntil(() => 1 == WCGSingleton<BattlePVEStarMgr>.instance.taskStarIndexList.Count);
+        Assert.Equal(EWCGTeamState.FIGHTING, _battle.SelfTeam.TeamState);
+        _game.runUntil(() => null != bar.ArmsSubWnd.getItemWithActorRef(100101));
+        WCGGGUIMonoBattleGridActorItem soldierCard = bar.ArmsSubWnd.getItemWithActorRef(100101).wnd;
+        GameRun.tap(soldierCard.btnMore);
+        _game.runUntil(() => 1 == _battle.SelfTeam.CardMgr.GetProduce(100101).ViewHaveCount);
+        _game.drag(soldierCard.dragOpGo, GameRun.screenPoint(10, 13));
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResultWithStar.instance.wnd));
     }
 
@@ -162,7 +152,7 @@ public class PveJobTests
         {
             Account account = _game.servers.world.createAccount(_name, "secret");
             OutCombatTutorialData done = new OutCombatTutorialData();
-            done.addFinishList(1L << 3);
+            done.addFinishList(1L << 2 | 1L << 3);
             account.clientData[(int)EWCGClientDataType.OUT_COMBAT_TUTORIAL] = done.makePackage();
             if (_stars > 0)
                 account.pveLevelStars[101] = _stars;

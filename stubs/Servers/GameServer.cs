@@ -23,6 +23,8 @@ namespace WCG.Servers
         private GameGuildOps _m_goGuildOps;
         /// <summary>The matchmaking and its battles' rooms and tables.</summary>
         public readonly GameMatchOps matchOps;
+        // kept, as its clock is
+        private GameNoticeOps _m_noNoticeOps;
 
         public GameServer(World _world)
             : base(_world, "game")
@@ -49,6 +51,8 @@ namespace WCG.Servers
             new GameTeamOps(_world, _matchOps, _m_mtTable);
             new GameSeasonOps(_world, _m_mtTable);
             new GameChatOps(_world, _itemOps, _matchOps, _customOps, _m_mtTable);
+            new GameProfileOps(_world, _m_mtTable);
+            _m_noNoticeOps = new GameNoticeOps(_world);
         }
 
         protected override object _onLogin(FrameConnection _conn, FrameConnection.LoginRequest _req, out string _customRetMsg)

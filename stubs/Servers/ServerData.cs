@@ -156,6 +156,11 @@ namespace WCG.Servers
         public List<long> cards = new List<long>();
         public Dictionary<long, long> items = new Dictionary<long, long>();
         public List<MailSeed> mails = new List<MailSeed>();
+        /// <summary>
+        /// The client data a new account starts with (EWCGClientDataType -> its package); none from
+        /// servers.json, so a new account has played no tutorial.
+        /// </summary>
+        public Dictionary<int, byte[]> clientData = new Dictionary<int, byte[]>();
         public Dictionary<long, Uniform> uniforms = new Dictionary<long, Uniform>();
         public Dictionary<int, List<Goods>> shops = new Dictionary<int, List<Goods>>();
         public Dictionary<long, ItemRow> itemTable = new Dictionary<long, ItemRow>();
@@ -242,6 +247,15 @@ namespace WCG.Servers
         public string loginPlatforms = string.Empty;
         public string payPlatforms = string.Empty;
         public string beforeNoticesJson = "[]";
+        /// <summary>
+        /// The login names that need an activation code, which the login server asks for.
+        /// </summary>
+        public List<string> activationCodeAccounts = new List<string>();
+        /// <summary>
+        /// The system notices sent to the players logged in every systemNoticeSec seconds.
+        /// </summary>
+        public List<ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice> systemNotices = new List<ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice>();
+        public int systemNoticeSec = 60;
         /// <summary>
         /// Seconds between two refreshes of a shop's stock.
         /// </summary>
@@ -497,6 +511,24 @@ namespace WCG.Servers
                 _data.payPlatforms = _optString(_root, "payPlatforms");
                 if (_root.TryGetProperty("beforeNotices", out _e))
                     _data.beforeNoticesJson = _e.GetRawText();
+                if (_root.TryGetProperty("activationCodeAccounts", out _e))
+                    foreach (JsonElement _name in _e.EnumerateArray())
+                        _data.activationCodeAccounts.Add(_name.GetString());
+                if (_root.TryGetProperty("systemNotices", out _e))
+                {
+                    foreach (JsonElement _n in _e.EnumerateArray())
+                    {
+                        ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice _notice = new ZALSALIO.p001_BasicOp.ZALSALIO_001_010_RetSystemNotice();
+                        _notice.setClientType(_optInt(_n, "clientType", 0));
+                        _notice.setContent(_optString(_n, "content"));
+                        JsonElement _params;
+                        if (_n.TryGetProperty("params", out _params))
+                            foreach (JsonElement _param in _params.EnumerateArray())
+                                _notice.addParam(_param.GetString());
+                        _data.systemNotices.Add(_notice);
+                    }
+                }
+                _data.systemNoticeSec = _optInt(_root, "systemNoticeSec", _data.systemNoticeSec);
                 _data.shopRefreshSec = _optInt(_root, "shopRefreshSec", (int)_data.shopRefreshSec);
                 _data.renameCurrency = _optInt(_root, "renameCurrency", _data.renameCurrency);
                 _data.renamePrice = _optInt(_root, "renamePrice", (int)_data.renamePrice);
