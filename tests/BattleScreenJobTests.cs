@@ -131,20 +131,68 @@ public class BattleScreenJobTests
         });
     }
 
+    /// <summary>
+    /// The barracks, dragged from the bar onto the player's half, and a soldier raised there: the
+    /// technology button opens the tree, whose soldier row offers the barracks' training. Tapped
+    /// and confirmed, the barracks starts it (relayed to both players); its progress bar's cancel
+    /// stops it (relayed too); started again, it is done 3 s later, and the tree shows it done.
+    /// </summary>
     [Fact]
-    public void TechnologyTreeUpgrade()
+    public void TechnologyIsStartedCancelledAndDoneFromTheTree()
     {
         GameRun.play(_game =>
         {
             using (Peer peer = _enterRankedBattle(_game, "scholar"))
             {
-                GameRun.tap(WCGGGUIWndBattleRecOperationBar.instance.wnd.technologyTreesBtn);
-                _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleTechnologyTrees.instance.wnd));
-                System.Console.WriteLine("DBG subitems " + GameRun.shownCells(WCGGGUIWndBattleTechnologyTrees.instance.wnd.technologyGrid).Count + " gold " + _AWCGGStageBattle.instance.BattleMgr.SelfTeam.ResourceMgr.GetValue(EWCGResouceType.GOLD));
-                _game.runFor(3);
-                System.Console.WriteLine("DBG gold " + _AWCGGStageBattle.instance.BattleMgr.SelfTeam.ResourceMgr.GetValue(EWCGResouceType.GOLD));
+                WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+                WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+                _game.runUntil(() => null != bar.BuildingSubWnd && null != bar.BuildingSubWnd.getItemWithID(100301));
+                _game.drag(bar.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(24, 20));
+                WCGActorCardMgr.CardProduce soldiers = battle.SelfTeam.CardMgr.GetProduce(100101);
+                _game.runUntil(() => null != soldiers.ConditionActor && null != bar.ArmsSubWnd.getItemWithActorRef(100101));
+                WCGActorLogic barracks = soldiers.ConditionActor;
+                GameRun.tap(bar.ArmsSubWnd.getItemWithActorRef(100101).wnd.btnMore);
+                _game.runUntil(() => 1 == soldiers.ViewHaveCount);
+
+                WCGGGUIMonoCommonTechnologyItem training = _openTraining(_game);
+                GameRun.tap(WCGGGUIWndBattleTechnologyTrees.instance.wnd.operatorObjInfo.btn_confirm);
+                ZALSALIO_010_013_DoActorOperation started = peer.waitFor<ZALSALIO_010_013_DoActorOperation>(_game);
+                Assert.Equal(2, started.getOperationId());
+                Assert.Equal(barracks.Sid, started.getActorSerialize());
+                _game.runUntil(() => barracks.OperationInfo.isOpIng);
+
+                WCGGGUIMonoOperationProgress progress = null;
+                _game.runUntil(() => null != (progress = System.Array.Find(WCGGGUIWndBlood.instance.wnd.operationProgressParentGo.gameObject.GetComponentsInChildren<WCGGGUIMonoOperationProgress>(), _p => _p.cancel.activeSelf)));
+                GameRun.tap(progress.cancel);
+                Assert.Equal(2, peer.waitFor<ZALSALIO_010_014_CancelActorOperation>(_game).getOperationId());
+                _game.runUntil(() => !barracks.OperationInfo.isOpIng);
+
+                _openTraining(_game);
+                GameRun.tap(WCGGGUIWndBattleTechnologyTrees.instance.wnd.operatorObjInfo.btn_confirm);
+                peer.waitFor<ZALSALIO_010_013_DoActorOperation>(_game);
+                _game.runUntil(() => 1 == barracks.aiValueMgr.getAIValue(1));
+                WCGGGUIMonoBattleTechnologyOperatorObjInfo panel = WCGGGUIWndBattleTechnologyTrees.instance.wnd.operatorObjInfo;
+                _openTraining(_game);
+                Assert.True(panel.operationCompleteShowGoList[0].activeSelf);
+                Assert.False(panel.btn_confirm.activeSelf);
             }
         });
+    }
+
+    /// <summary>
+    /// The technology button opens the tree on its first tab; the soldier's row's training is
+    /// tapped: the operation's panel shows it.
+    /// </summary>
+    static WCGGGUIMonoCommonTechnologyItem _openTraining(GameRun _game)
+    {
+        GameRun.tap(WCGGGUIWndBattleRecOperationBar.instance.wnd.technologyTreesBtn);
+        WCGGGUIMonoBattleTechnologyTrees tree = WCGGGUIWndBattleTechnologyTrees.instance.wnd;
+        _game.runUntil(() => GameRun.isShown(tree));
+        WCGGGUIMonoCommonTechnologyItem training = GameRun.shownCells(GameRun.shownCells(tree.technologyGrid)[1].technologyItemsGrid)[1];
+        Assert.Equal("#*operation_2", training.NameText.text);
+        GameRun.tap(training.selectBtn);
+        _game.runUntil(() => GameRun.isShown(tree.operatorObjInfo));
+        return training;
     }
 
     /// <summary>
