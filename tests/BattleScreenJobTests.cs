@@ -180,6 +180,41 @@ public class BattleScreenJobTests
     }
 
     /// <summary>
+    /// The hero card, dragged onto the player's half, puts up the barracks the hero waits in, and
+    /// dragged out again sends the hero out. Its skill button, dragged, aims the hero's active
+    /// skill at a cell near the hero: the cast is relayed to both players, and the hero casts it
+    /// (its skill is cooling down after).
+    /// </summary>
+    [Fact]
+    public void HeroSkillIsCastOnACell()
+    {
+        GameRun.play(_game =>
+        {
+            using (Peer peer = _enterRankedBattle(_game, "warlord"))
+            {
+                WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+                WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+                _game.runUntil(() => null != bar.HeroSubWnd && null != bar.HeroSubWnd.getItemWithID(100301));
+                WCGGGUIMonoBattleGridHeroItem heroCard = bar.HeroSubWnd.getItemWithID(100301).wnd;
+                WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr[0];
+                _game.drag(heroCard.dragOpGo, GameRun.screenPoint(24, 20));
+                _game.runUntil(() => null != hero.actorLogic);
+                _game.runFor(0.5);
+                _game.drag(heroCard.dragOpGo, GameRun.screenPoint(20, 18));
+                _game.runUntil(() => EWCGHeroState.DISPATCHED == hero.heroState);
+
+                WCGActorUseSkillInfo skill = hero.actorLogic.SkillMgr.getUseSkillInfo(1001);
+                _game.runUntil(() => skill.canUseHeroSkill());
+                _game.drag(heroCard.btnUseSkill, GameRun.screenPoint(heroCard.btnUseSkill) + new Vector2(150, 0));
+                ZALSALIO_010_030_UseHeroSkillToPos cast = peer.waitFor<ZALSALIO_010_030_UseHeroSkillToPos>(_game);
+                Assert.Equal(1001, cast.getSkillId());
+                Assert.Equal(hero.actorLogic.Sid, cast.getHeroSid());
+                _game.runUntil(() => !skill.canUseHeroSkill());
+            }
+        });
+    }
+
+    /// <summary>
     /// The technology button opens the tree on its first tab; the soldier's row's training is
     /// tapped: the operation's panel shows it.
     /// </summary>
