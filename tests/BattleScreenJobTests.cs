@@ -101,9 +101,9 @@ public class BattleScreenJobTests
 
     /// <summary>
     /// The battle bar's team skill (the race's, which the ranked dungeon offers): a long press
-    /// shows its tooltip; dragged from the bar onto the middle of the screen, it is used on that
-    /// cell: the server relays it to both players, and the skill summons its soldier there for the
-    /// player's team.
+    /// shows its tooltip; dropped on the drag's cancel area it is not used; dragged from the bar
+    /// onto a cell, it is used there: the server relays it to both players, and the skill summons
+    /// its soldier there for the player's team.
     /// </summary>
     [Fact]
     public void TeamSkillDraggedOntoTheMapIsUsedOnThatCell()
@@ -115,15 +115,16 @@ public class BattleScreenJobTests
                 WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
                 WCGGGUIMonoTeamSkillGridItem skill = GameRun.shownCells(WCGGGUIWndBattleBar.instance.wnd.monoSkillGridByType[0])[0];
                 // A long press shows the skill's tooltip.
-                ALUGUIEventTriggerListener press = skill.btnSkill.GetComponent<ALUGUIEventTriggerListener>();
-                press.OnPointerDown(new PointerEventData(null));
-                _game.runUntil(() => GameRun.isShown(WCGGGUIWndTeamSkillToolTip.instance.wnd));
-                press.OnPointerUp(new PointerEventData(null));
+                _longPress(_game, skill.btnSkill, () => GameRun.isShown(WCGGGUIWndTeamSkillToolTip.instance.wnd));
                 Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*team_skill_1"), WCGGGUIWndTeamSkillToolTip.instance.wnd.txtName.text);
 
-                _drag(_game, skill.btnSkill, new Vector2(100, 100), new Vector2(Screen.width / 2f, Screen.height / 2f));
+                // Dropped on the cancel area, it is not used (the first use relayed is the next).
+                _game.drag(skill.btnSkill, GameRun.screenPoint(WCGGGUIWndBattleDragCancel.instance.wnd.teamSkillCancelItem.cancelRect.gameObject));
+                _game.drag(skill.btnSkill, GameRun.screenPoint(18, 22));
                 ZALSALIO_010_026_UseTeamSkillToPos used = peer.waitFor<ZALSALIO_010_026_UseTeamSkillToPos>(_game);
                 Assert.Equal(1, used.getSkillId());
+                Assert.Equal(18, used.getX());
+                Assert.Equal(22, used.getY());
                 Assert.Equal(battle.SelfTeam.GroupObj.id, used.getGroupId());
                 _game.runUntil(() => null != _soldierAt(battle, used.getX(), used.getY()));
                 Assert.Same(battle.SelfTeam, _soldierAt(battle, used.getX(), used.getY()).BelongTeam);
@@ -151,8 +152,11 @@ public class BattleScreenJobTests
                 WCGActorCardMgr.CardProduce soldiers = battle.SelfTeam.CardMgr.GetProduce(100101);
                 _game.runUntil(() => null != soldiers.ConditionActor && null != bar.ArmsSubWnd.getItemWithActorRef(100101));
                 WCGActorLogic barracks = soldiers.ConditionActor;
-                GameRun.tap(bar.ArmsSubWnd.getItemWithActorRef(100101).wnd.btnMore);
+                WCGGGUIMonoBattleGridActorItem soldierCard = bar.ArmsSubWnd.getItemWithActorRef(100101).wnd;
+                GameRun.tap(soldierCard.btnMore);
                 _game.runUntil(() => 1 == soldiers.ViewHaveCount);
+                // A long press on the soldier's card shows the card's tooltip.
+                _longPress(_game, soldierCard.btnSelect, () => GameRun.isShown(WCGGGUIWndActorToolTip.instance.wnd));
 
                 WCGGGUIMonoCommonTechnologyItem training = _openTraining(_game);
                 GameRun.tap(WCGGGUIWndBattleTechnologyTrees.instance.wnd.operatorObjInfo.btn_confirm);
@@ -269,16 +273,14 @@ public class BattleScreenJobTests
     }
 
     /// <summary>
-    /// A drag of the object from one screen point to another, as the event system hands it on.
+    /// A finger held on the object until _shown holds (a long press), then lifted.
     /// </summary>
-    static void _drag(GameRun _game, GameObject _go, Vector2 _from, Vector2 _to)
+    static void _longPress(GameRun _game, GameObject _go, System.Func<bool> _shown)
     {
-        ALUGUIEventPosListener listener = _go.GetComponent<ALUGUIEventPosListener>();
-        listener.OnBeginDrag(new PointerEventData(null) { position = _from });
-        _game.runFor(0.1);
-        listener.OnDrag(new PointerEventData(null) { position = _to });
-        _game.runFor(0.1);
-        listener.OnEndDrag(new PointerEventData(null) { position = _to });
+        ALUGUIEventTriggerListener listener = _go.GetComponent<ALUGUIEventTriggerListener>();
+        listener.OnPointerDown(new PointerEventData(null));
+        _game.runUntil(_shown);
+        listener.OnPointerUp(new PointerEventData(null));
     }
 
     /// <summary>
