@@ -11,9 +11,10 @@ using Peer = CustomBattleJobTests.Peer;
 
 /// <summary>
 /// The battle screen's jobs from the program's start (GameRun), in a ranked battle against a
-/// second account (a client at the protocol level, Peer) that the server matches with the player:
-/// the quick messages and emotes of the battle's communication window, each relayed to both
-/// players.
+/// second account (a client at the protocol level, Peer) that the server matches with the player,
+/// or beside it in a 2v2 team: the communication window's quick messages and emotes, the mini
+/// map's remarks, the team skill and the hero's skill, the technology tree, the auto resurrect
+/// switch and AI hosting; each operation relayed to both players.
 /// </summary>
 [Collection("EngineLoop")]
 public class BattleScreenJobTests
@@ -22,7 +23,7 @@ public class BattleScreenJobTests
     /// The top bar's communication button opens the window on its quick messages (the ones the
     /// player keeps, quick message 1): tapping one sends it, the server relays it to both players
     /// and the player's own notice shows it; its emotes tab sends the race's emote 1, which shows
-    /// on the player's side of the screen.
+    /// on the player's side of the screen. The auto resurrect bar's button turns it on.
     /// </summary>
     [Fact]
     public void QuickMessageAndEmoteReachBothPlayers()
@@ -57,6 +58,12 @@ public class BattleScreenJobTests
                 face.setClientOpSerialize(1);
                 peer.send(face);
                 _game.runUntil(() => 1 == faces.monoEnemyCampFaceList[0].rectFace.childCount);
+
+                // The auto resurrect bar's button turns raising killed soldiers again on.
+                WCGGGUIMonoBattleAutoResurrectActorBar resurrect = WCGGGUIWndBattleAutoResurrectActorBar.instance.wnd;
+                Assert.True(GameRun.isShown(resurrect) && !resurrect.openAutoResurrectActorTge.isOn);
+                GameRun.tap(resurrect.autoResurrectActorBtn);
+                Assert.True(battle.isAutoResurrectActor && resurrect.openAutoResurrectActorTge.isOn);
             }
         });
     }
@@ -64,7 +71,8 @@ public class BattleScreenJobTests
     /// <summary>
     /// In a 2v2 battle, the player's team mate ("captain", a second account) set up the team and
     /// invited the player. The mini map's attack remark, tapped, then a tap on the mini map: the
-    /// remark is put there, relayed to both players, and the player's mini map shows it.
+    /// remark is put there, relayed to both players, and the player's mini map shows it. The
+    /// team's battle, surrendered, is replayed from its settlement with a team battle's window.
     /// </summary>
     [Fact]
     public void MapRemarkReachesTheTeamMate()
@@ -95,6 +103,18 @@ public class BattleScreenJobTests
                 Assert.Equal((int)EWCGMapRemark.ATTACK, remark.getRemarkType());
                 Assert.Equal(battle.SelfTeam.GroupObj.id, remark.getGroupId());
                 _game.runUntil(remarkShown);
+
+                // The player's surrender, which its mate accepts, loses the battle; the
+                // settlement's replay plays it again, with the team window of a team battle.
+                MatchJobTests._surrender(_game);
+                peer.waitFor<ZALSALIO_010_031_RetSurrender>(_game);
+                OBLANOR_010_032_ReqSetSurrenderAccept accept = new OBLANOR_010_032_ReqSetSurrenderAccept();
+                accept.setIsAccept(true);
+                peer.send(accept);
+                _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
+                BattleJobTests._toTheSettlementPlayers(_game);
+                GameRun.tap(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnReplay);
+                _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleReplay && GameRun.isShown(WCGGGUIWndReplayOpponentTeam3V3.instance.wnd), 60);
             }
         });
     }
