@@ -84,14 +84,7 @@ public class BattleScreenJobTests
             _game.login("recruit");
             using (Peer peer = Peer.login(_game, captain))
             {
-                long teamId = MatchJobTests._joinPeersTeam(_game, peer, recruit);
-                OBLANOR_002_017_ReqSetTeamReady ready = new OBLANOR_002_017_ReqSetTeamReady();
-                ready.setTeamId(teamId);
-                ready.setIsReady(true);
-                peer.send(ready);
-                OBLANOR_002_018_ReqTeamStartMatch start = new OBLANOR_002_018_ReqTeamStartMatch();
-                start.setTeamId(teamId);
-                peer.send(start);
+                MatchJobTests._readyAndStart(peer, MatchJobTests._joinPeersTeam(_game, peer, recruit));
                 WCGBattleMgr battle = MatchJobTests._acceptAndFight(_game, peer);
 
                 WCGGGUIMonoBattle screen = WCGGGUIWndBattle.instance.wnd;
@@ -106,12 +99,7 @@ public class BattleScreenJobTests
 
                 // The player's surrender, which its mate accepts, loses the battle; the
                 // settlement's replay plays it again, with the team window of a team battle.
-                MatchJobTests._surrender(_game);
-                peer.waitFor<ZALSALIO_010_031_RetSurrender>(_game);
-                OBLANOR_010_032_ReqSetSurrenderAccept accept = new OBLANOR_010_032_ReqSetSurrenderAccept();
-                accept.setIsAccept(true);
-                peer.send(accept);
-                _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
+                MatchJobTests._surrenderAccepted(_game, peer);
                 BattleJobTests._toTheSettlementPlayers(_game);
                 GameRun.tap(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnReplay);
                 _game.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleReplay && GameRun.isShown(WCGGGUIWndReplayOpponentTeam3V3.instance.wnd), 60);
@@ -226,6 +214,8 @@ public class BattleScreenJobTests
                 _game.runFor(0.5);
                 _game.drag(heroCard.dragOpGo, GameRun.screenPoint(20, 18));
                 _game.runUntil(() => EWCGHeroState.DISPATCHED == hero.heroState);
+                // The deployment's news (which drops a skill being aimed) reaches the screen first.
+                _game.runFor(0.5);
 
                 WCGActorUseSkillInfo skill = hero.actorLogic.SkillMgr.getUseSkillInfo(1001);
                 _game.runUntil(() => skill.canUseHeroSkill());

@@ -240,13 +240,7 @@ public class MatchJobTests
                 Assert.Equal(captain.uid, team.OwnerID);
                 peer.waitFor<ZALSALIO_002_028_OnTeamMemberSetReady>(_game, _m => recruit.uid == _m.getUid() && _m.getIsReady());
 
-                OBLANOR_002_017_ReqSetTeamReady ready = new OBLANOR_002_017_ReqSetTeamReady();
-                ready.setTeamId(teamId);
-                ready.setIsReady(true);
-                peer.send(ready);
-                OBLANOR_002_018_ReqTeamStartMatch start = new OBLANOR_002_018_ReqTeamStartMatch();
-                start.setTeamId(teamId);
-                peer.send(start);
+                OBLANOR_002_018_ReqTeamStartMatch start = _readyAndStart(peer, teamId);
                 // the player's cancel ends the team's search, the owner's too; the owner starts again
                 _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatch.instance.wnd));
                 GameRun.tap(WCGGGUIWndMatch.instance.wnd.btnCancel);
@@ -262,12 +256,7 @@ public class MatchJobTests
 
                 // The player's surrender from the battle menu, which the owner accepts: the camp
                 // loses.
-                _surrender(_game);
-                peer.waitFor<ZALSALIO_010_031_RetSurrender>(_game);
-                OBLANOR_010_032_ReqSetSurrenderAccept accept = new OBLANOR_010_032_ReqSetSurrenderAccept();
-                accept.setIsAccept(true);
-                peer.send(accept);
-                _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
+                _surrenderAccepted(_game, peer);
                 Assert.Equal(EWCGTeamState.LOSE, battle.SelfTeam.TeamState);
             }
         });
@@ -366,6 +355,35 @@ public class MatchJobTests
     }
 
     /// <summary>
+    /// The peer, the team's owner, is ready and starts the team's match; gives the start.
+    /// </summary>
+    internal static OBLANOR_002_018_ReqTeamStartMatch _readyAndStart(Peer _peer, long _teamId)
+    {
+        OBLANOR_002_017_ReqSetTeamReady ready = new OBLANOR_002_017_ReqSetTeamReady();
+        ready.setTeamId(_teamId);
+        ready.setIsReady(true);
+        _peer.send(ready);
+        OBLANOR_002_018_ReqTeamStartMatch start = new OBLANOR_002_018_ReqTeamStartMatch();
+        start.setTeamId(_teamId);
+        _peer.send(start);
+        return start;
+    }
+
+    /// <summary>
+    /// The player's surrender from the battle menu, which its team mate (the peer) accepts: runs
+    /// until the battle's result shows.
+    /// </summary>
+    internal static void _surrenderAccepted(GameRun _game, Peer _peer)
+    {
+        _surrender(_game);
+        _peer.waitFor<ZALSALIO_010_031_RetSurrender>(_game);
+        OBLANOR_010_032_ReqSetSurrenderAccept accept = new OBLANOR_010_032_ReqSetSurrenderAccept();
+        accept.setIsAccept(true);
+        _peer.send(accept);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
+    }
+
+    /// <summary>
     /// The invited player's yes to an invitation, as its client sends it.
     /// </summary>
     static OBLANOR_002_011_ReqJoinMatchTeam _join(ZALSALIO_002_009_OnMatchInvite _invited)
@@ -411,7 +429,7 @@ public class MatchJobTests
     /// <summary>
     /// In the battle, the battle menu's surrender.
     /// </summary>
-    internal static void _surrender(GameRun _game)
+    static void _surrender(GameRun _game)
     {
         GameRun.tap(WCGGGUIWndBattleTopBar.instance.wnd.selfPlayerDate.headBtn);
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleMenu.instance.wnd) && !WCGGGUIWndBattleMenu.instance.wnd.isDisableSurrenderBtn.activeSelf);
