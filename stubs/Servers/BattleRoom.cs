@@ -10,7 +10,8 @@
 // (OnBattleResult: the ranked stars, the rewards). Watchers (a custom room's audience) get the
 // battle's messages as its players do once they entered, and a settlement of nothing; they take
 // no part. The room keeps a record
-// of the battle (BattleRecord): at its end, each player and watcher gets it.
+// of the battle (BattleRecord): at its end, each player and watcher gets it. A player whose client
+// sent nothing for aiHostingSec is put under AI control (OnBattleAIHosting), until it asks to leave.
 using System;
 using System.Collections.Generic;
 using Common;
