@@ -229,6 +229,58 @@ public class BattleScreenJobTests
     }
 
     /// <summary>
+    /// The hero card puts up the player's barracks and hero; the rival puts up its own, its hero
+    /// waiting there, and summons its team skill's soldier beside it. The player's hero, sent out,
+    /// fights them: it kills the soldier and falls to the rival's hero. The card offers its relive
+    /// at once (its relive time is 30 s): tapped, the relive is relayed to both players, and the
+    /// hero stands in its barracks again.
+    /// </summary>
+    [Fact]
+    public void HeroKilledInAFightIsRelivedFromItsCard()
+    {
+        GameRun.play(_game =>
+        {
+            using (Peer peer = _enterRankedBattle(_game, "veteran"))
+            {
+                WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+                WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+                _game.runUntil(() => null != bar.HeroSubWnd && null != bar.HeroSubWnd.getItemWithID(100301));
+                WCGGGUIMonoBattleGridHeroItem heroCard = bar.HeroSubWnd.getItemWithID(100301).wnd;
+                WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr[0];
+                _game.drag(heroCard.dragOpGo, GameRun.screenPoint(24, 24));
+                _game.runUntil(() => null != hero.actorLogic);
+                _game.runFor(0.5);
+
+                WCGActorHeroMgr.WCGActorHeroInfo rivalHero = battle.GetTeam(1).heroMgr[0];
+                OBLANOR_010_019_PutHeroBuilding barracks = new OBLANOR_010_019_PutHeroBuilding();
+                barracks.setHeroId(100201);
+                barracks.setPutX(8);
+                barracks.setPutY(8);
+                barracks.setClientOpSerialize(1);
+                peer.send(barracks);
+                _game.runUntil(() => null != rivalHero.actorLogic);
+                OBLANOR_010_026_UseTeamSkillToPos summon = new OBLANOR_010_026_UseTeamSkillToPos();
+                summon.setSkillId(1);
+                summon.setX(10);
+                summon.setY(10);
+                summon.setClientOpSerialize(2);
+                peer.send(summon);
+                WCGActorLogic rivalSoldier = null;
+                _game.runUntil(() => null != (rivalSoldier = _soldierAt(battle, 10, 10)));
+                _game.drag(heroCard.dragOpGo, GameRun.screenPoint(12, 17));
+                _game.runUntil(() => EWCGHeroState.RELIVE_ING == hero.heroState);
+                Assert.True(rivalSoldier.IsDeath());
+                Assert.False(rivalHero.actorLogic.IsDeath());
+
+                GameRun.tap(heroCard.btnReliveNow);
+                Assert.Equal(100201, peer.waitFor<ZALSALIO_010_021_ReliveHeroNow>(_game).getHeroActorId());
+                _game.runUntil(() => EWCGHeroState.CAN_DISPATCH == hero.heroState && null != hero.actorLogic);
+                Assert.Same(hero.condition, battle.SelfTeam.ActorMgr.getFirstActor(100301));
+            }
+        });
+    }
+
+    /// <summary>
     /// The technology button opens the tree on its first tab; the soldier's row's training is
     /// tapped: the operation's panel shows it.
     /// </summary>

@@ -8,8 +8,8 @@ using Xunit;
 /// opens the races, race 1000 its chapters, a level its details, whose fight button asks the
 /// server to enter it. The battle runs in the client alone (no battle server), the enemy played by
 /// the client's auto battle; the player's building, dragged from the battle bar, completes the
-/// level's battle task, which wins its star, and its soldier destroys the enemy's base, which wins
-/// the battle. The client commits the level; the server keeps the star, gives the
+/// level's battle task, which wins its star, and its soldiers, fighting the enemy's, destroy the
+/// enemy's base, which wins the battle. The client commits the level; the server keeps the star, gives the
 /// first pass's rewards and sends the result; the settlement shows it and leads back to the
 /// chapter, the level passed and the next one open; the level icons show their states (locked,
 /// selected, passed, open). Then the rules it rests on: the levels passed come back at login and a
@@ -30,18 +30,26 @@ public class PveJobTests
             lock (_game.servers.world.lockObj)
                 Assert.Equal(101, account.curPveLevel);
 
-            // The enemy is the client's AI: its auto battle builds its soldier's barracks.
+            // The enemy is the client's AI: its auto battle builds its soldier's barracks and
+            // raises a soldier there, kept for the defence.
             WCGBattleTeam enemy = battle.GetTeam(2);
             Assert.True(enemy.Player.IsAi);
-            _game.runUntil(() => null != enemy.CardMgr.GetProduce(100101).ConditionActor);
+            WCGActorCardMgr.CardProduce enemySoldiers = enemy.CardMgr.GetProduce(100101);
+            _game.runUntil(() => null != enemySoldiers.ConditionActor && 1 == enemySoldiers.RealHaveCount);
 
-            // The player drags the barracks from the bar onto its half (the level's battle task
-            // done, its star won), then sends a soldier raised there onto the field: it fights its
-            // way to the enemy's base, the base destroyed, the enemy team loses and the battle is
-            // won.
+            // The auto resurrect bar's switch on, the player drags the barracks from the bar onto
+            // its half (the level's battle task done, its star won), then sends three soldiers
+            // raised there onto the field. Near the enemy's barracks, the enemy sends its soldier
+            // out: it dies fighting, as does one of the player's, which is ordered again. The others
+            // fight their way to the enemy's base, the base destroyed, the enemy team loses and the
+            // battle is won.
+            GameRun.tap(WCGGGUIWndBattleAutoResurrectActorBar.instance.wnd.autoResurrectActorBtn);
             winLevel(_game, battle);
             Assert.Equal(EWCGTeamState.WIN, battle.SelfTeam.TeamState);
             Assert.Equal(EWCGTeamState.LOSE, enemy.TeamState);
+            WCGActorCardMgr.CardProduce soldiers = battle.SelfTeam.CardMgr.GetProduce(100101);
+            Assert.Equal(0, enemySoldiers.BattleCount);
+            Assert.Equal(1, soldiers.ViewHaveCount + soldiers.ViewProduceCount);
             Assert.Equal(new List<int> { 0 }, WCGSingleton<BattlePVEStarMgr>.instance.taskStarIndexList);
             lock (_game.servers.world.lockObj)
             {
@@ -124,8 +132,8 @@ public class PveJobTests
 
     /// <summary>
     /// The player's barracks dragged from the bar onto its half: the level's battle task done;
-    /// then a soldier ordered there and dragged onto the field destroys the enemy's base: the
-    /// battle won, its result shown.
+    /// then three soldiers ordered there and dragged onto the field fight their way to the enemy's
+    /// base and destroy it: the battle won, its result shown.
     /// </summary>
     internal static void winLevel(GameRun _game, WCGBattleMgr _battle)
     {
@@ -136,9 +144,11 @@ public class PveJobTests
         Assert.Equal(EWCGTeamState.FIGHTING, _battle.SelfTeam.TeamState);
         _game.runUntil(() => null != bar.ArmsSubWnd.getItemWithActorRef(100101));
         WCGGGUIMonoBattleGridActorItem soldierCard = bar.ArmsSubWnd.getItemWithActorRef(100101).wnd;
-        GameRun.tap(soldierCard.btnMore);
-        _game.runUntil(() => 1 == _battle.SelfTeam.CardMgr.GetProduce(100101).ViewHaveCount);
-        _game.drag(soldierCard.dragOpGo, GameRun.screenPoint(10, 13));
+        for (int i = 0; i < 3; i++)
+            GameRun.tap(soldierCard.btnMore);
+        _game.runUntil(() => 3 == _battle.SelfTeam.CardMgr.GetProduce(100101).ViewHaveCount);
+        for (int i = 0; i < 3; i++)
+            _game.drag(soldierCard.dragOpGo, GameRun.screenPoint(10, 13));
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResultWithStar.instance.wnd));
     }
 
