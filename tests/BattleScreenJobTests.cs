@@ -72,10 +72,11 @@ public class BattleScreenJobTests
     /// In a 2v2 battle, the player's team mate ("captain", a second account) set up the team and
     /// invited the player. The mini map's attack remark, tapped, then a tap on the mini map: the
     /// remark is put there, relayed to both players, and the player's mini map shows it. The
+    /// camp's shared building's operation, started and cancelled from its grid, reaches both. The
     /// team's battle, surrendered, is replayed from its settlement with a team battle's window.
     /// </summary>
     [Fact]
-    public void MapRemarkReachesTheTeamMate()
+    public void MapRemarkAndSharedOperationReachTheTeamMate()
     {
         GameRun.play(_game =>
         {
@@ -96,6 +97,24 @@ public class BattleScreenJobTests
                 Assert.Equal((int)EWCGMapRemark.ATTACK, remark.getRemarkType());
                 Assert.Equal(battle.SelfTeam.GroupObj.id, remark.getGroupId());
                 _game.runUntil(remarkShown);
+
+                // The camp's shared building offers its operation on its grid: tapped, it is
+                // relayed to both players, and the building is the player's while it runs; its
+                // progress bar's cancel, relayed too, gives it back to the camp.
+                WCGBattleTeam shareTeam = battle.SelfTeam.campInfo.ShareTeam;
+                WCGActorLogic shared = shareTeam.ActorMgr.getFirstActor(100501);
+                WCGGGUIMonoActorOperationItem operation = null;
+                _game.runUntil(() => null != (operation = _findPart<WCGGGUIMonoActorOperationItem>(WCGGGUIWndBlood.instance.wnd.operationGridParentGo, _i => true)));
+                GameRun.tap(operation.btnOperation);
+                ZALSALIO_010_033_DoShareActorOperation started = peer.waitFor<ZALSALIO_010_033_DoShareActorOperation>(_game);
+                Assert.Equal(shared.Sid, started.getActorSerialize());
+                Assert.Equal(battle.SelfTeam.GroupObj.id, started.getGroupId());
+                _game.runUntil(() => shared.OperationInfo.isOpIng && battle.SelfTeam == shared.BelongTeam);
+                WCGGGUIMonoOperationProgress progress = null;
+                _game.runUntil(() => null != (progress = _findPart<WCGGGUIMonoOperationProgress>(WCGGGUIWndBlood.instance.wnd.operationProgressParentGo, _p => _p.cancel.activeSelf)));
+                GameRun.tap(progress.cancel);
+                Assert.Equal(shared.Sid, peer.waitFor<ZALSALIO_010_034_CancelShareActorOperation>(_game).getActorSerialize());
+                _game.runUntil(() => !shared.OperationInfo.isOpIng && shareTeam == shared.BelongTeam);
 
                 // The player's surrender, which its mate accepts, loses the battle; the
                 // settlement's replay plays it again, with the team window of a team battle.
@@ -174,7 +193,7 @@ public class BattleScreenJobTests
                 _game.runUntil(() => barracks.OperationInfo.isOpIng);
 
                 WCGGGUIMonoOperationProgress progress = null;
-                _game.runUntil(() => null != (progress = System.Array.Find(WCGGGUIWndBlood.instance.wnd.operationProgressParentGo.gameObject.GetComponentsInChildren<WCGGGUIMonoOperationProgress>(), _p => _p.cancel.activeSelf)));
+                _game.runUntil(() => null != (progress = _findPart<WCGGGUIMonoOperationProgress>(WCGGGUIWndBlood.instance.wnd.operationProgressParentGo, _p => _p.cancel.activeSelf)));
                 GameRun.tap(progress.cancel);
                 Assert.Equal(2, peer.waitFor<ZALSALIO_010_014_CancelActorOperation>(_game).getOperationId());
                 _game.runUntil(() => !barracks.OperationInfo.isOpIng);
@@ -322,6 +341,15 @@ public class BattleScreenJobTests
                 Assert.False(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.IsAiControl);
             }
         });
+    }
+
+    /// <summary>
+    /// The first part of that kind under the parent (the units' grids or bars) that _match takes,
+    /// or null.
+    /// </summary>
+    static T _findPart<T>(Component _parent, System.Predicate<T> _match) where T : Component
+    {
+        return System.Array.Find(_parent.GetComponentsInChildren<T>(), _match);
     }
 
     /// <summary>
