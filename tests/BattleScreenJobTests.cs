@@ -13,8 +13,9 @@ using Peer = CustomBattleJobTests.Peer;
 /// The battle screen's jobs from the program's start (GameRun), in a ranked battle against a
 /// second account (a client at the protocol level, Peer) that the server matches with the player,
 /// or beside it in a 2v2 team: the communication window's quick messages and emotes, the mini
-/// map's remarks, the team skill and the hero's skill, the technology tree, the auto resurrect
-/// switch and AI hosting; each operation relayed to both players.
+/// map's remarks, the camp's shared building, the team skill and the hero's skill, a hero killed
+/// in a fight and relived, the technology tree, the auto resurrect switch and AI hosting; each
+/// operation relayed to both players.
 /// </summary>
 [Collection("EngineLoop")]
 public class BattleScreenJobTests
