@@ -225,13 +225,8 @@ public class BattleScreenJobTests
             using (Peer peer = _enterRankedBattle(_game, "warlord"))
             {
                 WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
-                WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
-                _game.runUntil(() => null != bar.HeroSubWnd && null != bar.HeroSubWnd.getItemWithID(100301));
-                WCGGGUIMonoBattleGridHeroItem heroCard = bar.HeroSubWnd.getItemWithID(100301).wnd;
                 WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr[0];
-                _game.drag(heroCard.dragOpGo, GameRun.screenPoint(24, 20));
-                _game.runUntil(() => null != hero.actorLogic);
-                _game.runFor(0.5);
+                WCGGGUIMonoBattleGridHeroItem heroCard = _putUpHero(_game, 24, 20);
                 _game.drag(heroCard.dragOpGo, GameRun.screenPoint(20, 18));
                 _game.runUntil(() => EWCGHeroState.DISPATCHED == hero.heroState);
                 // The deployment's news (which drops a skill being aimed) reaches the screen first.
@@ -263,13 +258,8 @@ public class BattleScreenJobTests
             using (Peer peer = _enterRankedBattle(_game, "veteran"))
             {
                 WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
-                WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
-                _game.runUntil(() => null != bar.HeroSubWnd && null != bar.HeroSubWnd.getItemWithID(100301));
-                WCGGGUIMonoBattleGridHeroItem heroCard = bar.HeroSubWnd.getItemWithID(100301).wnd;
                 WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr[0];
-                _game.drag(heroCard.dragOpGo, GameRun.screenPoint(24, 24));
-                _game.runUntil(() => null != hero.actorLogic);
-                _game.runFor(0.5);
+                WCGGGUIMonoBattleGridHeroItem heroCard = _putUpHero(_game, 24, 24);
 
                 WCGActorHeroMgr.WCGActorHeroInfo rivalHero = battle.GetTeam(1).heroMgr[0];
                 OBLANOR_010_019_PutHeroBuilding barracks = new OBLANOR_010_019_PutHeroBuilding();
@@ -298,6 +288,22 @@ public class BattleScreenJobTests
                 Assert.Same(hero.condition, battle.SelfTeam.ActorMgr.getFirstActor(100301));
             }
         });
+    }
+
+    /// <summary>
+    /// The hero card, once the bar shows it, dragged onto that cell of the player's half: it puts up
+    /// the barracks the hero waits in; gives the card.
+    /// </summary>
+    static WCGGGUIMonoBattleGridHeroItem _putUpHero(GameRun _game, int _x, int _z)
+    {
+        WCGGGUIWndBattleBar bar = WCGGGUIWndBattleBar.instance;
+        _game.runUntil(() => null != bar.HeroSubWnd && null != bar.HeroSubWnd.getItemWithID(100301));
+        WCGGGUIMonoBattleGridHeroItem heroCard = bar.HeroSubWnd.getItemWithID(100301).wnd;
+        WCGActorHeroMgr.WCGActorHeroInfo hero = _AWCGGStageBattle.instance.BattleMgr.SelfTeam.heroMgr[0];
+        _game.drag(heroCard.dragOpGo, GameRun.screenPoint(_x, _z));
+        _game.runUntil(() => null != hero.actorLogic);
+        _game.runFor(0.5);
+        return heroCard;
     }
 
     /// <summary>
