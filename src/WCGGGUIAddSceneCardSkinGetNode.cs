@@ -1,11 +1,11 @@
 /// <summary>
-/// Addition node staged NONE that shows the card skin gain scene for the skin info given at
-/// construction, over the window the skin was bought in.
+/// Notice node staged NONE that shows the card skin gain scene for the skin info given at
+/// construction.
 /// </summary>
 public class WCGGGUIAddSceneCardSkinGetNode : WCGUIQueueBaseNode
 {
 	public WCGGGUIAddSceneCardSkinGetNode(WCGCardSkinInfo _cardSkinInfo)
-		: base(EWCGUIQueueStageType.NONE, EWCGUIQueueNodeType.ADDITION)
+		: base(EWCGUIQueueStageType.NONE, EWCGUIQueueNodeType.NOTICE)
 	{
 		this._m_cardSkinInfo = _cardSkinInfo;
 	}

@@ -153,7 +153,8 @@ public class CardsJobTests
         _game.runUntil(() => "Not enough gems." == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
         Assert.False(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
 
-        // With 100 it is bought once confirmed: the get window shows it over the card details.
+        // With 100 it is bought once confirmed: the get window shows it, in place of the card
+        // details (a notice closes them), and leads back to the atlas.
         lock (_game.servers.world.lockObj)
             _game.servers.world.changeCurrency(account, (int)EWCGCurrency.GEM, 50);
         _game.runUntil(() => 100 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
@@ -164,11 +165,9 @@ public class CardsJobTests
         Assert.Equal("#*skin_1001012", WCGGGUIWndCardSkinGet.instance.wnd.nameText.text);
         Assert.True(WCGSingleton<WCGCardSkinMgr>.instance.HasHold(1001012));
         Assert.Equal(20, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
-        Assert.True(WCGGGUIWndCardInfo.instance.isShow);
+        Assert.False(WCGGGUIWndCardInfo.instance.isShow);
         GameRun.tap(WCGGGUIWndCardSkinGet.instance.wnd.comfirmBtn);
-        _game.runUntil(() => !WCGGGUIWndCardSkinGet.instance.isShow);
-        Assert.True(WCGGGUIWndCardInfo.instance.isShow);
-        Assert.True(looks[1].btnUse.activeSelf);
+        _game.runUntil(() => !WCGGGUIWndCardSkinGet.instance.isShow && WCGGGUIWndCardAtlas.instance.isShow);
     }
 
     [Fact]
