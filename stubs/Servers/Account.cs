@@ -28,6 +28,8 @@ namespace WCG.Servers
         public long uid;
         public string userName;
         public string password;
+        // made by a platform sign-in: its password is the token of the last sign-in
+        public bool isPlatformAccount;
         public string loginToken;
         public string gateCheckCode;
         public string reloginKey;

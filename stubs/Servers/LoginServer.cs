@@ -2,7 +2,8 @@
 // WCGLS2GC answers). Login types: 1 (and 5, in maintenance) name and password: a name seen for
 // the first time makes a new account with that password, a known name must give its password;
 // a platform sign-in (the platform's player info, "loginType=...", as the custom message) logs in
-// under the platform account's id with the new token that sign-in gave, which the account keeps;
+// under the platform account's id with the new token that sign-in gave, which the account (one a
+// platform sign-in made) keeps;
 // 2 (and 6) name and the login token the last login handed out. An accepted login answers a new
 // login token. Then ReqBasicInfo answers the account's uid, and EnterGame hands out this
 // machine's game server and a check code for logging in there. An account of
@@ -41,8 +42,11 @@ namespace WCG.Servers
                 case 1:
                 case 5:
                     if (null == _account)
+                    {
                         _account = _m_wWorld.createAccount(_req.userName, _req.userPassword);
-                    else if (_req.customMsg.StartsWith("loginType="))
+                        _account.isPlatformAccount = _req.customMsg.StartsWith("loginType=");
+                    }
+                    else if (_account.isPlatformAccount && _req.customMsg.StartsWith("loginType="))
                         _account.password = _req.userPassword;
                     else if (_account.password != _req.userPassword)
                         return null;
