@@ -277,20 +277,26 @@ namespace WCG.Servers
 
         /// <summary>
         /// Only items the servers' item table gives contents, or options of which the player chose
-        /// some, can be used: each one used gives them.
+        /// as many as the item lets choose (optionCount, each once), can be used: each one used
+        /// gives them.
         /// </summary>
         private void _onBagUseItem(ClientSession _s, OBLANOR_019_003_ReqBagUseItem _msg)
         {
             ServerData.ItemRow _row;
             List<ZALSALIO_UniformItem> _given = new List<ZALSALIO_UniformItem>();
+            List<int> _chosen = new List<int>();
             if (_m_wWorld.data.itemTable.TryGetValue(_msg.getItemId(), out _row))
             {
                 _given.AddRange(_row.contents);
                 foreach (int _idx in _msg.getSelectedIdx())
                 {
-                    if (_idx >= 0 && _idx < _row.options.Count)
-                        _given.Add(_row.options[_idx]);
+                    if (_idx >= 0 && _idx < _row.options.Count && !_chosen.Contains(_idx))
+                        _chosen.Add(_idx);
                 }
+                if (_chosen.Count > _row.optionCount)
+                    _given.Clear();
+                else
+                    _chosen.ForEach(_idx => _given.Add(_row.options[_idx]));
             }
             if (_given.Count > 0 && takeItem(_s.account, _msg.getItemId(), _msg.getItemCount()))
             {

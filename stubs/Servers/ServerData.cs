@@ -46,6 +46,7 @@ namespace WCG.Servers
             public long sellPrice;
             public List<ZALSALIO_UniformItem> contents = new List<ZALSALIO_UniformItem>();
             public List<ZALSALIO_UniformItem> options = new List<ZALSALIO_UniformItem>();
+            public int optionCount = 1;
         }
 
         /// <summary>
@@ -372,6 +373,7 @@ namespace WCG.Servers
                             _row.contents = _readUniformItems(_contents);
                         if (_p.Value.TryGetProperty("options", out _contents))
                             _row.options = _readUniformItems(_contents);
+                        _row.optionCount = _optInt(_p.Value, "optionCount", _row.optionCount);
                         _data.itemTable[long.Parse(_p.Name)] = _row;
                     }
                 }
