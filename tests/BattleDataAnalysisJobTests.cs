@@ -20,9 +20,7 @@ public class BattleDataAnalysisJobTests
         GameRun.play(_game =>
         {
             BattleJobTests._enterBattle(_game, "analyst");
-            GameRun.tap(WCGGGUIWndBattleTopBar.instance.wnd.selfPlayerDate.headBtn);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleMenu.instance.wnd) && !WCGGGUIWndBattleMenu.instance.wnd.isDisableSurrenderBtn.activeSelf);
-            GameRun.tap(WCGGGUIWndBattleMenu.instance.wnd.surrenderBtn);
+            MatchJobTests._surrender(_game);
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleResult.instance.wnd));
             BattleJobTests._toTheSettlementPlayers(_game);
 

@@ -203,15 +203,8 @@ public class BattleJobTests
     /// </summary>
     internal static void _startRankedMatch(GameRun _game)
     {
-        _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
-        GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
-        _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
-        GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
-        _game.runUntil(() => EWCGUserClientState.SEARCHING == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.state);
-
-        _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd));
-        GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
-        _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
+        MatchJobTests._searchRanked(_game);
+        MatchJobTests._acceptAndFight(_game, null);
     }
 
     /// <summary>

@@ -429,7 +429,7 @@ public class MatchJobTests
     /// <summary>
     /// In the battle, the battle menu's surrender.
     /// </summary>
-    static void _surrender(GameRun _game)
+    internal static void _surrender(GameRun _game)
     {
         GameRun.tap(WCGGGUIWndBattleTopBar.instance.wnd.selfPlayerDate.headBtn);
         _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleMenu.instance.wnd) && !WCGGGUIWndBattleMenu.instance.wnd.isDisableSurrenderBtn.activeSelf);
