@@ -75,7 +75,9 @@ public class AchievementJobTests
             }
             _game.login("veteran");
             long gems = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
-            _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneAchieveAndGrowUp>.instance.showScene(EWCGAchievementTopBarType.ACHIEVEMENT);
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnAchievement);
+            _game.runUntil(() => WCGGGUIWndGrowUpProgress.instance.isShow);
+            GameRun.tap(WCGGGUIWndGrowUpAndAchieve.instance.wnd.topTabMonoList[1].btnSelect);
             _game.runUntil(() => WCGGGUIWndAchieve.instance.isShow);
             WCGGGUIMonoAchievementContentItem row = Assert.Single(GameRun.shownCells(WCGGGUIWndAchieve.instance.wnd.monoItemGrid));
             Assert.Equal("5/5", row.txtProcess.text);
