@@ -24,13 +24,7 @@ public class CasualJobTests
         GameRun.play(_game =>
         {
             Account account = _game.login("wanderer");
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
-            // the main window's casual match button, once it started: the casual_match row 101
-            WCGGGUIMonoCasualMatchBtn casual = WCGGGUIWndMain.instance.wnd.transform.Find("casualMatchBtn").GetComponent<WCGGGUIMonoCasualMatchBtn>();
-            _game.runUntil(() => null != casual.casualRef);
-            GameRun.tap(casual.matchBtn);
-            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
-            GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
+            _searchAndAcceptCasual(_game);
 
             // The confirming step: the draft's first choice is the race.
             WCGRandomCardsMgr draft = WCGSingleton<WCGRandomCardsMgr>.instance;
@@ -61,6 +55,27 @@ public class CasualJobTests
             Assert.Equal(1000, battle.BattleInfo.GetPlayer(2).raceId);
             lock (_game.servers.world.lockObj)
                 Assert.Equal((int)EWCGUserState.BATTLE, account.actionState);
+        });
+    }
+
+    /// <summary>
+    /// At the casual match's confirming step (60 s), the last ten seconds show the countdown,
+    /// counting down; at zero it closes.
+    /// </summary>
+    [Fact]
+    public void CasualConfirmingStepCountsDownItsLastSeconds()
+    {
+        GameRun.play(_game =>
+        {
+            _game.login("dawdler");
+            _searchAndAcceptCasual(_game);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndRandomCardsTeam.instance.wnd));
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCountdownTime>.instance.isEntered);
+
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndCountdownTime.instance.wnd) && "10" == WCGGGUIWndCountdownTime.instance.wnd.txtTime.text, 60);
+            _game.runUntil(() => "9" == WCGGGUIWndCountdownTime.instance.wnd.txtTime.text);
+            _game.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCountdownTime>.instance.isEntered);
+            Assert.True(GameRun.isShown(WCGGGUIWndRandomCardsTeam.instance.wnd));
         });
     }
 
@@ -97,5 +112,19 @@ public class CasualJobTests
             lock (_game.servers.world.lockObj)
                 Assert.Equal((int)EWCGMatchingType.EQUITABALE_1VS1, account.searchMatchType);
         });
+    }
+
+    /// <summary>
+    /// From the main window, the casual match button (once it started: the casual_match row 101)
+    /// searches the match, and the check-ready is accepted.
+    /// </summary>
+    static void _searchAndAcceptCasual(GameRun _game)
+    {
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+        WCGGGUIMonoCasualMatchBtn casual = WCGGGUIWndMain.instance.wnd.transform.Find("casualMatchBtn").GetComponent<WCGGGUIMonoCasualMatchBtn>();
+        _game.runUntil(() => null != casual.casualRef);
+        GameRun.tap(casual.matchBtn);
+        _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
+        GameRun.tap(WCGGGUIWndMatchSearchCheckReady.instance.wnd.comfirmBrn);
     }
 }

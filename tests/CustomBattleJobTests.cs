@@ -245,6 +245,66 @@ public class CustomBattleJobTests
     }
 
     /// <summary>
+    /// A 2v2 battle the player won beside a mate against two robots, kept on its account: in the
+    /// battle records its row offers the detail button (a 1v1 row hides it), which shows the
+    /// record with both camps' players; the detail's close leaves it for the records.
+    /// </summary>
+    [Fact]
+    public void TeamBattleRecordShowsItsDetail()
+    {
+        GameRun.play(_game =>
+        {
+            lock (_game.servers.world.lockObj)
+            {
+                Account player = _game.servers.world.createAccount("player", "secret");
+                Account mate = _game.servers.world.createAccount("mate", "secret");
+                BattleRecord record = new BattleRecord();
+                record.recordId = _game.servers.world.nextSerial();
+                record.dungeonId = 3;
+                record.endTimeSec = World.nowSec();
+                record.winCampIndex = 0;
+                record.camps.Add(_recordCamp((player.uid, "player"), (mate.uid, "mate")));
+                record.camps.Add(_recordCamp((-1, "Robot"), (-2, "Robot")));
+                player.battleRecords.Add(record);
+            }
+
+            _game.login("player");
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.wonderfulVideoBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndBattleRecord.instance.wnd) && 1 == _shownRecords().Count);
+            WCGGGUIMonoRecordBase row = _shownRecords()[0].monoRecordBase;
+            Assert.Equal(1f, row.rectViewDetail.localScale.x);
+            GameRun.tap(row.btnViewDetail);
+            WCGGGUIMonoTwoToTwoOpponentDetail detail = null;
+            _game.runUntil(() => GameRun.isShown(detail = WCGGGUIWndTwoToTwoOpponentDetail.instance.wnd));
+            Assert.Equal("mate", detail.monoSelfCampList[1].monoPlayerIcon.txtName.text);
+            Assert.Equal("ID:" + _game.account("mate").uid, detail.monoSelfCampList[1].monoPlayerIcon.txtId.text);
+            Assert.Equal("Robot", detail.monoEnemyCampList[0].monoPlayerIcon.txtName.text);
+            Assert.Equal(1f, detail.monoRecordBase.rectSuccess.localScale.x);
+
+            GameRun.tap(detail.btnClose);
+            _game.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneRecordDetail>.instance.isEntered);
+            Assert.True(GameRun.isShown(WCGGGUIWndBattleRecord.instance.wnd));
+        });
+    }
+
+    /// <summary>
+    /// A camp of a battle record as the server keeps it: its players' ids and names.
+    /// </summary>
+    static ZALSALIO.p003_NormalOp.ZALSALIO_NormalBattleRecordCamp _recordCamp(params (long uid, string name)[] _players)
+    {
+        ZALSALIO.p003_NormalOp.ZALSALIO_NormalBattleRecordCamp camp = new ZALSALIO.p003_NormalOp.ZALSALIO_NormalBattleRecordCamp();
+        foreach ((long uid, string name) in _players)
+        {
+            ZALSALIO.p003_NormalOp.ZALSALIO_NormalBattleRecordPlayerInfo player = new ZALSALIO.p003_NormalOp.ZALSALIO_NormalBattleRecordPlayerInfo();
+            player.setUid(uid);
+            player.setPlayerName(name);
+            player.setIsRobot(uid < 0);
+            camp.addPlayers(player);
+        }
+        return camp;
+    }
+
+    /// <summary>
     /// The player's own room with a robot in the other seat (the invite bar's robot): started, and
     /// surrendered at once (against robots only, the surrender waits for no cooldown). The
     /// settlement's replay button replays the battle just played, its newest record.

@@ -37,6 +37,32 @@ public class LoginJobTests
         });
     }
 
+    /// <summary>
+    /// The game server's connection lost in the main scene (the server stand-in closes it, as a
+    /// network drop would): the reconnecting window shows until the client's own relogin with its
+    /// relogin key succeeds, then closes, the player still in the main scene.
+    /// </summary>
+    [Fact]
+    public void LostConnectionShowsReconnectingUntilTheReloginSucceeds()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("traveller");
+            WCGGSClientListener lost = WCGGSClientListener.instance;
+            lock (_game.servers.world.lockObj)
+                account.session.conn.close();
+            _game.runUntil(() => GameRun.isShown(WCGPGUIWndReconnecting.instance.wnd));
+            Assert.Null(WCGGSClientListener.instance);
+
+            _game.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneReconnecting>.instance.isEntered);
+            Assert.NotSame(lost, WCGGSClientListener.instance);
+            Assert.Same(WCGGStageMain.instance, ALGameStageCore.instance.curGameStage);
+            Assert.True(GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+            lock (_game.servers.world.lockObj)
+                Assert.True(account.session.isRelogin);
+        });
+    }
+
     [Fact]
     public void RefusedPasswordShowsTheErrorAndStaysOnTheLoginScreen()
     {

@@ -154,6 +154,30 @@ public class MatchJobTests
     }
 
     /// <summary>
+    /// The ranked window's rule button shows the ranked match's rules (its button's title and
+    /// content keys, read as their texts); the rules' close button leaves them for the ranked
+    /// window.
+    /// </summary>
+    [Fact]
+    public void RankedWindowShowsItsRules()
+    {
+        GameRun.play(_game =>
+        {
+            _game.login("reader");
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+            GameRun.tap(WCGGGUIWndMain.instance.wnd.btnQualifying);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
+            GameRun.tap(WCGGGUIWndQualifying.instance.wnd.monoRuleButton.btnRule);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndRule.instance.wnd));
+            Assert.Equal("Ranked match rules", WCGGGUIWndRule.instance.wnd.txtTitle.text);
+            Assert.StartsWith("A ranked win gives a star", WCGGGUIWndRule.instance.wnd.txtContent.text);
+            GameRun.tap(WCGGGUIWndRule.instance.wnd.btnClose);
+            _game.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneRule>.instance.isEntered);
+            Assert.True(GameRun.isShown(WCGGGUIWndQualifying.instance.wnd));
+        });
+    }
+
+    /// <summary>
     /// The arena window's normal 1v1 match, searched from the main window and accepted: alone,
     /// the player fights a robot.
     /// </summary>

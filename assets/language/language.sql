@@ -49,3 +49,11 @@ INSERT INTO language (lang_key, EN_US, ZH_CN) VALUES
     ('#*ZH_CN_name', '简体中文', '简体中文'),
     ('#*language_name_EN_US', 'English', 'English'),
     ('#*language_name_ZH_CN', '简体中文', '简体中文');
+INSERT INTO language (lang_key, EN_US) VALUES
+    ('#*qualifying_rule_title', 'Ranked match rules'),
+    ('#*qualifying_rule_content', 'A ranked win gives a star and a loss takes one. Enough stars promote you to the next grade; a loss with no stars left takes you down a grade. At the season''s end your grade and rank give their rewards.'),
+    ('#*team_rule_title', 'Lineup rules'),
+    ('#*team_rule_content', 'Choose a race and put its units and heroes into the lineup, as many as the team allows. The saved lineup is the one you take into battle.'),
+    ('#*equitable_arena_rule_title', 'Arena rules'),
+    ('#*equitable_arena_rule_content', 'Pay the challenge to start a run. Each battle of the run adds a win or a loss; the run ends after its most wins or losses, and its balance box grows with your wins.'),
+    ('#*uid', 'ID:{0}');
