@@ -39,8 +39,10 @@ public class LoginJobTests
 
     /// <summary>
     /// The game server's connection lost in the main scene (the server stand-in closes it, as a
-    /// network drop would): the reconnecting window shows until the client's own relogin with its
-    /// relogin key succeeds, then closes, the player still in the main scene.
+    /// network drop would), while the account gets 5 gems: the reconnecting window shows until
+    /// the client's own relogin with its relogin key succeeds, then closes, the player still in
+    /// the main scene. The relogin asks for the player's data again (the gems show) and each of
+    /// its requests is dealt once: the server holds as many as the client sent.
     /// </summary>
     [Fact]
     public void LostConnectionShowsReconnectingUntilTheReloginSucceeds()
@@ -49,8 +51,12 @@ public class LoginJobTests
         {
             Account account = _game.login("traveller");
             WCGGSClientListener lost = WCGGSClientListener.instance;
+            long gems;
             lock (_game.servers.world.lockObj)
+            {
                 account.session.conn.close();
+                gems = account.currencies[(int)EWCGCurrency.GEM] += 5;
+            }
             _game.runUntil(() => GameRun.isShown(WCGPGUIWndReconnecting.instance.wnd));
             Assert.Null(WCGGSClientListener.instance);
 
@@ -58,8 +64,13 @@ public class LoginJobTests
             Assert.NotSame(lost, WCGGSClientListener.instance);
             Assert.Same(WCGGStageMain.instance, ALGameStageCore.instance.curGameStage);
             Assert.True(GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+            _game.runUntil(() => gems.ToString() == WCGGGUIWndMainTopBar.instance.wnd.monoResList[0].monoResItem.txtResCount.text
+                && 0 == WCGGSMsgDealer.instance.sendBackMsgCount);
             lock (_game.servers.world.lockObj)
+            {
                 Assert.True(account.session.isRelogin);
+                Assert.Equal(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize(), account.receivedMsgCount);
+            }
         });
     }
 

@@ -4,9 +4,10 @@
 // this server handed out last. It then sends RetBasicInfo and a new relogin key, counts the
 // client's messages that the client keeps for resending (all but HeartPack, ReconnectInfo and
 // ReceivedMsg) and acknowledges each with ReceivedMsg; a relogin keeps the count, which
-// RetReconnectInfo reports back (only after a relogin: a new session's messages all come on its
-// own connection, so there is nothing to send again). The requests themselves are answered by the
-// Game*Ops classes.
+// RetReconnectInfo reports first (only after a relogin: a new session's messages all come on its
+// own connection, so there is nothing to send again), before RetBasicInfo, on which the client
+// sends its requests anew: reported after them, the client would send them twice. The requests
+// themselves are answered by the Game*Ops classes.
 // Messages sent while a client was away are not sent again after its relogin.
 using System;
 using Common;
@@ -100,6 +101,12 @@ namespace WCG.Servers
             bool _wasOnline = _account.isOnline;
             _account.session = _s;
 
+            if (_s.isRelogin)
+            {
+                ZALSALIO_001_020_RetReconnectInfo _reconnect = new ZALSALIO_001_020_RetReconnectInfo();
+                _reconnect.setReceivedMesCount(_account.receivedMsgCount);
+                _s.send(_reconnect);
+            }
             ZALSALIO_001_001_RetBasicInfo _basic = new ZALSALIO_001_001_RetBasicInfo();
             _basic.setCname(_account.playerName);
             _basic.setVersion(null == _m_wWorld.httpServer ? "0" : _m_wWorld.httpServer.newestResVersion().ToString());
@@ -161,16 +168,11 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// The client tells how many messages it received; the server answers how many of the
-        /// client's it holds, so the client sends again the ones after that.
+        /// The client tells how many messages it received; the server told it how many of the
+        /// client's it holds at the relogin (_onLoggedIn), and sends none of its own again.
         /// </summary>
         private void _onReconnectInfo(ClientSession _s, OBLANOR_001_020_ReconnectInfo _msg)
         {
-            if (!_s.isRelogin)
-                return;
-            ZALSALIO_001_020_RetReconnectInfo _ret = new ZALSALIO_001_020_RetReconnectInfo();
-            _ret.setReceivedMesCount(_s.account.receivedMsgCount);
-            _s.send(_ret);
         }
 
         private void _onReceivedMsg(ClientSession _s, OBLANOR_001_021_ReceivedMsg _msg)
