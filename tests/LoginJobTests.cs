@@ -37,6 +37,43 @@ public class LoginJobTests
         });
     }
 
+    /// <summary>
+    /// The game server's connection lost in the main scene (the server stand-in closes it, as a
+    /// network drop would), while the account gets 5 gems: the reconnecting window shows until
+    /// the client's own relogin with its relogin key succeeds, then closes, the player still in
+    /// the main scene. The relogin asks for the player's data again (the gems show) and each of
+    /// its requests is dealt once: the server holds as many as the client sent.
+    /// </summary>
+    [Fact]
+    public void LostConnectionShowsReconnectingUntilTheReloginSucceeds()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.login("traveller");
+            WCGGSClientListener lost = WCGGSClientListener.instance;
+            long gems;
+            lock (_game.servers.world.lockObj)
+            {
+                account.session.conn.close();
+                gems = account.currencies[(int)EWCGCurrency.GEM] += 5;
+            }
+            _game.runUntil(() => GameRun.isShown(WCGPGUIWndReconnecting.instance.wnd));
+            Assert.Null(WCGGSClientListener.instance);
+
+            _game.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneReconnecting>.instance.isEntered);
+            Assert.NotSame(lost, WCGGSClientListener.instance);
+            Assert.Same(WCGGStageMain.instance, ALGameStageCore.instance.curGameStage);
+            Assert.True(GameRun.isShown(WCGGGUIWndMain.instance.wnd));
+            _game.runUntil(() => gems.ToString() == WCGGGUIWndMainTopBar.instance.wnd.monoResList[0].monoResItem.txtResCount.text
+                && 0 == WCGGSMsgDealer.instance.sendBackMsgCount);
+            lock (_game.servers.world.lockObj)
+            {
+                Assert.True(account.session.isRelogin);
+                Assert.Equal(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize(), account.receivedMsgCount);
+            }
+        });
+    }
+
     [Fact]
     public void RefusedPasswordShowsTheErrorAndStaysOnTheLoginScreen()
     {
