@@ -11,7 +11,7 @@ public class WCGGUIWndQueueCardInfoNode : WCGUIQueueBaseNode
     }
 
     override public bool IsCanRollBackQuit   { get { return true; } }
-    override public bool NeedAutoRemove      { get { return true; } }
+    override public bool NeedAutoRemove      { get { return false; } }
     override public bool NeedEnterLastNode   { get { return false; } }
     override public bool isEnable               { get { return true; } }
 

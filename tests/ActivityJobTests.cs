@@ -38,6 +38,7 @@ public class ActivityJobTests
             _game.runUntil(() => WCGGGUIWndCardCardUpComplete.instance.isShow
                 && EWCGActivityState.REACH == WCGSingleton<WCGActivityMgr>.instance.getActivityInfo(1).curStepInfo.state);
             GameRun.tap(WCGGGUIWndCardCardUpComplete.instance.wnd.comfirmBtn);
+            GameRun.tap(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             GameRun.tap(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             _game.runUntil(() => GameRun.isShown(bar));
 

@@ -56,9 +56,12 @@ public class CardsJobTests
             Assert.Equal(4900, account.getCurrency((int)EWCGCurrency.SILVER));
         }
 
-        // Its button leads back to the atlas, where the card shows its next upgrade.
+        // Its button leads back to the card's details, then to the atlas; both show its next upgrade.
         GameRun.tap(WCGGGUIWndCardCardUpComplete.instance.wnd.comfirmBtn);
-        _game.runUntil(() => !WCGGGUIWndCardCardUpComplete.instance.isShow && WCGGGUIWndCardAtlas.instance.isShow);
+        _game.runUntil(() => !WCGGGUIWndCardCardUpComplete.instance.isShow && WCGGGUIWndCardInfo.instance.isShow);
+        Assert.Equal("3/4", WCGGGUIWndCardInfo.instance.wnd.txtChipProgress.text);
+        GameRun.tap(WCGGGUIWndCardInfo.instance.wnd.btnClose);
+        _game.runUntil(() => !WCGGGUIWndCardInfo.instance.isShow && WCGGGUIWndCardAtlas.instance.isShow);
         Assert.Equal("3/4", soldiers[0].txtCardProgress.text);
     }
 
@@ -153,8 +156,8 @@ public class CardsJobTests
         _game.runUntil(() => "Not enough gems." == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
         Assert.False(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
 
-        // With 100 it is bought once confirmed: the get window shows it, in place of the card
-        // details (a notice closes them), and leads back to the atlas.
+        // With 100 it is bought once confirmed: the get window shows it and leads back to the
+        // card details, where the skin is held.
         lock (_game.servers.world.lockObj)
             _game.servers.world.changeCurrency(account, (int)EWCGCurrency.GEM, 50);
         _game.runUntil(() => 100 == WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
@@ -165,9 +168,9 @@ public class CardsJobTests
         Assert.Equal("#*skin_1001012", WCGGGUIWndCardSkinGet.instance.wnd.nameText.text);
         Assert.True(WCGSingleton<WCGCardSkinMgr>.instance.HasHold(1001012));
         Assert.Equal(20, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM));
-        Assert.False(WCGGGUIWndCardInfo.instance.isShow);
         GameRun.tap(WCGGGUIWndCardSkinGet.instance.wnd.comfirmBtn);
-        _game.runUntil(() => !WCGGGUIWndCardSkinGet.instance.isShow && WCGGGUIWndCardAtlas.instance.isShow);
+        _game.runUntil(() => !WCGGGUIWndCardSkinGet.instance.isShow && WCGGGUIWndCardInfo.instance.isShow);
+        Assert.True(GameRun.shownCells(WCGGGUIWndCardInfo.instance.wnd.monoCardSkin.monoSkinGrid)[1].goHasHold.activeSelf);
     }
 
     [Fact]
