@@ -74,6 +74,53 @@ public class LoginJobTests
         });
     }
 
+    /// <summary>
+    /// Two accounts logged in on the device, one after the other: the logged-in select window's
+    /// select button lists both; the other one picked fills the window, and its login reaches
+    /// the main scene as that account. The list's delete button forgets the account shown, which
+    /// then finds no data to log in with, and the list holds the other alone.
+    /// </summary>
+    [Fact]
+    public void RememberedAccountPickedFromTheListLogsIn()
+    {
+        GameRun.play(_game =>
+        {
+            Account first = _game.login("first");
+            _game.signOut();
+            _game.login("second");
+            _game.signOut();
+            WCGPGUIWndLoginedSelect select = WCGPGUIWndLoginedSelect.instance;
+            _game.runUntil(() => GameRun.isShown(select.wnd) && "second" == select.wnd.txtSelectAcount.text, 60);
+
+            WCGPGUIMonoAcountGrid grid = _openAccountGrid(_game);
+            Assert.Equal(new[] { "first", "second" }, GameRun.shownCells(grid).ConvertAll(_c => _c.txtAcount.text));
+            GameRun.tap(GameRun.shownCells(grid)[0].btnAcount);
+            _game.runUntil(() => !GameRun.isShown(WCGPGUIWndAcountGrid.instance.wnd));
+            Assert.Equal("first", select.wnd.txtSelectAcount.text);
+            GameRun.tap(select.wnd.btnLogin);
+            _game.runUntil(() => WCGGStageMain.instance.isInited && WCGGGUIWndMainLeftBar.instance.isShow, 60);
+            Assert.Equal(first.uid, WCGGSClientListener.instance.UID);
+
+            _game.signOut();
+            _game.runUntil(() => GameRun.isShown(select.wnd) && "first" == select.wnd.txtSelectAcount.text, 60);
+            GameRun.tap(GameRun.shownCells(_openAccountGrid(_game))[0].btnDel);
+            _game.runUntil(() => !GameRun.isShown(WCGPGUIWndAcountGrid.instance.wnd));
+            GameRun.tap(select.wnd.btnLogin);
+            WCGPGUIWndMes_OneBtn mes = WCGSingleton<WCGPGUIWndMes_OneBtn>.instance;
+            _game.runUntil(() => GameRun.isShown(mes.wnd));
+            Assert.Equal("User data invalid", mes.wnd.textLabel.text);
+            GameRun.tap(mes.wnd.btn);
+            Assert.Equal("second", Assert.Single(GameRun.shownCells(_openAccountGrid(_game))).txtAcount.text);
+        });
+    }
+
+    static WCGPGUIMonoAcountGrid _openAccountGrid(GameRun _game)
+    {
+        GameRun.tap(WCGPGUIWndLoginedSelect.instance.wnd.btnSelect);
+        _game.runUntil(() => GameRun.isShown(WCGPGUIWndAcountGrid.instance.wnd));
+        return WCGPGUIWndAcountGrid.instance.wnd;
+    }
+
     [Fact]
     public void RefusedPasswordShowsTheErrorAndStaysOnTheLoginScreen()
     {

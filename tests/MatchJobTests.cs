@@ -12,7 +12,8 @@ using Peer = CustomBattleJobTests.Peer;
 /// The matchmaking jobs beside the ranked battle against a robot (BattleJobTests), from the
 /// program's start (GameRun): a search cancelled from the match window; a ranked win against a
 /// second account matched into the same room (a client of the server stand-in at the protocol
-/// level, CustomBattleJobTests.Peer) that surrenders, with its stars and promotion.
+/// level, CustomBattleJobTests.Peer) that surrenders, with its stars and promotion; the penalty
+/// for letting a check-ready expire.
 /// </summary>
 [Collection("EngineLoop")]
 public class MatchJobTests
@@ -116,6 +117,57 @@ public class MatchJobTests
                 Assert.Equal(1, account.getParam(World.PARAM_GRADES));
                 Assert.Equal(2, account.getParam(World.PARAM_STARHONER));
             }
+        });
+    }
+
+    /// <summary>
+    /// A player who lets a found match's check-ready expire may search no match for the server's
+    /// forbidMatchSec: the ranked 1v1 button shows the penalty window with its text and countdown
+    /// instead, which its close button closes. A login again is told the seconds left, and the
+    /// casual button shows the window, which closes itself at the countdown's end; the player
+    /// then searches again.
+    /// </summary>
+    [Fact]
+    public void LettingTheCheckReadyExpireForbidsMatchingUntilThePenaltyEnds()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.createAccountWithLineup("leaver", false);
+            lock (_game.servers.world.lockObj)
+            {
+                _game.servers.world.gameServer.matchOps.data.checkReadySec = 1;
+                _game.servers.world.gameServer.matchOps.data.forbidMatchSec = 8;
+            }
+            _game.login("leaver");
+            _searchRanked(_game);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
+            WCGPGUIWndMes_OneBtn expired = WCGSingleton<WCGPGUIWndMes_OneBtn>.instance;
+            _game.runUntil(() => GameRun.isShown(expired.wnd) && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsBeForbid);
+            GameRun.tap(expired.wnd.btn);
+            _game.runUntil(() => !GameRun.isShown(WCGGGUIWndMatch.instance.wnd) && EWCGUserClientState.IDLE == _clientState());
+
+            GameRun.tap(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
+            WCGGGUIMonoForbidMatch forbid = null;
+            _game.runUntil(() => GameRun.isShown(forbid = WCGGGUIWndForbidMatch.instance.wnd) && "" != forbid.CountDowntext.text);
+            Assert.Equal("You left a match, so you can't search for one until the penalty ends.", forbid.content.text);
+            Assert.Matches("^00:00:0[1-8]$", forbid.CountDowntext.text);
+            GameRun.tap(forbid.btnClose);
+            _game.runUntil(() => !GameRun.isShown(WCGGGUIWndForbidMatch.instance.wnd));
+            Assert.Equal(EWCGUserClientState.IDLE, _clientState());
+
+            _game.signOut();
+            _game.login("leaver");
+            Assert.True(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsBeForbid);
+            WCGGGUIMonoCasualMatchBtn casual = WCGGGUIWndMain.instance.wnd.transform.Find("casualMatchBtn").GetComponent<WCGGGUIMonoCasualMatchBtn>();
+            _game.runUntil(() => null != casual.casualRef);
+            GameRun.tap(casual.matchBtn);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndForbidMatch.instance.wnd));
+            // the window's countdown is the client's; the server's end is a real time
+            _game.runUntil(() => !GameRun.isShown(WCGGGUIWndForbidMatch.instance.wnd) && World.nowSec() >= account.getParam(World.PARAM_FORBID_LADDER_ENDTIME), 10);
+            _searchRanked(_game);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatch.instance.wnd));
+            lock (_game.servers.world.lockObj)
+                Assert.Equal((int)EWCGUserState.SEARCHING, account.actionState);
         });
     }
 

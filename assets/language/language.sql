@@ -56,4 +56,5 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*team_rule_content', 'Choose a race and put its units and heroes into the lineup, as many as the team allows. The saved lineup is the one you take into battle.'),
     ('#*equitable_arena_rule_title', 'Arena rules'),
     ('#*equitable_arena_rule_content', 'Pay the challenge to start a run. Each battle of the run adds a win or a loss; the run ends after its most wins or losses, and its balance box grows with your wins.'),
-    ('#*uid', 'ID:{0}');
+    ('#*uid', 'ID:{0}'),
+    ('#*forbid_match', 'You left a match, so you can''t search for one until the penalty ends.');

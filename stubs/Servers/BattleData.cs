@@ -66,6 +66,10 @@ namespace WCG.Servers
         public List<Robot> robots = new List<Robot>();
         public int matchRobotWaitSec = 5;
         public int checkReadySec = 15;
+        /// <summary>
+        /// A player who let the check-ready expire may search no match this long (seconds).
+        /// </summary>
+        public int forbidMatchSec = 60;
         public int battleLoadSec = 60;
         public int battleStartSec = 3;
         public int surrenderVoteSec = 30;
@@ -136,6 +140,7 @@ namespace WCG.Servers
                 }
                 _data.matchRobotWaitSec = ServerData._optInt(_root, "matchRobotWaitSec", _data.matchRobotWaitSec);
                 _data.checkReadySec = ServerData._optInt(_root, "checkReadySec", _data.checkReadySec);
+                _data.forbidMatchSec = ServerData._optInt(_root, "forbidMatchSec", _data.forbidMatchSec);
                 _data.battleLoadSec = ServerData._optInt(_root, "battleLoadSec", _data.battleLoadSec);
                 _data.battleStartSec = ServerData._optInt(_root, "battleStartSec", _data.battleStartSec);
                 _data.surrenderVoteSec = ServerData._optInt(_root, "surrenderVoteSec", _data.surrenderVoteSec);

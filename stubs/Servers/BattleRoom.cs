@@ -489,7 +489,8 @@ namespace WCG.Servers
                     _unchecked.Add(_seat.uid);
             _failed.setUnCheckedUids(_unchecked);
             _sendAll(_failed);
-            // who accepted searches on; who did not is idle again, told its search ended
+            // who accepted searches on; who did not is idle again, told its search ended, and
+            // may search no match for a while
             ZALSALIO_002_002_NormalMatchingResult _expired = new ZALSALIO_002_002_NormalMatchingResult();
             _expired.setErrCode(ERR_MATCH_READY_TIME_EXPIRED);
             foreach (Seat _seat in _m_lSeats)
@@ -497,8 +498,10 @@ namespace WCG.Servers
                 if (_seat.isRobot)
                     continue;
                 GameMatchOps.setState(_seat.account, _seat.isReady ? STATE_SEARCHING : STATE_IDLE);
-                if (!_seat.isReady)
-                    _seat.account.send(_expired);
+                if (_seat.isReady)
+                    continue;
+                _seat.account.send(_expired);
+                _m_wWorld.forbidMatch(_seat.account, _m_bdData.forbidMatchSec);
             }
         }
 

@@ -3,8 +3,9 @@
 // (EWCGMatchingType); when there are enough for the match's dungeon (BattleData), they are put in a
 // room (BattleRoom) seat by seat in the order they came. A searcher alone for matchRobotWaitSec
 // gets robots in the free seats (names from the robots table, the searcher's own lineup). The
-// room's players go to the check-ready, accept the match, and once all did they go to the battle
-// and ask for the room (a casual match's players first draft their lineups, GameCasualOps; an
+// room's players go to the check-ready (who lets it expire may search no match for
+// forbidMatchSec: a search meanwhile is refused), accept the match, and once all did they go to
+// the battle and ask for the room (a casual match's players first draft their lineups, GameCasualOps; an
 // arena's results count into the run, GameArenaOps). It also runs the battles of custom rooms (GameCustomRoomOps), seats filled
 // and watchers with them. A clock (every 50 ms, under the world's lock, while there are searches or
 // rooms) runs the searches and the rooms.
@@ -25,6 +26,7 @@ namespace WCG.Servers
         private const int ERR_MATCH_STARTMATCH_DUNGEON_INVALID = 61;
         private const int ERR_MATCH_STARTMATCH_NO_DEFAULT_LINEUP = 62;
         private const int ERR_MATCH_STARTMATCH_INVALID_STATE = 64;
+        private const int ERR_MATCH_STARTMATCH_FORBIDDEN = 65;
         private const int ERR_MATCH_CANCEL_FAILED_NOT_IN_MATCH = 70;
         // EWCGUserState
         private const int STATE_IDLE = 0;
@@ -111,6 +113,8 @@ namespace WCG.Servers
                 _err = ERR_MATCH_STARTMATCH_NO_DEFAULT_LINEUP;
             else if (!_m_bdData.matches.ContainsKey(_msg.getMatchType()))
                 _err = ERR_MATCH_STARTMATCH_DUNGEON_INVALID;
+            else if (World.renewForbidMatchLeft(_a) > 0)
+                _err = ERR_MATCH_STARTMATCH_FORBIDDEN;
 
             ZALSALIO_002_001_ReqStartNormalMatchResult _ret = new ZALSALIO_002_001_ReqStartNormalMatchResult();
             _ret.setErrorCode(_err);

@@ -201,6 +201,7 @@ namespace WCG.Servers
             ZALSALIO_003_003_RetPlayerInfo _ret = new ZALSALIO_003_003_RetPlayerInfo();
             _ret.setUid(_a.uid);
             _ret.setPlayerName(_a.playerName);
+            World.renewForbidMatchLeft(_a);
             foreach (KeyValuePair<int, long> _c in _a.currencies)
             {
                 ZALSALIO_Currency _currency = new ZALSALIO_Currency();
@@ -366,6 +367,7 @@ namespace WCG.Servers
         /// </summary>
         private void _onQueryPlayerParams(ClientSession _s, OBLANOR_003_012_ReqQueryPlayerParams _msg)
         {
+            World.renewForbidMatchLeft(_s.account);
             foreach (KeyValuePair<int, long> _p in new List<KeyValuePair<int, long>>(_s.account.playerParams))
                 _m_wWorld.setParam(_s.account, _p.Key, _p.Value);
             _s.send(new ZALSALIO_003_012_RetQueryPlayerParams());

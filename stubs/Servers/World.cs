@@ -32,6 +32,8 @@ namespace WCG.Servers
         public const int PARAM_GRADES = 110;
         public const int PARAM_STARHONER = 111;
         public const int PARAM_LEGENDSCORE = 112;
+        public const int PARAM_FORBID_LADDER_ENDTIME = 200;
+        public const int PARAM_FORBID_LADDER_LEFTTIME = 201;
 
         public readonly object lockObj = new object();
         public ServerSettings settings;
@@ -307,6 +309,28 @@ namespace WCG.Servers
             _update.setIndex(_index);
             _update.setParamValue(_value);
             _account.send(_update);
+        }
+
+        /// <summary>
+        /// The penalty for leaving a match: the account may search none for _sec seconds; its
+        /// client is told the end (seconds since 1970) and the seconds left.
+        /// </summary>
+        public void forbidMatch(Account _account, int _sec)
+        {
+            setParam(_account, PARAM_FORBID_LADDER_ENDTIME, nowSec() + _sec);
+            setParam(_account, PARAM_FORBID_LADDER_LEFTTIME, _sec);
+        }
+
+        /// <summary>
+        /// The seconds left of the account's penalty for leaving a match (0 when it has none),
+        /// kept as its param of the seconds left, which a login or a query of the params tells.
+        /// </summary>
+        public static long renewForbidMatchLeft(Account _account)
+        {
+            long _left = Math.Max(0L, _account.getParam(PARAM_FORBID_LADDER_ENDTIME) - nowSec());
+            if (_account.playerParams.ContainsKey(PARAM_FORBID_LADDER_LEFTTIME))
+                _account.playerParams[PARAM_FORBID_LADDER_LEFTTIME] = _left;
+            return _left;
         }
 
         public Common_FriendBaseInfo makeFriendBaseInfo(Account _account, int _addTime)
