@@ -81,15 +81,10 @@ public class WCGBattleCommunicationMgr : WCGSingleton<WCGBattleCommunicationMgr>
             return;
         }
 
-        for (int i = 0; i < _idList.Count; ++i)
+        for (int i = 0; i < _m_lQuickMessageList.Count; ++i)
         {
-            // Ids beyond the slot count are dropped. Slots past the end of _idList keep their
-            // previous entries.
-            if (i >= _m_lQuickMessageList.Count)
-            {
-                break;
-            }
-            _m_lQuickMessageList[i] = WCGSingleton<WCGRefCoreMgr>.instance.quickMessageMap.getRef(_idList[i]);
+            // Ids beyond the slot count are dropped; slots past the end of _idList are emptied.
+            _m_lQuickMessageList[i] = i < _idList.Count ? WCGSingleton<WCGRefCoreMgr>.instance.quickMessageMap.getRef(_idList[i]) : null;
         }
         WinMsg.SendMsg(WinMsgType.SELECTED_QUICK_MESSAGE_CHANGE);
     }

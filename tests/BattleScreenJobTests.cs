@@ -391,6 +391,15 @@ public class BattleScreenJobTests
         lock (_game.servers.world.lockObj)
             _game.account(_name).battleQuickMessages.Add(1);
         _game.login(_name);
+        return _fightRanked(_game);
+    }
+
+    /// <summary>
+    /// From the main scene, as _enterRankedBattle: the rival and the player logged in search the
+    /// ranked match and fight.
+    /// </summary>
+    internal static Peer _fightRanked(GameRun _game)
+    {
         Peer peer = Peer.login(_game, _game.createAccountWithLineup("rival", true));
         OBLANOR_002_001_ReqStartNormalMatch search = new OBLANOR_002_001_ReqStartNormalMatch();
         search.setMatchType((int)EWCGMatchingType.LABER_1VS1);

@@ -56,4 +56,9 @@ INSERT INTO language (lang_key, EN_US) VALUES
     ('#*team_rule_content', 'Choose a race and put its units and heroes into the lineup, as many as the team allows. The saved lineup is the one you take into battle.'),
     ('#*equitable_arena_rule_title', 'Arena rules'),
     ('#*equitable_arena_rule_content', 'Pay the challenge to start a run. Each battle of the run adds a win or a loss; the run ends after its most wins or losses, and its balance box grows with your wins.'),
-    ('#*uid', 'ID:{0}');
+    ('#*uid', 'ID:{0}'),
+    ('#*sdk_usercenter_account', 'Account center'),
+    ('#*sdk_usercenter_service', 'Customer service'),
+    ('#*qa_connect_black', 'Please choose how to contact you and enter it.'),
+    ('#*qa_content_black', 'Please enter your feedback.'),
+    ('#*thanks_for_feedback', 'Thank you for your feedback.');

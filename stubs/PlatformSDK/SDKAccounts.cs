@@ -3,14 +3,16 @@
 // makes an account for it on first use and gives the account's id and a new token (the game signs
 // in to its login server with them); signing in again by itself (auto login) works once the
 // platform has an account here. A guest account can be bound to a further platform; the accounts
-// are kept in the platform's data (SDKStore). The service has no user-center messages.
+// are kept in the platform's data (SDKStore). The account signed in last has the platform's user
+// center: its entries (the game's language keys) are counted and given one by index, and an entry
+// opened is recorded (userCenterOpened), as the platform would show its page.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
 
 namespace PlatformSDK
 {
-    internal static class SDKAccounts
+    public static class SDKAccounts
     {
         private const string _FILE = "accounts.json";
         private const int _LOGIN_GUEST = 1;
@@ -18,6 +20,13 @@ namespace PlatformSDK
         private const int _STATE_NO_ACCOUNT = 1000;
         private const int _STATE_VERIFY_FAIL = 1002;
         private const int _STATE_VERIFY_SUC = 1003;
+
+        // The user center's entries.
+        private static readonly string[] _g_arrUserCenter = { "#*sdk_usercenter_account", "#*sdk_usercenter_service" };
+        private static readonly List<KeyValuePair<int, string>> _g_lUserCenterOpened = new List<KeyValuePair<int, string>>();
+
+        // The user center entries opened (the account's id, the entry), in their order.
+        public static IReadOnlyList<KeyValuePair<int, string>> userCenterOpened { get { return _g_lUserCenterOpened; } }
 
         public class Account
         {
@@ -64,7 +73,24 @@ namespace PlatformSDK
                     _req.answer(_signInResult(loginType, _STATE_VERIFY_SUC, owner, isNew));
                     return true;
                 case 6:
-                    _req.answer(new { amount = 0 });
+                    _req.answer(new { amount = null == current ? 0 : _g_arrUserCenter.Length });
+                    return true;
+                case 7:
+                case 8:
+                    int index = _req.num("index");
+                    if (null == current || index < 0 || index >= _g_arrUserCenter.Length)
+                    {
+                        _req.fail(null);
+                        return true;
+                    }
+                    if (8 == _req.subId)
+                    {
+                        lock (_g_lUserCenterOpened)
+                            _g_lUserCenterOpened.Add(new KeyValuePair<int, string>(current.id, _g_arrUserCenter[index]));
+                        _req.answer(null);
+                        return true;
+                    }
+                    _req.answer(new { index = index, msg = _g_arrUserCenter[index] });
                     return true;
                 case 10:
                     if (null == owner)

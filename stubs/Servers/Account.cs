@@ -78,6 +78,8 @@ namespace WCG.Servers
         public Dictionary<int, ShopState> shops = new Dictionary<int, ShopState>();
         public List<ZALSALIO_SummonInfo> summons = new List<ZALSALIO_SummonInfo>();
         public List<long> battleQuickMessages = new List<long>();
+        // the feedback sent from the settings, oldest first
+        public List<OBLANOR.p003_NormalOp.OBLANOR_003_036_ReqQuickFeedBack> feedbacks = new List<OBLANOR.p003_NormalOp.OBLANOR_003_036_ReqQuickFeedBack>();
 
         // friends: friend uid -> time added (seconds); the uids whose application waits for this
         // account; the uids this account dropped from its recommendations; the chat lines

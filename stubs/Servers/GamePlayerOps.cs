@@ -2,8 +2,9 @@
 // player info, state and params, lineups, the first race chosen (its rewards), name, icon and
 // icon frame, voice setting, mail binding, gift codes, daily rewards, the season rank lists, the battle records (the BattleRecords the
 // account keeps: their list, a record with its replay, the newest, the ranked win/lose counts),
-// client data, buffs, quick messages; GM commands are refused (no account is a GM). Each answer
-// is made from the account's state, which the requests change.
+// client data, buffs, quick messages, the feedback (kept with the account); GM commands are
+// refused (no account is a GM). Each answer is made from the account's state, which the requests
+// change.
 using System;
 using System.Collections.Generic;
 using Common;
@@ -707,6 +708,7 @@ namespace WCG.Servers
         private void _onQuickFeedBack(ClientSession _s, OBLANOR_003_036_ReqQuickFeedBack _msg)
         {
             Console.WriteLine("[game] feedback from uid " + _s.account.uid + " (" + _msg.getContact_id() + " " + _msg.getContact_string() + "): " + _msg.getDesc());
+            _s.account.feedbacks.Add(_msg);
         }
 
         /// <summary>
