@@ -51,6 +51,7 @@ public class WCGGGUIWndGuildDonateLog : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildDonate
 		{
 			_m_wDonateReqGrid.showWnd();
 		}
+		refreshWindow();
 	}
 	
 	protected override void _onHideWnd()

@@ -145,6 +145,30 @@ public class AchievementJobTests
     }
 
     /// <summary>
+    /// A player back on a new day is told of the day's tasks in the main scene's new-task notice;
+    /// once it is closed, the main scene's notices go on.
+    /// </summary>
+    [Fact]
+    public void TheDaysNewTasksShowInTheMainScenesNotice()
+    {
+        GameRun.play(_game =>
+        {
+            _game.servers.world.data.dailyTasks = new List<long> { 2, 3 };
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.createAccount("returner", "secret").taskDay = GamePlayerOps.today() - 1;
+            _game.login("returner");
+            _game.runUntil(() => WCGGGUIWndNewTaskNotice.instance.isShow);
+            WCGGGUIMonoNewTaskNotice notice = WCGGGUIWndNewTaskNotice.instance.wnd;
+            Assert.Equal(new List<string> { "#*task_2", "#*task_3" }, GameRun.shownCells(notice.monoTaskGrid).ConvertAll(_r => _r.txtTaskName.text));
+
+            GameRun.tap(notice.btnClose);
+            _game.runUntil(() => !WCGGGUIWndNewTaskNotice.instance.isShow);
+            bool idle = false;
+            _game.runUntil(() => { WCGSingleton<WCGUINoticeMgr>.instance.checkDone(() => idle = true); return idle; });
+        });
+    }
+
+    /// <summary>
     /// A task not begun is switched from its row: the day's free switch is confirmed, the task
     /// offered (the first of the table the player holds none of) is taken in its place. A new
     /// task the player may take is then taken from the window's button.

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
@@ -558,7 +559,134 @@ public class SocialJobTests
     }
 
     /// <summary>
-    /// The guild's shop tab lists the guild shop's goods; one is bought for guild coins.
+    /// The master's review button lists the applications to a guild that reviews them, one more as
+    /// it comes: one applicant accepted joins (its client is told of its guild), one is refused,
+    /// and one accepted when the guild is full is refused by the server.
+    /// </summary>
+    [Fact]
+    public void GuildMasterAcceptsAndRefusesApplicationsAndAFullGuildTakesNoMore()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            world.data.guildMaxMembers = 2;
+            Guild knights = _makeGuild(world, "tester", "Knights", EWCGGuildJoinLimit.REVIEW);
+            Account archer, bard, cleric;
+            lock (world.lockObj)
+            {
+                archer = world.createAccount("archer", "secret");
+                bard = world.createAccount("bard", "secret");
+                cleric = world.createAccount("cleric", "secret");
+                foreach (Account applicant in new[] { bard, cleric })
+                {
+                    Guild.Apply apply = new Guild.Apply();
+                    apply.sId = world.nextSerial();
+                    apply.uid = applicant.uid;
+                    knights.applies.Add(apply);
+                    applicant.guildApplies.Add(knights.guildId);
+                }
+            }
+            _game.login("tester");
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow);
+            GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.btnApplyReview);
+            _game.runUntil(() => WCGGGUIWndGuildApply.instance.isShow && 2 == GameRun.shownCells(WCGGGUIWndGuildApply.instance.wnd.monoApplyGrid).Count);
+            Func<string, WCGGGUIMonoGuildApplyItem> row = _name => GameRun.shownCells(WCGGGUIWndGuildApply.instance.wnd.monoApplyGrid).Find(_r => _name == _r.monoPlayerIcon.txtName.text);
+
+            using (CustomBattleJobTests.Peer peer = CustomBattleJobTests.Peer.login(_game, archer))
+            {
+                OBLANOR.p014_GuildOp.OBLANOR_014_004_ReqJoinGuild join = new OBLANOR.p014_GuildOp.OBLANOR_014_004_ReqJoinGuild();
+                join.setGuildId(knights.guildId);
+                peer.send(join);
+                _game.runUntil(() => null != row("archer"));
+
+                // Accepted: a member of the guild on both clients and the server.
+                GameRun.tap(row("archer").btnAgres);
+                peer.waitFor<ZALSALIO.p014_GuildOp.ZALSALIO_014_001_RetPlayerGuildInfo>(_game, _m => knights.guildId == _m.getGuildInfo().getGuildId());
+                _game.runUntil(() => null == row("archer") && 2 == WCGSingleton<WCGGuildMgr>.instance.guild.memberList.Count);
+                lock (world.lockObj)
+                    Assert.Equal(knights.guildId, archer.guildId);
+            }
+
+            // Refused: the application is gone, no member.
+            GameRun.tap(row("bard").btnReject);
+            _game.runUntil(() => null == row("bard"));
+            // The guild is full: the server refuses to take one more.
+            GameRun.tap(row("cleric").btnAgres);
+            _game.runUntil(() => _text("#*guild_op_error_2904") == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            lock (world.lockObj)
+            {
+                Assert.Equal(0, bard.guildId + cleric.guildId);
+                Assert.Empty(bard.guildApplies);
+                Assert.Equal(2, knights.members.Count);
+            }
+            Assert.Equal(2, WCGSingleton<WCGGuildMgr>.instance.guild.memberList.Count);
+        });
+    }
+
+    /// <summary>
+    /// Two members give cards to the player's request while it is away; back in the guild (the
+    /// notice of the cards given closed), the donate tab's log button lists each card given, with
+    /// its giver, as the server keeps them.
+    /// </summary>
+    [Fact]
+    public void GuildDonateLogListsTheCardsGivenToThePlayer()
+    {
+        GameRun.play(_game =>
+        {
+            World world = _game.servers.world;
+            Guild knights = _makeGuild(world, "tester", "Knights", EWCGGuildJoinLimit.NONE);
+            Guild.DonateReq req = new Guild.DonateReq();
+            List<Account> givers = new List<Account>();
+            lock (world.lockObj)
+            {
+                foreach (string name in new[] { "archer", "bard" })
+                {
+                    Account giver = world.createAccount(name, "secret");
+                    knights.setPost(giver.uid, (int)EWCGGuildPost.MEMBER);
+                    giver.guildId = knights.guildId;
+                    givers.Add(giver);
+                }
+                req.id = world.nextSerial();
+                req.uid = _game.account("tester").uid;
+                req.cardId = 100101;
+                req.limit = 3;
+                knights.donateReqs.Add(req);
+            }
+            foreach (Account giver in givers)
+            {
+                using (CustomBattleJobTests.Peer peer = CustomBattleJobTests.Peer.login(_game, giver))
+                {
+                    OBLANOR.p014_GuildOp.OBLANOR_014_034_ReqDoGuildDonate give = new OBLANOR.p014_GuildOp.OBLANOR_014_034_ReqDoGuildDonate();
+                    give.setGuildId(knights.guildId);
+                    give.setReqDonateId(req.id);
+                    give.setCardId(req.cardId);
+                    peer.send(give);
+                    peer.waitFor<ZALSALIO.p014_GuildOp.ZALSALIO_014_034_RetDoGuildDonate>(_game, _m => 0 == _m.getErrCode());
+                }
+            }
+
+            _game.login("tester");
+            GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && WCGGGUIWndGuildDonateNotice.instance.isShow);
+            GameRun.tap(WCGGGUIWndGuildDonateNotice.instance.wnd.btnClose);
+            GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.monoTabList[2].monoTab.btnSelect);
+            WCGGGUIMonoGuildDonateReqGrid grid = null;
+            _game.runUntil(() => WCGGGUIWndGuildDonate.instance.isShow && 1 == GameRun.shownCells(grid = WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid).Count);
+            Assert.Equal("2/3", GameRun.shownCells(grid)[0].monoSelfDonateReq.txtProgress.text);
+
+            GameRun.tap(WCGGGUIWndGuildDonate.instance.wnd.btnDonateLog);
+            _game.runUntil(() => WCGGGUIWndGuildDonateLog.instance.isShow);
+            string card = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(100101).getNameWithQualityColor();
+            Assert.Equal(new List<string> { _text("#*guild_donate_log_item", "archer", card, _text("#*XNum", 1)), _text("#*guild_donate_log_item", "bard", card, _text("#*XNum", 1)) },
+                GameRun.shownCells(WCGGGUIWndGuildDonateLog.instance.wnd.monoDonateLogGrid).ConvertAll(_r => _r.txtContent.text));
+            Assert.False(WCGGGUIWndGuildDonateLog.instance.wnd.monoDonateLogGrid.goNoMark.activeSelf);
+        });
+    }
+
+    /// <summary>
+    /// The guild's shop tab lists the guild shop's goods; one is bought for guild coins. With too
+    /// few left for another, the buy sends nothing and says so.
     /// </summary>
     [Fact]
     public void GuildShopSellsGoodsForGuildCoins()
@@ -569,7 +697,7 @@ public class SocialJobTests
             _makeGuild(world, "tester", "Knights", EWCGGuildJoinLimit.NONE);
             Account me = _game.account("tester");
             lock (world.lockObj)
-                me.currencies[(int)EWCGCurrency.GUILD_COIN] = 25;
+                me.currencies[(int)EWCGCurrency.GUILD_COIN] = 15;
             _game.login("tester");
             GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             _game.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow);
@@ -581,10 +709,20 @@ public class SocialJobTests
             _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
             GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
             _game.runUntil(() => 1 == LANRARIAGuildShopMgr.instance.getShopGoosInfoBySid(1).buyTimeNum);
-            Assert.Equal(15, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GUILD_COIN));
+            Assert.Equal(5, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GUILD_COIN));
             _game.runUntil(() => 1 == WCGSingleton<WCGBagMgr>.instance.GetItemCount(502));
+
+            GameRun.tap(cell.goodsBtn);
+            _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+            GameRun.tap(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+            Assert.Equal("Not enough guild coins.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            _game.runFor(0.5);
+            Assert.Equal(1, LANRARIAGuildShopMgr.instance.getShopGoosInfoBySid(1).buyTimeNum);
             lock (world.lockObj)
-                Assert.Equal(15, me.getCurrency((int)EWCGCurrency.GUILD_COIN));
+            {
+                Assert.Equal(5, me.getCurrency((int)EWCGCurrency.GUILD_COIN));
+                Assert.Equal(1, me.bagItems[502].getItemCount());
+            }
         });
     }
 
@@ -708,6 +846,11 @@ public class SocialJobTests
     static string _text(string _key)
     {
         return WCGSingleton<WCGTextTranslate>.instance.getLanguage(_key);
+    }
+
+    static string _text(string _key, params object[] _args)
+    {
+        return WCGSingleton<WCGTextTranslate>.instance.getLanguage(_key, _args);
     }
 
     /// <summary>

@@ -50,6 +50,10 @@ INSERT INTO language (lang_key, EN_US, ZH_CN) VALUES
     ('#*language_name_EN_US', 'English', 'English'),
     ('#*language_name_ZH_CN', '简体中文', '简体中文');
 INSERT INTO language (lang_key, EN_US) VALUES
+    ('#*guild_donate_log_item', '{0} gave you {1} {2}.'),
+    ('#*XNum', 'x{0}'),
+    ('#*currency_guild_coin', 'guild coins');
+INSERT INTO language (lang_key, EN_US) VALUES
     ('#*qualifying_rule_title', 'Ranked match rules'),
     ('#*qualifying_rule_content', 'A ranked win gives a star and a loss takes one. Enough stars promote you to the next grade; a loss with no stars left takes you down a grade. At the season''s end your grade and rank give their rewards.'),
     ('#*team_rule_title', 'Lineup rules'),

@@ -5,12 +5,12 @@
 // of the account's tasks and the current step of each achievement it holds with that condition
 // advances by one, and the client is sent the new count (OnTaskCounterChged, OnAchieveCounterChged).
 // The day's first won battle finishes the day's first win (the client is sent its new state). A
-// new day deals the daily tasks afresh: the rows of dailyTasks, at no count; the day's switches
-// start again. The activity boxes (taskActiveBoxes: the active score, currency 8, each needs and
-// what it gives) are taken in order; a task not begun is switched, the taskSwitchFree first ones
-// of a day, for a row of the taskTable the account does not hold (the first in the table), which
-// the player then takes or declines; a new task is taken while the NEW_TASK_NUM player param
-// allows it.
+// new day deals the daily tasks afresh: the rows of dailyTasks, at no count, of which the client
+// is told as new tasks (OnRefreshAddNewTasks); the day's switches start again. The activity boxes
+// (taskActiveBoxes: the active score, currency 8, each needs and what it gives) are taken in
+// order; a task not begun is switched, the taskSwitchFree first ones of a day, for a row of the
+// taskTable the account does not hold (the first in the table), which the player then takes or
+// declines; a new task is taken while the NEW_TASK_NUM player param allows it.
 using System.Collections.Generic;
 using System.Text.Json;
 using Common;
@@ -110,7 +110,8 @@ namespace WCG.Servers
 
         /// <summary>
         /// On a new day, the account's daily tasks make way for the day's (the client told of
-        /// each with _notify, else it asks for the list after), and its switches start again.
+        /// each with _notify, else it asks for the list after), and its switches start again; the
+        /// client is told which tasks are new (its new-task notice).
         /// </summary>
         public static void renewDailyTasks(World _world, Account _a, bool _notify)
         {
@@ -125,9 +126,14 @@ namespace WCG.Servers
             }
             _a.tasks.Clear();
             _a.taskReplaces.Clear();
+            ZALSALIO_012_012_OnRefreshAddNewTasks _newTasks = new ZALSALIO_012_012_OnRefreshAddNewTasks();
             foreach (long _refId in _world.data.dailyTasks)
+            {
                 _addTask(_world, _a, _refId, _notify);
+                _newTasks.addTaskRefs(_refId);
+            }
             _world.setParam(_a, PARAM_TASK_SWITCH_NUM, 0);
+            _a.send(_newTasks);
         }
 
         private static ZALSALIO_TaskInfo _addTask(World _world, Account _a, long _refId, bool _notify)
