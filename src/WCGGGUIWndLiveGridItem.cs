@@ -161,7 +161,7 @@ public class WCGGGUIWndLiveGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoLiveGridI
         // Voted and not-voted objects are toggled as opposites from IsSelftVoted.
         ALUGUICommon.setLabelTxt(wnd.txtVotedNum, WCGTextTranslate.instance.getLanguage("#*voted_count", _m_liLiveInfo.VotedNum));
         ALUGUICommon.setGameObjEnable(wnd.votedShowList, _m_liLiveInfo.IsSelftVoted);
-        ALUGUICommon.setGameObjEnable(wnd.notWatchShowsGoList, !_m_liLiveInfo.IsSelftVoted);
+        ALUGUICommon.setGameObjEnable(wnd.notVotedShowList, !_m_liLiveInfo.IsSelftVoted);
     }
     /// <summary>
     /// Toggles the watched and not-watched object lists as opposites and passes the state to both

@@ -13,6 +13,9 @@ INSERT INTO language (lang_key, EN_US, ZH_CN) VALUES
 INSERT INTO language (lang_key, EN_US) VALUES
     ('#*email_binding_centertip', 'A confirmation mail has been sent to your address.'),
     ('#*battle_data_not_match', 'This battle was played with another version of the game data.'),
+    ('#*view_count', 'Views: {0}'),
+    ('#*voted_count', 'Likes: {0}'),
+    ('#*is_last_page', 'This is the last page.'),
     ('#*confirm', 'OK'),
     ('#*Confirm', 'OK'),
     ('#*comfirm', 'OK'),

@@ -4,7 +4,9 @@
 // as the client's replay reads them (RetNormalBattleRecordDetail's sRecord, WCGBattleRecorder):
 // the room (its body), then the battle's init and start and each operation stamped with its tick,
 // as full packages; counted (int), each with its length (short) before it; LZMA-zipped as the LZMA SDK
-// writes it (5 property bytes, the unzipped size in 8 bytes, the coded bytes); in Base64.
+// writes it (5 property bytes, the unzipped size in 8 bytes, the coded bytes); in Base64. A record
+// of two camps of human players is an elite record too (the live list, ZALSALIO_EliteBattleRecordInfo):
+// it counts its views and one vote per account.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +34,12 @@ namespace WCG.Servers
         /// Those who watched the battle (their record is a watcher's).
         /// </summary>
         public List<long> watcherUids = new List<long>();
+        /// <summary>
+        /// As an elite record: how often it was played, who played it and who voted for it.
+        /// </summary>
+        public int viewCount;
+        public HashSet<long> viewerUids = new HashSet<long>();
+        public HashSet<long> voterUids = new HashSet<long>();
         private List<byte[]> _m_lPackages = new List<byte[]>();
 
         /// <summary>
@@ -84,6 +92,60 @@ namespace WCG.Servers
             _info.setBattleResVersion(battleResVersion);
             _info.setIsOb(watcherUids.Contains(_uid));
             return _info;
+        }
+
+        /// <summary>
+        /// Whether it is an elite record: two camps of human players.
+        /// </summary>
+        public bool isElite()
+        {
+            foreach (ZALSALIO_NormalBattleRecordCamp _camp in camps)
+                if (_camp.getPlayers().Exists(_p => _p.getIsRobot()))
+                    return false;
+            return 2 == camps.Count;
+        }
+
+        /// <summary>
+        /// The record as the live list shows it to _uid: each camp's players, and the camp's win
+        /// index 1 when it won, 0 when it lost, -1 when no camp won (as the client reads it).
+        /// </summary>
+        public ZALSALIO_EliteBattleRecordInfo eliteInfo(long _uid)
+        {
+            ZALSALIO_EliteBattleRecordInfo _info = new ZALSALIO_EliteBattleRecordInfo();
+            _info.setRecordId(recordId);
+            _info.setViewCount(viewCount);
+            _info.setEndTimeSec(endTimeSec);
+            _info.setBattleTimeMs(battleTimeMs);
+            _info.setDungeonId(dungeonId);
+            _info.setCampA(_eliteCamp(0));
+            _info.setCampB(_eliteCamp(1));
+            _info.setIsViewed(viewerUids.Contains(_uid));
+            _info.setBattleResVersion(battleResVersion);
+            _info.setRoomType(roomType);
+            _info.setVoteNum(voterUids.Count);
+            _info.setIsVoted(voterUids.Contains(_uid));
+            return _info;
+        }
+
+        private ZALSALIO_EliteBattleRecordCamp _eliteCamp(int _index)
+        {
+            ZALSALIO_EliteBattleRecordCamp _camp = new ZALSALIO_EliteBattleRecordCamp();
+            _camp.setScore(camps[_index].getScore());
+            _camp.setWinCampIndex(winCampIndex < 0 ? -1 : winCampIndex == _index ? 1 : 0);
+            foreach (ZALSALIO_NormalBattleRecordPlayerInfo _p in camps[_index].getPlayers())
+            {
+                ZALSALIO_EliteBattleRecordPlayerInfo _player = new ZALSALIO_EliteBattleRecordPlayerInfo();
+                _player.setUid(_p.getUid());
+                _player.setIcon(_p.getIcon());
+                _player.setPlayerName(_p.getPlayerName());
+                _player.setGrade(_p.getGrade());
+                _player.setStarHonor(_p.getStarHonor());
+                _player.setLegendScore(_p.getLegendScore());
+                _player.setLineup(_p.getLineup());
+                _player.setIconBgk(_p.getIconBgk());
+                _camp.addPlayers(_player);
+            }
+            return _camp;
         }
 
         /// <summary>

@@ -1,7 +1,8 @@
 // Stand-in for the game's game server: the player's own data (main orders 1, 3, 11, 13, 22):
 // player info, state and params, lineups, the first race chosen (its rewards), name, icon and
 // icon frame, voice setting, mail binding, gift codes, daily rewards, the season rank lists, the battle records (the BattleRecords the
-// account keeps: their list, a record with its replay, the newest, the ranked win/lose counts),
+// account keeps: their list, a record with its replay, the newest, the ranked win/lose counts;
+// the world's elite records for the live list, their replays counted as views, and votes),
 // client data, buffs, quick messages; GM commands are refused (no account is a GM). Each answer
 // is made from the account's state, which the requests change.
 using System;
@@ -105,6 +106,7 @@ namespace WCG.Servers
             _table.on<OBLANOR_003_035_ReqQueryClientVersion>(_onQueryClientVersion);
             _table.on<OBLANOR_003_036_ReqQuickFeedBack>(_onQuickFeedBack);
             _table.on<OBLANOR_003_037_ReqSelectRace>(_onSelectRace);
+            _table.on<OBLANOR_003_038_ReqVoteEliteBattleRecord>(_onVoteEliteBattleRecord);
 
             _table.on<OBLANOR_011_001_ReqQueryClientData>(_onQueryClientData);
             _table.on<OBLANOR_011_002_ReqSaveClientData>(_onSaveClientData);
@@ -425,23 +427,71 @@ namespace WCG.Servers
             _s.send(_ret);
         }
 
+        /// <summary>
+        /// The live list: the world's elite records (BattleRecord.isElite) whose camps hold as
+        /// many players as the type asks (EWCGLiveCompetitionType), the newest first, a page at a
+        /// time, as the asking account sees them.
+        /// </summary>
         private void _onEliteBattleRecords(ClientSession _s, OBLANOR_003_016_ReqEliteBattleRecords _msg)
         {
+            List<BattleRecord> _records = _eliteRecords().FindAll(_r => _r.camps[0].getPlayers().Count == _msg.getType());
+            _records.Sort((_a, _b) => _b.endTimeSec != _a.endTimeSec ? _b.endTimeSec.CompareTo(_a.endTimeSec) : _b.recordId.CompareTo(_a.recordId));
+            int _size = Math.Max(1, _msg.getPageSize());
+            List<ZALSALIO_EliteBattleRecordInfo> _page = new List<ZALSALIO_EliteBattleRecordInfo>();
+            for (int i = (_msg.getReqPage() - 1) * _size; i >= 0 && i < _records.Count && _page.Count < _size; i++)
+                _page.Add(_records[i].eliteInfo(_s.account.uid));
             ZALSALIO_003_016_RetEliteBattleRecords _ret = new ZALSALIO_003_016_RetEliteBattleRecords();
             _ret.setType(_msg.getType());
             _ret.setCurPage(_msg.getReqPage());
-            _ret.setTotalPage(0);
-            _ret.setRecords(new List<ZALSALIO_EliteBattleRecordInfo>());
+            _ret.setTotalPage((_records.Count + _size - 1) / _size);
+            _ret.setRecords(_page);
             _s.send(_ret);
         }
 
+        /// <summary>
+        /// An elite record's messages for its replay, as 003_002 gives them; the view is counted.
+        /// </summary>
         private void _onEliteBattleRecordDetail(ClientSession _s, OBLANOR_003_017_ReqEliteBattleRecordDetail _msg)
         {
+            BattleRecord _record = _eliteRecords().Find(_r => _r.recordId == _msg.getRecordId());
+            if (null != _record)
+            {
+                _record.viewCount++;
+                _record.viewerUids.Add(_s.account.uid);
+            }
             ZALSALIO_003_017_RetEliteBattleRecordDetail _ret = new ZALSALIO_003_017_RetEliteBattleRecordDetail();
-            _ret.setErrCode(ERR_ELITE_BATTLERECORD_INVALID);
+            _ret.setErrCode(null == _record ? ERR_ELITE_BATTLERECORD_INVALID : ERR_NONE);
             _ret.setRecordId(_msg.getRecordId());
-            _ret.setSRecord(string.Empty);
+            _ret.setSRecord(null == _record ? string.Empty : _record.data());
             _s.send(_ret);
+        }
+
+        /// <summary>
+        /// A vote for an elite record, one per account; the answer is its votes.
+        /// </summary>
+        private void _onVoteEliteBattleRecord(ClientSession _s, OBLANOR_003_038_ReqVoteEliteBattleRecord _msg)
+        {
+            BattleRecord _record = _eliteRecords().Find(_r => _r.recordId == _msg.getRecordId());
+            if (null != _record)
+                _record.voterUids.Add(_s.account.uid);
+            ZALSALIO_003_038_RetVoteEliteBattleRecord _ret = new ZALSALIO_003_038_RetVoteEliteBattleRecord();
+            _ret.setErrCode(null == _record ? ERR_ELITE_BATTLERECORD_INVALID : ERR_NONE);
+            _ret.setRecordId(_msg.getRecordId());
+            _ret.setVoteNum(null == _record ? 0 : _record.voterUids.Count);
+            _s.send(_ret);
+        }
+
+        /// <summary>
+        /// The elite records the accounts keep, each once.
+        /// </summary>
+        private List<BattleRecord> _eliteRecords()
+        {
+            List<BattleRecord> _records = new List<BattleRecord>();
+            foreach (Account _a in _m_wWorld.accounts.Values)
+                foreach (BattleRecord _record in _a.battleRecords)
+                    if (_record.isElite() && !_records.Contains(_record))
+                        _records.Add(_record);
+            return _records;
         }
 
         private void _onNewestPlayerBattleRecord(ClientSession _s, OBLANOR_003_018_ReqNewestPlayerBattleRecord _msg)
