@@ -3,12 +3,15 @@
 // row, and the "matches" entry of that id lays out its rooms) is searched as a normal match is
 // (GameMatchOps), with no lineup of the player's own. Once all its players accepted it at the
 // check-ready they go to its confirming step (EWCGUserState CONFIRMING; OnMatchConfirmInfoUpdate
-// names the players and the card selector, RANDOM_STEP), where each player drafts its lineup: a
-// race of the casual's draft pools, then draftPicks times one of up to draftChoices cards drawn at
-// random from the race's pool and not taken yet (its camp mates hear each card taken). A player
-// whose draft is done confirms the match; once all did, the room loads the battle with the drafted
-// lineups (a robot plays the lineup of the first player). Each player's record of the casual
-// match counts the battle's result.
+// names the players, their lineups and ready states, and the card selector, told again to a
+// client that asks, as one logged in again does), where each player makes its lineup. With
+// RANDOM_STEP it drafts it: a race of the casual's draft pools, then draftPicks times one of up to
+// draftChoices cards drawn at random from the race's pool and not taken yet (its camp mates hear
+// each card taken). With another selector it sets it in the team editor (from the cards it can
+// use, with SELECT_IN_OWNED): its camp hears it edit and the lineup set. A player whose lineup is
+// done (drafted, or a unit and a hero) confirms the match; once all did, the room loads the battle
+// with their lineups (a robot plays the lineup of the first player). Each player's record of the
+// casual match counts the battle's result.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -37,6 +40,8 @@ namespace WCG.Servers
         {
             public Casual casual;
             public BattleRoom room;
+            public long matchId;
+            public long deadlineMs;
             public int state = STEP_SELECTING_RACE;
             public Common_Lineup lineup = new Common_Lineup();
             public List<Common_ActorInfo> pending = new List<Common_ActorInfo>();
@@ -47,6 +52,8 @@ namespace WCG.Servers
         // EWCGErrorType
         private const int ERR_NONE = 0;
         private const int ERR_MATCH_SYS_ERR = 1;
+        private const int ERR_MATCH_SETLINEUP_CARDLINE_INVALID = 52;
+        private const int ERR_MATCH_SETLINEUP_INVALID_STATE = 53;
         private const int ERR_MATCH_STARTMATCH_DUNGEON_INVALID = 61;
         private const int ERR_MATCH_STARTMATCH_INVALID_STATE = 64;
         // EWCGUserState
@@ -56,6 +63,9 @@ namespace WCG.Servers
         private const int STEP_SELECTING_RACE = 0;
         private const int STEP_SELECTING_CARD = 1;
         private const int STEP_FINISHED = 2;
+        // EWCGCardSelector
+        private const int SELECT_IN_OWNED = 0;
+        private const int RANDOM_STEP = 3;
 
         private World _m_wWorld;
         private GameMatchOps _m_moMatchOps;
@@ -82,6 +92,9 @@ namespace WCG.Servers
             _table.on<OBLANOR_017_005_ReqChooseRace>(_onChooseRace);
             _table.on<OBLANOR_017_004_ReqChooseCard>(_onChooseCard);
             _table.on<OBLANOR_002_006_ReqConfirmMatchReady>(_onConfirmMatchReady);
+            _table.on<OBLANOR_002_020_ReqQueryMatchConfirmInfo>(_onQueryMatchConfirmInfo);
+            _table.on<OBLANOR_002_021_ReqChangeLineupOnConfirming>(_onChangeLineupOnConfirming);
+            _table.on<OBLANOR_002_050_NotifyEditStateChangedOnConfirming>(_onEditStateChanged);
         }
 
         /// <summary>
@@ -145,28 +158,51 @@ namespace WCG.Servers
         private void _beginConfirm(BattleRoom _room)
         {
             Casual _casual = _m_dCasualOf[_room.match];
-            ZALSALIO_002_020_OnMatchConfirmInfoUpdate _info = new ZALSALIO_002_020_OnMatchConfirmInfoUpdate();
-            _info.setExpiredTime(_casual.confirmSec * 1000L);
-            _info.setDungeonId(_room.match.dungeonId);
-            _info.setMatchId(_m_wWorld.nextSerial());
-            _info.setCardSelectorType(_casual.cardSelector);
+            long _matchId = _m_wWorld.nextSerial();
             foreach (BattleRoom.Seat _seat in _room.seats)
             {
+                // a robot has no draft of its own: it is ready at once
+                if (_seat.isRobot)
+                    continue;
                 Draft _draft = new Draft();
                 _draft.casual = _casual;
                 _draft.room = _room;
-                // a robot has no draft of its own: it is ready at once
-                _draft.isConfirmed = _seat.isRobot;
-                if (!_seat.isRobot)
-                    _m_dDrafts[_seat.account] = _draft;
+                _draft.matchId = _matchId;
+                _draft.deadlineMs = World.nowMs() + _casual.confirmSec * 1000L;
+                _m_dDrafts[_seat.account] = _draft;
+            }
+            foreach (BattleRoom.Seat _seat in _room.seats)
+            {
+                if (_seat.isRobot)
+                    continue;
+                GameMatchOps.setState(_seat.account, STATE_CONFIRMING);
+                _seat.account.send(_confirmInfo(_m_dDrafts[_seat.account]));
+            }
+            _room.onEnded += _dropDrafts;
+        }
+
+        /// <summary>
+        /// The confirming step of the draft's room: its players with their lineups and whether
+        /// they confirmed, and the time left.
+        /// </summary>
+        private ZALSALIO_002_020_OnMatchConfirmInfoUpdate _confirmInfo(Draft _of)
+        {
+            ZALSALIO_002_020_OnMatchConfirmInfoUpdate _info = new ZALSALIO_002_020_OnMatchConfirmInfoUpdate();
+            _info.setExpiredTime(Math.Max(0L, _of.deadlineMs - World.nowMs()));
+            _info.setDungeonId(_of.room.match.dungeonId);
+            _info.setMatchId(_of.matchId);
+            _info.setCardSelectorType(_of.casual.cardSelector);
+            foreach (BattleRoom.Seat _seat in _of.room.seats)
+            {
+                Draft _draft = _seat.isRobot ? null : _m_dDrafts[_seat.account];
                 ZALSALIO_MatchPlayerInfo _player = new ZALSALIO_MatchPlayerInfo();
                 _player.setUid(_seat.uid);
                 _player.setCampId(_seat.campId);
                 _player.setGoupId(_seat.groupId);
                 _player.setPlayerName(_seat.name);
                 _player.setPlayerLvl(_seat.level);
-                _player.setIsReady(_seat.isRobot);
-                _player.setLineup(_draft.lineup);
+                _player.setIsReady(null == _draft || _draft.isConfirmed);
+                _player.setLineup(null == _draft ? new Common_Lineup() : _draft.lineup);
                 _player.setGrades(_seat.grades);
                 _player.setStarhoner(_seat.starhoner);
                 _player.setLegendscore(_seat.legendscore);
@@ -175,14 +211,68 @@ namespace WCG.Servers
                 _player.setPlayerIconBgk(_seat.iconBgk);
                 _info.addPlayerList(_player);
             }
-            foreach (BattleRoom.Seat _seat in _room.seats)
+            return _info;
+        }
+
+        private void _onQueryMatchConfirmInfo(ClientSession _s, OBLANOR_002_020_ReqQueryMatchConfirmInfo _msg)
+        {
+            Draft _draft;
+            if (!_m_dDrafts.TryGetValue(_s.account, out _draft))
             {
-                if (_seat.isRobot)
-                    continue;
-                GameMatchOps.setState(_seat.account, STATE_CONFIRMING);
-                _seat.account.send(_info);
+                Console.WriteLine("[game] uid " + _s.account.uid + " asks for its match's confirmation but confirms none");
+                return;
             }
-            _room.onEnded += _dropDrafts;
+            _s.send(_confirmInfo(_draft));
+        }
+
+        /// <summary>
+        /// A lineup set at the confirmation (not a draft's): with SELECT_IN_OWNED, of cards the
+        /// player can use. The player and its camp mates hear it.
+        /// </summary>
+        private void _onChangeLineupOnConfirming(ClientSession _s, OBLANOR_002_021_ReqChangeLineupOnConfirming _msg)
+        {
+            Draft _draft;
+            Common_Lineup _lineup = _msg.getLineupInfo();
+            int _err = ERR_NONE;
+            if (!_m_dDrafts.TryGetValue(_s.account, out _draft) || RANDOM_STEP == _draft.casual.cardSelector || _draft.isConfirmed)
+                _err = ERR_MATCH_SETLINEUP_INVALID_STATE;
+            else if (SELECT_IN_OWNED == _draft.casual.cardSelector && !GamePlayerOps.canUseAll(_s.account, _lineup))
+                _err = ERR_MATCH_SETLINEUP_CARDLINE_INVALID;
+            ZALSALIO_002_021_RetChangeLineupOnConfirming _ret = new ZALSALIO_002_021_RetChangeLineupOnConfirming();
+            _ret.setErrorCode(_err);
+            _s.send(_ret);
+            if (ERR_NONE != _err)
+                return;
+            _draft.lineup = _lineup;
+            ZALSALIO_002_041_OnMatchMemberLineUpdated _updated = new ZALSALIO_002_041_OnMatchMemberLineUpdated();
+            _updated.setUid(_s.account.uid);
+            _updated.setLineupInfo(_lineup);
+            _sendCamp(_draft.room, _s.account, true, _updated);
+        }
+
+        /// <summary>
+        /// The player opened or left the team editor: its camp mates hear it.
+        /// </summary>
+        private void _onEditStateChanged(ClientSession _s, OBLANOR_002_050_NotifyEditStateChangedOnConfirming _msg)
+        {
+            Draft _draft;
+            if (!_m_dDrafts.TryGetValue(_s.account, out _draft))
+                return;
+            ZALSALIO_002_042_OnPartnerEditChangedOnConfirming _editing = new ZALSALIO_002_042_OnPartnerEditChangedOnConfirming();
+            _editing.setUid(_s.account.uid);
+            _editing.setIsEditing(_msg.getIsEditing());
+            _sendCamp(_draft.room, _s.account, false, _editing);
+        }
+
+        /// <summary>
+        /// Sends a message to the players of _from's camp (_from too, when _withSelf).
+        /// </summary>
+        private static void _sendCamp(BattleRoom _room, Account _from, bool _withSelf, PelneVia._IALProtocolStructure _msg)
+        {
+            BattleRoom.Seat _self = _room.findSeat(_from);
+            foreach (BattleRoom.Seat _seat in _room.seats)
+                if (!_seat.isRobot && _seat.campId == _self.campId && (_withSelf || _seat != _self))
+                    _seat.account.send(_msg);
         }
 
         /// <summary>
@@ -291,14 +381,15 @@ namespace WCG.Servers
         }
 
         /// <summary>
-        /// A player whose draft is done confirms the match; every player hears it, and once all
-        /// did the battle loads with the drafted lineups.
+        /// A player whose lineup is done confirms the match; every player hears it, and once all
+        /// did the battle loads with their lineups.
         /// </summary>
         private void _onConfirmMatchReady(ClientSession _s, OBLANOR_002_006_ReqConfirmMatchReady _msg)
         {
             Draft _draft;
-            bool _isValid = _m_dDrafts.TryGetValue(_s.account, out _draft) && STEP_FINISHED == _draft.state
-                && BattleRoom.CONFIRMING == _draft.room.state;
+            bool _isValid = _m_dDrafts.TryGetValue(_s.account, out _draft) && BattleRoom.CONFIRMING == _draft.room.state
+                && (RANDOM_STEP == _draft.casual.cardSelector ? STEP_FINISHED == _draft.state
+                    : _draft.lineup.getActorList().Count > 0 && _draft.lineup.getHeroActorList().Count > 0);
             ZALSALIO_002_006_RetConfirmMatchReady _ret = new ZALSALIO_002_006_RetConfirmMatchReady();
             _ret.setErrorCode(_isValid ? ERR_NONE : ERR_MATCH_SYS_ERR);
             _s.send(_ret);
@@ -343,10 +434,14 @@ namespace WCG.Servers
                 _casual.draftPicks = ServerData._optInt(_p.Value, "draftPicks", 0);
                 _casual.draftChoices = ServerData._optInt(_p.Value, "draftChoices", 0);
                 _casual.confirmSec = ServerData._optInt(_p.Value, "confirmSec", 0);
-                foreach (JsonProperty _race in _p.Value.GetProperty("draftPools").EnumerateObject())
+                JsonElement _pools;
+                if (_p.Value.TryGetProperty("draftPools", out _pools))
                 {
-                    _casual.cards[long.Parse(_race.Name)] = _readIds(_race.Value, "cards");
-                    _casual.heroes[long.Parse(_race.Name)] = _readIds(_race.Value, "heroes");
+                    foreach (JsonProperty _race in _pools.EnumerateObject())
+                    {
+                        _casual.cards[long.Parse(_race.Name)] = _readIds(_race.Value, "cards");
+                        _casual.heroes[long.Parse(_race.Name)] = _readIds(_race.Value, "heroes");
+                    }
                 }
                 _casuals.Add(_casual);
             });

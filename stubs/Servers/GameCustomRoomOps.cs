@@ -135,6 +135,7 @@ namespace WCG.Servers
         private const int TEAM_CUSTOM_TEAMING = 2;
         private const int CONFIRM_NONE = 0;
         private const int CONFIRM_CUSTOM_TEAMING = 2;
+        private const int CONFIRM_CASUAL_MATCH = 4;
         // EWCGCustomRoomState
         private const int ROOM_FULL = 0;
         private const int ROOM_CAN_FIGHT = 1;
@@ -213,12 +214,15 @@ namespace WCG.Servers
 
         #region requests
         /// <summary>
-        /// A member of a room is confirming its custom team; the stand-in has no other confirming.
+        /// A member of a room is confirming its custom team; a player of a match room at its
+        /// confirming step (only casual matches have one, GameCasualOps) its casual match.
         /// </summary>
         private void _onQueryConfirmType(ClientSession _s, OBLANOR_003_021_ReqQueryConfirmType _msg)
         {
+            BattleRoom _match = _m_moMatchOps.findRoom(_s.account);
             ZALSALIO_003_021_RetQueryConfirmType _ret = new ZALSALIO_003_021_RetQueryConfirmType();
-            _ret.setConfirmType(null == _findRoom(_s.account) ? CONFIRM_NONE : CONFIRM_CUSTOM_TEAMING);
+            _ret.setConfirmType(null != _findRoom(_s.account) ? CONFIRM_CUSTOM_TEAMING
+                : null != _match && BattleRoom.CONFIRMING == _match.state ? CONFIRM_CASUAL_MATCH : CONFIRM_NONE);
             _s.send(_ret);
         }
 

@@ -288,15 +288,7 @@ namespace WCG.Servers
         {
             Account _a = _s.account;
             Common_Lineup _lineup = _msg.getLineup();
-            int _err = ERR_NONE;
-            List<Common_ActorInfo> _actors = new List<Common_ActorInfo>(_lineup.getActorList());
-            _actors.AddRange(_lineup.getHeroActorList());
-            foreach (Common_ActorInfo _actor in _actors)
-            {
-                ZALSALIO_PlayerCardInfo _card;
-                if (null == _actor || !_a.cards.TryGetValue(_actor.getActorId(), out _card) || !(_card.getIsUnLocked() || _card.getCanUseNum() > 0))
-                    _err = ERR_UNKNOWN;
-            }
+            int _err = canUseAll(_a, _lineup) ? ERR_NONE : ERR_UNKNOWN;
             if (ERR_NONE == _err)
             {
                 _a.lineups[new KeyValuePair<long, long>(_msg.getTeamConfigID(), _lineup.getRaceId())] = _lineup;
@@ -306,6 +298,23 @@ namespace WCG.Servers
             ZALSALIO_003_020_RetSaveLineup _ret = new ZALSALIO_003_020_RetSaveLineup();
             _ret.setErrCode(_err);
             _s.send(_ret);
+        }
+
+        /// <summary>
+        /// Whether every card of the lineup is one the account can use (unlocked, or with uses
+        /// left, as the client's WCGCardInfo.isCanUse).
+        /// </summary>
+        internal static bool canUseAll(Account _a, Common_Lineup _lineup)
+        {
+            List<Common_ActorInfo> _actors = new List<Common_ActorInfo>(_lineup.getActorList());
+            _actors.AddRange(_lineup.getHeroActorList());
+            foreach (Common_ActorInfo _actor in _actors)
+            {
+                ZALSALIO_PlayerCardInfo _card;
+                if (null == _actor || !_a.cards.TryGetValue(_actor.getActorId(), out _card) || !(_card.getIsUnLocked() || _card.getCanUseNum() > 0))
+                    return false;
+            }
+            return true;
         }
 
         /// <summary>
