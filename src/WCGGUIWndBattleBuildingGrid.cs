@@ -200,6 +200,10 @@ public class WCGGUIWndBattleBuildingGrid : _ATWCGGUIWndBattleGrid<WCGGGUIMonoBat
                 if (_m_lChildItemList[j].ActorRefObj.id == wTmpItemData.actorRefObj.id)
                 {
                     bHasItem = true;
+                    // A card swapped for another of the same building keeps the item, which now
+                    // puts up the building for the new card.
+                    if (_m_lChildItemList[j].buildingItemData.cardProduce != wTmpItemData.cardProduce)
+                        _m_lChildItemList[j].setBuildingInfo(wTmpItemData);
                     break;
                 }
             }

@@ -148,7 +148,9 @@ public class BattleJobTests
     /// <summary>
     /// The barracks card, tapped, offers its replace button: the replace window lists the cards
     /// of the same tier that the player holds and has not brought (soldier 100102), and the one
-    /// tapped takes the soldier card's place in the battle (the server relays the exchange).
+    /// tapped takes the soldier card's place in the battle (the server relays the exchange). The
+    /// card, dragged onto the player's half, puts up the barracks; a soldier of the new card
+    /// ordered there and sent out destroys the robot's base.
     /// </summary>
     [Fact]
     public void ABarCardIsReplacedFromTheReplaceWindow()
@@ -163,9 +165,20 @@ public class BattleJobTests
             _game.runUntil(() => GameRun.isShown(WCGGGUIWndBuildingReplace.instance.wnd));
             WCGGGUIMonoCommonActorItem offered = Assert.Single(GameRun.shownCells(WCGGGUIWndBuildingReplace.instance.wnd.monoRaceArmsGrid));
             GameRun.tap(offered.btnSelect);
-            _game.runUntil(() => null != battle.SelfTeam.CardMgr.GetProduce(100102));
+            _game.runUntil(() => null != battle.SelfTeam.CardMgr.GetProduce(100102)
+                && 100102 == WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(100301).ProduceActorRefObj.id);
             Assert.Null(battle.SelfTeam.CardMgr.GetProduce(100101));
             Assert.False(GameRun.isShown(WCGGGUIWndBuildingReplace.instance.wnd));
+
+            WCGActorCardMgr.CardProduce soldiers = battle.SelfTeam.CardMgr.GetProduce(100102);
+            _game.drag(barracksCard.dragOpGo, GameRun.screenPoint(8, 8));
+            _game.runUntil(() => null != soldiers.ConditionActor && null != WCGGGUIWndBattleBar.instance.ArmsSubWnd.getItemWithActorRef(100102));
+            WCGGGUIMonoBattleGridActorItem soldierCard = WCGGGUIWndBattleBar.instance.ArmsSubWnd.getItemWithActorRef(100102).wnd;
+            GameRun.tap(soldierCard.btnMore);
+            _game.runUntil(() => 1 == soldiers.ViewHaveCount);
+            WCGActorLogic robotBase = _actorsOf(battle, 100401).Find(_a => _a.BelongTeam.GroupObj.id == 2);
+            _game.drag(soldierCard.dragOpGo, GameRun.screenPoint(10, 13));
+            _game.runUntil(() => 1 == _actorsOf(battle, 100102).Count && robotBase.IsDeath());
         });
     }
 

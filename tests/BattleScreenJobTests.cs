@@ -212,6 +212,54 @@ public class BattleScreenJobTests
     }
 
     /// <summary>
+    /// The barracks, dragged from the bar onto the player's half, offers no operations until it is
+    /// selected: a tap on it on the map selects it, and its operation grid shows its two
+    /// operations; the training, tapped there, is relayed to both players and done 3 s later. A
+    /// tap on the rival's barracks selects it, but the rival's unit offers the player none of its
+    /// operations; a tap on empty ground selects nothing.
+    /// </summary>
+    [Fact]
+    public void BarracksTappedOnTheMapOffersItsOperations()
+    {
+        GameRun.play(_game =>
+        {
+            using (Peer peer = _enterRankedBattle(_game, "commander"))
+            {
+                WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+                WCGActorLogicMgr selection = battle.SelfTeam.ActorMgr;
+                _game.drag(WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(24, 20));
+                OBLANOR_010_011_PutPreBuilding rivalBuilds = new OBLANOR_010_011_PutPreBuilding();
+                rivalBuilds.setActorId(100101);
+                rivalBuilds.setPutX(8);
+                rivalBuilds.setPutY(8);
+                rivalBuilds.setClientOpSerialize(1);
+                peer.send(rivalBuilds);
+                _game.runUntil(() => null != selection.getFirstActor(100301) && null != battle.GetTeam(1).ActorMgr.getFirstActor(100301));
+                WCGActorLogic barracks = selection.getFirstActor(100301);
+                System.Func<WCGGGUIMonoActorOperationItem[]> operations = () => WCGGGUIWndBlood.instance.wnd.operationGridParentGo.GetComponentsInChildren<WCGGGUIMonoActorOperationItem>();
+                _game.runFor(0.5);
+                Assert.Empty(operations());
+
+                _game.tap(24, 20);
+                Assert.Same(barracks, selection.SelectActorLogic);
+                _game.runUntil(() => 2 == operations().Length);
+                GameRun.tap(operations()[1].btnOperation);
+                ZALSALIO_010_013_DoActorOperation started = peer.waitFor<ZALSALIO_010_013_DoActorOperation>(_game);
+                Assert.Equal(2, started.getOperationId());
+                Assert.Equal(barracks.Sid, started.getActorSerialize());
+                _game.runUntil(() => 1 == barracks.aiValueMgr.getAIValue(1));
+
+                _game.tap(8, 8);
+                Assert.Same(battle.GetTeam(1).ActorMgr.getFirstActor(100301), selection.SelectActorLogic);
+                _game.runFor(0.5);
+                Assert.Empty(operations());
+                _game.tap(16, 16);
+                Assert.Null(selection.SelectActorLogic);
+            }
+        });
+    }
+
+    /// <summary>
     /// The hero card, dragged onto the player's half, puts up the barracks the hero waits in, and
     /// dragged out again sends the hero out. Its skill button, dragged, aims the hero's active
     /// skill at a cell near the hero: the cast is relayed to both players, and the hero casts it

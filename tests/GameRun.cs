@@ -33,10 +33,10 @@ using Xunit;
 /// GameRun.asNewProcess and GameRun.start(false) or startServers itself.
 /// GameRun.shownCells gives the items a window's container shows; _game.drag drags a window's part
 /// (a battle bar's card) to a point of the screen, GameRun.screenPoint where a part or a map cell
-/// shows. Tests of the rules below the jobs that need the engine but not the game's start use
-/// GameRun.startMain (the engine with the framework's main MonoBehaviour), GameRun.writePatch
-/// (bundles of their own, as a patch) and GameRun.loadTables (the game's tables as the boot reads
-/// them).
+/// shows, _game.tap(x, z) taps a map cell. Tests of the rules below the jobs that need the engine
+/// but not the game's start use GameRun.startMain (the engine with the framework's main
+/// MonoBehaviour), GameRun.writePatch (bundles of their own, as a patch) and GameRun.loadTables
+/// (the game's tables as the boot reads them).
 /// The boot scene is the PC build (no platform SDK). GameRun.playOnDevice starts the game as a
 /// phone build instead (WCGMainCameraMono.isUseSDK, clientPlat ANDROID): the platform SDK's
 /// config, login and pay platforms, the IM SDK, and a login through the platform's sign-in
@@ -310,6 +310,19 @@ public sealed class GameRun : IDisposable
     {
         Vector3 point = WCGCameraController.instance.controlCamera.WorldToScreenPoint(new Vector3(_x, 0, _z));
         return new Vector2(point.x, point.y);
+    }
+
+    /// <summary>
+    /// A finger (the mouse's left button) pressed on the battle's map where the cell (x, z) shows
+    /// and lifted there a frame later, as the battle's input reads it.
+    /// </summary>
+    public void tap(int _x, int _z)
+    {
+        Vector2 point = screenPoint(_x, _z);
+        Input.setMouse(point, true);
+        EngineLoop.runFrame(1f / 30f);
+        Input.setMouse(point, false);
+        EngineLoop.runFrame(1f / 30f);
     }
 
     static void _handOn<T>(GameObject _go, Action<T> _event)

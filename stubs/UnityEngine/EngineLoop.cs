@@ -272,6 +272,9 @@ namespace UnityEngine
             return null;
         }
 
+        // The objects of the scene (destroyed ones may stay until the frame's end).
+        internal static List<GameObject> _sceneObjects { get { return _g_lObjects; } }
+
         internal static void _registerGameObject(GameObject _go)
         {
             _g_lObjects.Add(_go);

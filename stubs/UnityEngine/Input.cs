@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.dll): the input devices. The player here has a mouse
-// and no touch screen and no gyroscope; the mouse is not moved and no button is held.
+// and no touch screen and no gyroscope; the mouse is still and no button is held unless the one who
+// drives the player (the tests) moves it and holds its left button (setMouse).
 using System;
 
 namespace UnityEngine
@@ -20,6 +21,13 @@ namespace UnityEngine
         public static Vector3 mousePosition { get { return _g_vMousePosition; } }
 
         public static Gyroscope gyro { get { return _g_gGyro; } }
+
+        // The driver's hand: the mouse moved to the screen point, its left button held or let go.
+        public static void setMouse(Vector2 position, bool leftButtonHeld)
+        {
+            _g_vMousePosition = new Vector3(position.x, position.y, 0f);
+            _g_aMouseButtons[0] = leftButtonHeld;
+        }
 
         // 0 left, 1 right, 2 middle.
         public static bool GetMouseButton(int button)
