@@ -16,6 +16,12 @@ public class ShopJobTests
     {
         GameRun.play(_game =>
         {
+            // The daily shop sells 250 card coins and two gift boxes (told to the client at login).
+            lock (_game.servers.world.lockObj)
+            {
+                _game.servers.world.data.shops[(int)EWCGShopType.DAILY][0].count = 250;
+                _game.servers.world.data.shops[(int)EWCGShopType.DAILY][1].count = 2;
+            }
             Account account = _game.login("shopper");
 
             // The left bar's shop button opens the shop on the daily shop, which asks for its goods.
@@ -24,12 +30,18 @@ public class ShopJobTests
             Assert.Equal(EWCGShopType.DAILY, WCGGGUIWndShop.instance.shopType);
             Assert.Equal(2, cells.Count);
             Assert.Equal("5", cells[0].canBuyNumText.text);
+            // Each cell shows its goods as an item, with its name and the count the server sells.
+            _game.runUntil(() => cells.TrueForAll(c => null != _item(c)));
+            Assert.Equal("#*shop_goods_card_coin", _item(cells[0]).txtName.text);
+            Assert.Equal("x250", _item(cells[0]).txtNum.text);
+            Assert.Equal("#*shop_goods_gift_box", _item(cells[1]).txtName.text);
+            Assert.Equal("x2", _item(cells[1]).txtNum.text);
 
-            // 100 card coins for 500 silver: the buy bar (five can be bought), then the server's answer.
+            // 250 card coins for 500 silver: the buy bar (five can be bought), then the server's answer.
             _buy(_game, cells[0]);
             _game.runUntil(() => 1 == LANRARIADailyShopMgr.instance.getShopGoosInfoBySid(1).buyTimeNum);
             Assert.Equal(4500, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.SILVER));
-            Assert.Equal(1100, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.CARD_COIN));
+            Assert.Equal(1250, WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.CARD_COIN));
             Assert.Equal(4500, account.getCurrency((int)EWCGCurrency.SILVER));
             Assert.Equal("4", cells[0].canBuyNumText.text);
             Assert.False(WCGGGUIWndShopGoodsBuyBar.instance.isShow);
@@ -333,6 +345,14 @@ public class ShopJobTests
         GameRun.tap(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
         _game.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow && LANRARIADailyShopMgr.instance.shopGoodsList.Count == 2);
         return GameRun.shownCells(WCGGGUIWndDailyShopBar.instance.wnd.monoShopGrid);
+    }
+
+    /// <summary>
+    /// The item a goods cell shows its goods in, once loaded.
+    /// </summary>
+    static WCGGGUIMonoItem _item(WCGGGUIMonoCommonShopGoods _cell)
+    {
+        return _cell.monoItem.itemParent.gameObject.GetComponentInChildren<WCGGGUIMonoItem>(false);
     }
 
     /// <summary>
