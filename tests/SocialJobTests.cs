@@ -685,8 +685,9 @@ public class SocialJobTests
     }
 
     /// <summary>
-    /// The guild's shop tab lists the guild shop's goods; one is bought for guild coins. With too
-    /// few left for another, the buy sends nothing and says so.
+    /// The guild's shop tab lists the guild shop's goods (a cell's item shows its name and count);
+    /// one is bought for guild coins. With too few left for another, the buy sends nothing and says
+    /// so.
     /// </summary>
     [Fact]
     public void GuildShopSellsGoodsForGuildCoins()
@@ -704,6 +705,10 @@ public class SocialJobTests
             GameRun.tap(WCGGGUIWndGuildInfo.instance.wnd.monoTabList[3].monoTab.btnSelect);
             _game.runUntil(() => WCGGGUIWndGuildShop.instance.isShow && 1 == LANRARIAGuildShopMgr.instance.shopGoodsList.Count);
             WCGGGUIMonoCommonShopGoods cell = Assert.Single(GameRun.shownCells(WCGGGUIWndGuildShop.instance.wnd.monoShopGrid));
+            WCGGGUIMonoItem item = null;
+            _game.runUntil(() => GameRun.isShown(item = cell.monoItem.itemParent.gameObject.GetComponentInChildren<WCGGGUIMonoItem>(true)));
+            Assert.Equal("#*item_summon_speed", item.txtName.text);
+            Assert.Equal("x1", item.txtNum.text);
 
             GameRun.tap(cell.goodsBtn);
             _game.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow);
