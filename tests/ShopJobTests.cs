@@ -58,6 +58,12 @@ public class ShopJobTests
             Assert.Equal("#*skill_1002", WCGGGUIWndCardFirstUnlockSkillDetail.instance.wnd.txtSkillName.text);
             GameRun.tap(WCGGGUIWndCardFirstUnlockSkillDetail.instance.wnd.btnClose);
             _game.runUntil(() => !WCGGGUIWndCardFirstUnlockSkillDetail.instance.isShow);
+            // The card on the window: the normal item loaded under its part, at level 1.
+            UnityEngine.GameObject cardParent = WCGGGUIWndCardFirstUnlock.instance.wnd.actorCard.itemParent.gameObject;
+            _game.runUntil(() => null != cardParent.GetComponentInChildren<WCGGGUIMonoItem>(false));
+            WCGGGUIMonoItem card = cardParent.GetComponentInChildren<WCGGGUIMonoItem>(false);
+            Assert.Equal("#*actor_100102", card.txtName.text);
+            Assert.Equal("1", card.txtNum.text);
             GameRun.tap(WCGGGUIWndCardFirstUnlock.instance.wnd.btnClose);
             _game.runUntil(() => !WCGGGUIWndCardFirstUnlock.instance.isShow);
             lock (_game.servers.world.lockObj)
