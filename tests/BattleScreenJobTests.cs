@@ -74,7 +74,10 @@ public class BattleScreenJobTests
     /// invited the player. The mini map's attack remark, tapped, then a tap on the mini map: the
     /// remark is put there, relayed to both players, and the player's mini map shows it. The
     /// camp's shared building's operation, started and cancelled from its grid, reaches both. The
-    /// team's battle, surrendered, is replayed from its settlement with a team battle's window.
+    /// ally's population panel shows its population, which its soldier ordered raises; a drag on
+    /// the mini map tells the ally the player's view, and the ally's view told shows its box on
+    /// the mini map. The team's battle, surrendered, is replayed from its settlement with a team
+    /// battle's window.
     /// </summary>
     [Fact]
     public void MapRemarkAndSharedOperationReachTheTeamMate()
@@ -116,6 +119,40 @@ public class BattleScreenJobTests
                 GameRun.tap(progress.cancel);
                 Assert.Equal(shared.Sid, peer.waitFor<ZALSALIO_010_034_CancelShareActorOperation>(_game).getActorSerialize());
                 _game.runUntil(() => !shared.OperationInfo.isOpIng && shareTeam == shared.BelongTeam);
+
+                // The ally's population, 0, becomes 1 once it puts up its barracks and orders a
+                // soldier there.
+                UnityEngine.UI.Text allyPopulation = _findPart<WCGGGUIMonoBattleFriendPopulationPrefab>(WCGGGUIWndBattleFriendPopulationBar.instance.wnd, _p => true).populationText;
+                Assert.True(allyPopulation.gameObject.activeInHierarchy && "0" == allyPopulation.text);
+                OBLANOR_010_011_PutPreBuilding barracks = new OBLANOR_010_011_PutPreBuilding();
+                barracks.setActorId(100101);
+                barracks.setPutX(8);
+                barracks.setPutY(8);
+                barracks.setClientOpSerialize(1);
+                peer.send(barracks);
+                OBLANOR_010_015_AddProduceActor order = new OBLANOR_010_015_AddProduceActor();
+                order.setActorId(100101);
+                order.setNum(1);
+                order.setClientOpSerialize(2);
+                peer.send(order);
+                _game.runUntil(() => "1" == allyPopulation.text);
+
+                // A drag on the mini map moves the player's view, which the ally is told; the
+                // ally's view, told to the player, shows as its box on the mini map.
+                GameObject miniMap = screen.miniMap.miniMapRawImage.gameObject;
+                RectTransform view = (RectTransform)screen.miniMap.transform.Find("minimap_view(Clone)");
+                _game.drag(miniMap, GameRun.screenPoint(miniMap) + new Vector2(30, 10));
+                peer.waitFor<ZALSALIO_010_038_RetSyncView>(_game, _m => battle.SelfTeam.GroupObj.id == _m.getGroupid() && (int)view.anchoredPosition.x == _m.getCenterX() && (int)view.anchoredPosition.y == _m.getCenterZ());
+                OBLANOR_010_038_ReqSyncView allyView = new OBLANOR_010_038_ReqSyncView();
+                allyView.setGroupid(1);
+                allyView.setScale(1);
+                peer.send(allyView);
+                Transform allyBox = null;
+                _game.runUntil(() => null != (allyBox = screen.miniMap.transform.Find("minimap_friend_view(Clone)")));
+                allyView.setCenterX(-20);
+                allyView.setCenterZ(15);
+                peer.send(allyView);
+                _game.runUntil(() => new Vector2(-20, 15) == ((RectTransform)allyBox).anchoredPosition);
 
                 // The player's surrender, which its mate accepts, loses the battle; the
                 // settlement's replay plays it again, with the team window of a team battle.
