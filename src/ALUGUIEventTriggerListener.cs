@@ -39,9 +39,24 @@ public class ALUGUIEventTriggerListener : MonoBehaviour, IPointerDownHandler, IP
 
     private Vector2 _m_vPressPos;
     private Vector2 _m_vTempMovDis;
+    private PointerEventData _m_tPressEventData = null;
+
+    void OnDisable()
+    {
+        // A release lost while inactive must not leave the press held.
+        _m_bIsMove = false;
+        _m_bIsPointerDown = false;
+        _m_fLongPressTriggerTime = 0;
+        _m_tPressEventData = null;
+    }
 
     void Update()
     {
+        if (_m_bIsPointerDown && null != _m_tPressEventData)
+        {
+            _checkMove(_m_tPressEventData.position);
+        }
+
         // Fires at most once per press, half a second after pointer down. Unscaled time keeps it
         // working while timeScale is 0.
         if (_m_bIsPointerDown && !_m_bIsMove && !_m_bLongPressTriggered && Time.unscaledTime >= _m_fLongPressTriggerTime)
@@ -159,9 +174,14 @@ public class ALUGUIEventTriggerListener : MonoBehaviour, IPointerDownHandler, IP
     //-----------------------------------
     public void OnMove(AxisEventData eventData)
     {
+        // Navigation moves carry a direction, not a position, so they do not count as pointer movement.
+    }
+
+    private void _checkMove(Vector2 _pos)
+    {
         if (_m_bIsPointerDown && !_m_bIsMove && !_m_bLongPressTriggered)
         {
-            _m_vTempMovDis = eventData.moveVector - _m_vPressPos;
+            _m_vTempMovDis = _pos - _m_vPressPos;
             // Integer division sets the threshold, e.g. 1920 / 20 = 96 pixels across.
             if (Math.Abs(_m_vTempMovDis.x) > Screen.width / 20 || Math.Abs(_m_vTempMovDis.y) > Screen.height / 20)
             {
@@ -227,6 +247,7 @@ public class ALUGUIEventTriggerListener : MonoBehaviour, IPointerDownHandler, IP
         _m_bIsPointerDown = true;
         _m_bLongPressTriggered = false;
         _m_vPressPos = eventData.pressPosition;
+        _m_tPressEventData = eventData;
 
         if (null != _m_dOnPress)
         {
