@@ -21,15 +21,11 @@ public class ActorPanelProperty : System.IComparable<ActorPanelProperty>
         actorProperty = _actorProperty;
         sortId = _sortId;
 
-        // Crit damage is stored as a bonus over a base of 10000, so the base is added before
-        // display; a zero next-level gain stays zero so no change text appears.
+        // Crit damage is stored as a bonus over a base of 10000, so the base is added to the value
+        // before display; the next-level gain is a difference and takes no base.
         if (_propertyRef.property_type == EWCGActorPanelPropertyType.CRIT_DMG_PER)
         {
             _value += 10000;
-            if (_nextGradePlus != 0)
-            {
-                _nextGradePlus += 10000;
-            }
         }
         _m_fNextGradePlus = _nextGradePlus;
         valueString = _getValueString(_propertyRef, _value);
@@ -101,8 +97,8 @@ public class ActorPanelProperty : System.IComparable<ActorPanelProperty>
     }
     private string _getAddValueString(WCGPropertyRefObj _propertyRef, float _value)
     {
-        // Unlike _getValueString, the percent branch here does not divide by 100.
-        string _valueString = propertyRef.is_per ? _value.ToString("f1") + "%" : (((_value - (int)_value) > 0) ? _value.ToString("f1") : _value.ToString());
+        // Like _getValueString, the percent branch here divides by 100.
+        string _valueString = propertyRef.is_per ? (_value / 100).ToString("f1") + "%" : (((_value - (int)_value) > 0) ? _value.ToString("f1") : _value.ToString());
         if (_propertyRef.property_type == EWCGActorPanelPropertyType._ATTACK_INTERVAL || _propertyRef.property_type == EWCGActorPanelPropertyType.DEPLOY_TIME)
         {
             _valueString += WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*second");
