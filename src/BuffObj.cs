@@ -531,10 +531,11 @@ public class BuffObj
 
         _m_iTriggerCount = _info.getTriggerCount();
 
-        // Restores the layers and shield directly; _m_lMaxShield is not restored here.
+        // Restores the layers and shield directly; _m_lMaxShield is taken from the restored shield.
         _m_iLayers = _info.getLayer();
 
         _m_lShield = _info.getShield();
+        _m_lMaxShield = _m_lShield;
 
         _m_iParryCount = _info.getParryCount();
     }
