@@ -26,7 +26,7 @@ public class BuildingRecOpInfo : Actor3DRecOpInfo
 		}
 		
 		// _m_alActorLevel can be null if the actor lookup failed in the base constructor.
-		long heroId = _m_alActorLevel.evolve_actor;
+		long heroId = _m_alActorLevel == null ? 0 : _m_alActorLevel.evolve_actor;
 
         if (heroId == 0)
         {
