@@ -66,7 +66,14 @@ public class ALResourcePatchLoadWWWDelegate : _AALHttpDownloadDelegate,
 
     protected void _writeFileThread()
     {
-        _m_rcResourceCore._addPatchFile(_m_viVersionInfo, _m_sDownloadLocalPath, this);
+        try
+        {
+            _m_rcResourceCore._addPatchFile(_m_viVersionInfo, _m_sDownloadLocalPath, this);
+        }
+        catch (Exception e)
+        {
+            UnityEngine.Debug.LogError("Resource Core Add Patch File Fail: " + _m_viVersionInfo.assetPath + " " + e);
+        }
         // Sets the reported size to the full file size once unpacking returns, so progress ends at
         // complete.
         _m_lUnzipSize               = _m_viVersionInfo.fileSize;
