@@ -96,6 +96,9 @@ namespace GarvaFen
         }
         protected void _loadUIDelegate(GameObject _go)
         {
+            // Set to -1 by _discard, so a window discarded mid-load never builds its mono.
+            if (_m_lLoadSerialize == -1) return;
+
             if (null == _go)
             {
                 Debug.LogError("Load GUI Assset: " + _monoAssetPath + " res file load fail!");
