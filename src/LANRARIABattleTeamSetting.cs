@@ -57,21 +57,18 @@ public class LANRARIABattleTeamSetting : WCGSingleton<LANRARIABattleTeamSetting>
     }
 
     /// <summary>
-    /// Stops at the first team config that reports it held the card.
+    /// Passes the new level to every team config that may hold the card.
     /// </summary>
     public void onActorUpdate(Common.ZALSALIO_PlayerCardInfo _cardInfo)
     {
         for (int i = 0; i < _m_lTeamConfigInfoList.Count; ++i)
         {
-            if (_m_lTeamConfigInfoList[i].updateActorLevel(_cardInfo.getCardId(), _cardInfo.getLevel()))
-            {
-                break;
-            }
+            _m_lTeamConfigInfoList[i].updateActorLevel(_cardInfo.getCardId(), _cardInfo.getLevel());
         }
     }
 
     /// <summary>
-    /// Unlike the level update, this walks every config without stopping early.
+    /// Like the level update, this walks every config without stopping early.
     /// </summary>
     public void onUpdateActorSkin(WCGCardSkinInfo _skinInfo)
     {
