@@ -53,13 +53,14 @@ public class LANRARIACommonShopMgr : _IShopProtoDeal
     protected void refreshShopInfo(long _countdownTime, bool _isHaveFlashIcon)
     {
         // Stored as an absolute point on the realtimeSinceStartup clock, in whole units. For
-        // example, 300 received at 12.7 gives 300 + 12 = 312.
-        _m_lCountdownTime = _countdownTime + (long)Time.realtimeSinceStartup;
+        // example, 300 received at 12.7 gives 300 + 12 = 312; 0 (no countdown) stays 0.
+        _m_lCountdownTime = _countdownTime == 0 ? 0 : _countdownTime + (long)Time.realtimeSinceStartup;
         _m_bIsHaveFlashIcon = _isHaveFlashIcon;
 
         _m_lLeftRemainTime = _countdownTime;
-        // Restarts the per-frame tick that was stopped when the previous countdown expired.
-        _m_bIsStopTickCountDownTime = false;
+        // Restarts the per-frame tick that was stopped when the previous countdown expired,
+        // unless the server reports no countdown (0).
+        _m_bIsStopTickCountDownTime = (_countdownTime == 0);
 
         if (onShopInfoChg != null)
         {
