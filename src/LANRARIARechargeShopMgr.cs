@@ -34,6 +34,8 @@ public class LANRARIARechargeShopMgr : WCGSingleton<LANRARIARechargeShopMgr>
 
     public void init()
     {
+        if (_m_bIsInit) { return; }
+
         if (!_m_bIsInit)
         {
             if (!WCGSingleton<WCGPHPGoodsConfigMgr>.instance.isDownloadSuc) { }
