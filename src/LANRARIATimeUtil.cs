@@ -27,9 +27,9 @@ public static class LANRARIATimeUtil
     public static DateTime FromUTC(long _milliseconds)
     {
         DateTime dtRet = DateTime.MinValue;
-        // The 1970 epoch is shifted into the local zone and then the milliseconds are added, so
+        // The milliseconds are added to the 1970 epoch and the instant is then shifted into the local zone, so
         // the result is local clock time.
-        dtRet = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).AddMilliseconds(_milliseconds);
+        dtRet = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1).AddMilliseconds(_milliseconds));
         return dtRet;
     }
 
