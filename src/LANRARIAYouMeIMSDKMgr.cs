@@ -397,6 +397,7 @@ public class LANRARIAYouMeIMSDKMgr : WCGSingleton<LANRARIAYouMeIMSDKMgr>
 
 		if (code != YIMEngine.ErrorCode.Success)
 		{
+			retStartPlayAudio(false, _path);
 			return;
 		}
 	}
