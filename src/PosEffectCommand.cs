@@ -208,9 +208,9 @@ public class PosEffectCommand : _ABasicCommand
     public override byte[] toByteBuff()
     {
         // Sizes: 16 for the sid and caster position, 2 plus 8 per id, then the target position and
-        // the variable info. Example: 2 ids with no variable info give 16 + 18 + 4 + 2 = 40, while
-        // the target position alone writes 8 bytes.
-        ALProtocolBuf buf = ALProtocolBuf.allocate(16 + (2 + _m_lPosEffectList.Count * 8) + 4 + (null == _m_viVariableInfo ? 2 : _m_viVariableInfo.getSize()));
+        // the variable info. Example: 2 ids with no variable info give 16 + 18 + 8 + 2 = 44, the
+        // target position taking 8 bytes.
+        ALProtocolBuf buf = ALProtocolBuf.allocate(16 + (2 + _m_lPosEffectList.Count * 8) + 8 + (null == _m_viVariableInfo ? 2 : _m_viVariableInfo.getSize()));
         buf.putLong(_m_sActor.Sid);
         buf.putInt(_m_vPos.x);
         buf.putInt(_m_vPos.z);
