@@ -43,9 +43,9 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
         }
         else
         {
-            // Each part is split by difX+difZ. Example: difX 3, difZ 1, moveDis 400 gives v = 300,
+            // Each part is split by |difX|+|difZ|. Example: difX 3, difZ 1, moveDis 400 gives v = 300,
             // so x moves by 3.
-            int v = difX * t.moveDis / (difX + difZ);
+            int v = difX * t.moveDis / (System.Math.Abs(difX) + System.Math.Abs(difZ));
             if (v > 0)
             {
                 tarPos.x = _targetPos.x + (v + 30) / 100;
@@ -55,7 +55,7 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
                 tarPos.x = _targetPos.x + (v - 30) / 100;
             }
 
-            v = difZ * t.moveDis / (difX + difZ);
+            v = difZ * t.moveDis / (System.Math.Abs(difX) + System.Math.Abs(difZ));
             if (v > 0)
             {
                 tarPos.z = _targetPos.z + (v + 30) / 100;
