@@ -41,11 +41,11 @@ public class PutPreBuildingCommand : _ABasicCommand
         if (cardProduce.conditionPrimeBuildingLevelInfo == null)
             return;
 
-        if (!team.ResourceMgr.Enough(cardProduce.conditionBuildingLevelInfo.produce_cost))
+        if (!team.ResourceMgr.Enough(cardProduce.conditionPrimeBuildingLevelInfo.produce_cost))
             return;
 
         _mgr.CreateActor(_m_sPos, team, cardProduce.conditionPrimeBuildingRef, cardProduce.level, cardProduce.SkinPropertyRef == null ? 0 : cardProduce.SkinPropertyRef.getReplaceActorSkinID(cardProduce.conditionPrimeBuildingRef.id), null, EWCGActorOpState.DEFENCE, 0, _timeLineMS);
-        team.ResourceMgr.RemoveResources(cardProduce.conditionBuildingLevelInfo.produce_cost, _m_sPos, cardProduce.conditionPrimeBuildingRef, _timeLineMS);
+        team.ResourceMgr.RemoveResources(cardProduce.conditionPrimeBuildingLevelInfo.produce_cost, _m_sPos, cardProduce.conditionPrimeBuildingRef, _timeLineMS);
     }
 
     public override byte[] toByteBuff()
