@@ -142,11 +142,6 @@ public class SubControlState
 
     protected void _initSfx()
     {
-        if (_m_sSfxGoList != null && _m_sSfxGoList.Count != 0)
-        {
-            return;
-        }
-
         // 播放特效集合
         if (_m_dCurControlStateRef == null)
         {
@@ -155,10 +150,26 @@ public class SubControlState
 
         if (_m_dCurControlStateRef.state_sfx_list != null)
         {
-            for (int i = 0; i < _m_dCurControlStateRef.state_sfx_list.Count; ++i)
+            // Played on the battle tick, as all views are, into the list this state holds now; a
+            // list that already holds the effects plays nothing.
+            List<WCGPlaySfxMgr.WCGPlayerSfxObj> sfxGoList = _m_sSfxGoList;
+            WCGActorLogic actor = _m_csParentState._m_alActor;
+            List<long> sfxIdList = _m_dCurControlStateRef.state_sfx_list;
+            WCGCommonActionMonoTask.dealAction(() =>
             {
-                WCGPlayActorSfxMonoTask.dealAction(_m_csParentState._m_alActor, WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(_m_dCurControlStateRef.state_sfx_list[i]));
-            }
+                if (sfxGoList.Count != 0)
+                {
+                    return;
+                }
+                for (int i = 0; i < sfxIdList.Count; ++i)
+                {
+                    WCGPlaySfxMgr.WCGPlayerSfxObj sfxObj = _AWCGGStageBattle.instance.BattleMgr.SfxMgr.PlaySfx(actor, WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(sfxIdList[i]));
+                    if (sfxObj != null)
+                    {
+                        sfxGoList.Add(sfxObj);
+                    }
+                }
+            });
         }
     }
 
@@ -214,14 +225,18 @@ public class SubControlState
 
     public void onExit(long _timeline)
     {
-        if (_m_sSfxGoList != null)
+        // Discarded on the battle tick, after the effects still queued to play into the list; the
+        // state takes a new list.
+        List<WCGPlaySfxMgr.WCGPlayerSfxObj> sfxGoList = _m_sSfxGoList;
+        _m_sSfxGoList = new List<WCGPlaySfxMgr.WCGPlayerSfxObj>();
+        WCGCommonActionMonoTask.dealAction(() =>
         {
-            for (int i = 0; i < _m_sSfxGoList.Count;++i )
+            for (int i = 0; i < sfxGoList.Count; ++i)
             {
-                WCGDiscardSfxMonoTask.dealAction(_m_sSfxGoList[i]);
+                sfxGoList[i].forceDiscard();
             }
-        }
-        _m_sSfxGoList.Clear();
+            sfxGoList.Clear();
+        });
         // Buffs and exit effects are handled only if this sub-state applied them; a sub-state that
         // passed its state on with popStateInfo skips them.
         if (!_m_bIsInited)
@@ -241,8 +256,9 @@ public class SubControlState
             return;
         }
 
-        _targetState._m_sSfxGoList.AddRange(_m_sSfxGoList);
-        _m_sSfxGoList.Clear();
+        // The list itself is handed over, so effects still queued to play into it go to the target.
+        _targetState._m_sSfxGoList = _m_sSfxGoList;
+        _m_sSfxGoList = new List<WCGPlaySfxMgr.WCGPlayerSfxObj>();
         _targetState._m_bIsInited = _m_bIsInited;
         // Cleared on the source so its onExit does not remove buffs the target now owns.
         _m_bIsInited = false;
