@@ -281,11 +281,12 @@ public class WCGGGUIWndReplayActorGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMo
             // apearAniTime.
             if (wnd.intervalTime > 0.0f)
             {
-                // The lambda captures tempItem, declared outside the loop, so each callback uses
-                // whatever item that variable holds when the task runs.
+                // Each lambda captures its own copy of the current item, so every callback animates
+                // the item it was queued for.
+                WCGGGUIWndReplayActorItem tmpAppearItem = tempItem;
                 ALMonoTaskMgr.instance.addMonoTask(new WCGGUIWndReplayGridDisapearMonoTask(this, () =>
                 {
-                    tempItem.toAppear();
+                    tmpAppearItem.toAppear();
                 }
                 ), tempIntervalTime);
 
