@@ -328,7 +328,8 @@ public class WCGGGUIWndTaskActive : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTaskActive>
         {
             // During the animation the box state follows the animated value, so the chest does not
             // look reached before the bar gets there.
-            _m_lBoxItem.updateBoxState(_animShow ? (_m_iLastActive + _getTotalTaskFloatValue()) : _m_iLastActive);
+            long iOptActiveBox = (WCGSingleton<WCGTaskMgr>.instance.preActiveBox != null ? WCGSingleton<WCGTaskMgr>.instance.preActiveBox.need_active_score : 0);
+            _m_lBoxItem.updateBoxState((_animShow ? (_m_iLastActive + _getTotalTaskFloatValue()) : _m_iLastActive) + iOptActiveBox);
         }
     }
 
