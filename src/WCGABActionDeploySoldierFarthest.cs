@@ -37,8 +37,8 @@ public class WCGABActionDeploySoldierFarthest : _AWCGBasicABAction
             }
         }
 
-        // With no heroes, the action returns FAIL even after soldiers were placed.
-        if (_ab.Team.heroMgr.Count <= 0) { return EWCGABActionRes.FAIL; }
+        // With heroes required but none present, the action returns FAIL even after soldiers were placed.
+        if (m_isHeroOut && _ab.Team.heroMgr.Count <= 0) { return EWCGABActionRes.FAIL; }
         // Heroes are placed only when the flag is true, and the first failed placement returns
         // FAIL.
         if (m_isHeroOut)
