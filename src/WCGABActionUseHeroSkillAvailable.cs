@@ -20,14 +20,14 @@ public class WCGABActionUseHeroSkillAvailable : _AWCGBasicABAction {
 		for(int i=0; i<_ab.Team.heroMgr.Count; ++i)
 		{
 			WCGActorHeroMgr.WCGActorHeroInfo heroInfo = _ab.Team.heroMgr[i];
-			// A hero without a logic or usable skill ends the whole loop with FAIL, even if an
-			// earlier hero already cast.
+			// A hero without a logic or usable skill is skipped; the remaining heroes still get
+			// their turn.
 			if (heroInfo.actorLogic == null) {
-				return EWCGABActionRes.FAIL;
+				continue;
 			}
 			WCGActorUseSkillInfo useInfo = heroInfo.actorLogic.SkillMgr.getCanUseSkillInfo();
 			if (useInfo == null) {
-				return EWCGABActionRes.FAIL;
+				continue;
 			}
 			_AWCGAIBasicTarInfo tarInfo = useInfo.heroSkillTarInfo.selectTar(heroInfo.actorLogic.AI, 0);
 			if (tarInfo != null) {
