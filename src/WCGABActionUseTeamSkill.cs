@@ -25,20 +25,19 @@ public class WCGABActionUseTeamSkill : _AWCGBasicABAction {
 	public override EWCGABActionRes dealAction(WCGAutoBattle _ab) {
 		TeamSkillObj skillObj = null;
 		EWCGTeamSkillEffectType skillEffectType = EWCGTeamSkillEffectType.DEFAULT;
-		// Stops at the first INCREASE or REDUCE skill; if none matches, skillObj is the last entry
-		// and its type is rejected below.
+		// Stops at the first skill of the configured effect type; if none matches, the action
+		// fails below.
 		for (int i = 0; i < _ab.Team.SkillMgr.Count; i++) {
 			skillObj = _ab.Team.SkillMgr[i];
 			if (skillObj == null) {
 				continue;
 			}
 			skillEffectType = skillObj.SkillRef.skill_effect_type;
-			if (skillEffectType == EWCGTeamSkillEffectType.INCREASE
-				|| skillEffectType == EWCGTeamSkillEffectType.REDUCE) {
+			if (skillEffectType == _m_eTeamSkillEffectType) {
 				break;
 			}
 		}
-		if (skillObj == null) {
+		if (skillObj == null || skillEffectType != _m_eTeamSkillEffectType) {
 			return EWCGABActionRes.FAIL;
 		}
 		if (!skillObj.isCdEnable()) {
@@ -53,7 +52,7 @@ public class WCGABActionUseTeamSkill : _AWCGBasicABAction {
 			}
 		}
 		WCGActorLogic actor = _getSkillReleaseActor(_ab.Team);
-		// DEFAULT also covers the case where no skill had a usable effect type.
+		// DEFAULT, the type a config too short to set one leaves, is never cast.
 		if (actor == null || skillEffectType == EWCGTeamSkillEffectType.DEFAULT) {
 			return EWCGABActionRes.FAIL;
 		}
