@@ -616,6 +616,14 @@ public class WCGABVariableGroupObj
                         }
                         idx = conditionStrEndIdx + 1;
                         conditionStrEndIdx = _str.IndexOfAny(_g_arrTotalSplitArr, idx);
+                        if (conditionStrEndIdx == -1)
+                        {
+                            strBuilder.Append(_str.Substring(idx));
+                        }
+                        else
+                        {
+                            strBuilder.Append(_str.Substring(idx, conditionStrEndIdx - idx));
+                        }
                     }
                     else if (legworkTag == _g_bracket_e)
                     {
