@@ -20,8 +20,12 @@ public class WCGABTimerRef
 
     public bool tiggerTimer(WCGAutoBattle _ab)
     {
-        // Throws if the XML had no ab_n children, because the list is created lazily only when a
-        // child is read.
+        // The list stays null if the XML had no ab_n children, because it is created lazily only
+        // when a child is read.
+        if(_m_lTimerNodeList == null)
+        {
+            return false;
+        }
         for(int i = 0; i < _m_lTimerNodeList.Count; ++i)
         {
             if(_m_lTimerNodeList[i].tiggerTimer(_ab))
