@@ -756,7 +756,7 @@ public class WCGAITriggerCampLose : _AWCGBasicAITrigger
     {
         get
         {
-            return EWCGAITriggerType.CAMP_WIN;
+            return EWCGAITriggerType.CAMP_LOSE;
         }
     }
 
