@@ -177,9 +177,9 @@ public class WCGAchieveMgr : WCGSingleton<WCGAchieveMgr> {
         }
 
         EWCGAchieveType tType = tAchieve.AchieveRef.type;
-        // The leaderboard is sent this single achievement's points, not the total for its type.
+        // The leaderboard is sent the total points for this achievement's type.
         string googleLeaderboardId =  GoogleLeaderboardConfig.GetGoogleLeaderboardId(tType);
-        int achievePoint = tAchieve.getAchievePoint();
+        int achievePoint = getAchievePoint(tType);
         WCGSingleton<WCGSDKAPIGoogleGameServersMgr>.instance.submitScoreGoogleLeaderboards(googleLeaderboardId, achievePoint.ToString());
     }
 
