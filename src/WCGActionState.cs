@@ -380,8 +380,8 @@ public class AttackState : AWCGActionState
         }
 
         // Playback rate is authored action time over actual action time, e.g. 1000 over 500 plays
-        // at 2x; a null skill ref leaves the level object null and this throws.
-        _m_factionSpeed = _m_lActionTime > 0 ? _m_soSkillLevelObj.action_time * 1.0f / _m_lActionTime : 1.0f;
+        // at 2x; a null skill ref leaves the level object null and the rate stays 1.
+        _m_factionSpeed = _m_lActionTime > 0 && _m_soSkillLevelObj != null ? _m_soSkillLevelObj.action_time * 1.0f / _m_lActionTime : 1.0f;
         _m_iAudioTimeLineIndex = 0;
         _m_iSfxIimeLineIndex = 0;
     }
@@ -405,7 +405,7 @@ public class AttackState : AWCGActionState
 
         // The audio and sfx indices start at -1 so the first CheckState skips cues already past,
         // since the state may be restored midway.
-        _m_factionSpeed = _m_lActionTime > 0 ? _m_soSkillLevelObj.action_time * 1.0f / _m_lActionTime : 1.0f;
+        _m_factionSpeed = _m_lActionTime > 0 && _m_soSkillLevelObj != null ? _m_soSkillLevelObj.action_time * 1.0f / _m_lActionTime : 1.0f;
         _m_iAudioTimeLineIndex = -1;
         _m_iSfxIimeLineIndex = -1;
     }
