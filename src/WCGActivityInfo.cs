@@ -90,8 +90,8 @@ public class WCGActivityInfo {
     private long _calcuEndTime(long _startTime, int _day) {
 		DateTime tStartTime = LANRARIATimeUtil.FromUTC(_startTime);
 		System.DateTime tTransferTime = new DateTime(tStartTime.Year, tStartTime.Month, tStartTime.Day, 12, 0, 0);
-		// DateTime is immutable and this result is discarded, so the next day is never added.
-		tTransferTime.AddDays(1);
+		// DateTime is immutable, so the result is assigned back to move to noon of the next day.
+		tTransferTime = tTransferTime.AddDays(1);
 		long tDeltaTime = (long)tTransferTime.Subtract(tStartTime).TotalMilliseconds;
 		return _startTime + tDeltaTime + _day * 86400000L;
 	}
@@ -326,7 +326,10 @@ public class WCGActivityInfo {
 
 	/// <summary>服务器时间是否满足本次活动参加条件</summary>
 	private bool _checkTimeIsJoin() {
-		// Both ends are inclusive, and this check has no bypass for the ignore-time flag.
+		// Both ends are inclusive, and the ignore-time flag bypasses this check.
+		if (_m_bIs_ignore_time_cfg) {
+			return true;
+		}
 		if (WCGFpsAndPingMgr.instance.serverTimeTag < _m_lStartJoinTimeTag || WCGFpsAndPingMgr.instance.serverTimeTag > _m_lEndJoinTimeTag) {
 			return false;
 		}
