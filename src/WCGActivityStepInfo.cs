@@ -79,10 +79,10 @@ public class WCGActivityStepInfo : IComparable<WCGActivityStepInfo>
             }
 
 
-            return  _m_rStepRefData != null ? WCGSingleton<WCGTextTranslate>.instance.getLanguage( _m_rStepRefData.desc ,  _m_rStepRefData.args.ToArray() ) : string.Empty; } }
+            return  _m_rStepRefData != null ? WCGSingleton<WCGTextTranslate>.instance.getLanguage( _m_rStepRefData.desc ,  ( _tmpArgList != null ? _tmpArgList.ToArray() : new string[0] ) ) : string.Empty; } }
 
     public string name
-    { get { return _m_rStepRefData != null ? WCGSingleton<WCGTextTranslate>.instance.getLanguage( _m_rStepRefData.name ,  _m_rStepRefData.args.ToArray() ) : string.Empty; } }
+    { get { return _m_rStepRefData != null ? WCGSingleton<WCGTextTranslate>.instance.getLanguage( _m_rStepRefData.name ,  ( _m_rStepRefData.args != null ? _m_rStepRefData.args.ToArray() : new string[0] ) ) : string.Empty; } }
 
     public int LeftCanCompleteTimes 
     {
@@ -103,7 +103,7 @@ public class WCGActivityStepInfo : IComparable<WCGActivityStepInfo>
 
     public long GetProcessMax()
     {
-        if ( _m_rStepRefData == null || _m_rStepRefData.process_cur_num == null )  return 0;
+        if ( _m_rStepRefData == null || _m_rStepRefData.process_max_num == null )  return 0;
         return  WCGSingleton<WCGPlayerVariableDeal>.instance.CalculateVariableResult( WCGSingleton<WCGPlayerMgr>.instance.playerInfo , _m_rStepRefData.process_max_num );
     }
 
