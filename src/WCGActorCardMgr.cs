@@ -327,10 +327,11 @@ public class WCGActorCardMgr
 			CardProduce cp = _m_lProduceList[i] ;
 			// These branches exclude each other per card. When a building dies, cards that need it
 			// lose it and cards with that actor at that level are not treated as a unit death in
-			// the same call. Here the condition is matched against the dead actor's level id and
-			// the card level.
-			if( cp.ActorLevel.condition_actor == _actor.ActorLevel.id
-				&& cp.level == _actor.level)
+			// the same call. Here the condition is matched against the dead actor's id, the card
+			// level and the building the card holds.
+			if( cp.ActorLevel.condition_actor == _actor.ActorRef.id
+				&& cp.level == _actor.level
+				&& cp.ConditionActor == _actor )
 			{
 				cp._conditionDie( _timeline ) ;
 
