@@ -52,11 +52,18 @@ public class WCGActorCommandMgr
                         _AWCGGStageBattle.instance.onTimeLineError();
                     });
 
-                    // Pausing depends on the stage setting. Leaving the loop runs nothing after
-                    // the late command on this tick.
+                    // Pausing depends on the stage setting. A stage that pauses leaves the loop
+                    // with the late command and those after it still queued; any other stage runs
+                    // the late command now.
                     if(_AWCGGStageBattle.instance.needPauseWhenTimeLineErr)
+                    {
                         _m_sBattleMgr.Pause();
-                    break;
+                        if (i > 0)
+                        {
+                            commandList.RemoveRange(0, i);
+                        }
+                        return;
+                    }
                 }
 
                 // Do, then log, then Delete. Delete releases what New took when the command was
@@ -77,7 +84,7 @@ public class WCGActorCommandMgr
                 return;
             }
         }
-        // Reached when every entry was due, or after the late-command break.
+        // Reached when every entry was due.
         commandList.Clear();
     }
 
@@ -277,6 +284,8 @@ public class WCGActorCommandMgr
                 default:
                     break;
             }
+            // New is not called: the restored actors' reference counts, taken from the snapshot,
+            // already hold what these commands took.
             commandList.Add(newCommand);
         }
     }
