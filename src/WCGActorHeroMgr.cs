@@ -1067,7 +1067,7 @@ public class WCGActorHeroMgr
             this._m_flastTimeSp = _info.getSpValue();
             this._m_alActor = _m_sHeroMgr._m_btBattleTeam.ActorMgr.getHeroActor(this._m_arActorRef.id);
             this._m_alPremise = this._m_arConditionPrimeBuildingRef == null ? null : _m_sHeroMgr._m_btBattleTeam.ActorMgr.getFirstActor(this._m_arConditionPrimeBuildingRef.id);
-            this._m_alCondition = _m_sHeroMgr._m_btBattleTeam.ActorMgr.getFirstActor(this._m_arConditionBuildingRef.id);
+            this._m_alCondition = this._m_arConditionBuildingRef == null ? null : _m_sHeroMgr._m_btBattleTeam.ActorMgr.getFirstActor(this._m_arConditionBuildingRef.id);
             this._m_TempOperation = null;
 
             this._m_iReliveTime = _info.getRelieveTime();
