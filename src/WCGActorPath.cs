@@ -335,9 +335,9 @@ public class WCGActorPath
                 WCGSegmentInfo nextSegment = _m_sBeginSegment.nextSegment;
                 if (nextSegment != null)
                 {// 判断是否更短
-                    // This passes the current segment, not nextSegment, so with equal distances it
-                    // returns -1 and the loop stops here.
-                    int newMinDis = _judgeVerticalPInSeg(curMapPos, _m_sBeginSegment, minDis);
+                    // The next segment is taken only if the unit's foot point lies on it and it is
+                    // strictly closer; otherwise the loop stops here.
+                    int newMinDis = _judgeVerticalPInSeg(curMapPos, nextSegment, minDis);
                     if (newMinDis >= 0)
                     {
                         _m_sBeginSegment = nextSegment;
