@@ -185,9 +185,13 @@ public class WCGActorUseSkillInfo
         }
 
         // _distance still holds the unclamped length, so the max clamp above never triggers this
-        // branch; a zero distance here divides by zero.
+        // branch; a zero distance here has no direction and the cast is refused.
         if (_distance < _m_hsHeroSkill.cast_min_range / 100f)
         {
+            if (_distance <= 0f)
+            {
+                return false;
+            }
             _dir = _dir * (_m_hsHeroSkill.cast_min_range / 100f) / _distance;
         }
 
