@@ -460,6 +460,7 @@ public class WCGBagMgr : WCGSingleton<WCGBagMgr>
         if (!WCGSingleton<WCGTutorialConditionDeal>.instance.IsEnable(_item.itemRefObj.useCondition))
         {
             WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_item.itemRefObj.conditionsNotEnoughDes));
+            _onUseItemsRejected(_item, _quitAc);
             return;
         }
 
@@ -474,6 +475,7 @@ public class WCGBagMgr : WCGSingleton<WCGBagMgr>
                     (EWCGCurrency)refUniform.sub_id, obj.num, false))
             {
                 WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_item.itemRefObj.costNotEnoughDes));
+                _onUseItemsRejected(_item, _quitAc);
                 return;
             }
         }
@@ -508,6 +510,18 @@ public class WCGBagMgr : WCGSingleton<WCGBagMgr>
         }
     }
     #endregion
+
+    // When a quit action was given, the queued unit is taken out and the quit action is called.
+    private void _onUseItemsRejected(WCGBagItem _item, Action _quitAc)
+    {
+        if (_quitAc == null)
+        {
+            return;
+        }
+
+        _removeNxSelectionAutoUseItem(_item);
+        _quitAc();
+    }
 
     #region 发送GS请求
     public void reqItemList()
