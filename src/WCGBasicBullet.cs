@@ -398,8 +398,11 @@ public abstract class WCGBasicBullet
         _bullet.setCasterSid(_m_sCaster.Sid);
         _bullet.setTargetInfo(_m_sTarget.toTarInfo());
         _bullet.setBeginPos(WCGBattleCommon.toMapPos(_m_vBeginPos));
-        // A null sender would throw here.
-        _bullet.setSendBulletSid(_m_lActorSender.Sid);
+        // A bullet without a sender leaves the sender sid unset.
+        if (_m_lActorSender != null)
+        {
+            _bullet.setSendBulletSid(_m_lActorSender.Sid);
+        }
         _bullet.setBeginTime(_m_lBeginTime);
         _bullet.setBulletBuff(toByteBuff());
         return _bullet;
