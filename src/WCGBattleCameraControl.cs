@@ -266,13 +266,13 @@ public class WCGBattleCameraControl : WCGSingleton<WCGBattleCameraControl>, Garv
 	// 改变视野中心点
 	// _destPos 世界中心点坐标
 	public void setViewWorld(Vector3 _destPos) {
-		delta = _destPos - __getCenterPos();
+		delta = _destPos - __getCenterPos() + (_m_vRealPosDelta - _m_vSrcPosDelta);
 		MoveDelta(-delta);
 	}
 
 	// 改变视野中心点位置根据当前画布中的点击位置
 	public void setViewWordldByUiPos(Vector2 _destPos) {
-		delta = getPos(_destPos) - __getCenterPos();
+		delta = getPos(_destPos) - __getCenterPos() + (_m_vRealPosDelta - _m_vSrcPosDelta);
 		MoveDelta(-delta);
 	}
 	// 平滑移动摄像机到的焦点到指定位置
