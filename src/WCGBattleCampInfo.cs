@@ -341,7 +341,7 @@ public class WCGBattleCampInfo
         }
 
         // Each team's accept is counted once. Repeated accepts return false.
-        if (_m_lSurrenderTeamList.Contains(_instigator))
+        if (_m_lSurrenderTeamList.Contains(_instigator) || _m_lDissurrenderTeamList.Contains(_instigator))
         {
             return false;
         }
@@ -396,7 +396,7 @@ public class WCGBattleCampInfo
             return false;
         }
 
-        if (_m_lDissurrenderTeamList.Contains(_instigator))
+        if (_m_lDissurrenderTeamList.Contains(_instigator) || _m_lSurrenderTeamList.Contains(_instigator))
         {
             return false;
         }
@@ -498,11 +498,13 @@ public class WCGBattleCampInfo
 
         for (int i = 0; i < _m_lSurrenderTeamList.Count; ++i)
         {
+            if (_m_lSurrenderTeamList[i] == null) continue;
             camp_info.getSurrenderTeamList().Add(_m_lSurrenderTeamList[i].GroupObj.id);
         }
 
         for (int i = 0; i < _m_lDissurrenderTeamList.Count; ++i)
         {
+            if (_m_lDissurrenderTeamList[i] == null) continue;
             camp_info.getDissurrenderTeamList().Add(_m_lDissurrenderTeamList[i].GroupObj.id);
         }
 
