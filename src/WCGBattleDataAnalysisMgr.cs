@@ -531,7 +531,10 @@ public class WCGBattleDataAnalysisMgr {
             return null;
         }
         List<ActorBattleData> _correctList = _getCorrectList(_logic.ActorRef.actor_type);
-        // _getCorrectList returns null for other actor types, and the loop then throws.
+        // _getCorrectList returns null for other actor types, which have no entry.
+        if (_correctList == null) {
+            return null;
+        }
         for (int i = 0; i < _correctList.Count; i++) {
             var _data = _correctList[i];
             if (_data.ID == _logic.ActorRef.id) {
