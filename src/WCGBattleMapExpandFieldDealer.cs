@@ -732,8 +732,10 @@ public class WCGBattleMapExpandFieldDealer
     public bool PushActor(WCGBattleMapMgr _mapMgr, WCGActorLogic _fromActor, int _weight, DLMapPos _targetPos, int _dX, int _dZ, List<WCGPointInfo> _recPushList)
     {
 
-        // GetPointInfo(_targetPos) must not be null, because its height is read before any check.
-        short srcHeight = _mapMgr.GetPointInfo(_targetPos).height;
+        // A target cell off the map cannot take a push, so the search fails at once.
+        WCGPointInfo targetInfo = _mapMgr.GetPointInfo(_targetPos);
+        if (targetInfo == null) return false;
+        short srcHeight = targetInfo.height;
         _m_iDealIdx = 0;
         _m_iTotalCount = 0;
         if (_dX == 0 && _dZ == 0)
@@ -849,8 +851,8 @@ public class WCGBattleMapExpandFieldDealer
     /// </summary>
     public DLMapPos CenterPushActorDisFromCenter(WCGBattleMapMgr _mapMgr, DLMapPos _centerPos, WCGActorLogic _actor, int _weight, WCGFloatValue _distance, WCGFloatValue _maxMoveDis, List<WCGPointInfo> _recPushList, out WCGFloatValue _realMovDis)
     {
-        // This assigns the same object as _maxMoveDis, so the setValue below writes into the
-        // caller's _maxMoveDis as well, unless the value is reassigned first.
+        // WCGFloatValue is a struct, so this copies the cap; the setValue below writes only into
+        // _realMovDis, never into the caller's _maxMoveDis.
         _realMovDis = _maxMoveDis;
         if (_actor == null) return null;
         DLMapPos pos = _actor.CenterPos;
