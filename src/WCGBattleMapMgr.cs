@@ -1308,9 +1308,8 @@ public class WCGBattleMapMgr : _IDLBasicMapData
                 _startZ--;
             }
 
-            // The neighbour index is not bounds-checked. A query at the last row or column can
-            // step past the grid edge.
-            _secondHeight = _m_arrPathPoint[ _startX * _m_iHeight + _startZ ].height;
+            // A neighbour past the grid edge falls back to the start cell's height.
+            _secondHeight = ( _startZ < 0 || _startZ >= _m_iHeight ) ? _startHeight : _m_arrPathPoint[ _startX * _m_iHeight + _startZ ].height;
             // Interpolates toward the neighbouring cell along z. Heights are stored in hundredths,
             // so the result is scaled by 0.01. With a start height of 200, a neighbour of 100 and
             // _z 0.5 away from _endZ, the result is (200 - 100 * 0.5) * 0.01 = 1.5.
@@ -1327,7 +1326,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
                 _startX--;
             }
 
-            _secondHeight = _m_arrPathPoint[ _startX * _m_iHeight + _startZ ].height;
+            _secondHeight = ( _startX < 0 || _startX >= _m_iWidth ) ? _startHeight : _m_arrPathPoint[ _startX * _m_iHeight + _startZ ].height;
 
             return (_startHeight - ( _startHeight - _secondHeight ) * System.Math.Abs( _endX - _x )) * 0.01f;
         }
@@ -1351,7 +1350,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
                 _startZ--;
             }
 
-            _secondHeight = _m_arrPathPoint[ _startX * _m_iHeight + _startZ ].height;
+            _secondHeight = ( _startX < 0 || _startZ < 0 || _startX >= _m_iWidth || _startZ >= _m_iHeight ) ? _startHeight : _m_arrPathPoint[ _startX * _m_iHeight + _startZ ].height;
 
             // Diagonal case: the x and z offsets are summed and halved, so a point offset 0.5 on
             // both axes blends halfway toward the diagonal neighbour.
