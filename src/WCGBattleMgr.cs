@@ -398,6 +398,11 @@ public class WCGBattleMgr : _IWCGRndMaker
 			protocol.addTeamList(_m_lTeamList[i].toTeamInfo());
 		}
 
+		for (int i = 0; i < _m_lCampList.Count; ++i)
+		{
+			protocol.addCampList(_m_lCampList[i].toProtocol());
+		}
+
 		for (int i = 0; i < _m_lActorList.Count; ++i)
 		{
 			protocol.addActorList(_m_lActorList[i].toInerActor());
