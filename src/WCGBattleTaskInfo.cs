@@ -32,9 +32,8 @@ public class WCGBattleTaskInfo
         {
             _m_lTaskId = _m_trRef.task_id;
         }
-        // Sub-tasks are parsed from _taskRef directly, so the null check above does not guard this
-        // call.
-        _m_tSimpleTaskList = _AWCGBattleSimpleTaskStatis.readTaskList(_taskRef.task_info, _m_tTaskMgr);      //解析本任务组当中的子任务
+        // Sub-tasks are parsed from _taskRef directly; with null reference data the list stays null.
+        _m_tSimpleTaskList = _taskRef == null ? null : _AWCGBattleSimpleTaskStatis.readTaskList(_taskRef.task_info, _m_tTaskMgr);      //解析本任务组当中的子任务
     }
     /// <summary>
     /// ID属性
@@ -181,14 +180,15 @@ public class WCGBattleTaskInfo
     /// </summary>
     public void formTaskInfo(List<ZALSALIO_010_002_Iner_TaskTarget> _taskTarget)
     {
-        // The targets are applied only when their count equals the sub-task count. For example, 3
+        // The targets are applied only when their count equals the non-null sub-task count. For example, 3
         // targets for 2 sub-tasks applies nothing, and the sub-tasks keep their current state.
-        if(_taskTarget == null || _m_tSimpleTaskList == null || _taskTarget.Count != _m_tSimpleTaskList.Count)
+        if(_taskTarget == null || _m_tSimpleTaskList == null || _taskTarget.Count != _m_tSimpleTaskList.FindAll(t => t != null).Count)
         {
             return;
         }
 
         _AWCGBattleSimpleTaskStatis temp;
+        var targetIndex = 0;
         for (var i = 0; i < _m_tSimpleTaskList.Count; i++)
         {
             temp = _m_tSimpleTaskList[i];
@@ -196,7 +196,7 @@ public class WCGBattleTaskInfo
             {
                 continue;
             }
-            temp.formTaskTargetInfo(_taskTarget[i]);
+            temp.formTaskTargetInfo(_taskTarget[targetIndex++]);
         }
     }
 
