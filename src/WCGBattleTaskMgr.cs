@@ -375,7 +375,11 @@ public class WCGBattleTaskMgr
                     continue;
                 }
 
-                temp = new WCGBattleTaskInfo(taskRef, this);
+                temp = _m_lDealingTaskList == null ? null : _m_lDealingTaskList.Find(t => t != null && t.TaskID == taskInfo.getTaskId() && !_m_lCurAllTaskList.Contains(t));
+                if (temp == null)
+                {
+                    temp = new WCGBattleTaskInfo(taskRef, this);
+                }
                 _m_lCurAllTaskList.Add(temp);
                 temp.formTaskInfo(taskInfo.getDealTargetList());     //对任务分别进行处理的部分最终交由子任务自行处理
             }
