@@ -262,6 +262,9 @@ public class WCGBattleTeam
 
         // 默认等级
         _m_iMainCityLevel = 1;
+
+        // 10000 is the neutral 100% reward until a population step is found.
+        _m_fPopulationResRewardPer = 10000L;
         
         _m_bBattleTaskMgr = new WCGBattleTaskMgr(this);
     }
