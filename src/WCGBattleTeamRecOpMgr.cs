@@ -62,7 +62,7 @@ public class WCGBattleTeamRecOpMgr
         }
 
         //检查推荐活动的前提条件是否满足
-        List<WCGLinkActor> units = _m_btBattleTeam.Player.actorIds;
+        List<WCGLinkActor> units = new List<WCGLinkActor>(_m_btBattleTeam.Player.actorIds);
         units.AddRange(_m_btBattleTeam.Player.heroIds);
         for (int i = 0; i < units.Count; i++)
         {
@@ -329,7 +329,8 @@ public class WCGBattleTeamRecOpMgr
 
         if (op_actorRef != null)
         {
-            lisOperations = actorLevel.operation_list;
+            WCGActorLevel premiseLevel = op_actorRef.GetLevelInfo(_level);
+            lisOperations = premiseLevel != null ? premiseLevel.operation_list : null;
             // Only the first operation of the premise building's level is considered, and only if
             // it is flagged as recommended. These entries skip condition checks, since the flag
             // passed is false.
@@ -388,10 +389,11 @@ public class WCGBattleTeamRecOpMgr
         long premiseBuildId = actorLevel.premise_building;
         WCGActorRefObj op_actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(premiseBuildId);
         // Falls back to the building itself when it has no resolvable premise building.
-        // GetLevelInfo is not null-checked on either path.
+        // A missing level entry on either path yields no operations.
         if (op_actorRef != null)
         {
-            lisOperations = op_actorRef.GetLevelInfo(_level).operation_list;
+            WCGActorLevel opLevel = op_actorRef.GetLevelInfo(_level);
+            lisOperations = opLevel != null ? opLevel.operation_list : null;
         }
         else
         {
@@ -399,7 +401,8 @@ public class WCGBattleTeamRecOpMgr
             op_actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(premiseBuildId);
             if (op_actorRef != null)
             {
-                lisOperations = op_actorRef.GetLevelInfo(_level).operation_list;
+                WCGActorLevel selfLevel = op_actorRef.GetLevelInfo(_level);
+                lisOperations = selfLevel != null ? selfLevel.operation_list : null;
             }
         }
 
