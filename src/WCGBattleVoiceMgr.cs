@@ -38,15 +38,18 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
     }
     /// <summary>
     /// Handlers are registered only on the first call that actually enables voice. When voice is
-    /// already joined or disabled, this goes straight to _joinVoice without registering.
+    /// already joined, this goes straight to _joinVoice without registering; when not joined and
+    /// disabled, it does nothing.
     /// </summary>
     public void createVoice()
     {
-        if (_m_bJoinVoice || !isEnableVoice())
+        if (_m_bJoinVoice)
         {
             _joinVoice(WCGSingleton<WCGGGUIAddSceneBattlePreparation>.instance.groupId);
             return;
         }
+        if (!isEnableVoice())
+            return;
         _m_bJoinVoice = true;
         WinMsg.RegisterMsg(WinMsgType.ON_PLAYER_SPEAKER_CHANGE, _onPlayerSpeakerChg);
         WinMsg.RegisterMsg(WinMsgType.ON_PLAYER_MICRO_CHANGE, _onPlayerMicroChg);
@@ -101,14 +104,11 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
         {
             if (!_isJoinSuc)
             {
-                // A failed join for the latest request only clears the pending id, so a later call
-                // can retry.
+                // A failed join for the latest request clears the pending id, so a later call
+                // can retry; a failure for an older request is ignored.
                 if (tmpTeamId.Equals(_m_sEnteringTeamId))
                 {
                     _m_sEnteringTeamId = string.Empty;
-                }
-                else
-                {
                     WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(false, false));
                     _m_bIsInitYouMeSDK = false;
                 }
