@@ -373,9 +373,12 @@ public class CondProCompareDealer : BothConditionDealer
 
 		// 获取目标1和目标2.
 		WCGActorLogic target1 = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareType);
-		// Neither resolved target is null-checked, unlike ActorConditionDealer, so GetTarget
-		// returning null throws on GetProperty.
+		// A target that does not resolve makes the check fail, as in ActorConditionDealer.
 		WCGActorLogic target2 = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareTargetType);
+		if (target1 == null || target2 == null)
+		{
+			return false;
+		}
 
 		long target1_value = target1.GetProperty(condition.PropertyType);
 		long target2_value = target2.GetProperty(condition.PropertyType);
@@ -535,6 +538,10 @@ public class CondValueCompareDealer : BothConditionDealer
 		// 获取目标1和目标2.
 		WCGActorLogic target1 = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareType);
 		WCGActorLogic target2 = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareTargetType);
+		if (target1 == null || target2 == null)
+		{
+			return false;
+		}
 
 		// Mathf.Abs below takes a float, so each long difference is converted to float before the
 		// tolerance test.
@@ -601,6 +608,10 @@ public class BufInsStkCompareDealer : BothConditionDealer
 
 		// 获取Buff的实体的持有者
 		WCGActorLogic insActor = WCGBattleCommon.GetTarget(_caster, _target, condition.insType);
+		if (targetActor == null)
+		{
+			return false;
+		}
 		// The layer count is read from one actor, restricted to instances held by insActor; both
 		// are resolved independently from caster and target.
 		return condition.RangeStack.inRange(targetActor.GetBuffLayer (condition.BuffID, insActor));
@@ -633,6 +644,10 @@ public class BufInsStkSeniorCompareDealer : BothConditionDealer
 
 		// 获取Buff的实体的持有者
 		WCGActorLogic insActor = WCGBattleCommon.GetTarget(_caster, _target, condition.insType);
+		if (targetActor == null)
+		{
+			return false;
+		}
 		// Buff ID and bounds are all evaluated per call, so they can depend on the current caster
 		// and target.
 		long val_buffID = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.BuffID, null, _timeline);
@@ -671,6 +686,10 @@ public class BufInsTypeStkCompareDealer : BothConditionDealer
 
         // 获取Buff的实体的持有者
         WCGActorLogic insActor = WCGBattleCommon.GetTarget(_caster, _target, condition.insType);
+        if (targetActor == null)
+        {
+            return false;
+        }
         // Stacks are summed over a buff type group rather than a single buff ID.
         return condition.RangeStack.inRange(targetActor.GetBuffGroupStacks(condition.TypeID, insActor));
     }
@@ -703,6 +722,10 @@ public class BelongDealer : BothConditionDealer
 		// 获取目标1和目标2.
 		WCGActorLogic target1 = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareType);
 		WCGActorLogic target2 = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareTargetType);
+		if (target2 == null)
+		{
+			return false;
+		}
 
 		if (condition.Enable)
 		{
@@ -761,8 +784,7 @@ public class ValueRangeSeniorDealer : BothConditionDealer
 	{
 		WCGConditionValueRangeSenior condition = _condition as WCGConditionValueRangeSenior;
 		WCGActorLogic actor = WCGBattleCommon.GetTarget (_caster, _target, condition.compTargetType);
-		// A missing actor fails the check instead of throwing, unlike the other comparison
-		// dealers.
+		// A missing actor fails the check instead of throwing.
 		if (actor == null) 
 		{
 			return false;
