@@ -630,10 +630,9 @@ public class WCGRaceCardInfo
 		{
 			_m_lCanCombineCardList.Add( _origCard );
        }
-		// Removes the card when it drops below the threshold while still locked. A card that
-		// becomes unlocked is neither added nor removed here, so it stays in the list if it was
-		// there.
-		if( _origCard.isCanCombine && !_data.getIsUnLocked() && _data.getChipNum() < _origCard.chipCombineNum )
+		// Removes the card when it drops below the threshold while still locked, or when it
+		// becomes unlocked.
+		if( _origCard.isCanCombine && ( _data.getIsUnLocked() || _data.getChipNum() < _origCard.chipCombineNum ) )
 		{
 			_m_lCanCombineCardList.Remove( _origCard );
 		}
