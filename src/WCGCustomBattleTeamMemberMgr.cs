@@ -446,11 +446,11 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
     /// <param name="_groups"></param>
     public void refreshRoomGroups(List<ZALSALIO_CustomRoomSlot> _groups)
     {
-        // Unlike the full refresh, this keeps the old audience camp and self slot. New observer
-        // slots are appended to the existing audience list, so repeated calls can pile up
-        // duplicate audience entries. Host and self are only overwritten when a matching slot is
-        // found, never cleared.
+        // Unlike the full refresh, this keeps the old self slot. The audience camp is rebuilt
+        // from the observer slots in the list. Host and self are only overwritten when a
+        // matching slot is found, never cleared.
         if (_groups == null) return;
+        _m_dAudienceCamp = null;
         Dictionary<int, LANRARIACustomBattleCampInfo> campDic = new Dictionary<int, LANRARIACustomBattleCampInfo>();
         
         ZALSALIO_CustomRoomSlot CustomRoomSlot = null;
