@@ -578,8 +578,8 @@ public class AddBuff_S_Dealer : EffectDealer
 		// 获取Buff的层数.
 		int _val_layer = (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, addBuff.LayerVariable, _variableInfo, _timeline);
 
-        // Only negative layer counts are corrected to 1; a computed 0 is passed through unchanged.
-        if (_val_layer < 0)
+        // Layer counts of zero or below are corrected to 1.
+        if (_val_layer <= 0)
         {
             _val_layer = 1;
         }
