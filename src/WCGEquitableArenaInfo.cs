@@ -84,7 +84,7 @@ public class WCGEquitableArenaInfo
     public int TargetLoseNum { get { return _m_dEARefInfo == null ? 0 : _m_dEARefInfo.equitable_arena_max_lose_num; } }
     
     //获取下个奖励列表
-    public List<ItemShowData> NextReward { get { return winRewardWithWinNum == null ? null : winRewardWithWinNum[Mathf.Clamp(_m_iCurWinNum, 0, winRewardWithWinNum.Count-1)].RewardList; } }
+    public List<ItemShowData> NextReward { get { return (winRewardWithWinNum == null || winRewardWithWinNum.Count == 0) ? null : winRewardWithWinNum[Mathf.Clamp(_m_iCurWinNum, 0, winRewardWithWinNum.Count-1)].RewardList; } }
     
     //完成
     public bool IsChanllengeCompelete { get { return _m_iCurLoseNum == TargetLoseNum || _m_iCurWinNum == TargetWinNum; } }
