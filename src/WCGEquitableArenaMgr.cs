@@ -204,5 +204,6 @@ public class WCGEquitableArenaMgr  : WCGSingleton<WCGEquitableArenaMgr>
             if (_lAEQA == null) continue;
             _lAEQA.reset();
         }
+        _m_dCurEquitableArenaInfo = null;
     }
 }
