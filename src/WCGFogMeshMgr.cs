@@ -108,6 +108,11 @@ public class WCGFogMeshMgr
         // Strips the material from every mesh before forgetting them.
         foreach (WCGFogMeshMono _fogMesh in _m_lFogMeshList)
         {
+            if (_fogMesh == null)
+            {
+                continue;
+            }
+
             MeshRenderer mr = _fogMesh.GetComponent<MeshRenderer>();
             if (null != mr)
             {
