@@ -103,8 +103,8 @@ public class WCGFriendMgr : WCGSingleton<WCGFriendMgr>
     /** 断当前好友数量是否达到上限 */
     public bool isFriendCountReachMax()
     {
-        // Strict greater-than: a list exactly at max_friend_count does not count as full.
-        return _m_lFirendList.Count > WCGSingleton<WCGRefCoreMgr>.instance.general.max_friend_count;
+        // A list holding max_friend_count or more entries counts as full.
+        return _m_lFirendList.Count >= WCGSingleton<WCGRefCoreMgr>.instance.general.max_friend_count;
     }
 
     /** 好友相关的红点提示数量 */
