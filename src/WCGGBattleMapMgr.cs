@@ -113,6 +113,7 @@ public class WCGArea
         if (tmpBool)
         {
             this._m_bTarAreaCanSee = tmpBool;
+            this._m_bCurAreaCanSee = tmpBool;
 
             //select monoTask execute
             WCGCommonActionMonoTask.dealAction(this._enterArea);
@@ -163,9 +164,9 @@ public class WCGArea
             this._m_btBattleTeam = this._m_sMapMgr.BattleMgr.GetTeam(this._m_iBelongGroup);
 
             bool tmpBool = this._m_sMapMgr.BattleMgr.judgeCanSee(this._m_btBattleTeam);
+            this._m_bTarAreaCanSee = tmpBool;
             if (this._m_bCurAreaCanSee != tmpBool)
             {
-                this._m_bTarAreaCanSee = tmpBool;
                 //recheck in task refreshAllArea
                 this._m_sMapMgr.BattleMgr.addNeedRefreshArea(this);
                 if(null != this._m_sMapMgr && null != this._m_sMapMgr.BattleMgr)
