@@ -13,9 +13,9 @@ public partial class WCGGGUIAddSceneDailyGradeReward
 	// Protected Methods (基类重载)
 	protected override void _onEnterScene()
 	{
-		// The load callback goes straight to _onSceneInited instead of setSceneInited, so
-		// RefreshWnd runs on load without going through the base init step.
-		WCGGGUIWndGradeReward.instance.load(_onSceneInited);
+		// The load callback goes through setSceneInited, so the base init step runs
+		// and then calls _onSceneInited to refresh the window.
+		WCGGGUIWndGradeReward.instance.load(setSceneInited);
 	}
 
 	protected override void _onQuitScene()
