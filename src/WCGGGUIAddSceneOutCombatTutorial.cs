@@ -192,9 +192,8 @@ public class WCGGGUIAddSceneOutCombatTutorial : _ATWCGBasicAdditionUIScene<WCGGG
 
     private void _showTutorial(WCGBattleTutorialLevelInfo _info)
     {
-        // The old tutorial is discarded only when the level info differs; a fresh holder is built
-        // either way.
-        if (_m_tCurTutorialInfo != null && _m_tCurTutorialInfo.tutorialResInfo != _info)
+        // The old tutorial is discarded and a fresh holder is built.
+        if (_m_tCurTutorialInfo != null)
         {
             _m_tCurTutorialInfo.discard();
         }
