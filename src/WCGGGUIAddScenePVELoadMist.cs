@@ -42,6 +42,7 @@ public class WCGGGUIAddScenePVELoadMist : _ATWCGBasicAdditionUIScene<WCGGGUIAddS
             }
             else if (Time.realtimeSinceStartup - _m_fStartTime >= _m_fFadeTime)
             {
+                _m_fStartTime = Time.realtimeSinceStartup;
                 WCGGGUIAddScenePVELoadMist.instance.chgPrefabShow();
             }
 
