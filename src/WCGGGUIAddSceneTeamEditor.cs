@@ -231,8 +231,9 @@ public class WCGGGUIAddSceneTeamEditor : _ATWCGBasicAdditionUIScene<WCGGGUIAddSc
         }
 
         m_bIsFight = _isFight;
-        // regBackAction adds to the handler rather than replacing it, so repeated entries without
-        // quitting stack back handlers.
+        // regBackAction adds to the handler rather than replacing it, so the previous handler is
+        // cleared first and only this caller's back action stays registered.
+        unRegBackAction();
         regBackAction(_onBackAction);
         onDoneAction = _onDoneAction;
         m_iCountdownTime = _countdown;
