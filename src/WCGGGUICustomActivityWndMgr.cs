@@ -53,6 +53,10 @@ public class WCGGGUICustomActivityWndMgr : _IALBaseMonoTask
             return;
         }
         WCGActivityRefObj refObj = WCGSingleton<WCGRefCoreMgr>.instance.activityMap.getRef(_wnd.activityId);
+        if (null == refObj)
+        {
+            return;
+        }
         // An activity_type of 0 is treated as a configuration error and no panel is created.
         if(refObj.activity_type == 0)
         {
