@@ -27,9 +27,9 @@ public class WCGGGUIMonoConditionPrefab : _AALBasicUIWndMono
 
     void OnDestroy()
     {
-        _m_bNeedCheck = true;
-        // Checked at once, since a next-frame task may run after destruction.
-        _check();
+        _m_bNeedCheck = false;
+        // Reported at once as inactivated, since a next-frame task may run after destruction.
+        WCGSingleton<WCGSubPrefabMgr>.instance.OnWndInactivated(this);
     }
 
     protected void _check()
