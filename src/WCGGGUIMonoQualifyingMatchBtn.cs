@@ -46,9 +46,9 @@ public class WCGGGUIMonoQualifyingMatchBtn : _AALBasicUIWndMono
 
 	void OnDestroy()
 	{
-		_m_bNeedCheck = true;
+		_m_bNeedCheck = false;
 		// Reported at once, because a next-frame task may run after the object is gone.
-		_check();
+		WCGSingleton<WCGQualifyingMatchBtnMgr>.instance.OnBtnInactivated(this);
 	}
 
 	protected void _check()
