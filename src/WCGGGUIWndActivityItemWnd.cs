@@ -200,6 +200,7 @@ public class WCGGGUIWndActivityItemWnd : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoActivi
         if (null != stepShowList)
         {
             GarvaFen.ALUGUICommon.setGameObjEnable(stepShowList.showList, true);
+            GarvaFen.ALUGUICommon.setGameObjEnable(wnd.noneShowGoList, false);
         }
         else
         {
