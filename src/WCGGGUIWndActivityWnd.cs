@@ -79,6 +79,7 @@ public class WCGGGUIWndActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoActivityWnd>
 
     protected override void _onReset()
     {
+        _m_wSelectTab = null;
         if (_m_lActivityItemList != null)
         {
             WCGGGUIWndActivityItemWnd _tempWnd;
@@ -111,6 +112,7 @@ public class WCGGGUIWndActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoActivityWnd>
 
     protected override void _onDiscard()
     {
+        _m_wSelectTab = null;
         if (_m_lActivityItemList != null)
         {
             WCGGGUIWndActivityItemWnd _tempWnd;
@@ -436,6 +438,8 @@ public class WCGGGUIWndActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoActivityWnd>
 
         public Action<WCGGGUIWndActivityTab> clickSelectDelegate;
 
+        private bool _m_bIsSelected;
+
         public WCGGGUIWndActivityTab(WCGGGUIActivityTabData _tabData, WCGActivityInfo _activity, Transform _loadWndPos) : base(_tabData.monoTab)
         {
             _m_aiActivity = _activity;
@@ -476,6 +480,7 @@ public class WCGGGUIWndActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoActivityWnd>
         public override void setSelected(bool _isSelect)
         {
             base.setSelected(_isSelect);
+            _m_bIsSelected = _isSelect;
             if (_isSelect)
             {
                 _showActivityDetailWnd();
@@ -548,9 +553,18 @@ public class WCGGGUIWndActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoActivityWnd>
             // the widget that matches this tab's type was created.
             _m_wActivityLoadInfo.load(() =>
             {
+                if (_m_wActivityLoadInfo == null)
+                {
+                    return;
+                }
                 if (!_m_wActivityLoadInfo.isLoadSuccess())
                 {
                     Debug.LogError("WCGGActivityWndLoadInfo load fail!");
+                    return;
+                }
+                if (!_m_bIsSelected)
+                {
+                    _m_wActivityLoadInfo.hideWnd();
                     return;
                 }
                 _m_wActivityLoadInfo.showWnd();
