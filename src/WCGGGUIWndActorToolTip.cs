@@ -171,9 +171,9 @@ public class WCGGGUIWndActorToolTip : _AWCGGGUIBasicWnd<WCGGGUIMonoActorToolTip>
         }
         _m_actorRef = _actorRef;
         setDetailbase(_m_actorRef, _level);
-        // The level info is used without a null check here, unlike in setDetailbase.
+        // The level info may be missing; the introduction text is shown in that case.
         WCGActorLevel actorActive = _actorRef.GetLevelInfo(_level);
-        if (actorActive.main_city_skill_list_show.Count>0)
+        if (null != actorActive && actorActive.main_city_skill_list_show.Count>0)
         {
             GarvaFen.ALUGUICommon.setGameObjEnable(wnd.propNode, true);
             GarvaFen.ALUGUICommon.setGameObjEnable(wnd.unlockTipNode, false);
