@@ -279,6 +279,11 @@ public class WCGGGUIWndBag : _AWCGGGUIBasicWnd<WCGGGUIMonoBag>
 
     public void refreshTabRedTip()
     {
+        if (_m_lTabList == null)
+        {
+            return;
+        }
+
         WCGGGUIWndBagTab tab = null;
 
         for (int a = 0, max = _m_lTabList.Count; a < max; a++)
