@@ -23,7 +23,10 @@ public class WCGGGUIWndBagCommonItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBagCommo
 
     protected override void _onReset()
     {
-        _m_wCommonItem.resetWnd();
+        if (_m_wCommonItem != null)
+        {
+            _m_wCommonItem.resetWnd();
+        }
     }
 
     protected override void _onShowWnd()
