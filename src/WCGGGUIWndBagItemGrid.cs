@@ -73,7 +73,6 @@ public class WCGGGUIWndBagItemGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoBagGrid
     /// </summary>
     public void setItemList(List<WCGBagItem> _itemList)
     {
-        _m_lItemList.Clear();
         _m_lItemList = _itemList;
         if (_m_lItemList.Count > 0)
         {
