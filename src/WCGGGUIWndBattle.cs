@@ -90,9 +90,8 @@ public class WCGGGUIWndBattle : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle>
                 }
                 _item.discard();
             }
+            this._m_lMapBattleRemarkList.Clear();
         }
-        // Clear runs outside the null check and would throw if the list was never created.
-        this._m_lMapBattleRemarkList.Clear();
         this._m_bZoonIn = false;
         this._m_bIsOpenFaceWnd = false;
         if (_m_wRaceFaceToggle != null)
