@@ -47,6 +47,8 @@ public class WCGGGUIWndBattleAddNotice : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleSpec
         // The bump has to come before the task is created, so the task captures the new serial
         // value.
         _m_iOpSerialize++;
+        if (null == wnd)
+            return;
         if (wnd.autoCloseDelayTime >= 0.0f)
         {
             ALMonoTaskMgr.instance.addMonoTask(new WCGGGUIMonoTaskBattleAddNoticeAutoClose(this), wnd.autoCloseDelayTime);
