@@ -70,7 +70,7 @@ public class WCGGGUIWndBattleAnimTipItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBatt
         // it.
         ALUGUICommon.setGameObjEnable(wnd.scoreLogoImage);
         showWnd();
-        setBaseAnimTrigger("towerDestroy");
+        setTowerAnimTrigger("towerDestroy");
     }
 
     public void showBaseAnim(WCGGTextureIndex _killer, WCGGTextureIndex _beKiller) {
@@ -79,7 +79,7 @@ public class WCGGGUIWndBattleAnimTipItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBatt
         _setSpriteWndTexture(_killer, _beKiller);
         ALUGUICommon.setGameObjDisable(wnd.scoreLogoImage);
         showWnd();
-        setTowerAnimTrigger("baseDestroy");
+        setBaseAnimTrigger("baseDestroy");
     }
 
     public void showNormalUnitAnim(WCGGTextureIndex _killer, WCGGTextureIndex _beKiller) {
