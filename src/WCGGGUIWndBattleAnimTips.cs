@@ -90,7 +90,8 @@ public class WCGGGUIWndBattleAnimTips : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleAnimT
         // outlast the animation or the item is reused mid-play.
         ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(() =>
         {
-            _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem(tipItem);
+            if (_m_ucBuildDestoryAnimCacheTip != null)
+                _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem(tipItem);
         }), wnd.tipObj.scoreAnimDisableTime);
     }
 
@@ -110,7 +111,8 @@ public class WCGGGUIWndBattleAnimTips : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleAnimT
         // The base variant waits for baseAnimDisableTime rather than scoreAnimDisableTime.
         ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(() =>
         {
-            _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem(tipItem);
+            if (_m_ucBuildDestoryAnimCacheTip != null)
+                _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem(tipItem);
         }), wnd.tipObj.baseAnimDisableTime);
     }
 
@@ -131,7 +133,8 @@ public class WCGGGUIWndBattleAnimTips : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleAnimT
         // Normal building tips share the base disable time.
         ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(() =>
         {
-            _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem(tipItem);
+            if (_m_ucBuildDestoryAnimCacheTip != null)
+                _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem(tipItem);
         }), wnd.tipObj.baseAnimDisableTime);
     }
 }
