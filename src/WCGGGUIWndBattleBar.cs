@@ -471,7 +471,7 @@ public class WCGGGUIWndBattleBar : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleBar>
 		_diselectAll();
 		if (_m_eOperationType == EWCGOperationType.BUILDING)
 		{
-			WCGGGUIWndBattleGridBuildingItem itemWithID = _m_wBuildingSubWnd.getItemWithID(_id);
+			WCGGGUIWndBattleGridBuildingItem itemWithID = (_m_wBuildingSubWnd != null) ? _m_wBuildingSubWnd.getItemWithID(_id) : null;
 			if (_m_wBuildingSubWnd != null && itemWithID != null)
 			{
 				_m_wBuildingSubWnd.setSelectItem(itemWithID, false);
