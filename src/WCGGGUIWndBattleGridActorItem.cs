@@ -270,13 +270,13 @@ public class WCGGGUIWndBattleGridActorItem : _ATWCGGGUIWndBattleGridItem<WCGGGUI
     {
         if(null != wnd.produceProcessGo)
         {
-            // Only one condition switches the progress object on and the other off. In the mixed
-            // cases its scale is left unchanged.
+            // The progress object is shown only while units are queued and showing is enabled;
+            // otherwise it is hidden.
             if (_m_cpCardProduce.ViewProduceCount > 0 && _m_bIsProduceProcessShow)
             {
                 ALUGUICommon.setUIObjScale(wnd.produceProcessGo,1.0f);
             }
-            else if (_m_cpCardProduce.ViewProduceCount <= 0 && !_m_bIsProduceProcessShow)
+            else
             {
                 ALUGUICommon.setUIObjScale(wnd.produceProcessGo,0.0f);
             }
@@ -325,9 +325,8 @@ public class WCGGGUIWndBattleGridActorItem : _ATWCGGGUIWndBattleGridItem<WCGGGUI
                 }
             }
         }
-        // This line reads pendingProduceTipList.Count even when the list is null, which the loop
-        // above guards against.
-        ALUGUICommon.setUIObjScale(wnd.pendingProduceTooMuch,_count > wnd.pendingProduceTipList.Count ? 1.0f : 0.0f);
+        // A null list counts as having no markers.
+        ALUGUICommon.setUIObjScale(wnd.pendingProduceTooMuch,_count > (wnd.pendingProduceTipList == null ? 0 : wnd.pendingProduceTipList.Count) ? 1.0f : 0.0f);
         ALUGUICommon.setUIObjScale(wnd.rectLessButton,_count > 0 ? 1.0f : 0.0f);
     }
     /// <summary>
