@@ -148,7 +148,7 @@ public class WCGGGUIWndBattleHyperLinkBar : _AWCGGGUIBasicCustomContainer<WCGGGU
         // name is passed in slot 2 of the text array.
         if (_actorLogic != null && _chgType == EWCGActorChgType.ADD && _actorLogic.ActorRef.actor_unit_type == EWCGActorUnitType.MINERALBUILDING)
         {
-            mineralOccupiedShow(_m_sTeam.Player.playerHeadPic, _actorLogic.ViewPos, new string[]{string.Empty,string.Empty, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_actorLogic.ActorRef.name), string.Empty, string.Empty} , EWCGEventType.MINERAL_OCCUPIED, _m_sTeam.Player == null ? string.Empty : _m_sTeam.Player.playerName, string.Empty);
+            mineralOccupiedShow(_m_sTeam.Player == null ? default(WCGGTextureIndex) : _m_sTeam.Player.playerHeadPic, _actorLogic.ViewPos, new string[]{string.Empty,string.Empty, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_actorLogic.ActorRef.name), string.Empty, string.Empty} , EWCGEventType.MINERAL_OCCUPIED, _m_sTeam.Player == null ? string.Empty : _m_sTeam.Player.playerName, string.Empty);
         }
     }
 
@@ -247,14 +247,18 @@ public class WCGGGUIWndBattleHyperLinkBar : _AWCGGGUIBasicCustomContainer<WCGGGU
     }
 
     /// <summary>
-    /// The delayed remove may run after the item was already evicted; removeWnd then finds it
-    /// missing from the list and does nothing.
+    /// The delayed remove may run after the item was already evicted; the task then finds its
+    /// list node detached and does nothing.
     /// </summary>
     void recycleDelay(WCGGGUIWndBattleHyperLinkItem _item)
     {
+        LinkedListNode<WCGGGUIWndBattleHyperLinkItem> _node = _m_lenbleHyperLinkItem.Find(_item);
         ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(() =>
         {
-            removeWnd(_item);
+            if (_node != null && _node.List != null)
+            {
+                removeWnd(_item);
+            }
         }), _item.wnd.disableTime);
 
     }
