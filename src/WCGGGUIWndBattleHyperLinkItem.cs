@@ -146,12 +146,13 @@ public class WCGGGUIWndBattleHyperLinkItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBa
     private void _OnBtnClick(GameObject _go) {
         // Pans by the difference between the ground point under the screen centre and the event,
         // so the event ends up at the centre of the view.
+        _m_pPlane = new Plane(Vector3.up, _m_vGoVector);
         WCGSingleton<WCGBattleCameraControl>.instance.MoveDelta(GetPos(new Vector2(Screen.width / 2f, Screen.height / 2f)) -_m_vGoVector);
         WCGGGUIWndBattleHyperLinkBar.instance.removeWnd(this);
     }
     /// <summary>
-    /// Projects a screen point onto _m_pPlane. The plane is a default struct that is never
-    /// assigned, so this relies on what Unity's default Plane is.
+    /// Projects a screen point onto _m_pPlane. The plane is set by the click handler to the
+    /// horizontal plane through the event position.
     /// </summary>
     private Vector3 GetPos(Vector2 _screenPos) {
         var ray = WCGCameraController.instance.controlCamera.ScreenPointToRay(_screenPos);

@@ -9,7 +9,7 @@ namespace UnityEngine
         Vector3 m_Normal;
         float m_Distance;
 
-        internal Plane(Vector3 inNormal, Vector3 inPoint)
+        public Plane(Vector3 inNormal, Vector3 inPoint)
         {
             m_Normal = inNormal.normalized;
             m_Distance = -Vector3.Dot(m_Normal, inPoint);
