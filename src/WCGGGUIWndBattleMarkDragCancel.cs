@@ -35,9 +35,9 @@ public class WCGGGUIWndBattleMarkDragCancel : _ATWCGGGUIWndDragCancelBase<WCGGGU
             return;
         }
 
-        // The mark is confirmed only if the cancel area exists, is active and the drop is outside
-        // it; otherwise the drop is treated as a cancel.
-        if (null != wnd.cancelRect&& wnd.cancelRect.gameObject.activeSelf && !RectTransformUtility.RectangleContainsScreenPoint(wnd.cancelRect, _screenPos, WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera))
+        // The mark is confirmed unless the cancel area exists, is active and the drop is inside
+        // it; such a drop is treated as a cancel.
+        if (null == wnd.cancelRect || !wnd.cancelRect.gameObject.activeSelf || !RectTransformUtility.RectangleContainsScreenPoint(wnd.cancelRect, _screenPos, WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera))
         {
             // 不是在取消模式的话，确认标记
             WCGSingleton<WCGUseMark>.instance.ConfirmMark();
