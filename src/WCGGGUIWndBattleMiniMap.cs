@@ -824,7 +824,8 @@ public class WCGGGUIWndBattleMiniMap : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBattleMi
         {
             // The self view box is a child of the rotated panel, so it is turned by the opposite
             // angle.
-            _m_vSelfMiniMapViewInfo.TarRectTransform.transform.Rotate(new Vector3(0, 0, -_m_fMainCameraRotationSize));
+            Transform vViewTransform = _m_vSelfMiniMapViewInfo.TarRectTransform.transform;
+            vViewTransform.localEulerAngles = new Vector3(vViewTransform.localEulerAngles.x, vViewTransform.localEulerAngles.y, -_m_fMainCameraRotationSize);
         }
 
         float vRemainder = _m_fMainCameraRotationSize % 90;
@@ -858,7 +859,7 @@ public class WCGGGUIWndBattleMiniMap : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBattleMi
             wnd.transform.localScale = new Vector3(
                 _m_fMiniMapWndRatio,
                 _m_fMiniMapWndRatio,
-                0
+                wnd.transform.localScale.z
             );
         }
     }
