@@ -256,7 +256,7 @@ public class WCGGGUIWndBattlePreparation : _AWCGGGUIBasicWnd<WCGGGUIMonoBattlePr
         if (_doneDelegate != null)
         {
             // Without a configured duration, the callback fires after a fallback delay of 4.
-            ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(_doneDelegate), wnd.vsInfoDurationTime > 0 ? wnd.vsInfoDurationTime : 4);
+            ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(_doneDelegate), (null != wnd && wnd.vsInfoDurationTime > 0) ? wnd.vsInfoDurationTime : 4);
         }
     }
 
@@ -267,7 +267,7 @@ public class WCGGGUIWndBattlePreparation : _AWCGGGUIBasicWnd<WCGGGUIMonoBattlePr
         _setTriggerEvent("time_" + _secLeft);
         if (_doneDelegate != null)
         {
-            ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(_doneDelegate), wnd.countTimeDurationTime > 0 ? wnd.countTimeDurationTime : 4);
+            ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(_doneDelegate), (null != wnd && wnd.countTimeDurationTime > 0) ? wnd.countTimeDurationTime : 4);
         }
     }
 
