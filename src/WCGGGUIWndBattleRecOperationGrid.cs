@@ -72,7 +72,7 @@ public class WCGGGUIWndBattleRecOperationGrid : _AWCGGGUIBasicSubWndContainer<WC
         }
         if(recOperationListIsFull()) {
             var item = _getCurLowPriorityAndNotStartItem();
-            if(null == item) {
+            if(null == item || !_checkPriority(opInfo, item.RecOperationInfo)) {
                 return;
             }
             // Reuses the row's window without removing it from the list, and does not add its
@@ -117,8 +117,8 @@ public class WCGGGUIWndBattleRecOperationGrid : _AWCGGGUIBasicSubWndContainer<WC
                 item        = curItem;
                 continue;
             }
-            // A candidate wins only if it ranks ahead under _checkPriority and has no progress.
-            if(_checkPriority(curItem.RecOperationInfo, item.RecOperationInfo) && curItem.RecOperationInfo.processRate() == 0.0f) {
+            // A candidate wins only if it ranks behind under _checkPriority and has no progress.
+            if(_checkPriority(item.RecOperationInfo, curItem.RecOperationInfo) && curItem.RecOperationInfo.processRate() == 0.0f) {
                 item        = curItem;
                 continue;
             }
