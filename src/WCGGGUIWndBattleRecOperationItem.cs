@@ -271,7 +271,7 @@ public class WCGGGUIWndBattleRecOperationItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
         // True when the operation's done-conditions are not yet met for the actor, so the row is
         // still relevant; RefreshWnd drops rows where this is false. Note that the actor is looked
         // up by ActorRefID here, but by ActorLevel in _checkResforItems.
-        return !(null == _m_dItemInfo || WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_m_dItemInfo.Operation.actor_conditon_done_list,_AWCGGStageBattle.instance.BattleMgr.SelfTeam.ActorMgr.getFirstActor(_m_dItemInfo.ActorRefID),null, 0L));
+        return !(null == _m_dItemInfo || (null != _m_dItemInfo.Operation && WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_m_dItemInfo.Operation.actor_conditon_done_list,_AWCGGStageBattle.instance.BattleMgr.SelfTeam.ActorMgr.getFirstActor(_m_dItemInfo.ActorRefID),null, 0L)));
 
     }
 
