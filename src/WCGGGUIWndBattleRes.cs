@@ -242,7 +242,7 @@ public class WCGGGUIWndBattleRes : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleRes>
         {
             return;
         }
-        var maxPopulation = (int)battleTeam.maxPopulation;
+        var maxPopulation = null == battleTeam ? 0 : (int)battleTeam.maxPopulation;
         int curPopulation = (int)_curPoplation;
         string strCurtAndMax = string.Empty;
         
@@ -251,7 +251,7 @@ public class WCGGGUIWndBattleRes : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleRes>
         if (curPopulation >= (int)_maxEnbalePopulation)
         {
             strCurtAndMax = string.Format("<color={0}>{1}</color>/{2}", "#FF0000", curPopulation, _maxEnbalePopulation);
-            if (battleTeam.CardMgr.hasPendingProduction())
+            if (null != battleTeam && battleTeam.CardMgr.hasPendingProduction())
             {
                 _setLackSpaceAnim(true);
             }
