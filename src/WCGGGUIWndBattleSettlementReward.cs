@@ -183,11 +183,12 @@ public class WCGGGUIWndBattleSettlementReward : _AWCGGGUIBasicWnd<WCGGGUIMonoBat
     /// </summary>
     public void _showResult()
     {
-        _m_resultInfo = WCGSingleton<BattleResultMgr>.instance.BattleResultInfo;
-        if (_m_resultInfo == null)
+        WCGBattleResultInfo resultInfo = WCGSingleton<BattleResultMgr>.instance.BattleResultInfo;
+        if (resultInfo == null)
         {
             return;
         }
+        _m_resultInfo = resultInfo;
 
         // Everything starts hidden, including the continue button, so the player cannot leave
         // before the chain reaches the end.
