@@ -61,7 +61,9 @@ public class WCGGGUIWndBattleSettlementRewardExpGroup : _AWCCGGGUIBasicSubWnd<WC
     }
 
     protected override void _onHideWnd()
-    { }
+    {
+        _m_expAdding = false;
+    }
 
     protected override void _onReset()
     {
@@ -71,6 +73,7 @@ public class WCGGGUIWndBattleSettlementRewardExpGroup : _AWCCGGGUIBasicSubWnd<WC
         }
         _m_acOnRefreshDone = null;
         _m_lOpSerialize = 0;
+        _m_expAdding = false;
     }
 
     protected override void _onDiscard()
@@ -214,7 +217,7 @@ public class WCGGGUIWndBattleSettlementRewardExpGroup : _AWCCGGGUIBasicSubWnd<WC
     /// </summary>
     private void _checkAddExp()
     {
-        if (_m_lRemainAddExp <= 0)
+        if (_m_lRemainAddExp <= 0 || _m_lCurLevelMaxExp < 0)
         {
             if (_m_acOnRefreshDone != null)
             {
