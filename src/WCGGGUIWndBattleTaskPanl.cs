@@ -28,8 +28,17 @@ public class WCGGGUIWndBattleTaskPanl : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
 
     protected override void _onShowWnd()
     {
-        // Items are added on every show without clearing first, so showing again after a hide with
-        // no reset can add the same tasks twice.
+        // Items left from an earlier show are removed first, so showing again after a hide with
+        // no reset does not add the same tasks twice.
+        if (_m_lBattleTaskItemList != null)
+        {
+            for (int i = _m_lBattleTaskItemList.Count - 1; i >= 0; i--)
+            {
+                if (_m_lBattleTaskItemList[i] != null)
+                    this.removeItemWnd(_m_lBattleTaskItemList[i]);
+            }
+            _m_lBattleTaskItemList.Clear();
+        }
         onRefreshAllItem();
     }
 
@@ -46,6 +55,11 @@ public class WCGGGUIWndBattleTaskPanl : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
 
     protected override void _onDiscard()
     {
+        if (_m_tTaskMgr != null)
+        {
+            _m_tTaskMgr.UITaskCompelete -= _onTaskCompelete;
+            _m_tTaskMgr.UITaskStart -= _onTaskStart;
+        }
         if(_m_lBattleTaskItemList!=null)
             _m_lBattleTaskItemList.Clear();
         _m_lBattleTaskItemList = null;
