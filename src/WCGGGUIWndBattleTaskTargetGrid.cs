@@ -82,7 +82,6 @@ public class WCGGGUIWndBattleTaskTargetGrid : _AWCGGGUIBasicSubWndContainer<WCGG
             if (item == null)
                 continue;
             item.initItem(_task[i]);
-            _m_wTechnologItemList.Add(item);
             
         }
     }
