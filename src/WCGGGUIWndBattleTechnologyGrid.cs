@@ -220,9 +220,8 @@ public class WCGGGUIWndBattleTechnologyGrid : _AWCGGGUIBasicSubWndContainer<WCGG
         }
     }
     /// <summary>
-    /// Same cocktail sort, but it swaps sibling indexes of the windows instead of list entries, so
-    /// the list order never changes. Comparisons then keep reading list positions, which no longer
-    /// match on-screen positions after a swap.
+    /// Same cocktail sort, but it swaps sibling indexes of the windows together with the list
+    /// entries, so list positions keep matching on-screen positions after a swap.
     /// </summary>
     public void _sortAllSubItem(List<WCGGGUIWndBattleTechnologyGridSubItem> _SubItemlist, int _count)
     {
@@ -240,6 +239,9 @@ public class WCGGGUIWndBattleTechnologyGrid : _AWCGGGUIBasicSubWndContainer<WCGG
                     int temp = _SubItemlist[i].wnd.transform.GetSiblingIndex();
                     _SubItemlist[i].wnd.transform.SetSiblingIndex(_SubItemlist[i + 1].wnd.transform.GetSiblingIndex());
                     _SubItemlist[i + 1].wnd.transform.SetSiblingIndex(temp);
+                    WCGGGUIWndBattleTechnologyGridSubItem tempItem = _SubItemlist[i];
+                    _SubItemlist[i] = _SubItemlist[i + 1];
+                    _SubItemlist[i + 1] = tempItem;
                 }
             }
             right--;
@@ -250,6 +252,9 @@ public class WCGGGUIWndBattleTechnologyGrid : _AWCGGGUIBasicSubWndContainer<WCGG
                     int temp = _SubItemlist[i].wnd.transform.GetSiblingIndex();
                     _SubItemlist[i].wnd.transform.SetSiblingIndex(_SubItemlist[i - 1].wnd.transform.GetSiblingIndex());
                     _SubItemlist[i - 1].wnd.transform.SetSiblingIndex(temp);
+                    WCGGGUIWndBattleTechnologyGridSubItem tempItem = _SubItemlist[i];
+                    _SubItemlist[i] = _SubItemlist[i - 1];
+                    _SubItemlist[i - 1] = tempItem;
                 }
             }
             left++;
@@ -671,6 +676,8 @@ public class WCGGGUIWndBattleTechnologyGrid : _AWCGGGUIBasicSubWndContainer<WCGG
     {
         if (_m_lActorRefList == null)
             return;
+        if (_acotrRef == null || _m_lActorRefList.Contains(_acotrRef) || !_acotrRef.science_or_not)
+            return;
         //加入新的Actor并重新排序
         _m_lActorRefList.Add(_acotrRef);
         _sortAllActorRef(_m_lActorRefList, _m_lActorRefList.Count);
@@ -680,6 +687,9 @@ public class WCGGGUIWndBattleTechnologyGrid : _AWCGGGUIBasicSubWndContainer<WCGG
         {
             item.initItemsGrid(_acotrRef);
             _classifyIntoStructure(item);
+            item.hideWnd();
+            if (_m_sLastTechnologyTagInfo != null && _m_sLastTechnologyTagInfo.BattleTechnologyGridSubItemList != null && _m_sLastTechnologyTagInfo.BattleTechnologyGridSubItemList.Contains(item))
+                item.showWnd();
         }
 
         _sortAllSubItem(_m_wBattleTechnologyGridSubItemList, _m_wBattleTechnologyGridSubItemList.Count);
