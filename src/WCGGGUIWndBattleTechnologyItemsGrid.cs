@@ -233,9 +233,8 @@ public class WCGGGUIWndBattleTechnologyItemsGrid : _AWCGGGUIBasicSubWndContainer
             return;
         }
         
-        // This dereferences _m_wHeadTechnologyItem with no null check, so call it only after an
-        // actor init that made a head item.
-        if (_m_wHeadTechnologyItem.Operation != null &&_Operationinfo.CurOperation == _m_wHeadTechnologyItem.Operation)
+        // Nothing is updated unless an actor init made a head item.
+        if (_m_wHeadTechnologyItem != null && _m_wHeadTechnologyItem.Operation != null &&_Operationinfo.CurOperation == _m_wHeadTechnologyItem.Operation)
         {
             _m_wHeadTechnologyItem.checkOperationProgress(_Operationinfo.curOperationDealedRate);
         }
