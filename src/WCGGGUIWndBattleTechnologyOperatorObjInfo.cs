@@ -104,7 +104,9 @@ public class WCGGGUIWndBattleTechnologyOperatorObjInfo : _AWCCGGGUIBasicSubWnd<W
 			description = WCGSingleton<WCGTextTranslate>.instance.getLanguage( CurActorOperation.operation_desc);	
 		}
 		ALUGUICommon.setLabelTxt(wnd.operationDescribe, description);
-		_m_wBattleTechnologyResGrid.initAllResItem(_item.OperationCostList);
+		if (_m_wBattleTechnologyResGrid != null) {
+			_m_wBattleTechnologyResGrid.initAllResItem(_item.OperationCostList);
+		}
 
 		// Condition labels beyond the operation's condition descriptions are blanked, so old text
 		// from the last selection does not stay.
@@ -244,8 +246,8 @@ public class WCGGGUIWndBattleTechnologyOperatorObjInfo : _AWCCGGGUIBasicSubWnd<W
 			return;
 		}
 		
-		if (CurActorLogic != null) {
-			_checkSingleCondition(CurActorOperation.actor_condition_list, CurActorLogic);
+		if (_m_aConditionActorLogic != null) {
+			_checkSingleCondition(CurActorOperation.actor_condition_list, _m_aConditionActorLogic);
 		}
 		
 		// Graying and the completed visuals only change when the item state changes. The condition
