@@ -16,12 +16,18 @@ public class WCGGGUIWndBattleTechnologyTrees : _AWCGGGUIBasicWnd<WCGGGUIMonoBatt
 	/// </summary>
 	protected class WCGMonoTaskCommonDeal : _IALBaseMonoTask
 	{
+		public bool isStopped = false;
+
 		public WCGMonoTaskCommonDeal()
 		{
 		}
 		
 		public void deal()
 		{
+			if(isStopped)
+			{
+				return;
+			}
 			WCGGGUIWndBattleTechnologyTrees.instance.tick();	
 			ALMonoTaskMgr.instance.addNextFrameTask(this);
 		}
@@ -41,6 +47,8 @@ public class WCGGGUIWndBattleTechnologyTrees : _AWCGGGUIBasicWnd<WCGGGUIMonoBatt
 	WCGGGUIWndBattleTechnologyGrid						_m_wBattleTechnologyGrid	= null;
 	
 	WCGGGUIWndBattleTechnologyOperatorObjInfo			_m_wBattleTechnologyOperatorObjInfo	= null;
+	
+	WCGMonoTaskCommonDeal								_m_tTickTask				= null;
 
 	protected WCGGGUIWndBattleTechnologyTrees() : base(EALUIWndLayer.NORMAL)
 	{
@@ -228,8 +236,17 @@ public class WCGGGUIWndBattleTechnologyTrees : _AWCGGGUIBasicWnd<WCGGGUIMonoBatt
 			}			
 		}
 
-		_m_lTechnologyTabList.Clear();
+		if(null != _m_lTechnologyTabList)
+		{
+			_m_lTechnologyTabList.Clear();
+		}
 		_m_lTechnologyTabList	= null;
+
+		if(null != _m_tTickTask)
+		{
+			_m_tTickTask.isStopped	= true;
+			_m_tTickTask			= null;
+		}
 		
 		_m_sCurrentSelectItem	= null;
 
@@ -240,7 +257,8 @@ public class WCGGGUIWndBattleTechnologyTrees : _AWCGGGUIBasicWnd<WCGGGUIMonoBatt
 	
 	/// <summary>
 	/// Every tab registers its location, condition and type with the grid in raceTabList order,
-	/// before initGrid fills it. This method also adds a new per-frame task each time it runs.
+	/// before initGrid fills it. This method also starts a new per-frame task each time it runs,
+	/// stopping the one before; discard stops it.
 	/// </summary>
 	protected override void _onWndInitDone()
 	{
@@ -296,11 +314,16 @@ public class WCGGGUIWndBattleTechnologyTrees : _AWCGGGUIBasicWnd<WCGGGUIMonoBatt
 		}
 		
 		// The grid gets the self team's units followed by its heroes, for that player's race.
-		List<WCGLinkActor>				allEntityList		= _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.actorIds;
+		List<WCGLinkActor>				allEntityList		= new List<WCGLinkActor>(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.actorIds);
 		allEntityList.AddRange(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.heroIds);
 		_m_wBattleTechnologyGrid.initGrid(allEntityList, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.raceId);
 		
-		ALMonoTaskMgr.instance.addMonoTask(new WCGMonoTaskCommonDeal());
+		if(null != _m_tTickTask)
+		{
+			_m_tTickTask.isStopped	= true;
+		}
+		_m_tTickTask	= new WCGMonoTaskCommonDeal();
+		ALMonoTaskMgr.instance.addMonoTask(_m_tTickTask);
 	}
 
 	void _setTransparentBkClick(GameObject _go)
