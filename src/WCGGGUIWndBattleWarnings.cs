@@ -10,6 +10,7 @@ public class WCGGGUIWndBattleWarnings : _AWCGGGUIBasicCustomContainer<WCGGGUIMon
 
     private Dictionary<EWCGEventType, WCGBattleWarningUICache> _m_dWarningUICacheDic = null;
     private WCGGGUIWndBattleWarningItem _m_wLastWnd = null;
+    private Dictionary<WCGGGUIWndBattleWarningItem, int> _m_dRecycleSerialDic = new Dictionary<WCGGGUIWndBattleWarningItem, int>();
     private WCGBattleTeam _m_tBattleTeam = null;
     private static WCGGGUIWndBattleWarnings _g_instance = new WCGGGUIWndBattleWarnings();
 
@@ -105,6 +106,7 @@ public class WCGGGUIWndBattleWarnings : _AWCGGGUIBasicCustomContainer<WCGGGUIMon
             _m_wLastWnd.discard();
         }
         _m_wLastWnd = null;
+        _m_dRecycleSerialDic.Clear();
 
         _m_dWarningUICacheDic.Clear();
 
@@ -221,9 +223,18 @@ public class WCGGGUIWndBattleWarnings : _AWCGGGUIBasicCustomContainer<WCGGGUIMon
     }
 
     private void recycleDelay(WCGGGUIWndBattleWarningItem _item, float _time) {
-        // The item is captured by the closure; if it was already returned earlier, removeWnd
-        // pushes it back to the cache a second time.
-        ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(()=>{removeWnd(_item);}), _time);
+        // The item is captured by the closure; only the latest schedule for an item returns it
+        // to the cache.
+        int _serial;
+        _m_dRecycleSerialDic.TryGetValue(_item, out _serial);
+        _serial++;
+        _m_dRecycleSerialDic[_item] = _serial;
+        ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(()=>{
+            int _cur;
+            if (_m_dRecycleSerialDic.TryGetValue(_item, out _cur) && _cur == _serial) {
+                removeWnd(_item);
+            }
+        }), _time);
 
     }
 
@@ -264,8 +275,10 @@ public class WCGGGUIWndBattleWarnings : _AWCGGGUIBasicCustomContainer<WCGGGUIMon
         }
         _m_dWarningUICacheDic[_warningItem.wnd.eventType].pushBackCacheItem(_warningItem);
 
-        // Clears the last-notice pointer even when a different, older item is returned.
-        _m_wLastWnd = null;
+        // Clears the last-notice pointer only when that item is the one returned.
+        if (_m_wLastWnd == _warningItem) {
+            _m_wLastWnd = null;
+        }
     }
 
     private WCGGGUIMonoBattleWarningItem findWarningItem(EWCGEventType _eventType) {
