@@ -28,6 +28,7 @@ public class WCGGGUIWndBloodBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBloodBar>
 
     protected override void _onReset()
     {
+		_m_bIsTeamSkillSelectShow = false;
 		ALUGUICommon.setGameObjEnable(wnd.TeamSkillSelectShowList, false);
     }
 
@@ -157,8 +158,8 @@ public class WCGGGUIWndBloodBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBloodBar>
 			return;
 		}
 		
-		// The cached flag starts false and is not cleared by reset, which disables the list
-		// directly, so a later show(true) after a reset while shown is skipped.
+		// The cached flag starts false and is cleared by reset, which disables the list
+		// directly, so only a request for the state already shown is skipped.
 		if(_m_bIsTeamSkillSelectShow == _show)
 		{
 			return;
