@@ -73,7 +73,7 @@ public class WCGGGUIWndCardDetailResItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCard
         }
 
         GarvaFen.ALUGUICommon.setLabelTxt(wnd.ResNumText, _m_aCostCondition.num);
-        _checkResNum(WCGSingleton<WCGPlayerResourceMgr>.instance.getValue((EWCGCurrency)(int)_m_aCostCondition.subId));
+        _checkResNum(WCGCommon.getItemCount(_m_aCostCondition.uniformId));
 
         showWnd();
     }
