@@ -114,10 +114,10 @@ public class WCGGGUIWndCardInfoSimple : _AWCGGGUIBasicWnd<WCGGGUIMonoCardInfoSim
         if (null == _m_ciCardInfo)
             return;
 
-        // Runs before the wnd null test below, so this assumes the window mono object already
-        // exists.
-        ALUGUICommon.setLabelTxt(wnd.txtName,
-            _m_ciCardInfo.actorRef.getName());
+        // The name label is only set when the window mono object exists.
+        if (null != wnd)
+            ALUGUICommon.setLabelTxt(wnd.txtName,
+                _m_ciCardInfo.actorRef.getName());
 
         // The second argument tells the base-info panel whether the card is a hero, so only heroes
         // get hero-specific stats.
@@ -132,7 +132,7 @@ public class WCGGGUIWndCardInfoSimple : _AWCGGGUIBasicWnd<WCGGGUIMonoCardInfoSim
     // 显示卡牌的品质颜色
     private void _showCardQualityColor()
     {
-        if (null == _m_ciCardInfo || null == wnd.qualityColorControlList)
+        if (null == _m_ciCardInfo || null == wnd || null == wnd.qualityColorControlList)
             return;
 
         WCGActorQualityRefObj actorQualityRef = WCGSingleton<WCGRefCoreMgr>.instance.actorQualityMap.getRef((int)_m_ciCardInfo.actorRef.quality);
