@@ -171,7 +171,11 @@ public class WCGGGUIWndCardInfoSkillSimple : _AWCGGGUIBasicWnd<WCGGGUIMonoCardIn
     {
         // Needs actorLevel because the active skill id comes from it.
         if (null == _m_ciCardInfo || null == _m_ciCardInfo.actorLevel)
+        {
+            _m_srActiveSkillRef = null;
+            ALUGUICommon.setGameObjEnable(wnd.activeSkill, false);
             return;
+        }
 
         // 英雄才有主动技能
         if (_m_ciCardInfo.actorRef.actor_type == EWCGActorType.HERO)
