@@ -154,7 +154,8 @@ public class WCGGGUIWndCardPropertyDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoCardPro
     {
         // The data is filled in before base.showWnd, so the window never shows the previous card's
         // values.
-        _setCardPropertyDetail(_actorRef, _panelProperty);
+        if (null != _m_wAtk_Def_Factor_Item)
+            _setCardPropertyDetail(_actorRef, _panelProperty);
 
         base.showWnd();
     }
