@@ -128,7 +128,7 @@ public class WCGGGUIWndCardSkillDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoCardSkillD
 		}
 
 		// 记录主窗口初始位置
-		refPos = wnd.rectWindow.rect.position;
+		refPos = wnd.rectWindow.anchoredPosition;
 	}
 
 
