@@ -147,6 +147,8 @@ public class WCGGGUIWndCardSkinGet : _AWCGGGUIBasicWnd<WCGGGUIMonoCardSkinGet>
     {
         if (_m_aCurShowCardInfo == null || _m_aCurShowCardInfo.SkinInfo == null)
         {
+            if (_m_aCurShowCardInfo != null && _m_lCardInfoList != null)
+                _m_lCardInfoList.Remove(_m_aCurShowCardInfo);
             return;
         }
         if (wnd != null && wnd.anim != null)
