@@ -148,13 +148,13 @@ public class WCGGGUIWndCardSkinGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoC
             {
                 outRate = 1.0f;
             }
-            else if (cur > _m_wItemList.Count * itemWidth - mid)
+            else if (cur > index * itemWidth - mid)
             {
                 outRate = 0;
             }
             else
             {
-                outRate = 1.0f - (cur - mid) / (_m_wItemList.Count * itemWidth - 2.0f * mid);
+                outRate = 1.0f - (cur - mid) / (index * itemWidth - 2.0f * mid);
             }
             moveToHorizontalRate(outRate);
         }
