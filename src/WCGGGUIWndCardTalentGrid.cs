@@ -141,16 +141,16 @@ public class WCGGGUIWndCardTalentGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
 				continue;
 			}
 			
-			// Item views are reused by index and new ones are added only past the pool's end; a
-			// null skill skips its index, so the count of shown items can lag behind the index.
-			if(_index >= _m_lItemList.Count) {
+			// Item views are reused by shown count and new ones are added only past the pool's end; a
+			// null skill takes no view, so the count of shown items can lag behind the index.
+			if(_count >= _m_lItemList.Count) {
 				_item = addItemWnd();
 				if(_item == null) {
 					continue;
 				}
 				_m_lItemList.Add(_item);
 			} else {
-				_item = _m_lItemList[_index];
+				_item = _m_lItemList[_count];
 			}
 			
 			_item.showWnd();
@@ -197,14 +197,14 @@ public class WCGGGUIWndCardTalentGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
 				continue;
 			}
 			
-			if(_index >= _m_lItemList.Count) {
+			if(_count >= _m_lItemList.Count) {
 				_item = addItemWnd();
 				if(_item == null) {
 					continue;
 				}
 				_m_lItemList.Add(_item);
 			} else {
-				_item = _m_lItemList[_index];
+				_item = _m_lItemList[_count];
 			}
 
 			
