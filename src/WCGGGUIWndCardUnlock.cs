@@ -262,7 +262,7 @@ public class WCGGGUIWndCardUnlock : _AWCGGGUIBasicWnd<WCGGGUIMonoCardUnlock>
 			_m_bodyActorLoadInfo.discard();
 			_loadBodyActorObj(_actorRef);
 		}
-		else
+		else if (_m_bodyActorLoadInfo.wnd != null)
 		{
 			_m_bodyActorLoadInfo.wnd.showWnd();
 		}
