@@ -87,10 +87,15 @@ public class WCGGGUIWndCommonBattleTagItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCo
     }
 
     /// <summary>
-    /// Binding null resets the tag. Binding a new actor without a null bind first leaves the old
-    /// subscriptions in place, because only reset removes them.
+    /// Binding null resets the tag. Binding a new actor first removes the old actor's
+    /// subscriptions.
     /// </summary>
     public void setActorRef(WCGActorLogic _actorLogic) {
+        if (_m_actorLogic != null) {
+            _m_actorLogic.ValueTypeChg -= onValueTypeChanged;
+            _m_actorLogic.BuffChg -= onBuffObjChg;
+            _m_actorLogic.BelongTeam.TeamValueTypeChg -= onTeamValueTypeChg;
+        }
         _m_actorLogic = _actorLogic;
         if (_actorLogic == null) {
             resetWnd();
@@ -164,6 +169,7 @@ public class WCGGGUIWndCommonBattleTagItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCo
 
         // farmerTipUp is cleared first so a stale hint object is not toggled once the buff is
         // gone.
+        ALUGUICommon.setGameObjEnable(farmerTipUp, false);
         farmerTipUp = null;
         BuffObj _buff = _m_actorLogic.BuffMgr.GetBuffByGroup(_m_actorLogic.ActorRef.battle_tag_notice_buff_group_id);
         if (_buff == null) {
