@@ -127,7 +127,7 @@ public class WCGGGUIWndCommonBattleTechnologyResItem : _AWCCGGGUIBasicSubWnd<WCG
             return;
         }
 
-        // A true flag turns the text red; the flag is true when the cost is at least the available
+        // A true flag turns the text red; the flag is true when the cost exceeds the available
         // amount.
         ALUGUICommon.setUIObjColor(wnd.ResNumText, _enough ? Color.red : _m_cOrigColor);
     }
@@ -160,9 +160,9 @@ public class WCGGGUIWndCommonBattleTechnologyResItem : _AWCCGGGUIBasicSubWnd<WCG
             return;
         }
 
-        // The raw cost is compared with the amount, with no division by 100; cost 300 against 300
-        // counts as not enough.
-        refreshTextColor(_m_aCostCondition.produce_cost >= _num);
+        // The raw cost is compared with the amount, both stored times 100; cost 300 against 300
+        // counts as enough.
+        refreshTextColor(_m_aCostCondition.produce_cost > _num);
     }
 
 }
