@@ -9,7 +9,7 @@ public class WCGGGUIWndCommonFunctionLock : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCom
     /// </summary>
     public WCGGGUIWndCommonFunctionLock(WCGGGUIMonoCommonFunctionLock _wnd) : base(_wnd) { }
 
-    protected override void _onShowWnd(){}
+    protected override void _onShowWnd(){ if (null != wnd) _refreshWindow(); }
     protected override void _onHideWnd(){}
     protected override void _onReset(){}
     protected override void _onDiscard(){}
