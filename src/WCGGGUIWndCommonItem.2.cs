@@ -532,8 +532,7 @@ public class _ATWCGGGUIWndCommonItem<T> : _AWCCGGGUIBasicSubWnd<T>
 
         ALUGUICommon.setLabelTxt(wnd.txtName, _data.getItemName());
         string showNum = _data.getShowNum();
-        // A "0" count is blanked. Without it, the label keeps its old text, because the number is
-        // only written when non-empty.
+        // A "0" count is blanked, and a blank count clears the label.
         if(showNum.Equals("0"))
         {
             showNum = string.Empty;
@@ -554,6 +553,10 @@ public class _ATWCGGGUIWndCommonItem<T> : _AWCCGGGUIBasicSubWnd<T>
                 {
                     _setHeroNum(_data.getShowNum());
                 }
+            }
+            else
+            {
+                _setHeroNum(string.Empty);
             }
 
             WCGGTextureIndex _texIcon = _data.getTexIcon();
@@ -591,6 +594,10 @@ public class _ATWCGGGUIWndCommonItem<T> : _AWCCGGGUIBasicSubWnd<T>
                 {
                     _setItemNum(_data.getShowNum());
                 }
+            }
+            else
+            {
+                _setItemNum(string.Empty);
             }
             
             
