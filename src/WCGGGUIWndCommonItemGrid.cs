@@ -329,9 +329,9 @@ public class WCGGGUIWndCommonItemGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
                 continue;
             }
 
-            // The slot index follows i, not tempPos, so a null entry leaves its slot untouched and
-            // it may still be trimmed later.
-            if (i >= _m_lItemGroupList.Count)
+            // The slot index follows tempPos, not i, so a null entry is skipped without leaving a
+            // gap in the filled slots.
+            if (tempPos >= _m_lItemGroupList.Count)
             {
                 tempItemWnd = addItemWnd();
                 if (tempItemWnd == null)
@@ -342,7 +342,7 @@ public class WCGGGUIWndCommonItemGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
             }
             else
             {
-                tempItemWnd = _m_lItemGroupList[i];
+                tempItemWnd = _m_lItemGroupList[tempPos];
             }
             
             tempItemWnd.setItem(tempItemData, (List<Common.ZALSALIO_UniformItemFix>)null, _prefix);
@@ -385,7 +385,7 @@ public class WCGGGUIWndCommonItemGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
             }
 
             // Same slot rules as the ItemData overload.
-            if (i >= _m_lItemGroupList.Count)
+            if (tempPos >= _m_lItemGroupList.Count)
             {
                 tempItemWnd = addItemWnd();
                 if (tempItemWnd == null)
@@ -396,7 +396,7 @@ public class WCGGGUIWndCommonItemGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
             }
             else
             {
-                tempItemWnd = _m_lItemGroupList[i];
+                tempItemWnd = _m_lItemGroupList[tempPos];
             }
             
             tempItemWnd.setItem(tempItemData, _prefix);
