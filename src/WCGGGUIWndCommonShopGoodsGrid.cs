@@ -155,7 +155,7 @@ public class _ATWCGGGUIWndCommmonShopGoods<T> : _AWCCGGGUIBasicSubWnd<T>
 
 		_m_wGoodsInfo = _goodsInfo;
 
-		if (_m_bIsUsePrefab && _m_wGoodsInfo != null && _m_wGoodsInfo.goodsRefObj.shop_item_prefab.enable)
+		if (_m_bIsUsePrefab && _m_wGoodsInfo != null)
 		{
 			_loadGoodsPrefab();
 		}
@@ -178,12 +178,12 @@ public class _ATWCGGGUIWndCommmonShopGoods<T> : _AWCCGGGUIBasicSubWnd<T>
 			ALUGUICommon.setGameObjEnable(wnd.cardlockShow, cardInfo != null && !cardInfo.isUnlocked);
 			ALUGUICommon.setGameObjEnable(wnd.cardUnlockShow, cardInfo != null && cardInfo.isUnlocked);
 
-			if (cardInfo.CardState == EWCGCradItemState.FULL_LEVEL)
+			if (cardInfo != null && cardInfo.CardState == EWCGCradItemState.FULL_LEVEL)
 			{
 				ALUGUICommon.setSliderScale(wnd.sldCardProgress, 1f);
 				ALUGUICommon.setLabelTxt(wnd.txtCardProgress, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*card_up_max"));
 			}
-			else
+			else if (cardInfo != null)
 			{
 				// Fill ratio of owned to required fragments, e.g. 30 of 50 gives 0.6 and label
 				// "30/50".
@@ -299,6 +299,7 @@ public class _ATWCGGGUIWndCommmonShopGoods<T> : _AWCCGGGUIBasicSubWnd<T>
 			if (_m_wGoodsStateSubPrefab.goodsState != _goodsState)
 			{
 				_m_wGoodsStateSubPrefab.discard();
+				_m_wGoodsStateSubPrefab = null;
 				_loadGoodsStateSubPrefab(_goodsState);
 			}
 			else
