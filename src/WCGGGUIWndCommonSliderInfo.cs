@@ -69,10 +69,11 @@ public class WCGGGUIWndCommonSliderInfo : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCommo
             _scale = 1;
         }
 
-        // A repeated ratio returns early, so the label is not refreshed: 5/10 after 50/100 still
-        // shows 50/100.
+        // A repeated ratio returns early after refreshing only the label: 5/10 after 50/100
+        // shows 5/10.
         if (_scale == _m_fCurValue)
         {
+            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtValue, _showCurValue + "/" + _showMaxValue);
             return;
         }
 
@@ -112,6 +113,7 @@ public class WCGGGUIWndCommonSliderInfo : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCommo
 
         if (_scale == _m_fCurValue)
         {
+            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtValue, _scale == 1f ? "max" : (_curValue.ToString() + "/" + _maxValue.ToString()));
             return;
         }
 
