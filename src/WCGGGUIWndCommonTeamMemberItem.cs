@@ -72,11 +72,14 @@ public class WCGGGUIWndCommonTeamMemberItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoC
         // The camp id number is added straight after the translated team title.
         GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtTeamName, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*teamtitle") + slotInfo.CampId);
         GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtName, slotInfo.TeamMemberInfo.Name);
-        // A missing icon leaves the previous icon in place, because _setTeamMemberIcon is never
-        // reached to hide it.
+        // A missing icon hides the previous icon through _setTeamMemberIcon.
         if(slotInfo.TeamMemberInfo.PlayerIcon != null)
         {
             _setTeamMemberIcon(slotInfo.TeamMemberInfo.PlayerIcon);
+        }
+        else
+        {
+            _setTeamMemberIcon(null);
         }
     }
 }
