@@ -133,12 +133,12 @@ public class WCGGGUIWndCountdownTime : _AWCGGGUIBasicWnd<WCGGGUIMonoCountdownTim
 	}
 
 	/// <summary>
-	/// _curTime is an absolute deadline, not a duration. Callbacks accumulate with += and are
-	/// cleared only on discard.
+	/// _curTime is an absolute deadline, not a duration. A given callback replaces the previous
+	/// one, and is cleared on discard.
 	/// </summary>
 	public void setCountdownTime(long _curTime, int _showTime, System.Action _quit){
 		if (null != _quit) {
-			_m_dQuitCallBack += _quit;
+			_m_dQuitCallBack = _quit;
 		}
 
 		_m_lShowTime = _showTime;
