@@ -296,7 +296,7 @@ public class WCGGGUIWndCustomBattleRoomList : _AWCGGGUIBasicWnd<WCGGGUIMonoCusto
     // ************************  服务器回包  ************************
     private void _onRetCustomBattleRoomList(params object[] _objs)
     {
-        // The reply is cast straight to a list; a null list still reaches the Count checks further
+        // The reply is cast straight to a list; a null list is treated as empty by the checks further
         // down.
         List<WCGCustomBattleRoomInfo> roomList = (List<WCGCustomBattleRoomInfo>)_objs[0];
         if (roomList != null && _m_wRoomGrid != null)
@@ -321,10 +321,10 @@ public class WCGGGUIWndCustomBattleRoomList : _AWCGGGUIBasicWnd<WCGGGUIMonoCusto
         GarvaFen.ALUGUICommon.setGameObjEnable(wnd.btnRight, !(_m_iPage == WCGSingleton<WCGCustomBattleRoomMgr>.instance.totalPage));
 
         // 没有搜到房间的提示按钮
-        GarvaFen.ALUGUICommon.setGameObjEnable(wnd.btnNoSearchMark, roomList.Count == 0);
+        GarvaFen.ALUGUICommon.setGameObjEnable(wnd.btnNoSearchMark, roomList == null || roomList.Count == 0);
 
         // 没有房间的时候快速加入无效
-        GarvaFen.ALUGUICommon.setButtonEnable(wnd.btnFastJoin, roomList.Count > 0);
+        GarvaFen.ALUGUICommon.setButtonEnable(wnd.btnFastJoin, roomList != null && roomList.Count > 0);
     }
     private void _onRetQuickJoinRoom(params object[] _objs)
     {
