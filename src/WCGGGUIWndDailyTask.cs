@@ -534,6 +534,7 @@ public class WCGGGUIWndDailyTask : _AWCGGGUIBasicWnd<WCGGGUIMonoDailyTask>
             // Scale is restored to 1 on redraw so the countdown reappears after having been
             // hidden.
             ALUGUICommon.setUIObjScale(wnd.rectFreeTimeResetRemain, 1);
+            ALUGUICommon.setUIObjScale(wnd.txtFreeTimeResetRemain, 1);
             ALUGUICommon.setLabelTxt(wnd.txtFreeTimeResetRemain, string.Format(_m_sFreeChangeTimesResetTimeLang, LANRARIATimeUtil.SecondsToTime_Two(_leftTime)));
         }            
     }
