@@ -258,8 +258,12 @@ public class WCGGGUIWndDungeonDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoDungeonDetai
         }
         WCGTeamSkillRefObj _teamSkillRef = null;
         List<WCGTeamSkillRefObj> _teamSkillList = null;
-        // Skills are appended to teamSkillMap without clearing it first, so a second dungeon adds
-        // to the lists left by the first.
+        // teamSkillMap is cleared first, so only this dungeon's skills are listed.
+        teamSkillMap.Clear();
+        if (null != _m_wSelectTabView) {
+            _m_wSelectTabView.setSelected(false);
+            _m_wSelectTabView = null;
+        }
         for (int Loop = 0; Loop < _detailRef.team_skill_list.Count; ++Loop) {
             _teamSkillRef = WCGSingleton<WCGRefCoreMgr>.instance.teamSkillMap.getRef(_detailRef.team_skill_list[Loop]);
             if (null == _teamSkillRef) {
@@ -286,9 +290,15 @@ public class WCGGGUIWndDungeonDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoDungeonDetai
                 ALUGUICommon.setGameObjEnable(_wndItem.go, true);
             }
         }
-        // Clicks the first tab even if it was just hidden for having no skills.
+        // Clicks the first tab that has skills.
         if (null == _m_wSelectTabView && _m_lTeamSkillClassTabList.Count > 0) {
-             _m_lTeamSkillClassTabList[0].clickSelectButton();
+            for (int Loop = 0; Loop < _m_lTeamSkillClassTabList.Count; ++Loop) {
+                _wndItem = _m_lTeamSkillClassTabList[Loop];
+                if (teamSkillMap.TryGetValue(_wndItem.tabType, out _teamSkillList) && 0 != _teamSkillList.Count) {
+                    _wndItem.clickSelectButton();
+                    break;
+                }
+            }
         }
     }
 
