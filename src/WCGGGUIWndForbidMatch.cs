@@ -81,6 +81,7 @@ public class WCGGGUIWndForbidMatch : _AWCGGGUIBasicWnd<WCGGGUIMonoForbidMatch>
         if(_countDownTiem <= 0)
         {
             WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
+            return;
         }
         
         // Stores an absolute end time in whole seconds since startup, so 90 seconds requested at
