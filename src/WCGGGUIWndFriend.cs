@@ -630,7 +630,11 @@ public class WCGGGUIWndFriend : _AWCGGGUIBasicWnd<WCGGGUIMonoFriend>
         }
 
         LANRARIAFriendInfo _info = _objs[0] as LANRARIAFriendInfo;
-        // The info is passed on unchecked; a null info clears the chat list as on deselect.
+        // A reply for a friend other than the selected one is ignored; a null info clears the chat list as on deselect.
+        if (_info != null && (_m_wFriendGrid == null || _m_wFriendGrid.selectedFriend == null || _m_wFriendGrid.selectedFriend.uId != _info.uId))
+        {
+            return;
+        }
         _m_wtChatGrid.setChatList(_info);
     }
 
