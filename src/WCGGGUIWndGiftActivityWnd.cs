@@ -97,6 +97,7 @@ public class WCGGGUIWndGiftActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoGiftActivi
     /// </summary>
     protected override void _onReset()
     {
+        _m_wSelectTab = null;
         if (_m_lActivityItemList != null)
         {
             WCGGGUIWndActivityItemWnd tempItemWnd = null;
@@ -128,6 +129,7 @@ public class WCGGGUIWndGiftActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoGiftActivi
     }
     protected override void _onDiscard()
     {
+        _m_wSelectTab = null;
         if (_m_lActivityItemList != null)
         {
             WCGGGUIWndActivityItemWnd tempItemWnd = null;
@@ -461,6 +463,7 @@ public class WCGGGUIWndGiftActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoGiftActivi
         private EWCGGGUIActivityWndType _m_eActivityWndType;
         private Transform _m_loadWndPos;
         private WCGGActivityWndLoadInfo _m_wActivityLoadInfo;
+        private bool _m_bIsSelected;
         #endregion
 
         #region  委托
@@ -514,6 +517,7 @@ public class WCGGGUIWndGiftActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoGiftActivi
         public override void setSelected(bool _isSelect)
         {
             base.setSelected(_isSelect);
+            _m_bIsSelected = _isSelect;
             if (_isSelect)
             {
                 _showActivityDetailWnd();
@@ -591,9 +595,18 @@ public class WCGGGUIWndGiftActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoGiftActivi
             {
                 // On failure the load info is kept, so later selections call show and refresh on
                 // it instead of loading again.
+                if (_m_wActivityLoadInfo == null)
+                {
+                    return;
+                }
                 if (!_m_wActivityLoadInfo.isLoadSuccess())
                 {
                     Debug.LogError("WCGGActivityWndLoadInfo load fail!");
+                    return;
+                }
+                if (!_m_bIsSelected)
+                {
+                    _m_wActivityLoadInfo.hideWnd();
                     return;
                 }
                 _m_wActivityLoadInfo.showWnd();
