@@ -233,7 +233,7 @@ public class WCGGGUIWndGrade : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoGrade>
 
             // Only the size of the change is shown; the arrow objects carry the direction.
             ALUGUICommon.setLabelTxt(wnd.txtDeltaScore, (int)Mathf.Abs(_scoreFrom - _scoreTo));
-            if (_scoreFrom < _scoreTo)
+            if (_scoreFrom > _scoreTo)
             {
                 ALUGUICommon.setGameObjEnable(wnd.upArrowMark, false);
                 ALUGUICommon.setGameObjEnable(wnd.downArrowMark, true);
