@@ -661,8 +661,9 @@ public class WCGGGUIWndGuildDonate : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildDonate>
     }
 
     private void _removeGoldParticleWnd(WCGGGUIWndGuildDonateReqItemGoldParticle _goldParticleWnd) {
-        _m_goldParticleWndList.Remove(_goldParticleWnd);
-        pushGoldParticleWnd(_goldParticleWnd);
+        if (_m_goldParticleWndList.Remove(_goldParticleWnd)) {
+            pushGoldParticleWnd(_goldParticleWnd);
+        }
     }
 
     /// <summary>
@@ -698,8 +699,9 @@ public class WCGGGUIWndGuildDonate : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildDonate>
         }
     }
     private void _removeExpParticleWnd(WCGGGUIWndGuildDonateReqItemExpParticle _expParticleWnd) {
-        _m_expParticleWndList.Remove(_expParticleWnd);
-        pushExpParticleWnd(_expParticleWnd);
+        if (_m_expParticleWndList.Remove(_expParticleWnd)) {
+            pushExpParticleWnd(_expParticleWnd);
+        }
     }
 
     private void _showDonateRewardExpFlyTip(int _exp, Vector3 _startPos) {
