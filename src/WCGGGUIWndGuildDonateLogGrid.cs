@@ -41,15 +41,15 @@ public class WCGGGUIWndGuildDonateLogGrid : _AWCGGGUIBasicGridSubWnd< WCGGGUIMon
 	}
 	
 	/// <summary>
-	/// Clearing here empties the list passed in through setItemList, which is the guild's own
-	/// donate log list.
+	/// Resetting here drops the reference to the list passed in through setItemList, which is the guild's own
+	/// donate log list, and leaves it intact.
 	/// </summary>
 	protected override void _onReset()
 	{
 		// override
 		if( null != _m_lDonateLogList )
 		{
-			_m_lDonateLogList.Clear();
+			_m_lDonateLogList = new List< WCGGuildDonateLog >();
 		}
 	}
 	
@@ -57,7 +57,7 @@ public class WCGGGUIWndGuildDonateLogGrid : _AWCGGGUIBasicGridSubWnd< WCGGGUIMon
 	{
 		if( null != _m_lDonateLogList )
 		{
-			_m_lDonateLogList.Clear();
+			_m_lDonateLogList = null;
 		}
 	}
 	
