@@ -70,6 +70,7 @@ public class WCGGGUIWndGuildIconISelectButton : _ATWCGGGUIWndCommonSelectButton<
             hideWnd();
             return;
         }
+        showWnd();
         if (_m_wIconWnd != null)
         {
             _m_wIconWnd.setTexture(_iconRef.texIcon);
