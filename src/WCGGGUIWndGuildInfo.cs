@@ -129,12 +129,12 @@ public class WCGGGUIWndGuildInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildInfo>
 			}
 			if (_m_fTargetValue > _m_fCurValue) {
 				_m_fCurValue += _m_fSpeed * Time.unscaledDeltaTime;
-				//如果当前值大于目标值,直接执行Action并结束该任务
-				if (_m_fCurValue > _m_fTargetValue) {
-					_m_fCurValue = _m_fTargetValue;
-					if (null != _m_dOnDoneAction) _m_dOnDoneAction();
-					return;
-				}
+				if (_m_fCurValue > _m_fTargetValue) _m_fCurValue = _m_fTargetValue;
+			}
+			//如果当前值达到目标值且所有粒子已到达,直接执行Action并结束该任务
+			if (_m_bIsDone && _m_fCurValue >= _m_fTargetValue) {
+				if (null != _m_dOnDoneAction) _m_dOnDoneAction();
+				return;
 			}
 			ALMonoTaskMgr.instance.addNextFrameTask(this);
 		}
@@ -295,6 +295,8 @@ public class WCGGGUIWndGuildInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildInfo>
 
 		//清除正在执行的贡献任务
 		_m_iTaskValueChgSerialize++;
+		_m_bIsTaskDoing = false;
+		_m_lDoingValueChgTaskList.Clear();
 	}
 
 	//Wnd库初始化完成回调
