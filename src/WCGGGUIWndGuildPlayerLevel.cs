@@ -102,7 +102,7 @@ public class WCGGGUIWndGuildPlayerLevel : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoGuild
         // gain of 50, it shows 80/100.
         _m_fNowExp = _curExp + _totoalAddExp;
         long nowExp = (long)_m_fNowExp;
-        if (nowExp < _m_lUpCostExp)
+        if (nowExp < _m_lUpLevelExp)
         {
             // The label is rewritten only when the whole-number value changes.
             if (nowExp != showExp)
@@ -449,14 +449,17 @@ public class WCGGGUIWndGuildPlayerLevel : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoGuild
                 // Advances at _speed units per real second, independent of timeScale. For example,
                 // speed 100 at 0.02 s per frame adds 2 per frame.
                 _m_fCurValue += _m_fSpeed * Time.unscaledDeltaTime;
-                // Only overshoot ends the task. Landing exactly on the target keeps it polling and
-                // lets it resume when more value is added.
+                // Only overshoot after all particles have arrived ends the task. Otherwise it keeps
+                // polling and lets it resume when more value is added.
                 if (_m_fCurValue > _m_fTargetValue)
                 {
                     _m_fCurValue = _m_fTargetValue;
-                    if (null != _m_dOnDoneAction)
-                        _m_dOnDoneAction();
-                    return;
+                    if (_m_bIsDone)
+                    {
+                        if (null != _m_dOnDoneAction)
+                            _m_dOnDoneAction();
+                        return;
+                    }
                 }
             }
 
