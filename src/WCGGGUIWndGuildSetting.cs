@@ -452,6 +452,8 @@ public class WCGGGUIWndGuildSetting : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildSetting>
 		}
 		
 		ALUGUICommon.setLabelTxt ( wnd.txtJoinLimit , tmpGuildInfo.joinLimitDesc ) ;
+		ALUGUICommon.setButtonEnable ( wnd.btnLastLimit , true ) ;
+		ALUGUICommon.setButtonEnable ( wnd.btnNextLimit , true ) ;
 	}
 	/// <summary>
 	/// The label is only updated when a grade is set; a null grade leaves the old text in place.
