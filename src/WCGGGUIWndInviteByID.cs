@@ -81,13 +81,14 @@ public class WCGGGUIWndInviteByID : _AWCGGGUIBasicWnd<WCGGGUIMonoInviteByID>
     }
 
     /// <summary>
-    /// The typed ID is parsed with long.Parse, and the window closes after the delegate runs.
+    /// The typed ID is parsed with long.TryParse, and the window closes after the delegate runs.
     /// </summary>
     public void _onClickConfirmButton(GameObject _go)
     {
-        if (_m_dClickDelegate != null)
+        long id;
+        if (_m_dClickDelegate != null && long.TryParse(wnd.IDText.text, out id))
         {
-            _m_dClickDelegate(long.Parse(wnd.IDText.text), _m_iSlotID);
+            _m_dClickDelegate(id, _m_iSlotID);
         }
 
         _quiteDeal();
