@@ -141,6 +141,11 @@ public class WCGGGUIWndLiveGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoLiveGridI
             _liveInfo.BattleDataVersionNum != WCGRefCoreMgr.instance.general.battle_data_version_num);
 
         WCGCommonAssetPathInfo eModelPath = wnd.getRoomTypeAssetPathInfo(_liveInfo.RoomType);
+        if (_m_wRoomTypeShowPrefab != null)
+        {
+            _m_wRoomTypeShowPrefab.discard();
+            _m_wRoomTypeShowPrefab = null;
+        }
         if (eModelPath != null)
         {
             _m_wRoomTypeShowPrefab = new WCGGGUIRoomTypeShowSubPrefab(eModelPath,wnd.parentForRoomTypeShow,_liveInfo.RoomType);
