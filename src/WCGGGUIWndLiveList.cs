@@ -123,12 +123,16 @@ public class WCGGGUIWndLiveList : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoLiveList>
     }
 
     /// <summary>
-    /// Relies on _m_lTempList holding the list for the shown type, set by the last _hideItems or
-    /// ShowCount call.
+    /// Binds _m_lTempList to the list of the given type before filling it.
     /// </summary>
     public void initGrid(List<WCGLiveInfo> _liveInfoList,EWCGLiveCompetitionType _type)
     {
         if (wnd ==null ||wnd.showList == null)
+        {
+            return;
+        }
+
+        if (_m_eShowListForType == null || !_m_eShowListForType.TryGetValue(_type, out _m_lTempList) || _m_lTempList == null)
         {
             return;
         }
