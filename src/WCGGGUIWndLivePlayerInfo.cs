@@ -121,7 +121,7 @@ public class WCGGGUIWndLivePlayerInfo :_AWCCGGGUIBasicSubWnd<WCGGGUIMonoLivePlay
 
         _m_lPlayerUid = _livePlayerInfo.UID;
         
-        // The normal actor grid and the hero grid both pass false for the hero slot flag.
+        // The normal actor grid passes false and the hero grid passes true for the hero slot flag.
         if (_m_wActorGrid != null)
         {
             _m_wActorGrid.initGrid(_livePlayerInfo.ActorList,_dungeoRef, false);
@@ -129,7 +129,7 @@ public class WCGGGUIWndLivePlayerInfo :_AWCCGGGUIBasicSubWnd<WCGGGUIMonoLivePlay
 
         if (_m_wHeroGrid != null)
         {
-            _m_wHeroGrid.initGrid(_livePlayerInfo.HeroList,_dungeoRef,false);
+            _m_wHeroGrid.initGrid(_livePlayerInfo.HeroList,_dungeoRef,true);
         }
         if (_m_wGradeIcon !=null)
         {
