@@ -190,7 +190,10 @@ public class WCGGGUIWndMain : _AWCGGGUIBasicWnd<WCGGGUIMonoMain>
 
     void _onClickArenaBtn(GameObject _go)
     {
-        // Unlike the other mode buttons, the arena button is not gated by _checkClickEnable.
+        // Like the other mode buttons, the arena button is gated by _checkClickEnable.
+        if (!_checkClickEnable(EWCGUIViewType.ARENA_FIGHT))
+            return;
+
         WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.ARENA_FIGHT));
     }
 
