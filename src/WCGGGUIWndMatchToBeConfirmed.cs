@@ -242,8 +242,11 @@ public class WCGGGUIWndMatchToBeConfirmed : _AWCGGGUIBasicWnd<WCGGGUIMonoMatchTo
 
         ALUGUICommon.setGameObjEnable(wnd.btnReady, !WCGSingleton<WCGMatchMgr>.instance.IsSelfReady);
         // Total is both camps together, so with 3 ready out of 5 per side the label reads "3/10".
-        ALUGUICommon.setLabelTxt(wnd.txtState, string.Format("{0}/{1}", 
-                                             WCGSingleton<WCGMatchMgr>.instance.IsReadyNum, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList.Count + WCGSingleton<WCGMatchMgr>.instance.enemyCamp.playerList.Count));
+        if (WCGSingleton<WCGMatchMgr>.instance.selfCamp != null && WCGSingleton<WCGMatchMgr>.instance.enemyCamp != null)
+        {
+            ALUGUICommon.setLabelTxt(wnd.txtState, string.Format("{0}/{1}", 
+                                                 WCGSingleton<WCGMatchMgr>.instance.IsReadyNum, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList.Count + WCGSingleton<WCGMatchMgr>.instance.enemyCamp.playerList.Count));
+        }
 
         WCGMapRefObj mapRef = WCGSingleton<WCGMatchMgr>.instance.mapRefObj;
         if (mapRef != null)
