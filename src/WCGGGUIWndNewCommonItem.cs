@@ -75,9 +75,9 @@ public class WCGGGUIWndNewCommonItem : _AWCCGGGUIBasicSubPrefabWnd<WCGGGUIMonoNe
     {
         _m_bIsHero = _isHero;
         _m_sName = _name;
-        // With a translation key the count goes into the "#*XNum" text; an empty key shows the raw
+        // With a translation key the count goes into that key's text; an empty key shows the raw
         // count.
-        _m_sShowNum = _transKey == null || _transKey.Length <= 0 ? _showNum : WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*XNum", _showNum);
+        _m_sShowNum = _transKey == null || _transKey.Length <= 0 ? _showNum : WCGSingleton<WCGTextTranslate>.instance.getLanguage(_transKey, _showNum);
         _m_tiTexIcon = _texIcon;
         _m_siIcon = _icon;
         _m_siQualityIcon = _qualityIcon;
