@@ -89,9 +89,9 @@ public class WCGGGUIWndNewPVEChapterPageLevel : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
 	{
 		if (levelInfo == null)return;
 		
-		// Unlike init, this does not hide the clear markers first, so one that was enabled before
-		// stays on after the state changes.
-		_setIsLock();
+		// As in init, all state objects are hidden first, and a locked level shows only the lock.
+		_hideGO();
+		if(_setIsLock()){return;}
 		_setIsClearance();
 		_setStarNum();
 	}
