@@ -90,14 +90,24 @@ public class WCGGGUIWndNoticeInfo : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoNoticeInfo>
     //load notice picture from url
     IEnumerator _loadNoticePicture(string _url)
     {
-        WWW www = new WWW(_url);
-        yield return www;
-        // On a download error the image keeps whatever texture it showed before.
-        if (!string.IsNullOrEmpty(www.error))
-            yield break;
-        if (www.texture != null)
+        if (www != null)
         {
-            wnd.imageContent.texture = www.texture;
+            www.Dispose();
+        }
+        WWW request = new WWW(_url);
+        www = request;
+        yield return request;
+        // On a download error the image keeps whatever texture it showed before.
+        if (www != request || !string.IsNullOrEmpty(request.error))
+            yield break;
+        Texture2D tex = request.texture;
+        if (tex != null)
+        {
+            if (wnd.imageContent.texture != null)
+            {
+                Object.Destroy(wnd.imageContent.texture);
+            }
+            wnd.imageContent.texture = tex;
         }
     }
 
