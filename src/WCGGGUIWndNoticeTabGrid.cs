@@ -81,9 +81,8 @@ public class WCGGGUIWndNoticeTabGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMono
 
         if (_m_wSelectTab == null && _m_lTabItemList.Count>0)
         {
-            _m_wSelectTab = _m_lTabItemList[0];
             // Goes through the click path so selection follows the same route as a user click.
-            _m_wSelectTab.clickSelectButton();
+            _m_lTabItemList[0].clickSelectButton();
         }
         else
         {
