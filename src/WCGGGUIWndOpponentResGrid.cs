@@ -81,9 +81,9 @@ public class WCGGGUIWndOpponentResGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMo
                 continue;
             }
 
-            // This checks against n, not the count shown so far, so an earlier null team can leave
-            // existing wrappers skipped or mismatched with their position.
-            if (n >= this._m_lItemList.Count) {
+            // This checks against the count shown so far, so a skipped null team leaves no gap
+            // among the wrappers in use.
+            if (tCampShowCount >= this._m_lItemList.Count) {
                 tItemWnd = this.addItemWnd();
 
                 if (tItemWnd == null) {
@@ -91,7 +91,7 @@ public class WCGGGUIWndOpponentResGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMo
                 }
                 this._m_lItemList.Add(tItemWnd);
             } else {
-                tItemWnd = this._m_lItemList[n];
+                tItemWnd = this._m_lItemList[tCampShowCount];
             }
 
             tItemWnd.showWnd();
