@@ -36,6 +36,8 @@ public class WCGGGUIWndPVEFightLevelDetail : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoP
 
     protected override void _onReset()
     {
+        _m_lCurFightLevel = 0;
+
         if ( null != _m_wDetailTextureWnd )
         {
             _m_wDetailTextureWnd.discardTexture();
