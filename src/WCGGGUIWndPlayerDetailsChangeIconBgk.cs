@@ -116,7 +116,7 @@ public class WCGGGUIWndPlayerDetailsChangeIconBgk : _ATALBasicLoadPrefabSubUIWnd
     protected override void                         _onReset()
     {
         if (_m_wIconBgkGrid != null)
-            _m_wIconBgkGrid.discard();
+            _m_wIconBgkGrid.resetWnd();
 
         if (_m_wDetailsIconBgk != null)
             _m_wDetailsIconBgk.resetWnd();
