@@ -151,10 +151,11 @@ public class WCGGGUIWndRaceArmsReplaceGrid : _AWCGGGUIBasicGridSubWnd<
 		if (_cardInfo == null || _cardInfo.actorRef == null) { return true; }
 
 		// A hero is listed only if it belongs to the selected race and GetProduce finds nothing
-		// for its card id; that lookup assumes BattleMgr and SelfTeam are set.
+		// for its card id; that lookup is skipped when BattleMgr or SelfTeam is not set.
 		return _cardInfo.actorRef.raceId != _m_lSelectRaceId ||
 			   _cardInfo.actorRef.actor_type != EWCGActorType.HERO ||
-			   _AWCGGStageBattle.instance.BattleMgr.SelfTeam.CardMgr.GetProduce(_cardInfo.cardId) != null;
+			   (_AWCGGStageBattle.instance.BattleMgr != null && _AWCGGStageBattle.instance.BattleMgr.SelfTeam != null &&
+			    _AWCGGStageBattle.instance.BattleMgr.SelfTeam.CardMgr.GetProduce(_cardInfo.cardId) != null);
 	}
 
 	/// <summary>
@@ -171,7 +172,8 @@ public class WCGGGUIWndRaceArmsReplaceGrid : _AWCGGGUIBasicGridSubWnd<
 		return _cardInfo.actorRef.raceId != _m_lSelectRaceId ||
 			   _cardInfo.actorRef.recommend_condition != _m_iRecommendCondition ||
 			   _cardInfo.actorRef.actor_type == EWCGActorType.HERO ||
-			   _AWCGGStageBattle.instance.BattleMgr.SelfTeam.CardMgr.GetProduce(_cardInfo.cardId) != null;
+			   (_AWCGGStageBattle.instance.BattleMgr != null && _AWCGGStageBattle.instance.BattleMgr.SelfTeam != null &&
+			    _AWCGGStageBattle.instance.BattleMgr.SelfTeam.CardMgr.GetProduce(_cardInfo.cardId) != null);
 	}
 
 	#region Method: Operating - 业务操作
