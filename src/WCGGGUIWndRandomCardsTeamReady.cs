@@ -72,10 +72,12 @@ public class WCGGGUIWndRandomCardsTeamReady : _AWCGGGUIBasicWnd<WCGGGUIMonoRando
         {
             _opponentGrid.discard();
         }
+        _opponentGrid = null;
         if (_m_TeamGrid != null)
         {
             _m_TeamGrid.discard();
         }
+        _m_TeamGrid = null;
     }
     protected override void _onDiscard()
     {
