@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class WCGGGUIWndRankingItemGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoRankingItem, WCGGGUIMonoRankingItemGrid, WCGGGUIWndRankingItem>
 {
     /// <summary>
-    /// Holds the manager's list by reference, so reset and discard clear that shared list.
+    /// Holds the manager's list by reference; reset and discard drop that reference instead of clearing it.
     /// </summary>
     List<WCGRankInfo> _m_lRankInfoList;
 
@@ -55,10 +55,10 @@ public class WCGGGUIWndRankingItemGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoRan
     /// </summary>
     protected override void _onReset()
     {
-        // Clears the list in place, which also empties the list passed in by the caller.
+        // Replaces the list with an empty one, leaving the list passed in by the caller intact.
         if(_m_lRankInfoList != null)
         {
-            _m_lRankInfoList.Clear();
+            _m_lRankInfoList = new List<WCGRankInfo>();
         }
     }
 
@@ -69,7 +69,7 @@ public class WCGGGUIWndRankingItemGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoRan
     {
         if (_m_lRankInfoList != null)
         {
-            _m_lRankInfoList.Clear();
+            _m_lRankInfoList = new List<WCGRankInfo>();
         }
     }
 
