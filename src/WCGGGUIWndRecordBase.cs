@@ -66,13 +66,17 @@ public class WCGGGUIWndRecordBase : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoRecordBase
 	}
 	
 	/// <summary>
-	/// Only the reference to the last created badge is discarded; it stays in the list, so a later
-	/// lookup can return a discarded badge.
+	/// Only the last created badge is discarded; it is also taken out of the list, so a later
+	/// lookup loads a new one.
 	/// </summary>
 	protected override void _onReset()
 	{
 		if ( _m_wRoomTypeShowPrefab != null)
 		{
+			if ( _m_lTypeShowPrefabList != null )
+			{
+				_m_lTypeShowPrefabList.Remove( _m_wRoomTypeShowPrefab );
+			}
 			_m_wRoomTypeShowPrefab.discard();
 		}
 		_m_wRoomTypeShowPrefab = null;
