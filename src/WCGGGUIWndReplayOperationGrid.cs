@@ -185,8 +185,9 @@ public class WCGGGUIWndReplayOperationGrid : _AWCGGGUIBasicSubWndContainer<WCGGG
         WCGGGUIWndReplayOperationItem operationItem = _getOperationItem(_actor);
         if (operationItem != null)
         {
-            // Removes the container's widget, but the reference stays in _m_wOperationItemList.
+            // Removes the container's widget and its reference in _m_wOperationItemList.
             removeItemWnd(operationItem);
+            _m_wOperationItemList.Remove(operationItem);
         }
     }
 
