@@ -29,6 +29,12 @@ public class WCGGGUIWndReplayPlayerInfoItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoR
         }
 
         _m_wHeadIconBgk = null;
+
+        if (_m_battleTeamInfo != null) {
+            _m_battleTeamInfo.TeamValueTypeChg -= _onTeamValueChg;
+            _m_battleTeamInfo.onPopulationCountChg -= _onPopulationCountChg;
+            _m_battleTeamInfo = null;
+        }
     }
 
     protected override void _onWndInitDone() {
