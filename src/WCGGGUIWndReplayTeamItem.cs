@@ -390,6 +390,8 @@ WCGGGUIWndTeamSkillGridItem>
         // Existing grid items are cleared before the list is rebuilt for the new team. A null team
         // leaves the grid empty and unsubscribed.
         this.clearAll();
+        if (_m_lItemList != null)
+            _m_lItemList.Clear();
 
         if (_m_btBattleTeam == null)
             return;
@@ -409,8 +411,8 @@ WCGGGUIWndTeamSkillGridItem>
             _item.setSkillObj(_teamSkillObj);
             _m_lItemList.Add(_item);
         }
-        // The initial soul value is taken straight from the resource manager.
-        setSoulRes(_m_btBattleTeam.ResourceMgr.GetValue(EWCGResouceType.SOUL));
+        // The initial soul value is taken from the resource manager, in whole units like later updates.
+        setSoulRes(_m_btBattleTeam.ResourceMgr.GetValue(EWCGResouceType.SOUL) / 100);
     }
     /// <summary>
     /// 添加技能
