@@ -74,7 +74,7 @@ public class WCGGGUIWndRewardEmailDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoRewa
 		{return false;}
 		_m_lEmailID = _emailInfo.EmailID;
 		// Claimed flag false means the unclaimed views are shown.
-		_changeGoListShow(!_emailInfo.EmailRewardGet);
+		_changeGoListShow(_emailInfo.EmailRewardGet);
         ALUGUICommon.setLabelTxt(wnd.titleText, WCGSingleton<WCGCharacterDetermineMgr>.instance.needTranslation(_emailInfo.EmailTitle) ? WCGSingleton<WCGTextTranslate>.instance.getLanguage(_emailInfo.EmailTitle) : _emailInfo.EmailTitle);
         string _m_sInfo = null;
         // A key that needs no translation is used as a format string; an empty key leaves the
