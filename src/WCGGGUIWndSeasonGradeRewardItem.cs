@@ -100,9 +100,10 @@ public class WCGGGUIWndSeasonGradeRewardItem : _ATALUGUIBasicGridItemWnd<WCGGGUI
             return;
         }
 
-        // Same id skips the redraw, including the my-tier flag.
+        // Same id skips the redraw, but the my-tier flag is still updated.
         if(_gradeId == _m_lGradeId)
         {
+            ALUGUICommon.setGameObjEnable(wnd.goMyGradeFlag, _isMyGrade);
             return;
         }
 
