@@ -402,8 +402,8 @@ public class WCGGGUIWndSetOption : _AWCGGGUIBasicWnd<WCGGGUIMonoSetOption> {
         }
     }
     void _onClickQualityMid(GameObject _go) {
-        if (wnd != null && wnd.qualityLow != null) {
-            wnd.qualityLow.isOn = true;
+        if (wnd != null && wnd.qualityMid != null) {
+            wnd.qualityMid.isOn = true;
         }
     }
     /// <summary>
