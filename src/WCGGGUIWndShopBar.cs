@@ -16,7 +16,7 @@ public class WCGGGUIWndShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMonoShopBar
     private WCGGGUIWndShopGoodsGrid _m_wShopGoodsGrid;
     /// <summary>
     /// Refresh time on the realtimeSinceStartup clock in whole seconds, copied from
-    /// shopMgr.CountdownTime on each shop info change.
+    /// shopMgr.CountdownTime on a show within the refresh time and on each shop info change.
     /// </summary>
     private long _m_lCountdownTime;
 
@@ -25,8 +25,8 @@ public class WCGGGUIWndShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMonoShopBar
 
     private WCGMonoTaskFrameCall _m_ftFrameTask;
     /// <summary>
-    /// Starts stopped, so the countdown stays idle until the first shop info update gives it a
-    /// target time.
+    /// Starts stopped, so the countdown stays idle until a show within the refresh time or the
+    /// first shop info update gives it a target time.
     /// </summary>
     private bool _m_bIsStopTime = true;
 
@@ -104,6 +104,8 @@ public class WCGGGUIWndShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMonoShopBar
                 shopMgr.sendReqShopGoodsListInfo();
             }
             else{
+                _m_lCountdownTime = shopMgr.CountdownTime;
+                _m_bIsStopTime = false;
                 _onShopGoodsListChanged(shopMgr.shopGoodsList);
             }
         }
@@ -306,8 +308,9 @@ public class WCGGGUIWndShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMonoShopBar
             return;
         }
 
-        // Restarts the countdown from the manager's new refresh time.
+        // Restarts the countdown from the manager's new refresh time, unless the shop has no
+        // countdown (0).
         _m_lCountdownTime = shopMgr.CountdownTime;
-        _m_bIsStopTime = false;
+        _m_bIsStopTime = (0 == _m_lCountdownTime);
     }
 }
