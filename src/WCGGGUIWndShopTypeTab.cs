@@ -34,7 +34,7 @@ public class WCGGGUIWndShopTypeTab : _ATWCGGGUIWndToggleItem<WCGGGUIMonoCommonTo
 		this._m_eTabType = _shopTab.type;
 		this._m_asiShopBarAssetInfo = _assetInfo;
 		this._m_tLoadedWndParent = _loadedWndParent;
-		this._m_bIsLoadedShop = (_assetInfo!=null) && string.IsNullOrEmpty(this._m_asiShopBarAssetInfo.assetPath) && string.IsNullOrEmpty(this._m_asiShopBarAssetInfo.wndObjName) && (null!=this._m_tLoadedWndParent);
+		this._m_bIsLoadedShop = (_assetInfo!=null) && !string.IsNullOrEmpty(this._m_asiShopBarAssetInfo.assetPath) && !string.IsNullOrEmpty(this._m_asiShopBarAssetInfo.wndObjName) && (null!=this._m_tLoadedWndParent);
 	}
 
 	public EWCGShopType tabType { get { return this._m_eTabType; } }
