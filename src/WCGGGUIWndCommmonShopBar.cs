@@ -314,8 +314,9 @@ public class WCGGGUIWndCommmonShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMono
 			return;
 		}
 
-		// The countdown target is truncated to whole seconds and the frame update restarts.
+		// The countdown target is truncated to whole seconds and the frame update restarts,
+		// unless the shop has no countdown (0).
 		_m_lCountdownTime = (long)shopMgr.CountdownTime;
-		_m_bIsStopTime = false;
+		_m_bIsStopTime = (0 == _m_lCountdownTime);
 	}
 }
