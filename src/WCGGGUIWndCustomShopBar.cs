@@ -261,9 +261,9 @@ public class WCGGGUIWndCustomShopBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomSh
         {
             return;
         }
-        // Copies the new deadline and restarts the countdown; this is the only place the timer is
-        // started.
+        // Copies the new deadline and restarts the countdown, unless the shop has no countdown (0);
+        // this is the only place the timer is started.
         this._m_lCountdownTime = shopMgr.CountdownTime;
-        this._m_bIsStopTime = false;
+        this._m_bIsStopTime = (0 == this._m_lCountdownTime);
     }
 }
