@@ -167,7 +167,8 @@ public class _AWCGGGUIWndShopBar<T> : _AWCGGGUIBasicWnd<T> where T : WCGGGUIMono
 	protected void _refreshCountdownTime()
 	{
 		this._m_lCountdownTime = this.shopMgr.CountdownTime;
-		this._m_bIsStopTime = false;
+		// A shop with no countdown (0) does not count down.
+		this._m_bIsStopTime = (0 == this._m_lCountdownTime);
 	}
 
 	/// <summary>
