@@ -158,8 +158,9 @@ public class WCGGGUIWndCustomShopRefreshTime : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
         {
             return;
         }
-        // Only a shop-info change restarts the timer; the goods list handler never does.
+        // Only a shop-info change restarts the timer, and not for a shop with no countdown (0); the
+        // goods list handler never does.
         this._m_lCountdownTime = shopMgr.CountdownTime;
-        this._m_bIsStopTime = false;
+        this._m_bIsStopTime = (0 == this._m_lCountdownTime);
     }
 }
