@@ -22,7 +22,7 @@ public class HeroBuildingRecOpInfo : Actor3DRecOpInfo
 		
 		// Same selection rule as BuildingRecOpInfo: the evolve actor when it is set, otherwise
 		// this actor id.
-		long heroId = _m_alActorLevel.evolve_actor;
+		long heroId = _m_alActorLevel == null ? 0 : _m_alActorLevel.evolve_actor;
         if (heroId == 0)
         {
             WCGGGUIWndBattleBar.instance.setSelectBuilding(_m_lActorRefID, OperationType);
