@@ -44,7 +44,7 @@ public class PutHeroBuildingCommand : _ABasicCommand
         if (heroInfo.conditionPrimeBuildingLevelInfo == null)
             return;
 
-        if (!team.ResourceMgr.Enough(heroInfo.conditionBuildingLevelInfo.produce_cost)) {
+        if (!team.ResourceMgr.Enough(heroInfo.conditionPrimeBuildingLevelInfo.produce_cost)) {
             if (WCGSingleton<WCGGame>.instance.mainCamera.wcgGameSetting.showDebug) {
                 Debug.LogError("No Enough Resouce for pre hero building with actor: " + _m_lHeroId);
             }
@@ -53,7 +53,7 @@ public class PutHeroBuildingCommand : _ABasicCommand
           
 
         _mgr.CreateActor(_m_sPos, team, heroInfo.conditionPrimeBuildingRef, heroInfo.level, heroInfo == null ? 0 : heroInfo.SkinPropertyInfo == null ? 0 : heroInfo.SkinPropertyInfo.getReplaceActorSkinID(heroInfo.conditionPrimeBuildingRef.id), null, EWCGActorOpState.DEFENCE, 0, _timeLineMS);
-        team.ResourceMgr.RemoveResources(heroInfo.conditionBuildingLevelInfo.produce_cost, _m_sPos, heroInfo.actorRef, _timeLineMS);
+        team.ResourceMgr.RemoveResources(heroInfo.conditionPrimeBuildingLevelInfo.produce_cost, _m_sPos, heroInfo.actorRef, _timeLineMS);
     }
 
     public override byte[] toByteBuff()
