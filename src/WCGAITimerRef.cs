@@ -16,7 +16,8 @@ public class WCGAITimerRef {
 
     //------------------------
     public bool tiggerTimer(WCGActorAI _ai, long _timeline) {
-        // This assumes at least one ai_n child was read, because the list stays null otherwise.
+        // The list stays null if no ai_n child was read.
+        if (_m_lTimerNodeList == null) { return false; }
         for (int _i = 0; _i < _m_lTimerNodeList.Count; ++_i) {
             if (_m_lTimerNodeList[_i].tiggerTimer(_ai, _timeline)) {
                 return true;
