@@ -425,6 +425,7 @@ public class CardsJobTests
         ret.setSelectedRace(1000);
         ret.getLineups().Add(_lineupItem(99, SOLDIER_2));
         ret.getLineups().Add(_lineupItem(1, SOLDIER));
+        ret.getLineups().Add(_lineupItem(2, SOLDIER));
         teams.onGetRaceTeamList(ret);
 
         // Config 99 is no team config of the tables: left out; the selected one is the last team.
@@ -432,9 +433,10 @@ public class CardsJobTests
         Assert.Same(teams.getTeamBattleInfo(1, 1000), last);
         Assert.Equal(new List<long> { SOLDIER, HERO }, last.getAllActorIds());
 
-        // A card going up a level raises it in the lineup sent back.
+        // A card going up a level raises it in the lineup sent back, in each team config.
         teams.onActorUpdate(_card(SOLDIER, true, 2, 0));
         Assert.Equal(2, last.toData().getActorList()[0].getLvl());
+        Assert.Equal(2, teams.getTeamBattleInfo(2, 1000).toData().getActorList()[0].getLvl());
         Assert.Equal(HERO, last.toData().getHeroActorList()[0].getActorId());
         Assert.Empty(exceptions);
     }
