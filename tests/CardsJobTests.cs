@@ -188,6 +188,11 @@ public class CardsJobTests
         _game.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow);
         GameRun.tap(GameRun.shownCells(WCGGGUIWndCardAtlas.instance.wnd.teamConfigBtnGrid)[0].btnSelect);
         _game.runUntil(() => WCGGGUIWndTeam.instance.isShow);
+        // A finger held on a card for a second while it moves across the list is no long press:
+        // the card's details do not open.
+        GameObject card = _shownActors("tier1Grid")[0].btnSelect;
+        _game.drag(card, GameRun.screenPoint(card) + new Vector2(0, 200), 30);
+        Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCardInfo>.instance.isEntered);
         GameRun.tap(_shownActors("tier1Grid")[0].btnSelect);
         GameRun.tap(_shownActors("heroGrid")[0].btnSelect);
         Assert.Single(_shownActors("teamArmsGrid"));
