@@ -368,7 +368,7 @@ public class WCGActorHeroMgr
             for (int i = 0; i < this._m_lHeroList.Count; i++)
             {
                 WCGActorHeroMgr.WCGActorHeroInfo wcgactorHeroInfo = this._m_lHeroList[i];
-                if (wcgactorHeroInfo.conditionBuildingLevelInfo != null && wcgactorHeroInfo.conditionBuildingRef.id == _actor.ActorRef.id && wcgactorHeroInfo.conditionBuildingLevel == _actor.level)
+                if (wcgactorHeroInfo.conditionBuildingLevelInfo != null && wcgactorHeroInfo.conditionBuildingRef.id == _actor.ActorRef.id && wcgactorHeroInfo.conditionBuildingLevel == _actor.level && wcgactorHeroInfo.condition == _actor)
                 {
                     wcgactorHeroInfo.conditionDie(_timeline);
                 }
