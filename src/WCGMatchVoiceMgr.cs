@@ -46,12 +46,14 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
 	}
 
 	public void createVoice(){
-		// When already joined or voice is unavailable, this only re-runs the join for the current
-		// group, so message handlers are never registered twice.
-		if (_m_bJoinVoice || !isEnableVoice()) {
+		// When already joined, this only re-runs the join for the current group, so message
+		// handlers are never registered twice; when not joined and voice is unavailable, nothing
+		// is joined.
+		if (_m_bJoinVoice) {
 			_joinVoice(WCGSingleton<WCGMatchMgr>.instance.groupId);
 			return;
 		}
+		if (!isEnableVoice()) return;
 		_m_bJoinVoice = true;
 		WinMsg.RegisterMsg(WinMsgType.ON_PLAYER_SPEAKER_CHANGE, _onPlayerSpeakerChg);
 		WinMsg.RegisterMsg(WinMsgType.ON_PLAYER_MICRO_CHANGE, _onPlayerMicroChg);
@@ -116,13 +118,12 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
 		_m_sEnteringTeamId = _teamId;
 		WCGSingleton<LANRARIAYouMeTalkMgr>.instance.joinRoom(tmpTeamId, (bool _isJoinSuc) => {
 			if (!_isJoinSuc) {
-				// A failure for the room still awaited only clears the pending id so a later call
-				// can retry; the server-side voice reset below runs only for failures of
-				// superseded joins.
-				if (tmpTeamId.Equals(_m_sEnteringTeamId)) {
-					_m_sEnteringTeamId = string.Empty;
+				// A failure of a superseded join is ignored; for the room still awaited the pending
+				// id is cleared so a later call can retry, and voice is reset on the server.
+				if (!tmpTeamId.Equals(_m_sEnteringTeamId)) {
 					return;
 				}
+				_m_sEnteringTeamId = string.Empty;
 				WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(false, false));
 			 	_m_bIsInitYouMeSDK = false;
 				return;
