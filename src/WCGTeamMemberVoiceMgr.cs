@@ -42,10 +42,14 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 	public void createVoice()
 	{
 		// Once listeners are registered, a second call only rejoins the current team instead of
-		// registering them twice.
-		if (_m_bJoinVoice || !isEnableVoice())
+		// registering them twice; when not joined and voice is unavailable, nothing is joined.
+		if (_m_bJoinVoice)
 		{
 			_joinVoice(WCGSingleton<WCGTeamMemberMgr>.instance.TeamID);
+			return;
+		}
+		if (!isEnableVoice())
+		{
 			return;
 		}
 		_m_bJoinVoice = true;
@@ -109,15 +113,11 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 			if (!_isJoinSuc)
 			{
 				// If this was the latest attempt, clearing the marker lets a later call retry the
-				// same id.
+				// same id, the server is told voice is off and the SDK is marked not ready. A
+				// superseded attempt's failure is ignored.
 				if (tmpTeamId == _m_lEnteringTeamId)
 				{
 					_m_lEnteringTeamId = -1;
-				}
-				else
-				{
-					// Failure of a superseded attempt: the server is told voice is off and the SDK
-					// is marked not ready.
 					Debug.LogError("加入房间语音失败 " + "_m_lTeamId=" + _m_lTeamId);
 					WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(false,false));
 					_m_bIsInitYouMeSDK = false;
