@@ -71,13 +71,15 @@ public class LANRARIACustomBattleVoiceMgr : WCGSingleton<LANRARIACustomBattleVoi
     /// 自定义队伍创建成功时，进入语音房间
     /// </summary>
     public void createCustomBattleTeamSuc() {
-        // With voice unavailable, or when already joined, the channels are still joined, but no
-        // events are subscribed and the join flag is not set. This stops the handlers from being
-        // registered twice.
-        if (_m_bIsJoinCustombattle || !isEnableVoice()) {
+        // When already joined, the channels are joined again, but no events are subscribed. This
+        // stops the handlers from being registered twice. When not joined and voice is
+        // unavailable, nothing is joined.
+        if (_m_bIsJoinCustombattle) {
             _joinCustomBattleVoice(WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.HostID.ToString(), string.Format("custombattle{0}{1}", WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.SelfSlotInfo.CampId, WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.HostID));
             return;
         }
+        if (!isEnableVoice())
+            return;
 
         _m_bIsJoinCustombattle = true;
 
@@ -131,12 +133,12 @@ public class LANRARIACustomBattleVoiceMgr : WCGSingleton<LANRARIACustomBattleVoi
         _m_sEnteringHouseId = _houseId;
         WCGSingleton<LANRARIAYouMeTalkMgr>.instance.joinRoom(_m_sEnteringHouseId, delegate(bool _isJoinSuc) {
             if (!_isJoinSuc) {
-                // A failure for the newest request only clears the pending id. The error path
-                // below runs only for a stale request.
-                if (tmpTeamId.Equals(_m_sEnteringHouseId)) {
-                    _m_sEnteringHouseId = string.Empty;
+                // A failure for a stale request is ignored. For the newest request the pending id
+                // is cleared and the error path below runs.
+                if (!tmpTeamId.Equals(_m_sEnteringHouseId)) {
                     return;
                 }
+                _m_sEnteringHouseId = string.Empty;
 
                 Debug.LogError("加入自定义房间语音失败 _m_lHouseId=" + _m_sHouseId + " _m_lTeamId=" + _m_sTeamId);
                 WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(false, false));
@@ -184,10 +186,10 @@ public class LANRARIACustomBattleVoiceMgr : WCGSingleton<LANRARIACustomBattleVoi
         WCGSingleton<LANRARIAYouMeTalkMgr>.instance.joinRoom(_m_sEnteringTeamId, delegate(bool _isJoinSuc) {
             if (!_isJoinSuc) {
                 // Same stale-request handling as in _joinRoomVoice.
-                if (tmpTeamId.Equals(_m_sEnteringTeamId)) {
-                    _m_sEnteringTeamId = string.Empty;
+                if (!tmpTeamId.Equals(_m_sEnteringTeamId)) {
                     return;
                 }
+                _m_sEnteringTeamId = string.Empty;
 
                 Debug.LogError("加入自定义房间语音失败 _m_lHouseId=" + _m_sHouseId + " _m_lTeamId=" + _m_sTeamId);
                 WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(false, false));
