@@ -63,6 +63,26 @@ public class ActivityJobTests
     }
 
     /// <summary>
+    /// Activity 1 shows for 7 days from the account's creation, up to noon of the day after the
+    /// last one: an account made 7 days and 12 hours ago still sees its button and the activity.
+    /// </summary>
+    [Fact]
+    public void AnActivityCountedFromTheAccountsCreationShowsUntilItsLastDayEnds()
+    {
+        GameRun.play(_game =>
+        {
+            lock (_game.servers.world.lockObj)
+                _game.servers.world.createAccount("weekold", "secret").playerParams[World.PARAM_CREATE_TIME] = World.nowSec() - 7 * 86400 - 43200;
+            _game.login("weekold");
+            WCGGGUIMonoMainRightBar bar = WCGGGUIWndMainRightBar.instance.wnd;
+            Assert.True(GameRun.isShown(bar.activityButtonList[0].wndMono));
+            GameRun.tap(bar.activityButtonList[0].wndMono.btnSelect);
+            _game.runUntil(() => WCGGGUIWndActivityWnd.instance.isShow);
+            Assert.True(WCGGGUIWndActivityWnd.instance.wnd.activityItemList[0].noComplete[0].activeSelf);
+        });
+    }
+
+    /// <summary>
     /// The gift activity's gift is on offer at once; its price in gems is confirmed first, then it
     /// is paid and the gift given, once.
     /// </summary>
