@@ -3,8 +3,8 @@ public class WCGGGUIAddSceneSeasonGradeReward : _ATWCGBasicAdditionUIScene<WCGGG
 {
     protected override void _onEnterScene()
     {
-        // Init is called directly on load, so setSceneInited is never reached here.
-        WCGGGUIWndSeasonGradeReward.instance.load(_onSceneInited);
+        // The load callback goes through setSceneInited, which calls _onSceneInited.
+        WCGGGUIWndSeasonGradeReward.instance.load(setSceneInited);
     }
 
     protected override void _onQuitScene()
