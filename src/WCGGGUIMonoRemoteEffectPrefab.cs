@@ -27,8 +27,8 @@ public class WCGGGUIMonoRemoteEffectPrefab : _AALBasicUIWndMono
 
     void OnDestroy()
     {
-        _m_bNeedCheck = true;
-        _check();
+        _m_bNeedCheck = false;
+        WCGSingleton<WCGSubPrefabMgr>.instance.OnWndInactivated(this);
     }
 
     protected void _check()
