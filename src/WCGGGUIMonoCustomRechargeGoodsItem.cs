@@ -18,12 +18,12 @@ public class WCGGGUIMonoCustomRechargeGoodsItem : WCGGGUIMonoRechargeShopGoodsIt
         ALMonoTaskMgr.instance.addNextFrameTask(ALCommonActionMonoTask.createCommonActionTask(_check));
     }
     /// <summary>
-    /// The check runs at once, because a deferred check would see the destroyed object and skip
+    /// Reported at once, because a deferred check would see the destroyed object and skip
     /// reporting. Clearing the flag makes the task queued by OnDisable a no-op.
     /// </summary>
     protected void OnDestroy() {
-        _m_bNeedCheck = true;
-        _check();
+        _m_bNeedCheck = false;
+        WCGSingleton<WCGCustomRechargeGoodsItemMgr>.instance.OnWndInactivated(this);
     }
 
     //检查是否开启显示或是否消失
