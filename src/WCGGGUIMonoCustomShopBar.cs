@@ -81,8 +81,8 @@ public class WCGGGUIMonoCustomShopBar : WCGGGUIMonoCommonShopBar
 
     void OnDestroy()
     {
-        _m_bNeedCheck = true;
-        _check();
+        _m_bNeedCheck = false;
+        WCGSingleton<WCGCustomShopMgr>.instance.OnWndInactivated(this);
     }
 
     /// <summary>
