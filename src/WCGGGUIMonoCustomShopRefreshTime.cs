@@ -81,8 +81,8 @@ public class WCGGGUIMonoCustomShopRefreshTime : _AALBasicUIWndMono
 
     void OnDestroy()
     {
-        _m_bNeedCheck = true;
-        _check();
+        _m_bNeedCheck = false;
+        WCGSingleton<WCGCustomShopRefreshTimeMgr>.instance.OnWndInactivated(this);
     }
 
     /// <summary>
