@@ -22,8 +22,8 @@ public class WCGGGUIMonoVersionUpReward : _AALBasicUIWndMono
 
     void OnDestroy()
     {
-        _m_bNeedCheck = true;
-        _check();
+        _m_bNeedCheck = false;
+        WCGSingleton<WCGVersionUpRewardMgr>.instance.OnWndInactivated(this);
     }
 
     /// <summary>
