@@ -67,13 +67,13 @@ public class WCGGGUIMonoCustomActorBody : _AALBasicUIWndMono {
         ALMonoTaskMgr.instance.addNextFrameTask(ALCommonActionMonoTask.createCommonActionTask(_check));
     }
     /// <summary>
-    /// The check runs at once here, because a deferred check would find the object destroyed and
+    /// Reported at once here, because a deferred check would find the object destroyed and
     /// return without reporting. The flag is cleared here, so the task queued by OnDisable then
     /// does nothing.
     /// </summary>
     protected void OnDestroy() {
-        _m_bNeedCheck = true;
-        _check();
+        _m_bNeedCheck = false;
+        WCGSingleton<WCGCustomActorBodyMgr>.instance.OnWndInactivated(this);
     }
 
     //检查是否开启显示或是否消失
