@@ -84,8 +84,8 @@ public class WCGGGUIMonoCustomSeasonRemainTime : _AALBasicUIWndMono
 
     void OnDestroy()
     {
-        _m_bNeedCheck = true;
-        _check();
+        _m_bNeedCheck = false;
+        WCGSingleton<WCGCustomSeasonRemianTimeMgr>.instance.OnWndInactivated(this);
     }
 
     /// <summary>
