@@ -61,8 +61,8 @@ public class WCGGGUIMonoActivityItemWnd : _AALBasicUIWndMono
     {
         if (!isCustomItem)
             return;
-        _m_bNeedCheck = true;
-        _check();
+        _m_bNeedCheck = false;
+        WCGSingleton<WCGCustomActivityMgr>.instance.OnWndInactivated(this);
     }
 
     protected void _check()
