@@ -231,7 +231,7 @@ public class WCGGGUIWndBattleGridActorDragItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMo
 
         // The overflow marker shows only when more builds are queued than there are tip slots.
         // With 3 slots and 5 queued, all three tips and the marker are shown.
-        ALUGUICommon.setUIObjScale(wnd.pendingProduceTooMuch, _count > wnd.pendingProduceTipList.Count ? 1.0f : 0.0f);
+        ALUGUICommon.setUIObjScale(wnd.pendingProduceTooMuch, _count > (null == wnd.pendingProduceTipList ? 0 : wnd.pendingProduceTipList.Count) ? 1.0f : 0.0f);
     }
 
     private void _setItemGrayWhenArmZero(bool _gray)
