@@ -53,11 +53,15 @@ public class BattleJobTests
             // Two soldiers ordered there on the soldier card and one taken back: one is raised.
             _game.runUntil(() => null != WCGGGUIWndBattleBar.instance.ArmsSubWnd.getItemWithActorRef(100101));
             WCGGGUIMonoBattleGridActorItem soldierCard = WCGGGUIWndBattleBar.instance.ArmsSubWnd.getItemWithActorRef(100101).wnd;
+            // The card's production progress shows only while soldiers are queued.
+            Assert.Equal(0f, soldierCard.produceProcessGo.transform.localScale.x);
             GameRun.tap(soldierCard.btnMore);
             GameRun.tap(soldierCard.btnMore);
             _game.runUntil(() => 2 == soldiers.ViewProduceCount);
+            _game.runUntil(() => 1f == soldierCard.produceProcessGo.transform.localScale.x, 5);
             GameRun.tap(soldierCard.btnLess);
             _game.runUntil(() => 1 == soldiers.ViewHaveCount && 0 == soldiers.ViewProduceCount);
+            _game.runUntil(() => 0f == soldierCard.produceProcessGo.transform.localScale.x, 5);
 
             // The soldier dragged onto the field walks to the robot's base and destroys it; the
             // hero dragged out of the barracks follows.
