@@ -23,9 +23,9 @@ public class WCGGGUIWndTeamSkillCancel : _ATWCGGGUIWndDragCancelBase<WCGGGUIMono
     //收到选择队伍技能拖拽结束
     private void _onSelectHeroSkillOpEnd(Vector2 _screenPos, WCGGGUIWndTeamSkillGridItem _item)
     {
-        // A skill is confirmed only if the cancel area exists, is active and the drop lies outside
+        // A skill is confirmed unless the cancel area exists, is active and the drop lies inside
         // it.
-        if (null != wnd.cancelRect && wnd.cancelRect.gameObject.activeSelf && !RectTransformUtility.RectangleContainsScreenPoint(wnd.cancelRect, _screenPos, WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera))
+        if (null == wnd.cancelRect || !wnd.cancelRect.gameObject.activeSelf || !RectTransformUtility.RectangleContainsScreenPoint(wnd.cancelRect, _screenPos, WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera))
         {
             WCGSingleton<WCGUseSkill>.instance.ConfirmSkill();
         }
