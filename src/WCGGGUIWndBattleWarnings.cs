@@ -146,7 +146,7 @@ public class WCGGGUIWndBattleWarnings : _AWCGGGUIBasicCustomContainer<WCGGGUIMon
         if (_cardProduce.ConditionActor.BelongTeam == _AWCGGStageBattle.instance.BattleMgr.SelfTeam) {
             
             // Five empty slots let the template's placeholders {0} to {4} format to empty strings.
-            warningShow(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.GroupObj.id, 0, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.playerHeadPic, _cardProduce.ActorData.small_icon, new string[5], Vector3.zero, EWCGEventType.UNIT_PRODUCED, _m_tBattleTeam.Player == null ? string.Empty : _m_tBattleTeam.Player.playerName, string.Empty);
+            warningShow(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.GroupObj.id, 0, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player == null ? null : _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.playerHeadPic, _cardProduce.ActorData.small_icon, new string[5], Vector3.zero, EWCGEventType.UNIT_PRODUCED, _m_tBattleTeam.Player == null ? string.Empty : _m_tBattleTeam.Player.playerName, string.Empty);
         }
     }
 
@@ -154,7 +154,7 @@ public class WCGGGUIWndBattleWarnings : _AWCGGGUIBasicCustomContainer<WCGGGUIMon
 
         // The unit's translated name goes in slot 2; the others stay empty so every placeholder up
         // to {4} resolves.
-        warningShow(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.GroupObj.id, 0, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.playerHeadPic, _cardProduce.ActorData.small_icon, new string[] { string.Empty, string.Empty, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_cardProduce.ActorData.name), string.Empty, string.Empty }, Vector3.zero, EWCGEventType.UNIT_RECYLE, _m_tBattleTeam.Player == null ? string.Empty : _m_tBattleTeam.Player.playerName, string.Empty);
+        warningShow(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.GroupObj.id, 0, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player == null ? null : _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.playerHeadPic, _cardProduce.ActorData.small_icon, new string[] { string.Empty, string.Empty, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_cardProduce.ActorData.name), string.Empty, string.Empty }, Vector3.zero, EWCGEventType.UNIT_RECYLE, _m_tBattleTeam.Player == null ? string.Empty : _m_tBattleTeam.Player.playerName, string.Empty);
     }
 
     private void _onHeroChg(EWCGHeroState _heroState, WCGActorHeroMgr.WCGActorHeroInfo _heroInfo) {
@@ -164,7 +164,7 @@ public class WCGGGUIWndBattleWarnings : _AWCGGGUIBasicCustomContainer<WCGGGUIMon
             return;
         }
         if (_heroState==EWCGHeroState.RELIVE_ING){ 
-            warningShow(_heroInfo.actorLogic.BelongTeam.GroupObj.id, 0, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.playerHeadPic, _heroInfo.actorRef.small_icon, new string[] { string.Empty, string.Empty, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_heroInfo.actorRef.name), string.Empty, string.Empty }, Vector3.zero, EWCGEventType.HERO_RELIVE, _m_tBattleTeam.Player == null ? string.Empty : _m_tBattleTeam.Player.playerName, string.Empty);
+            warningShow(_heroInfo.actorLogic.BelongTeam.GroupObj.id, 0, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player == null ? null : _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.playerHeadPic, _heroInfo.actorRef.small_icon, new string[] { string.Empty, string.Empty, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_heroInfo.actorRef.name), string.Empty, string.Empty }, Vector3.zero, EWCGEventType.HERO_RELIVE, _m_tBattleTeam.Player == null ? string.Empty : _m_tBattleTeam.Player.playerName, string.Empty);
         }
     }
 
