@@ -447,7 +447,7 @@ public class WCGGGUIWndBattleRecOpItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBattle
         {
             return false;
         }
-        return !WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(this._m_dItemInfo.Operation.actor_conditon_done_list, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.ActorMgr.getFirstActor(this._m_dItemInfo.ActorRefID));
+        return null == this._m_dItemInfo.Operation || !WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(this._m_dItemInfo.Operation.actor_conditon_done_list, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.ActorMgr.getFirstActor(this._m_dItemInfo.ActorRefID));
     }
 
     /// <summary>
