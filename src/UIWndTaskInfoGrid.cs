@@ -317,14 +317,14 @@ public class WCGGGUIWndTaskInfoGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoT
         for (i = 0; i < _taskRefIdList.Count; ++i)
         {
             tRef = WCGSingleton<WCGRefCoreMgr>.instance.taskMap.getRef(_taskRefIdList[i]);
-            // Ids with no ref are skipped. Later entries still index rows by i, so a slot can be
-            // left with stale content while tCount falls short.
+            // Ids with no ref are skipped. Rows are indexed by tCount, so a skipped id leaves no
+            // row with stale content.
             if(tRef == null)
             {
                 continue;
             }
 
-            if (i >= _m_lTaskWndList.Count)
+            if (tCount >= _m_lTaskWndList.Count)
             {
                 tWnd = addItemWnd();
                 if (tWnd == null)
@@ -335,7 +335,7 @@ public class WCGGGUIWndTaskInfoGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoT
             }
             else
             {
-                tWnd = _m_lTaskWndList[i];
+                tWnd = _m_lTaskWndList[tCount];
             }
 
             tWnd.showWnd();
