@@ -87,8 +87,8 @@ public class WCGGGUIWndTaskRewardGrid : _AWCGGGUIBasicSubPrefabWndContainer<WCGG
 		ItemShowData _itemData = null;
 		WCGGGUIWndTaskRewardItem _rewardItem = null;
 		int _showCount = 0;
-		// Row i is reused for data index i. A null entry leaves its row untouched and does not
-		// count toward the rows shown.
+		// Rows are reused in the order shown. A null entry takes no row and does not count toward
+		// the rows shown.
 		for (int i = 0; i < _itemDataList.Length; i++)
 		{
 			_itemData = _itemDataList[i];
@@ -97,14 +97,13 @@ public class WCGGGUIWndTaskRewardGrid : _AWCGGGUIBasicSubPrefabWndContainer<WCGG
 				continue;
 			}
 
-			if (i >= _m_lItemGroupList.Count)
+			if (_showCount >= _m_lItemGroupList.Count)
 			{
 				_rewardItem = this.addItemWnd();
 
 				if (_rewardItem == null)
 				{
-					// Creation failed: this data is skipped and later indices may no longer match
-					// their rows.
+					// Creation failed: this data is skipped.
 					continue;
 				}
 
@@ -112,7 +111,7 @@ public class WCGGGUIWndTaskRewardGrid : _AWCGGGUIBasicSubPrefabWndContainer<WCGG
 			}
 			else
 			{
-				_rewardItem = _m_lItemGroupList[i];
+				_rewardItem = _m_lItemGroupList[_showCount];
 			}
 
 			_rewardItem.showWnd();
