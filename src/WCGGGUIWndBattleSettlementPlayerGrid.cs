@@ -114,9 +114,9 @@ public class WCGGGUIWndBattleSettlementPlayerGrid : _AWCGGGUIBasicSubWndContaine
             {
                 continue;
             }
-            // Rows are only created when the list runs short. A null group skips its index, so
-            // later groups still use their own index.
-            if (i >= _m_lItemList.Count)
+            // Rows are only created when the list runs short. A null group takes no row, so
+            // later groups use the next row in order.
+            if (count >= _m_lItemList.Count)
             {
                 tempGroupWnd = this.addItemWnd();
                 if(null == tempGroupWnd)
@@ -127,7 +127,7 @@ public class WCGGGUIWndBattleSettlementPlayerGrid : _AWCGGGUIBasicSubWndContaine
             }
             else
             {
-                tempGroupWnd = _m_lItemList[i];
+                tempGroupWnd = _m_lItemList[count];
             }
 
             tempGroupWnd.showWnd();
