@@ -247,7 +247,7 @@ public class WCGGGUIWndReplayOperationItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoRe
         // Cost entries past the number of resource widgets are silently not shown.
         for (int iIdx = 0; iIdx < _actorCostList.Count; ++iIdx)
         {
-            if (iIdx >= _m_lBattleResList.Count)
+            if (index >= _m_lBattleResList.Count)
             {
                 break;
             }
@@ -258,15 +258,15 @@ public class WCGGGUIWndReplayOperationItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoRe
                 continue;
             }
 
-            tempResUIItem = _m_lBattleResList[iIdx];
+            tempResUIItem = _m_lBattleResList[index];
             tempResUIItem.showWnd();
             // produce_cost is in hundredths with integer division: 250 displays as 2.
             tempResUIItem.setBattleResItem(tempCostInfo.cost_resource_type, tempCostInfo.produce_cost / 100, string.Empty);
             index++;
         }
 
-        // Hides from the count of shown items, not the last index, so a null cost entry can leave
-        // a stale slot visible while a valid one is hidden.
+        // Hides from the count of shown items; a null cost entry takes no slot, so no stale slot
+        // stays visible.
         for(int iIdx = index;iIdx < _m_lBattleResList.Count;iIdx++)
         {
             tempResUIItem = _m_lBattleResList[iIdx];
