@@ -149,9 +149,9 @@ public class WCGGGUIWndActorOperationToolTip : _AWCGGGUIBasicWnd<WCGGGUIMonoActo
         WCGGGUIWndCommonBattleResItem wCostWnd = null;
         for (int i = 0; i < _actorCostList.Count; ++i)
         {
-            // Slot i always pairs with cost i, so a null cost leaves its slot in whatever state it
-            // was, and idx counts filled costs rather than the next slot index.
-            if (i >= _m_lResCostUIItemList.Count)
+            // Slots are filled in order, so a null cost takes no slot and idx is the next slot
+            // index.
+            if (idx >= _m_lResCostUIItemList.Count)
             {
                 break;
             }
@@ -160,7 +160,7 @@ public class WCGGGUIWndActorOperationToolTip : _AWCGGGUIBasicWnd<WCGGGUIMonoActo
             {
                 continue;
             }
-            wCostWnd = _m_lResCostUIItemList[i];
+            wCostWnd = _m_lResCostUIItemList[idx];
             wCostWnd.showWnd();
             // Costs are stored scaled by 100; the label shows whole units, e.g. 1250 shows as 12
             // by integer division.
