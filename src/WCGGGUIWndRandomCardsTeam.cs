@@ -118,6 +118,7 @@ public class WCGGGUIWndRandomCardsTeam : _AWCGGGUIBasicWnd<WCGGGUIMonoRandomCard
 		{
 			_myTeamGrid.discard();
 		}
+		_myTeamGrid = null;
 	}
 	protected override void _onDiscard()
 	{
