@@ -125,7 +125,7 @@ public class WCGGGUIWndTeamSkillGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
 		if(_type == EWCGResouceType.SOUL)
 		{
 			// The event reports soul in units a hundred times finer than shown, so 250 displays as
-			// 2. _refreshWnd passes GetValue straight through without this division.
+			// 2. _refreshWnd divides GetValue the same way.
 			setSoulRes(_curValue/100);
 			_setTriggerEvent("change");
 		}
@@ -135,7 +135,7 @@ public class WCGGGUIWndTeamSkillGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
 	{
 		if(battleTeam != null)
 		{
-			setSoulRes(battleTeam.ResourceMgr.GetValue(EWCGResouceType.SOUL));
+			setSoulRes(battleTeam.ResourceMgr.GetValue(EWCGResouceType.SOUL)/100);
 		}
 		else{
 			UnityEngine.Debug.LogError("battleTeam == null");
