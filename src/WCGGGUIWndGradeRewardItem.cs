@@ -100,10 +100,10 @@ public class WCGGGUIWndGradeRewardItem : _ATALUGUIBasicGridItemWnd<WCGGGUIMonoGr
             return;
         }
 
-        // Same id as last time skips the redraw. The my-tier flag is not refreshed in that case,
-        // so a changed _isMyGrade with an unchanged id is not shown.
+        // Same id as last time skips the redraw, but the my-tier flag is still updated.
         if(_gradeId == _m_lGradeId)
         {
+            ALUGUICommon.setGameObjEnable(wnd.goMyGradeFlag, _isMyGrade);
             return;
         }
 
