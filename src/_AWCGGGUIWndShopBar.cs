@@ -58,6 +58,7 @@ public class _AWCGGGUIWndShopBar<T> : _AWCGGGUIBasicWnd<T> where T : WCGGGUIMono
 		if (this.shopMgr.CountdownTime <= Time.realtimeSinceStartup) {
 			this.shopMgr.sendReqShopGoodsListInfo();
 		} else {
+			this._refreshCountdownTime();
 			_onShopGoodsListChanged(this.shopMgr.shopGoodsList);
 		}
 	}
@@ -138,8 +139,8 @@ public class _AWCGGGUIWndShopBar<T> : _AWCGGGUIBasicWnd<T> where T : WCGGGUIMono
 	/// </summary>
 	protected void _update()
 	{
-		// The flag starts true, so nothing counts down until _refreshCountdownTime runs after a
-		// shop info change.
+		// The flag starts true, so nothing counts down until _refreshCountdownTime runs on a show
+		// within the refresh time or after a shop info change.
 		if (this._m_bIsStopTime) {
 			return;
 		}
