@@ -24,8 +24,8 @@ public class WCGGGUIWndCustomShopBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomSh
     private long _m_lWinShowTime;
     private WCGMonoTaskFrameCall _m_ftFrameTask = null;
     /// <summary>
-    /// Starts true so _update does nothing until the first shop-info event supplies a countdown
-    /// target.
+    /// Starts true so _update does nothing until a show within the refresh time or the first
+    /// shop-info event supplies a countdown target.
     /// </summary>
     bool _m_bIsStopTime = true;
 
@@ -65,6 +65,8 @@ public class WCGGGUIWndCustomShopBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomSh
             }
             else
             {
+                this._m_lCountdownTime = shopMgr.CountdownTime;
+                this._m_bIsStopTime = false;
                 _onShopGoodsListChanged(shopMgr.shopGoodsList);
             }
         }
@@ -261,8 +263,8 @@ public class WCGGGUIWndCustomShopBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomSh
         {
             return;
         }
-        // Copies the new deadline and restarts the countdown, unless the shop has no countdown (0);
-        // this is the only place the timer is started.
+        // Copies the new deadline and restarts the countdown, as a show within the refresh time
+        // does, unless the shop has no countdown (0).
         this._m_lCountdownTime = shopMgr.CountdownTime;
         this._m_bIsStopTime = (0 == this._m_lCountdownTime);
     }
