@@ -103,6 +103,8 @@ public class WCGGGUIWndCommmonShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMono
 			}
 			else
 			{
+				_m_lCountdownTime = (long)shopMgr.CountdownTime;
+				_m_bIsStopTime = false;
 				_onShopGoodsListChanged(shopMgr.shopGoodsList);
 			}
 		}
@@ -198,8 +200,8 @@ public class WCGGGUIWndCommmonShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMono
 	*/
 	void _update()
 	{
-		// Stays stopped until _onShopInfoUpdate supplies a countdown target, and stops again after
-		// one restock request so it isn't re-sent every frame.
+		// Stays stopped until a show or _onShopInfoUpdate supplies a countdown target, and stops
+		// again after one restock request so it isn't re-sent every frame.
 		if (_m_bIsStopTime)
 		{
 			return;
