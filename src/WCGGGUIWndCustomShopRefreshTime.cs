@@ -39,6 +39,8 @@ public class WCGGGUIWndCustomShopRefreshTime : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
             }
             else
             {
+                this._m_lCountdownTime = shopMgr.CountdownTime;
+                this._m_bIsStopTime = false;
                 _onShopGoodsListChanged(shopMgr.shopGoodsList);
             }
         }
@@ -158,8 +160,8 @@ public class WCGGGUIWndCustomShopRefreshTime : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
         {
             return;
         }
-        // Only a shop-info change restarts the timer, and not for a shop with no countdown (0); the
-        // goods list handler never does.
+        // A shop-info change restarts the timer, as a show within the refresh time does, unless the
+        // shop has no countdown (0); the goods list handler never does.
         this._m_lCountdownTime = shopMgr.CountdownTime;
         this._m_bIsStopTime = (0 == this._m_lCountdownTime);
     }
