@@ -37,6 +37,9 @@ public class SocialJobTests
             Assert.True(detail.gameObject.activeSelf);
             Assert.Equal("Welcome to the test server.", detail.emailInfoText.text);
             Assert.False(rows[0].unReadGoList[0].activeSelf);
+            // Not claimed yet: the panel shows its unclaimed state, not the claimed one.
+            Assert.True(detail.rewardNotGeGoList[0].activeSelf);
+            Assert.False(detail.rewardGetGoList[0].activeSelf);
 
             // Claim: the server gives the gems; the mail leaves the box and its panel closes.
             GameRun.tap(detail.ConfirmBtn);
