@@ -1023,7 +1023,7 @@ public class WCGCardInfo
                 // price list counts as enough.
                 for (int i=0; i<_m_aRriceList.Count; ++i)
                 {
-                    if (!WCGPlayerResourceMgr.instance.isResourceEnough((EWCGCurrency)_m_aRriceList[i].subId, _m_aRriceList[i].num, false))
+                    if (!WCGCommon.isItemEnough(_m_aRriceList[i].uniformId, _m_aRriceList[i].num, false))
                     {
                         __isResEnough = false;
                         break;
