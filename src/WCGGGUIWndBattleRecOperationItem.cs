@@ -187,20 +187,19 @@ public class WCGGGUIWndBattleRecOperationItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
         int showItemCount = 0;
         for(int i = 0; i < _actorCostList.Count; i++) {
             // Costs beyond the number of resource slots are not shown.
-            if(i >= _m_lBattleResList.Count) {
+            if(showItemCount >= _m_lBattleResList.Count) {
                 break;
             }
             actorCost = _actorCostList[i];
             if(null == actorCost) { continue; }
-            tempResUIItem = _m_lBattleResList[i];
+            tempResUIItem = _m_lBattleResList[showItemCount];
             tempResUIItem.showWnd();
             // produce_cost is divided by 100 with integer division, so 250 shows as 2.
             tempResUIItem.setBattleResItem(actorCost.cost_resource_type, actorCost.produce_cost / 100, string.Empty);
             showItemCount++;
         }
 
-        // Slots from showItemCount on are hidden. A null cost skipped above leaves its own slot as
-        // it was, and the slot after the last shown one is hidden.
+        // Slots from showItemCount on are hidden; a null cost skipped above takes no slot.
         for(int i = showItemCount; i < _m_lBattleResList.Count; i++) {
             tempResUIItem = _m_lBattleResList[i];
             if(null == tempResUIItem) { continue; }
