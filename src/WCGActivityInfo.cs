@@ -138,7 +138,6 @@ public class WCGActivityInfo {
 			|| string.IsNullOrEmpty(_m_rActivityRef.join_time_start) || string.IsNullOrEmpty(_m_rActivityRef.join_time_end);
 
 		if (!_m_bIs_ignore_time_cfg) {
-			System.DateTime tDtFrom1970 = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
             // CREATE_TIME is in seconds and is multiplied by 1000 to get milliseconds, even though
             // the variable name ends in Sec.
             long tCreateTimeSec = WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.CREATE_TIME] * 1000L;
@@ -149,8 +148,8 @@ public class WCGActivityInfo {
                 _m_lStartShowTimeTag = tCreateTimeSec;
                 _m_lEndShowTimeTag = _calcuEndTime(_m_lStartShowTimeTag, int.Parse(_m_rActivityRef.show_time_end));
             } else {
-                _m_lStartShowTimeTag = (long)Convert.ToDateTime(_m_rActivityRef.show_time_start).Subtract(tDtFrom1970).TotalMilliseconds;
-                _m_lEndShowTimeTag = (long)Convert.ToDateTime(_m_rActivityRef.show_time_end).Subtract(tDtFrom1970).TotalMilliseconds;
+                _m_lStartShowTimeTag = (long)Convert.ToDateTime(_m_rActivityRef.show_time_start).ToUniversalTime().Subtract(new DateTime(1970, 1, 1)).TotalMilliseconds;
+                _m_lEndShowTimeTag = (long)Convert.ToDateTime(_m_rActivityRef.show_time_end).ToUniversalTime().Subtract(new DateTime(1970, 1, 1)).TotalMilliseconds;
             }
 
 
@@ -165,8 +164,8 @@ public class WCGActivityInfo {
                 _m_dtStartJoin = Convert.ToDateTime(_m_rActivityRef.join_time_start);
                 // 活动结束时间
                 _m_dtEndJoin = Convert.ToDateTime(_m_rActivityRef.join_time_end);
-                _m_lStartJoinTimeTag = (long)_m_dtStartJoin.Subtract(tDtFrom1970).TotalMilliseconds;
-                _m_lEndJoinTimeTag = (long)_m_dtEndJoin.Subtract(tDtFrom1970).TotalMilliseconds;
+                _m_lStartJoinTimeTag = (long)_m_dtStartJoin.ToUniversalTime().Subtract(new DateTime(1970, 1, 1)).TotalMilliseconds;
+                _m_lEndJoinTimeTag = (long)_m_dtEndJoin.ToUniversalTime().Subtract(new DateTime(1970, 1, 1)).TotalMilliseconds;
             }
 		}
 
