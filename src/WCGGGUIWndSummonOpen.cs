@@ -239,9 +239,9 @@ public class WCGGGUIWndSummonOpen : _ATALBasicUIWnd<WCGGGUIMonoSummonOpen> {
 	public void turnAllCard() {
 		if(null == wnd || null == _m_wCards)
 			return;
-		// Reuses the card list itself as the queue, so turnAllWaitCard empties _m_wCards as it
+		// Queues a copy of the card list, so turnAllWaitCard leaves _m_wCards intact as it
 		// removes cards.
-		_m_wWaitTurnCards = _m_wCards;
+		_m_wWaitTurnCards = new List<WCGGGUIWndSummonOpenCard>(_m_wCards);
 		turnAllWaitCard();
 	}
 	#region turn card
