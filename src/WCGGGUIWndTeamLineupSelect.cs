@@ -595,6 +595,9 @@ public class WCGGGUIWndTeamMemberItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTeamMem
             _m_wDifficultySelectWnd.setEnable(_isSelfTeamLeader);
             _m_wDifficultySelectWnd.setButtonEnable(_isSelfTeamLeader);
         }
+        if (null == wnd) {
+            return;
+        }
         // The member layout needs both the Member view type and a non-null member; either one
         // missing falls through to the vacancy layout with the invite button.
         if (_viewType == EWCGTeamMemberViewType.TeamMemberViewType_Member && _m_wTeamMemberInfo != null) {
