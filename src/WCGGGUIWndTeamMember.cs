@@ -298,9 +298,9 @@ public class WCGGGUIWndTeamMember : AWCGG_GUIWnd
 
         // 刷新队伍中 每个人的信息
         WCGTeamMemberInfo _teamMemberInfo = null;
-        // Non-leader members go into the slot with the same index as their TeamMemberList entry.
-        // For example, with the leader at list index 0 and members at 1 and 2, slots 1 and 2 are
-        // filled. If the leader sits elsewhere, that slot index is simply never written.
+        // Non-leader members fill slots 1 onwards in TeamMemberList order, since slot 0 holds the
+        // leader wherever the leader sits in the list.
+        int _slotIndex = 0;
         for (int iIndex = 0; iIndex < WCGSingleton<WCGTeamMemberMgr>.instance.TeamMemberList.Count; iIndex++)
         {
             _teamMemberInfo = WCGSingleton<WCGTeamMemberMgr>.instance.TeamMemberList[iIndex];
@@ -308,17 +308,18 @@ public class WCGGGUIWndTeamMember : AWCGG_GUIWnd
             {
                 continue;
             }
+            _slotIndex++;
             // A team with more members than slots stops drawing at the last slot rather than
             // indexing past the end.
-            if (iIndex >= _m_lTeamMemberList.Count)
+            if (_slotIndex >= _m_lTeamMemberList.Count)
             {
                 return;
             }
-            if (null == _m_lTeamMemberList[iIndex])
+            if (null == _m_lTeamMemberList[_slotIndex])
             {
                 continue;
             }
-            InitTeamMemberInfo(_teamMemberInfo, _m_lTeamMemberList[iIndex], _isSelfLeader, (WCGSingleton<WCGTeamMemberMgr>.instance.MaxPlayerNum > 1));
+            InitTeamMemberInfo(_teamMemberInfo, _m_lTeamMemberList[_slotIndex], _isSelfLeader, (WCGSingleton<WCGTeamMemberMgr>.instance.MaxPlayerNum > 1));
         }
         // 多人队伍 等待邀请中或者空位 状态
         for (int iIndex = WCGSingleton<WCGTeamMemberMgr>.instance.TeamMemberList.Count; iIndex < _m_lTeamMemberList.Count; iIndex++)
