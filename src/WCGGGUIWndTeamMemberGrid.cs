@@ -4,6 +4,7 @@
 /// </summary>
 public class WCGGGUIWndTeamMemberGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoTeamMemberGridItem,WCGGGUIMonoTeamMemberGrid,WCGGGUIWndTeamMemberGridItem> {
 	private System.Collections.Generic.List<WCGGGUIWndTeamMemberGridItem> _m_lItemList;
+	private int _m_iShowNum = 0;
 	public WCGGGUIWndTeamMemberGrid(WCGGGUIMonoTeamMemberGrid _containerMono) : base(_containerMono) {
 		
 	}
@@ -70,6 +71,7 @@ public class WCGGGUIWndTeamMemberGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
 			item.refreshItem(info,true,false,false,_playerList.Count,false,_playerList.Count > 1,_isCanChangeLineup);
 			++showNum;
 		}
+		_m_iShowNum = showNum;
 		//刷新剩余的itemts
 		for(i=showNum;i<_m_lItemList.Count;++i)
 		{
@@ -137,7 +139,7 @@ public class WCGGGUIWndTeamMemberGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
 			{
 				// This path always disables lineup changing, unlike setItemsList, which defaults
 				// to allowing it.
-				_m_lItemList[i].refreshItem(_info,true,false,false,_m_lItemList.Count,false,_m_lItemList.Count > 1,false);
+				_m_lItemList[i].refreshItem(_info,true,false,false,_m_iShowNum,false,_m_iShowNum > 1,false);
 				break;
 			}
 		}
