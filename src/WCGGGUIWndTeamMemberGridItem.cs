@@ -89,10 +89,11 @@ public class WCGGGUIWndTeamMemberGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTea
 		_m_wTeamMemberItem.setTeamMemberInfo(_info,_isTeamMember,_isSelfTeamLeader,_isSwitchBtn,_maxPlayerNum,_isAddRobotBtn,_isShowVoice,_ATWCGBasicUIScene<WCGGUISceneMatchConfirmed>.instance.ComfirmingStateType == EWCGComfirmingStateType.EQUATABLE_MATCH);
 		_m_wTeamMemberItem.setSlotClosed(WCGSingleton<WCGMatchMgr>.instance.dungeonRefObj);
 		
-		// The handler is added with += on every refresh and never removed here, so repeated
-		// refreshes of the local player's slot add it again each time.
+		// The handler is removed before it is added with += on every refresh, so repeated
+		// refreshes of the local player's slot keep a single subscription.
 		if(IsSelf && null != _m_wTeamMemberItem && _isCanChangeLineup)
 		{
+			_m_wTeamMemberItem.changeDelegate -= _onClickChangeLineupBtn;
 			_m_wTeamMemberItem.changeDelegate += _onClickChangeLineupBtn;
 		}
 	}
