@@ -198,12 +198,15 @@ public class WCGGGUIWndTeamSkillGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
 
 
 	/// <summary>
-	/// Rebuilds one item per skill in SkillMgr order. If addItemWnd returns null the loop stops,
-	/// leaving later skills without items.
+	/// Rebuilds one item per skill of this grid's sign type in SkillMgr order. If addItemWnd
+	/// returns null the loop stops, leaving later skills without items.
 	/// </summary>
 	public void initData(){
 		clearAll();
 		for (int i = 0;i < battleTeam.SkillMgr.Count; i++){ 
+			if(battleTeam.SkillMgr[i] != null && battleTeam.SkillMgr[i].SignTpye != SignType){
+				continue;
+			}
 			WCGGGUIWndTeamSkillGridItem _item = addItemWnd();
 			if(_item == null){
 				return;
