@@ -315,16 +315,20 @@ public class WCGGGUIWndTeamSkillGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTeam
 	}
 
 	/// <summary>
-	/// Expects init to have created _m_sSkillIcon; a mono without skill_icon leaves it null.
+	/// A mono without skill_icon leaves _m_sSkillIcon null; the icon is then skipped.
 	/// </summary>
 	public void setSkillObj(TeamSkillObj _skillObj){
 		_m_sSkillObj = _skillObj;
 		if(_m_sSkillObj == null){
 			return;
 		}
-		_m_sSkillIcon.showWnd();
+		if(_m_sSkillIcon != null){
+			_m_sSkillIcon.showWnd();
+		}
 		if(_m_sSkillObj.SkillRef != null){
-			_m_sSkillIcon.setTexture(_m_sSkillObj.SkillRef.skill_icon);
+			if(_m_sSkillIcon != null){
+				_m_sSkillIcon.setTexture(_m_sSkillObj.SkillRef.skill_icon);
+			}
 			// use_num above 0 shows the show list and hides the hide list; otherwise the reverse.
 			_randomSkillShow(_m_sSkillObj.SkillRef.use_num > 0);
 			_randomSkillHide(_m_sSkillObj.SkillRef.use_num > 0);
