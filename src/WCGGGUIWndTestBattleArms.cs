@@ -143,7 +143,9 @@ public class WCGGGUIWndTestBattleArms : _AWCGGGUIBasicWnd<WCGGGUIMonoTestBattleA
 				_raceTab.discard();
 			}
 		}
-		_m_lRaceTabList.Clear();
+		if( null != _m_lRaceTabList ){
+			_m_lRaceTabList.Clear();
+		}
 		_m_lRaceTabList = null;
 
 		_m_wCurrentSelectRace = null;
