@@ -159,17 +159,15 @@ public class WCGGGUIWndTwoToTwoOpponens : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoTwoT
 			opponent = _camp.getRecoredOpponentByIndex( i );
 			if ( null == opponent )
 			{
-				// A skipped null opponent keeps index below i, so the hide loop can hide a row
-				// filled after the gap. Example: opponents [null, B] with 2 rows fill row 1, then
-				// index 1 hides it.
+				// A null opponent is skipped; later opponents fill the next free row.
 				continue;
 			}
-			if ( i >= _wndItemList.Count )
+			if ( index >= _wndItemList.Count )
 			{
 				break;
 			}
-			_wndItemList[ i ].showWnd();
-			_wndItemList[ i ].setOpponentDetail( opponent );
+			_wndItemList[ index ].showWnd();
+			_wndItemList[ index ].setOpponentDetail( opponent );
 			index++;
 		}
 		for ( int i = index; i < _wndItemList.Count; i++ )
