@@ -231,22 +231,21 @@ public class WCGGGUIWndTwoToTwoOpponentDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoTwo
         for (int i = 0; i < _camp.opponentCount; i++) {
             tRecordOpponent = _camp.getRecoredOpponentByIndex(i);
 
-            // A null opponent is skipped without using a slot, but slot index still follows i, so
-            // later opponents may land after a gap that the hide loop does not cover. For example,
-            // with opponents [A, null, C], A goes to slot 0 and C to slot 2, the count is 2, so
-            // slot 1 stays as it was and slot 2 gets hidden.
+            // A null opponent is skipped without using a slot, so later opponents fill the next
+            // free slot. For example, with opponents [A, null, C], A goes to slot 0 and C to
+            // slot 1, the count is 2, and slot 2 onward gets hidden.
             if (tRecordOpponent == null) {
                 continue;
             }
 
             // Opponents beyond the available slots are dropped; the layout caps how many show per
             // side.
-            if (i >= _wndItemList.Count) {
+            if (tCampShowCount >= _wndItemList.Count) {
                 break;
             }
 
-            _wndItemList[i].showWnd();
-            _wndItemList[i].setOpponentDetail(tRecordOpponent, _dungeoRef);
+            _wndItemList[tCampShowCount].showWnd();
+            _wndItemList[tCampShowCount].setOpponentDetail(tRecordOpponent, _dungeoRef);
             tCampShowCount++;
         }
 
