@@ -69,6 +69,7 @@ public class WCGGGUIWndVoiceInputProgress : _AWCGGGUIBasicWnd<WCGGGUIMonoVoiceIn
 
     protected override void _onDiscard() {
         _m_sCountDownStr = null;
+        _m_eView = EWCGVoiceInputUIView.NONE;
     }
 
     protected override void _onWndInitDone() {
@@ -100,7 +101,7 @@ public class WCGGGUIWndVoiceInputProgress : _AWCGGGUIBasicWnd<WCGGGUIMonoVoiceIn
         }
     }
 
-    private EWCGVoiceInputUIView _m_eView;
+    private EWCGVoiceInputUIView _m_eView = EWCGVoiceInputUIView.NONE;
     private long _m_lLastShowTime;
     private string _m_sCountDownStr;
     private void _onCountDown(int _leftTime) {
