@@ -1798,6 +1798,7 @@ public class WCGSOItemRefSet : _TALSOBasicRefSet<WCGItemRefObj>
 /// <summary>
 /// A single attribute bonus of a rune: which panel property it adds to and by how much.
 /// </summary>
+[System.Serializable]
 public class WCGRuneAttributeInfoObj
 {
     /// <summary>
