@@ -52,15 +52,16 @@ public class WCGGGradeLoadInfo : GarvaFen._AALBasicLoadObj
         if( null==curScenePrefeb )
         {
             Debug.LogError( "load res: " + _m_AssetInfo.wndObjName + " error!" );
+            _setLoadDone();
             return;
         }
 
         // Only an instantiated prefab carrying `WCGGGUIMonoGrade` becomes a window; any other
         // prefab leaves `wnd` null.
         GameObject curWndGo = GameObject.Instantiate( curScenePrefeb ) as GameObject;
-        if( null==curWndGo ) { return; }
+        if( null==curWndGo ) { _setLoadDone(); return; }
         WCGGGUIMonoGrade curWnd = curWndGo.GetComponent<WCGGGUIMonoGrade>();
-        if( null==curWnd ) { return; }
+        if( null==curWnd ) { _setLoadDone(); return; }
         _m_wnd = new WCGGGUIWndGrade( curWnd );
         // The local position and scale are reset after parenting so the view sits at the parent's
         // origin at unit size, whatever the prefab stored.
