@@ -52,13 +52,14 @@ public class WCGGPlayerHonorInfo : GarvaFen._AALBasicLoadObj
         if( null==curScenePrefeb )
         {
             Debug.LogError( "load res: " + _m_AssetInfo.wndObjName + " error!" );
+            _setLoadDone();
             return;
         }
 
         GameObject curWndGo = GameObject.Instantiate( curScenePrefeb ) as GameObject;
-        if( null==curWndGo ) { return; }
+        if( null==curWndGo ) { _setLoadDone(); return; }
         WCGGGUIMonoPlayerHonorShow curWnd = curWndGo.GetComponent<WCGGGUIMonoPlayerHonorShow>();
-        if( null==curWnd ) { return; }
+        if( null==curWnd ) { _setLoadDone(); return; }
         _m_wnd = new WCGGGUIWndPlayerHonorShow( curWnd );
         _m_wnd.go.transform.SetParent( _m_parent );
         _m_wnd.go.transform.localPosition = Vector3.zero;
