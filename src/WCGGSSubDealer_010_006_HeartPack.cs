@@ -13,6 +13,9 @@ public class WCGGSSubDealer_010_006_HeartPack : PelneVia._AALBasicProtocolSubOrd
 	/// </summary>
 	protected sealed override void _dealProtocol(PelneVia._IALProtocolDealer _dealer, ZALSALIO.p010_BattleOp.ZALSALIO_010_006_BattleHeartPack _msg)
 	{
+		if(null == _AWCGGStageBattle.instance)
+			return;
+
 		WCGFpsAndPingMgr.instance.dealRoomHeartPackMesg(_AWCGGStageBattle.instance.BattleMgr, _msg.getClientTimeTag(), _msg.getServerTimeTag());
 	}
 }
