@@ -742,15 +742,20 @@ public class WCGGStageBattlePVE : _AWCGGStageBattle
 
             if (_autoBattle.Team.GroupObj.id == _team.GroupObj.id)
             {
-                WCGAutoBattleRef _autoBattleRef = BattleMgr.PreloadMgr.GetABRef(BattleMgr[i].Player.AutoBattleID);
+                WCGAutoBattleRef _autoBattleRef = BattleMgr.PreloadMgr.GetABRef(_abID);
                 
                 if (_autoBattleRef == null)
                 {
                     // 提前预加载ab
                     BattleMgr.PreloadMgr.PreloadAutoBattleRef(_abID, () =>
                     {
-                        _autoBattleRef = BattleMgr.PreloadMgr.GetABRef(BattleMgr[i].Player.AutoBattleID);
+                        _autoBattleRef = BattleMgr.PreloadMgr.GetABRef(_abID);
+                        if (_autoBattle.init(_team, _autoBattleRef) == false)
+                        {
+                            Debug.LogError("chg ab fail ! ab id : " + _abID);
+                        }
                     });
+                    return;
                 }
                 
                 if (_autoBattle.init(_team, _autoBattleRef) == false)
