@@ -322,8 +322,11 @@ public class WCGGUIQueueMgr : WCGSingleton<WCGGUIQueueMgr>{
         bool _IsNeedEnterLastNode = true;
         WCGUIQueueBaseNode _node = null;
 
-        // The node is removed before the IsCanRollBackQuit check, so a node that refuses ESC is
-        // still gone from the list though QuitNode is not called.
+        // A node that refuses ESC stays on the list and only gets its callback.
+        if (_checkLastNode != null && _m_NodeList.Contains(_checkLastNode) && !_checkLastNode.IsCanRollBackQuit) {
+            _checkLastNode.onCannotEscBack();
+            return;
+        }
         if (!_removeLastNode(_checkLastNode)) {
             return;
         }
@@ -365,6 +368,17 @@ public class WCGGUIQueueMgr : WCGSingleton<WCGGUIQueueMgr>{
 
         bool _IsNeedEnterLastNode = true;
         WCGUIQueueBaseNode _node = null;
+
+        for (int i = _m_NodeList.Count - 1; i >= 0; --i) {
+            if (_m_NodeList[i] != null && _m_NodeList[i].GetType() == _forceType) {
+                _node = _m_NodeList[i];
+                break;
+            }
+        }
+        if (_node != null && !_node.IsCanRollBackQuit) {
+            _node.onCannotEscBack();
+            return;
+        }
 
         // Removes the nearest node of this exact type, counted from the top; subclasses do not
         // match.
