@@ -168,6 +168,11 @@ public class WCGGUISceneMain : _ATWCGBasicUIScene<WCGGUISceneMain>
             _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCustomBattleRoom>.instance.quitScene();
         }
 
+        if (_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLineupInfo>.instance.isEntered)
+        {
+            _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLineupInfo>.instance.quitScene();
+        }
+
         if (_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneEquitableArena>.instance.isEntered)
         {
             _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneEquitableArena>.instance.quitScene();
