@@ -42,12 +42,15 @@ public class WCGGUIWndBattleHeroGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
 
     /// <summary>
     /// Handlers must be removed from the same team they were added to, so this runs before
-    /// _m_btCurBattleTeam is cleared. ResourceMgr is read before the null check on the team.
+    /// _m_btCurBattleTeam is cleared. ResourceMgr is read only when the team is not null.
     /// </summary>
     protected override void _onDiscard()
     {
-        WCGActorResourceMgr resMgr = _m_btCurBattleTeam.ResourceMgr;
-        resMgr.onResourceCountChg -= _onResourceCountChange;
+        if (_m_btCurBattleTeam != null)
+        {
+            WCGActorResourceMgr resMgr = _m_btCurBattleTeam.ResourceMgr;
+            resMgr.onResourceCountChg -= _onResourceCountChange;
+        }
 
         if (_AWCGGStageBattle.instance != null)
         {
@@ -59,8 +62,9 @@ public class WCGGUIWndBattleHeroGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
             _m_btCurBattleTeam.onBackToCityDone -= _onBackToCityDone;
         }
         _m_btCurBattleTeam = null;
-        // The list is only created in _onWndInitDone, so this needs init to have run.
-        _m_lChildItemList.Clear();
+        // The list is only created in _onWndInitDone, so it may still be null here.
+        if (_m_lChildItemList != null)
+            _m_lChildItemList.Clear();
 
         _m_aDragHeroEndDelegate = null;
     }
@@ -87,8 +91,11 @@ public class WCGGUIWndBattleHeroGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
         WCGBattleMgr battleMgr = _AWCGGStageBattle.instance.BattleMgr;
         battleMgr.onSelfGroupChg += _onSelfGroupChgChange;
 
-        WCGActorResourceMgr resMgr = _m_btCurBattleTeam.ResourceMgr;
-        resMgr.onResourceCountChg += _onResourceCountChange;
+        if (_m_btCurBattleTeam != null)
+        {
+            WCGActorResourceMgr resMgr = _m_btCurBattleTeam.ResourceMgr;
+            resMgr.onResourceCountChg += _onResourceCountChange;
+        }
 
         // Created after subscribing; a resource event raised before this line would meet a null
         // list.
@@ -99,13 +106,16 @@ public class WCGGUIWndBattleHeroGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
 
     /// <summary>
     /// When the self group changes, handlers move from the old team to the new one so costs and
-    /// back-to-city events follow the team in control. ResourceMgr is read on both teams before
-    /// their null checks.
+    /// back-to-city events follow the team in control. ResourceMgr is read on each team only when
+    /// it is not null.
     /// </summary>
     private void _onSelfGroupChgChange()
     {
-        WCGActorResourceMgr resMgr = _m_btCurBattleTeam.ResourceMgr;
-        resMgr.onResourceCountChg -= _onResourceCountChange;
+        if (_m_btCurBattleTeam != null)
+        {
+            WCGActorResourceMgr resMgr = _m_btCurBattleTeam.ResourceMgr;
+            resMgr.onResourceCountChg -= _onResourceCountChange;
+        }
 
         if (_m_btCurBattleTeam != null)
         {
@@ -119,8 +129,11 @@ public class WCGGUIWndBattleHeroGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
             _m_btCurBattleTeam.onBackToCityDone += _onBackToCityDone;
         }
 
-        WCGActorResourceMgr resourceMgr = _m_btCurBattleTeam.ResourceMgr;
-        resourceMgr.onResourceCountChg += _onResourceCountChange;
+        if (_m_btCurBattleTeam != null)
+        {
+            WCGActorResourceMgr resourceMgr = _m_btCurBattleTeam.ResourceMgr;
+            resourceMgr.onResourceCountChg += _onResourceCountChange;
+        }
     }
 
     protected void _onResourceCountChange(EWCGResouceType _type, EWCGResourceTipType _chgType, long _curValue, long _chgValue)
