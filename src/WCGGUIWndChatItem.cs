@@ -71,10 +71,11 @@ public class WCGGUIWndChatItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoChatItem>
 	{
 		if (_msgInfo == null) { return; }
 
-		// System messages return early, so the self and other layouts keep whatever scale they had
-		// before.
+		// System messages hide the self and other layouts, then return early.
 		if (_msgInfo.msgFlag == EWCGChatMsgFlag.SYS)
 		{
+			if (_m_wSelfChatItemInfo != null && null != _m_wSelfChatItemInfo.wnd) { ALUGUICommon.setUIObjScale(_m_wSelfChatItemInfo.wnd, 0); }
+			if (_m_wOtherChatItemInfo != null && null != _m_wOtherChatItemInfo.wnd) { ALUGUICommon.setUIObjScale(_m_wOtherChatItemInfo.wnd, 0); }
 			if (_m_wSysChatItemInfo == null) { return; }
 			_m_wSysChatItemInfo.setContent(_msgInfo.msgContent);
 			return;
