@@ -204,16 +204,16 @@ public class WCGGameCommonInfo : _ATALBasicSingleRefObj<WCGSOGameCommonInfo> {
     }
 
     /// <summary>
-    /// Relies on the map built in iniAllCache; clearAllCache sets it back to null.
+    /// Returns null while the map is not built, before iniAllCache or after clearAllCache.
     /// </summary>
     protected WCGRangeTagCache getSkillIndicatorCache(EWCGEffectRangeType _rangType) {
         WCGRangeTagCache ret_item = null;
-        _m_cSkillIndicatorCacheMap.TryGetValue(_rangType, out ret_item);
+        if (_m_cSkillIndicatorCacheMap != null) _m_cSkillIndicatorCacheMap.TryGetValue(_rangType, out ret_item);
         return ret_item;        
     }
     protected WCGBattleRemarkPromptCache getBattleRemarkCache(EWCGMapRemark _mapMark) {
         WCGBattleRemarkPromptCache ret_item = null;
-        _m_dBattleRemarkCacheMap.TryGetValue(_mapMark, out ret_item);
+        if (_m_dBattleRemarkCacheMap != null) _m_dBattleRemarkCacheMap.TryGetValue(_mapMark, out ret_item);
         return ret_item;
     }
 
