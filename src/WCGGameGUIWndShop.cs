@@ -840,6 +840,7 @@ public class WCGGGUIWndShopSummonGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShop
         if(_m_dBoxItem.quality!= _goodsInfo.qualityRefObj.quality)
         {
             _m_dBoxItem.discard();
+            _m_dBoxItem = null;
             _loadBoxItem(_goodsInfo);
             return;
         }
