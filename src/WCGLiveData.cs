@@ -151,8 +151,14 @@ public class WCGLiveData
                 {
                     continue;
                 }
-                // Inserts at the page's offset so the page's items stay in server order.
-                _m_lLiveInfoList.Insert(WCGGGUIWndLive.instance.ShowCount * (curpage - 1) + i, new WCGLiveInfo(_record));
+                // Inserts at the page's offset so the page's items stay in server order. Places of
+                // earlier pages not loaded yet are held by null entries until their page arrives.
+                int _index = WCGGGUIWndLive.instance.ShowCount * (curpage - 1) + i;
+                while (_m_lLiveInfoList.Count < _index)
+                {
+                    _m_lLiveInfoList.Add(null);
+                }
+                _m_lLiveInfoList.Insert(_index, new WCGLiveInfo(_record));
             }
         }
     }
