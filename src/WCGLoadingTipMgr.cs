@@ -46,6 +46,9 @@ public class WCGLoadingTipMgr : WCGSingleton<WCGLoadingTipMgr>
 				int weight = UnityEngine.Random.Range(0, totalWeight) + 1;
 
 				for (int i = 0; i < WCGSingleton<WCGRefCoreMgr>.instance.loadingTipRefList.Count; i++) {
+						if (WCGSingleton<WCGRefCoreMgr>.instance.loadingTipRefList [i] == null) {
+								continue;
+						}
 						int _gweight = WCGSingleton<WCGRefCoreMgr>.instance.loadingTipRefList [i].weight;
 						if (weight <= _gweight) {
 								return WCGSingleton<WCGRefCoreMgr>.instance.loadingTipRefList [i];
