@@ -30,6 +30,10 @@ public class WCGLongRange
 		{
 			this._m_lMax = long.Parse(array[1]);
 		}
+		else
+		{
+			this._m_lMax = -1L;
+		}
 	}
 
 	/// <summary>
