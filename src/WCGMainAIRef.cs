@@ -106,13 +106,15 @@ public class WCGMainAIRef {
                 return true;
 
             } else if (_name.Equals("ai_t", StringComparison.OrdinalIgnoreCase)) {
-                // A timer is added to the list even when read returns null. triggerTimer would
-                // then fail when it reads that null entry's TimerId.
+                // A timer is added to the list only when read returns one, so triggerTimer never
+                // reads a null entry's TimerId.
                 WCGAITimerRef _node_1 = WCGAITimerRef.read(_node, _aiObj);
                 if (_obj._m_lAITimerList == null) {
                     _obj._m_lAITimerList = new List<WCGAITimerRef>();
                 }
-                _obj._m_lAITimerList.Add(_node_1);
+                if (_node_1 != null) {
+                    _obj._m_lAITimerList.Add(_node_1);
+                }
                 return true;
 
             } else if (_name.Equals("init_trigger", StringComparison.OrdinalIgnoreCase)) {
