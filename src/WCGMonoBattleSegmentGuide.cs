@@ -30,7 +30,7 @@ public class WCGBattleSegmentGuideMgr
     }
 
     /// <summary>
-    /// After this, refresh and continuous display do nothing.
+    /// After this, refresh and continuous display do nothing until a guide registers again.
     /// </summary>
     public void discard()
     {
@@ -82,6 +82,10 @@ public class WCGBattleSegmentGuideMgr
         if (_segmentGuideMono == null)
         {
             return;
+        }
+        if (_m_lSegmentGuideObjList == null)
+        {
+            _m_lSegmentGuideObjList = new List<WCGBattleSegmentGuideMono>();
         }
         _m_lSegmentGuideObjList.Add(_segmentGuideMono);
     }
