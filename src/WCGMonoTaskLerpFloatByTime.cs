@@ -35,6 +35,7 @@ public class WCGMonoTaskLerpFloatByTime : _IALBaseMonoTask
 		serialize = _serialize;
 
 		startNum = _startNum;
+		nowNum = _startNum;
 		maxNum = _maxNum;
 		action = _action;
 
@@ -61,7 +62,7 @@ public class WCGMonoTaskLerpFloatByTime : _IALBaseMonoTask
 		if (getOrigSerialize == null || getOrigSerialize() != serialize)
 			return;
 
-		// nowNum starts at 0, so if maxNum is 0 or less the done callback runs on the first frame
+		// nowNum starts at startNum, so if startNum is maxNum or more the done callback runs on the first frame
 		// with no value sent.
 		if (nowNum >= maxNum)
 		{
