@@ -312,7 +312,7 @@ public class OtherPlayerInfo : PlayerBaseInfo
             return;
         }
 
-        int _newIndex = 0;
+        int _newIndex = this._m_lPlayerSeasonRankDataList.Count;
         //检测是否有重复添加
         for (int i = 0; i < this._m_lPlayerSeasonRankDataList.Count; i++)
         {
