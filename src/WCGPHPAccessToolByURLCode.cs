@@ -30,11 +30,17 @@ public class WCGPHPAccessToolByURLCode
             }
             else
             {
-                // Other characters become % and two hex digits, high part first: '/' is 47, 47 >>
+                // Other characters become their UTF-8 bytes, each as % and two hex digits, high part first: '/' is 47, 47 >>
                 // 4 = 2 and 47 % 16 = 15, giving "%2F".
-                strRet += '%';
-                strRet += CalcCodeTo16((char)(str[i] >> 4));
-                strRet += CalcCodeTo16((char)(str[i] % 16));
+                int charCount = char.IsHighSurrogate(str[i]) && i + 1 < strReallen && char.IsLowSurrogate(str[i + 1]) ? 2 : 1;
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(str.Substring(i, charCount));
+                i += charCount - 1;
+                foreach (byte b in bytes)
+                {
+                    strRet += '%';
+                    strRet += CalcCodeTo16((char)(b >> 4));
+                    strRet += CalcCodeTo16((char)(b % 16));
+                }
             }
         }
 
