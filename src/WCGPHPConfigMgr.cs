@@ -265,10 +265,11 @@ public class WCGPHPConfigMgr : WCGSingleton<WCGPHPConfigMgr>
     {
         int serverPort = WCGSingleton<WCGGame>.instance.mainCamera.platInfo.port;
         //使用PHP的配置
-        if (getPHPURLForLogin() != null)
+        int phpPort;
+        if (getPHPURLForLogin() != null && int.TryParse(_m_wPHPUrlForLoginConfig.serverConnectPortForIpv4, out phpPort))
         {
             //IPV4 
-            serverPort = int.Parse(_m_wPHPUrlForLoginConfig.serverConnectPortForIpv4);
+            serverPort = phpPort;
         }
         return serverPort;
     }
@@ -375,22 +376,31 @@ public class WCGPHPConfigMgr : WCGSingleton<WCGPHPConfigMgr>
             Debug.LogError("解析PHP配置错误，phpUrlForLoginConfig == null");
             return false;
         }
-        // JsonMapper.ToObject throws on malformed text; that exception is not caught here, because
-        // the try block starts later.
-        JsonData jsonData = JsonMapper.ToObject(_phpUrlForLoginConfig);
-        if (jsonData == null)
-        {
-            Debug.LogError("PHP配置配置解析失败  jsonData == null phpUrlForLoginConfig=" + _phpUrlForLoginConfig);
-            return false;
-        }
+        // JsonMapper.ToObject throws on malformed text; that exception is caught here and fails
+        // the parse.
+        JsonData jsonData;
         bool _hasSetPHPConfig = false;
-        if (jsonData.Keys.Contains("status") )
+        try
         {
-            if (jsonData["status"] != null)
+            jsonData = JsonMapper.ToObject(_phpUrlForLoginConfig);
+            if (jsonData == null)
             {
-                // The cast throws if status is not a JSON boolean.
-                _hasSetPHPConfig = (bool)jsonData["status"];
+                Debug.LogError("PHP配置配置解析失败  jsonData == null phpUrlForLoginConfig=" + _phpUrlForLoginConfig);
+                return false;
             }
+            if (jsonData.Keys.Contains("status") )
+            {
+                if (jsonData["status"] != null)
+                {
+                    // The cast throws if status is not a JSON boolean.
+                    _hasSetPHPConfig = (bool)jsonData["status"];
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            Debug.LogError("PHP配置配置解析失败 ex：" + ex.ToString());
+            return false;
         }
         //PHP后台没有找到对应版本的PHP信息
         if (_hasSetPHPConfig == false)
