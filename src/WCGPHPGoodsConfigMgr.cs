@@ -287,6 +287,7 @@ public class WCGPHPGoodsConfigMgr : WCGSingleton<WCGPHPGoodsConfigMgr>
         if (null == _m_lGameGoodsInfoList || _m_lGameGoodsInfoList.Count <= __m_iGetPriceIdx)
         {
             //如果所有的价格请求完毕
+            __m_iGetPriceIdx = 0;
             if (null != __m_dTempSDKShowPriceDic)
             {
                 __m_dTempSDKShowPriceDic.Clear();
@@ -420,6 +421,12 @@ public class WCGPHPGoodsConfigMgr : WCGSingleton<WCGPHPGoodsConfigMgr>
         for (Int32 tb1Index = 0; tb1Index < tb1.Count; ++tb1Index)
         {
             sdkGoodsInfo = tb1[tb1Index];
+            tempSdkGoodsId = null;
+            tempSDKGameGoodsId = null;
+            tempRmbMoney = null;
+            tempUsMoney = null;
+            showGoodsName = null;
+            goodsActivityId = null;
             if (null == sdkGoodsInfo)
             {
                 continue;
