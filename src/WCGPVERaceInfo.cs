@@ -281,6 +281,11 @@ public class WCGPVERaceInfo
     /// </summary>
     public void                         ChgToChaper( long _chapterId )
     {
+        if ( 0 == _m_lChapterInfoList.Count )
+        {
+            return;
+        }
+
         int _index = _m_lChapterInfoList.FindIndex( ( info ) => info.chapterId == _chapterId );
 
         refreshCurChapter( _m_lChapterInfoList[Mathf.Clamp( _index, 0, _m_lChapterInfoList.Count )] );
