@@ -97,9 +97,9 @@ public class WCGPlaySfxMgr
 
         public void discardNoTiming()
         {
-            // Effects with a zero or negative duration are kept here; only forceDiscard, run by
+            // Effects with a zero or positive duration are kept here; only forceDiscard, run by
             // the timer or an explicit call, returns them to the pool.
-            if (null == _m_sfxMono || _m_srSfxRef.duration <= 0)
+            if (null == _m_sfxMono || _m_srSfxRef.duration >= 0)
             {
                 return;
             }
@@ -528,7 +528,7 @@ public class WCGPlaySfxMgr
         // 添加到监视队列
         WCGPlayerSfxObj tmpInfo = new WCGPlayerSfxObj(this, _sfxRef, sfxGo);
         // A duration of zero still schedules discard, with no delay; a negative duration means the
-        // effect lives until forceDiscard is called elsewhere.
+        // effect lives until forceDiscard or discardNoTiming is called elsewhere.
         if (_sfxRef.duration >= 0)
         {
             WCGSfxMonitorTask tmpTimeTask = new WCGSfxMonitorTask(tmpInfo);
