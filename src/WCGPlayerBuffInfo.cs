@@ -173,8 +173,8 @@ public class WCGPlayerBuffMgr : WCGSingleton<WCGPlayerBuffMgr>, _IWCGPlayerBuffI
         {
             WCGPlayerBuffInfo _buffInfo = _m_lPlayerBuffInfoList[i];
             if (_buffInfo == null) continue;
-            // Expired buffs are treated as absent here, so addBuff adds a second entry for an
-            // expired id instead of refreshing it.
+            // Expired buffs are treated as absent here; addBuff looks up expired ids as well
+            // and refreshes them.
             if (_buffInfo.BuffID == _buffID && _buffInfo.checkBuffExist())
             {
                 return _buffInfo;
@@ -230,7 +230,7 @@ public class WCGPlayerBuffMgr : WCGSingleton<WCGPlayerBuffMgr>, _IWCGPlayerBuffI
     {
         if (_m_lPlayerBuffInfoList == null || _buffInfo == null) return;
         
-        WCGPlayerBuffInfo _playerBuffInfo = getPlayerBuff(_buffInfo.getBuffId());
+        WCGPlayerBuffInfo _playerBuffInfo = _m_lPlayerBuffInfoList.Find(_info => _info != null && _info.BuffID == _buffInfo.getBuffId());
         if (_playerBuffInfo != null)
         {//如果已存在，则刷新信息
             _playerBuffInfo.updataBuffInfo(_buffInfo.getAddTimeMs(), _buffInfo.getLeftTimeMs(), _buffInfo.getLayer());
@@ -247,7 +247,7 @@ public class WCGPlayerBuffMgr : WCGSingleton<WCGPlayerBuffMgr>, _IWCGPlayerBuffI
     {
         if (_m_lPlayerBuffInfoList == null || _buffInfo == null) return;
 
-        // Unlike addBuff this also refreshes expired entries with a matching id.
+        // Like addBuff this also refreshes expired entries with a matching id.
         for (int i = 0; i < _m_lPlayerBuffInfoList.Count; i++)
         {
             WCGPlayerBuffInfo _playerBuffInfo = _m_lPlayerBuffInfoList[i];
