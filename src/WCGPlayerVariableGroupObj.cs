@@ -174,6 +174,14 @@ public class WCGPlayerVariableGroupObj
                         }
                         startIndex      = nowIndex + 1;
                         nowIndex        = _str.IndexOfAny(_g_arrTotalSplitArr, startIndex);
+                        if (-1 == nowIndex)
+                        {
+                            readVariableBuilder.Append(_str.Substring(startIndex));
+                        }
+                        else
+                        {
+                            readVariableBuilder.Append(_str.Substring(startIndex, nowIndex - startIndex));
+                        }
                     }
                     else if (')' == nowChar)
                     {
