@@ -587,9 +587,9 @@ public class WCGPreLoadMgr
             }
             return;
         }
-        // The constructor throws when the file is missing, so the null check below never sees a
-        // failed open.
-        StreamReader _reader = new StreamReader(WCGGameResCore.instance._patchInfo.patchLocalFullPath + "/ab_battle/ab_" + _abRefIdx);
+        // A missing file leaves the reader null, so the check below completes the step and logs.
+        string _file = WCGGameResCore.instance._patchInfo.patchLocalFullPath + "/ab_battle/ab_" + _abRefIdx;
+        StreamReader _reader = File.Exists(_file) ? new StreamReader(_file) : null;
         if (_reader == null)
         {
             if (_loadedCall != null)
