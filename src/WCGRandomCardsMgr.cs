@@ -128,7 +128,10 @@ public class WCGRandomCardsMgr : WCGSingleton<WCGRandomCardsMgr>
         // After Clear the flow restarts at race selection, not at the SELECTING_CARD value the
         // field starts with.
         _mySelectState = ECardRandSelectStep.SELECTING_RACE;
-        _myPendingSelectItems.Clear();
+        if (_myPendingSelectItems != null)
+        {
+            _myPendingSelectItems.Clear();
+        }
         _myCurSelectedCards.Clear();
         _myCurSelectedHeroes.Clear();
     }
