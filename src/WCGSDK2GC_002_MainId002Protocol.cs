@@ -23,8 +23,9 @@ public class WCGSDK2GC_002_001_RetAutoLogin:_IWCGSDKCallbackDealer{
 		WCGSDKReturn_AutoLogin data =  JsonMapper.ToObject<WCGSDKReturn_AutoLogin>(_res);
 		if(data != null){
 			// The login result is JSON inside JSON, parsed a second time. If it is null or parses
-			// to null, the next line throws.
-			PHPLoginCallBackData tempData =  JsonMapper.ToObject<PHPLoginCallBackData>(data.loginResult);
+			// to null, an empty object is used instead.
+			PHPLoginCallBackData tempData =  data.loginResult != null ? JsonMapper.ToObject<PHPLoginCallBackData>(data.loginResult) : null;
+			if(tempData == null) tempData = new PHPLoginCallBackData();
 			// The login type is taken from the outer message, because the inner result does not
 			// supply the platform type.
 			tempData.loginType = (EWCGAppLoginPlatformType)data.loginType;
