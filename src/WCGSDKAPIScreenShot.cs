@@ -191,6 +191,9 @@ public class WCGSDKAPIScreenShot : WCGSingleton<WCGSDKAPIScreenShot> {
     /// 清理操作
     /// </summary>
     private void _discard() {
+        if (null != _m_tScreenTex) {
+            UnityEngine.Object.Destroy(_m_tScreenTex);
+        }
         _m_tScreenTex = null;
         _m_dCallback = null;
     }
