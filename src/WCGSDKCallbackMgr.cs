@@ -49,6 +49,8 @@ public class WCGSDKCallbackMgr
             return null;
         }
 
-        return _m_dicCallbackDic[_callbackSerialize];
+        _IWCGSDKCallbackDealer dealer = _m_dicCallbackDic[_callbackSerialize];
+        _m_dicCallbackDic.Remove(_callbackSerialize);
+        return dealer;
     }
 }
