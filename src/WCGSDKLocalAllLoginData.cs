@@ -43,7 +43,8 @@ public class WCGEverSDKLoginData
 	// 设置为已登过
 	public void setIsOnceLogin()
 	{
-		// Only the time moves; the flag from construction stays as it is.
+		// The time moves and the flag is set.
+		_m_bIsOnceLogin = true;
 		_m_dTime = ALCommon.getNowTimeSec();
 	}
 }
