@@ -223,10 +223,10 @@ public class WCGTeamConditionTeamSeniorCompareDealer : _AWCGBasicTeamConditionDe
             return (res1 > res2);
         if (cond.CompareResult == EWCGCompareResult.BIG_E)
             return (res1 >= res2);
-        // Both longs are converted to float for the equality test, so very large values that
-        // differ by less than float precision compare as equal.
+        // Both longs are compared exactly for the equality test, so values that differ by any
+        // amount never compare as equal.
         if (cond.CompareResult == EWCGCompareResult.EQUAL)
-            return Mathf.Approximately(res1, res2);
+            return (res1 == res2);
         if (cond.CompareResult == EWCGCompareResult.SMA)
             return (res1 < res2);
         if (cond.CompareResult == EWCGCompareResult.SMA_E)
