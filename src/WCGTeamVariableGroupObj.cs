@@ -215,6 +215,7 @@ public class WCGTeamVariableGroupObj
 
                         _generalIndex = _findIndex + 1;
                         _findIndex = _str.IndexOfAny(_g_arrTotalSplitArr, _generalIndex);
+                        _sb.Append(_findIndex == -1 ? _str.Substring(_generalIndex) : _str.Substring(_generalIndex, _findIndex - _generalIndex));
                     }
                     else if (_curStopChar == ')')
                     {
