@@ -425,7 +425,7 @@ public class OpponentUIGroupOpData {
 		
 		_m_arActorRef = _actorRef;
 		_m_iLevel = _actorRef.cardUpTableRef.getMaxEnableLevel(_level);
-        _m_alActorLevel = _m_arActorRef.GetLevelInfo(_level);
+        _m_alActorLevel = _m_arActorRef.GetLevelInfo(_m_iLevel);
 		
 		return true;
 	}
