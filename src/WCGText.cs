@@ -23,8 +23,8 @@ public class WCGText : Text
 			{
 				return base.text;
 			}
-			// Keep the first text seen as the key, so later language switches translate from it
-			// and not from an earlier translation.
+			// Keep the first text seen, or the text last assigned, as the key, so later language
+			// switches translate from it and not from an earlier translation.
 			if(_m_sMainText == null)
 			{
 				_m_sMainText = base.text;
@@ -47,6 +47,7 @@ public class WCGText : Text
 		set
 		{
 			base.text = value;
+			_m_sMainText = value;
 		}
 	}
 	protected override void Awake ()
