@@ -50,7 +50,7 @@ public class WCGTutorialEffectDragSuccess : _AWCGTutorialEffectInfo
     {
         get
         {
-            return EWCGTutorialEffectType.DRAG_FAILURE;
+            return EWCGTutorialEffectType.DRAG_SUCCESS;
         }
     }
 
