@@ -44,7 +44,7 @@ public class WCGUseRemarkInputListener : _AWCGInput {
 		if(WCGSingleton<WCGNewInputListener>.instance.touchCount >= 2)
 			return ;
 		if(_m_bPressSkill)
-			WCGSingleton<WCGUseMark>.instance.dragSkill(_delta);
+			WCGSingleton<WCGUseMark>.instance.dragSkill(_touchInfo.curPos);
 		else
 		{
 			WCGSingleton<WCGBattleCameraControl>.instance.ChangeMousePos(_touchInfo.curPos,_touchInfo.opSerialize);
