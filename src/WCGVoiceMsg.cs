@@ -62,7 +62,16 @@ public class WCGVoiceMsg
         }
         // Returns null for empty input or unparsable JSON; a missing field is only logged and
         // leaves that field at its default.
-        JsonData jsonData = JsonMapper.ToObject(_msg);
+        JsonData jsonData;
+        try
+        {
+            jsonData = JsonMapper.ToObject(_msg);
+        }
+        catch (Exception ex)
+        {
+            UnityEngine.Debug.Log("解析语音信息结构体字符串异常, ex: " + ex.ToString());
+            return null;
+        }
         if (jsonData == null)
         {
             UnityEngine.Debug.Log("jsonData == null");
@@ -76,7 +85,7 @@ public class WCGVoiceMsg
             {
                 // A malformed number throws, so the whole message is discarded as null rather than
                 // returned half filled.
-                voiceInfo.id = ulong.Parse(jsonData["id"].ToString());
+                voiceInfo.id = jsonData["id"].IsDouble ? (ulong)(double)jsonData["id"] : ulong.Parse(jsonData["id"].ToString());
             }
             else
             {
