@@ -28,6 +28,7 @@ public class WCGYouMeTalkSDKMgr : WCGSingleton<WCGYouMeTalkSDKMgr>{
 	/// </summary>
 	private HashSet<string> _m_hsEnableChannelSet = new HashSet<string>();					//向当前的频道列表
 	private bool _m_bIsReqJoinToChannel = false;											//是否正在请求进入房间
+	private bool _m_bIsReqLeaveAll = false;													//是否正在请求离开全部频道
 	private List<WCGYouMeTalkJoinReqInfo> _m_lJoinReqList = new List<WCGYouMeTalkJoinReqInfo>();	//需要进入房间请求队列
 	/// <summary>
 	/// Latest requested speak target; queued speak requests for any other channel are failed rather
@@ -160,6 +161,10 @@ public class WCGYouMeTalkSDKMgr : WCGSingleton<WCGYouMeTalkSDKMgr>{
 	}
 	//判断是否需要继续应答请求进入或者关闭频道
 	protected void _checkAndContinueJoinOrLeave() {
+		// While leave-all is pending, the in-flight flag stays set until its result arrives.
+		if (_m_bIsReqLeaveAll) {
+			return;
+		}
 		// Requests are handled in arrival order. Each one that fails at once is answered false and
 		// the loop moves on; the first one the SDK accepts ends the loop, leaving the in-flight
 		// flag set until its event comes back.
@@ -264,6 +269,7 @@ public class WCGYouMeTalkSDKMgr : WCGSingleton<WCGYouMeTalkSDKMgr>{
 		_m_lJoinReqList.Clear ();
 		// Holds the flag so new join or leave requests queue until the leave-all result arrives.
 		_m_bIsReqJoinToChannel = true;
+		_m_bIsReqLeaveAll = true;
 		if (null != _leaveChannelAllCallBack) {
 			_m_dLeaveChannelAllCallBack += _leaveChannelAllCallBack;
 		}
@@ -278,6 +284,7 @@ public class WCGYouMeTalkSDKMgr : WCGSingleton<WCGYouMeTalkSDKMgr>{
 			_m_dLeaveChannelAllCallBack (_isSuc);
 		}
 		_m_dLeaveChannelAllCallBack = null;
+		_m_bIsReqLeaveAll = false;
 		_checkAndContinueJoinOrLeave ();
 	}
 
@@ -366,8 +373,8 @@ public class WCGYouMeTalkSDKMgr : WCGSingleton<WCGYouMeTalkSDKMgr>{
 
 	public void retOthersVoiceOff(string _param) {
 		if (null != _m_dOtherVoiceOff) {
-			// The stop event passes 0 rather than the id of the speaker.
-			_m_dOtherVoiceOff(0);
+			// long.Parse throws if the SDK value is not a number.
+			_m_dOtherVoiceOff(long.Parse(_param));
 		}
 	}
 
@@ -421,13 +428,13 @@ public class WCGYouMeTalkSDKMgr : WCGSingleton<WCGYouMeTalkSDKMgr>{
 	}
 
 	private void _reqCheckPermession(){	//检查权限
-		// The permission request runs once per session; every later init attempt goes straight to
-		// the failure path.
+		// The permission request runs once per session; every later init attempt reuses its
+		// result.
 		if (_m_bIsCheckPermession) {
 			_m_bIsCheckPermession = false;
 			WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqPermessions ("android.permission.RECORD_AUDIO", _retCheckPermession);
 		} else {
-			_retCheckPermession(false);
+			_retCheckPermession(_m_bIsPermessionRecardAudio);
 		}
 	}
 
