@@ -306,11 +306,10 @@ public class WCGGGUIWndNewPVEChapter : _AWCGGGUIBasicWnd<WCGGGUIMonoNewPVEChapte
         }
         for (int i = 0; i < _chapterList.Count; ++i)
         {
-            // Chapters beyond the number of tab slots are not shown, and the rest of the setup is
-            // skipped.
+            // Chapters beyond the number of tab slots are not shown.
             if (i >= _m_lTabList.Count)
             {
-                return;
+                break;
             }
             _m_lTabList[i].init(_chapterList[i]);
             _m_lTabList[i].showWnd();
@@ -454,6 +453,11 @@ public class WCGGGUIWndNewPVEChapter : _AWCGGGUIBasicWnd<WCGGGUIMonoNewPVEChapte
         WCGPVEChapterAnim chpAnim = _getAnim(_dir);
         if (chpAnim == null || chpAnim.animRoot == null)
         {
+            _oldPage.hideWnd();
+            if(_doneAction != null)
+            {
+                _doneAction.Invoke();
+            }
             return;
         }
 
