@@ -126,8 +126,11 @@ public abstract class _ATWCGGGUIWndBattleGridItem<T> : _AWCCGGGUIBasicSubWnd<T> 
         // The card is pooled, so a gray state must not carry over to the next unit shown in it.
         _setItemGray(false);
         this._onItemReset();
-        //销毁UI资源实例
-        this.resCostUIItemList.Clear();
+        //隐藏UI资源实例
+        for (int i = 0; i < this.resCostUIItemList.Count; i++)
+        {
+            this.resCostUIItemList[i].hideWnd();
+        }
     }
     //当放弃管理
     protected override void _onDiscard()
