@@ -59,10 +59,11 @@ public abstract class _ATWCGGGUIWndBattleSelectGrid<T, M, I> : _AWCGGGUIBasicSub
         this._m_soCurOperation = this._onSelectItem(this._m_iSelect, _isDragSelect);
         if (null != this._m_soCurOperation)
         {
-            // The lambda reads _m_iSelect when the operation exits, not when it was selected, so a
-            // late exit only clears the selection if that item is still selected.
+            // The lambda keeps the item that was selected for this operation, so a late exit only
+            // clears the selection if that item is still selected.
+            I selectedItem = this._m_iSelect;
             this._m_soCurOperation.exitDelegate += () => {
-                _onOperationExit(this._m_iSelect);
+                _onOperationExit(selectedItem);
             };
             // True only when selecting produced an operation; otherwise the item stays selected
             // but with no operation.
