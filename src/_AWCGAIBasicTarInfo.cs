@@ -44,8 +44,8 @@ public class WCGAITarAllInfoInstance : _AWCGAIBasicTarInfo
         return tPack.getBuf();
     }
     /// <summary>
-    /// Assumes a non-null actor, unlike the other members.
+    /// Reports a null actor as "null", like the other members allow.
     /// </summary>
-    public override String ToString() { return "info_all  id:" + _m_aTarActor.ActorRef.id + ",sid:" + _m_aTarActor.Sid; }
+    public override String ToString() { if (_m_aTarActor == null) return "info_all  null"; return "info_all  id:" + _m_aTarActor.ActorRef.id + ",sid:" + _m_aTarActor.Sid; }
     
 } 
