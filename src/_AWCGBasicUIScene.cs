@@ -8,6 +8,7 @@ using GarvaFen;
 public abstract class _AWCGBasicUIScene : _AALBasicScene
 {
     private Action _m_dOnBackAction;
+    private bool _m_bNoticeCheckStarted;
 
     //public abstract properties - 
     public abstract EWCGUIViewType viewType { get; }
@@ -66,16 +67,23 @@ public abstract class _AWCGBasicUIScene : _AALBasicScene
         }
     }
     /// <summary>
-    /// The view callback runs only after the scene has finished initialising. The notice check then
-    /// uses the busy-aware dealTryPopNotice.
+    /// The view callback runs only after the scene has finished initialising. On a scene already
+    /// inited the notice check then uses the busy-aware dealTryPopNotice; otherwise setSceneInited
+    /// runs it.
     /// </summary>
     public virtual void enterView(EWCGUIViewType _viewType)
     {
+        _m_bNoticeCheckStarted = false;
         enterScene();
 
         regInitDelegate(() =>
         {
             _onEnterView(_viewType);
+            if (_m_bNoticeCheckStarted)
+            {
+                return;
+            }
+            _m_bNoticeCheckStarted = true;
             if (canShowGetItemNotice)
             {
                 var gameStage = ALGameStageCore.instance.curGameStage as _ATWCGBasicGameStage;
@@ -101,6 +109,9 @@ public abstract class _AWCGBasicUIScene : _AALBasicScene
     /// </summary>
     public override void setSceneInited()
     {
+        // Set before base runs the init delegates, so a view entered before this init leaves the
+        // notice check to the code below.
+        _m_bNoticeCheckStarted = true;
         base.setSceneInited();
 
         if (canShowGetItemNotice)
