@@ -94,10 +94,11 @@ public class WCGGGUIWndGuildShop : _AWCGGGUIWndShopBar<WCGGGUIMonoGuildShop> {
 	}
 	
 	/// <summary>
-	/// Only the prices are refreshed here, not the currency labels; all three arguments are
+	/// Both the currency labels and the prices are refreshed here; all three arguments are
 	/// ignored.
 	/// </summary>
 	private void _onPlayerResCountChange	( EWCGCurrency _type , long _srcValue , long _nowValue ) {
+		_showPlayerRes () ;
 		if ( null == _m_wShopGoodsGrid ) {
 			return ;
 		}
