@@ -34,6 +34,7 @@ public class WCGGGUIAddSceneLoadingMist : _ATWCGBasicAdditionUIScene<WCGGGUIAddS
 	//------------------------------------------------------------------------------------------------------------------------
 	protected override void _onEnterScene()
 	{
+		_m_bIsExpandDone = false;
 		WCGGGUIWndLoadingMist.instance.load(_onLoadingInited);
         // The queue manager's rollback stays closed while the mist is up and is reopened on quit.
         WCGSingleton<WCGGUIQueueMgr>.instance.CloseRollBack();
