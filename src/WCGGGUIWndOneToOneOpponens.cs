@@ -158,21 +158,18 @@ public class WCGGGUIWndOneToOneOpponens : _AWCCGGGUIBasicSubWnd< WCGGGUIMonoOneT
 		for ( int i = 0; i < _camp.opponentCount; i++ )
 		{
 			opponent = _camp.getRecoredOpponentByIndex( i );
-			// A null opponent is skipped without a row, yet later opponents still use their own
-			// index i. The trailing hide loop then starts at the count shown, so it can hide a row
-			// just filled. Example: 3 rows, opponents [A, null, C] fill rows 0 and 2, index is 2,
-			// and row 2 is hidden again.
+			// A null opponent is skipped without a row; later opponents fill the next free row.
 			if ( null == opponent )
 			{
 				continue;
 			}
 			// Extra opponents beyond the prefab's rows are dropped without notice.
-			if ( i >= _wndItemList.Count )
+			if ( index >= _wndItemList.Count )
 			{
 				break;
 			}
-			_wndItemList[ i ].showWnd();
-			_wndItemList[ i ].setOpponentDetail( opponent, _dungeonRef );
+			_wndItemList[ index ].showWnd();
+			_wndItemList[ index ].setOpponentDetail( opponent, _dungeonRef );
 			index++;
 		}
 
