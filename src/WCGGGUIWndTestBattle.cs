@@ -79,11 +79,13 @@ public class WCGGGUIWndTestBattle : _AWCGGGUIBasicWnd<WCGGGUIMonoTestBattle>{
 
 	protected override void _onDiscard () {
 
-		for (int i = 0; i < battleGroupList.Count; ++i) {
-			battleGroupList[i].discard();
-		}
+		if (battleGroupList != null) {
+			for (int i = 0; i < battleGroupList.Count; ++i) {
+				battleGroupList[i].discard();
+			}
 
-		battleGroupList.Clear ();
+			battleGroupList.Clear ();
+		}
 
 
 		if( null != _m_wTestBattleTextGrid ){
