@@ -129,6 +129,14 @@ public abstract class _ATWCGVariableGroupObj<_T_GROUP, _T_OBJ>
                         }
                         startIndex      = nowIndex + 1;
                         nowIndex        = _str.IndexOfAny(_g_arrTotalSplitArr, startIndex);
+                        if (-1 == nowIndex)
+                        {
+                            readVariableBuilder.Append(_str.Substring(startIndex));
+                        }
+                        else
+                        {
+                            readVariableBuilder.Append(_str.Substring(startIndex, nowIndex - startIndex));
+                        }
                     }
                     else if (')' == nowChar)
                     {
