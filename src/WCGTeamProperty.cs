@@ -532,8 +532,8 @@ public class WCGFloatRange
         // @ @                        56:-1 x > 56
         public WCGFloatRange(string _str)
         {
-                // With no ':' only the min is set, and the max keeps 0. For example, "5" gives a
-                // min of 5 and a max of 0.
+                // With no ':' the max is -1 (unlimited). For example, "5" gives a min of 5 and no
+                // max.
                 string[] tmpStrArr = _str.Split(':');
                 if (tmpStrArr.Length > 0)
                 {
@@ -542,6 +542,10 @@ public class WCGFloatRange
                 if (tmpStrArr.Length > 1)
                 {
                         _m_fMax = float.Parse(tmpStrArr[1]);
+                }
+                else
+                {
+                        _m_fMax = -1f;
                 }
         }
 
