@@ -70,13 +70,15 @@ public class WCGGActivityWndLoadInfo : _AALBasicLoadObj
         if (_goPrefab == null)
         {
             UnityEngine.Debug.LogError("load res: " + _m_AssetInfo.wndObjName + " error!");
-            // This return and the returns below skip _setLoadDone, so on these failures the load
-            // callback is never called.
+            // This return and the returns below still call _setLoadDone, so the load callback runs
+            // and finds isLoadSuccess false.
+            _setLoadDone();
             return;
         }
         UnityEngine.GameObject _getUI = UnityEngine.Object.Instantiate(_goPrefab);
         if (_getUI == null)
         {
+            _setLoadDone();
             return;
         }
 
@@ -85,6 +87,7 @@ public class WCGGActivityWndLoadInfo : _AALBasicLoadObj
             WCGGGUIMonoActivityItemWnd _mono = _getUI.GetComponent<WCGGGUIMonoActivityItemWnd>();
             if (_mono == null)
             {
+                _setLoadDone();
                 return;
             }
             _m_wActivityWnd = new WCGGGUIWndActivityItemWnd(_mono, _m_lActivityId);
@@ -100,6 +103,7 @@ public class WCGGActivityWndLoadInfo : _AALBasicLoadObj
             WCGGGUIMonoActivityItemDetailWnd _mono = _getUI.GetComponent<WCGGGUIMonoActivityItemDetailWnd>();
             if (_mono == null)
             {
+                _setLoadDone();
                 return;
             }
             // Every type other than COMMON_LIST builds the step-grid detail window here.
