@@ -47,8 +47,8 @@ public class WCGGChapterLoadInfo : _AALBasicLoadObj
     }
 
     /// <summary>
-    /// On success, load completion is marked only after every step works; an early return after a
-    /// missing object or component leaves the load unfinished.
+    /// Load completion is marked on every path; after a missing object or component `wnd` stays
+    /// null.
     /// </summary>
     protected void _loadUIDelegate(bool _isSuc, ALAssetBundleObj _assetObj)
     {
@@ -63,18 +63,21 @@ public class WCGGChapterLoadInfo : _AALBasicLoadObj
         if (null == prefabObj)
         {
             Debug.LogError("load res: " + _m_AssetInfo.wndObjName + " error!");
+            _setLoadDone();
             return;
         }
 
         GameObject prefabItem = UnityEngine.Object.Instantiate(prefabObj);
         if (null == prefabItem)
         {
+            _setLoadDone();
             return;
         }
 
         WCGGGUIMonoCommonPrefabShow mono = prefabItem.GetComponent<WCGGGUIMonoCommonPrefabShow>();
         if (null == mono)
         {
+            _setLoadDone();
             return;
         }
 
