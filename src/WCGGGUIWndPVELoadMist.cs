@@ -203,23 +203,25 @@ public class WCGGPVELoadPrefabInfo : _AALBasicLoadObj
             this._setLoadDone();
             return;
         }
-        // On this path and the ones below, _setLoadDone is not called.
         GameObject wndGoObj = _assetObj.load(_m_AssetInfo.wndObjName) as GameObject;
         if (null == wndGoObj)
         {
             Debug.LogError("load res: " + _m_AssetInfo.wndObjName + " error!");
+            this._setLoadDone();
             return;
         }
 
         GameObject uiObj = GameObject.Instantiate(wndGoObj) as GameObject;
         if (null == uiObj)
         {
+            this._setLoadDone();
             return;
         }
 
         WCGGGUIMonoCommonPrefabShow monoShow = uiObj.GetComponent<WCGGGUIMonoCommonPrefabShow>();
         if (null == monoShow)
         {
+            this._setLoadDone();
             return;
         }
 
