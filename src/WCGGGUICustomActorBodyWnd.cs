@@ -297,6 +297,7 @@ public class WCGGGUIBodyActorLoadInfo : _AALBasicLoadObj
 		if( _o == null )
 		{
 			Debug.LogError( "load res: " +  _m_AssetInfo.wndObjName + " error!" );
+			_setLoadDone();
 			return;
 		}
 		
@@ -305,12 +306,14 @@ public class WCGGGUIBodyActorLoadInfo : _AALBasicLoadObj
 		
 		if( _createdGo == null )
 		{
+			_setLoadDone();
 			return;
 		}
 		
 		WCGGGUIMonoBodyActorItem _wMono = _createdGo.GetComponent<WCGGGUIMonoBodyActorItem>();
 		if( _wMono == null )
 		{
+			_setLoadDone();
 			return;
 		}
 
@@ -461,7 +464,7 @@ public class WCGGGUICardSkinAddProperInfo : _AALBasicLoadObj
     }
 
     /// <summary>
-    /// As with the body art, only a failed bundle load marks loading done before returning.
+    /// As with the body art, every early return marks loading done, with `wnd` left null.
     /// </summary>
     protected void _loadUIDelegate(bool _isSuc, ALAssetBundleObj _assetObj)
     {
@@ -476,6 +479,7 @@ public class WCGGGUICardSkinAddProperInfo : _AALBasicLoadObj
         if (_o == null)
         {
             Debug.LogError("load res: " + _m_AssetInfo.wndObjName + " error!");
+            this._setLoadDone();
             return;
         }
 
@@ -484,12 +488,14 @@ public class WCGGGUICardSkinAddProperInfo : _AALBasicLoadObj
 
         if (_createdGo == null)
         {
+            this._setLoadDone();
             return;
         }
 
         WCGGGUIMonoCardSkinAddProperItem _wMono = _createdGo.GetComponent<WCGGGUIMonoCardSkinAddProperItem>();
         if (_wMono == null)
         {
+            this._setLoadDone();
             return;
         }
 
