@@ -56,6 +56,7 @@ public class WCGGGUIWndSummonShopGoodsItem : _ATWCGGGUIWndCommmonShopGoods<WCGGG
         if (_m_dBoxItem.quality != _goodsInfo.qualityRefObj.quality)
         {
             _m_dBoxItem.discard();
+            _m_dBoxItem = null;
             _loadBoxItem(_goodsInfo);
             return;
         }
