@@ -33,7 +33,7 @@ public class WCGTutorialEffectEnterDungeon : _AWCGTutorialEffectInfo
     {
         get
         {
-            return EWCGTutorialEffectType.BATTLE_DONE_ENTER;
+            return EWCGTutorialEffectType.ENTER_DUNGEON;
         }
     }
 
