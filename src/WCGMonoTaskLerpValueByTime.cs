@@ -34,6 +34,8 @@ public class WCGMonoTaskLerpValueByTime : _IALBaseMonoTask
 		serialize = _serialize;
 
 		startNum = _startNum;
+		// Below any target, so the first frame always reports a value, even for a target of 0 or less.
+		nowNum = int.MinValue;
 		maxNum = _maxNum;
 		action = _action;
 
