@@ -58,7 +58,9 @@ public class WCGSDKMainIdCallbackMgr : WCGSingleton<WCGSDKMainIdCallbackMgr>
             return null;
         }
 
-        // The entry stays in the dictionary after lookup, so the same handle can be fetched again.
-        return _m_dicCallbackDic[_callbackSerialize];
+        // The entry is removed on lookup, so each handle is fetched once.
+        System.Action<bool> _callback = _m_dicCallbackDic[_callbackSerialize];
+        _m_dicCallbackDic.Remove(_callbackSerialize);
+        return _callback;
     }
 }
