@@ -64,7 +64,7 @@ public class WCGUseSkillInputListener : _AWCGInput {
 		// Camera panning gets the absolute position plus the op serial recorded in OnPress, not
 		// the frame delta.
 		if(_m_bPressSkill)
-			WCGSingleton<WCGUseSkill>.instance.dragSkill(_delta);
+			WCGSingleton<WCGUseSkill>.instance.dragSkill(_touchInfo.curPos);
 		else
 		{
 			//直接控制摄像机控制
