@@ -41,15 +41,15 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr>
 	//只是执行队伍的信息登录监听等
 	public void createVoice()
 	{
-		// Once listeners are registered, a second call only rejoins the current team instead of
-		// registering them twice; when not joined and voice is unavailable, nothing is joined.
+		// When voice is unavailable nothing is joined; once listeners are registered, a second call
+		// only rejoins the current team instead of registering them twice.
+		if (!isEnableVoice())
+		{
+			return;
+		}
 		if (_m_bJoinVoice)
 		{
 			_joinVoice(WCGSingleton<WCGTeamMemberMgr>.instance.TeamID);
-			return;
-		}
-		if (!isEnableVoice())
-		{
 			return;
 		}
 		_m_bJoinVoice = true;
