@@ -146,7 +146,7 @@ public class _AWCGGGUIWndShopBar<T> : _AWCGGGUIBasicWnd<T> where T : WCGGGUIMono
 		}
 		this._m_lCurLeftTime = this._m_lCountdownTime - (long)Time.realtimeSinceStartup;
 		// The flag is set before sending the request so it is sent only once. The countdown
-		// restarts only when new shop info arrives.
+		// restarts when new shop info arrives or the window is shown with a cached countdown.
 		if (this._m_lCurLeftTime <= 0) {
 			// 停止计时.
 			this._m_bIsStopTime = true;
