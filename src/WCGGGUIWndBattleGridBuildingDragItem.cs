@@ -74,11 +74,6 @@ public class WCGGGUIWndBattleGridBuildingDragItem : _AWCCGGGUIBasicSubWnd<WCGGGU
 
                 tempResUIItem.resetWnd();
             }
-
-
-            // Only the list is cleared; the items were reset above, and they are not rebuilt,
-            // because they are created once in _onWndInitDone.
-            resCostUIItemList.Clear();
         }
 
 
