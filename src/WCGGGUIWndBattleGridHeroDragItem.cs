@@ -66,9 +66,6 @@ public class WCGGGUIWndBattleGridHeroDragItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
 
 				tempResUIItem.resetWnd();
 			}
-			// Wrappers are reset and the list cleared, so cost items must be rebuilt by init
-			// before costs can show again.
-			resCostUIItemList.Clear();
 		}
 	}
 
