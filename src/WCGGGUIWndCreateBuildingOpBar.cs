@@ -38,8 +38,6 @@ public class WCGGGUIWndCreateBuildingOpBar : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCr
 
     override protected void _onReset()
     {
-        // The resource items are dropped from the list without being reset or discarded.
-        this.resCostUIItemList.Clear();
     }
 
     override protected void _onDiscard()
