@@ -91,9 +91,6 @@ public class WCGGGUIWndActorOperationToolTip : _AWCGGGUIBasicWnd<WCGGGUIMonoActo
         {
             _m_wIconWnd.discardTexture();
         }
-        // The cost slot wrappers are rebuilt in _onWndInitDone, so clearing here avoids holding
-        // wrappers for a discarded prefab.
-        _m_lResCostUIItemList.Clear();
     }
 
     protected override void _onDiscard()
