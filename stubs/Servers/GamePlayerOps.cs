@@ -158,7 +158,7 @@ namespace WCG.Servers
             ZALSALIO_001_006_Inter_PlayerInfo _info = new ZALSALIO_001_006_Inter_PlayerInfo();
             _info.setUid(_other.uid);
             _info.setPlayerName(_other.playerName);
-            _info.setExp(_other.getCurrency(4));
+            _info.setExp(_other.getCurrency(World.CURRENCY_P_EXP));
             Guild _guild;
             if (0 != _other.guildId && _m_wWorld.guilds.TryGetValue(_other.guildId, out _guild))
             {
