@@ -341,7 +341,7 @@ public class WCGActivityStepInfo : IComparable<WCGActivityStepInfo>
         else
         {
             if(_m_rStepRefData.go_to != EWCGUIViewType.NONE && WCGGStageMain.instance.judgeViewEnterEnable( _m_rStepRefData.go_to ) )
-                WCGSingleton<WCGGUIQueueMgr>.instance.AddNode((WCGUIQueueBaseNode) new WCGGUIWndQueueMainReuseNode(this._m_rStepRefData.go_to));
+                WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(this._m_rStepRefData.go_to));
         }
     }
 
