@@ -43,8 +43,7 @@ public class WCGCampPropertyMgr {
     public void calculateChgProperties() {
         EWCGCampPropertyType _type = _m_crChgRecorder.popChgProperty();
         while (_type != EWCGCampPropertyType.NONE) {
-            long _newValue = _calculationAllContainerProperty(_type);
-            _m_lPropertyValueList[(int)_type] = _newValue;
+            _m_lPropertyValueList[(int)_type] = _calculationAllContainerProperty(_type);
             _type = _m_crChgRecorder.popChgProperty();
         }
     }
