@@ -132,11 +132,11 @@ public class WCGCharacterDetermineMgr : WCGSingleton<WCGCharacterDetermineMgr>
             char c = _str[i];
             if (c == '{')
             {
-                Match _m = _g_rPlaceholder.Match(_str.Substring(i));
-                if (_m.Success)
+                Match _placeholderMatch = _g_rPlaceholder.Match(_str.Substring(i));
+                if (_placeholderMatch.Success)
                 {
-                    _sb.Append(_m.Value);
-                    i += _m.Length;
+                    _sb.Append(_placeholderMatch.Value);
+                    i += _placeholderMatch.Length;
                     continue;
                 }
                 _sb.Append("{{");
