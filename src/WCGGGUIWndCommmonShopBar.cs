@@ -103,7 +103,7 @@ public class WCGGGUIWndCommmonShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMono
 			}
 			else
 			{
-				_m_lCountdownTime = (long)shopMgr.CountdownTime;
+				_m_lCountdownTime = shopMgr.CountdownTime;
 				_m_bIsStopTime = false;
 				_onShopGoodsListChanged(shopMgr.shopGoodsList);
 			}
@@ -316,9 +316,9 @@ public class WCGGGUIWndCommmonShopBar : _ATALBasicLoadPrefabSubUIWnd<WCGGGUIMono
 			return;
 		}
 
-		// The countdown target is truncated to whole seconds and the frame update restarts,
+		// The countdown target is copied and the frame update restarts,
 		// unless the shop has no countdown (0).
-		_m_lCountdownTime = (long)shopMgr.CountdownTime;
+		_m_lCountdownTime = shopMgr.CountdownTime;
 		_m_bIsStopTime = (0 == _m_lCountdownTime);
 	}
 }
