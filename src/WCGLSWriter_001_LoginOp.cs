@@ -7,13 +7,11 @@ public static class WCGLSWriter_001_LoginOp
 {
     public static WCGGC2LS_001_001_ReqBasicInfo make_001_001_ReqBasicInfo()
     {
-        WCGGC2LS_001_001_ReqBasicInfo retS = new WCGGC2LS_001_001_ReqBasicInfo();
-        return retS;
+        return new WCGGC2LS_001_001_ReqBasicInfo();
     }
 
     public static WCGGC2LS_001_002_EnterGame make_001_002_EnterGame()
     {
-        WCGGC2LS_001_002_EnterGame retS = new WCGGC2LS_001_002_EnterGame();
-        return retS;
+        return new WCGGC2LS_001_002_EnterGame();
     }
 }
