@@ -63,8 +63,8 @@ public class WCGGGUIWndSummonSpeedItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoSummon
                 // formatted duration.
                 if(secondNum>0)
                 {
-                    string address = LANRARIATimeUtil.SecondsToTime_Two(secondNum);
-                    ALUGUICommon.setLabelTxt(wnd.txtSpeedTime, string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_speed"), address));
+                    string speedTime = LANRARIATimeUtil.SecondsToTime_Two(secondNum);
+                    ALUGUICommon.setLabelTxt(wnd.txtSpeedTime, string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_speed"), speedTime));
                 }
                 else
                 {
