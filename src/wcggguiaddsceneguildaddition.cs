@@ -22,7 +22,7 @@ public class WCGGGUIAddSceneGuildAddition : _ATWCGBasicAdditionUIScene<WCGGGUIAd
 		// Quitting discards every window this manager holds. The next entry loads each window
 		// again on demand.
 		WCGGGUIGuildAdditionWndMgr.instance.discardAllObj();
-		_m_eCurView = default(EWCGGuildInfoAddWnd);
+		_m_eCurView = EWCGGuildInfoAddWnd.NONE;
 	}
 
 	//------------------------------------------------------------------------------------------------------------------------
