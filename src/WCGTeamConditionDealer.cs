@@ -223,8 +223,6 @@ public class WCGTeamConditionTeamSeniorCompareDealer : _AWCGBasicTeamConditionDe
             return (res1 > res2);
         if (cond.CompareResult == EWCGCompareResult.BIG_E)
             return (res1 >= res2);
-        // Both longs are compared exactly for the equality test, so values that differ by any
-        // amount never compare as equal.
         if (cond.CompareResult == EWCGCompareResult.EQUAL)
             return (res1 == res2);
         if (cond.CompareResult == EWCGCompareResult.SMA)
