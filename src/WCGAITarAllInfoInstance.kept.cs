@@ -1,4 +1,4 @@
-// A repeat kept out of the build (src/kept-out.txt): the copy that src/_AWCGAIBasicTarInfo.cs held, as it stood.
+// A repeat kept out of the build (src/kept-out.txt): the copy that src/WCGAITarAllInfoInstance.cs held, as it stood.
 // The built copy is in src/GameEnum.cs.
 // It stays under KEPT_OUT, a symbol that nothing defines, so that tools compiling all of src/ skip it too.
 
