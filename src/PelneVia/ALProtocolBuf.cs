@@ -91,8 +91,7 @@ namespace PelneVia
         public int getInt()
         {
             _checkSpace(4);
-            int _value = ALProtocolCommon.getInt(_m_arrBuf, ref _m_iPosition);
-            return _value;
+            return ALProtocolCommon.getInt(_m_arrBuf, ref _m_iPosition);
         }
 
         public void putLong(long _value)
