@@ -359,7 +359,7 @@ public class MatchJobTests
                 veteran.playerParams[World.PARAM_STARHONER] = 1;
                 veteran.battleRecords.Add(_seasonOneRecord(veteran, 1));
                 champion.battleRecords.Add(_seasonOneRecord(champion, 2));
-                gems = veteran.getCurrency(1);
+                gems = veteran.getCurrency((int)EWCGCurrency.GEM);
             }
             _game.login("veteran");
             WCGGGUIMonoQualifyingSettlement settlement = null;
@@ -383,7 +383,7 @@ public class MatchJobTests
             Assert.False(GameRun.isShown(WCGGGUIWndQualifyingSettlement.instance.wnd));
             lock (_game.servers.world.lockObj)
             {
-                Assert.Equal(gems + 30, veteran.getCurrency(1));
+                Assert.Equal(gems + 30, veteran.getCurrency((int)EWCGCurrency.GEM));
                 Assert.Equal(1, veteran.getParam(World.PARAM_GRADES));
                 Assert.Equal(0, veteran.getParam(World.PARAM_STARHONER));
             }
