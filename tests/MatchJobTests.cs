@@ -394,10 +394,10 @@ public class MatchJobTests
     /// A ranked battle of season 1 as the server keeps it, which left the account in grade 2
     /// with _stars.
     /// </summary>
-    static BattleRecord _seasonOneRecord(Account _a, int _stars)
+    static BattleRecord _seasonOneRecord(Account _account, int _stars)
     {
         ZALSALIO_NormalBattleRecordPlayerInfo player = new ZALSALIO_NormalBattleRecordPlayerInfo();
-        player.setUid(_a.uid);
+        player.setUid(_account.uid);
         player.setGrade(2);
         player.setStarHonor(_stars);
         ZALSALIO_NormalBattleRecordCamp camp = new ZALSALIO_NormalBattleRecordCamp();
