@@ -97,7 +97,7 @@ public class BattleMapTests
             int steps = 0;
             while (res.pathDataEnable)
             {
-                DLMapPos next = res.getNextPos((short)0, map, 1, EWCGMoveType.GROUND, false);
+                DLMapPos next = res.getNextPos(0, map, 1, EWCGMoveType.GROUND, false);
                 Assert.True(next.equals(res.curPos()));
                 steps++;
             }
