@@ -263,7 +263,7 @@ public class BattleScreenJobTests
             using (Peer peer = _enterRankedBattle(_game, "commander"))
             {
                 WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
-                WCGActorLogicMgr selection = battle.SelfTeam.ActorMgr;
+                WCGActorLogicMgr selfActorMgr = battle.SelfTeam.ActorMgr;
                 _game.drag(WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(100301).wnd.dragOpGo, GameRun.screenPoint(24, 20));
                 OBLANOR_010_011_PutPreBuilding rivalBuilds = new OBLANOR_010_011_PutPreBuilding();
                 rivalBuilds.setActorId(100101);
@@ -271,14 +271,14 @@ public class BattleScreenJobTests
                 rivalBuilds.setPutY(8);
                 rivalBuilds.setClientOpSerialize(1);
                 peer.send(rivalBuilds);
-                _game.runUntil(() => null != selection.getFirstActor(100301) && null != battle.GetTeam(1).ActorMgr.getFirstActor(100301));
-                WCGActorLogic barracks = selection.getFirstActor(100301);
+                _game.runUntil(() => null != selfActorMgr.getFirstActor(100301) && null != battle.GetTeam(1).ActorMgr.getFirstActor(100301));
+                WCGActorLogic barracks = selfActorMgr.getFirstActor(100301);
                 System.Func<WCGGGUIMonoActorOperationItem[]> operations = () => WCGGGUIWndBlood.instance.wnd.operationGridParentGo.GetComponentsInChildren<WCGGGUIMonoActorOperationItem>();
                 _game.runFor(0.5);
                 Assert.Empty(operations());
 
                 _game.tap(24, 20);
-                Assert.Same(barracks, selection.SelectActorLogic);
+                Assert.Same(barracks, selfActorMgr.SelectActorLogic);
                 _game.runUntil(() => 2 == operations().Length);
                 GameRun.tap(operations()[1].btnOperation);
                 ZALSALIO_010_013_DoActorOperation started = peer.waitFor<ZALSALIO_010_013_DoActorOperation>(_game);
@@ -287,11 +287,11 @@ public class BattleScreenJobTests
                 _game.runUntil(() => 1 == barracks.aiValueMgr.getAIValue(1));
 
                 _game.tap(8, 8);
-                Assert.Same(battle.GetTeam(1).ActorMgr.getFirstActor(100301), selection.SelectActorLogic);
+                Assert.Same(battle.GetTeam(1).ActorMgr.getFirstActor(100301), selfActorMgr.SelectActorLogic);
                 _game.runFor(0.5);
                 Assert.Empty(operations());
                 _game.tap(16, 16);
-                Assert.Null(selection.SelectActorLogic);
+                Assert.Null(selfActorMgr.SelectActorLogic);
             }
         });
     }
