@@ -1,5 +1,6 @@
 /// <summary>
-/// Battle command kinds numbered in declaration order, from NONE at 0 to SURRENDER_DONE at 30.
+/// Battle command kinds numbered in declaration order, from NONE at 0 to REPLACE_SEAT_ACTOR_DUP_PATH
+/// at 31.
 /// </summary>
 public enum EWCGCommandType
 {
@@ -44,5 +45,6 @@ public enum EWCGCommandType
     CANCEL_SHARE_ACTOR_OP,
     POS_EFFECT,
     BATTLE_TEAM_ADD_CARD,
-    SURRENDER_DONE
+    SURRENDER_DONE,
+    REPLACE_SEAT_ACTOR_DUP_PATH
 }

@@ -42,7 +42,7 @@ public class ReplaceSeatActorDupPathCommand : _ABasicCommand
 
 	public override EWCGCommandType CommandType
 	{
-		get { return EWCGCommandType.REPLACE_SEAT_ACTOR; }
+		get { return EWCGCommandType.REPLACE_SEAT_ACTOR_DUP_PATH; }
 	}
 
 	public override void Do(WCGBattleMgr _mgr, long _timeLineMS)

@@ -257,6 +257,9 @@ public class WCGActorCommandMgr
                 case EWCGCommandType.REPLACE_SEAT_ACTOR:
                     newCommand = new ReplaceSeatActorCommand(_battleMgr, info.getStartTimeMS(), info.getCommandInfoBuffer());
                     break;
+                case EWCGCommandType.REPLACE_SEAT_ACTOR_DUP_PATH:
+                    newCommand = new ReplaceSeatActorDupPathCommand(_battleMgr, info.getStartTimeMS(), info.getCommandInfoBuffer());
+                    break;
                 case EWCGCommandType.USE_HERO_SKILL:
                     newCommand = new UseHeroSkillToPosCommand(info.getStartTimeMS(), info.getCommandInfoBuffer());
                     break;
