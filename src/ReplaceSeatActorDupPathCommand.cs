@@ -79,7 +79,7 @@ public class ReplaceSeatActorDupPathCommand : _ABasicCommand
 		buff.putInt(_m_pPos.z);
 		buff.putLong(_m_arActorRef.id);
 		buff.putInt(_m_iLevel);
-		buff.putLong(_m_mMobRef.refresh_id);
+		buff.putLong(_m_mMobRef == null ? 0 : _m_mMobRef.refresh_id);
 		buff.putInt((int)_m_eActorOpState);
 
 		return buff.getBuf();
