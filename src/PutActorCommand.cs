@@ -59,12 +59,16 @@ public class PutActorCommand : _ABasicCommand
                 return;
             }
             WCGBattlePlayOneAudioMonoTask.dealAction(cp.SkinPropertyRef == null ? cp.ActorData.appearance_sound : cp.SkinPropertyRef.getReplaceAudioID(cp.ActorData.appearance_sound), null, _m_sPos.ToVector3(_AWCGGStageBattle.instance.BattleMgr.Map));
-            // A single unit takes one free point near the requested position and deploys nothing
-            // if none is found.
+            // A single unit takes one free point near the requested position; if none is found it
+            // is not deployed and goes back to the team's held cards.
             if (_m_iCount == 1)
             {
                 DLMapPos ppos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(_mgr.Map, _m_sPos.x, _m_sPos.z, cp.ActorData.move_type, _m_iGroupId, -1);
-                if (object.ReferenceEquals(null, ppos)) return;
+                if (object.ReferenceEquals(null, ppos))
+                {
+                    team.CardMgr.RecycleActor(aList[0], 0, _timeLineMS);
+                    return;
+                }
 
                 aList[0].DeployTo(ppos, _m_sPos, 0, _timeLineMS);
             }
@@ -72,7 +76,8 @@ public class PutActorCommand : _ABasicCommand
             {
                 List<DLMapPos> posList = new List<DLMapPos>();
                 WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetExpandEmptyPoint(_mgr.Map, _m_sPos.x, _m_sPos.z, cp.ActorData.move_type, aList.Count, posList, _m_iGroupId, -1);
-                // When fewer free points are found than units, none of the units are deployed.
+                // When fewer free points are found than units, none of the units are deployed and
+                // all go back to the team's held cards.
                 if (posList.Count < aList.Count)
                 {
                     if (WCGSingleton<WCGGame>.instance.mainCamera.wcgGameSetting.showDebug)
@@ -80,6 +85,10 @@ public class PutActorCommand : _ABasicCommand
                         Debug.LogError("No Enough place for actor! count: " + _m_iCount + " pos: " + _m_sPos.x + " - " + _m_sPos.z);
                     }
                     posList.Clear();
+                    for (int i = 0; i < aList.Count; ++i)
+                    {
+                        team.CardMgr.RecycleActor(aList[i], 0, _timeLineMS);
+                    }
                     return;
                 }
                 if (WCGSingleton<WCGGame>.instance.mainCamera.wcgGameSetting.showDebug)
