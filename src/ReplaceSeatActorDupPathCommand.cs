@@ -56,16 +56,17 @@ public class ReplaceSeatActorDupPathCommand : _ABasicCommand
 		{
 			if (_m_alPathActor.ActorRef.actor_type == EWCGActorType.NORMAL || _m_alPathActor.ActorRef.actor_type == EWCGActorType.HERO)
 			{
-				long skinId = 0;
-				if (team != null && team.Player != null)
-				{
-					skinId = team.Player.getActorSkinID(_m_arActorRef.id);
-				}
-
 				owner = _m_alPathActor == null || _m_alPathActor.AI == null ? null : _m_alPathActor.AI.ActorPath;
-				_mgr.RealCreateActorWithPath(_m_pPos, team, _m_arActorRef, _m_iLevel, skinId, null, _m_mMobRef, owner, _m_eActorOpState, 0, _timeLineMS);
 			}
 		}
+
+		long skinId = 0;
+		if (team != null && team.Player != null)
+		{
+			skinId = team.Player.getActorSkinID(_m_arActorRef.id);
+		}
+
+		_mgr.RealCreateActorWithPath(_m_pPos, team, _m_arActorRef, _m_iLevel, skinId, null, _m_mMobRef, owner, _m_eActorOpState, 0, _timeLineMS);
 	}
 
 	public override byte[] toByteBuff()
