@@ -57,8 +57,7 @@ public class WCGABActionDeploySoldierAttacked : _AWCGBasicABAction
             }
         }
 
-        // Every path through this method returns FAIL.
-        return EWCGABActionRes.FAIL;
+        return EWCGABActionRes.DONE_SUC;
     }
 
     public static WCGABActionDeploySoldierAttacked read(string _infoStr)
