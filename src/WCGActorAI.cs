@@ -73,8 +73,8 @@ public class WCGActorAI
 		_m_alLastTarTarget = null;
 		
 		_m_vActorPath = new WCGActorPath(_actor);
-		// fromAIInfo returns early when _m_arAiRef is null, which leaves _m_vAICachePos null in
-		// that case.
+		// fromAIInfo returns early when _m_arAiRef is null, so the cache position is taken here.
+		_m_vAICachePos = new DLMapPos( _info.getCachePos().getX(), _info.getCachePos().getZ() );
 		fromAIInfo(_info);
 	}
 
