@@ -39,11 +39,8 @@ public class WCGGGUIWndBattleTriggerTip : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBattl
         {
             return;
         }
-        // The flag read from the prefab is overwritten on the next line, so every trigger tip
-        // reports itself as jumpable regardless of prefab setting.
         _m_bIsJumpTipRegion = wnd.isJumpTipRegion;
         _m_fRegionRange = wnd.regionRange;
-        _m_bIsJumpTipRegion = true;
     }
 
     public Vector2 getUIPos()

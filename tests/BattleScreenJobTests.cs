@@ -331,7 +331,8 @@ public class BattleScreenJobTests
     /// <summary>
     /// The hero card puts up the player's barracks and hero; the rival puts up its own, its hero
     /// waiting there, and summons its team skill's soldier beside it. The player's hero, sent out,
-    /// fights them: it kills the soldier and falls to the rival's hero. The card offers its relive
+    /// fights them (a tap on the mini map beside the tip its hits show moves the view to the point
+    /// tapped): it kills the soldier and falls to the rival's hero. The card offers its relive
     /// at once (its relive time is 30 s): tapped, the relive is relayed to both players, and the
     /// hero stands in its barracks again.
     /// </summary>
@@ -363,6 +364,19 @@ public class BattleScreenJobTests
                 WCGActorLogic rivalSoldier = null;
                 _game.runUntil(() => null != (rivalSoldier = _soldierAt(battle, 10, 10)));
                 _game.drag(heroCard.dragOpGo, GameRun.screenPoint(12, 17));
+
+                // The hero, hit, shows a trigger tip on the mini map, whose prefab makes it no jump
+                // region: a tap on the mini map beside it moves the view to the point tapped.
+                WCGGGUIMonoBattleMiniMap miniMap = WCGGGUIWndBattle.instance.wnd.miniMap;
+                WCGGGUIMonoBattleTriggerTip tip = null;
+                _game.runUntil(() => null != (tip = _findPart<WCGGGUIMonoBattleTriggerTip>(miniMap.battleTriggerTipParent, _t => 1f == _t.transform.localScale.x)));
+                PointerEventData press = new PointerEventData(null) { position = GameRun.screenPoint(tip.gameObject) + new Vector2(20, 0) };
+                ALUGUIEventTriggerListener listener = miniMap.miniMapRawImage.GetComponent<ALUGUIEventTriggerListener>();
+                listener.OnPointerDown(press);
+                listener.OnPointerUp(press);
+                listener.OnPointerClick(press);
+                _game.runFor(0.2);
+                Assert.Equal(WCGGGUIWndBattle.instance.miniMap.getBattleReamrkWorldPos(press.position).x, WCGCameraController.instance.controlCamera.transform.position.x, 1);
                 _game.runUntil(() => EWCGHeroState.RELIVE_ING == hero.heroState);
                 Assert.True(rivalSoldier.IsDeath());
                 Assert.False(rivalHero.actorLogic.IsDeath());
