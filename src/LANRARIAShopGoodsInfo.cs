@@ -198,10 +198,17 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 	#endregion
 
 	/// <summary>
-	/// Lookups only fill fields and never clear them, so refreshing with different goods can leave
-	/// old type-specific refs behind.
+	/// The lookups start from cleared refs, so refreshing with different goods keeps none of the
+	/// old goods' type-specific refs.
 	/// </summary>
 	private void _refreshData() {
+		_m_wItemRefObj = null;
+		_m_wSummonRefObj = null;
+		_m_wDrawCardRefObj = null;
+		_m_wDrawCardFixedItemRefObj = null;
+		_m_iDrawCardFixedItemNum = 0;
+		_m_bIsChip = false;
+		_m_sgrServerGoodsRef = null;
 		if (_m_wGoodsRefObj != null) {
 			_m_wUniformRefObj = WCGSingleton<WCGRefCoreMgr>.instance.uniformMap.getRef(_m_wGoodsRefObj.uniform_item_id);
 			_m_idItemData = new ItemData(_m_wGoodsRefObj.uniform_item_id, _m_iNeedBuyNum);

@@ -45,6 +45,18 @@ public class ShopJobTests
             Assert.Equal(4500, account.getCurrency((int)EWCGCurrency.SILVER));
             Assert.Equal("4", cells[0].canBuyNumText.text);
             Assert.False(WCGGGUIWndShopGoodsBuyBar.instance.isShow);
+
+            // The server puts card coins in the gift box's slot; the slot's update after a buy
+            // names the new goods, and keeps nothing of the gift box's item.
+            lock (_game.servers.world.lockObj)
+            {
+                _game.servers.world.data.shops[(int)EWCGShopType.DAILY][1].goodsId = 1;
+                _game.servers.world.data.shops[(int)EWCGShopType.DAILY][1].uniformId = 2;
+            }
+            Assert.NotNull(LANRARIADailyShopMgr.instance.getShopGoosInfoBySid(2).itemRefObj);
+            _buy(_game, cells[1]);
+            _game.runUntil(() => 1 == LANRARIADailyShopMgr.instance.getShopGoosInfoBySid(2).goodsRefObj.id);
+            Assert.Null(LANRARIADailyShopMgr.instance.getShopGoosInfoBySid(2).itemRefObj);
         });
     }
 
