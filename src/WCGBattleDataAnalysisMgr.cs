@@ -889,10 +889,9 @@ public class WCGBattleDataAnalysisMgr {
 
         public long getDataVal(EWCGResourceDataAnalysisType _type) {
             if (_type == EWCGResourceDataAnalysisType.UTILIZATION) {
-                // This path uses integer division, so the result is 1 unless the current amount is
-                // 0 and equals 1 - 1 = 0 once the current amount reaches the total; a TOTALNUM of
-                // 0 throws DivideByZeroException. ResUtilization gives the fractional value.
-                return 1 - getDataVal(EWCGResourceDataAnalysisType.CUR_NUM) / getDataVal(EWCGResourceDataAnalysisType.TOTALNUM);
+                // ResUtilization's ratio in hundredths, the scale of the stored values (0.75 is
+                // 75); 0 when nothing was collected.
+                return (long)(ResUtilization() * 100);
             }
             return _m_fDataList[(int)_type];
         }
