@@ -21,8 +21,6 @@ public class WCGGGUIAddSceneReport : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneR
 
         WCGGGUIWndCenterTips.instance.load(_m_scStep.addDoneStepCount);
         WCGGGUIWndReport.instance.load(_m_scStep.addDoneStepCount);
-        // Init is also tied to the report load directly, so it may run more than once.
-        WCGGGUIWndReport.instance.regLoadDoneDelegate(setSceneInited);
     }
 
     protected override void _onQuitScene()
