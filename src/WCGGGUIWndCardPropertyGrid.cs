@@ -497,7 +497,8 @@ public class WCGGGUIWndCardPropertyGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIM
                 _value = _getCurValue(_curValue, _property.getValue(EWCGPropertyType.ARMOR_IGNORE_PER));
                 break;
             case EWCGActorPanelPropertyType.ATK_SPEED:
-                _value = _getCurValue(_curValue, _property.getValue(EWCGPropertyType.ATK_SPEED));
+                // Attack speed has no percent modifier.
+                _value = _curValue;
                 break;
             case EWCGActorPanelPropertyType.CRIT_DEF_V:
                 _value = _getCurValue(_curValue, _property.getValue(EWCGPropertyType.CRIT_DEF_PER));
