@@ -256,6 +256,7 @@ public class WCGGGUIWndCardSkinGridItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoC
     /// </summary>
     public void RefreshSkinState()
     {
+        _discardUpdateTask();
         if (_m_skinRef == null && _m_cardInfo != null)
         {
             ALUGUICommon.setGameObjEnable(wnd.goLock, false);

@@ -394,6 +394,12 @@ public class CardsJobTests
         Assert.Equal(SKIN, skins.getSkinByActor(SOLDIER));
         Assert.Equal(SKIN, skins.getSkinRefByActor(SOLDIER).id);
         Assert.Equal(0, skins.getSkinByActor(HERO));
+        // The card's details show its time running.
+        WCGSingleton<WCGCardInfoMgr>.instance.onGetPlayerCardInfoList(new List<ZALSALIO_PlayerCardInfo> { _card(SOLDIER, true, 1, 0) });
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCardInfo>.instance.EnterScene(WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(SOLDIER));
+        EngineLoop.run(10, 1f / 30f);
+        WCGGGUIMonoCardSkinGridItem look = GameRun.shownCells(WCGGGUIWndCardInfo.instance.wnd.monoCardSkin.monoSkinGrid)[0];
+        Assert.True(look.goRemainTime.activeSelf);
 
         // Its 60 seconds over, the skin is no longer held and the server is asked about it once.
         int sent = WCGGSMsgDealer.instance.sendBackMsgCount;
@@ -411,6 +417,11 @@ public class CardsJobTests
         Assert.True(isNew);
         Assert.Equal(-1f, skins.GetRemainTime(SKIN));
         Assert.True(skins.HasHold(SKIN));
+        // Held for ever now, it stays shown as held.
+        EngineLoop.run(3, 1f / 30f);
+        Assert.True(look.goHasHold.activeSelf);
+        Assert.False(look.goLock.activeSelf);
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCardInfo>.instance.quitScene();
         Assert.Empty(exceptions);
     }
 
