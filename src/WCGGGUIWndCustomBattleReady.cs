@@ -465,7 +465,7 @@ public class WCGGGUIWndCustomBattleReady :
 
 	/// <summary>
 	/// Takes the deadline in the same seconds clock _update uses. A positive value starts the
-	/// countdown; zero or less stops it. Both branches hide the start controls for now.
+	/// countdown and hides the start controls; zero or less stops it and shows the idle ones.
 	/// </summary>
 	private void _refreshStartCountDownState(long _cdTime)
 	{
@@ -473,7 +473,7 @@ public class WCGGGUIWndCustomBattleReady :
 		if (_cdTime <= 0)
 		{
             _m_bIsStopTime = true;
-			_setStartBattleBtnEnable(false);
+			_setStartBattleBtnEnable(true);
 			// wnd is used here before the null check below.
 			ALUGUICommon.setGameObjEnable(wnd.btnStartBattleCD, false);
 		}
@@ -483,7 +483,7 @@ public class WCGGGUIWndCustomBattleReady :
 			_setStartBattleBtnEnable(false);
 			ALUGUICommon.setGameObjEnable(wnd.btnStartBattleCD, true);
 		}
-		if (null != wnd)
+		if (null != wnd && _cdTime > 0)
 		{
 			ALUGUICommon.setGameObjDisable(wnd.btnStartBattle);
 		}

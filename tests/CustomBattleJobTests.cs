@@ -79,6 +79,12 @@ public class CustomBattleJobTests
                 peer.send(ready);
                 _game.runUntil(() => room.getSlotInfoByUID(guest.uid).TeamMemberInfo.IsReady);
                 GameRun.tap(WCGGGUIWndCustomBattleReady.instance.wnd.btnStartBattle);
+                // The countdown takes the start button's place; at its end (the engine's clock runs
+                // ahead of the server's) the idle room shows the host's start button again.
+                WCGGGUIMonoCustomBattleReady readyWnd = WCGGGUIWndCustomBattleReady.instance.wnd;
+                _game.runUntil(() => readyWnd.btnStartBattleCD.activeSelf && !readyWnd.btnStartBattle.activeSelf);
+                _game.runUntil(() => !readyWnd.btnStartBattleCD.activeSelf);
+                Assert.True(readyWnd.btnStartBattle.activeSelf);
                 _enterBattle(_game, peer);
                 _game.runUntil(() => null != _AWCGGStageBattle.instance && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 60);
                 WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
