@@ -92,11 +92,12 @@ public class WCGGGUIWndCustomBattleTeamGridItem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
         {
             return;
         }
-        // The slot id is read when the confirm button is pressed, not when the dialog opens, so a
-        // refresh in between changes which slot is kicked.
+        // The slot id is taken when the dialog opens, so a refresh before the confirm that rebinds
+        // or clears this item still kicks the slot the dialog was opened for.
+        int kickSlotId = _m_wSlotInfo.SlotId;
         WCGPMesMgr.instance.showTwoBtnMes(string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*teamKicktip"), _info.Name), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*cancel"), null, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*agree"), () =>
             {
-                WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendKickMsg(_m_wSlotInfo.SlotId);
+                WCGSingleton<LANRARIACustomBattleProtocolMgr>.instance.sendKickMsg(kickSlotId);
             });
     }
 
