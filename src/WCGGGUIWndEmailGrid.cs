@@ -177,8 +177,8 @@ public class WCGGGUIWndEmailGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoEmai
     }
 
 	/// <summary>
-	/// Returns null for null info. The caller subscribes the grid's selection handler to each new
-	/// row.
+	/// Returns null for null info or when no row could be made. The caller subscribes the grid's
+	/// selection handler to each new row.
 	/// </summary>
 	public WCGGGUIWndEmailItem addEmailItem(LANRARIAEmailInfo _emailInfo)
 	{
@@ -187,11 +187,12 @@ public class WCGGGUIWndEmailGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoEmai
 			return null;
 		}
         tempEmailItem= addItemWnd();
-		// When addItemWnd yields null, the following initItem call still runs on it.
+		// When addItemWnd yields null, no row is added.
 		if(tempEmailItem==null)
 		{
 			_m_wEmailItemList.Remove(tempEmailItem);
 			removeItemWnd(tempEmailItem);
+			return null;
 		}
         tempEmailItem.initItem (_emailInfo);
 		tempEmailItem.SelectShowAction += chgSelectShowList;
