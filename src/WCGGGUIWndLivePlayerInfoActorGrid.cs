@@ -93,13 +93,13 @@ public class WCGGGUIWndLivePlayerInfoActorGrid : _AWCGGGUIBasicSubWndContainer<W
                     _m_lPlayerInfoActorItemList.Add(_m_wTempGridItem);
                 }
             }
+        }
 
-            //创建的比数据多把多余的干掉
-            for (int j = _m_lPlayerInfoActorItemList.Count; j > _actorList.Count; j--)
-            {
-                removeItemWnd(_m_lPlayerInfoActorItemList[j - 1]);
-                _m_lPlayerInfoActorItemList.RemoveAt(j-1);
-            }
+        //创建的比数据多把多余的干掉
+        for (int j = _m_lPlayerInfoActorItemList.Count; j > _actorList.Count; j--)
+        {
+            removeItemWnd(_m_lPlayerInfoActorItemList[j - 1]);
+            _m_lPlayerInfoActorItemList.RemoveAt(j-1);
         }
         //设置隐藏槽位信息
         WCGGGUISetTeamSlotClosedMgr.setSlotClosed(wnd.canNotAddTextList,_dungeonRef,_isHeroSlot);

@@ -17,12 +17,12 @@ public class LiveJobTests
 {
     /// <summary>
     /// Two players (clients at the protocol level) fight three ranked battles, the first on
-    /// another battle data version. A third player opens the live tab from the left bar's battle
-    /// records: the newest two on its first page of two, with both players; it likes the newest.
-    /// The 2v2 tab has none; back on 1v1 the newest shows liked (and still not watched). The
-    /// second page holds the oldest, marked of another version: its play is refused, as is a page
-    /// past the last. Closed and opened again, it is back on that page; on the first page the
-    /// newest is replayed, a view counted.
+    /// another battle data version and with no hero on blue's side. A third player opens the live
+    /// tab from the left bar's battle records: the newest two on its first page of two, with both
+    /// players; it likes the newest. The 2v2 tab has none; back on 1v1 the newest shows liked (and
+    /// still not watched). The second page holds the oldest, marked of another version and
+    /// without blue's hero: its play is refused, as is a page past the last. Closed and opened
+    /// again, it is back on that page; on the first page the newest is replayed, a view counted.
     /// </summary>
     [Fact]
     public void LiveTabPagesTheEliteBattlesLikesAndReplaysThem()
@@ -30,14 +30,18 @@ public class LiveJobTests
         GameRun.play(_game =>
         {
             Account red = _game.createAccountWithLineup("red", true);
-            Account blue = _game.createAccountWithLineup("blue", true);
+            Account blue = _game.createAccountWithLineup("blue", false);
             using (Peer redPeer = Peer.login(_game, red))
             using (Peer bluePeer = Peer.login(_game, blue))
             {
                 for (int i = 0; i < 3; i++)
                 {
                     lock (_game.servers.world.lockObj)
+                    {
                         _game.servers.world.gameServer.matchOps.data.battleDataVersion = 0 == i ? 1 : 0;
+                        if (1 == i)
+                            blue.lineups = red.lineups;
+                    }
                     _fightRanked(_game, redPeer, bluePeer);
                 }
             }
@@ -57,6 +61,7 @@ public class LiveJobTests
             Assert.Equal("blue", GameRun.shownCells(rows[0].rightPalyerGridInfo)[0].txtName.text);
             Assert.False(rows[0].versionMisMatchGoList[0].activeSelf);
             Assert.Equal("Views: 0", rows[0].playTime.text);
+            Assert.Single(GameRun.shownCells(GameRun.shownCells(rows[0].rightPalyerGridInfo)[0].heroGrid));
 
             GameRun.tap(rows[0].btnVote);
             _game.runUntil(() => "Likes: 1" == rows[0].txtVotedNum.text);
@@ -74,6 +79,7 @@ public class LiveJobTests
             _game.runUntil(() => "2/2" == live.pageText.text);
             Assert.False(rows[1].gameObject.activeSelf);
             Assert.True(rows[0].versionMisMatchGoList[0].activeSelf);
+            Assert.Empty(GameRun.shownCells(GameRun.shownCells(rows[0].rightPalyerGridInfo)[0].heroGrid));
             GameRun.tap(rows[0].playBtn);
             _game.runUntil(() => "This battle was played with another version of the game data." == WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
             GameRun.tap(live.nextPageBtn);
