@@ -93,8 +93,8 @@ public class WCGGGUIWndLive : _AWCGGGUIBasicWnd<WCGGGUIMonoLive>
                 }
                 item.discard();
             }
+            _m_lTechnologyTabList.Clear();
         }
-        _m_lTechnologyTabList.Clear();
         _m_lTechnologyTabList = null;
 
     }
