@@ -1851,9 +1851,6 @@ public class WCGActorLogic
             _variable.addObj(EWCGEffectVariableType.DMG, _realDmgValue);
             _caster.Trigger(EWCGSkillTriggerType.DAMAGE, new WCGAITarAllInfoInstance(this), _variable, _deep, _timeline);
             Trigger(EWCGSkillTriggerType.BE_DAMAGE, new WCGAITarAllInfoInstance(_caster), _variable, _deep, _timeline);
-            // The variable is returned to the pool here, but the CRIT triggers below still pass
-            // it. Ordering changes in this block must keep that in mind.
-            WCGSingleton<WCGEffectVariableCache>.instance.pushBackCacheItem(_variable);
 
             if (_isCrit)
             {
@@ -1864,6 +1861,9 @@ public class WCGActorLogic
                 WCGActorLogicShowSpecialHurtInfoMonoTask.dealAction(this, EWCGSpecialHurtTipType.BECrit, Convert.ToString(_tarValue / 100));
                 WCGActorLogicShowSpecialHurtInfoMonoTask.dealAction(_caster, EWCGSpecialHurtTipType.CRIT);
             }
+            // The variable goes back to the pool only after the damage and crit triggers that
+            // pass it.
+            WCGSingleton<WCGEffectVariableCache>.instance.pushBackCacheItem(_variable);
 
             //计算应该缩放多少
             float _hpRate = (float)(((double)_realDmgValue) / ((double)_m_sValueMgr.MaxHP));
