@@ -17,14 +17,14 @@ public class BuffTypeLayerVariableDealer : VariableDealer
     #endregion
 
     /// <summary>
-    /// Same lookup as the per-buff dealer but keyed by buff type id, so stacks are read by type;
-    /// missing target gives 0.
+    /// Returns the stack count of one buff group on the resolved unit; a missing target counts as
+    /// 0 stacks.
     /// </summary>
     public override long VariableValue(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicVariableObj _obj, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
         WCGVariableBuffTypeStack var = (WCGVariableBuffTypeStack)_obj;
         WCGActorLogic ta = WCGBattleCommon.GetTarget(_caster, _target, var.TargetType);
         if (ta == null) return 0;
-        return ta.GetBuffLayer(var.BuffTypeId);
+        return ta.GetBuffGroupStacks(var.BuffTypeId);
     }
 }
