@@ -252,14 +252,14 @@ public class WCGGUIWndBattleActorGrid : _ATWCGGUIWndBattleGrid<WCGGGUIMonoBattle
 
     protected void _dealCheckData()
     {
+        // The flag is cleared before the window check, so a task that runs without a window
+        // does not block later checkData calls.
+        _m_bIsWaitingForCheck = false;
         do{
             if(null == wnd)
             {
                 break;
             }
-            // The flag is cleared only when a window exists; without one, later checkData calls
-            // stay blocked.
-            _m_bIsWaitingForCheck = false;
 
             List<WCGActorCardMgr.CardProduce> _lActorList = _getAllActorList();
 
