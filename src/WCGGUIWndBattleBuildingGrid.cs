@@ -128,20 +128,19 @@ public class WCGGUIWndBattleBuildingGrid : _ATWCGGUIWndBattleGrid<WCGGGUIMonoBat
             return;
 
         // The flag collapses repeated requests in one frame into a single deferred rebuild; it is
-        // cleared only when _dealCheckData runs with a live wnd, so if wnd is gone the flag stays
-        // set and later calls do nothing.
+        // cleared when _dealCheckData runs.
         _m_bIsWaitingForCheck = true;
         GarvaFen.ALMonoTaskMgr.instance.addMonoTask(GarvaFen.ALCommonActionMonoTask.createCommonActionTask(_dealCheckData));
     }
 
     protected void _dealCheckData()
     {
-        // Returns before clearing the waiting flag, so a grid whose window is gone never schedules
-        // another check.
+        // Cleared before the window check, so a task that runs without a window does not block
+        // later checkData calls.
+        _m_bIsWaitingForCheck = false;
+
         if (null == wnd)
             return;
-
-        _m_bIsWaitingForCheck = false;
 
         List<WCGGGUIWndBattleGridBuildingItemData> lShowList = _getAllBuidingList();
 
