@@ -16,7 +16,7 @@ public class WCGPGUIWndNoticeEntranceBar : _AWCGPGUIBasicWnd<WCGPGUIMonoNoticeEn
 
     /// <summary>
     /// Passes NORMAL as the UI layer; the base class decides placement from it. Starts with no
-    /// docked notice, so a click does nothing until one is set.
+    /// docked notice; each show docks NoticeMgr's before-notice.
     /// </summary>
     protected WCGPGUIWndNoticeEntranceBar() : base(EALUIWndLayer.NORMAL)
     {
@@ -60,7 +60,8 @@ public class WCGPGUIWndNoticeEntranceBar : _AWCGPGUIBasicWnd<WCGPGUIMonoNoticeEn
     protected override void _onShowWnd()
     {
         // The button is enabled only while NoticeMgr reports a before-notice exists, and this is
-        // re-checked on every show.
+        // re-checked on every show, which also docks that notice for the click.
+        _m_niBeforeNotice = WCGSingleton<NoticeMgr>.instance.beforeNotice;
         ALUGUICommon.setButtonEnable(wnd.btnNotice,WCGSingleton<NoticeMgr>.instance.hasBeforeNotice);
          
     }
