@@ -407,9 +407,14 @@ public class WCGSDK2GC_001_008_RetDeleteFile:_IWCGSDKCallbackDealer{
 	///<param name="_errCode">Error Code.</param>
 	///<param name="_res">Res.</param>
 	public void onFail(int _errCode, string _res){
-		// On failure the reply is not parsed, so the callback id is always 0 here and the caller
-		// can't tell which delete failed.
-		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(false, null, 0);
+		// The fail reply is parsed too, so the callback id can still reach the waiting caller. If
+		// parsing gives null, callback id 0 is sent.
+		WCGSDKReturn_DeleteFile data =  JsonMapper.ToObject<WCGSDKReturn_DeleteFile>(_res);
+		if(data != null){
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(false, data.filePath, data.callbackId);
+		} else {
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(false, null, 0);
+		}
 	}
 	
 	///<summary>
