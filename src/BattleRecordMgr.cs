@@ -270,8 +270,8 @@ public class OpponentBaseInfo
     protected string _m_sName;
     protected WCGIconBgk _m_iIconBgk;
     /// <summary>
-    /// The icon lookup may miss. texIndex then keeps its default value, which is still passed to
-    /// checkIcon.
+    /// The icon lookup may miss. texIndex is then null, and checkIcon gives it the default
+    /// icon.
     /// </summary>
     public OpponentBaseInfo(long _uid, long _iconId, string _name, long _iconBgkId)
     {
@@ -281,7 +281,7 @@ public class OpponentBaseInfo
         WCGPlayerIconRefObj tmpRef = WCGSingleton<WCGRefCoreMgr>.instance.playerIconMap.getRef(_iconId);
         if (tmpRef != null)
             _m_lTexIndex = tmpRef.texIcon;
-        WCGHeadUtility.checkIcon(_m_lTexIndex);
+        WCGHeadUtility.checkIcon(ref _m_lTexIndex);
     }
     public long uid { get { return _m_lUid; } }
     public WCGGTextureIndex texIndex { get { return _m_lTexIndex; } }

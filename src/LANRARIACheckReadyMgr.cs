@@ -140,7 +140,7 @@ public class LANRARIAMatchSearchPlayerInfo
 		_m_iIconBgk = WCGSingleton<WCGIconBgkMgr>.instance.getIconBgk(_playerInfo.getIconBgk(),true);
 
 		// Called even when no icon ref was found, so it may receive a default texture index.
-		WCGHeadUtility.checkIcon(_m_tPlayerIcon);
+		WCGHeadUtility.checkIcon(ref _m_tPlayerIcon);
 	}
 
 	public string PlayerName

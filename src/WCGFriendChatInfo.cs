@@ -80,7 +80,7 @@ public class WCGFriendChatInfo : IComparable<WCGFriendChatInfo>
                 _m_sName = friend.name;
                 _m_tiIcon = friend.icon;
                 _m_iIconBgk = friend.iconBgk;
-                WCGHeadUtility.checkIconAndBgk(_m_tiIcon, _m_iIconBgk);
+                WCGHeadUtility.checkIconAndBgk(ref _m_tiIcon, ref _m_iIconBgk);
             }
         }
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class WCGHeadUtility
 {
-    public static void checkIcon(WCGGTextureIndex _icon)
+    public static void checkIcon(ref WCGGTextureIndex _icon)
     {
         if (_icon == null)
         {
@@ -10,7 +10,7 @@ public class WCGHeadUtility
         }
     }
 
-    public static void checkIconBgk(WCGIconBgk _iconBgk)
+    public static void checkIconBgk(ref WCGIconBgk _iconBgk)
     {
         if (_iconBgk == null)
         {
@@ -22,9 +22,9 @@ public class WCGHeadUtility
     /// Runs both null checks; neither depends on the other, so the order of the two calls does not
     /// matter.
     /// </summary>
-    public static void checkIconAndBgk(WCGGTextureIndex _icon, WCGIconBgk _iconBgk)
+    public static void checkIconAndBgk(ref WCGGTextureIndex _icon, ref WCGIconBgk _iconBgk)
     {
-        checkIcon(_icon);
-        checkIconBgk(_iconBgk);
+        checkIcon(ref _icon);
+        checkIconBgk(ref _iconBgk);
     }
 }

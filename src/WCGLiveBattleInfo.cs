@@ -164,8 +164,8 @@ public class WCGLivePlayerInfo {
         this._m_lUid = _uid;
         this._m_sPlayerName = _name;
         WCGPlayerIconRefObj playerIconRefObj = WCGSingleton<WCGRefCoreMgr>.instance.playerIconMap.getRef(_iconIndex);
-        // If the icon id has no reference entry, the texture keeps its default value, and
-        // checkIcon below receives that default.
+        // If the icon id has no reference entry, the texture stays null, and checkIcon below
+        // gives it the default icon.
         if (playerIconRefObj != null)
         {
             this._m_tPlayerTexture = playerIconRefObj.texIcon;
@@ -177,7 +177,7 @@ public class WCGLivePlayerInfo {
         this._m_dlineUpInfo = new WCGTeamMemberLineUpInfo(_lineupInfo);
         // Background icon lookup passes true as the second argument.
         this._m_iIconBgk = WCGSingleton<WCGIconBgkMgr>.instance.getIconBgk(_iconBgkId, true);
-        WCGHeadUtility.checkIcon(this._m_tPlayerTexture);
+        WCGHeadUtility.checkIcon(ref this._m_tPlayerTexture);
     }
 }
 

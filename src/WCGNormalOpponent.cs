@@ -42,7 +42,7 @@ public class WCGNormalOpponent : _AWCGOpponent
         // 头像图静态表检测.
         var _playerIconRef = WCGSingleton<WCGRefCoreMgr>.instance.playerIconMap.getRef(_normalRoomPlayerInfo.getIcon());
         // An icon id with no table entry leaves _m_tPlayerIcon null, and checkIcon below then
-        // receives null.
+        // gives it the default icon.
         if (_playerIconRef != null)
         {
             _m_tPlayerIcon = _playerIconRef.texIcon;
@@ -68,7 +68,7 @@ public class WCGNormalOpponent : _AWCGOpponent
         // The second argument is passed as true to getIconBgk.
         _m_iIconBgk = WCGSingleton<WCGIconBgkMgr>.instance.getIconBgk(_normalRoomPlayerInfo.getIconBgk(), true);
 
-        WCGHeadUtility.checkIcon(_m_tPlayerIcon);
+        WCGHeadUtility.checkIcon(ref _m_tPlayerIcon);
     }
 
     // 是否是当前玩家.

@@ -55,7 +55,7 @@ public class WCGPVEOpponent : _AWCGOpponent {
             // so the last portrait is used.
             int _difficultyIdx = (int)_difficulty - 1;
             // If the robot portrait list is null or empty, the icon stays unset. checkIcon below
-            // then receives that unset value.
+            // then gives it the default icon.
             if (_tmpList != null && _tmpList.Count > 0) {
                 if (_difficultyIdx >= _tmpList.Count) {
                     _m_sPlayerIcon = _tmpList[_tmpList.Count - 1];
@@ -67,7 +67,7 @@ public class WCGPVEOpponent : _AWCGOpponent {
             _m_iIconBgk = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.defaultIconBgk;
         }
 
-        WCGHeadUtility.checkIcon(_m_sPlayerIcon);
+        WCGHeadUtility.checkIcon(ref _m_sPlayerIcon);
     }
 
     /// <summary>

@@ -73,7 +73,7 @@ public class WCGReplayOpponent : _AWCGOpponent {
 
         _m_iIconBgk = WCGSingleton<WCGIconBgkMgr>.instance.getIconBgk(_normalRoomPlayerInfo.getIconBgk(), true);
 
-        WCGHeadUtility.checkIcon(_m_tPlayerIcon);
+        WCGHeadUtility.checkIcon(ref _m_tPlayerIcon);
     }
 
     public override bool isCurPlayer {

@@ -196,8 +196,8 @@ public class WCGTeamMemberInfo
     private int _m_iCampId;
     private int _m_iGroupId;
     /// <summary>
-    /// Starts null and is filled from the icon config; checkIcon runs on whatever results, null
-    /// included.
+    /// Starts null and is filled from the icon config; checkIcon gives a null left there the
+    /// default icon.
     /// </summary>
     private WCGGTextureIndex _m_wPlayerIcon;
     private String _m_sName;
@@ -273,7 +273,7 @@ public class WCGTeamMemberInfo
         {
             _m_wPlayerIcon = playericonIndex.texIcon;
         }
-        WCGHeadUtility.checkIcon(_m_wPlayerIcon);
+        WCGHeadUtility.checkIcon(ref _m_wPlayerIcon);
     }
 
     //自定义房间成员构造
@@ -324,7 +324,7 @@ public class WCGTeamMemberInfo
         {
             _m_wPlayerIcon = playericonIndex.texIcon;
         }
-        WCGHeadUtility.checkIcon(_m_wPlayerIcon);
+        WCGHeadUtility.checkIcon(ref _m_wPlayerIcon);
     }
 
     //快速匹配/自定义房间玩家构造
@@ -371,7 +371,7 @@ public class WCGTeamMemberInfo
         {
             _m_wPlayerIcon = playericonIndex.texIcon;
         }
-        WCGHeadUtility.checkIcon(_m_wPlayerIcon);
+        WCGHeadUtility.checkIcon(ref _m_wPlayerIcon);
     }
 
     //快速匹配/自定义房间玩家构造(对战记录构造)
@@ -439,7 +439,7 @@ public class WCGTeamMemberInfo
                 _m_wPlayerIcon = playericonIndex.texIcon;
             }
         }
-        WCGHeadUtility.checkIcon(_m_wPlayerIcon);
+        WCGHeadUtility.checkIcon(ref _m_wPlayerIcon);
 
 
     }

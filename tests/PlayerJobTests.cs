@@ -98,6 +98,27 @@ public class PlayerJobTests
     }
 
     /// <summary>
+    /// A head icon that this client's table lacks shows as the default head: at the ranked
+    /// match's check-ready, the player's own row shows the default icon's texture.
+    /// </summary>
+    [Fact]
+    public void HeadIconMissingFromTheTableShowsTheDefaultHead()
+    {
+        GameRun.play(_game =>
+        {
+            Account account = _game.createAccountWithLineup("wearer", false);
+            lock (_game.servers.world.lockObj)
+                account.playerParams[World.PARAM_ICON] = 3;
+            _game.login("wearer");
+            MatchJobTests._searchRanked(_game);
+            _game.runUntil(() => GameRun.isShown(WCGGGUIWndMatchSearchCheckReady.instance.wnd), 60);
+            List<WCGGGUIMonoCheckReadyItem> rows = null;
+            _game.runUntil(() => 1 == (rows = GameRun.shownCells(WCGGGUIWndMatchSearchCheckReady.instance.wnd.selfGrid)).Count);
+            _game.runUntil(() => null != rows[0].playerIcon.imgIcon.texture);
+        });
+    }
+
+    /// <summary>
     /// The top bar's rename: the first is free; then each costs its gems, confirmed first, and the
     /// server refuses a taken, a too long and an empty name with its codes, taking nothing.
     /// </summary>
