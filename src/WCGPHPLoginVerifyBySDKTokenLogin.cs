@@ -103,7 +103,16 @@ public class WCGPHPLoginVerifyBySDKTokenLogin : WCGSingleton<WCGPHPLoginVerifyBy
 		Debug.Log("lumo-----pcaccess- postData:" + LitJson.JsonMapper.ToJson(postData));
 
 		//发送请求并获取返回值
-		HttpWebResponse _response = WCGSingleton<WCGPHPAccessToolByHttpPost>.instance.CreatePostHttpResponse(_loginPostData.loginSignUrl, postData);
+		HttpWebResponse _response;
+		try
+		{
+			_response = WCGSingleton<WCGPHPAccessToolByHttpPost>.instance.CreatePostHttpResponse(_loginPostData.loginSignUrl, postData);
+		}
+		catch(Exception)
+		{
+            _onLoginCallBack(EWCGPHPLoginVerifyCallBackType.POST_DATA_FAIL, null);
+			return;
+		}
 		
 		//读取返回信息
 		Stream myResponseStream=_response.GetResponseStream();
