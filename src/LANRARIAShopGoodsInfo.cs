@@ -399,8 +399,8 @@ public class LANRARIAShopGoodsInfo : _IGoodsInfo {
 				_action();
 			}
 			LANRARIAShopGoodsPriceInfo priceInfo = getGoodsPriceInfo();
-			// priceInfo is dereferenced here. A goods entry without a price list makes it null.
-			if (WCGSingleton<WCGPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)priceInfo.subId, priceInfo.num, true)) {
+			// A goods entry without a price list has no price info, and nothing is sent for it.
+			if (priceInfo != null && WCGSingleton<WCGPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)priceInfo.subId, priceInfo.num, true)) {
 				shopDeal.sendReqBuyGoods(_m_lSId, 1);
 			}
 		}

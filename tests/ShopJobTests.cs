@@ -1,6 +1,10 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
+using System.Text.Json.Nodes;
 using GarvaFen;
+using UnityEngine;
 using WCG.Servers;
 using Xunit;
 
@@ -101,6 +105,37 @@ public class ShopJobTests
             GameRun.tap(WCGGGUIWndShopGoodsConfirmBuyBar.instance.wnd.btnConfirmBuy);
             _game.runUntil(() => 3 == WCGSingleton<WCGBagMgr>.instance.GetItemCount(501));
             Assert.Equal(70, account.getCurrency((int)EWCGCurrency.GEM));
+        });
+    }
+
+    /// <summary>
+    /// A data patch the game downloaded before gives the gift pack no price: its confirm bar
+    /// closes and buys nothing.
+    /// </summary>
+    [Fact]
+    public void GoodsWithoutAPriceAreNotBought()
+    {
+        GameRun.play(_game =>
+        {
+            JsonNode refdata = JsonNode.Parse(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "refdata/game_refdata.unity3d")), null,
+                new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
+            foreach (JsonNode goods in refdata["shop_goods"]["fields"]["refList"].AsArray())
+                if (7 == (int)goods["id"])
+                    goods["price_list"] = new JsonArray();
+            GameRun.writePatch(Path.Combine(Application.persistentDataPath, "wcg_game"), ("refdata/game_refdata.unity3d", refdata.ToJsonString()));
+            Account account = _game.login("frugal");
+            _openDailyShop(_game);
+
+            GameRun.tap(WCGGGUIWndShop.instance.wnd.shopTabList.Find(t => EWCGShopType.GIFT == t.type).monoTab.btnSelect);
+            _game.runUntil(() => WCGGGUIWndGiftShopBar.instance.isShow && 1 == LANRARIAGiftShopMgr.instance.shopGoodsList.Count);
+            GameRun.tap(GameRun.shownCells(WCGGGUIWndGiftShopBar.instance.wnd.monoShopGrid)[0].goodsBtn);
+            _game.runUntil(() => WCGGGUIWndShopGoodsConfirmBuyBar.instance.isShow);
+            GameRun.tap(WCGGGUIWndShopGoodsConfirmBuyBar.instance.wnd.btnConfirmBuy);
+            _game.runUntil(() => !WCGGGUIWndShopGoodsConfirmBuyBar.instance.isShow);
+            _game.runFor(1);
+            Assert.Equal(1, WCGSingleton<WCGBagMgr>.instance.GetItemCount(501));
+            lock (_game.servers.world.lockObj)
+                Assert.Equal(100, account.getCurrency((int)EWCGCurrency.GEM));
         });
     }
 
