@@ -423,9 +423,9 @@ public class WCGTaskMgr : WCGSingleton<WCGTaskMgr>
                 iLastNeedScore = WCGRefCoreMgr.instance.activityBoxRefList[iSrcRefCount - 1].need_active_score - WCGRefCoreMgr.instance.activityBoxRefList[iSrcRefCount - 2].need_active_score;
             }
 
-            // This writes to the last shared config object itself, so its need_active_score is
-            // overwritten for every later reader.
-            result = WCGRefCoreMgr.instance.activityBoxRefList[iSrcRefCount - 1];
+            // A copy of the last config entry, so the shared config keeps its need_active_score.
+            WCGTaskActiveBoxRefObj lastRef = WCGRefCoreMgr.instance.activityBoxRefList[iSrcRefCount - 1];
+            result = new WCGTaskActiveBoxRefObj { id = lastRef.id, name = lastRef.name, desc = lastRef.desc, desc_args = lastRef.desc_args, reward_id = lastRef.reward_id, icon = lastRef.icon };
             // Extrapolates linearly. With scores 80 and 100 and 5 entries, index 7 gives 100 +
             // (7-5)*20 = 140. Index 5 gives 100, the same as the last entry.
             result.need_active_score = WCGRefCoreMgr.instance.activityBoxRefList[iSrcRefCount - 1].need_active_score + (_index - iSrcRefCount) * iLastNeedScore;

@@ -145,6 +145,35 @@ public class AchievementJobTests
     }
 
     /// <summary>
+    /// Past the table's boxes (100 and 200) the boxes go on by the last step (100): with three
+    /// taken, the task window's bar runs from the third's 200 to the fourth's 300, also when
+    /// opened again.
+    /// </summary>
+    [Fact]
+    public void ActiveBoxesPastTheTableGoOnByTheLastStep()
+    {
+        GameRun.play(_game =>
+        {
+            lock (_game.servers.world.lockObj)
+            {
+                Account account = _game.servers.world.createAccount("keen", "secret");
+                account.taskActiveBoxFetched = 3;
+                account.currencies[(int)EWCGCurrency.ACTIVE_SCORE] = 250;
+            }
+            _game.login("keen");
+            for (int i = 0; i < 2; i++)
+            {
+                GameRun.tap(WCGGGUIWndMainRightBar.instance.wnd.btnTask);
+                _game.runUntil(() => WCGGGUIWndDailyTask.instance.isShow);
+                _game.runFor(1);
+                Assert.Equal("50/100", WCGGGUIWndDailyTask.instance.wnd.monoTaskActive.txtActiveProgerss.text);
+                GameRun.tap(WCGGGUIWndDailyTask.instance.wnd.btnClose);
+                _game.runUntil(() => !WCGGGUIWndDailyTask.instance.isShow);
+            }
+        });
+    }
+
+    /// <summary>
     /// A player back on a new day is told of the day's tasks in the main scene's new-task notice;
     /// once it is closed, the main scene's notices go on.
     /// </summary>
