@@ -133,12 +133,12 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
 
     protected override void _onShowWnd()
     {
-        // Until chat is initialised, only the connecting overlay is shown and no messages are
-        // registered; _onChatConnected never fires for a hidden window, so the window has to be
-        // shown again to fill in.
+        // Until chat is initialised, only the connecting overlay is shown and only the connected
+        // message is registered; _onChatConnected fills the window in then.
         if (!LANRARIAChatInfo.instance.isInited())
         {
             ALUGUICommon.setGameObjEnable(wnd.chatConnecting);
+            WinMsg.RegisterMsg(WinMsgType.ON_CHAT_CONNECTED, _onChatConnected);
             return;
         }
         ALUGUICommon.setGameObjDisable(wnd.chatConnecting);
@@ -482,6 +482,13 @@ public class WCGGUIWndChat : _AWCGGGUIBasicWnd<WCGGGUIMonoChat>
         if(null == wnd)
         {
             return;
+        }
+
+        // A window shown before chat was initialised has no update task yet: it is filled in now.
+        if (null == _m_ftFrameTask && isShow)
+        {
+            WinMsg.UnregisterMsg(WinMsgType.ON_CHAT_CONNECTED, _onChatConnected);
+            _onShowWnd();
         }
 
         ALUGUICommon.setLabelTxt(wnd.txtSessionIdx, string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*contains_session_title"), LANRARIAChatInfo.instance.sessionIdx));

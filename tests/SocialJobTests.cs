@@ -382,6 +382,42 @@ public class SocialJobTests
     }
 
     /// <summary>
+    /// The chat opened again while its new room is still being joined shows that it connects;
+    /// once joined, it fills in and the room's lines show in it.
+    /// </summary>
+    [Fact]
+    public void ChatOpenedBeforeItsRoomIsJoinedFillsInOnceJoined()
+    {
+        GameRun.play(_game =>
+        {
+            _game.login("tester");
+            WCGGGUIMonoChat chatWnd = _openChat(_game);
+            GameRun.tap(chatWnd.btnChangeSession);
+            _game.runUntil(() => WCGGUIWndChatChangeSession.instance.isShow);
+            // The servers answer only once the chat is open again.
+            lock (_game.servers.world.lockObj)
+            {
+                WCGGUIWndChatChangeSession.instance.wnd.inputText.text = "2";
+                GameRun.tap(WCGGUIWndChatChangeSession.instance.wnd.btnConfirm);
+                GameRun.tap(chatWnd.btnClose);
+                _game.runUntil(() => !WCGGUIWndChat.instance.isShow);
+                GameRun.tap(WCGGGUIWndMainChat.instance.wnd.btnOpen);
+                _game.runUntil(() => WCGGUIWndChat.instance.isShow);
+                Assert.False(LANRARIAChatInfo.instance.isInited());
+                Assert.True(chatWnd.chatConnecting.gameObject.activeSelf);
+            }
+            _game.runUntil(() => 2 == LANRARIAChatInfo.instance.sessionIdx);
+            Assert.False(chatWnd.chatConnecting.gameObject.activeSelf);
+
+            int count = LANRARIAChatInfo.instance.chatDataMgr.msgCount();
+            chatWnd.inputText.text = "room two";
+            GameRun.tap(chatWnd.btnSend);
+            _game.runUntil(() => count + 1 == LANRARIAChatInfo.instance.chatDataMgr.msgCount());
+            Assert.Contains(GameRun.shownCells(chatWnd.monoChatGrid), c => c.monoChatItemSelf.txtContent.text == "room two");
+        });
+    }
+
+    /// <summary>
     /// Another player's chat line opens their card; reported from it (the game server allows it,
     /// a type is chosen in the report window), the card waits out the cool-down the game server
     /// set, also when it is opened again.
