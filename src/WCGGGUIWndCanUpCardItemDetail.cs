@@ -45,7 +45,7 @@ public class WCGGGUIWndCanUpCardItemDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoCanUpC
     }
     protected override void _onHideWnd()
     {
-        WinMsg.RegisterMsg(WinMsgType.CARD_ATLAS_STATE_CHANGE, _onCardStateChg);
+        WinMsg.UnregisterMsg(WinMsgType.CARD_ATLAS_STATE_CHANGE, _onCardStateChg);
     }
     protected override void _onDiscard()
     {
