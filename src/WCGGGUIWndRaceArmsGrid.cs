@@ -232,10 +232,10 @@ public class WCGGGUIWndRaceArmsGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoCommon
         }
 
         // Returns true to exclude: a unit card is kept only when it is of the selected race, not a
-        // hero, and its recommend_condition equals the stored rank exactly, so a rank of 0 keeps
-        // only cards whose condition is 0.
+        // hero, and its recommend_condition equals the stored rank, unless the rank is 0 (all
+        // ranks).
         return _cardInfo.actorRef.raceId != _m_lSelectRaceId || _cardInfo.actorRef.actor_type == EWCGActorType.HERO
-        || _cardInfo.actorRef.recommend_condition != _m_iRecommendCondition;
+        || (_m_iRecommendCondition != 0 && _cardInfo.actorRef.recommend_condition != _m_iRecommendCondition);
     }
     
 	public void refreshSkinInfo(WCGCardSkinInfo _cardSkinInfo)
