@@ -38,7 +38,8 @@ public class WCGPVEOpponent : _AWCGOpponent {
             false
         ) {
         // A uid of zero means "the local account", so isCurPlayer below compares equal and the
-        // player's own icon and name are used.
+        // player's own icon and name are used; any other uid is kept as given.
+        _m_lUid = _uid;
         if (_uid == 0L) {
             _m_lUid = WCGSingleton<LANRARIAAccountMgr>.instance.UID;
         }

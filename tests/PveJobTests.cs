@@ -30,10 +30,12 @@ public class PveJobTests
             lock (_game.servers.world.lockObj)
                 Assert.Equal(101, account.curPveLevel);
 
-            // The enemy is the client's AI: its auto battle builds its soldier's barracks and
-            // raises a soldier there, kept for the defence.
+            // The enemy is the client's AI, under the uid the level gave it (the account's next):
+            // its auto battle builds its soldier's barracks and raises a soldier there, kept for
+            // the defence.
             WCGBattleTeam enemy = battle.GetTeam(2);
             Assert.True(enemy.Player.IsAi);
+            Assert.Equal(account.uid + 1, enemy.Player.uid);
             WCGActorCardMgr.CardProduce enemySoldiers = enemy.CardMgr.GetProduce(100101);
             _game.runUntil(() => null != enemySoldiers.ConditionActor && 1 == enemySoldiers.RealHaveCount);
 
