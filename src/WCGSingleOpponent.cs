@@ -10,8 +10,8 @@ public class WCGSingleOpponent : _AWCGOpponent {
 
     public WCGSingleOpponent(WCGGStageBattleSingle _stage, int _groupId, long _raceId, List<Common_ActorInfo> _actorIds, List<Common_ActorInfo> _heroIds, bool _isAI, EWCGDifficulty _difficulty, int _autoBattleID, long _uid = 0, Common_VoiceSetting _voiceSetting = null)
         : base(_stage.BattleMgr.DungeonRef, _raceId, 1, _groupId, _actorIds, _heroIds, _isAI, _difficulty, _autoBattleID, _voiceSetting) {
-            // A uid of 0 means the local account. This assumes the base class stores the passed
-            // uid otherwise, although this constructor does not forward _uid to it.
+            // A uid of 0 means the local account; any other uid is kept as given.
+            _m_lUid = _uid;
             if (_uid == 0) {
                 _m_lUid = WCGSingleton<LANRARIAAccountMgr>.instance.UID;
             }
