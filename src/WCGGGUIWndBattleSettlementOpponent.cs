@@ -85,8 +85,8 @@ public class WCGGGUIWndBattleSettlementOpponent : _AWCGGGUIBasicWnd<WCGGGUIMonoB
         if (null != _m_wHonorDetailGrid) { _m_wHonorDetailGrid.resetWnd(); }
         if (null != _m_wResultBackGroundWnd) { _m_wResultBackGroundWnd.resetWnd(); }
         if (null != _m_wShare) { _m_wShare.resetWnd(); }
-        // The tab wrappers are reset and the list is emptied, but `_m_wSelectTabView` still refers
-        // to an old tab. Until a new tab is selected, `_refreshWindow` keeps using its type.
+        // The tab wrappers are reset and kept, as they are built only at init, and none stays
+        // selected: the next show selects ADD_FRIEND again.
         if (null != _m_lTabList)
         {
             WCGGGUIWndBattleSettlementTab item = null;
@@ -95,8 +95,9 @@ public class WCGGGUIWndBattleSettlementOpponent : _AWCGGGUIBasicWnd<WCGGGUIMonoB
                 item = _m_lTabList[idx];
                 if (null == item) { continue; }
                 item.resetWnd();
+                item.setSelected(false);
             }
-            _m_lTabList.Clear();
+            _m_wSelectTabView = null;
         }
     }
 	protected override void _onDiscard()
