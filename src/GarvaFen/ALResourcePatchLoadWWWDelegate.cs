@@ -83,9 +83,9 @@ public class ALResourcePatchLoadWWWDelegate : _AALHttpDownloadDelegate,
 
     protected void _finalStep()
     {
-        // Called from the worker thread after unpacking. Queuing this task makes deal() run on the
-        // main loop.
-        setDealDone();
+        // Called from the worker thread after unpacking, so done is queued to the main loop rather
+        // than set here. Queuing this task makes deal() run on the main loop.
+        ALMonoTaskMgr.instance.addMonoTask(ALCommonActionMonoTask.createCommonActionTask(setDealDone));
         ALMonoTaskMgr.instance.addMonoTask(this);
     }
 
