@@ -359,11 +359,10 @@ public class WCGPlayerInfo : PlayerBaseInfo
     /// </summary>
     public bool setGradesInfo(long _gradesId, int _starHoner, long _legendScore)
     {
-        // The legend score counts in the "unchanged" test but is never written, so a change to it
-        // alone returns true without storing it.
         if (_gradesId == this[EWCGPlayerParam.GRADES] && _starHoner == this[EWCGPlayerParam.STARHONER] && _legendScore == this[EWCGPlayerParam.LEGENDSCORE]) return false;
         _m_dPlayerParam[(int)EWCGPlayerParam.GRADES] = _gradesId;
         _m_dPlayerParam[(int)EWCGPlayerParam.STARHONER] = _starHoner;
+        _m_dPlayerParam[(int)EWCGPlayerParam.LEGENDSCORE] = _legendScore;
         return true;
     }
 
