@@ -223,8 +223,6 @@ public static class LANRARIATimeUtil
         {
             timeList.Insert(0, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeHour", hour));
         }
-        // Days wrap at 30, so 31 days shows as 1 day.
-        day %= 30;
         if (day > 0)
         {
             timeList.Insert(0, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeDay", day));
