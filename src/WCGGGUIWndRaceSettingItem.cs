@@ -74,6 +74,7 @@ public class WCGGGUIWndRaceSettingItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoRaceSe
         {
             return;
         }
+        _m_dCardInfo = WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(_actorInfo.actorID);
         if (_m_wtTexArmsWnd != null)
         {
             _m_wtTexArmsWnd.setTexture(actorRef.icon);
