@@ -190,12 +190,8 @@ public class WCGGGUIWndTeamUnitGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoC
 
         _InitNewItem(_cardInfo);
 
-        // A count of exactly 1 means that tier has just gone from none to one. That is the only
-        // time a higher tier can become unlocked, so the masks are refreshed only then.
-        if (_m_haveArmsLev1Num == 1 || _m_haveArmsLev2Num == 1)
-        {
-            _refreshTeamUnitMaskTip();
-        }
+        // The new window, or every window rebuilt for it, takes the masks of the tiers picked now.
+        _refreshTeamUnitMaskTip();
     }
 
     public int getSelectCount()
