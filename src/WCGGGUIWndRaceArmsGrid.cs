@@ -404,9 +404,9 @@ public class WCGGGUIWndRaceArmsGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMonoCommon
             {
                 continue;
             }
-            // Unlike leaving and checking, joining matches by CardInfo identity, so a CardInfo
-            // replaced by a data refresh will not be found here and the call returns false.
-            if (info.CardInfo == _cardInfo)
+            // Matches on actorRef, as leaving and checking do, because the CardInfo object can be
+            // replaced after card data refreshes.
+            if (info.actorRef == _cardInfo.actorRef)
             {
                 // Duplicate join is refused with false and no refresh, so the joined list never
                 // holds the same info twice.

@@ -239,8 +239,9 @@ public class WCGGGUIWndTeamUnitGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoC
     }
 
     /// <summary>
-    /// Removes every grid item holding this exact card instance, compared by reference. The tier
-    /// counter is lowered once no matter how many items matched, and only if something was removed.
+    /// Removes every grid item holding this card, compared by actorRef, as the CardInfo object can
+    /// be replaced after card data refreshes. The tier counter is lowered once no matter how many
+    /// items matched, and only if something was removed.
     /// </summary>
     public bool removeActor(WCGCardInfo _cardInfo)
     {
@@ -262,7 +263,7 @@ public class WCGGGUIWndTeamUnitGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoC
                 continue;
             }
 
-            if (_cardInfo == item.CardInfo)
+            if (_cardInfo.actorRef == item.ActorRef)
             {
                 _m_lItemList.RemoveAt(i);
                 removeItemWnd(item);
