@@ -190,12 +190,8 @@ public class WCGGGUIWndTeamUnitGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoC
 
         _InitNewItem(_cardInfo);
 
-        // A count of exactly 1 means that tier has just gone from none to one. That is the only
-        // time a higher tier can become unlocked, so the masks are refreshed only then.
-        if (_m_haveArmsLev1Num == 1 || _m_haveArmsLev2Num == 1)
-        {
-            _refreshTeamUnitMaskTip();
-        }
+        // The new window, or every window rebuilt for it, takes the masks of the tiers picked now.
+        _refreshTeamUnitMaskTip();
     }
 
     public int getSelectCount()
@@ -243,8 +239,9 @@ public class WCGGGUIWndTeamUnitGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoC
     }
 
     /// <summary>
-    /// Removes every grid item holding this exact card instance, compared by reference. The tier
-    /// counter is lowered once no matter how many items matched, and only if something was removed.
+    /// Removes every grid item holding this card, compared by actorRef, as the CardInfo object can
+    /// be replaced after card data refreshes. The tier counter is lowered once no matter how many
+    /// items matched, and only if something was removed.
     /// </summary>
     public bool removeActor(WCGCardInfo _cardInfo)
     {
@@ -266,7 +263,7 @@ public class WCGGGUIWndTeamUnitGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoC
                 continue;
             }
 
-            if (_cardInfo == item.CardInfo)
+            if (_cardInfo.actorRef == item.ActorRef)
             {
                 _m_lItemList.RemoveAt(i);
                 removeItemWnd(item);
