@@ -47,6 +47,8 @@ public class WCGGGUIWndBattleSettlementZB : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleS
             _m_wShare.discard();
         }
         _m_wShare = null;
+        if (null != _m_iPlayerHonorInfo) { _m_iPlayerHonorInfo.discard(); }
+        _m_iPlayerHonorInfo = null;
         // Dropping the pending step prevents it from running after discard.
         _m_aNextStepAction = null;
     }
@@ -67,12 +69,13 @@ public class WCGGGUIWndBattleSettlementZB : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleS
     private System.Action _m_aNextStepAction = null;
 
     /// <summary>
-    /// A new badge view is created and loaded on every call, and the previous one is not discarded
-    /// here. `_nextStepAction` replaces any earlier pending step.
+    /// A new badge view is created and loaded on every call, and the previous one is discarded
+    /// first. `_nextStepAction` replaces any earlier pending step.
     /// </summary>
     public void showPlayerHonorInfo(EWCGBattleSettlementHonor _playerHonorType, int _honorTime, System.Action _nextStepAction)
     {
         if(null == wnd) { return; }
+        if (null != _m_iPlayerHonorInfo) { _m_iPlayerHonorInfo.discard(); }
         _m_iPlayerHonorInfo = new WCGGPlayerHonorInfo(wnd.getPathInfoForZBType(_playerHonorType), wnd.zbShowInfoParentRoot);
         _m_iPlayerHonorInfo.load(
             delegate() {
