@@ -153,9 +153,10 @@ public class WCGGGUIWndTestBattleGroupItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTe
 		}
 
 		if( null != _m_wGroupArmsInfoGrid ){
-			// The grid only gets a count here; with no text source set, its rows keep their last
-			// text.
-			_m_wGroupArmsInfoGrid.setItemCount( _opData.actorInfoList.Count );
+			// Rows read their text by index from this side's arms info lines as they stand now.
+			List<string> _infoList = _opData.actorInfoList;
+			_m_wGroupArmsInfoGrid.SetTextFunc( _idx => _infoList[_idx] );
+			_m_wGroupArmsInfoGrid.setItemCount( _infoList.Count );
 		}
 	}
 
