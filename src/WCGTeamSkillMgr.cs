@@ -161,12 +161,18 @@ public class WCGTeamSkillMgr
     }
 
     /// <summary>
-    /// When the list is full, replaceable skills are removed one by one until a slot frees up; if
-    /// none can be removed the new skill is refused.
+    /// A skill outside the race's list is refused before anything is removed. When the list is
+    /// full, replaceable skills are removed one by one until a slot frees up; if none can be removed
+    /// the new skill is refused.
     /// </summary>
     public bool AddExtRaceSkill(long _raceSkillId)
     {
         if (_m_lSkillList == null || _m_tTeam == null || _m_tTeam.RaceObj == null)
+        {
+            return false;
+        }
+        WCGTeamSkillRefObj refObj = getTeamSkillRef(_raceSkillId);
+        if (refObj == null)
         {
             return false;
         }
@@ -202,12 +208,6 @@ public class WCGTeamSkillMgr
         }
 
         if (_m_lSkillList.Count >= _m_iMaxSkillNum)
-        {
-            return false;
-        }
-
-        WCGTeamSkillRefObj refObj = getTeamSkillRef(_raceSkillId);
-        if (refObj == null)
         {
             return false;
         }
