@@ -778,9 +778,8 @@ public class WCGGGUIWndBattleBar : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleBar>
 			if (_viewType == WCGGGUIWndBattleBar.EWCGGGUIWndBattleBarViewType.BUILDING)
 			{
 				action = (_m_wBuildingSubWnd != null) ? new Action(_m_wBuildingSubWnd.checkAndShowData) : null;
-				// This assignment replaces the one above it, so when switching to BUILDING only
-				// the special grid's checkAndShowData runs as the callback.
-				action = (_m_wSpecialBuildingSubWnd != null) ? new Action(_m_wSpecialBuildingSubWnd.checkAndShowData) : null;
+				// Both building grids' checkAndShowData run as the callback.
+				action += (_m_wSpecialBuildingSubWnd != null) ? new Action(_m_wSpecialBuildingSubWnd.checkAndShowData) : null;
 			}
 			else
 			{
